@@ -1,0 +1,8 @@
+namespace Belsavel.Core.API
+{
+    public enum APIRequestType
+    {
+        HttpWebRequest,
+        UnityWWW
+    }
+}

@@ -1,0 +1,14 @@
+using S8Protobuf;
+using S8ProtobufDataStoreMessages;
+using UnityEngine;
+
+namespace Belsavel.Core
+{
+	public static class AssetManifestFactory
+	{
+		public static AssetManifest MakeAssetManifest(AssetBundleManifest bundleManifest)
+		{
+			return new AssetManifest(bundleManifest);
+		}
+	}
+}

@@ -1,0 +1,42 @@
+namespace Belsavel.Crafting
+{
+    using Belsavel.CellBoard;
+    using Belsavel.CellBoard.WireProtocol;
+	using Belsavel.Core.API;
+	using Belsavel.Core;
+
+	public partial class CollectCraftModel : ICollectCraftModel
+	{
+		/// <summary>
+		/// Static hook that starts as an empty lambda so it can be invoked without a null check.
+		/// </summary>
+		public delegate void CellCollectCallback(ulong cellId, int craftId);	
+		public static CellCollectCallback OnCellCollected = (cellId, craftId) => {};
+
+        private ICellMessage _cellMessage;
+        protected ICraftMessage _craftMessage;
+
+        public CollectCraftModel(ulong cellId)
+        {
+            // The cell message is looked up once; CellId reads it later, so a cell missing from
+            // the board only fails when CellId is read.
+            _cellMessage = GameContextModel<BoardMessage, SharedBoard>.Instance.GetCellById(cellId);
+        }
+
+        protected ulong CellId
+        {
+            get
+            {
+                return _cellMessage.BaseCell.cellId;
+            }
+        }
+
+        /// <summary>
+        /// Always allows collection here; virtual so derived models can add conditions.
+        /// </summary>
+        public virtual bool CanCollectCraft()
+        {
+            return true;
+        }
+	}
+}

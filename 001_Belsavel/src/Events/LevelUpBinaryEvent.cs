@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using TagObject = System.Collections.Generic.Dictionary<string, object>;
+using TagList = System.Collections.Generic.List<object>;
+using S8.Soma;
+using Belsavel.Core;
+using Belsavel.Logic;
+
+
+namespace Belsavel.Events
+{
+    /// <summary>
+    /// Carries the id and the level a binary reached; both values are fixed once constructed.
+    /// </summary>
+    class LevelUpBinaryEvent
+    {
+        public LevelUpBinaryEvent (int binaryId, int binaryLevel)
+        {
+            BinaryId = binaryId;
+            BinaryLevel = binaryLevel;
+        }
+
+        public int BinaryId { get; private set; }
+        public int BinaryLevel { get; private set; }
+    }
+}

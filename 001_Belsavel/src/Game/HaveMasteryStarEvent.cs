@@ -1,0 +1,12 @@
+namespace Belsavel.Game
+{
+	/// <summary>
+	/// Event type that carries no data.
+	/// </summary>
+	public class HaveMasteryStarEvent
+	{
+		public HaveMasteryStarEvent()
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Belsavel.Game
+{
+    public interface ICityHallLevelDatasource
+    {
+        /// <summary>
+        /// Exposes the current city hall level.
+        /// </summary>
+        int CityHallLevel { get; }
+    }
+}

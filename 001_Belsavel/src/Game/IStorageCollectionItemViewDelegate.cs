@@ -1,0 +1,16 @@
+using Belsavel.Library;
+using Belsavel.UI;
+using Belsavel.UI.Display;
+using UnityEngine;
+
+namespace Belsavel.Game
+{
+    /// <summary>
+    /// Handles taps on storage items and discard requests.
+    /// </summary>
+    public interface IStorageCollectionItemViewDelegate
+    {
+        void OnItemTapped(ICollectionViewElement element, RectTransform rectTransform);
+        void OnDiscardItemTapped(int itemId, int amount);
+    }
+}

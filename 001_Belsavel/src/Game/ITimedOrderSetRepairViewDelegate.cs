@@ -1,0 +1,11 @@
+namespace Belsavel.Game
+{
+    /// <summary>
+    /// Repair view buttons.
+    /// </summary>
+    public interface ITimedOrderSetRepairViewDelegate
+    {
+        void HandleBuildPressed();
+        void HandleClosePressed();
+    }
+}

@@ -1,0 +1,21 @@
+using Belsavel.Core;
+using Belsavel.UI;
+
+namespace Belsavel.Game
+{
+public interface IShopCategoryItemViewControllerDelegate
+{
+    void OnItemPressed(int index);
+}
+
+public class ShopSubcategoryItemViewConfig
+{
+    public ShopSubcategoryItemViewController controller;
+    public AppCategorySlotMessage categoryMessage;
+
+    /// <summary>
+    /// Whether the subcategory cell is enabled.
+    /// </summary>
+    public bool enabled;
+}
+}

@@ -1,0 +1,11 @@
+namespace Belsavel.Game
+{
+    /// <summary>
+    /// Reminder view data.
+    /// </summary>
+    public struct TimedOrderSetReminderViewConfig
+    {
+        public long TimeLeft;
+        public ITimedOrderSetReminderViewDelegate Delegate;
+    }
+}

@@ -1,0 +1,13 @@
+using Belsavel.Game.Trade;
+
+namespace Belsavel.Game
+{
+    /// <summary>
+    /// Buy cell controller data.
+    /// </summary>
+    public struct TradingBuyCellViewControllerConfig
+    {
+        public ITradingPostSaleItem TradingPostSaleItem;
+        public ITradingBuyCellViewControllerDelegate Delegate;
+    }
+}

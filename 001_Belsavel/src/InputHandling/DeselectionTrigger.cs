@@ -1,0 +1,18 @@
+namespace Belsavel.InputHandling
+{
+	using Singletons;
+	using UnityEngine;
+	using UnityEngine.EventSystems;
+	
+	/// <summary>
+	/// Any pointer press on this object clears the current selection, for example on a background
+	/// collider.
+	/// </summary>
+	public class DeselectionTrigger : MonoBehaviour, IPointerDownHandler
+	{			
+		public void OnPointerDown (PointerEventData eventData)
+		{
+			Singleton<SelectionManager>.Instance.Deselect();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Belsavel.InputHandling
+{
+    public interface ISelectionMode
+    {
+        /// <summary>
+        /// Name of the selection mode this object belongs to.
+        /// </summary>
+        string SelectionMode { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Belsavel.JalneLio {
+	enum JalneLioEnv {
+		/// <summary>
+		/// Zero marks an unset environment.
+		/// </summary>
+		JalneLioEnvUnset = 0,
+		JalneLioEnvQA,
+		JalneLioEnvProd,
+	}
+}

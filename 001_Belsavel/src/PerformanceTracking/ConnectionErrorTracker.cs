@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Belsavel.PerformanceTracking
+{
+    public class ConnectionErrorTracker : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Belsavel.Puzzle
+{
+    public interface IMatchedTiles
+    {
+        HashSet<ITileSlot> TileSlots { get; set; }
+        void Reset();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Belsavel.RewardedVideoAds
+{
+	public interface IRewardedVideoAdsRewardsManager
+	{
+		bool CanGrantReward(RewardedVideoAdsRewardSequenceEntryMessage sequenceEntry);
+	}
+}

@@ -1,0 +1,12 @@
+namespace Belsavel.Rewards
+{
+    public enum RewardApplyType
+    {
+        /// <summary>
+        /// Order sets the underlying values 0, 1, 2; add new members at the end.
+        /// </summary>
+        ON_COLLECT,
+        PRE_COLLECT,
+        NEVER,
+    }
+}

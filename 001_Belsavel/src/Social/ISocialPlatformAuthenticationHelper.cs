@@ -1,0 +1,8 @@
+namespace Belsavel.Social
+{
+	public interface ISocialPlatformAuthenticationHelper
+	{
+		void Cleanup();
+		bool CanAuthenticateAutomatically();
+	}
+}

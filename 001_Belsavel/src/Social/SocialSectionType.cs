@@ -1,0 +1,7 @@
+namespace Belsavel.Social {
+	public enum SocialSectionType {
+		Requests,
+		Gifts,
+		Friends
+	}
+}

@@ -1,0 +1,15 @@
+namespace StatsMonitoring.Core
+{
+	/// <summary>
+	/// Screen corner or edge where the overlay is anchored.
+	/// </summary>
+	public enum Alignment : byte
+	{
+		UpperLeft,
+		UpperCenter,
+		UpperRight,
+		LowerRight,
+		LowerCenter,
+		LowerLeft
+	}
+}

@@ -1,0 +1,7 @@
+namespace Belsavel.Tutorials
+{
+	public interface ITutorialActionInfo
+	{
+		void LoadFromMessage(TutorialActionMessage message);
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Belsavel.UI
+{
+    public interface IFlyingObjectViewDelegate {
+        void OnPlayBegan();
+		/// <summary>
+		/// Index tells which flown item finished.
+		/// </summary>
+		void OnAnimationComplete(int index);
+    }
+}

@@ -1,0 +1,16 @@
+using ProtoBuf;
+using ZALVEVO.Protobuf;
+using Belsavel.Protobuf;
+using Belsavel;
+using Belsavel.Routines;
+
+namespace Belsavel.RewardedVideoAds
+{
+	public partial class RewardedVideoAdsRewardPlacementToSequenceDictionaryMessage : _ProtobufBackedGenericDictionaryMessage<int, Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceMessage>
+	{
+	}
+
+	public partial class RewardedVideoAdsRewardSequenceIdToSequenceDictionaryMessage : _ProtobufBackedGenericDictionaryMessage<int, Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceMessage>
+	{
+	}
+}

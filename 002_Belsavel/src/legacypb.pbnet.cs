@@ -1,0 +1,13 @@
+using ProtoBuf;
+using ZALVEVO.Protobuf;
+using Belsavel.Protobuf;
+using Belsavel;
+using Belsavel.Routines;
+
+public partial class StringToBoolDictionaryMessage : _ProtobufBackedGenericDictionaryMessage<string, bool>
+	{
+	}
+
+public partial class StringToFloatDictionaryMessage : _ProtobufBackedGenericDictionaryMessage<string, float>
+	{
+	}

@@ -1,3 +1,5 @@
+using Belsavel.Core.Protobuf;
+
 namespace Belsavel
 {
   namespace Game

@@ -1,8 +1,6 @@
 using ProtoBuf;
-using ZALVEVO.Protobuf;
 using Belsavel.Protobuf;
 using Belsavel;
-using Belsavel.Routines;
 
 namespace Belsavel.ReplayEvent
 {

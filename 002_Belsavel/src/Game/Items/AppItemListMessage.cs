@@ -1,4 +1,5 @@
 using ProtoBuf;
+using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game.Items
 {

@@ -1,5 +1,3 @@
-using Belsavel.Core.Protobuf;
-
 namespace Belsavel
 {
   namespace Game

@@ -4,7 +4,7 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-    partial class AppItemLootDictionaryMessage : ProtobufDictionary<System.Int32, Belsavel.Game.AppItemLootMessage>
+    public partial class AppItemLootDictionaryMessage : ProtobufDictionary<System.Int32, Belsavel.Game.AppItemLootMessage>
     {
     }
 }

@@ -4,7 +4,7 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-    partial class AppTimedOrderSetBalloonDistributionsDictionaryMessage : ProtobufDictionary<System.Int32, Belsavel.Game.AppTimedOrderSetBalloonDistributionsMessage>
+    public partial class AppTimedOrderSetBalloonDistributionsDictionaryMessage : ProtobufDictionary<System.Int32, Belsavel.Game.AppTimedOrderSetBalloonDistributionsMessage>
     {
     }
 }

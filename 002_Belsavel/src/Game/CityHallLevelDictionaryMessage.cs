@@ -4,7 +4,7 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-    partial class CityHallLevelDictionaryMessage : ProtobufDictionary<System.Int32, System.Object>
+    public partial class CityHallLevelDictionaryMessage : ProtobufDictionary<System.Int32, System.Object>
     {
     }
 }

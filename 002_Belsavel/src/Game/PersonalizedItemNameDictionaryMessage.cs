@@ -4,7 +4,7 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-    partial class PersonalizedItemNameDictionaryMessage : ProtobufDictionary<System.String, StringArrayMessage>
+    public partial class PersonalizedItemNameDictionaryMessage : ProtobufDictionary<System.String, StringArrayMessage>
     {
     }
 }

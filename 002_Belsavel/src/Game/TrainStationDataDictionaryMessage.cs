@@ -4,7 +4,7 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-    partial class TrainStationDataDictionaryMessage : ProtobufDictionary<System.Int32, Belsavel.Game.TrainStationDataMessage>
+    public partial class TrainStationDataDictionaryMessage : ProtobufDictionary<System.Int32, Belsavel.Game.TrainStationDataMessage>
     {
     }
 }

@@ -4,7 +4,7 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-    partial class UserResponseTextLastSeen : ProtobufDictionary<System.Int32, System.Int64>
+    public partial class UserResponseTextLastSeen : ProtobufDictionary<System.Int32, System.Int64>
     {
     }
 }

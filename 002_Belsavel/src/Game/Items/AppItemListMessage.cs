@@ -3,7 +3,7 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game.Items
 {
-    partial class AppItemListMessage : ProtobufList<Belsavel.Game.AppItemMessage>
+    public partial class AppItemListMessage : ProtobufList<Belsavel.Game.AppItemMessage>
     {
     }
 }

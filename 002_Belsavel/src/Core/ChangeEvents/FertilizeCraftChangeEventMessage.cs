@@ -1,0 +1,19 @@
+namespace Belsavel
+{
+  namespace Core.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"FertilizeCraftChangeEventMessage")]
+    public partial class FertilizeCraftChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.CellChangeEventMessage _cellChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"cellChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage cellChangeEventMessage
+      {
+        get { return _cellChangeEventMessage; }
+        set { _cellChangeEventMessage = value; }
+      }
+
+    }
+
+  }
+}

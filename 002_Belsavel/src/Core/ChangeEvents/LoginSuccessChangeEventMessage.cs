@@ -1,0 +1,19 @@
+namespace Belsavel
+{
+  namespace Core.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"LoginSuccessChangeEventMessage")]
+    public partial class LoginSuccessChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+    }
+
+  }
+}

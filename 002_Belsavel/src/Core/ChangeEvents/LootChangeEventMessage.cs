@@ -1,0 +1,35 @@
+namespace Belsavel
+{
+  namespace Core.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"LootChangeEventMessage")]
+    public partial class LootChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+      private global::Belsavel.Core.Protobuf.SelfDescribingProtobufMessage _wrappedChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"wrappedChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.Protobuf.SelfDescribingProtobufMessage wrappedChangeEventMessage
+      {
+        get { return _wrappedChangeEventMessage; }
+        set { _wrappedChangeEventMessage = value; }
+      }
+
+      private global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage _lootDropIds = null;
+      [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"lootDropIds", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage lootDropIds
+      {
+        get { return _lootDropIds; }
+        set { _lootDropIds = value; }
+      }
+
+    }
+
+  }
+}

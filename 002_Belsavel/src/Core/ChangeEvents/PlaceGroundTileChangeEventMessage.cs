@@ -1,0 +1,43 @@
+namespace Belsavel
+{
+  namespace Core.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"PlaceGroundTileChangeEventMessage")]
+    public partial class PlaceGroundTileChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+      private int _tileId = default(int);
+      [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"tileId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int tileId
+      {
+        get { return _tileId; }
+        set { _tileId = value; }
+      }
+
+      private int _x = default(int);
+      [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"x", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int x
+      {
+        get { return _x; }
+        set { _x = value; }
+      }
+
+      private int _z = default(int);
+      [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"z", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int z
+      {
+        get { return _z; }
+        set { _z = value; }
+      }
+
+    }
+
+  }
+}

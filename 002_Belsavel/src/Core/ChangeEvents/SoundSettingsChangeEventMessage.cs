@@ -1,0 +1,27 @@
+namespace Belsavel
+{
+  namespace Core.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SoundSettingsChangeEventMessage")]
+    public partial class SoundSettingsChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+      private global::Belsavel.Core.GameContext.SoundSettingsMessage _settingsMessage = null;
+      [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"settingsMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.GameContext.SoundSettingsMessage settingsMessage
+      {
+        get { return _settingsMessage; }
+        set { _settingsMessage = value; }
+      }
+
+    }
+
+  }
+}

@@ -1,0 +1,27 @@
+namespace Belsavel
+{
+  namespace Core.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"UpgradeCellChangeEventMessage")]
+    public partial class UpgradeCellChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.CellChangeEventMessage _cellChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"cellChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage cellChangeEventMessage
+      {
+        get { return _cellChangeEventMessage; }
+        set { _cellChangeEventMessage = value; }
+      }
+
+      private int _newItemId = default(int);
+      [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"newItemId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int newItemId
+      {
+        get { return _newItemId; }
+        set { _newItemId = value; }
+      }
+
+    }
+
+  }
+}

@@ -1,0 +1,27 @@
+namespace Belsavel
+{
+  namespace Core.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"UsedSpaceTrackingChangeEventMessage")]
+    public partial class UsedSpaceTrackingChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+      private int _assetBundleUsedDiskSpace = default(int);
+      [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"assetBundleUsedDiskSpace", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int assetBundleUsedDiskSpace
+      {
+        get { return _assetBundleUsedDiskSpace; }
+        set { _assetBundleUsedDiskSpace = value; }
+      }
+
+    }
+
+  }
+}

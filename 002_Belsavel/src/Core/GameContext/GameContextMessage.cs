@@ -1,0 +1,51 @@
+namespace Belsavel
+{
+  namespace Core.GameContext
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"GameContextMessage")]
+    public partial class GameContextMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private string _SystemDataVersion = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"SystemDataVersion", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public string SystemDataVersion
+      {
+        get { return _SystemDataVersion; }
+        set { _SystemDataVersion = value; }
+      }
+
+      private string _contentCdnVersion = null;
+      [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"contentCdnVersion", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public string contentCdnVersion
+      {
+        get { return _contentCdnVersion; }
+        set { _contentCdnVersion = value; }
+      }
+
+      private string _cdnVersion = null;
+      [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"cdnVersion", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public string cdnVersion
+      {
+        get { return _cdnVersion; }
+        set { _cdnVersion = value; }
+      }
+
+      private uint _ChangeEventVersion = default(uint);
+      [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"ChangeEventVersion", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public uint ChangeEventVersion
+      {
+        get { return _ChangeEventVersion; }
+        set { _ChangeEventVersion = value; }
+      }
+
+      private string _SystemDataPatchId = null;
+      [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"SystemDataPatchId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public string SystemDataPatchId
+      {
+        get { return _SystemDataPatchId; }
+        set { _SystemDataPatchId = value; }
+      }
+
+    }
+
+  }
+}

@@ -1,0 +1,91 @@
+namespace Belsavel
+{
+  namespace Game.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"OrderManagerCompleteOrderChangeEventMessage")]
+    public partial class OrderManagerCompleteOrderChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+      private string _orderHash = null;
+      [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"orderHash", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public string orderHash
+      {
+        get { return _orderHash; }
+        set { _orderHash = value; }
+      }
+
+      private string _nextOrderHash = null;
+      [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"nextOrderHash", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public string nextOrderHash
+      {
+        get { return _nextOrderHash; }
+        set { _nextOrderHash = value; }
+      }
+
+      private bool _shouldDiscard = default(bool);
+      [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"shouldDiscard", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public bool shouldDiscard
+      {
+        get { return _shouldDiscard; }
+        set { _shouldDiscard = value; }
+      }
+
+      private ulong _cellId = default(ulong);
+      [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"cellId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public ulong cellId
+      {
+        get { return _cellId; }
+        set { _cellId = value; }
+      }
+
+      private global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage _lootDropIds = null;
+      [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"lootDropIds", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage lootDropIds
+      {
+        get { return _lootDropIds; }
+        set { _lootDropIds = value; }
+      }
+
+      private bool _isFirstTimeUserOrder = default(bool);
+      [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"isFirstTimeUserOrder", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public bool isFirstTimeUserOrder
+      {
+        get { return _isFirstTimeUserOrder; }
+        set { _isFirstTimeUserOrder = value; }
+      }
+
+      private bool _shouldBuyMissingItems = default(bool);
+      [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"shouldBuyMissingItems", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public bool shouldBuyMissingItems
+      {
+        get { return _shouldBuyMissingItems; }
+        set { _shouldBuyMissingItems = value; }
+      }
+
+      private int _missingItemsClientFavorCost = default(int);
+      [global::ProtoBuf.ProtoMember(9, IsRequired = true, Name=@"missingItemsClientFavorCost", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int missingItemsClientFavorCost
+      {
+        get { return _missingItemsClientFavorCost; }
+        set { _missingItemsClientFavorCost = value; }
+      }
+
+      private global::Belsavel.Game.AppOrderMessage _nextOrderMessage = null;
+      [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"nextOrderMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Game.AppOrderMessage nextOrderMessage
+      {
+        get { return _nextOrderMessage; }
+        set { _nextOrderMessage = value; }
+      }
+
+    }
+
+  }
+}

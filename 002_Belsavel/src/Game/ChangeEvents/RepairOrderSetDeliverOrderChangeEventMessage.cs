@@ -1,0 +1,27 @@
+namespace Belsavel
+{
+  namespace Game.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"RepairOrderSetDeliverOrderChangeEventMessage")]
+    public partial class RepairOrderSetDeliverOrderChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.CellChangeEventMessage _cellChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"cellChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage cellChangeEventMessage
+      {
+        get { return _cellChangeEventMessage; }
+        set { _cellChangeEventMessage = value; }
+      }
+
+      private global::Belsavel.Game.UserRepairOrderSetOrderMessage _orderMessage = null;
+      [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"orderMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Game.UserRepairOrderSetOrderMessage orderMessage
+      {
+        get { return _orderMessage; }
+        set { _orderMessage = value; }
+      }
+
+    }
+
+  }
+}

@@ -1,0 +1,35 @@
+namespace Belsavel
+{
+  namespace Game.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"RepairOrderSetDeliverOrderWithFavorChangeEventMessage")]
+    public partial class RepairOrderSetDeliverOrderWithFavorChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.CellChangeEventMessage _cellChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"cellChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage cellChangeEventMessage
+      {
+        get { return _cellChangeEventMessage; }
+        set { _cellChangeEventMessage = value; }
+      }
+
+      private global::Belsavel.Game.UserRepairOrderSetOrderMessage _orderMessage = null;
+      [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"orderMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Game.UserRepairOrderSetOrderMessage orderMessage
+      {
+        get { return _orderMessage; }
+        set { _orderMessage = value; }
+      }
+
+      private int _favorCost = default(int);
+      [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"favorCost", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int favorCost
+      {
+        get { return _favorCost; }
+        set { _favorCost = value; }
+      }
+
+    }
+
+  }
+}

@@ -1,0 +1,27 @@
+namespace Belsavel
+{
+  namespace Game.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SendClientUserItemsStateChangeEventMessage")]
+    public partial class SendClientUserItemsStateChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+      private global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage _userItemsClientStateMessage = null;
+      [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"userItemsClientStateMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage userItemsClientStateMessage
+      {
+        get { return _userItemsClientStateMessage; }
+        set { _userItemsClientStateMessage = value; }
+      }
+
+    }
+
+  }
+}

@@ -1,0 +1,35 @@
+namespace Belsavel
+{
+  namespace Game.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TimedOrderCompleteOrderWithFavorChangeEventMessage")]
+    public partial class TimedOrderCompleteOrderWithFavorChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+      private int _favorAmount = default(int);
+      [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"favorAmount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int favorAmount
+      {
+        get { return _favorAmount; }
+        set { _favorAmount = value; }
+      }
+
+      private int _index = default(int);
+      [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"index", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int index
+      {
+        get { return _index; }
+        set { _index = value; }
+      }
+
+    }
+
+  }
+}

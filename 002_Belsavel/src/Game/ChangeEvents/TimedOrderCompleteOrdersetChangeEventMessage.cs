@@ -1,0 +1,35 @@
+namespace Belsavel
+{
+  namespace Game.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TimedOrderCompleteOrdersetChangeEventMessage")]
+    public partial class TimedOrderCompleteOrdersetChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+      private global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage _lootDropIds = null;
+      [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"lootDropIds", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage lootDropIds
+      {
+        get { return _lootDropIds; }
+        set { _lootDropIds = value; }
+      }
+
+      private string _hash = null;
+      [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"hash", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public string hash
+      {
+        get { return _hash; }
+        set { _hash = value; }
+      }
+
+    }
+
+  }
+}

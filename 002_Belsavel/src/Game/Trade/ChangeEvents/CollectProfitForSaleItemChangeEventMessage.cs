@@ -1,0 +1,27 @@
+namespace Belsavel
+{
+  namespace Game.Trade.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CollectProfitForSaleItemChangeEventMessage")]
+    public partial class CollectProfitForSaleItemChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+      private int _slotIndex = default(int);
+      [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"slotIndex", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int slotIndex
+      {
+        get { return _slotIndex; }
+        set { _slotIndex = value; }
+      }
+
+    }
+
+  }
+}

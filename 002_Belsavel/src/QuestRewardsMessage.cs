@@ -1,0 +1,4 @@
+[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"QuestRewardsMessage")]
+public partial class QuestRewardsMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+{
+}

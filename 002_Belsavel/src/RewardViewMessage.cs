@@ -1,0 +1,28 @@
+[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"RewardViewMessage")]
+public partial class RewardViewMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+{
+  private string _hint = null;
+  [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"hint", DataFormat = global::ProtoBuf.DataFormat.Default)]
+  public string hint
+  {
+    get { return _hint; }
+    set { _hint = value; }
+  }
+
+  private string _image = null;
+  [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"image", DataFormat = global::ProtoBuf.DataFormat.Default)]
+  public string image
+  {
+    get { return _image; }
+    set { _image = value; }
+  }
+
+  private string _text = null;
+  [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"text", DataFormat = global::ProtoBuf.DataFormat.Default)]
+  public string text
+  {
+    get { return _text; }
+    set { _text = value; }
+  }
+
+}

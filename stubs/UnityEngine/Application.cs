@@ -52,12 +52,13 @@ namespace UnityEngine
         // There is no browser: the URL is logged.
         public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
 
-        // Sends OnApplicationQuit and tells the host to stop (EngineLoop.quitRequested).
+        // Sends OnApplicationQuit, saves PlayerPrefs and tells the host to stop (EngineLoop.quitRequested).
         public static void Quit()
         {
             if (EngineLoop.quitRequested) return;
             EngineLoop.quitRequested = true;
             foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>().ToList()) b.Message("OnApplicationQuit");
+            PlayerPrefs.Save();
         }
     }
 }

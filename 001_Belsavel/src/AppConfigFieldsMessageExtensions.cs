@@ -52,7 +52,7 @@ public static class AppConfigFieldsMessageExtensions {
     }
 
     static void SetupWithDefaultValues(this AppConfigFieldsMessage mesage) {
-        mesage.environment = BuildEnvironment.Prod;
+        mesage.environment = BuildEnvironment.Production;
         mesage.customDeviceIdentifier = string.Empty;
         mesage.customConnectUrl = string.Empty;
     }

@@ -3,6 +3,7 @@ using Belsavel.Core.GameContext;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using AppConstants = Belsavel.Core.AppConstants;
 
 namespace Belsavel.CellBoard
 {

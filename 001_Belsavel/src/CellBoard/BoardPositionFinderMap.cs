@@ -10,7 +10,7 @@ using Belsavel.CellBoard.PositionFinders;
 namespace Belsavel.CellBoard {
 public class BoardPositionFinderMap {
 	const string kSharedFinderPrefix = "Belsavel.CellBoard.PositionFinders.";
-	const string kAppFinderPrefix    = "Belsavel.Game.CellBoard.PositionFinders.";
+	const string kAppFinderPrefix    = "Belsavel.Game.PositionFinders.";
 	
 	public BoardPositionFinderMap() {
 	}

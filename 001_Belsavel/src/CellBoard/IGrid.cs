@@ -4,35 +4,6 @@ using Belsavel.Core;
 
 namespace Belsavel.CellBoard
 {
-    public interface IGridObject
-    {
-        IntVector2 Size { get; }
-
-        IntVector2 GridPosition { get; }
-
-        int GridRotation { get; }
-    }
-
-    // Grid slots are the entities that hold game objects within a grid
-    // They are also responsible for keeping track of positions in order to snap items dragged to the grid
-    public interface IGridSlot
-    {
-        IGridObject ObjectInSlot { get; set; }
-
-        bool ContainsObject { get; }
-
-        Vector3 TransformPosition { get; }
-
-        void Highlight(Color color);
-
-        void Unhighlight();
-
-        /// <summary>
-        /// Placement checks reject any slot whose IsValid is false.
-        /// </summary>
-        bool IsValid { get; }
-    }
-
     // The logic interface that handles association with a specific view (IGridSlotView) and encapsulates the IGridSlots
     public interface IGrid
     {

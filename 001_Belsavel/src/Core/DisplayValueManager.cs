@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Belsavel.Currency;
 using SettingsModel = Belsavel.Core.GameContext.SettingsModel;
-using UserInfo = Belsavel.Core.GameContext.UserInfo;
+using UserInfo = Belsavel.Core.UserInfo;
 
 namespace Belsavel.Core
 {

@@ -95,7 +95,7 @@ namespace Belsavel.Core
 				string osName = DeviceUtils.Instance.OSName;
 				string domainName = string.Empty;
 
-				if(appConfig.Environment == BuildEnvironment.Alpha || appConfig.Environment == BuildEnvironment.Test)
+				if(appConfig.Environment == BuildEnvironment.AutomatedTest)
 				{
 					domainName = "content.working.qa.contenthost.example/images/" + appConfig.GameServerName + "/";
 				}
@@ -103,7 +103,7 @@ namespace Belsavel.Core
 				{
 					domainName = "static.contenthost.example/" + appConfig.GameServerName + "/images/";
 				}
-				else if(appConfig.Environment == BuildEnvironment.QA)
+				else if(appConfig.Environment == BuildEnvironment.QualityAssurance)
 				{
 					domainName = appConfig.GameServerName + ".external-qa.contenthost.example/images/";
 				}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Belsavel.Core;
+using AppConstants = Belsavel.Core.AppConstants;
 
 namespace Belsavel.DecorationNodes
 {

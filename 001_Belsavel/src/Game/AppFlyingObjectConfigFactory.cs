@@ -6,6 +6,7 @@ using Belsavel.Rewards.FlyingObject;
 using Belsavel.UI;
 using Belsavel.UI.Snapshotter;
 using UnityEngine;
+using Belsavel.Items;
 
 namespace Belsavel.Game
 {

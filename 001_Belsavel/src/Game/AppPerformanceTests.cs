@@ -29,7 +29,7 @@ namespace Belsavel.Game
 
         bool ShouldAutoStartPerformanceTests()
         {
-            return AppConfig.Instance.Environment == BuildEnvironment.QA && startGameInTestMode;
+            return AppConfig.Instance.Environment == BuildEnvironment.QualityAssurance && startGameInTestMode;
         }
     }
 }

@@ -643,7 +643,7 @@ namespace Belsavel.Game
                 ConstructablePart needPart = ConstructablePartFactory.GetFactory().MakeConstructablePart(part.itemId, part.quantity);
                 partsToBuy.Add(needPart);
             }
-            NeedPartsViewController.Present(new NeedPartsViewController(partsToBuy, _craftId, ChangeEvents.BuyAllItemsChangeEventSource.CRAFTING, PerformCraft, AppSharedStrings.StartCraft, this, _departmentBehaviour.CellId), ViewPresentation.Immediate);
+            NeedPartsViewController.Present(new NeedPartsViewController(partsToBuy, _craftId, Belsavel.Core.ChangeEvents.BuyAllItemsChangeEventSource.CRAFTING, PerformCraft, AppSharedStrings.StartCraft, this, _departmentBehaviour.CellId), ViewPresentation.Immediate);
             CoreLoopTrackUtils.LogCore("GameActions", "View", "Industry", "Resource Needed",
                 craftMessage.ProductItemId.ToString(), string.Empty, string.Empty);
             return false;

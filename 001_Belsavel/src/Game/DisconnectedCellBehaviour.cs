@@ -2,6 +2,7 @@ using UnityEngine;
 using Belsavel.InputHandling;
 using Belsavel.CellBoard;
 using Belsavel.Core;
+using Belsavel.UI;
 
 namespace Belsavel.Game
 {

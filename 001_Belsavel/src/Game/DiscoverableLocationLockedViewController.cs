@@ -5,6 +5,7 @@ using Belsavel.Items;
 using Belsavel.UI;
 using Belsavel.UI.Snapshotter;
 using UnityEngine;
+using Belsavel.Game.Items;
 
 namespace Belsavel.Game
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Belsavel.Actions;
 using Belsavel.Core;
 using Belsavel.InputHandling;
+using Belsavel.UI;
 
 namespace Belsavel.Game
 {

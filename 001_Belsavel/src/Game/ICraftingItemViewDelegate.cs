@@ -11,7 +11,6 @@ using Belsavel.Game;
 using Belsavel.Game.Audio;
 using Belsavel.Game.Platform;
 using Belsavel.Game.Data;
-using Belsavel.Game.Tutorial;
 using Belsavel.Game.UI;
 using Belsavel.Game.UI.ControlImages;
 using Belsavel.Game.Items;

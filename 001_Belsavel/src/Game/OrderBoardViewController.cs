@@ -14,7 +14,6 @@ using Belsavel.Game.Items;
 using Belsavel.Game.WorldEvent;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.CellBoard;
-using Belsavel.Game.Tutorial;
 using Belsavel.Core.GameContext;
 using Belsavel.InputHandling;
 using Belsavel.OrderEntityComponentSystem;

@@ -8,6 +8,7 @@ using Belsavel.GlobalCraftQueue;
 using Belsavel.Currency;
 using Belsavel.Game.Actions;
 using Belsavel.Debugging;
+using Belsavel.InputHandling;
 
 namespace Belsavel.Game
 {

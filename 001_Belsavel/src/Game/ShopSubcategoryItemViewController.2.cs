@@ -3,11 +3,6 @@ using Belsavel.UI;
 
 namespace Belsavel.Game
 {
-public interface IShopCategoryItemViewControllerDelegate
-{
-    void OnItemPressed(int index);
-}
-
 public class ShopSubcategoryItemViewConfig
 {
     public ShopSubcategoryItemViewController controller;

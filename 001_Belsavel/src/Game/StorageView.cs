@@ -9,7 +9,6 @@ using Belsavel.UI;
 using Belsavel.Core;
 using Belsavel.Diagnostics;
 using Belsavel.Currency;
-using Belsavel.Game.Tutorial;
 using Belsavel.Hardware;
 
 namespace Belsavel.Game

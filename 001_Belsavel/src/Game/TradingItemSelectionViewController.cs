@@ -8,6 +8,7 @@ using Belsavel.Quests;
 using Belsavel.UI;
 using System.Collections.Generic;
 using UnityEngine;
+using Belsavel.Currency;
 
 namespace Belsavel.Game {
     

@@ -3,7 +3,7 @@ using Belsavel.Core;
 using Belsavel.Events;
 using Belsavel.Game;
 using Belsavel.Game.Items;
-using Belsavel.Game.CellBoard.PositionFinders;
+using Belsavel.Game.PositionFinders;
 using Belsavel.InputHandling;
 using Belsavel.Items;
 using Belsavel.Tutorials;

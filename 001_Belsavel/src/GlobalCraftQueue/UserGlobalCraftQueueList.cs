@@ -6,7 +6,6 @@ using Belsavel.Core.Protobuf;
 using Belsavel.CellBoard;
 using Belsavel.Crafting;
 using Belsavel.Currency;
-using Belsavel.Quest;
 using ProtoBuf;
 
 namespace Belsavel.GlobalCraftQueue

@@ -2,6 +2,7 @@ using UnityEngine;
 using Belsavel.Core;
 using Belsavel.CellBoard;
 using Belsavel.Currency;
+using AppConstants = Belsavel.Core.AppConstants;
 
 namespace Belsavel.Items {
   /// <summary>

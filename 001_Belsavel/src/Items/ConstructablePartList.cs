@@ -229,7 +229,7 @@ namespace Belsavel.Items
         /// <summary>
         /// targetItemId is set only when positive; otherwise the message keeps its default value.
         /// </summary>
-        public BuyAllItemsChangeEventMessage CreateBuyAllItemsChangeEventMessage(BuyAllItemsChangeEventSource source = BuyAllItemsChangeEventSource.UNKNOWN, int targetItemId = 0)
+        public BuyAllItemsChangeEventMessage CreateBuyAllItemsChangeEventMessage(int source = BuyAllItemsChangeEventSource.UNKNOWN, int targetItemId = 0)
         {
             var buyAllItemsChangeEvent = new BuyAllItemsChangeEventMessage(source);
             buyAllItemsChangeEvent.itemIds = new List<int>();

@@ -1,4 +1,5 @@
 using Belsavel.Core;
+using AppConstants = Belsavel.Core.AppConstants;
 
 namespace Belsavel.PerformanceTracking
 {

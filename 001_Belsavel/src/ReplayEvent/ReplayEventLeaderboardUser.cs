@@ -1,7 +1,5 @@
 namespace Belsavel.ReplayEvent 
 {
-	public enum LeaderboardBarType { Friend, Player, Champion, Bot }
-	
 	/// <summary>
 	/// The rank is not taken from the message. It stays 0 until code that ranks the list assigns
 	/// it.

@@ -1,6 +1,7 @@
 using Belsavel.Social;
 using Belsavel.Core;
 using Belsavel.Core.API;
+using AppConstants = Belsavel.Core.AppConstants;
 
 namespace Belsavel.Social {
     public class SocialPlatformAuthenticationHelper : ISocialPlatformAuthenticationHelper {

@@ -2,7 +2,6 @@ using UnityEngine;
 using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.Utils;
-using Belsavel.UI.QuestManager;
 
 namespace Belsavel.Tutorials
 {

@@ -7,5 +7,7 @@ namespace Belsavel.Core.ChangeEvents
 		/// </summary>
 		public static int UPGRADE   = 1;
 		public static int CRAFTING = 2;
+		// A constant, so it can stand as a parameter default: no source given.
+		public const int UNKNOWN = 0;
 	}
 }

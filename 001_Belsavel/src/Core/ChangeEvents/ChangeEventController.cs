@@ -284,7 +284,7 @@ namespace Belsavel.Core.ChangeEvents
 		{
 			// Only a sync error on a blocking call resets versions, since only those calls carry
 			// change events.
-			var isSyncError = response.ErrorMessage.errorType == ErrorMessage.ErrorType.SyncError && request.RequestMessage.IsBlockingCall;
+			var isSyncError = response.ErrorMessage.errorType == ErrorMessage.ErrorType.DATA && request.RequestMessage.IsBlockingCall;
 			CrashReporterController.Instance.LeaveBreadcrumb(String.Format("ChangeEventController#HandleAPIRequestError. isSyncError? {0}", isSyncError));
 			if (isSyncError)
 			{

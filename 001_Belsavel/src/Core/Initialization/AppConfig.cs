@@ -71,7 +71,7 @@ namespace Belsavel.Core.Initialization
 
       public Brand GameBrand {
          get {
-            return Brand.CityNext;
+            return Brand.Belsavel;
          }
       }
 
@@ -167,23 +167,23 @@ namespace Belsavel.Core.Initialization
          get {
             // Any value not listed falls back to the production domain.
             switch (Environment) {
-            case BuildEnvironment.Local:
+            case BuildEnvironment.Localhost:
                return "local.dev.example";
-            case BuildEnvironment.DevQa:
+            case BuildEnvironment.Development:
                return "dev.qa.gamehost.example";
                
-            case BuildEnvironment.StableQa:
+            case BuildEnvironment.AwsDevelopment:
                return "stable.qa.gamehost.example";
-            case BuildEnvironment.WorkingQa:
+            case BuildEnvironment.AutomatedTest:
                return "working.qa.gamehost.example";
             
-            case BuildEnvironment.StagingQa:
+            case BuildEnvironment.Staging:
                return "staging.qa.gamehost.example";
                
-            case BuildEnvironment.ExternalQa:
+            case BuildEnvironment.QualityAssurance:
                return "external-qa.gamehost.example";
                
-            case BuildEnvironment.Prod:
+            case BuildEnvironment.Production:
                return "gamehost.example";
 
             default:
@@ -197,7 +197,7 @@ namespace Belsavel.Core.Initialization
             if (string.IsNullOrEmpty(_apiConnectUrl)) {
                string apiConnectHost = Host;
                string apiConnectScheme = "https://";
-               if (Environment == BuildEnvironment.Local) {
+               if (Environment == BuildEnvironment.Localhost) {
                   if (!string.IsNullOrEmpty(CustomConnectUrl)) {
                      apiConnectHost = CustomConnectUrl;
                   }
@@ -214,7 +214,7 @@ namespace Belsavel.Core.Initialization
       }
       
       public bool IsUsingCustomIP() {
-         return Environment == BuildEnvironment.Local &&
+         return Environment == BuildEnvironment.Localhost &&
                 !string.IsNullOrEmpty(CustomConnectUrl);
       }
 

@@ -8,19 +8,19 @@ namespace Belsavel.Core.Initialization
       // Gives the upper-case label for the active environment. Values not listed give "Unknown",
       // whereas Domain maps them to production.
       switch (AppConfig.Instance.Environment) {
-        case BuildEnvironment.Local:
+        case BuildEnvironment.Localhost:
           return "LOCAL";
-        case BuildEnvironment.DevQa:
+        case BuildEnvironment.Development:
           return "DEV_QA";
-        case BuildEnvironment.StableQa:
+        case BuildEnvironment.AwsDevelopment:
           return "STABLE_QA";
-        case BuildEnvironment.WorkingQa:
+        case BuildEnvironment.AutomatedTest:
           return "WORKING_QA";
-        case BuildEnvironment.StagingQa:
+        case BuildEnvironment.Staging:
           return "STAGING_QA";
-        case BuildEnvironment.ExternalQa:
+        case BuildEnvironment.QualityAssurance:
           return "EXTERNAL_QA";
-        case BuildEnvironment.Prod:
+        case BuildEnvironment.Production:
           return "PROD";
       }
       

@@ -17,31 +17,31 @@ namespace Belsavel.Core.Initialization
       }
 	
       public void OnClickLocal() {
-         ChangeEnvironment(BuildEnvironment.Local);
+         ChangeEnvironment(BuildEnvironment.Localhost);
       }
 	
       public void OnClickDevQa() {
-         ChangeEnvironment(BuildEnvironment.DevQa);
+         ChangeEnvironment(BuildEnvironment.Development);
       }
 	
       public void OnClickStableQa() {
-         ChangeEnvironment(BuildEnvironment.StableQa);
+         ChangeEnvironment(BuildEnvironment.AwsDevelopment);
       }
 	
       public void OnClickWorkingQa() {
-         ChangeEnvironment(BuildEnvironment.WorkingQa);
+         ChangeEnvironment(BuildEnvironment.AutomatedTest);
       }
 	
       public void OnClickStagingQa() {
-         ChangeEnvironment(BuildEnvironment.StagingQa);
+         ChangeEnvironment(BuildEnvironment.Staging);
       }
 	
       public void OnClickExternalQa() {
-         ChangeEnvironment(BuildEnvironment.ExternalQa);
+         ChangeEnvironment(BuildEnvironment.QualityAssurance);
       }
 	
       public void OnClickProd() {
-         ChangeEnvironment(BuildEnvironment.Prod);
+         ChangeEnvironment(BuildEnvironment.Production);
       }
 
       /// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.CellBoard;
 
-namespace Belsavel.Game.CellBoard.PositionFinders
+namespace Belsavel.Game.PositionFinders
 {
     public class BoardPositionFinderRoadConnection : IBoardPositionFinder
     {

@@ -10,7 +10,7 @@ using System.Collections.Generic;
                         global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Loot.BaseLootDropMessage), message.GetType());
                     }
                     int id = message.id;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(id, writer);
                     string dropKey = message.dropKey;
                     if (dropKey != null) {
@@ -18,16 +18,16 @@ using System.Collections.Generic;
                         global::ProtoBuf.ProtoWriter.WriteString(dropKey, writer);
                     }
                     int minLevel = message.minLevel;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(minLevel, writer);
                     int maxLevel = message.maxLevel;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(maxLevel, writer);
                     int maxRolls = message.maxRolls;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(maxRolls, writer);
                     int weight = message.weight;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(weight, writer);
                     object rewardDeprecated = message.rewardDeprecated;
                     if (rewardDeprecated != null) {
@@ -197,7 +197,7 @@ using System.Collections.Generic;
                         global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Items.BoardItemSummariesMessage), message.GetType());
                     }
                     int boardId = message.boardId;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(boardId, writer);
                     global::System.Collections.Generic.List<global::Belsavel.Items.BoardItemSummaryMessage> summaries = message.summaries;
                     if (summaries != null) {
@@ -343,19 +343,19 @@ using System.Collections.Generic;
                         global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.CellBoard.BoardMessage), message.GetType());
                     }
                     int x = message.x;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(x, writer);
                     int z = message.z;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(z, writer);
                     int width = message.width;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(width, writer);
                     int height = message.height;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(height, writer);
                     int boardVersion = message.boardVersion;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(boardVersion, writer);
                     global::System.Collections.Generic.List<object> cells = message.cells;
                     if (cells != null) {
@@ -418,7 +418,7 @@ using System.Collections.Generic;
                         while (index < count) {
                             int purchasedItem = list[index];
                             index++;
-                            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, writer);
+                            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
                             global::ProtoBuf.ProtoWriter.WriteInt32(purchasedItem, writer);
                         }
                     }
@@ -591,7 +591,7 @@ using System.Collections.Generic;
                                 }
                                 else {
                                     global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                                    while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader))
+                                    while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader))
                                         items.Add(reader.ReadInt32());
                                     global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                                 }
@@ -625,10 +625,10 @@ using System.Collections.Generic;
                         global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.BundlePacks.BundlePackContentMessage), message.GetType());
                     }
                     int itemId = message.itemId;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(itemId, writer);
                     int quantity = message.quantity;
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt32(quantity, writer);
                 }
                 private static global::Belsavel.BundlePacks.BundlePackContentMessage Read(global::Belsavel.BundlePacks.BundlePackContentMessage message, global::ProtoBuf.ProtoReader reader)

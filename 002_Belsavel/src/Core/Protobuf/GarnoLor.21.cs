@@ -137,7 +137,7 @@ namespace Belsavel.Core.Protobuf {
       // fields are written, so the library helper throws instead.
       if (actual.GetType() != typeof(Belsavel.Crafting.CraftMessage)) TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Crafting.CraftMessage), actual.GetType());
       int i = actual.craftId;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(i, dest);
       SubItemToken token1;
       Belsavel.Crafting.CraftProductMessage j;
@@ -182,36 +182,36 @@ namespace Belsavel.Core.Protobuf {
         ProtoWriter.WriteString(m, dest);
       }
       int n = actual.minLevel;
-      ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
       ProtoWriter.WriteInt32(n, dest);
       int i1 = actual.maturity;
-      ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
       ProtoWriter.WriteInt32(i1, dest);
       int j1 = actual.fertilizeCost;
-      ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
       ProtoWriter.WriteInt32(j1, dest);
       int k1 = actual.cost;
-      ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
       ProtoWriter.WriteInt32(k1, dest);
       int l1 = actual.favorCost;
-      ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
       ProtoWriter.WriteInt32(l1, dest);
       // Release times are written as Int64 varints. Unlike the 32-bit fields, they keep their full
       // 64-bit range.
       long m1 = actual.releaseStartTime;
-      ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
       ProtoWriter.WriteInt64(m1, dest);
       long n1 = actual.releaseEndTime;
-      ProtoWriter.WriteFieldHeader(12, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
       ProtoWriter.WriteInt64(n1, dest);
       bool o = actual.isLimitedTimeCraft;
-      ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
       ProtoWriter.WriteBoolean(o, dest);
       int p = actual.minVisibleLevel;
-      ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
       ProtoWriter.WriteInt32(p, dest);
       bool q1 = actual.lockedByTask;
-      ProtoWriter.WriteFieldHeader(15, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
       ProtoWriter.WriteBoolean(q1, dest);
       Belsavel.Currency.GameCurrencyAmountGroupMessage r = actual.currencyCostGroupMessage;
       if (r == null) {
@@ -482,10 +482,10 @@ namespace Belsavel.Core.Protobuf {
     private static void Write(Belsavel.Crafting.CraftPartMessage actual, ProtoWriter dest) {
       if (actual.GetType() != typeof(Belsavel.Crafting.CraftPartMessage)) TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Crafting.CraftPartMessage), actual.GetType());
       int i = actual.itemId;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(i, dest);
       int j = actual.quantity;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteInt32(j, dest);
     }
 
@@ -542,13 +542,13 @@ namespace Belsavel.Core.Protobuf {
     private static void Write(Belsavel.Crafting.CraftProductMessage actual, ProtoWriter dest) {
       if (actual.GetType() != typeof(Belsavel.Crafting.CraftProductMessage)) TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Crafting.CraftProductMessage), actual.GetType());
       int i = actual.itemId;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(i, dest);
       int j = actual.quantity;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteInt32(j, dest);
       int k = actual.xp;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       ProtoWriter.WriteInt32(k, dest);
     }
 
@@ -626,10 +626,10 @@ namespace Belsavel.Core.Protobuf {
         ProtoWriter.EndSubItem(token1, dest);
       }
       int j = actual.dailyBonusCount;
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
       ProtoWriter.WriteInt32(j, dest);
       int k = actual.bonusAmount;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       ProtoWriter.WriteInt32(k, dest);
       int[] l = actual.dailyBonusArray;
       if (l == null) {
@@ -639,7 +639,7 @@ namespace Belsavel.Core.Protobuf {
         // Each bonus entry is written unpacked under field 4. The reader below accepts both this
         // layout and the packed one.
         foreach (int int1 in array2) {
-          ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+          ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
           ProtoWriter.WriteInt32(int1, dest);
         }
       }
@@ -708,7 +708,7 @@ namespace Belsavel.Core.Protobuf {
               // A String wire type means a packed block. Values are read until the sub-item's
               // length is used up.
               SubItemToken t = ProtoReader.StartSubItem(source);
-              while (ProtoReader.HasSubValue(WireType.Varint, source)) {
+              while (ProtoReader.HasSubValue(WireType.Variant, source)) {
                 newArr.Add(source.ReadInt32());
               }
               ProtoReader.EndSubItem(t, source);
@@ -819,7 +819,7 @@ namespace Belsavel.Core.Protobuf {
     private static void Write(Belsavel.DecorationNodes.DecorationNodeMessage actual, ProtoWriter dest) {
       if (actual.GetType() != typeof(Belsavel.DecorationNodes.DecorationNodeMessage)) TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.DecorationNodes.DecorationNodeMessage), actual.GetType());
       int i = actual.nodeId;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteInt32(i, dest);
       string j = actual.prefabName;
       if (j == null) {

@@ -133,7 +133,7 @@ namespace Belsavel.Core.Protobuf
 			// Ids are written unpacked, with one header per value.
 			for (int j = 0; j < array2.Length; j++) {
 				int lootDropId = array2[j];
-				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(lootDropId, writer);
 			}
 		}
@@ -203,7 +203,7 @@ namespace Belsavel.Core.Protobuf
 						// The sub-item token bounds the packed block. HasSubValue stops at its
 						// end, and EndSubItem checks that the whole block was consumed.
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-						while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, reader)) {
+						while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader)) {
 							list2.Add(reader.ReadInt32());
 						}
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
@@ -294,10 +294,10 @@ namespace Belsavel.Core.Protobuf
 			bool flag = message.hasButton;
 			// Writing false explicitly keeps the flag present on the wire, so a reader that merges
 			// into an instance whose flag is true ends with false.
-			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteBoolean(flag, writer);
 			bool flag2 = message.hideCloseButton;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteBoolean(flag2, writer);
 		}
 
@@ -481,17 +481,17 @@ namespace Belsavel.Core.Protobuf
 			}
 			int targetX = message.targetX;
 			if (targetX != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(targetX, writer);
 			}
 			int targetZ = message.targetZ;
 			if (targetZ != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(targetZ, writer);
 			}
 			int targetRotation = message.targetRotation;
 			if (targetRotation != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(targetRotation, writer);
 			}
 		}
@@ -578,25 +578,25 @@ namespace Belsavel.Core.Protobuf
 				ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 			}
 			int x = message.x;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(x, writer);
 			int z = message.z;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(z, writer);
 			int newX = message.newX;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(newX, writer);
 			int newZ = message.newZ;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(newZ, writer);
 			int itemId = message.itemId;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(itemId, writer);
 			// Enum members go out as fixed wire numbers: FrontLeft is 0, FrontRight is 1, and
 			// BothOrFloor is 2. This mapping must match the reader below, and it does not depend
 			// on the enum's underlying values.
 			Belsavel.CellBoard.WallOrientation wallOrientation = message.orientation;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
 			Belsavel.CellBoard.WallOrientation wallOrientation2 = wallOrientation;
 			if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.FrontLeft) {
 				if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.FrontRight) {
@@ -615,7 +615,7 @@ namespace Belsavel.Core.Protobuf
 			}
 			// The new orientation uses the same 0/1/2 mapping as the old one.
 			Belsavel.CellBoard.WallOrientation wallOrientation3 = message.newOrientation;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
 			wallOrientation2 = wallOrientation3;
 			if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.FrontLeft) {
 				if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.FrontRight) {

@@ -168,16 +168,16 @@ public sealed partial class GarnoLor : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(WallMessage), wallMessage.GetType());
 		}
 		int itemId = wallMessage.itemId;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt32(itemId, protoWriter);
 		int x = wallMessage.x;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt32(x, protoWriter);
 		int z = wallMessage.z;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt32(z, protoWriter);
 		int rotation = wallMessage.rotation;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt32(rotation, protoWriter);
 		WallDecorationMessage wallDecorationMessage = wallMessage.decoration;
 		if (wallDecorationMessage != null)
@@ -288,13 +288,13 @@ public sealed partial class GarnoLor : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(WorldEventItemRewardMessage), worldEventItemRewardMessage.GetType());
 		}
 		int id = worldEventItemRewardMessage.itemId;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt32(id, protoWriter);
 		int itemQuantity = worldEventItemRewardMessage.itemQuantity;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt32(itemQuantity, protoWriter);
 		bool isUnlock = worldEventItemRewardMessage.isUnlock;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteBoolean(isUnlock, protoWriter);
 	}
 
@@ -366,29 +366,29 @@ public sealed partial class GarnoLor : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(WorldEventMessage), worldEventMessage.GetType());
 		}
 		int id = worldEventMessage.id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt32(id, protoWriter);
 		int itemId = worldEventMessage.itemId;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt32(itemId, protoWriter);
 		int taskType = worldEventMessage.taskType;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt32(taskType, protoWriter);
 		int minLevel = worldEventMessage.minLevel;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt32(minLevel, protoWriter);
 		long startTime = worldEventMessage.startTime;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt64(startTime, protoWriter);
 		long endAccumulationTime = worldEventMessage.endAccumulationTime;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt64(endAccumulationTime, protoWriter);
 		int[] userThresholds = worldEventMessage.userThresholds;
 		if (userThresholds != null)
 		{
 			foreach (int threshold in userThresholds)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, protoWriter);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, protoWriter);
 				global::ProtoBuf.ProtoWriter.WriteInt32(threshold, protoWriter);
 			}
 		}
@@ -414,22 +414,22 @@ public sealed partial class GarnoLor : TypeModel
 		{
 			foreach (int favor in instantCompleteFavorSchedule)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, protoWriter);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, protoWriter);
 				global::ProtoBuf.ProtoWriter.WriteInt32(favor, protoWriter);
 			}
 		}
 		int entryCount = worldEventMessage.entryCount;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt32(entryCount, protoWriter);
 		long endRewardTime = worldEventMessage.endRewardTime;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, protoWriter);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, protoWriter);
 		global::ProtoBuf.ProtoWriter.WriteInt64(endRewardTime, protoWriter);
 		int[] communityThresholds = worldEventMessage.communityThresholds;
 		if (communityThresholds != null)
 		{
 			foreach (int communityThreshold in communityThresholds)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, protoWriter);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, protoWriter);
 				global::ProtoBuf.ProtoWriter.WriteInt32(communityThreshold, protoWriter);
 			}
 		}
@@ -505,7 +505,7 @@ public sealed partial class GarnoLor : TypeModel
 			SubItemToken token = ProtoReader.StartSubItem(protoReader);
 			// Values in a packed block carry no headers, so reading stops at the end of the
 			// block's length rather than at a header.
-			while (ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, protoReader))
+			while (ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, protoReader))
 			{
 				values.Add(protoReader.ReadInt32());
 			}

@@ -172,7 +172,7 @@ namespace Belsavel.Core.Protobuf {
                 int count = ids.Length;
                 while ((index < count)) {
                     int id = ids[index];
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(id, writer);
                     index = (index + 1);
                 }
@@ -222,7 +222,7 @@ namespace Belsavel.Core.Protobuf {
                         // A packed block is one length-prefixed run of varints, read until the
                         // sub-item is used up.
                         packedToken = ProtoReader.StartSubItem(reader);
-                        while (ProtoReader.HasSubValue(WireType.Varint, reader)) {
+                        while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
                             values.Add(reader.ReadInt32());
                         }
                         ProtoReader.EndSubItem(packedToken, reader);
@@ -395,10 +395,10 @@ namespace Belsavel.Core.Protobuf {
             // The minimum and maximum are always written, even when they are zero, so a reader
             // always gets both fields from this writer.
             int minTickets = message.minTickets;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(minTickets, writer);
             int maxTickets = message.maxTickets;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(maxTickets, writer);
         }
         
@@ -604,11 +604,11 @@ namespace Belsavel.Core.Protobuf {
                 ProtoWriter.EndSubItem(token, writer);
             }
             slotIndex = message.slotIndex;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(slotIndex, writer);
             // A negative price is stored as a ten-byte varint, because it is sign-extended.
             price = message.price;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(price, writer);
         }
         
@@ -711,10 +711,10 @@ namespace Belsavel.Core.Protobuf {
                 ProtoWriter.EndSubItem(token, writer);
             }
             slotIndex = message.slotIndex;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(slotIndex, writer);
             cost = message.cost;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(cost, writer);
         }
         

@@ -30,7 +30,7 @@ namespace Belsavel.Core.Protobuf{
 				// Keys are written unpacked, with one header per element. Read accepts this form
 				// as well as the packed form.
 				for (int i = 0; i < val.Length; i++) {
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 					global::ProtoBuf.ProtoWriter.WriteInt32(val[i], dest);
 				}
 			}
@@ -79,7 +79,7 @@ namespace Belsavel.Core.Protobuf{
 						if (source.WireType == ProtoBuf.WireType.String)
 						{
 							var token = ProtoBuf.ProtoReader.StartSubItem(source);
-							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 								list.Add(source.ReadInt32());
 							ProtoBuf.ProtoReader.EndSubItem(token, source);
 						}
@@ -154,7 +154,7 @@ namespace Belsavel.Core.Protobuf{
 			if (val != null)
 			{
 				for (int i = 0; i < val.Length; i++) {
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 					global::ProtoBuf.ProtoWriter.WriteInt32(val[i], dest);
 				}
 			}
@@ -195,7 +195,7 @@ namespace Belsavel.Core.Protobuf{
 						if (source.WireType == ProtoBuf.WireType.String)
 						{
 							var token = ProtoBuf.ProtoReader.StartSubItem(source);
-							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 								list.Add(source.ReadInt32());
 							ProtoBuf.ProtoReader.EndSubItem(token, source);
 						}
@@ -261,7 +261,7 @@ namespace Belsavel.Core.Protobuf{
 			if (val != null)
 			{
 				for (int i = 0; i < val.Length; i++) {
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 					global::ProtoBuf.ProtoWriter.WriteInt32(val[i], dest);
 				}
 			}
@@ -304,7 +304,7 @@ namespace Belsavel.Core.Protobuf{
 						if (source.WireType == ProtoBuf.WireType.String)
 						{
 							var token = ProtoBuf.ProtoReader.StartSubItem(source);
-							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 								list.Add(source.ReadInt32());
 							ProtoBuf.ProtoReader.EndSubItem(token, source);
 						}
@@ -376,7 +376,7 @@ namespace Belsavel.Core.Protobuf{
 			if (val != null)
 			{
 				for (int i = 0; i < val.Length; i++) {
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 					global::ProtoBuf.ProtoWriter.WriteInt32(val[i], dest);
 				}
 			}
@@ -415,7 +415,7 @@ namespace Belsavel.Core.Protobuf{
 						if (source.WireType == ProtoBuf.WireType.String)
 						{
 							var token = ProtoBuf.ProtoReader.StartSubItem(source);
-							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 								list.Add(source.ReadInt32());
 							ProtoBuf.ProtoReader.EndSubItem(token, source);
 						}
@@ -479,7 +479,7 @@ namespace Belsavel.Core.Protobuf{
 			if (val != null)
 			{
 				for (int i = 0; i < val.Length; i++) {
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 					global::ProtoBuf.ProtoWriter.WriteInt32(val[i], dest);
 				}
 			}
@@ -515,7 +515,7 @@ namespace Belsavel.Core.Protobuf{
 						if (source.WireType == ProtoBuf.WireType.String)
 						{
 							var token = ProtoBuf.ProtoReader.StartSubItem(source);
-							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 								list.Add(source.ReadInt32());
 							ProtoBuf.ProtoReader.EndSubItem(token, source);
 						}
@@ -684,7 +684,7 @@ namespace Belsavel.Core.Protobuf{
 			if (val != null)
 			{
 				for (int i = 0; i < val.Length; i++) {
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 					global::ProtoBuf.ProtoWriter.WriteInt32(val[i], dest);
 				}
 			}
@@ -725,7 +725,7 @@ namespace Belsavel.Core.Protobuf{
 						if (source.WireType == ProtoBuf.WireType.String)
 						{
 							var token = ProtoBuf.ProtoReader.StartSubItem(source);
-							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 								list.Add(source.ReadInt32());
 							ProtoBuf.ProtoReader.EndSubItem(token, source);
 						}

@@ -10,12 +10,6 @@ namespace Belsavel.Core.Protobuf {
   public sealed partial class GarnoLor : pbc::TypeModel {
 
     /// <summary>
-    /// Lookup table from CLR type to serializer key, read by GetKeyImpl. A type missing from it
-    /// resolves to -1.
-    /// </summary>
-    private static readonly global::System.Collections.Generic.Dictionary<global::System.Type, int> knownTypes = new global::System.Collections.Generic.Dictionary<global::System.Type, int>();
-
-    /// <summary>
     /// Reads a ContainerPartsListMessage. It either fills the instance passed in or creates one,
     /// and never returns null. A message with no fields still yields a new, empty instance.
     /// </summary>
@@ -51,9 +45,9 @@ namespace Belsavel.Core.Protobuf {
                 pb::ProtoReader.EndSubItem(__pb__token, source);
                 __pb__val.Add(__pb__x);
               } while (source.TryReadFieldHeader(__pb__fieldnumber));
-              // The property is assigned only when a new list was created, so an existing list
-              // keeps its identity for anyone holding a reference to it.
-              if (!object.ReferenceEquals(__pb__oldvalue, __pb__val)) value.itemsList = __pb__val;
+              // itemsList has no setter, so a newly created list is copied into the existing one,
+              // which keeps its identity for anyone holding a reference to it.
+              if (!object.ReferenceEquals(__pb__oldvalue, __pb__val)) value.itemsList.AddRange(__pb__val);
               break;
             }
           // Fields this type does not know are skipped instead of rejected, so newer senders can
@@ -85,7 +79,7 @@ namespace Belsavel.Core.Protobuf {
     private static void Write(global::Belsavel.CellBoard.WallOrientation value, pb::ProtoWriter dest) {
       // The header is written before the value is checked, so a rejected value throws after the
       // header has already gone to the writer.
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, dest);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, dest);
       switch (value) {
         case global::Belsavel.CellBoard.WallOrientation.NONE:
           pb::ProtoWriter.WriteInt32(0, dest);
@@ -131,10 +125,19 @@ namespace Belsavel.Core.Protobuf {
     }
 
     /// <summary>
+    /// Deserialize's entry for key 503. The value comes in as object: null, as for a root read,
+    /// stands for the enum's default, and anything else must be a boxed WallOrientation. The
+    /// result is boxed.
+    /// </summary>
+    private static object _503(object value, global::ProtoBuf.ProtoReader source) {
+      return Read(value == null ? default(global::Belsavel.CellBoard.WallOrientation) : (global::Belsavel.CellBoard.WallOrientation)value, source);
+    }
+
+    /// <summary>
     /// Writes BuildEnvironment as wire numbers 0 to 6, with INVALID as 0.
     /// </summary>
     private static void Write(global::Belsavel.Core.Initialization.BuildEnvironment value, pb::ProtoWriter dest) {
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, dest);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, dest);
       switch (value) {
         // INVALID is also the value a reader falls back to for zero, so an unset field and an
         // explicit INVALID look the same on the wire.
@@ -199,11 +202,18 @@ namespace Belsavel.Core.Protobuf {
     }
 
     /// <summary>
+    /// Deserialize's entry for key 504, as _503 for BuildEnvironment.
+    /// </summary>
+    private static object _504(object value, global::ProtoBuf.ProtoReader source) {
+      return Read(value == null ? default(global::Belsavel.Core.Initialization.BuildEnvironment) : (global::Belsavel.Core.Initialization.BuildEnvironment)value, source);
+    }
+
+    /// <summary>
     /// Writes ErrorType as wire numbers 0 to 2. GENERAL is 0, so it is what an unset value decodes
     /// to.
     /// </summary>
     private static void Write(global::Belsavel.Core.API.ErrorMessage.ErrorType value, pb::ProtoWriter dest) {
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, dest);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, dest);
       switch (value) {
         case global::Belsavel.Core.API.ErrorMessage.ErrorType.GENERAL:
           pb::ProtoWriter.WriteInt32(0, dest);
@@ -242,11 +252,18 @@ namespace Belsavel.Core.Protobuf {
     }
 
     /// <summary>
+    /// Deserialize's entry for key 505, as _503 for ErrorType.
+    /// </summary>
+    private static object _505(object value, global::ProtoBuf.ProtoReader source) {
+      return Read(value == null ? default(global::Belsavel.Core.API.ErrorMessage.ErrorType) : (global::Belsavel.Core.API.ErrorMessage.ErrorType)value, source);
+    }
+
+    /// <summary>
     /// Writes ItemRewardType. The numbering skips 10 and 11, so the wire number is not the member's
     /// position in the list. For example, PARTIAL_INCOME is the eleventh member but is sent as 12.
     /// </summary>
     private static void Write(global::Belsavel.Items.RewardItemMessage.ItemRewardType value, pb::ProtoWriter dest) {
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, dest);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, dest);
       switch (value) {
         case global::Belsavel.Items.RewardItemMessage.ItemRewardType.NONE:
           pb::ProtoWriter.WriteInt32(0, dest);
@@ -415,10 +432,17 @@ namespace Belsavel.Core.Protobuf {
     }
 
     /// <summary>
+    /// Deserialize's entry for key 506, as _503 for ItemRewardType.
+    /// </summary>
+    private static object _506(object value, global::ProtoBuf.ProtoReader source) {
+      return Read(value == null ? default(global::Belsavel.Items.RewardItemMessage.ItemRewardType) : (global::Belsavel.Items.RewardItemMessage.ItemRewardType)value, source);
+    }
+
+    /// <summary>
     /// Writes AssetQuality as wire numbers 0 to 3, with INVALID as 0.
     /// </summary>
     private static void Write(global::Belsavel.Core.AssetQuality value, pb::ProtoWriter dest) {
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, dest);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, dest);
       switch (value) {
         case global::Belsavel.Core.AssetQuality.INVALID:
           pb::ProtoWriter.WriteInt32(0, dest);
@@ -463,11 +487,18 @@ namespace Belsavel.Core.Protobuf {
     }
 
     /// <summary>
+    /// Deserialize's entry for key 507, as _503 for AssetQuality.
+    /// </summary>
+    private static object _507(object value, global::ProtoBuf.ProtoReader source) {
+      return Read(value == null ? default(global::Belsavel.Core.AssetQuality) : (global::Belsavel.Core.AssetQuality)value, source);
+    }
+
+    /// <summary>
     /// Writes Direction with only the four members listed, as wire numbers 0 to 3. Any other enum
     /// value throws.
     /// </summary>
     private static void Write(global::Belsavel.Core.Direction value, pb::ProtoWriter dest) {
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, dest);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, dest);
       switch (value) {
         case global::Belsavel.Core.Direction.NONE:
           pb::ProtoWriter.WriteInt32(0, dest);
@@ -512,11 +543,18 @@ namespace Belsavel.Core.Protobuf {
     }
 
     /// <summary>
+    /// Deserialize's entry for key 508, as _503 for Direction.
+    /// </summary>
+    private static object _508(object value, global::ProtoBuf.ProtoReader source) {
+      return Read(value == null ? default(global::Belsavel.Core.Direction) : (global::Belsavel.Core.Direction)value, source);
+    }
+
+    /// <summary>
     /// Writes Anchor as wire numbers 0 to 8. The single sides take 1 to 4 and the corners take 5 to
     /// 8.
     /// </summary>
     private static void Write(global::Belsavel.Core.Anchor value, pb::ProtoWriter dest) {
-      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, dest);
+      pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, dest);
       switch (value) {
         case global::Belsavel.Core.Anchor.NONE:
           pb::ProtoWriter.WriteInt32(0, dest);
@@ -588,6 +626,13 @@ namespace Belsavel.Core.Protobuf {
           break;
       }
       return result;
+    }
+
+    /// <summary>
+    /// Deserialize's entry for key 509, as _503 for Anchor.
+    /// </summary>
+    private static object _509(object value, global::ProtoBuf.ProtoReader source) {
+      return Read(value == null ? default(global::Belsavel.Core.Anchor) : (global::Belsavel.Core.Anchor)value, source);
     }
 
     /// <summary>

@@ -62,7 +62,7 @@ namespace Belsavel.Core.Protobuf {
         /// and without raising an error. The pairing of number to type is the whole contract:
         /// renumbering or inserting a case changes which overload an existing key reaches.
         /// </summary>
-        protected internal void Serialize(int key, object value, ProtoWriter dest) {
+        protected override void Serialize(int key, object value, ProtoWriter dest) {
             // Dispatch is a plain switch on int, so each lookup is a jump on the key rather than a
             // reflection call. The cost does not grow with the number of registered types.
             switch (key) {

@@ -11,7 +11,7 @@ namespace Belsavel.Core.Protobuf
 		/// or removing cases moves types onto other keys, and a stream would then be read as the
 		/// wrong message.
 		/// </summary>
-		protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
+		protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
 		{
 			// Each case forwards to a strongly typed Read overload chosen by the cast, so the
 			// cast, not the key alone, selects which reader runs. Two cases casting to the same

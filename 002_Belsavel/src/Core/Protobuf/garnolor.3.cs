@@ -331,7 +331,7 @@ namespace Belsavel.Core.Protobuf
 				{
 					foreach(int elementsInLocal in local)
 					{
-						ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+						ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 						ProtoWriter.WriteInt32(elementsInLocal, writer);
 					}
 				}
@@ -372,7 +372,7 @@ namespace Belsavel.Core.Protobuf
 						if (reader.WireType == WireType.String)
 						{
 							SubItemToken token = ProtoReader.StartSubItem(reader);
-							while (ProtoReader.HasSubValue(WireType.Varint, reader))
+							while (ProtoReader.HasSubValue(WireType.Variant, reader))
 							{
 								list.Add(reader.ReadInt32());
 							}
@@ -685,7 +685,7 @@ namespace Belsavel.Core.Protobuf
 				{
 					foreach(int elementsInLocal in local)
 					{
-						ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+						ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 						ProtoWriter.WriteInt32(elementsInLocal, writer);
 					}
 				}
@@ -723,7 +723,7 @@ namespace Belsavel.Core.Protobuf
 						if (reader.WireType == WireType.String)
 						{
 							SubItemToken token = ProtoReader.StartSubItem(reader);
-							while (ProtoReader.HasSubValue(WireType.Varint, reader))
+							while (ProtoReader.HasSubValue(WireType.Variant, reader))
 							{
 								list.Add(reader.ReadInt32());
 							}

@@ -24,10 +24,10 @@ namespace Belsavel.Core.Protobuf
             int orderSetId = a.orderSetId;
             // A field header is (field number << 3) | wire type, so field 1 as a varint is the
             // single byte 8.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(orderSetId, b);
             int repairableItemId = a.repairableItemId;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(repairableItemId, b);
             List<AppRepairOrderSetStageEntityMessage> stages = a.stages;
             // A null stages list writes nothing, and an empty list also writes nothing, so a
@@ -50,7 +50,7 @@ namespace Belsavel.Core.Protobuf
                 }
             }
             int repeatableItemId = a.repeatableItemId;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(repeatableItemId, b);
             RewardComponentMessage rewardComponentMessage = a.rewardComponentMessage;
             // A null reward is omitted. On reading, a missing field 5 leaves whatever reward the
@@ -211,21 +211,21 @@ namespace Belsavel.Core.Protobuf
                 TypeModel.ThrowUnexpectedSubtype(typeof(AppRepairOrderSetOrderEntityMessage), a.GetType());
             }
             int orderId = a.orderId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(orderId, b);
             int itemId = a.itemId;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(itemId, b);
             int fixedCount = a.fixedCount;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
             // Int32 varints take one byte for 0 to 127 and two bytes for 128 to 16383; for example
             // 300 encodes as two bytes. A negative count is sign-extended to ten bytes.
             ProtoWriter.WriteInt32(fixedCount, b);
             int variableMinCount = a.variableMinCount;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(variableMinCount, b);
             int variableMaxCount = a.variableMaxCount;
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
             ProtoWriter.WriteInt32(variableMaxCount, b);
             float variableInventoryMultiplier = a.variableInventoryMultiplier;
             // The multiplier is a 4-byte Fixed32 float. Its header is (6 << 3) | 5 = 53, and the
@@ -347,10 +347,10 @@ namespace Belsavel.Core.Protobuf
                 TypeModel.ThrowUnexpectedSubtype(typeof(AppRepairOrderSetStageEntityMessage), a.GetType());
             }
             int orderSetId = a.orderSetId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(orderSetId, b);
             int stageId = a.stageId;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(stageId, b);
             // A null or empty orders list writes nothing, and on reading either case leaves the
             // target's list untouched.
@@ -368,7 +368,7 @@ namespace Belsavel.Core.Protobuf
                 }
             }
             int repeatableItemCount = a.repeatableItemCount;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(repeatableItemCount, b);
         }
 
@@ -499,13 +499,13 @@ namespace Belsavel.Core.Protobuf
             }
             // The three grant counts are always written, even when zero.
             int numberOfPermitsToGrant = a.numberOfPermitsToGrant;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
             ProtoWriter.WriteInt32(numberOfPermitsToGrant, b);
             int numberOfMasteryStarsToGrant = a.numberOfMasteryStarsToGrant;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(numberOfMasteryStarsToGrant, b);
             int numberOfExpansionsToFill = a.numberOfExpansionsToFill;
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
             ProtoWriter.WriteInt32(numberOfExpansionsToFill, b);
         }
 
@@ -628,7 +628,7 @@ namespace Belsavel.Core.Protobuf
                 ProtoWriter.EndSubItem(token, b);
             }
             int coinReward = a.coinReward;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(coinReward, b);
         }
 
@@ -701,13 +701,13 @@ namespace Belsavel.Core.Protobuf
                 TypeModel.ThrowUnexpectedSubtype(typeof(AppTimedOrderRequirementMessage), a.GetType());
             }
             int itemId = a.itemId;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(itemId, b);
             int requiredCount = a.requiredCount;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(requiredCount, b);
             int fulfilledCount = a.fulfilledCount;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
             ProtoWriter.WriteInt32(fulfilledCount, b);
         }
 

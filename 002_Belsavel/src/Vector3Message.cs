@@ -25,4 +25,9 @@ public partial class Vector3Message : global::Belsavel.Core.Protobuf.ProtobufMes
     set { _z = value; }
   }
 
+  public global::UnityEngine.Vector3 Vec3
+  {
+    get { return new global::UnityEngine.Vector3(_x, _y, _z); }
+  }
+
 }

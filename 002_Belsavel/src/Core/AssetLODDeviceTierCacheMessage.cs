@@ -21,6 +21,14 @@ namespace Belsavel
         set { _useLodAssets = value; }
       }
 
+      public AssetLODDeviceTierCacheMessage() {}
+
+      public AssetLODDeviceTierCacheMessage(string deviceTierIdentifier, bool useLodAssets)
+      {
+        _deviceTierIdentifier = deviceTierIdentifier;
+        _useLodAssets = useLodAssets;
+      }
+
     }
 
   }

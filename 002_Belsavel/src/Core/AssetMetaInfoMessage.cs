@@ -45,6 +45,24 @@ namespace Belsavel
         set { _md5 = value; }
       }
 
+      public AssetMetaInfoMessage() {}
+
+      public AssetMetaInfoMessage(string assetName, string assetPath, string bundleName, string bundleLocation, global::System.Version contentVersion, byte[] md5)
+      {
+        _assetName = assetName;
+        _assetPath = assetPath;
+        _bundleName = bundleName;
+        _bundleLocation = bundleLocation;
+        this.contentVersion = contentVersion;
+        _md5 = md5;
+      }
+
+      /// <summary>
+      /// The content version the asset was listed under; not sent.
+      /// </summary>
+      [global::ProtoBuf.ProtoIgnore]
+      public global::System.Version contentVersion;
+
     }
 
   }

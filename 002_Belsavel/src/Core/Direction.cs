@@ -4,7 +4,7 @@ namespace Belsavel
   {
     /// <summary>
     /// NONE to SOUTH are the values the wire carries; the other names are the ones the game's
-    /// files use. East and the diagonal are never serialized.
+    /// files use. East, the diagonal and the centre are never serialized.
     /// </summary>
     [global::ProtoBuf.ProtoContract(Name=@"Direction")]
     public enum Direction
@@ -15,6 +15,7 @@ namespace Belsavel
       SOUTH = 3,
       EAST = 4,
       UpRight = 5,
+      CENTER = 6,
 
       Undefined = NONE,
       West = WEST,
@@ -26,7 +27,8 @@ namespace Belsavel
       Down = SOUTH,
       Bottom = SOUTH,
       Lower = SOUTH,
-      Right = EAST
+      Right = EAST,
+      RIGHT = EAST
     }
 
   }

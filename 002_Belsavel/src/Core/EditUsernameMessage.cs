@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Core
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"EditUsernameMessage")]
-    public partial class EditUsernameMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class EditUsernameMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.IAPIRequest
     {
-      private global::Belsavel.Core.API.RequestMessage _RequestMessage = null;
+      private global::Belsavel.Core.API.RequestMessage _RequestMessage = new global::Belsavel.Core.API.RequestMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"RequestMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.API.RequestMessage RequestMessage
       {

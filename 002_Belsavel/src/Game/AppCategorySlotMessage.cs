@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Game
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppCategorySlotMessage")]
-    public partial class AppCategorySlotMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AppCategorySlotMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Market.ICategorySlotMessage
     {
       private global::Belsavel.Market.CategorySlotMessage __baseCategorySlot = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseCategorySlot", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -44,6 +44,22 @@ namespace Belsavel
         get { return _storageType; }
         set { _storageType = value; }
       }
+
+      public global::Belsavel.Market.CategorySlotMessage BaseCategorySlot
+      {
+        get { return __baseCategorySlot; }
+      }
+
+      public global::Belsavel.Market.CategorySubcategoryPairMessage[] CategorySubcategoryPairs
+      {
+        get { return __baseCategorySlot.categorySubcategoryPairs; }
+      }
+
+      /// <summary>
+      /// The subcategory slots, resolved from subCategorySlotIds on first use; not sent.
+      /// </summary>
+      [global::ProtoBuf.ProtoIgnore]
+      public global::System.Collections.Generic.List<AppCategorySlotMessage> _subcategories;
 
     }
 

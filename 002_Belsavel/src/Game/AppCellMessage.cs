@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Game
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppCellMessage")]
-    public partial class AppCellMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AppCellMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.CellBoard.ICellMessage
     {
       private global::Belsavel.CellBoard.CellMessage __baseCell = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseCell", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -83,6 +83,11 @@ namespace Belsavel
       {
         get { return _userRepairOrderSetStageMessage; }
         set { _userRepairOrderSetStageMessage = value; }
+      }
+
+      public global::Belsavel.CellBoard.CellMessage BaseCell
+      {
+        get { return __baseCell; }
       }
 
     }

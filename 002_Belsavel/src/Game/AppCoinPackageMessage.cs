@@ -29,6 +29,11 @@ namespace Belsavel
         set { __multiplier = value; }
       }
 
+      public double Multiplier
+      {
+        get { return __multiplier; }
+      }
+
     }
 
   }

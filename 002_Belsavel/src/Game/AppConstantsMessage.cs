@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Game
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppConstantsMessage")]
-    public partial class AppConstantsMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AppConstantsMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.AppConstants.ISharedConstants
     {
       private global::Belsavel.Core.AppConstants.SharedConstantsMessage _sharedConstants = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"sharedConstants", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -1131,6 +1131,11 @@ namespace Belsavel
       {
         get { return _deselectOnApplicationPause; }
         set { _deselectOnApplicationPause = value; }
+      }
+
+      public global::Belsavel.Core.AppConstants.SharedConstantsMessage SharedConstants
+      {
+        get { return _sharedConstants; }
       }
 
     }

@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Game
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppCraftMessage")]
-    public partial class AppCraftMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AppCraftMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Crafting.ICraftMessage
     {
       private global::Belsavel.Crafting.CraftMessage __baseCraft = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseCraft", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -43,6 +43,29 @@ namespace Belsavel
       {
         get { return _isTutorial; }
         set { _isTutorial = value; }
+      }
+
+      public global::Belsavel.Crafting.CraftMessage BaseCraft
+      {
+        get { return __baseCraft; }
+      }
+
+      public bool HasProduct()
+      {
+        return __baseCraft != null && __baseCraft.product != null;
+      }
+
+      /// <summary>
+      /// 0 for a craft without a product.
+      /// </summary>
+      public int ProductItemId
+      {
+        get { return HasProduct() ? __baseCraft.product.itemId : 0; }
+      }
+
+      public int ProductItemQuantity
+      {
+        get { return HasProduct() ? __baseCraft.product.quantity : 0; }
       }
 
     }

@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Game
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppEntityMessage")]
-    public partial class AppEntityMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AppEntityMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Items.IEntityMessage
     {
       private global::Belsavel.Items.EntityMessage __baseEntity = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseEntity", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -27,6 +27,11 @@ namespace Belsavel
       {
         get { return _name; }
         set { _name = value; }
+      }
+
+      public global::Belsavel.Items.EntityMessage BaseEntity
+      {
+        get { return __baseEntity; }
       }
 
     }

@@ -69,6 +69,16 @@ namespace Belsavel
         set { _expansionPreviewPrefabName = value; }
       }
 
+      public global::Belsavel.CellBoard.ExpansionMessage BaseExpansion
+      {
+        get { return __baseExpansion; }
+      }
+
+      public global::System.Collections.Generic.List<global::Belsavel.Game.AppExpansionAspirationalItemMessage> AspirationalRewards
+      {
+        get { return __aspirationalRewards; }
+      }
+
     }
 
   }

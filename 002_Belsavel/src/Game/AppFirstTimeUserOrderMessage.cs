@@ -21,6 +21,16 @@ namespace Belsavel
         set { __itemRewards = value; }
       }
 
+      public global::System.Collections.Generic.List<global::Belsavel.Items.ItemQuantityMessage> ItemRequirements
+      {
+        get { return __itemRequirements; }
+      }
+
+      public global::System.Collections.Generic.List<global::Belsavel.Items.ItemQuantityMessage> ItemRewards
+      {
+        get { return __itemRewards; }
+      }
+
     }
 
   }

@@ -29,6 +29,11 @@ namespace Belsavel
         set { _unlockSlotFavorSchedule = value; }
       }
 
+      public global::Belsavel.GlobalCraftQueue.GlobalCraftQueueMessage BaseGlobalCraftQueue
+      {
+        get { return __baseMessage; }
+      }
+
     }
 
   }

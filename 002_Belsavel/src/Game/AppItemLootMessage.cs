@@ -45,6 +45,11 @@ namespace Belsavel
         set { _handlerType = value; }
       }
 
+      public global::Belsavel.Loot.ItemLootMessage SharedItemLoot
+      {
+        get { return __sharedItemLoot; }
+      }
+
     }
 
   }

@@ -45,6 +45,19 @@ namespace Belsavel
         set { _orderItemRewardsComponentMessage = value; }
       }
 
+      public AppOrderMessage() {}
+
+      public AppOrderMessage(global::Belsavel.OrderBoard.OrderMessage baseOrder, int industrySubCategory, int difficulty, bool previousOrderWasDiscarded, global::System.Collections.Generic.List<global::Belsavel.Items.ItemQuantityMessage> itemRewards)
+      {
+        _baseOrder = baseOrder;
+        _industrySubCategory = industrySubCategory;
+        _difficulty = difficulty;
+        _orderDiscardComponentMessage = new global::Belsavel.OrderBoard.OrderDiscardComponentMessage();
+        _orderDiscardComponentMessage.previousOrderWasDiscarded = previousOrderWasDiscarded;
+        _orderItemRewardsComponentMessage = new global::Belsavel.OrderBoard.OrderItemRewardsComponentMessage();
+        _orderItemRewardsComponentMessage.itemRewards = itemRewards.ToArray();
+      }
+
     }
 
   }

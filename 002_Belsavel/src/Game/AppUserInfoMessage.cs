@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Game
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppUserInfoMessage")]
-    public partial class AppUserInfoMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AppUserInfoMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.GameContext.IUserInfoMessage
     {
       private global::Belsavel.Core.GameContext.UserInfoMessage __baseUserInfoMessage = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseUserInfoMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -27,6 +27,11 @@ namespace Belsavel
       {
         get { return _userGlobalCityHallInfo; }
         set { _userGlobalCityHallInfo = value; }
+      }
+
+      public global::Belsavel.Core.GameContext.UserInfoMessage UserInfo
+      {
+        get { return __baseUserInfoMessage; }
       }
 
     }

@@ -6,5 +6,8 @@ namespace Belsavel.Game
 {
     public partial class UserResponseTextLastSeen : ProtobufDictionary<System.Int32, System.Int64>
     {
+        public UserResponseTextLastSeen() {}
+
+        public UserResponseTextLastSeen(System.Collections.Generic.Dictionary<int, long> data) : base(data) {}
     }
 }

@@ -31,7 +31,7 @@ namespace Belsavel
 
       /// <summary>
       /// Numbered as errorType goes on the wire; GENERAL, AUTH and DATA are the names of the same
-      /// values when the enum is written on its own, and a sync error is a data error.
+      /// values when the enum is written on its own.
       /// </summary>
       [global::ProtoBuf.ProtoContract(Name=@"ErrorType")]
       public enum ErrorType
@@ -42,8 +42,26 @@ namespace Belsavel
 
         GENERAL = UNIDENTIFIED,
         AUTH = IGNORED,
-        DATA = LOGOUT,
-        SyncError = DATA
+        DATA = LOGOUT
+      }
+
+      /// <summary>
+      /// The code the server answers with while it is down for maintenance (HTTP's Service
+      /// Unavailable).
+      /// </summary>
+      public const int kMaintenanceErrorCode = 503;
+
+      public ErrorMessage() {}
+
+      public ErrorMessage(string message, int code)
+      {
+        _message = message;
+        _code = code;
+      }
+
+      public bool IsMaintenanceError
+      {
+        get { return _code == kMaintenanceErrorCode; }
       }
 
     }

@@ -93,6 +93,19 @@ namespace Belsavel
         set { _osName = value; }
       }
 
+      public RequestMessage() {}
+
+      public RequestMessage(bool isBlockingCall)
+      {
+        IsBlockingCall = isBlockingCall;
+      }
+
+      /// <summary>
+      /// Whether the caller waits on the reply; only such calls carry the change events. Not sent.
+      /// </summary>
+      [global::ProtoBuf.ProtoIgnore]
+      public bool IsBlockingCall = true;
+
     }
 
   }

@@ -61,6 +61,35 @@ namespace Belsavel
         set { _patchedModelValues = value; }
       }
 
+      /// <summary>
+      /// The models already decoded, for a response that was not read from the wire (the bootstrap);
+      /// null otherwise.
+      /// </summary>
+      [global::ProtoBuf.ProtoIgnore]
+      public global::System.Collections.Generic.Dictionary<string, global::Belsavel.Core.Protobuf.ProtobufMessage> deserializedModelMessages;
+
+      /// <summary>
+      /// Set when the request never got a reply from the server.
+      /// </summary>
+      [global::ProtoBuf.ProtoIgnore]
+      public bool IsConnectionError;
+
+      /// <summary>
+      /// Set when the error must be shown on the connection error screen whatever it is.
+      /// </summary>
+      [global::ProtoBuf.ProtoIgnore]
+      public bool ForceConnectionErrorDialog;
+
+      public global::Belsavel.Core.API.ErrorMessage ErrorMessage
+      {
+        get { return _callResult == null ? null : _callResult.errorMessage; }
+      }
+
+      public bool IsMaintenanceError
+      {
+        get { return ErrorMessage != null && ErrorMessage.IsMaintenanceError; }
+      }
+
     }
 
   }

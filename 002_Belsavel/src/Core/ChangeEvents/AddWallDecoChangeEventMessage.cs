@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Core.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AddWallDecoChangeEventMessage")]
-    public partial class AddWallDecoChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AddWallDecoChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -43,6 +43,16 @@ namespace Belsavel
       {
         get { return _orientation; }
         set { _orientation = value; }
+      }
+
+      public AddWallDecoChangeEventMessage() {}
+
+      public AddWallDecoChangeEventMessage(int x, int z, int itemId, global::Belsavel.CellBoard.WallOrientation orientation)
+      {
+        _x = x;
+        _z = z;
+        _itemId = itemId;
+        _orientation = orientation;
       }
 
     }

@@ -13,6 +13,17 @@ namespace Belsavel
         set { _changeEvents = value; }
       }
 
+      public ChangeEventMessageList() {}
+
+      public ChangeEventMessageList(global::Belsavel.Core.ChangeEvents.IChangeEvent[] changeEvents)
+      {
+        _changeEvents = new global::Belsavel.Core.Protobuf.SelfDescribingProtobufMessage[changeEvents.Length];
+        for (int i = 0; i < changeEvents.Length; i++)
+        {
+          _changeEvents[i] = new global::Belsavel.Core.Protobuf.SelfDescribingProtobufMessage(changeEvents[i]);
+        }
+      }
+
     }
 
   }

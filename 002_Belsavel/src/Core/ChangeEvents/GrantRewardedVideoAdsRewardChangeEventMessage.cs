@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Core.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"GrantRewardedVideoAdsRewardChangeEventMessage")]
-    public partial class GrantRewardedVideoAdsRewardChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class GrantRewardedVideoAdsRewardChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {

@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Core.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"LootChangeEventMessage")]
-    public partial class LootChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class LootChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -27,6 +27,13 @@ namespace Belsavel
       {
         get { return _lootDropIds; }
         set { _lootDropIds = value; }
+      }
+
+      public LootChangeEventMessage() {}
+
+      public LootChangeEventMessage(global::Belsavel.Core.ChangeEvents.IChangeEvent changeEvent)
+      {
+        _ChangeEventMessage = changeEvent.ChangeEventMessage;
       }
 
     }

@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Core.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MoveCellChangeEventMessage")]
-    public partial class MoveCellChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class MoveCellChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.ICellChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.CellChangeEventMessage _cellChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.CellChangeEventMessage _cellChangeEventMessage = new global::Belsavel.Core.ChangeEvents.CellChangeEventMessage { ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage() };
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"cellChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage cellChangeEventMessage
       {
@@ -35,6 +35,25 @@ namespace Belsavel
       {
         get { return _targetRotation; }
         set { _targetRotation = value; }
+      }
+
+      public MoveCellChangeEventMessage() {}
+
+      public MoveCellChangeEventMessage(ulong cellId, int targetX, int targetZ)
+      {
+        _cellChangeEventMessage.cellId = cellId;
+        _targetX = targetX;
+        _targetZ = targetZ;
+      }
+
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _cellChangeEventMessage.ChangeEventMessage; }
+      }
+
+      public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage CellChangeEventMessage
+      {
+        get { return _cellChangeEventMessage; }
       }
 
     }

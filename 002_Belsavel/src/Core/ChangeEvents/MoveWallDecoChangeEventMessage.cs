@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Core.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"MoveWallDecoChangeEventMessage")]
-    public partial class MoveWallDecoChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class MoveWallDecoChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -53,17 +53,17 @@ namespace Belsavel
         set { _itemId = value; }
       }
 
-      private int _orientation = default(int);
+      private global::Belsavel.CellBoard.WallOrientation _orientation = default(global::Belsavel.CellBoard.WallOrientation);
       [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"orientation", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-      public int orientation
+      public global::Belsavel.CellBoard.WallOrientation orientation
       {
         get { return _orientation; }
         set { _orientation = value; }
       }
 
-      private int _newOrientation = default(int);
+      private global::Belsavel.CellBoard.WallOrientation _newOrientation = default(global::Belsavel.CellBoard.WallOrientation);
       [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"newOrientation", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-      public int newOrientation
+      public global::Belsavel.CellBoard.WallOrientation newOrientation
       {
         get { return _newOrientation; }
         set { _newOrientation = value; }

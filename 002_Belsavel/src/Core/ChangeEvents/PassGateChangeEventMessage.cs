@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Core.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"PassGateChangeEventMessage")]
-    public partial class PassGateChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class PassGateChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -35,6 +35,15 @@ namespace Belsavel
       {
         get { return _optionsMessage; }
         set { _optionsMessage = value; }
+      }
+
+      public PassGateChangeEventMessage() {}
+
+      public PassGateChangeEventMessage(int sourceId, int favorCost, global::Belsavel.Gate.GatePassOptionsMessage optionsMessage)
+      {
+        _sourceId = sourceId;
+        _favorCost = favorCost;
+        _optionsMessage = optionsMessage;
       }
 
     }

@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Core.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"QuestTaskChangeEventMessage")]
-    public partial class QuestTaskChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class QuestTaskChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -51,6 +51,16 @@ namespace Belsavel
       {
         get { return _value; }
         set { _value = value; }
+      }
+
+      public QuestTaskChangeEventMessage() {}
+
+      public QuestTaskChangeEventMessage(int questId, double value, int taskIndex, int taskType)
+      {
+        _questId = questId;
+        _value = value;
+        _taskIndex = taskIndex;
+        _taskType = taskType;
       }
 
     }

@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Core.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SendClientCurrencyStateChangeEventMessage")]
-    public partial class SendClientCurrencyStateChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class SendClientCurrencyStateChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -27,6 +27,14 @@ namespace Belsavel
       {
         get { return _legacyUserCurrencyState; }
         set { _legacyUserCurrencyState = value; }
+      }
+
+      public SendClientCurrencyStateChangeEventMessage() {}
+
+      public SendClientCurrencyStateChangeEventMessage(global::System.Collections.Generic.List<global::Belsavel.Currency.GameCurrencyAmountMessage> userCurrencyState, global::System.Collections.Generic.Dictionary<int, int> legacyUserCurrencyState)
+      {
+        _userCurrencyState = new global::System.Collections.Generic.List<global::Belsavel.Currency.GameCurrencyAmountMessage>(userCurrencyState);
+        _legacyUserCurrencyState = new global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage(new global::System.Collections.Generic.Dictionary<int, int>(legacyUserCurrencyState));
       }
 
     }

@@ -53,6 +53,11 @@ namespace Belsavel
         set { _cantSendGift = value; }
       }
 
+      public string Fullname
+      {
+        get { return _fbName; }
+      }
+
     }
 
   }

@@ -45,6 +45,35 @@ namespace Belsavel
         set { _SystemDataPatchId = value; }
       }
 
+      /// <summary>
+      /// The models of the context by property name, as the controller decoded or loaded them. Not
+      /// sent.
+      /// </summary>
+      [global::ProtoBuf.ProtoIgnore]
+      public global::System.Collections.Generic.Dictionary<string, object> DeserializedProperties = new global::System.Collections.Generic.Dictionary<string, object>();
+
+      public void ClearDeserializedProperties()
+      {
+        DeserializedProperties.Clear();
+      }
+
+      /// <summary>
+      /// Called by the model before it reads fields into this message: models decoded for the old
+      /// fields no longer hold.
+      /// </summary>
+      public void BeforeDeserialization()
+      {
+        DeserializedProperties.Clear();
+      }
+
+      /// <summary>
+      /// Called by the model once the fields are read; the controller decodes the models anew, so
+      /// nothing is left to do here.
+      /// </summary>
+      public void AfterDeserialization()
+      {
+      }
+
     }
 
   }

@@ -349,6 +349,24 @@ namespace Belsavel
         set { _rewardCurrencyGroup = value; }
       }
 
+      /// <summary>
+      /// The kinds customType holds.
+      /// </summary>
+      public enum CustomType
+      {
+        NORMAL = 0,
+        FEATURED = 1,
+        RECURRING = 2,
+        GUIDED = 3,
+        TUTORIAL = 4,
+        CHAINED = 5,
+        CHAIN_CHECKLIST = 6,
+        AUTOSTART = 7,
+        AUTOFLIPBOOK = 8,
+        DIRECTIVE = 9,
+        RANDOM_SET = 10
+      }
+
     }
 
   }

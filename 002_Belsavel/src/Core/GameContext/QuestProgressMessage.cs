@@ -21,9 +21,9 @@ namespace Belsavel
         set { _taskProgressDeprecated = value; }
       }
 
-      private int[] _skippedTaskIds = null;
+      private global::System.Collections.Generic.List<int> _skippedTaskIds = new global::System.Collections.Generic.List<int>();
       [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"skippedTaskIds", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-      public int[] skippedTaskIds
+      public global::System.Collections.Generic.List<int> skippedTaskIds
       {
         get { return _skippedTaskIds; }
         set { _skippedTaskIds = value; }
@@ -75,6 +75,57 @@ namespace Belsavel
       {
         get { return _taskProgress; }
         set { _taskProgress = value; }
+      }
+
+      /// <summary>
+      /// The progress of the task at that index: taskProgress, or the float it replaced when an older
+      /// record has only that; 0 for a task not started.
+      /// </summary>
+      public double GetProgressForTaskIndex(int taskIndex)
+      {
+        int i = _taskIds == null ? -1 : global::System.Array.IndexOf(_taskIds, taskIndex);
+        if (i < 0)
+        {
+          return 0;
+        }
+        if (_taskProgress != null && i < _taskProgress.Length)
+        {
+          return _taskProgress[i];
+        }
+        if (_taskProgressDeprecated != null && i < _taskProgressDeprecated.Length)
+        {
+          return _taskProgressDeprecated[i];
+        }
+        return 0;
+      }
+
+      public void SetProgressForTaskIndex(int taskIndex, double progress)
+      {
+        int i = _taskIds == null ? -1 : global::System.Array.IndexOf(_taskIds, taskIndex);
+        if (i < 0)
+        {
+          i = _taskIds == null ? 0 : _taskIds.Length;
+          global::System.Array.Resize(ref _taskIds, i + 1);
+          _taskIds[i] = taskIndex;
+        }
+        if (_taskProgress == null || _taskProgress.Length < _taskIds.Length)
+        {
+          global::System.Array.Resize(ref _taskProgress, _taskIds.Length);
+        }
+        _taskProgress[i] = progress;
+      }
+
+      /// <summary>
+      /// The target set for this player on the task at that index; 0 when none is.
+      /// </summary>
+      public double GetCustomTargetForTaskIndex(int taskIndex)
+      {
+        int i = _customTargetTaskIds == null ? -1 : global::System.Array.IndexOf(_customTargetTaskIds, taskIndex);
+        if (i < 0 || _customTargetTaskValues == null || i >= _customTargetTaskValues.Length)
+        {
+          return 0;
+        }
+        return _customTargetTaskValues[i];
       }
 
     }

@@ -4,7 +4,7 @@ namespace Belsavel
   {
     /// <summary>
     /// Numbered as AppConfigFieldsMessage.environment goes on the wire (Localhost 0 to Production
-    /// 6). The other names that GarnoLor and the game's files use stand for the same values.
+    /// 6). The upper-case names are the ones GarnoLor writes the enum alone under.
     /// </summary>
     [global::ProtoBuf.ProtoContract(Name=@"BuildEnvironment")]
     public enum BuildEnvironment
@@ -23,18 +23,7 @@ namespace Belsavel
       DEV_FULL = Development,
       STAGING = Staging,
       PROD_PARTIAL = AutomatedTest,
-      PROD_FULL = Production,
-
-      Local = Localhost,
-      DevQa = AwsDevelopment,
-      StableQa = Development,
-      StagingQa = Staging,
-      ExternalQa = QualityAssurance,
-      WorkingQa = AutomatedTest,
-      Prod = Production,
-      Alpha = WorkingQa,
-      Test = WorkingQa,
-      QA = ExternalQa
+      PROD_FULL = Production
     }
 
   }

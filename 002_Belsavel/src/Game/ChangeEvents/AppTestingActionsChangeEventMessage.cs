@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppTestingActionsChangeEventMessage")]
-    public partial class AppTestingActionsChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AppTestingActionsChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -43,6 +43,16 @@ namespace Belsavel
       {
         get { return _numberOfExpansionsToFill; }
         set { _numberOfExpansionsToFill = value; }
+      }
+
+      public AppTestingActionsChangeEventMessage() {}
+
+      public AppTestingActionsChangeEventMessage(string actionType, int numberOfPermitsToGrant, int numberOfMasteryStarsToGrant, int numberOfExpansionsToFill)
+      {
+        _actionType = actionType;
+        _numberOfPermitsToGrant = numberOfPermitsToGrant;
+        _numberOfMasteryStarsToGrant = numberOfMasteryStarsToGrant;
+        _numberOfExpansionsToFill = numberOfExpansionsToFill;
       }
 
     }

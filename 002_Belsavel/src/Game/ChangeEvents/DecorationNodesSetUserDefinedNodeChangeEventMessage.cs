@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"DecorationNodesSetUserDefinedNodeChangeEventMessage")]
-    public partial class DecorationNodesSetUserDefinedNodeChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class DecorationNodesSetUserDefinedNodeChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -35,6 +35,13 @@ namespace Belsavel
       {
         get { return _nodeId; }
         set { _nodeId = value; }
+      }
+
+      public void Initialize(ulong cellId, int nodeIndex, int nodeId)
+      {
+        _cellId = cellId;
+        _nodeIndex = nodeIndex;
+        _nodeId = nodeId;
       }
 
     }

@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"OrderManagerCompleteOrderChangeEventMessage")]
-    public partial class OrderManagerCompleteOrderChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class OrderManagerCompleteOrderChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -83,6 +83,20 @@ namespace Belsavel
       {
         get { return _nextOrderMessage; }
         set { _nextOrderMessage = value; }
+      }
+
+      /// <summary>
+      /// The order's event as an event on its cell.
+      /// </summary>
+      public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage CellChangeEventMessage
+      {
+        get
+        {
+          var cellChangeEventMessage = new global::Belsavel.Core.ChangeEvents.CellChangeEventMessage();
+          cellChangeEventMessage.ChangeEventMessage = _ChangeEventMessage;
+          cellChangeEventMessage.cellId = _cellId;
+          return cellChangeEventMessage;
+        }
       }
 
     }

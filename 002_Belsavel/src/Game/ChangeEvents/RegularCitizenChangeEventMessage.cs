@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"RegularCitizenChangeEventMessage")]
-    public partial class RegularCitizenChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class RegularCitizenChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -28,6 +28,20 @@ namespace Belsavel
         get { return _citizenType; }
         set { _citizenType = value; }
       }
+
+      public RegularCitizenChangeEventMessage() {}
+
+      public RegularCitizenChangeEventMessage(int citizenArtType, int citizenType, global::UnityEngine.Vector3 dropPosition)
+      {
+        _citizenArtType = citizenArtType;
+        _citizenType = citizenType;
+        this.dropPosition = dropPosition;
+      }
+      /// <summary>
+      /// Where the citizen stood, for the loot it drops; not sent.
+      /// </summary>
+      [global::ProtoBuf.ProtoIgnore]
+      public global::UnityEngine.Vector3 dropPosition;
 
     }
 

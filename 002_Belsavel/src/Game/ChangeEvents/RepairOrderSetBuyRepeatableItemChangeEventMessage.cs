@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"RepairOrderSetBuyRepeatableItemChangeEventMessage")]
-    public partial class RepairOrderSetBuyRepeatableItemChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class RepairOrderSetBuyRepeatableItemChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.ICellChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.CellChangeEventMessage _cellChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.CellChangeEventMessage _cellChangeEventMessage = new global::Belsavel.Core.ChangeEvents.CellChangeEventMessage { ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage() };
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"cellChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage cellChangeEventMessage
       {
@@ -35,6 +35,28 @@ namespace Belsavel
       {
         get { return _favorCost; }
         set { _favorCost = value; }
+      }
+
+      public RepairOrderSetBuyRepeatableItemChangeEventMessage() {}
+
+      public RepairOrderSetBuyRepeatableItemChangeEventMessage(ulong cellId, global::Belsavel.Game.UserRepairOrderSetStageMessage stageMessage, int repeatableItemId, int quantity, int favorCost)
+      {
+        _cellChangeEventMessage.cellId = cellId;
+        _stageMessage = stageMessage;
+        _itemQuantityMessage = new global::Belsavel.Items.ItemQuantityMessage();
+        _itemQuantityMessage.itemId = repeatableItemId;
+        _itemQuantityMessage.quantity = quantity;
+        _favorCost = favorCost;
+      }
+
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _cellChangeEventMessage.ChangeEventMessage; }
+      }
+
+      public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage CellChangeEventMessage
+      {
+        get { return _cellChangeEventMessage; }
       }
 
     }

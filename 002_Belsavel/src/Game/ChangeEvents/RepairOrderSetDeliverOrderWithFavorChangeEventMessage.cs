@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"RepairOrderSetDeliverOrderWithFavorChangeEventMessage")]
-    public partial class RepairOrderSetDeliverOrderWithFavorChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class RepairOrderSetDeliverOrderWithFavorChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.ICellChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.CellChangeEventMessage _cellChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.CellChangeEventMessage _cellChangeEventMessage = new global::Belsavel.Core.ChangeEvents.CellChangeEventMessage { ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage() };
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"cellChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage cellChangeEventMessage
       {
@@ -27,6 +27,25 @@ namespace Belsavel
       {
         get { return _favorCost; }
         set { _favorCost = value; }
+      }
+
+      public RepairOrderSetDeliverOrderWithFavorChangeEventMessage() {}
+
+      public RepairOrderSetDeliverOrderWithFavorChangeEventMessage(ulong cellId, global::Belsavel.Game.UserRepairOrderSetOrderMessage orderMessage, int favorCost)
+      {
+        _cellChangeEventMessage.cellId = cellId;
+        _orderMessage = orderMessage;
+        _favorCost = favorCost;
+      }
+
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _cellChangeEventMessage.ChangeEventMessage; }
+      }
+
+      public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage CellChangeEventMessage
+      {
+        get { return _cellChangeEventMessage; }
       }
 
     }

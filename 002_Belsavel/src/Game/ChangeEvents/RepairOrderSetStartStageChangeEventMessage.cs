@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"RepairOrderSetStartStageChangeEventMessage")]
-    public partial class RepairOrderSetStartStageChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class RepairOrderSetStartStageChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.ICellChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.CellChangeEventMessage _cellChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.CellChangeEventMessage _cellChangeEventMessage = new global::Belsavel.Core.ChangeEvents.CellChangeEventMessage { ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage() };
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"cellChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage cellChangeEventMessage
       {
@@ -19,6 +19,24 @@ namespace Belsavel
       {
         get { return _stageMessage; }
         set { _stageMessage = value; }
+      }
+
+      public RepairOrderSetStartStageChangeEventMessage() {}
+
+      public RepairOrderSetStartStageChangeEventMessage(ulong cellId, global::Belsavel.Game.UserRepairOrderSetStageMessage stageMessage)
+      {
+        _cellChangeEventMessage.cellId = cellId;
+        _stageMessage = stageMessage;
+      }
+
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _cellChangeEventMessage.ChangeEventMessage; }
+      }
+
+      public global::Belsavel.Core.ChangeEvents.CellChangeEventMessage CellChangeEventMessage
+      {
+        get { return _cellChangeEventMessage; }
       }
 
     }

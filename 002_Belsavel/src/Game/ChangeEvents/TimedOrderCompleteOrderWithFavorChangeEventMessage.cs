@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TimedOrderCompleteOrderWithFavorChangeEventMessage")]
-    public partial class TimedOrderCompleteOrderWithFavorChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class TimedOrderCompleteOrderWithFavorChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -27,6 +27,14 @@ namespace Belsavel
       {
         get { return _index; }
         set { _index = value; }
+      }
+
+      public TimedOrderCompleteOrderWithFavorChangeEventMessage() {}
+
+      public TimedOrderCompleteOrderWithFavorChangeEventMessage(int favorAmount, int index)
+      {
+        _favorAmount = favorAmount;
+        _index = index;
       }
 
     }

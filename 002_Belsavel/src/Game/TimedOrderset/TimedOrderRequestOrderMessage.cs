@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.TimedOrderset
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TimedOrderRequestOrderMessage")]
-    public partial class TimedOrderRequestOrderMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class TimedOrderRequestOrderMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.IAPIRequest
     {
-      private global::Belsavel.Core.API.RequestMessage _RequestMessage = null;
+      private global::Belsavel.Core.API.RequestMessage _RequestMessage = new global::Belsavel.Core.API.RequestMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"RequestMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.API.RequestMessage RequestMessage
       {
@@ -27,6 +27,14 @@ namespace Belsavel
       {
         get { return _refreshStartTime; }
         set { _refreshStartTime = value; }
+      }
+
+      public TimedOrderRequestOrderMessage() {}
+
+      public TimedOrderRequestOrderMessage(bool forceRefresh, long refreshStartTime)
+      {
+        _forceRefresh = forceRefresh;
+        _refreshStartTime = refreshStartTime;
       }
 
     }

@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.Trade
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"GetSideShopMessage")]
-    public partial class GetSideShopMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class GetSideShopMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.IAPIRequest
     {
-      private global::Belsavel.Core.API.RequestMessage _RequestMessage = null;
+      private global::Belsavel.Core.API.RequestMessage _RequestMessage = new global::Belsavel.Core.API.RequestMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"RequestMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.API.RequestMessage RequestMessage
       {
@@ -27,6 +27,14 @@ namespace Belsavel
       {
         get { return _profileId; }
         set { _profileId = value; }
+      }
+
+      public GetSideShopMessage() {}
+
+      public GetSideShopMessage(string sideShopDigest, string profileId)
+      {
+        _sideShopDigest = sideShopDigest;
+        _profileId = profileId;
       }
 
     }

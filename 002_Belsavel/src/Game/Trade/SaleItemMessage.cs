@@ -109,6 +109,18 @@ namespace Belsavel
         set { _digest = value; }
       }
 
+      public SaleItemMessage() {}
+
+      public SaleItemMessage(string profileId, int itemId, int itemQuantity, int price, int slotIndex, long startTime)
+      {
+        _profileId = profileId;
+        _itemId = itemId;
+        _itemQuantity = itemQuantity;
+        _price = price;
+        _slotIndex = slotIndex;
+        _startTime = startTime;
+      }
+
     }
 
   }

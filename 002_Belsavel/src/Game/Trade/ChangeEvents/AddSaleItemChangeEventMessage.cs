@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.Trade.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AddSaleItemChangeEventMessage")]
-    public partial class AddSaleItemChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AddSaleItemChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -35,6 +35,17 @@ namespace Belsavel
       {
         get { return _price; }
         set { _price = value; }
+      }
+
+      public AddSaleItemChangeEventMessage() {}
+
+      public AddSaleItemChangeEventMessage(int itemId, int itemQuantity, int slotIndex, int price)
+      {
+        _itemQuantity = new global::Belsavel.Items.ItemQuantityMessage();
+        _itemQuantity.itemId = itemId;
+        _itemQuantity.quantity = itemQuantity;
+        _slotIndex = slotIndex;
+        _price = price;
       }
 
     }

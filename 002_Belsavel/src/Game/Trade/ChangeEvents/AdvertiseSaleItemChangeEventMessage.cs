@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.Trade.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AdvertiseSaleItemChangeEventMessage")]
-    public partial class AdvertiseSaleItemChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AdvertiseSaleItemChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -27,6 +27,14 @@ namespace Belsavel
       {
         get { return _cost; }
         set { _cost = value; }
+      }
+
+      public AdvertiseSaleItemChangeEventMessage() {}
+
+      public AdvertiseSaleItemChangeEventMessage(int slotIndex, int cost)
+      {
+        _slotIndex = slotIndex;
+        _cost = cost;
       }
 
     }

@@ -3,9 +3,9 @@ namespace Belsavel
   namespace Game.Trade.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"BuySaleItemChangeEventMessage")]
-    public partial class BuySaleItemChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class BuySaleItemChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
     {
-      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = null;
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
       {
@@ -83,6 +83,23 @@ namespace Belsavel
       {
         get { return _tradingPostSlotIndex; }
         set { _tradingPostSlotIndex = value; }
+      }
+
+      public BuySaleItemChangeEventMessage() {}
+
+      public BuySaleItemChangeEventMessage(string userProfileId, int itemId, int itemQuantity, int price, long startTime, long scheduledSoldTime, int slotIndex, int flag, string digest, int tradingPostSlotIndex)
+      {
+        _userProfileId = userProfileId;
+        _itemQuantity = new global::Belsavel.Items.ItemQuantityMessage();
+        _itemQuantity.itemId = itemId;
+        _itemQuantity.quantity = itemQuantity;
+        _price = price;
+        _startTime = startTime;
+        _scheduledSoldTime = scheduledSoldTime;
+        _slotIndex = slotIndex;
+        _flag = flag;
+        _digest = digest;
+        _tradingPostSlotIndex = tradingPostSlotIndex;
       }
 
     }

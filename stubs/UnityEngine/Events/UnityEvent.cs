@@ -1,0 +1,107 @@
+// Stands in for the Unity engine: UnityEvent and UnityAction, events that hold listeners and call
+// them on Invoke. Persistent listeners are the ones a scene file wires; the start that builds a
+// scene in code adds them with AddPersistentListener.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+	public delegate void UnityAction<T0>(T0 arg0);
+	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+
+	public enum UnityEventCallState
+	{
+		Off,
+		RuntimeOnly
+	}
+
+	[Serializable]
+	public abstract class UnityEventBase
+	{
+		private readonly List<Delegate> _persistent = new List<Delegate>();
+		private readonly List<UnityEventCallState> _states = new List<UnityEventCallState>();
+		private readonly List<Delegate> _runtime = new List<Delegate>();
+
+		public int GetPersistentEventCount()
+		{
+			return _persistent.Count;
+		}
+
+		public void SetPersistentListenerState(int index, UnityEventCallState state)
+		{
+			_states[index] = state;
+		}
+
+		protected void AddPersistent(Delegate call)
+		{
+			_persistent.Add(call);
+			_states.Add(UnityEventCallState.RuntimeOnly);
+		}
+
+		protected void AddCall(Delegate call)
+		{
+			_runtime.Add(call);
+		}
+
+		protected void RemoveCall(Delegate call)
+		{
+			_runtime.Remove(call);
+		}
+
+		// Persistent listeners that are not switched off run first, then the ones added at
+		// runtime; the list is copied so a listener may add or remove listeners.
+		protected List<Delegate> Calls()
+		{
+			var calls = new List<Delegate>();
+			for (int i = 0; i < _persistent.Count; i++)
+			{
+				if (_states[i] != UnityEventCallState.Off)
+					calls.Add(_persistent[i]);
+			}
+			calls.AddRange(_runtime);
+			return calls;
+		}
+	}
+
+	[Serializable]
+	public class UnityEvent : UnityEventBase
+	{
+		public void AddListener(UnityAction call) { AddCall(call); }
+		public void RemoveListener(UnityAction call) { RemoveCall(call); }
+		public void AddPersistentListener(UnityAction call) { AddPersistent(call); }
+
+		public void Invoke()
+		{
+			foreach (UnityAction call in Calls())
+				call();
+		}
+	}
+
+	[Serializable]
+	public class UnityEvent<T0> : UnityEventBase
+	{
+		public void AddListener(UnityAction<T0> call) { AddCall(call); }
+		public void RemoveListener(UnityAction<T0> call) { RemoveCall(call); }
+		public void AddPersistentListener(UnityAction<T0> call) { AddPersistent(call); }
+
+		public void Invoke(T0 arg0)
+		{
+			foreach (UnityAction<T0> call in Calls())
+				call(arg0);
+		}
+	}
+
+	[Serializable]
+	public class UnityEvent<T0, T1> : UnityEventBase
+	{
+		public void AddListener(UnityAction<T0, T1> call) { AddCall(call); }
+		public void RemoveListener(UnityAction<T0, T1> call) { RemoveCall(call); }
+
+		public void Invoke(T0 arg0, T1 arg1)
+		{
+			foreach (UnityAction<T0, T1> call in Calls())
+				call(arg0, arg1);
+		}
+	}
+}

@@ -9,6 +9,7 @@ namespace Belsavel.UI
 	using UnityEngine;
 	using UnityEngine.Events;
 	using UnityEngine.SocialPlatforms;
+	using Range = UnityEngine.SocialPlatforms.Range;
 	using UnityEngine.UI;
 	
 	/// <summary>

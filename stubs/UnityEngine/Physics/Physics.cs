@@ -15,6 +15,9 @@ namespace UnityEngine
 
 		internal abstract bool Overlaps(Vector3 point, float radius);
 
+		// The world box around the collider.
+		public abstract Bounds bounds { get; }
+
 		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit();
@@ -31,6 +34,11 @@ namespace UnityEngine
 	{
 		public Vector3 center = Vector3.zero;
 		public Vector3 size = Vector3.one;
+
+		public override Bounds bounds
+		{
+			get { return Renderer.WorldBounds(transform, new Bounds(center, size)); }
+		}
 
 		private static float[] Axes(Vector3 v)
 		{
@@ -87,6 +95,11 @@ namespace UnityEngine
 						Vector3.Distance(transform.TransformPoint(center + Vector3.forward), c)));
 				return radius * scale;
 			}
+		}
+
+		public override Bounds bounds
+		{
+			get { return new Bounds(WorldCenter, Vector3.one * 2 * WorldRadius); }
 		}
 
 		internal override float Intersect(Ray ray)

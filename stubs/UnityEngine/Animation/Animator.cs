@@ -247,7 +247,7 @@ namespace UnityEngine
 
 		internal StateMachineBehaviour Copy()
 		{
-			return (StateMachineBehaviour)MemberwiseClone();
+			return (StateMachineBehaviour)MemberwiseCloneObject();
 		}
 	}
 

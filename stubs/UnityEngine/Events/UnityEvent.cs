@@ -21,7 +21,8 @@ namespace UnityEngine.Events
 	{
 		private readonly List<Delegate> _persistent = new List<Delegate>();
 		private readonly List<UnityEventCallState> _states = new List<UnityEventCallState>();
-		private readonly List<Delegate> _runtime = new List<Delegate>();
+		// Listeners added at runtime are not part of a copy.
+		[NonSerialized] private readonly List<Delegate> _runtime = new List<Delegate>();
 
 		public int GetPersistentEventCount()
 		{

@@ -11,7 +11,7 @@ namespace UnityEngine
 		public static Shader Find(string name)
 		{
 			Shader shader;
-			if (!_shaders.TryGetValue(name, out shader))
+			if (!_shaders.TryGetValue(name, out shader) || shader == null)
 				_shaders[name] = shader = new Shader { name = name };
 			return shader;
 		}

@@ -89,7 +89,7 @@ namespace Belsavel.DisplayNotice
 
         private bool CanPerformAction()
         {
-            return (_notice != null && _notice.DisplayNotice != null && !string.IsNullOrEmpty(_notice.displayNotice.action));
+            return (_notice != null && _notice.displayNotice != null && !string.IsNullOrEmpty(_notice.displayNotice.action));
         }
 
         public void OnMainActionPressed()
@@ -100,7 +100,7 @@ namespace Belsavel.DisplayNotice
                 return;
             }
             // The dialog is dismissed whether or not the action runs.
-            QuestActionManager.Instance.PerformAction(_notice.DisplayNotice.action);
+            QuestActionManager.Instance.PerformAction(_notice.displayNotice.action);
             Dismiss();
         }
     }

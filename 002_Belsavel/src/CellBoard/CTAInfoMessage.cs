@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.CellBoard
+{
+    public partial class CTAInfoMessage : ProtobufDictionary<string, string>
+    {
+    }
+}

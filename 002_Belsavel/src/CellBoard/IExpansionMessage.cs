@@ -1,0 +1,7 @@
+namespace Belsavel.CellBoard
+{
+    public interface IExpansionMessage
+    {
+        ExpansionMessage BaseExpansion { get; }
+    }
+}

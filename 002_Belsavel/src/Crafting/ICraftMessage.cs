@@ -1,0 +1,7 @@
+namespace Belsavel.Crafting
+{
+    public interface ICraftMessage
+    {
+        CraftMessage BaseCraft { get; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Belsavel.CurrencyShop
+{
+    public interface ICoinPackageMessage
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Belsavel.DecorationNodes
+{
+    public interface IDecorationNodeMessage
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Belsavel.DisplayNotice
+{
+    public interface INoticeMessage
+    {
+        string ControllerNamespaceAndClassName { get; }
+    }
+}

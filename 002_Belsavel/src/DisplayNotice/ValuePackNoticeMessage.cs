@@ -1,0 +1,19 @@
+namespace Belsavel
+{
+  namespace DisplayNotice
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ValuePackNoticeMessage")]
+    public partial class ValuePackNoticeMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      private global::Belsavel.DisplayNotice.DisplayNoticeMessage _displayNotice = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"displayNotice", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.DisplayNotice.DisplayNoticeMessage displayNotice
+      {
+        get { return _displayNotice; }
+        set { _displayNotice = value; }
+      }
+
+    }
+
+  }
+}

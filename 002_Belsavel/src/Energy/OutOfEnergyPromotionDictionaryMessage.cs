@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Energy
+{
+    public partial class OutOfEnergyPromotionDictionaryMessage : ProtobufDictionary<string, Belsavel.Energy.OutOfEnergyPromotionMessage>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Gate
+{
+    public partial class GateProgressListMessage : ProtobufList<Belsavel.Gate.GateProgressMessage>
+    {
+    }
+}

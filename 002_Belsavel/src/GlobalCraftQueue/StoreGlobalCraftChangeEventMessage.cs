@@ -1,0 +1,72 @@
+namespace Belsavel
+{
+  namespace GlobalCraftQueue
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"StoreGlobalCraftChangeEventMessage")]
+    public partial class StoreGlobalCraftChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
+    {
+      public StoreGlobalCraftChangeEventMessage()
+      {
+      }
+
+      public StoreGlobalCraftChangeEventMessage(int craftQueueId, int craftId, int productItemId, int productItemQuantity, int slotIndex)
+      {
+        this.craftQueueId = craftQueueId;
+        this.craftId = craftId;
+        this.productItemId = productItemId;
+        this.productItemQuantity = productItemQuantity;
+        this.slotIndex = slotIndex;
+      }
+
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+      private int _craftQueueId = default(int);
+      [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"craftQueueId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int craftQueueId
+      {
+        get { return _craftQueueId; }
+        set { _craftQueueId = value; }
+      }
+
+      private int _craftId = default(int);
+      [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"craftId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int craftId
+      {
+        get { return _craftId; }
+        set { _craftId = value; }
+      }
+
+      private int _productItemId = default(int);
+      [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"productItemId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int productItemId
+      {
+        get { return _productItemId; }
+        set { _productItemId = value; }
+      }
+
+      private int _productItemQuantity = default(int);
+      [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"productItemQuantity", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int productItemQuantity
+      {
+        get { return _productItemQuantity; }
+        set { _productItemQuantity = value; }
+      }
+
+      private int _slotIndex = default(int);
+      [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"slotIndex", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int slotIndex
+      {
+        get { return _slotIndex; }
+        set { _slotIndex = value; }
+      }
+
+    }
+
+  }
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Items
+{
+    public partial class EntityDictionaryMessage : ProtobufDictionary<int, object>
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Belsavel.Items
+{
+    public interface IEntityMessage
+    {
+    }
+}

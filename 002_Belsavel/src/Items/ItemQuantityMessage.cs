@@ -1,0 +1,37 @@
+namespace Belsavel
+{
+  namespace Items
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ItemQuantityMessage")]
+    public partial class ItemQuantityMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    {
+      public ItemQuantityMessage()
+      {
+      }
+
+      public ItemQuantityMessage(int itemId, int quantity)
+      {
+        this.itemId = itemId;
+        this.quantity = quantity;
+      }
+
+      private int _itemId = default(int);
+      [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"itemId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int itemId
+      {
+        get { return _itemId; }
+        set { _itemId = value; }
+      }
+
+      private int _quantity = default(int);
+      [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"quantity", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int quantity
+      {
+        get { return _quantity; }
+        set { _quantity = value; }
+      }
+
+    }
+
+  }
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.LimitedTimeEvents
+{
+    public partial class LimitedTimeEventListMessage : ProtobufList<Belsavel.LimitedTimeEvents.LimitedTimeEventMessage>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.LimitedTimeEvents
+{
+    public partial class LimitedTimeEventProgressListMessage : ProtobufList<Belsavel.LimitedTimeEvents.LimitedTimeEventProgressMessage>
+    {
+    }
+}

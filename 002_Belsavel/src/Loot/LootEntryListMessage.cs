@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Loot
+{
+    public partial class LootEntryListMessage : ProtobufList<Belsavel.Loot.LootEntryMessage>
+    {
+    }
+}

@@ -1,0 +1,35 @@
+namespace Belsavel
+{
+  namespace OrderBoard.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SpeedUpOrderBoardCooldownChangeEventMessage")]
+    public partial class SpeedUpOrderBoardCooldownChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
+    {
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+      private int _slotId = default(int);
+      [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"slotId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int slotId
+      {
+        get { return _slotId; }
+        set { _slotId = value; }
+      }
+
+      private int _favorCost = default(int);
+      [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"favorCost", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int favorCost
+      {
+        get { return _favorCost; }
+        set { _favorCost = value; }
+      }
+
+    }
+
+  }
+}

@@ -1,0 +1,9 @@
+using Belsavel.Levels;
+
+namespace Belsavel.Puzzle
+{
+    public interface ILevelDataDictionaryMessage
+    {
+        LevelDataDictionaryMessage LevelDataDictionary { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using Belsavel.Core.GameContext;
+
+namespace Belsavel.Puzzle
+{
+    public interface IPuzzleUserInfoMessage
+    {
+        PuzzleUserInfoMessage PuzzleUserInfo { get; }
+    }
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Puzzle
+{
+    public partial class PuzzleItemRewardListMessage : ProtobufList<Belsavel.Puzzle.PuzzleItemRewardMessage>
+    {
+    }
+}

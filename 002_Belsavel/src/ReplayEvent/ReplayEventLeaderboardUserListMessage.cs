@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.ReplayEvent
+{
+    public partial class ReplayEventLeaderboardUserListMessage : ProtobufList<Belsavel.ReplayEvent.ReplayEventLeaderboardUserMessage>
+    {
+    }
+}

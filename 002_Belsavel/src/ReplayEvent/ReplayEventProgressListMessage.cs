@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.ReplayEvent
+{
+    public partial class ReplayEventProgressListMessage : ProtobufList<Belsavel.ReplayEvent.ReplayEventProgressMessage>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.Shop
+{
+    public partial class StoreProductTypeToMapMessage : ProtobufDictionary<int, Belsavel.Core.Protobuf.StringToStringDictionaryMessage>
+    {
+    }
+}

@@ -2,20 +2,23 @@ namespace Belsavel
 {
   namespace Core
   {
+    /// <summary>
+    /// INVALID to HIGH are the wire values; Ultra is written only by SharedConstantsMessage.deviceTier.
+    /// </summary>
     [global::ProtoBuf.ProtoContract(Name=@"AssetQuality")]
     public enum AssetQuality
     {
-      [global::ProtoBuf.ProtoEnum(Name=@"INVALID", Value=0)]
       INVALID = 0,
-
-      [global::ProtoBuf.ProtoEnum(Name=@"LOW", Value=1)]
       LOW = 1,
-
-      [global::ProtoBuf.ProtoEnum(Name=@"MED", Value=2)]
       MED = 2,
+      HIGH = 3,
+      ULTRA = 4,
 
-      [global::ProtoBuf.ProtoEnum(Name=@"HIGH", Value=3)]
-      HIGH = 3
+      Undefined = INVALID,
+      Low = LOW,
+      Medium = MED,
+      High = HIGH,
+      Ultra = ULTRA
     }
 
   }

@@ -2,20 +2,31 @@ namespace Belsavel
 {
   namespace Core
   {
+    /// <summary>
+    /// NONE to SOUTH are the values the wire carries; the other names are the ones the game's
+    /// files use. East and the diagonal are never serialized.
+    /// </summary>
     [global::ProtoBuf.ProtoContract(Name=@"Direction")]
     public enum Direction
     {
-      [global::ProtoBuf.ProtoEnum(Name=@"NONE", Value=0)]
       NONE = 0,
-
-      [global::ProtoBuf.ProtoEnum(Name=@"WEST", Value=1)]
       WEST = 1,
-
-      [global::ProtoBuf.ProtoEnum(Name=@"NORTH", Value=2)]
       NORTH = 2,
+      SOUTH = 3,
+      EAST = 4,
+      UpRight = 5,
 
-      [global::ProtoBuf.ProtoEnum(Name=@"SOUTH", Value=3)]
-      SOUTH = 3
+      Undefined = NONE,
+      West = WEST,
+      Left = WEST,
+      North = NORTH,
+      Up = NORTH,
+      UP = NORTH,
+      Top = NORTH,
+      Down = SOUTH,
+      Bottom = SOUTH,
+      Lower = SOUTH,
+      Right = EAST
     }
 
   }

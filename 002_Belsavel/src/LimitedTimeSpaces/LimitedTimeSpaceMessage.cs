@@ -45,9 +45,9 @@ namespace Belsavel
         set { _backgroundPrefabName = value; }
       }
 
-      private global::Belsavel.Core.Protobuf.Vector3Message _backgroundServerPosition = null;
+      private global::Vector3Message _backgroundServerPosition = null;
       [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"backgroundServerPosition", DataFormat = global::ProtoBuf.DataFormat.Default)]
-      public global::Belsavel.Core.Protobuf.Vector3Message backgroundServerPosition
+      public global::Vector3Message backgroundServerPosition
       {
         get { return _backgroundServerPosition; }
         set { _backgroundServerPosition = value; }

@@ -5,7 +5,7 @@ namespace Belsavel
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"PerformanceTestMessage")]
     public partial class PerformanceTestMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.IAPIRequest
     {
-      private global::Belsavel.Core.API.RequestMessage _RequestMessage = new global::Belsavel.Core.API.RequestMessage();
+      private global::Belsavel.Core.API.RequestMessage _RequestMessage = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"RequestMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.Core.API.RequestMessage RequestMessage
       {

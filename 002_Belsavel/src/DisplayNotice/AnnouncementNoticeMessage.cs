@@ -31,7 +31,7 @@ namespace Belsavel
 
       public string ControllerNamespaceAndClassName
       {
-        get { return typeof(global::Belsavel.DisplayNotice.AnnouncementNoticeViewController).FullName; }
+        get { return "Belsavel.DisplayNotice.AnnouncementNoticeViewController"; }
       }
 
     }

@@ -135,7 +135,7 @@ namespace Belsavel
 
       public string ControllerNamespaceAndClassName
       {
-        get { return typeof(global::Belsavel.DisplayNotice.DynamicItemNoticeViewController).FullName; }
+        get { return "Belsavel.DisplayNotice.DynamicItemNoticeViewController"; }
       }
 
     }

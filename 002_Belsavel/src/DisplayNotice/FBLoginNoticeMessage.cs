@@ -15,7 +15,7 @@ namespace Belsavel
 
       public string ControllerNamespaceAndClassName
       {
-        get { return typeof(global::Belsavel.Game.FBLoginViewController).FullName; }
+        get { return "Belsavel.Game.FBLoginViewController"; }
       }
 
     }

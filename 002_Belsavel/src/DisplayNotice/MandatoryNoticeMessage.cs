@@ -95,7 +95,7 @@ namespace Belsavel
 
       public string ControllerNamespaceAndClassName
       {
-        get { return typeof(global::Belsavel.DisplayNotice.MandatoryNoticeViewController).FullName; }
+        get { return "Belsavel.DisplayNotice.MandatoryNoticeViewController"; }
       }
 
     }

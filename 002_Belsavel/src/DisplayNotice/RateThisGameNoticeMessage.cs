@@ -71,7 +71,7 @@ namespace Belsavel
 
       public string ControllerNamespaceAndClassName
       {
-        get { return typeof(global::Belsavel.DisplayNotice.RateThisGameNoticeViewController).FullName; }
+        get { return "Belsavel.DisplayNotice.RateThisGameNoticeViewController"; }
       }
 
     }

@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Game
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppCoinPackageMessage")]
-    public partial class AppCoinPackageMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AppCoinPackageMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.CurrencyShop.ICoinPackageMessage
     {
       private global::Belsavel.CurrencyShop.CoinPackageMessage __basePackage = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"basePackage", DataFormat = global::ProtoBuf.DataFormat.Default)]

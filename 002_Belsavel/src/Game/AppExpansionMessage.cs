@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Game
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppExpansionMessage")]
-    public partial class AppExpansionMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AppExpansionMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.CellBoard.IExpansionMessage
     {
       private global::Belsavel.CellBoard.ExpansionMessage __baseExpansion = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseExpansion", DataFormat = global::ProtoBuf.DataFormat.Default)]

@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Game
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppGlobalCraftQueueMessage")]
-    public partial class AppGlobalCraftQueueMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AppGlobalCraftQueueMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.GlobalCraftQueue.IGlobalCraftQueueMessage
     {
       private global::Belsavel.GlobalCraftQueue.GlobalCraftQueueMessage __baseMessage = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -32,6 +32,16 @@ namespace Belsavel
       public global::Belsavel.GlobalCraftQueue.GlobalCraftQueueMessage BaseGlobalCraftQueue
       {
         get { return __baseMessage; }
+      }
+
+      public int UnlockSlotFavorCost(int currentNumSlots)
+      {
+        int favorCost;
+        if (_unlockSlotFavorSchedule != null && _unlockSlotFavorSchedule.data.TryGetValue(currentNumSlots, out favorCost))
+        {
+          return favorCost;
+        }
+        return __baseMessage == null ? 0 : __baseMessage.UnlockSlotFavorCost(currentNumSlots);
       }
 
     }

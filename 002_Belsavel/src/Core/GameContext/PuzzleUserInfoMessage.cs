@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Core.GameContext
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"PuzzleUserInfoMessage")]
-    public partial class PuzzleUserInfoMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class PuzzleUserInfoMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Puzzle.IPuzzleUserInfoMessage
     {
       private global::Belsavel.Levels.LevelProgressDictionaryMessage _levelProgress = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"levelProgress", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -83,6 +83,11 @@ namespace Belsavel
       {
         get { return _replayEventIntroDialogSeenTimes; }
         set { _replayEventIntroDialogSeenTimes = value; }
+      }
+
+      public PuzzleUserInfoMessage PuzzleUserInfo
+      {
+        get { return this; }
       }
 
     }

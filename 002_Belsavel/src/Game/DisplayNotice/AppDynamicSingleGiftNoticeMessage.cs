@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Game.DisplayNotice
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppDynamicSingleGiftNoticeMessage")]
-    public partial class AppDynamicSingleGiftNoticeMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AppDynamicSingleGiftNoticeMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.DisplayNotice.INoticeMessage
     {
       private global::Belsavel.DisplayNotice.DisplayNoticeMessage _displayNotice = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"displayNotice", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -67,6 +67,11 @@ namespace Belsavel
       {
         get { return _mainActionText; }
         set { _mainActionText = value; }
+      }
+
+      public string ControllerNamespaceAndClassName
+      {
+        get { return "Belsavel.Game.DisplayNotice.AppDynamicSingleGiftNoticeViewController"; }
       }
 
     }

@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Game.DisplayNotice
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppDynamicWorldEventNoticeMessage")]
-    public partial class AppDynamicWorldEventNoticeMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class AppDynamicWorldEventNoticeMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.DisplayNotice.INoticeMessage
     {
       private global::Belsavel.DisplayNotice.DisplayNoticeMessage _displayNotice = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"displayNotice", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -35,6 +35,11 @@ namespace Belsavel
       {
         get { return _prefabName; }
         set { _prefabName = value; }
+      }
+
+      public string ControllerNamespaceAndClassName
+      {
+        get { return "Belsavel.Game.DisplayNotice.AppDynamicWorldEventNoticeViewController"; }
       }
 
     }

@@ -4,7 +4,6 @@ using System;
 namespace UnityEngine
 {
     // A field the engine serializes (copied by Instantiate) though it is not public.
-    [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
 
     [AttributeUsage(AttributeTargets.Field)]

@@ -223,22 +223,41 @@ namespace UnityEngine
             return copy;
         }
 
-        // Copies the serialized fields (public or [SerializeField], not [NonSerialized]); references into the
-        // cloned tree point at the copies, lists, arrays and [Serializable] classes are copied.
+        // Copies the fields the engine serializes (public or [SerializeField], of a serializable type);
+        // references into the cloned tree point at the copies; lists, arrays and [Serializable] classes are copied
+        // (ten levels deep).
         static void CopyFields(object from, object to, Dictionary<Object, Object> map)
         {
+            var receiver = from as ISerializationCallbackReceiver;
+            if (receiver != null) receiver.OnBeforeSerialize();
             for (Type t = from.GetType(); t != null && t.Assembly != typeof(GameObject).Assembly; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly)
-                        f.SetValue(to, CopyValue(f.GetValue(from), map, 0));
+                    if (IsSerialized(f)) f.SetValue(to, CopyValue(f.GetValue(from), map, 0));
+            receiver = to as ISerializationCallbackReceiver;
+            if (receiver != null) receiver.OnAfterDeserialize();
+        }
+
+        static bool IsSerialized(FieldInfo f)
+        {
+            return (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsInitOnly
+                && !f.IsDefined(typeof(NonSerializedAttribute), false) && IsSerializable(f.FieldType);
+        }
+
+        static bool IsSerializable(Type t)
+        {
+            if (t.IsArray) return IsSerializable(t.GetElementType());
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializable(t.GetGenericArguments()[0]);
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
+                || (t.IsValueType && t.Assembly == typeof(GameObject).Assembly) || (t.IsDefined(typeof(SerializableAttribute), false) && !(t.Namespace ?? "").StartsWith("System"));
         }
 
         static object CopyValue(object v, Dictionary<Object, Object> map, int depth)
         {
-            if (v == null || depth > 8) return v;
+            if (v == null || depth > 10) return v;
             var o = v as Object;
             if (o != null) { Object mapped; return map.TryGetValue(o, out mapped) ? mapped : o; }
             Type t = v.GetType();
+            if (t.IsPrimitive || t.IsEnum || v is string) return v;
             var array = v as Array;
             if (array != null)
             {
@@ -246,21 +265,18 @@ namespace UnityEngine
                 for (int i = 0; i < array.Length; i++) copy.SetValue(CopyValue(array.GetValue(i), map, depth + 1), i);
                 return copy;
             }
-            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+            var list = v as System.Collections.IList;
+            if (list != null)
             {
-                var list = (System.Collections.IList)Activator.CreateInstance(t);
-                foreach (object item in (System.Collections.IList)v) list.Add(CopyValue(item, map, depth + 1));
-                return list;
-            }
-            if (t.IsClass && t != typeof(string) && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t))
-            {
-                object copy = Activator.CreateInstance(t, true);
-                for (Type b = t; b != null && b != typeof(object); b = b.BaseType)
-                    foreach (FieldInfo f in b.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        f.SetValue(copy, CopyValue(f.GetValue(v), map, depth + 1));
+                var copy = (System.Collections.IList)Activator.CreateInstance(t);
+                foreach (object item in list) copy.Add(CopyValue(item, map, depth + 1));
                 return copy;
             }
-            return v;
+            object result = Activator.CreateInstance(t, true);
+            for (Type b = t; b != null && b != typeof(object) && b != typeof(ValueType); b = b.BaseType)
+                foreach (FieldInfo f in b.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsDefined(typeof(NonSerializedAttribute), false)) f.SetValue(result, CopyValue(f.GetValue(v), map, depth + 1));
+            return result;
         }
 
         internal override void DestroyNow()

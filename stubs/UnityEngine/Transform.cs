@@ -196,6 +196,8 @@ namespace UnityEngine
             return t;
         }
 
+        public Transform FindChild(string name) { return Find(name); }
+
         public bool IsChildOf(Transform parent)
         {
             for (Transform t = this; t != null; t = t._parent)

@@ -183,6 +183,13 @@ namespace UnityEngine
 
         public Vector3 MultiplyPoint(Vector3 p)
         {
+            float w = this[3, 0] * p.x + this[3, 1] * p.y + this[3, 2] * p.z + this[3, 3];
+            return MultiplyPoint3x4(p) / w;
+        }
+
+        // The affine part only (no projection).
+        public Vector3 MultiplyPoint3x4(Vector3 p)
+        {
             return new Vector3(
                 this[0, 0] * p.x + this[0, 1] * p.y + this[0, 2] * p.z + this[0, 3],
                 this[1, 0] * p.x + this[1, 1] * p.y + this[1, 2] * p.z + this[1, 3],

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -100,6 +101,9 @@ namespace UnityEngine
                 return;
             }
             Stop();
+            // Routines waiting for this one go on at once.
+            foreach (Coroutine c in EngineLoop.Coroutines.Where(c => c._waitFor == this).ToList())
+                if (!c.Done) c.Step();
         }
 
         internal void Stop()

@@ -56,16 +56,26 @@ namespace UnityEngine
         internal void OnActiveChanged(bool active)
         {
             if (active) { ActivateTree(); return; }
-            foreach (GameObject go in SelfAndDescendants(false))
+            foreach (GameObject go in SwitchedTree())
                 foreach (var b in go._components.OfType<MonoBehaviour>().ToList()) b.Deactivate();
         }
 
         // Awake and OnEnable for each component of the active subtree that needs them.
         internal void ActivateTree()
         {
-            foreach (GameObject go in SelfAndDescendants(false))
+            foreach (GameObject go in SwitchedTree())
                 foreach (var b in go._components.OfType<MonoBehaviour>().ToList())
                     if (go.activeInHierarchy && !b._destroyed) b.Activate();
+        }
+
+        // This object and the descendants whose own active flags let a change here reach them.
+        IEnumerable<GameObject> SwitchedTree()
+        {
+            yield return this;
+            foreach (Transform child in _transform.Children.ToList())
+                if (child.gameObject._activeSelf)
+                    foreach (GameObject go in child.gameObject.SwitchedTree())
+                        yield return go;
         }
 
         internal IEnumerable<GameObject> SelfAndDescendants(bool includeInactive)

@@ -47,8 +47,19 @@ namespace UnityEngine
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         // Clones: a GameObject with its children and components, a component through its GameObject,
-        // any other object field by field. The clone is awake before this returns.
-        public static Object Instantiate(Object original)
+        // any other object field by field. The clone is placed, then awake, before this returns.
+        public static Object Instantiate(Object original) { return Clone(original, null, false, null, Quaternion.identity); }
+        public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, null, Quaternion.identity); }
+        public static Object Instantiate(Object original, Transform parent, bool worldPositionStays) { return Clone(original, parent, worldPositionStays, null, Quaternion.identity); }
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, null, true, position, rotation); }
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Clone(original, parent, true, position, rotation); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
+        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate((Object)original, parent, worldPositionStays); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Instantiate((Object)original, position, rotation, parent); }
+
+        static Object Clone(Object original, Transform parent, bool worldPositionStays, Vector3? position, Quaternion rotation)
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             var go = original as GameObject;
@@ -63,46 +74,14 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             GameObject clone = source.CloneTree(null, map);
             clone.name = source.name + "(Clone)";
+            if (parent != null) clone.transform.SetParent(parent, worldPositionStays);
+            if (position.HasValue)
+            {
+                clone.transform.position = position.Value;
+                clone.transform.rotation = rotation;
+            }
             clone.ActivateTree();
             return map[original];
-        }
-
-        public static Object Instantiate(Object original, Transform parent) { return Instantiate(original, parent, false); }
-
-        public static Object Instantiate(Object original, Transform parent, bool worldPositionStays)
-        {
-            Object clone = Instantiate(original);
-            Transform t = TransformOf(clone);
-            if (t != null && parent != null) t.SetParent(parent, worldPositionStays);
-            return clone;
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object clone = Instantiate(original);
-            Transform t = TransformOf(clone);
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return clone;
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            Object clone = Instantiate(original);
-            Transform t = TransformOf(clone);
-            if (t != null) { t.SetParent(parent, false); t.position = position; t.rotation = rotation; }
-            return clone;
-        }
-
-        public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent, false); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate((Object)original, parent, worldPositionStays); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Instantiate((Object)original, position, rotation, parent); }
-
-        static Transform TransformOf(Object o)
-        {
-            var go = o as GameObject;
-            return go != null ? go.transform : o is Component ? ((Component)o).transform : null;
         }
 
         internal object MemberwiseCloneObject()

@@ -9,11 +9,11 @@ namespace UnityEngine
 
         internal RectTransform() { }
 
-        public Vector2 anchorMin { get { return _anchorMin; } set { _anchorMin = value; hasChanged = true; } }
-        public Vector2 anchorMax { get { return _anchorMax; } set { _anchorMax = value; hasChanged = true; } }
-        public Vector2 pivot { get { return _pivot; } set { _pivot = value; hasChanged = true; } }
-        public Vector2 sizeDelta { get { return _sizeDelta; } set { _sizeDelta = value; hasChanged = true; } }
-        public Vector2 anchoredPosition { get { return _anchoredPosition; } set { _anchoredPosition = value; hasChanged = true; } }
+        public Vector2 anchorMin { get { return _anchorMin; } set { _anchorMin = value; Changed(); } }
+        public Vector2 anchorMax { get { return _anchorMax; } set { _anchorMax = value; Changed(); } }
+        public Vector2 pivot { get { return _pivot; } set { _pivot = value; Changed(); } }
+        public Vector2 sizeDelta { get { return _sizeDelta; } set { _sizeDelta = value; Changed(); } }
+        public Vector2 anchoredPosition { get { return _anchoredPosition; } set { _anchoredPosition = value; Changed(); } }
 
         public Vector3 anchoredPosition3D
         {

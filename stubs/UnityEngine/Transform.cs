@@ -18,9 +18,16 @@ namespace UnityEngine
 
         public bool hasChanged { get; set; }
 
-        public virtual Vector3 localPosition { get { return _localPosition; } set { _localPosition = value; hasChanged = true; } }
-        public Quaternion localRotation { get { return _localRotation; } set { _localRotation = value; hasChanged = true; } }
-        public Vector3 localScale { get { return _localScale; } set { _localScale = value; hasChanged = true; } }
+        // Marks this transform and those under it, whose world values follow.
+        internal void Changed()
+        {
+            hasChanged = true;
+            foreach (Transform child in Children) child.Changed();
+        }
+
+        public virtual Vector3 localPosition { get { return _localPosition; } set { _localPosition = value; Changed(); } }
+        public Quaternion localRotation { get { return _localRotation; } set { _localRotation = value; Changed(); } }
+        public Vector3 localScale { get { return _localScale; } set { _localScale = value; Changed(); } }
         public Vector3 localEulerAngles { get { return _localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
         public Vector3 position
@@ -129,7 +136,7 @@ namespace UnityEngine
                 Vector3 ps = parent == null ? Vector3.one : parent.lossyScale;
                 localScale = new Vector3(Divide(scale.x, ps.x), Divide(scale.y, ps.y), Divide(scale.z, ps.z));
             }
-            hasChanged = true;
+            Changed();
             if (was != gameObject.activeInHierarchy) gameObject.OnActiveChanged(!was);
         }
 

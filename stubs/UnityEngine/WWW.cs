@@ -1,4 +1,5 @@
-// Stands in for the Unity engine: WWW, real HTTP through HttpClient (file:// URLs read the file).
+// Stands in for the Unity engine: WWW, real HTTP through HttpClient (file:// URLs read the file);
+// images are decoded by StbImageSharp.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,6 +8,7 @@ using System.Net.Http;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using StbImageSharp;
 
 namespace UnityEngine
 {
@@ -83,6 +85,52 @@ namespace UnityEngine
             {
                 if (_assetBundle == null && _done && _error == null) _assetBundle = AssetBundle.LoadFromMemory(_bytes);
                 return _assetBundle;
+            }
+        }
+
+        // The downloaded image (PNG, JPEG, BMP, TGA ...), decoded; null if it is none.
+        public Texture2D textureNonReadable
+        {
+            get
+            {
+                if (!_done || _error != null) return null;
+                ImageResult image;
+                try { image = ImageResult.FromMemory(_bytes, ColorComponents.RedGreenBlueAlpha); }
+                catch (Exception) { return null; }
+                var pixels = new Color[image.Width * image.Height];
+                for (int y = 0; y < image.Height; y++)
+                    for (int x = 0; x < image.Width; x++)
+                    {
+                        int i = ((image.Height - 1 - y) * image.Width + x) * 4;
+                        pixels[y * image.Width + x] = new Color32(image.Data[i], image.Data[i + 1], image.Data[i + 2], image.Data[i + 3]);
+                    }
+                var texture = new Texture2D(image.Width, image.Height);
+                texture.SetPixels(pixels);
+                return texture;
+            }
+        }
+
+        // The downloaded sound when it is a PCM WAV file (its "fmt " and "data" chunks); null otherwise.
+        public AudioClip audioClip
+        {
+            get
+            {
+                if (!_done || _error != null || _bytes.Length < 12 || Encoding.ASCII.GetString(_bytes, 0, 4) != "RIFF") return null;
+                int channels = 0, frequency = 0, bits = 0;
+                for (int at = 12, size; at + 8 <= _bytes.Length; at += 8 + size + (size & 1))
+                {
+                    size = BitConverter.ToInt32(_bytes, at + 4);
+                    string chunk = Encoding.ASCII.GetString(_bytes, at, 4);
+                    if (chunk == "fmt ")
+                    {
+                        channels = BitConverter.ToInt16(_bytes, at + 10);
+                        frequency = BitConverter.ToInt32(_bytes, at + 12);
+                        bits = BitConverter.ToInt16(_bytes, at + 22);
+                    }
+                    else if (chunk == "data" && channels > 0 && bits > 0)
+                        return new AudioClip(Path.GetFileNameWithoutExtension(new Uri(url).LocalPath), size / (channels * bits / 8), frequency);
+                }
+                return null;
             }
         }
 

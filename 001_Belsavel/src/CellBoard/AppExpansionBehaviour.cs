@@ -5,7 +5,6 @@ using Belsavel.Game.Items;
 using Belsavel.Items;
 using Belsavel.UI;
 using UnityEngine;
-using UnityEngine.Assertions;
 using EventManager = Belsavel.Events.EventManager;
 
 namespace Belsavel.CellBoard

@@ -2,7 +2,6 @@ using Belsavel.Core;
 using Belsavel.Currency;
 using Belsavel.UI;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 
 namespace Belsavel.Expansion

@@ -2,7 +2,6 @@ using Belsavel.Core;
 using Belsavel.Game;
 using Belsavel.UI;
 using UnityEngine;
-using UnityEngine.Assertions;
 
 namespace Belsavel.Expansion
 {

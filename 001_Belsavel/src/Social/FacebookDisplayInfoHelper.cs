@@ -1,7 +1,6 @@
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Social;
-using UnityEngine.Assertions;
 
 namespace Belsavel.Social
 {

@@ -102,12 +102,12 @@ namespace UnityEngine
             Message("OnDisable");
         }
 
-        static readonly Dictionary<string, MethodInfo> Methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, Type), MethodInfo> Methods = new Dictionary<(Type, string, Type), MethodInfo>();
 
         // The most derived method of that name taking no argument or one that fits value.
         static MethodInfo FindMethod(Type type, string name, object value)
         {
-            string key = type.FullName + ":" + name + ":" + (value == null ? "" : value.GetType().FullName);
+            var key = (type, name, value == null ? null : value.GetType());
             MethodInfo found;
             if (Methods.TryGetValue(key, out found)) return found;
             for (Type t = type; found == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)

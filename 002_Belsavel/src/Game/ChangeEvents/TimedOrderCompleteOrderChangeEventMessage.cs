@@ -1,0 +1,34 @@
+namespace Belsavel
+{
+  namespace Game.ChangeEvents
+  {
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TimedOrderCompleteOrderChangeEventMessage")]
+    public partial class TimedOrderCompleteOrderChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
+    {
+      private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      public global::Belsavel.Core.ChangeEvents.ChangeEventMessage ChangeEventMessage
+      {
+        get { return _ChangeEventMessage; }
+        set { _ChangeEventMessage = value; }
+      }
+
+      private int _index = default(int);
+      [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"index", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      public int index
+      {
+        get { return _index; }
+        set { _index = value; }
+      }
+
+      public TimedOrderCompleteOrderChangeEventMessage() {}
+
+      public TimedOrderCompleteOrderChangeEventMessage(int index)
+      {
+        _index = index;
+      }
+
+    }
+
+  }
+}

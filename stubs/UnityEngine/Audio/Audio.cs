@@ -112,7 +112,7 @@ namespace UnityEngine
 		public float startLifetime = 5f;
 		public bool playOnAwake = true;
 
-		private bool _emitting = true;
+		[SerializeField] private bool _emitting = true;
 		private readonly float _createdAt = Time.time;
 		private float? _playedAt;
 		private float? _stoppedAt;

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: the event system, which raycasts a pointer through every enabled
 // raycaster. There is no input module: pointer events reach handlers only through direct calls.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -93,15 +94,15 @@ namespace UnityEngine.EventSystems
 
 	public class EventTrigger : MonoBehaviour, IPointerDownHandler, IPointerClickHandler, IBeginDragHandler, IDragHandler, IEndDragHandler
 	{
-		public class TriggerEvent : UnityEngine.Events.UnityEvent<BaseEventData> {}
+		[Serializable] public class TriggerEvent : UnityEngine.Events.UnityEvent<BaseEventData> {}
 
-		public class Entry
+		[Serializable] public class Entry
 		{
 			public EventTriggerType eventID = EventTriggerType.PointerClick;
 			public TriggerEvent callback = new TriggerEvent();
 		}
 
-		private List<Entry> _triggers;
+		[SerializeField] private List<Entry> _triggers;
 
 		public List<Entry> triggers
 		{

@@ -19,9 +19,10 @@ namespace UnityEngine.Events
 	[Serializable]
 	public abstract class UnityEventBase
 	{
-		private readonly List<Delegate> _persistent = new List<Delegate>();
-		private readonly List<UnityEventCallState> _states = new List<UnityEventCallState>();
-		// Listeners added at runtime are not part of a copy.
+		// A copy of the event (a cloned object's) starts without listeners: a delegate cannot be
+		// pointed at the clone.
+		[NonSerialized] private readonly List<Delegate> _persistent = new List<Delegate>();
+		[NonSerialized] private readonly List<UnityEventCallState> _states = new List<UnityEventCallState>();
 		[NonSerialized] private readonly List<Delegate> _runtime = new List<Delegate>();
 
 		public int GetPersistentEventCount()

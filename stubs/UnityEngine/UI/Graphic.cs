@@ -29,7 +29,7 @@ namespace UnityEngine.UI
 	{
 		public Sprite sprite;
 
-		private float _fillAmount = 1f;
+		[SerializeField] private float _fillAmount = 1f;
 
 		public float fillAmount
 		{

@@ -1,6 +1,7 @@
 // Stands in for the Unity engine: a scroll view whose normalized position is read from and written
 // to where its content lies in its viewport (0 at the left or bottom, 1 at the right or top). A
 // change of position is reported once a frame, in LateUpdate.
+using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
@@ -9,7 +10,7 @@ namespace UnityEngine.UI
 	[RequireComponent(typeof(RectTransform))]
 	public class ScrollRect : UIBehaviour
 	{
-		public class ScrollRectEvent : UnityEvent<Vector2> {}
+		[Serializable] public class ScrollRectEvent : UnityEvent<Vector2> {}
 
 		public RectTransform content;
 		public RectTransform viewport;

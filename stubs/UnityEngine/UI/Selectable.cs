@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: the UI controls. They hold their state and fire their events when
 // the state changes or when they are clicked through OnPointerClick; nothing is drawn.
+using System;
 using System.Linq;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -34,9 +35,9 @@ namespace UnityEngine.UI
 
 	public class Button : Selectable, IPointerClickHandler
 	{
-		public class ButtonClickedEvent : UnityEvent {}
+		[Serializable] public class ButtonClickedEvent : UnityEvent {}
 
-		private ButtonClickedEvent _onClick = new ButtonClickedEvent();
+		[SerializeField] private ButtonClickedEvent _onClick = new ButtonClickedEvent();
 
 		public ButtonClickedEvent onClick
 		{
@@ -54,7 +55,7 @@ namespace UnityEngine.UI
 
 	public class Toggle : Selectable, IPointerClickHandler
 	{
-		public class ToggleEvent : UnityEvent<bool> {}
+		[Serializable] public class ToggleEvent : UnityEvent<bool> {}
 
 		public ToggleEvent onValueChanged = new ToggleEvent();
 
@@ -108,7 +109,7 @@ namespace UnityEngine.UI
 		public float minValue = 0f;
 		public float maxValue = 1f;
 
-		private float _value;
+		[SerializeField] private float _value;
 
 		public float value
 		{

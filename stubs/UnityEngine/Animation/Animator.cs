@@ -31,8 +31,6 @@ namespace UnityEngine
 
 		public int fullPathHash { get { return Animator.StringToHash(fullPath ?? string.Empty); } }
 
-		public int shortNameHash { get { return Animator.StringToHash(ShortName); } }
-
 		private string ShortName
 		{
 			get { return fullPath == null ? string.Empty : fullPath.Substring(fullPath.LastIndexOf('.') + 1); }
@@ -53,7 +51,6 @@ namespace UnityEngine
 		[NonSerialized] private List<KeyValuePair<string, StateMachineBehaviour[]>> _paths;
 		[NonSerialized] private string[] _currentStates;
 		[NonSerialized] private Dictionary<int, float> _values;
-		[NonSerialized] private bool _ticking;
 
 		public RuntimeAnimatorController runtimeAnimatorController
 		{
@@ -84,24 +81,25 @@ namespace UnityEngine
 			_paths = _controller.paths.Select(p => new KeyValuePair<string, StateMachineBehaviour[]>(p.Key,
 				p.Value.Select(b => b.Copy()).ToArray())).ToList();
 			_currentStates = new string[_controller.layers.Count];
-			if (!_ticking)
-			{
-				_ticking = true;
-				EngineLoop.NextFrame.Add(Tick);
-			}
 		}
 
-		// The player loop updates only scripts, so a bound animator steps itself at the start of
-		// each frame, while it lives and its controller stays bound.
+		// The player loop updates only scripts, so an animator steps itself at the start of each
+		// frame until it is destroyed.
+		public Animator()
+		{
+			EngineLoop.NextFrame.Add(Tick);
+		}
+
 		private void Tick()
 		{
-			if (this == null || _paths == null)
-			{
-				_ticking = false;
+			if (this == null)
 				return;
-			}
 			if (isActiveAndEnabled)
-				Update();
+			{
+				Bind();
+				if (_paths != null)
+					Update();
+			}
 			EngineLoop.NextFrame.Add(Tick);
 		}
 

@@ -20,7 +20,7 @@ namespace UnityEngine
 			outTangent = 0f;
 		}
 
-		public Keyframe(float time, float value, float inTangent, float outTangent)
+		internal Keyframe(float time, float value, float inTangent, float outTangent)
 		{
 			this.time = time;
 			this.value = value;

@@ -8,7 +8,7 @@ namespace UnityEngine.EventSystems
 {
 	public class EventSystem : UIBehaviour
 	{
-		public static EventSystem current { get; set; }
+		public static EventSystem current { get; private set; }
 
 		public int pixelDragThreshold = 5;
 

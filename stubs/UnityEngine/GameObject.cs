@@ -240,7 +240,7 @@ namespace UnityEngine
         {
             var receiver = from as ISerializationCallbackReceiver;
             if (receiver != null) receiver.OnBeforeSerialize();
-            for (Type t = from.GetType(); t != null && t.Assembly != typeof(GameObject).Assembly; t = t.BaseType)
+            for (Type t = from.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (IsSerialized(f)) f.SetValue(to, CopyValue(f.GetValue(from), map, 0));
             receiver = to as ISerializationCallbackReceiver;
@@ -267,7 +267,7 @@ namespace UnityEngine
             var o = v as Object;
             if (o != null) { Object mapped; return map.TryGetValue(o, out mapped) ? mapped : o; }
             Type t = v.GetType();
-            if (t.IsPrimitive || t.IsEnum || v is string) return v;
+            if (t.IsPrimitive || t.IsEnum || v is string || v is Delegate) return v;
             var array = v as Array;
             if (array != null)
             {

@@ -1,0 +1,10 @@
+namespace Belsavel.Levels
+{
+    /// <summary>
+    /// The "Leaderboard" model as LevelsLeaderboard reads it.
+    /// </summary>
+    public interface ILevelsLeaderboardMessage
+    {
+        LevelsLeaderboardMessage LeaderboardMessage { get; }
+    }
+}

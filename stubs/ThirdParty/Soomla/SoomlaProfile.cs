@@ -1,0 +1,151 @@
+// Stands in for the Soomla Profile SDK (Soomla.Profile): sign-in to social networks. No network
+// is reached. Login signs in only an account that a test has set with SetAccount; without one it
+// fails, and the user stays logged out. Calls that would need the network fail through their
+// events.
+using System;
+using System.Collections.Generic;
+
+namespace Soomla.Profile
+{
+    public static class SoomlaProfile
+    {
+        const string kNotLoggedIn = "Not logged in";
+        const string kNoNetwork = "No social network is reached from here";
+
+        static UserProfile _account;
+        static bool _loggedIn;
+        static readonly HashSet<string> _readPermissions = new HashSet<string>();
+
+        /// <summary>
+        /// For tests only: the account Login signs in; null takes it away and logs out.
+        /// </summary>
+        public static void SetAccount(UserProfile account)
+        {
+            _account = account;
+            _loggedIn = false;
+            _readPermissions.Clear();
+        }
+
+        public static void Initialize()
+        {
+            ProfileEvents.OnSoomlaProfileInitialized();
+        }
+
+        public static bool IsLoggedIn(Provider provider)
+        {
+            return _loggedIn;
+        }
+
+        public static UserProfile S8GetStoredUserProfile(Provider provider)
+        {
+            return _loggedIn ? _account : null;
+        }
+
+        public static void Login(Provider provider, string payload)
+        {
+            if (_account == null)
+            {
+                ProfileEvents.OnLoginFailed(provider, "No account to log in with", payload);
+                return;
+            }
+            _loggedIn = true;
+            ProfileEvents.OnLoginFinished(_account, payload);
+        }
+
+        public static void Logout(Provider provider)
+        {
+            _loggedIn = false;
+            _readPermissions.Clear();
+            ProfileEvents.OnLogoutFinished(provider);
+        }
+
+        public static bool HasReadPermission(Provider provider, string permission)
+        {
+            return _loggedIn && _readPermissions.Contains(permission);
+        }
+
+        /// <summary>
+        /// A logged-in user grants what is asked; a logged-out one cannot.
+        /// </summary>
+        public static void RequestNewReadPermission(Provider provider, string permission)
+        {
+            if (!_loggedIn)
+            {
+                ProfileEvents.OnRequestNewReadPermissonFailed(provider, permission, kNotLoggedIn);
+                return;
+            }
+            _readPermissions.Add(permission);
+            ProfileEvents.OnRequestNewReadPermissonFinished(provider, permission);
+        }
+
+        public static void GetContacts(Provider provider, bool fromStart, string payload)
+        {
+            ProfileEvents.OnGetContactsFailed(provider, FailureMessage(), fromStart, payload);
+        }
+
+        public static void GetInvitableContacts(Provider provider, bool fromStart, string payload)
+        {
+            ProfileEvents.OnGetInvitableContactsFailed(provider, FailureMessage(), fromStart, payload);
+        }
+
+        public static void AddAppRequest(Provider provider, int internalRequestId, string message, string[] requestees, string extraData, string dialogTitle)
+        {
+            ProfileEvents.OnAddAppRequestFailed(provider, internalRequestId, FailureMessage());
+        }
+
+        public static void AddAppInvite(Provider provider, Uri appLinkUrl, Uri previewImageUrl)
+        {
+            ProfileEvents.OnAppInviteFailed(provider, FailureMessage());
+        }
+
+        public static void GetAppRequest(Provider provider, string requestId)
+        {
+            ProfileEvents.OnGetAppRequestFailed(provider, requestId, FailureMessage());
+        }
+
+        public static void GetAllAppRequest(Provider provider)
+        {
+            ProfileEvents.OnGetAllAppRequestsFailed(provider, FailureMessage());
+        }
+
+        /// <summary>
+        /// Every id comes back in the failed list.
+        /// </summary>
+        public static void RemoveAppRequests(Provider provider, int internalRequestId, string[] requestIds)
+        {
+            var failed = new Dictionary<string, string>();
+            foreach (string requestId in requestIds)
+            {
+                failed[requestId] = FailureMessage();
+            }
+            ProfileEvents.OnRemoveAppRequestsFinished(provider, internalRequestId, new List<string>(), failed);
+        }
+
+        public static void RemoveAppRequestsFromUserId(Provider provider, string requester)
+        {
+            ProfileEvents.OnRemoveAppRequestsFromUserIdFailed(provider, requester, FailureMessage());
+        }
+
+        public static void GetAppLink(Provider provider)
+        {
+            ProfileEvents.OnGetAppLinkFailed(provider, FailureMessage());
+        }
+
+        public static void FetchDeferredAppLinkData(Provider provider)
+        {
+            ProfileEvents.OnFetchDeferredAppLinkDataFailed(provider, FailureMessage());
+        }
+
+        /// <summary>
+        /// No analytics service is reached: the event goes nowhere.
+        /// </summary>
+        public static void LogAppEvent(Provider provider, string eventName, float? valueToSum, Dictionary<string, object> parameters)
+        {
+        }
+
+        static string FailureMessage()
+        {
+            return _loggedIn ? kNoNetwork : kNotLoggedIn;
+        }
+    }
+}

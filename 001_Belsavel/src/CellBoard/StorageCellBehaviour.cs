@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.CellBoard.Scripting;
 using Belsavel.CellBoard.NPCs;
 using UnityEngine;
 using Belsavel.Core.GameContext;

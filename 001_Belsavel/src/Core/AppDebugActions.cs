@@ -2,7 +2,6 @@ using UnityEngine;
 using Belsavel.Core;
 using Belsavel.Game;
 using Belsavel.UI;
-using Belsavel.Core.Asset;
 
 namespace Belsavel.Core
 {

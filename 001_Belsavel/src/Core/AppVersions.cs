@@ -1,6 +1,5 @@
 namespace Belsavel.Core
 {
-    using Belsavel.Core.ExtensionMethods;
 
     public class AppVersions : GameContextModel<AppVersionsMessage, AppVersions>
     {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Belsavel.Core;
-using Belsavel.Core.DebugMenu;
 using IO = System.IO;
 using Belsavel.Core.Protobuf;
 

@@ -7,7 +7,6 @@ using System.Security.Cryptography;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Belsavel.StormAssert;
 using Belsavel.Core;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.Protobuf;

@@ -1,8 +1,3 @@
-using S8Protobuf;
-using S8Protobuf.Messages;
-using S8ProtobufAppMessages;
-using S8ProtobufDataStoreMessages;
-using S8ProtobufSharedMessages;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,5 +1,3 @@
-using S8Protobuf;
-using S8ProtobufDataStoreMessages;
 using UnityEngine;
 
 namespace Belsavel.Core

@@ -1,5 +1,3 @@
-using S8Protobuf.Messages;
-using S8ProtobufSharedMessages;
 using UnityEngine;
 
 namespace Belsavel.Core

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Collections;
-using S8;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.Initialization;

@@ -6,7 +6,6 @@ using Belsavel.DisplayNotice;
 using Belsavel.DisplayNotice.UI;
 using Belsavel.UI;
 using Belsavel.Core;
-using Belsavel.Core.Context;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 

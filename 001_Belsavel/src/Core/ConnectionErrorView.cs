@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using S8;
 using UnityEngine.UI;
 using Belsavel.Core.Initialization;
 

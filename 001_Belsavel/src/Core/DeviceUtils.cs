@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Belsavel.Core.Logging;
 using Functional = System.Func<string[], string>;
 using UnityEngineApplication = UnityEngine.Application;
 using UnityEngineProfiler = UnityEngine.Profiling.Profiler;

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using Belsavel.Core;
-using CydaTro.Core;
 using UnityEngine;
 
 namespace Belsavel.Core

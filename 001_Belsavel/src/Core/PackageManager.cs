@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Belsavel.Core.Extensions;
 using Belsavel.Core.Packages;
 using Belsavel.LorreNo;
 using UnityEngine;

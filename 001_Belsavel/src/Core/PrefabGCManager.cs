@@ -1,8 +1,6 @@
 using Belsavel.PerformanceTracking;
-using S8ProtobufAppMessages;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using UnityCoroutine;
 using UnityEngine;
 
 namespace Belsavel.Core

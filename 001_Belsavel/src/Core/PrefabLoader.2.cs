@@ -1,6 +1,5 @@
 using UnityEngine;
 using Belsavel.Core;
-using Belsavel.Debug;
 
 namespace Belsavel.Core {
     /// <summary>

@@ -1,4 +1,3 @@
-using S8;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

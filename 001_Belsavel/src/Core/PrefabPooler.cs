@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using S8;
 using System;
 
 namespace Belsavel.Core

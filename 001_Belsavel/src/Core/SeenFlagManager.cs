@@ -1,5 +1,4 @@
 using UnityEngine;
-using S8Event;
 
 namespace Belsavel.Core
 {

@@ -1,7 +1,6 @@
 namespace Belsavel.Crafting
 {
     using Belsavel.CellBoard;
-    using Belsavel.CellBoard.WireProtocol;
 	using Belsavel.Core.API;
 	using Belsavel.Core;
 

@@ -1,5 +1,4 @@
 using Belsavel.CellBoard;
-using Belsavel.Iap;
 using UnityEngine;
 using Animator = UnityEngine.Animator;
 

@@ -3,7 +3,6 @@ using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Items;
-using Belsavel.Reactions;
 using UnityEngine;
 
 namespace Belsavel.Crafting

@@ -1,6 +1,5 @@
 using System;
 using Belsavel.Core;
-using Belsavel.Core.AppPlayer.Requests;
 
 namespace Belsavel.Currency
 {

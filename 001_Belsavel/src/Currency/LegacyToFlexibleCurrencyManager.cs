@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Belsavel.Core;
-using Belsavel.Core.AppPlayer.Requests;
 using Belsavel.Core.AppConstants;
 
 namespace Belsavel.Currency

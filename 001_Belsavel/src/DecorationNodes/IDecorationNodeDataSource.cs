@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.CellBoard.UserDefinedNodes;
 
 namespace Belsavel.DecorationNodes
 {

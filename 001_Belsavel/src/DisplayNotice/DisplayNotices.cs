@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using S8Protobuf;
 using Belsavel.Core;
 using UnityEngine;
 

@@ -1,9 +1,6 @@
-using Belsavel.Analytics;
-using Belsavel.CoreData;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.UI;
-using Belsavel.Core.Log;
 using Belsavel.QuestActions;
 using Belsavel.DisplayNotice.UI;
 

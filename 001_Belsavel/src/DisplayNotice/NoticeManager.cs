@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using S8Protobuf;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.UI;

@@ -1,8 +1,6 @@
-using Belsavel.CoreData;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.UI;
-using Belsavel.Core.Log;
 using Belsavel.DisplayNotice.UI;
 
 namespace Belsavel.DisplayNotice

@@ -2,7 +2,6 @@ using Belsavel.Core;
 using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using Belsavel.Ads.UI;
 
 namespace Belsavel.Energy
 {

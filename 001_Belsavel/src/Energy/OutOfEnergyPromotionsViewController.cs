@@ -1,10 +1,6 @@
-using Belsavel.Analytics;
-using Belsavel.CoreData;
 using Belsavel.Core;
-using Belsavel.Ads.UI;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.UI;
-using Belsavel.Core.Log;
 
 namespace Belsavel.Energy
 {

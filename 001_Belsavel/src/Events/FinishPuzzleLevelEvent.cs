@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using TagObject = System.Collections.Generic.Dictionary<string, object>;
 using TagList = System.Collections.Generic.List<object>;
-using S8.Soma;
 using Belsavel.Core;
 
 namespace Belsavel.Events

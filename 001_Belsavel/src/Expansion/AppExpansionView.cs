@@ -2,7 +2,6 @@ using System;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Currency;
-using Belsavel.Sfs;
 using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;

@@ -7,7 +7,6 @@ using Belsavel.Game.Items;
 using Belsavel.GameModes;
 using Belsavel.InputHandling;
 using Belsavel.Items;
-using Belsavel.Sfs;
 using Belsavel.UI;
 using UnityEngine;
 namespace Belsavel.Expansion

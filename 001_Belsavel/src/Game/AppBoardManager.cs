@@ -4,7 +4,6 @@ using Belsavel.Core;
 using Belsavel.Items;
 using System.Collections.Generic;
 using Belsavel.Game.Items;
-using S8Protobuf;
 
 namespace Belsavel.Game
 {

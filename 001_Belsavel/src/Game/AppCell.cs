@@ -12,7 +12,6 @@ using Belsavel.DecorationNodes;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Items;
 using Belsavel.Items;
-using Belsavel.TimerHUD;
 using Belsavel.Audio;
 using Belsavel.LimitedTimeSpaces;
 using Belsavel.UI;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Belsavel.CellBoard;
 using System;
-using S8.Assets;
 using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Game.Items;

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using S8Protobuf;
 using UnityEngine;
 using Belsavel.Core.Protobuf;
 using Belsavel.CellBoard;

@@ -1,12 +1,10 @@
 using UnityEngine;
-using S8Protobuf;
 using Belsavel.Crafting;
 using Belsavel.Core;
 using Belsavel.Game.Items;
 using Belsavel.Items;
 using Belsavel.Core.GameContext;
 using Belsavel.CellBoard;
-using Belsavel.Core.Message;
 using Belsavel.Rewards;
 
 namespace Belsavel.Game

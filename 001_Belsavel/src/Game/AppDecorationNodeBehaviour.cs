@@ -2,7 +2,6 @@ using UnityEngine;
 using Belsavel.Core;
 using Belsavel.DecorationNodes;
 using System;
-using Belsavel.CoreMigration;
 
 
 namespace Belsavel.Game {

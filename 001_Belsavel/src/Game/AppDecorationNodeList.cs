@@ -1,5 +1,3 @@
-using S8ProtobufSharedMessages;
-using S8ProtocolBuffer;
 using Belsavel.DecorationNodes;
 
 namespace Belsavel.Game {

@@ -1,11 +1,9 @@
 namespace Belsavel.Game {
   using System.Collections.Generic;
   using Belsavel.Core;
-  using Belsavel.App.BoardWalk;
   using Belsavel.CellBoard;
   using Belsavel.Rewards;
   using Belsavel.Rewards.FlyingObject;
-  using Belsavel.StormCore.Game;
   using Belsavel.UI;
   using Belsavel.UI.Snapshotter;
   using Belsavel.Game.Items;

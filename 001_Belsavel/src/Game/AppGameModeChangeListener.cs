@@ -1,7 +1,5 @@
 using Belsavel.GameModes;
 using Belsavel.Game;
-using Belsavel.Game.BoardGame;
-using Belsavel.Game.HUD;
 using UnityEngine;
 using Belsavel.Core;
 using Belsavel.UI;

@@ -1,12 +1,8 @@
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Crafting;
-using ZALVEVO.Protobuf;
 using Belsavel.CellBoard;
 using Belsavel.Core;
-using Belsavel.Core.Resources;
-using Belsavel.Core.Services;
 using Belsavel.Game.Items;
-using Belsavel.Game.Queue;
 using Belsavel.OrderEntityComponentSystem;
 using Belsavel.UserStat;
 

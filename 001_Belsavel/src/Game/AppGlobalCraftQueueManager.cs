@@ -1,11 +1,7 @@
-using ZALVEVO.Protobuf;
 using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
-using Belsavel.Core.Resources;
-using Belsavel.Core.Services;
 using Belsavel.Game.Items;
-using Belsavel.Game.Queue;
 using Belsavel.OrderEntityComponentSystem;
 using Belsavel.UserStat;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.QuestActions;
 using Belsavel.Actions;
-using Belsavel.Game.Business;
 using UnityEngine;
 
 namespace Belsavel.Game {   

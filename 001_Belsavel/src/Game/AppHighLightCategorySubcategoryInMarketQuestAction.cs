@@ -2,8 +2,6 @@ using System;
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
 using Belsavel.Game.Items;
-using Belsavel.Game.MiniStore;
-using Belsavel.Game.MiniProfile;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
 using Belsavel.CellBoard;

@@ -4,8 +4,6 @@ using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
 using Belsavel.Game.Items;
-using Belsavel.Game.MiniStore;
-using Belsavel.Game.MiniProfile;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
 using Belsavel.CellBoard;

@@ -5,19 +5,10 @@ using Belsavel.GameModes;
 using Belsavel.CellBoard;
 using Belsavel.InputHandling;
 using System.Collections;
-using Belsavel.Core.Tutorials;
-using Belsavel.Flags;
-using Belsavel.CellBoard.Payloads;
-using Belsavel.Commands;
-using Belsavel.Core.Commands;
-using Belsavel.Economy;
-using Belsavel.Analytics;
-using Belsavel.Game.Commands;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Rewards.FlyingObject;
 using System.Collections.Generic;
 using Belsavel.Items;
-using Belsavel.Game.GoodDeeds;
 
 namespace Belsavel.Game
 {

@@ -6,7 +6,6 @@ using Belsavel.CellBoard;
 using Belsavel.Currency;
 using Belsavel.Crafting;
 using Belsavel.GlobalCraftQueue;
-using Belsavel.GlobalStorage;
 using Belsavel.Rewards;
 using Belsavel.Core;
 

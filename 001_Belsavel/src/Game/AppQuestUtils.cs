@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using Belsavel.Core;
 using Belsavel.Core.Utils;
-using Belsavel.Core.Vo;
-using Belsavel.CraftBoard;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Quests;
 using Belsavel.JalneLio;

@@ -6,7 +6,6 @@ using Belsavel.Core.GameContext;
 using Belsavel.InputHandling;
 using Belsavel.UI;
 using Belsavel.Core;
-using Belsavel.CellBoard.LockedExpansionTile;
 
 namespace Belsavel.Game
 {

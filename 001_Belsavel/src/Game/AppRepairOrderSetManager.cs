@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Belsavel.CellBoard;
 using Belsavel.Core;
-using Belsavel.Core.ArrayExtensions;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Currency;

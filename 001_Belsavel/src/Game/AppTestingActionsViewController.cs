@@ -1,7 +1,6 @@
 using UnityEngine;
 using Belsavel.Core;
 using Belsavel.CellBoard;
-using Belsavel.CellBoard.Decoration;
 using Belsavel.UI;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.CellBoard.NPCs;

@@ -3,7 +3,6 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 
-using Belsavel.Debugging;
 using Belsavel.Events;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
@@ -18,7 +17,6 @@ using Belsavel.Items;
 using Belsavel.Game.TimedOrderset;
 using Belsavel.UI;
 using Belsavel.Game.ChangeEvents;
-using Belsavel.Game.API;
 
 namespace Belsavel.Game
 {

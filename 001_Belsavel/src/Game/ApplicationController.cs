@@ -1,11 +1,7 @@
 using System;
-using Belsavel.Ads;
 using Belsavel.Audio;
 using Belsavel.CameraTools;
 using Belsavel.Core;
-using Belsavel.Core.Events;
-using Belsavel.Core.Security;
-using Belsavel.Core.UI;
 using Belsavel.Core.Initialization;
 using UnityEngine;
 using UnityEngine.Events;

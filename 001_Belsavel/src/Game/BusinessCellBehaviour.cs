@@ -5,7 +5,6 @@ using Belsavel.Core;
 using Belsavel.CellBoard;
 using Belsavel.OrderEntityComponentSystem;
 using UnityEngine;
-using S8Protobuf;
 using Belsavel.Actions;
 using Belsavel.Audio;
 using Belsavel.Game.WorldEvent;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 
 using Belsavel.Core;
-using Belsavel.Unity;
 using Belsavel;
 using Belsavel.Rewards;
 using Belsavel.UI;

@@ -2,12 +2,10 @@ using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.CellBoard;
 using Belsavel.GameModes;
-using Belsavel.Query;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Belsavel.Core.Analytics;
 
 namespace Belsavel.Game
 {

@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Game.Crafting;
 using Belsavel.Game.Items;
 using Belsavel.Items;
 using Belsavel.UI;

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Belsavel.Core;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
 
 namespace Belsavel.Game
 {

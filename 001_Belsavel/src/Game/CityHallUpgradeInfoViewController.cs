@@ -1,8 +1,6 @@
 using System;
-using Belsavel.Game.Actions;
 using Belsavel.Game.Items;
 using Belsavel.UI;
-using Belsavel.UI.ItemImages;
 using Belsavel.Items;
 using Belsavel.UI.Snapshotter;
 using UnityEngine;

@@ -4,8 +4,6 @@ namespace Belsavel.Game
   using Belsavel.CellBoard;
   using Belsavel.Core;
   using Belsavel.GameModes;
-  using Belsavel.Game.BoardGame;
-  using Belsavel.Game.HUD;
   using Belsavel.InputHandling;
   using UnityEngine;
   

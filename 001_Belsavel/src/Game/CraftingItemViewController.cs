@@ -8,8 +8,6 @@ using Belsavel.Items;
 using Belsavel.CellBoard;
 using UnityEngine.EventSystems;
 using System;
-using Facebook.MiniJSON;
-using S8Protobufs;
 using Belsavel.Quests;
 using Belsavel.Game.WorldEvent;
 

@@ -3,8 +3,6 @@ using UnityEngine.UI;
 using Belsavel.UI;
 using Belsavel.Currency;
 using Belsavel.Core;
-using Belsavel.Core.Logs;
-using FortuneTeller = S8Protobufs.FortuneTeller;
 using Belsavel.Crafting;
 using Belsavel.Items;
 

@@ -1,13 +1,7 @@
 using UnityEngine;
 using Belsavel.Core;
-using Belsavel.Core.Logs;
 using Belsavel.UI;
-using S8Protobufs;
 using Belsavel.Currency;
-using Ui;
-using FortuneTeller = S8Protobufs.FortuneTeller;
-using HarvestReadyType = S8Protobufs.Harvest.HarvestReadyType;
-using Belsavel.Sales;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Crafting;
 

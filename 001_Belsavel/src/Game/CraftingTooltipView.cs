@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using Belsavel.UI;
-using S8Protobufs;
 using Belsavel.Core;
 using Belsavel.Crafting;
 using Belsavel.CellBoard;

@@ -1,21 +1,15 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using S8CraftQueueMessage;
-using S8CellBoardItemMessage;
 using System.Collections.Generic;
-using Belsavel.AssetCache;
 using Belsavel.Core;
-using Belsavel.GameBoard;
 using Belsavel.UI;
 using Belsavel.InputHandling;
 
-using HUD;
 using Belsavel.CellBoard;
 using Belsavel.Crafting;
 using Belsavel.Game.Items;
 using Belsavel.GlobalCraftQueue;
-using Belsavel.Inventory;
 using Belsavel.Items;
 using Belsavel.Audio;
 using Belsavel.Rewards;

@@ -4,10 +4,7 @@ using Belsavel.Core;
 using Belsavel.GlobalCraftQueue;
 using UnityEngine;
 using Belsavel.Crafting;
-using Belsavel.Exile;
-using Belsavel.ItemStorage;
 using Belsavel.InputHandling;
-using Belsavel.CellBoard.OrderedMessageEntity;
 using Belsavel.Actions;
 
 namespace Belsavel.Game

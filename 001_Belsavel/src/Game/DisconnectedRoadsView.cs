@@ -1,11 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 using Belsavel.Core;
 using Belsavel.CellBoard;
-using Belsavel.CellBoard.Messages;
 using Belsavel.UI;
-using Belsavel.CellBoard.RepairablePOI.Messages;
 
 namespace Belsavel.Game
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 using Belsavel.GameModes;
 using Belsavel.Core;
 using Belsavel.UI;

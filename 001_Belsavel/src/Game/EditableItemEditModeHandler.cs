@@ -4,7 +4,6 @@ using Belsavel.Core;
 using Belsavel.GameModes;
 using Belsavel.InputHandling;
 using Belsavel.Audio;
-using Belsavel.EventSystems;
 using System;
 using System.Diagnostics;
 using UnityEngine;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Actions;
 using Belsavel.InputHandling;
-using Belsavel.InputHandling.Controllers;
-using Belsavel.InputHandling.Behaviours;
 using Belsavel.CellBoard;
 using Belsavel.GameModes;
 using Belsavel.Items;

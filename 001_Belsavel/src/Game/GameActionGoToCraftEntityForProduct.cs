@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Actions;
 using Belsavel.InputHandling;
-using Belsavel.InputHandling.Controllers;
 using Belsavel.CellBoard;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;

@@ -2,8 +2,6 @@ using UnityEngine;
 using Belsavel.Core;
 using Belsavel.Actions;
 using Belsavel.InputHandling;
-using Belsavel.InputHandling.Controllers;
-using Belsavel.InputHandling.Behaviours;
 using Belsavel.CellBoard;
 using Belsavel.GameModes;
 using Belsavel.Items;

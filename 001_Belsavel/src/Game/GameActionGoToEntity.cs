@@ -2,8 +2,6 @@ using UnityEngine;
 using Belsavel.Core;
 using Belsavel.Actions;
 using Belsavel.InputHandling;
-using Belsavel.InputHandling.Behaviours;
-using Belsavel.InputHandling.Controllers;
 using Belsavel.CellBoard;
 
 namespace Belsavel.Game

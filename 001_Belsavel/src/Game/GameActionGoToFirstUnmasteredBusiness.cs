@@ -2,13 +2,10 @@ using UnityEngine;
 using Belsavel.Core;
 using Belsavel.Actions;
 using Belsavel.InputHandling;
-using Belsavel.InputHandling.Controllers;
-using Belsavel.InputHandling.Behaviours;
 using Belsavel.CellBoard;
 using Belsavel.GameModes;
 using Belsavel.Items;
 using Belsavel.Game.Items;
-using Belsavel.Assets;
 
 namespace Belsavel.Game
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using Belsavel.Game.Items;
 using Belsavel.Core;
 using Belsavel.Actions;
-using Belsavel.InputHandling.Controllers;
 using Belsavel.UI;
 using Belsavel.GameModes;
 

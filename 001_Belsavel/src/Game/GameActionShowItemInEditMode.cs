@@ -1,11 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Belsavel.Assets;
 using Belsavel.Game.Items;
 using Belsavel.Core;
 using Belsavel.Actions;
 using Belsavel.CellBoard;
-using Belsavel.InputHandling.Controllers;
 using Belsavel.UI;
 using Belsavel.GameModes;
 using Belsavel.Market;

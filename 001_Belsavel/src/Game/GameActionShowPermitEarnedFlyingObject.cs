@@ -1,6 +1,5 @@
 using UnityEngine;
 using Belsavel.Actions;
-using Belsavel.Animation;
 using Belsavel.Core;
 using Belsavel.Game.Items;
 using Belsavel.Items;

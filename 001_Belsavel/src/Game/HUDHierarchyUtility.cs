@@ -1,8 +1,6 @@
 using Belsavel.Core;
-using Belsavel.Core.Resources;
 using Belsavel.GameModes;
 using Belsavel.UI;
-using Belsavel.Core.Services;
 using Belsavel.InputHandling;
 using UnityEngine;
 using UnityEngine.UI;

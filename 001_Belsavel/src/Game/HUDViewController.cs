@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Belsavel.Actions;
-using Belsavel.Animations;
 using Belsavel.BundlePacks;
-using Belsavel.Content;
 using Belsavel.Core;
 using Belsavel.Currency;
-using Belsavel.Game.ConditionalMessage;
-using Belsavel.Game.QuestUI;
 using Belsavel.Game.WorldEvent;
 using Belsavel.GameModes;
 using Belsavel.Items;
@@ -19,7 +15,6 @@ using Object = UnityEngine.Object;
 using Belsavel.CellBoard;
 using Belsavel.InputHandling;
 using Belsavel.Core.GameContext;
-using Belsavel.Social.UI;
 
 namespace Belsavel.Game
 {

@@ -1,18 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using Belsavel.StormData;
 using Belsavel.Core;
-using Belsavel.Library;
-using Belsavel.Library.IO;
 using Belsavel.UI;
-using Belsavel.UI.Display;
 using Belsavel.Game;
-using Belsavel.Game.Audio;
-using Belsavel.Game.Platform;
-using Belsavel.Game.Data;
-using Belsavel.Game.UI;
-using Belsavel.Game.UI.ControlImages;
 using Belsavel.Game.Items;
 
 namespace Belsavel.Game

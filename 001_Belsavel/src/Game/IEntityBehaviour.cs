@@ -1,8 +1,5 @@
 using UnityEngine;
-using Belsavel.Library;
-using Belsavel.Library.IO;
 using Belsavel.UI;
-using Belsavel.UI.AssetUI;
 
 namespace Belsavel.Game
 {

@@ -1,4 +1,3 @@
-using Belsavel.StormData;
 
 namespace Belsavel.Game
 {

@@ -1,13 +1,7 @@
 using System;
 using UnityEngine;
 using Belsavel.Game;
-using Belsavel.Library;
-using Belsavel.Library.IO;
-using Belsavel.Net;
-using Belsavel.StormData;
 using Belsavel.UI;
-using Belsavel.UI.AssetUI;
-using Belsavel.UI.Display;
 
 namespace Belsavel.Game
 {

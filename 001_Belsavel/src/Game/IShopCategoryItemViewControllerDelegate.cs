@@ -1,5 +1,3 @@
-using Belsavel.Game.Audio;
-using Belsavel.StormData;
 using UnityEngine;
 
 namespace Belsavel.Game

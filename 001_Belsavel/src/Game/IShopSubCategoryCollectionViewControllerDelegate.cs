@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Belsavel.StormData;
 
 namespace Belsavel.Game
 {

@@ -1,6 +1,4 @@
-using Belsavel.Library;
 using Belsavel.UI;
-using Belsavel.UI.Display;
 using UnityEngine;
 
 namespace Belsavel.Game

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Belsavel.CellBoard;
 using Belsavel.Crafting;
-using Belsavel.Exile;
 using Belsavel.InputHandling;
 using Belsavel.Items;
 using Belsavel.Core;

@@ -1,7 +1,6 @@
 using Belsavel.Core;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.InputHandling;
-using Belsavel.Services.StaticData;
 using UnityEngine;
 namespace Belsavel.Game
 {

@@ -1,7 +1,6 @@
 using Belsavel.CellBoard;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core;
-using Belsavel.Exile;
 using Belsavel.Items;
 
 namespace Belsavel.Game

@@ -1,7 +1,6 @@
 using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Game.Items;
-using Belsavel.Game.UI;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.InputHandling;
 using Belsavel.UI;

@@ -2,8 +2,6 @@ using UnityEngine;
 using Belsavel.UI;
 using UnityEngine.UI;
 using Belsavel.Core;
-using Belsavel.StandardLibrary;
-using ZALVEVO.Protobuf;
 
 namespace Belsavel.Game {
     /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using Belsavel.UI;
 using Belsavel.CellBoard;
 using Belsavel.GameModes;
-using Belsavel.Flurry;
 using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.Items;

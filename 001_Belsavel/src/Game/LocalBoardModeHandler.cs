@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Core.Resources;
 using Belsavel.GameModes;
 using Belsavel.InputHandling;
 using System;

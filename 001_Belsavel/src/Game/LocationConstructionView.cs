@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Core.Pools;
 using Belsavel.Currency;
 using Belsavel.UI;
 using UnityEngine;

@@ -3,7 +3,6 @@ using Belsavel.UI;
 using Belsavel.Core;
 using Belsavel.Currency;
 using UnityEngine;
-using Belsavel.CellBoard.RepairablePOI.Messages;
 
 namespace Belsavel.Game
 {

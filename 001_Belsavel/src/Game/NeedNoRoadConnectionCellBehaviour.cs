@@ -3,7 +3,6 @@ using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Game.Items;
 using Belsavel.Items;
-using Belsavel.Flags;
 
 namespace Belsavel.Game
 {

@@ -2,7 +2,6 @@ using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Social;
 using Belsavel.UI;
-using S8;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

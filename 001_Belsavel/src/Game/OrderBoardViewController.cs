@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Belsavel.Core;
-using Belsavel.Core.GameEvents;
 using Belsavel.Rewards;
 using Belsavel.Rewards.FlyingObject;
-using Belsavel.Game.Context;
 using Belsavel.UI;
 using UnityEngine;
 using Belsavel.Audio;

@@ -1,7 +1,5 @@
-using Belsavel.Animation;
 using Belsavel.CellBoard;
 using Belsavel.Core;
-using Belsavel.Core.Pools;
 using Belsavel.Currency;
 using Belsavel.Game.Items;
 using Belsavel.InputHandling;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Belsavel.StormData;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.UI;

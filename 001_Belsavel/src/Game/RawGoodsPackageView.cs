@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using Belsavel.UI;
 using Belsavel.Core;
-using Belsavel.Game.Actions;
 
 namespace Belsavel.Game
 {

@@ -5,7 +5,6 @@ using Belsavel.UI;
 using Belsavel.Audio;
 using Belsavel.InputHandling;
 using Belsavel.Crafting;
-using Belsavel.Debugging;
 
 namespace Belsavel.Game
 {

@@ -5,7 +5,6 @@ using Belsavel.CellBoard;
 using Belsavel.Crafting;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
-using Belsavel.AppMessages;
 using Belsavel.Core;
 
 namespace Belsavel.Game

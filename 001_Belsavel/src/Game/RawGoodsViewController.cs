@@ -6,8 +6,6 @@ using Belsavel.UI;
 using Belsavel.Audio;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Currency;
-using Belsavel.Game.Actions;
-using Belsavel.Debugging;
 using Belsavel.InputHandling;
 
 namespace Belsavel.Game

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Belsavel.Core.ChangeEvents;
-using Belsavel.Loot.LootSelectors;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Loot;
 

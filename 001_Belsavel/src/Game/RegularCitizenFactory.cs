@@ -6,7 +6,6 @@ using UnityEngine;
 namespace Belsavel.Game
 { 
     using Random = System.Random;
-    using Belsavel.Core.NonPOD;
     using Belsavel.Core.GameContext;
     using Belsavel.CellBoard;
     using Belsavel.UserStat;

@@ -4,7 +4,6 @@ using Belsavel.Core;
 using Belsavel.Items;
 using Belsavel.Game.Items;
 using Belsavel.UI;
-using Jobs;
 using UnityEngine;
 
 namespace Belsavel.Game

@@ -1,6 +1,5 @@
 using Belsavel.Actions;
 using Belsavel.Core;
-using Belsavel.Game.Jobs;
 using Belsavel.UI;
 using UnityEngine;
 

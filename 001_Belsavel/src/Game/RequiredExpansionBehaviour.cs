@@ -2,7 +2,6 @@ using UnityEngine;
 using Belsavel.Game;
 using Belsavel.CellBoard;
 using Belsavel.UI;
-using Belsavel.UI.TouchHandling;
 using Belsavel.Core;
 using Belsavel.InputHandling;
 

@@ -1,7 +1,6 @@
 using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
-using Belsavel.Core.Resources;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.GameModes;
 using Belsavel.InputHandling;

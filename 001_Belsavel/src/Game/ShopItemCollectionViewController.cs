@@ -4,12 +4,8 @@ using System.Linq;
 
 using Belsavel.Core;
 using Belsavel.Game.Items;
-using Belsavel.Game.Quests;
 using Belsavel.Items;
 using Belsavel.UI;
-using Belsavel.Core.UI.UILoader;
-using Belsavel.Core.Layout;
-using Belsavel.Debug;
 using Belsavel.Actions;
 
 

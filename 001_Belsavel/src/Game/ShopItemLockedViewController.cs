@@ -1,11 +1,9 @@
 using UnityEngine;
 
-using Belsavel.Game.Contexts;
 using Belsavel.Core;
 using Belsavel.Items;
 using Belsavel.Game.Items;
 using Belsavel.UI;
-using Belsavel.Core.UI.UILoader;
 using static Belsavel.UI.ViewManagerRegistry;
 
 namespace Belsavel.Game {

@@ -6,12 +6,8 @@ using Belsavel.Items;
 using Belsavel.Game.Items;
 using Belsavel.UI;
 using Belsavel.Game.WorldEvent;
-using Belsavel.Core.UI.UILoader;
 
 using AppStrings = Belsavel.Core.AppStrings;
-using Belsavel.Game.Quests;
-using Belsavel.Core.Layout;
-using Belsavel.Game.WidgetTutorials;
 
 namespace Belsavel.Game
 {

@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using S8UIAnimations;
-using S8UITools;
 using Belsavel.CellBoard;
 using Belsavel.Currency;
 using Belsavel.Core;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavel.Core;
-using Belsavel.Core.Loaders;
 using Belsavel.UI;
-using Belsavel.UI.Loaders;
 
 namespace Belsavel.Game
 {

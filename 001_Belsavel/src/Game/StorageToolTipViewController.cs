@@ -1,13 +1,8 @@
 using System.Collections.Generic;
-using S8Protobuf;
 using UnityEngine;
 using Belsavel.UI;
-using Belsavel.Services;
-using Belsavel.Items.Services;
 using Belsavel.Core;
 using Belsavel.Currency;
-using Belsavel.Game.Events;
-using Belsavel.Game.Services;
 using Belsavel.Items;
 using Belsavel.Game.Items;
 

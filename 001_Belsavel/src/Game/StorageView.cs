@@ -1,15 +1,10 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using S8Debug;
 using Belsavel.Game.Items;
-using Belsavel.Game.Events;
-using Belsavel.Game.Services;
 using Belsavel.UI;
 using Belsavel.Core;
-using Belsavel.Diagnostics;
 using Belsavel.Currency;
-using Belsavel.Hardware;
 
 namespace Belsavel.Game
 {

@@ -1,5 +1,3 @@
-using Belsavel.Library;
-using Belsavel.Library.IO;
 using Belsavel.UI;
 
 namespace Belsavel.Game

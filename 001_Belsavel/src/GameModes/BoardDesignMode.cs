@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Belsavel.InputHandling;
-using Belsavel.Utils;
 
 
 namespace Belsavel.GameModes

@@ -1,8 +1,5 @@
 using UnityEngine;
-using Belsavel.CampaignBoard.Wood;
 using Belsavel.InputHandling;
-using Belsavel.Tiles.Wood;
-using Belsavel.Tiles.Ground;
 
 
 namespace Belsavel.GameModes

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.InputHandling;
-using Belsavel.Utils;
 
 
 namespace Belsavel.GameModes

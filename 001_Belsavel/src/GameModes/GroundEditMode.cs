@@ -1,8 +1,6 @@
 using System;
 using Belsavel.Core.GameContext;
-using Belsavel.Core.Tilemap;
 using Belsavel.InputHandling;
-using Belsavel.Utils;
 
 
 namespace Belsavel.GameModes

@@ -1,6 +1,5 @@
 using System;
 using Belsavel.InputHandling;
-using Belsavel.Utils;
 using   Belsavel.CellBoard;
 using   Belsavel.Rewards;
 

@@ -1,10 +1,6 @@
 using System;
 using Belsavel.Core.GameContext;
-using Belsavel.Rooms.Wood;
-using Belsavel.Rooms.Ground;
 using Belsavel.InputHandling;
-using Belsavel.Utils;
-using Belsavel.Core.Tilemap;
 
 
 namespace Belsavel.GameModes

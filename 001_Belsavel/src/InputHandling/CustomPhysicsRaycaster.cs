@@ -1,6 +1,5 @@
 namespace Belsavel.InputHandling
 {
-	using Singletons;
 	using System.Collections.Generic;
 	using UnityEngine;
 	using UnityEngine.EventSystems;

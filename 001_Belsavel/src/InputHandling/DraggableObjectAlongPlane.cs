@@ -1,6 +1,5 @@
 namespace Belsavel.InputHandling
 {
-	using Singletons;
 	using Belsavel.Core;
 	using UnityEngine;
 	using UnityEngine.EventSystems;

@@ -1,5 +1,4 @@
 namespace Belsavel.InputHandling {
-	using Singletons;
 	using System.Collections.Generic;
 	using UnityEngine;
 	using UnityEngine.EventSystems;

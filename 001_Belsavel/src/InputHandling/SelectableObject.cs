@@ -1,6 +1,5 @@
 namespace Belsavel.InputHandling
 {
-	using Singletons;
 	using UnityEngine;
 	using UnityEngine.EventSystems;
 	

@@ -1,7 +1,6 @@
 namespace Belsavel.InputHandling
 {
 	using System;
-	using Singletons;
 	
 	/// <summary>
 	/// Usage

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Currency;
-using Belsavel.IO.DataFlow;
-using Belsavel.Animation;
 using UnityEngine;
 
 namespace Belsavel.Items

@@ -1,5 +1,4 @@
 using Belsavel.CellBoard;
-using Belsavel.CellBoard.Board.Builder;
 using Belsavel.Core;
 using Belsavel.Currency;
 

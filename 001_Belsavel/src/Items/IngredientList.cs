@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Belsavel.Animation;
 using Belsavel.Core;
-using S8TFProto;
 using UnityEngine;
 
 namespace Belsavel.Items

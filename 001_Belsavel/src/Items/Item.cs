@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Belsavel.Core;
-using Belsavel.IO.DataFlow;
 
 namespace Belsavel.Items
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Belsavel.Core;
-using S8TFProto;
 using UnityEngine;
 
 namespace Belsavel.Items

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.GameContext;
-using Belsavel.IO.DataFlow;
 using Belsavel.Social;
-using Belsavel.UI.Views.Common;
 using UnityEngine;
 
 namespace Belsavel.Levels

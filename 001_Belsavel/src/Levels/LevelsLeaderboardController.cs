@@ -6,7 +6,6 @@ using Belsavel.Core.GameContext;
 using Belsavel.LorreNo;
 using Belsavel.Social;
 using Belsavel.UI;
-using Belsavel.UI.Views.Common;
 using UnityEngine;
 
 namespace Belsavel.Levels

@@ -4,7 +4,6 @@ using Belsavel.Core;
 using System;
 using Belsavel.Core.GameContext;
 using Belsavel.Social;
-using Belsavel.Core.Analytics;
 
 namespace Belsavel.Levels
 {

@@ -1,4 +1,3 @@
-using ZALVEVO.Core.Protobuf;
 using UnityEngine;
 
 namespace Belsavel.LimitedTimeEvents

@@ -1,4 +1,3 @@
-using ZALVEVO.Core.Protobuf;
 using Belsavel.Core;
 using System.Collections.Generic;
 using UnityEngine;

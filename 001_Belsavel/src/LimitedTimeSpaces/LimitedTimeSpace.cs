@@ -1,5 +1,4 @@
 using UnityEngine;
-using ZALVEVO.Core.Protobuf;
 using Belsavel.CellBoard;
 
 namespace Belsavel.LimitedTimeSpaces

@@ -1,4 +1,3 @@
-using ZALVEVO.Core.Protobuf;
 using Belsavel.CellBoard;
 using Belsavel.Core;
 using System;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Loot;
-using Belsavel.Loot.Crates;
 
 namespace Belsavel.Loot
 {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
-using Belsavel.Core.Logging;
 
 namespace Belsavel.Loot
 {

@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Core.Logging;
 
 namespace Belsavel.Loot
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Belsavel.EntityComponentSystem;
 
 namespace Belsavel.OrderEntityComponentSystem
 {

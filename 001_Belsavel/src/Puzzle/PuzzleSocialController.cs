@@ -4,7 +4,6 @@ using Belsavel.UI;
 using Belsavel.UI.Snapshotter;
 using Belsavel.Social;
 using UnityEngine;
-using Belsavel.Core.DeviceOrientationEvents;
 using System;
 
 namespace Belsavel.Puzzle

@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Core.Asset;
 using Belsavel.Core.GameContext;
 using Belsavel.Social;
 using Belsavel.UI;

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
-using Belsavel.TroopyTrades.Characters;
 using Belsavel.CellBoard;
-using Belsavel.Core.DataTypes;
 using Belsavel.Core;
 using Belsavel.Core.Initialization;
 using Belsavel.Events;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using Belsavel.Core;
 using Belsavel.Core.Initialization;
-using Belsavel.Core.DataTypes;
 using Belsavel.Quests;
 using System.Linq;
 using UnityEngine;

@@ -2,7 +2,6 @@ using Belsavel.Events;
 using Belsavel.CellBoard;
 using Belsavel.Core.GameContext;
 using Belsavel.Core;
-using Belsavel.Core.Logging;
 
 namespace Belsavel.Quests
 {

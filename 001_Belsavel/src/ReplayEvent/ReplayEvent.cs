@@ -1,9 +1,6 @@
 using System.Security.AccessControl;
 using Belsavel.Core.GameContext;
-using Belsavel.Core.Io;
-using Belsavel.Core.Logging;
 using Belsavel.Core.Protobuf;
-using Belsavel.Core.Extensions;
 
 namespace Belsavel.ReplayEvent 
 {

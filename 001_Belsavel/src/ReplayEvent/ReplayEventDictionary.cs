@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Belsavel.Core;
-using Belsavel.Core.Extensions;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Collections;
-using Belsavel.AnalyticsCommon.Protobuf;
 using Belsavel.Core;
-using Belsavel.Core.Extensions;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.AppConstants;
-using Belsavel.Gacha3.Api;
 using Belsavel.Rewards;
 
 namespace Belsavel.ReplayEvent {

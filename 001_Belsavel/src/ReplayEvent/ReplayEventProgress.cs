@@ -1,8 +1,6 @@
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
-using Belsavel.Core.Io;
 using Belsavel.Core.Protobuf;
-using Belsavel.Core.Extensions;
 
 namespace Belsavel.ReplayEvent 
 {

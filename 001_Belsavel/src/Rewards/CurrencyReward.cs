@@ -1,4 +1,3 @@
-using Belsavel.Ads;
 using Belsavel.Core;
 using Belsavel.CellBoard;
 using Belsavel.Items;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Belsavel.Currency;
 using Belsavel.Energy;
-using Belsavel.Ads;
 using Belsavel.Crafting;
 using Belsavel.CellBoard;
 using Belsavel.Items;

@@ -1,5 +1,4 @@
 using System;
-using Belsavel.Ads;
 using Belsavel.Core;
 
 namespace Belsavel.Rewards

@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Ads;
 using Belsavel.CellBoard;
 
 namespace Belsavel.Rewards

@@ -5,7 +5,6 @@ using Belsavel.Core.GameContext;
 using Belsavel.Game;
 using Belsavel.UserStat;
 using Belsavel.UI;
-using S8;
 using Belsavel.Items;
 
 namespace Belsavel.Social

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Belsavel.UI;
 using Belsavel.Game;
-using Belsavel.Game.MiniProfile;
 using Belsavel.Core.GameContext;
 
 namespace Belsavel.Social

@@ -6,9 +6,6 @@ using UnityEngine;
 using LitJson;
 using Belsavel.Core.Protobuf;
 using Belsavel.Core.Initialization;
-using Belsavel.Core.StoreItem;
-using Belsavel.Core.Battle;
-using Belsavel.Core.Vfx;
 using Belsavel.Core;
 
 namespace Belsavel.Test

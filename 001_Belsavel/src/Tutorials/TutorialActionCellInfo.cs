@@ -1,6 +1,5 @@
 using Belsavel.CellBoard;
 using Belsavel.Core;
-using Belsavel.Shared;
 using UnityEngine;
 
 namespace Belsavel.Tutorials

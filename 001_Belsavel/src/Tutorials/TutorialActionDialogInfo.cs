@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using Belsavel.Core;
-using Belsavel.Shared;
 using UnityEngine;
 
 namespace Belsavel.Tutorials

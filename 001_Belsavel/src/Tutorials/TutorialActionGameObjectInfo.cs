@@ -1,6 +1,5 @@
 using System.Linq;
 using Belsavel.Core;
-using Shared;
 using Belsavel.Core.Utils;
 using UnityEngine;
 

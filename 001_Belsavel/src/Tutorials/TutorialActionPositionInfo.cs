@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.Shared;
 using UnityEngine;
 
 namespace Belsavel.Tutorials

@@ -1,5 +1,4 @@
 using UnityEngine.EventSystems;
-using Belsavel.Library;
 using Belsavel.UI;
 
 namespace Belsavel.UI

@@ -1,7 +1,6 @@
 using Belsavel.Core;
 using UnityEngine;
 using UnityEngine.UI;
-using Belsavel.Core.AssetBundleLoading;
 using Belsavel.UI;
 
 namespace Belsavel.UI

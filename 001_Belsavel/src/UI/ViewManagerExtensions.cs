@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using Belsavel.Core;
-using ZALVEVO.Utils;
 using UnityEngine;
 using UnityEngine.UI;
 

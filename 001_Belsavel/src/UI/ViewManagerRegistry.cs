@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using ZALVEVO.Utility;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Belsavel.Game;
-using Belsavel.Ads.UI;
 
 namespace Belsavel.UI {
 

@@ -1,5 +1,4 @@
 using ProtoBuf;
-using ZALVEVO.Protobuf;
 using Belsavel.Protobuf;
 using Belsavel;
 using Belsavel.Routines;

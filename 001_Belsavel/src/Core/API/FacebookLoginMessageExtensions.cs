@@ -1,6 +1,4 @@
 using UnityEngine;
-using S8ProtobufAppMessages;
-using S8ProtobufSharedMessages;
 using Belsavel.Core;
 
 namespace Belsavel.Core.API

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using S8ProtobufAppMessages;
-using S8ProtobufSharedMessages;
-using Protobuf;
 using Belsavel.Core.Initialization;
 
 namespace Belsavel.Core.API

@@ -2,10 +2,7 @@ namespace Belsavel.Core.AppConstants
 {
     using System.Collections.Generic;
     using Belsavel.Core.GameContext;
-    using Belsavel.Core.Logging;
     using UnityEngine;
-    using Data;
-    using Belsavel.Core.ExtensionMethods;
 
     /// <summary>
     /// Read-only view of server constants; most getters read Data.SharedConstants directly, so they

@@ -8,14 +8,9 @@ using System;
 using UnityEngine;
 
 using Belsavel.Core.API;
-using Belsavel.Core.API.ServerAdapter;
 using Belsavel.Core.Initialization;
-using Belsavel.Core.LoggingAndAnalytics;
-using Belsavel.Core.LoggingAndAnalytics.LoggedItemManagers;
 using Belsavel.Core.Protobuf;
 using Belsavel.PerformanceTracking;
-using Belsavel.TemplateApp.Models;
-using Belsavel.Core.PushNotifications;
 
 namespace Belsavel.Core.GameContext
 {

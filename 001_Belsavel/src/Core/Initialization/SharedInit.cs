@@ -1,13 +1,10 @@
 using UnityEngine;
-using S8;
 using Belsavel.Core.API;
 using System;
 using System.Runtime.CompilerServices;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.PerformanceTracking;
-using Belsavel.PerformanceTracking.LoadTimeTracker;
-using Belsavel.Core.Debug;
 using Belsavel.Core;
 using Belsavel.JalneLio;
 using Belsavel.Core.SocialSignOn;

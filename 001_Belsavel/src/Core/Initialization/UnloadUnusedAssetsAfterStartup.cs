@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using S8;
 using Belsavel.Core;
 using Belsavel.Core.AppConstants;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Belsavel.MessageResponse;
 using Belsavel.UI;
 using UnityEngine;
 

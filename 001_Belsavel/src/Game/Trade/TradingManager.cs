@@ -10,7 +10,6 @@ using Belsavel.Game;
 using Belsavel.Items;
 using Belsavel.Currency;
 using Belsavel.UI;
-using Belsavel.Utility;
 using Belsavel.CellBoard;
 
 namespace Belsavel.Game.Trade

@@ -4,7 +4,6 @@
 /////////////////////////////////////////// 
 
 using Belsavel.Core.GameContext;
-using Belsavel.Utility;
 
 namespace Belsavel.Game.Trade
 {

@@ -5,9 +5,6 @@ using System;
 using Belsavel.Core;
 using Belsavel.UI;
 using Belsavel.Items;
-using Belsavel.Game.Worldmap;
-using Belsavel.StormMessages;
-using Belsavel.Game.Shop;
 
 namespace Belsavel.Game.WorldEvent {
     public class WorldEventHUDContainer : MonoBehaviour {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Belsavel.Core;
-using Belsavel.Core.Bindings;
 using Belsavel.Core.GameContext;
 using Belsavel.UI;
 using Belsavel.Game.Items;

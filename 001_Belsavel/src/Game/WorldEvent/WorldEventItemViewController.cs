@@ -8,13 +8,8 @@ using Belsavel.Items;
 using Belsavel.UI;
 using UnityEngine;
 using Belsavel.Currency;
-using Belsavel.StormMessages;
 using Belsavel.Game;
 using Belsavel.Game.Items;
-using Belsavel.Game.Worldmap;
-using Belsavel.Game.Protobuf;
-using Belsavel.Game.Shop;
-using Belsavel.Game.UserMap;
 using Belsavel.WorldEvent;
 
 namespace Belsavel.Game.WorldEvent {

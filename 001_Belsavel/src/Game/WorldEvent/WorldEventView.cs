@@ -5,7 +5,6 @@ using Belsavel.Core;
 using Belsavel.UI;
 using System;
 using Belsavel.Currency;
-using Belsavel.ResourceReplacement;
 
 namespace Belsavel.Game.WorldEvent {
 	/// <summary>

@@ -1,5 +1,4 @@
 using Belsavel.Core;
-using Shared;
 
 namespace Belsavel.Tutorials.Actions
 {

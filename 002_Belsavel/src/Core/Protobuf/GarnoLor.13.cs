@@ -1,5 +1,4 @@
 using System;
-using S8ProtobufAppMessages;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using Belsavel.ReplayEvent;

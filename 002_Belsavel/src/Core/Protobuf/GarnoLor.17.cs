@@ -2,12 +2,7 @@ using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using Belsavel.Core.API;
-using Belsavel.Core.Commands;
-using Belsavel.Core.Dev;
-using Belsavel.Core.Micro;
-using Belsavel.Core.Protocol;
 using Belsavel.Core.Protobuf;
-using Belsavel.Graphics;
 using Belsavel.Social;
 namespace Belsavel.Core.Protobuf
 {

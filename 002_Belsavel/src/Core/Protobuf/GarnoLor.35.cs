@@ -2,14 +2,8 @@ using System;
 using System.Collections.Generic;
 using ProtoBuf.Meta;
 using Belsavel.Core.GameContext;
-using Belsavel.BuildingBoard.ChangeEvents;
 using Belsavel.Core.ChangeEvents;
-using Belsavel.ExperienceBoard.ChangeEvents;
-using Belsavel.OilField.ChangeEvents;
 using Belsavel.OrderBoard.ChangeEvents;
-using Belsavel.ProductionBuilding.ChangeEvents;
-using Belsavel.TerritoryAttack.ChangeEvents;
-using Belsavel.TransportationBoard.ChangeEvents;
 
 namespace Belsavel.Core.Protobuf
 {

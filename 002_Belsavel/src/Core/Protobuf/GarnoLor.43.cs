@@ -6,7 +6,6 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 
 #if MONOTOUCH
-using MonoTouch;
 #endif
 
 namespace Belsavel.Core.Protobuf

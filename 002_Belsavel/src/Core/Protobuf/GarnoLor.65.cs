@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using Belsavel.Core.AppConstants;
-using Belsavel.Core.SharedConstants;
-using Belsavel.Core.USCSharedConstants;
 using Belsavel.Core.Utils;
 using Belsavel.Game;
 using Belsavel.Protobuf;

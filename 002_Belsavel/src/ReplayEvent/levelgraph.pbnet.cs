@@ -1,7 +1,6 @@
 using ProtoBuf;
 using Belsavel.Protobuf;
 using Belsavel;
-using Belsavel.Routines;
 
 namespace Belsavel.ReplayEvent
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Belsavel.Routines;
 
 using ProtoBuf;
 using ProtoBuf.Meta;

@@ -1,21 +1,15 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using S8CraftQueueMessage;
-using S8CellBoardItemMessage;
 using System.Collections.Generic;
-using Belsavel.AssetCache;
 using Belsavel.Core;
-using Belsavel.GameBoard;
 using Belsavel.UI;
 using Belsavel.InputHandling;
 
-using HUD;
 using Belsavel.CellBoard;
 using Belsavel.Crafting;
 using Belsavel.Game.Items;
 using Belsavel.GlobalCraftQueue;
-using Belsavel.Inventory;
 using Belsavel.Items;
 using Belsavel.Audio;
 using Belsavel.Rewards;
@@ -643,7 +637,7 @@ namespace Belsavel.Game
                 ConstructablePart needPart = ConstructablePartFactory.GetFactory().MakeConstructablePart(part.itemId, part.quantity);
                 partsToBuy.Add(needPart);
             }
-            NeedPartsViewController.Present(new NeedPartsViewController(partsToBuy, _craftId, ChangeEvents.BuyAllItemsChangeEventSource.CRAFTING, PerformCraft, AppSharedStrings.StartCraft, this, _departmentBehaviour.CellId), ViewPresentation.Immediate);
+            NeedPartsViewController.Present(new NeedPartsViewController(partsToBuy, _craftId, Belsavel.Core.ChangeEvents.BuyAllItemsChangeEventSource.CRAFTING, PerformCraft, AppSharedStrings.StartCraft, this, _departmentBehaviour.CellId), ViewPresentation.Immediate);
             CoreLoopTrackUtils.LogCore("GameActions", "View", "Industry", "Resource Needed",
                 craftMessage.ProductItemId.ToString(), string.Empty, string.Empty);
             return false;

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Belsavel.Core;
-using Belsavel.Core.GameEvents;
 using Belsavel.Rewards;
 using Belsavel.Rewards.FlyingObject;
-using Belsavel.Game.Context;
 using Belsavel.UI;
 using UnityEngine;
 using Belsavel.Audio;
@@ -14,7 +12,6 @@ using Belsavel.Game.Items;
 using Belsavel.Game.WorldEvent;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.CellBoard;
-using Belsavel.Game.Tutorial;
 using Belsavel.Core.GameContext;
 using Belsavel.InputHandling;
 using Belsavel.OrderEntityComponentSystem;

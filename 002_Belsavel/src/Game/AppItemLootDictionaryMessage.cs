@@ -1,9 +1,10 @@
 using System;
 using ProtoBuf;
+using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-    partial class AppItemLootDictionaryMessage : ProtobufDictionary<System.Int32, Belsavel.Game.AppItemLootMessage>
+    public partial class AppItemLootDictionaryMessage : ProtobufDictionary<System.Int32, Belsavel.Game.AppItemLootMessage>
     {
     }
 }

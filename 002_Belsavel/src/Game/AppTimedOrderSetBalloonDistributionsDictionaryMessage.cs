@@ -1,9 +1,10 @@
 using System;
 using ProtoBuf;
+using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-    partial class AppTimedOrderSetBalloonDistributionsDictionaryMessage : ProtobufDictionary<System.Int32, Belsavel.Game.AppTimedOrderSetBalloonDistributionsMessage>
+    public partial class AppTimedOrderSetBalloonDistributionsDictionaryMessage : ProtobufDictionary<System.Int32, Belsavel.Game.AppTimedOrderSetBalloonDistributionsMessage>
     {
     }
 }

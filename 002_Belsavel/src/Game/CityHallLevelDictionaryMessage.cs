@@ -1,9 +1,10 @@
 using System;
 using ProtoBuf;
+using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-    partial class CityHallLevelDictionaryMessage : ProtobufDictionary<System.Int32, System.Object>
+    public partial class CityHallLevelDictionaryMessage : ProtobufDictionary<System.Int32, System.Object>
     {
     }
 }

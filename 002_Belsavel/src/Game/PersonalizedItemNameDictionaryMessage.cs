@@ -1,9 +1,10 @@
 using System;
 using ProtoBuf;
+using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-    partial class PersonalizedItemNameDictionaryMessage : ProtobufDictionary<System.String, StringArrayMessage>
+    public partial class PersonalizedItemNameDictionaryMessage : ProtobufDictionary<System.String, StringArrayMessage>
     {
     }
 }

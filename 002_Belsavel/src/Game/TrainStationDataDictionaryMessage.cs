@@ -1,9 +1,10 @@
 using System;
 using ProtoBuf;
+using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-    partial class TrainStationDataDictionaryMessage : ProtobufDictionary<System.Int32, Belsavel.Game.TrainStationDataMessage>
+    public partial class TrainStationDataDictionaryMessage : ProtobufDictionary<System.Int32, Belsavel.Game.TrainStationDataMessage>
     {
     }
 }

@@ -1,9 +1,10 @@
 using System;
 using ProtoBuf;
+using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game
 {
-    partial class UserResponseTextLastSeen : ProtobufDictionary<System.Int32, System.Int64>
+    public partial class UserResponseTextLastSeen : ProtobufDictionary<System.Int32, System.Int64>
     {
     }
 }

@@ -1,8 +1,9 @@
 using ProtoBuf;
+using Belsavel.Core.Protobuf;
 
 namespace Belsavel.Game.Items
 {
-    partial class AppItemListMessage : ProtobufList<Belsavel.Game.AppItemMessage>
+    public partial class AppItemListMessage : ProtobufList<Belsavel.Game.AppItemMessage>
     {
     }
 }

@@ -19,21 +19,19 @@ namespace Belsavel.Core
 
         public void AskForGeneralPermissions()
         {
-            if (Application.platform == RuntimePlatform.Android)
+#if UNITY_ANDROID && !UNITY_EDITOR
+            using (var permissionsRequester = new AndroidJavaClass(kPermissionsRequesterClass))
             {
-                using (var permissionsRequester = new AndroidJavaClass(kPermissionsRequesterClass))
-                {
-                    permissionsRequester.CallStatic("requestPermissions", generalPermissions, new PermissionsCallback());
-                }
-                return;
+                permissionsRequester.CallStatic("requestPermissions", generalPermissions, new PermissionsCallback());
             }
-
+#else
             var granted = new Dictionary<string, bool>();
             foreach (string permission in generalPermissions)
             {
                 granted[permission] = true;
             }
             NotifyOfPermissionsChange(granted);
+#endif
         }
 
         public void NotifyOfPermissionsChange(Dictionary<string, bool> permissionsGranted)

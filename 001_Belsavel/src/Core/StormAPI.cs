@@ -208,7 +208,7 @@ namespace Belsavel.Core
 
             CrashReporterController.Instance.LeaveBreadcrumb(string.Format("StormAPI#Error {0} {1}: {2}", request.RequestMessage.method, error.code, error.message));
             OnAPIRequestError(request, response);
-            if (error.errorType == ErrorMessage.ErrorType.SyncError)
+            if (error.errorType == ErrorMessage.ErrorType.DATA)
             {
                 OnSyncError(request, response);
             }
@@ -254,6 +254,7 @@ namespace Belsavel.Core
             var response = new ResponseMessage();
             response.callResult = new CallResultMessage();
             response.callResult.errorMessage = new ErrorMessage(reason, code);
+            response.IsConnectionError = true;
             return response;
         }
 

@@ -39,6 +39,8 @@ namespace UnityEngine
         public static string persistentDataPath { get { return Folder("persistent"); } }
         public static string temporaryCachePath { get { return Folder("cache"); } }
         public static string streamingAssetsPath { get { return Folder("StreamingAssets"); } }
+        // The folder that holds the Resources folder (EngineResources.Folder).
+        public static string dataPath { get { return Path.GetDirectoryName(Path.GetFullPath(EngineResources.Folder)); } }
 
         static string Folder(string name)
         {

@@ -1,4 +1,5 @@
 using Belsavel.Core;
+using GameContextAppStringsModel = Belsavel.Core.AppStrings;
 
 namespace Belsavel.Game {
 

@@ -7,6 +7,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.LorreNo;
 using UnityEngine;
+using AppStringsMessageModel = Belsavel.Core.AppStrings;
 
 namespace Belsavel.Social
 {

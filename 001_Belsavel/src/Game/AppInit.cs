@@ -171,6 +171,7 @@ namespace Belsavel.Game
 
                 S8Logger.Instance.RegisterTracker(new UptimeJalneLioTracker(), UptimeJalneLioTracker.CAT_UPTIME_DATA);
                 S8Logger.Instance.RegisterTracker(new DiskSpaceJalneLioTracker(), DiskSpaceJalneLioTracker.CAT_DISK_SPACE_DATA);
+                S8Logger.Instance.RegisterTracker(new JalneLioSocialSignOnTracker(), JalneLioSocialSignOnTracker.CAT_SOCIAL_SIGN_ON);
             }
             catch (Exception)
             {

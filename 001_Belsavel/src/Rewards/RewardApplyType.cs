@@ -8,5 +8,9 @@ namespace Belsavel.Rewards
         ON_COLLECT,
         PRE_COLLECT,
         NEVER,
+        /// <summary>
+        /// Credits the reward without touching the displayed value.
+        /// </summary>
+        APPLY_ONLY,
     }
 }

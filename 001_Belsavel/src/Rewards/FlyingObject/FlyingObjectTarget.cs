@@ -1,0 +1,35 @@
+using UnityEngine;
+
+namespace Belsavel.Rewards.FlyingObject
+{
+    /// <summary>
+    /// Where a flying object lands, and the size it shrinks to there.
+    /// </summary>
+    public class FlyingObjectTarget : IFlyingObjectTarget
+    {
+        public FlyingObjectTarget(Vector2 position, Vector2? size)
+        {
+            Position = position;
+            Size = size;
+        }
+
+        public Vector2 Position { get; private set; }
+        public Vector2? Size { get; private set; }
+    }
+
+    /// <summary>
+    /// No place to land: the origin, with no size.
+    /// </summary>
+    public class NullFlyingObjectTarget : IFlyingObjectTarget
+    {
+        public Vector2 Position
+        {
+            get { return Vector2.zero; }
+        }
+
+        public Vector2? Size
+        {
+            get { return null; }
+        }
+    }
+}

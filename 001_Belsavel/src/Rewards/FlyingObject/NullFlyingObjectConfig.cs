@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+namespace Belsavel.Rewards.FlyingObject
+{
+    /// <summary>
+    /// The config of a reward that has nothing to fly: it keeps nothing that is set on it.
+    /// </summary>
+    public class NullFlyingObjectConfig : IFlyingObjectConfig
+    {
+        public static readonly NullFlyingObjectConfig Instance = new NullFlyingObjectConfig();
+
+        private NullFlyingObjectConfig()
+        {
+        }
+
+        public string prefabName { get { return null; } set { } }
+        public string viewManagerName { get { return null; } set { } }
+        public string imageUrl { get { return null; } set { } }
+        public string imagePrefabName { get { return null; } set { } }
+        public string text { get { return null; } set { } }
+        public Vector3 startWorldPosition { get { return Vector3.zero; } set { } }
+        public Vector3 targetWorldPosition { get { return Vector3.zero; } set { } }
+        public Vector3? startSize { get { return null; } set { } }
+        public Vector3? targetSize { get { return null; } set { } }
+        public float? duration { get { return null; } set { } }
+        public int count { get { return 0; } set { } }
+        public float delay { get { return 0f; } set { } }
+        public Action<GameObject> viewLoadedCallback { get { return null; } set { } }
+        public Action completionCallback { get { return null; } set { } }
+        public Action<int> progressCallback { get { return null; } set { } }
+    }
+}

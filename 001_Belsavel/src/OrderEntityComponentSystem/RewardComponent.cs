@@ -4,6 +4,7 @@ using Belsavel.Currency;
 using Belsavel.CellBoard;
 using Belsavel.Items;
 using Belsavel.EntityComponentSystem;
+using IUserCurrency = Belsavel.Currency.ICurrencyAmount;
 
 namespace Belsavel.OrderEntityComponentSystem
 {

@@ -8,6 +8,9 @@ using Belsavel.Core.ChangeEvents;
 using Belsavel.LorreNo;
 using UnityEngine;
 using AppStringsMessageModel = Belsavel.Core.AppStrings;
+using FacebookFriendsPlayingGameMessageModel = Belsavel.Core.GameContext.FacebookFriendsPlayingGame;
+using NewsMessageModel = Belsavel.Game.News;
+using NewsLegacyMessageModel = Belsavel.Game.News;
 
 namespace Belsavel.Social
 {

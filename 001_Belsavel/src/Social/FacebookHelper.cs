@@ -1332,7 +1332,7 @@ namespace Belsavel.Social
 			postLoginRequest.Submit();
 		}
 		
-		public void RemoveAppRequestFromFbuid(string requester, RemoveAppRequestsFromFbuidFinished requestFinishAction, RemoveAppRequestsFromFbuidFailed requestFailedAction, FacebookHelper.LoginFailed loginFailedAction = null)
+		public void RemoveAppRequestFromFbuid(string requester, RemoveAppRequestsFromFbuidFinished requestFinishAction = null, RemoveAppRequestsFromFbuidFailed requestFailedAction = null, FacebookHelper.LoginFailed loginFailedAction = null)
 		{
 			FacebookHelper.FacebookRemoveAppRequestsFromFbuidRequest facebookRemoveAppRequestRequest = new FacebookHelper.FacebookRemoveAppRequestsFromFbuidRequest(requester, requestFinishAction, requestFailedAction);
 			FacebookHelper.FacebookPostLoginActionRequest postLoginRequest = new FacebookHelper.FacebookPostLoginActionRequest(facebookRemoveAppRequestRequest, loginFailedAction);

@@ -13,6 +13,9 @@ using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
 using Belsavel.Audio;
 using Belsavel.Rewards;
+using CraftDictionaryMessage = Belsavel.Game.AppCraftList;
+using GlobalCraftQueueDictionaryMessage = Belsavel.Game.AppGlobalCraftQueueList;
+using UserGlobalCraftQueueDictionaryMessage = Belsavel.GlobalCraftQueue.UserGlobalCraftQueueList;
 
 namespace Belsavel.Game
 {

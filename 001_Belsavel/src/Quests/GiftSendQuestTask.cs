@@ -1,5 +1,6 @@
 using Belsavel.Core;
 using Belsavel.Events;
+using Belsavel.Core.GameContext;
 
 namespace Belsavel.Quests
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Events;
+using Belsavel.Core.GameContext;
 
 namespace Belsavel.Quests
 {

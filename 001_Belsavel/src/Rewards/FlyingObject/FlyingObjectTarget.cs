@@ -7,7 +7,7 @@ namespace Belsavel.Rewards.FlyingObject
     /// </summary>
     public class FlyingObjectTarget : IFlyingObjectTarget
     {
-        public FlyingObjectTarget(Vector2 position, Vector2? size)
+        public FlyingObjectTarget(Vector2 position, Vector2? size = null)
         {
             Position = position;
             Size = size;
@@ -30,6 +30,17 @@ namespace Belsavel.Rewards.FlyingObject
         public Vector2? Size
         {
             get { return null; }
+        }
+    }
+
+    public static class IFlyingObjectTargetExtensions
+    {
+        /// <summary>
+        /// A target is valid unless it is the null target.
+        /// </summary>
+        public static bool IsValid(this IFlyingObjectTarget target)
+        {
+            return target != null && !(target is NullFlyingObjectTarget);
         }
     }
 }

@@ -1,3 +1,5 @@
+using Belsavel.Core.Protobuf;
+
 namespace Belsavel
 {
   namespace Levels
@@ -7,7 +9,7 @@ namespace Belsavel
     /// level id to LevelsLeaderboardLevelMessage.
     /// </summary>
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"LevelsLeaderboardMessage")]
-    public partial class LevelsLeaderboardMessage : ILevelsLeaderboardMessage
+    public partial class LevelsLeaderboardMessage : ProtobufMessage, ILevelsLeaderboardMessage
     {
       private global::Belsavel.Levels.LevelsLeaderboardFriendMapMessage _friends = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"friends", DataFormat = global::ProtoBuf.DataFormat.Default)]

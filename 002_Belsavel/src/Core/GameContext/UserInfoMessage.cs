@@ -1,3 +1,5 @@
+using Belsavel.Core.Protobuf;
+
 namespace Belsavel
 {
   namespace Core.GameContext
@@ -7,7 +9,7 @@ namespace Belsavel
     /// Belsavel.Core.UserInfo's members, 20 and 21 the energy fields EnergyManager reads.
     /// </summary>
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"UserInfoMessage")]
-    public partial class UserInfoMessage : IUserInfoMessage
+    public partial class UserInfoMessage : ProtobufMessage, IUserInfoMessage
     {
       private int _id = default(int);
       [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]

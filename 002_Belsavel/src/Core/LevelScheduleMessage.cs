@@ -9,9 +9,9 @@ namespace Belsavel
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"LevelScheduleMessage")]
     public partial class LevelScheduleMessage
     {
-      private global::IntToIntDictionaryMessage _schedule = null;
+      private global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage _schedule = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"schedule", DataFormat = global::ProtoBuf.DataFormat.Default)]
-      public global::IntToIntDictionaryMessage schedule
+      public global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage schedule
       {
         get { return _schedule; }
         set { _schedule = value; }

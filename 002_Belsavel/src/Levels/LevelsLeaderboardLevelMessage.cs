@@ -8,9 +8,9 @@ namespace Belsavel
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"LevelsLeaderboardLevelMessage")]
     public partial class LevelsLeaderboardLevelMessage : ILevelsLeaderboardLevelMessage
     {
-      private global::StringToIntDictionaryMessage _scores = null;
+      private global::Belsavel.Core.Protobuf.StringToIntDictionaryMessage _scores = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"scores", DataFormat = global::ProtoBuf.DataFormat.Default)]
-      public global::StringToIntDictionaryMessage scores
+      public global::Belsavel.Core.Protobuf.StringToIntDictionaryMessage scores
       {
         get { return _scores; }
         set { _scores = value; }

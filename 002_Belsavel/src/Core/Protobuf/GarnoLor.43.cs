@@ -70,7 +70,7 @@ namespace Belsavel.Core.Protobuf
 					int field = reader.FieldNumber;
 					do
 					{
-						var tmpToken = ProtoReader.StartSubItem(reader); var tmpValue = Read(null, reader); ProtoReader.EndSubItem(tmpToken, reader);
+						var tmpToken = ProtoReader.StartSubItem(reader); var tmpValue = Read((Belsavel.Core.GameContext.QuestCriterionMessage)null, reader); ProtoReader.EndSubItem(tmpToken, reader);
 						list.Add(tmpValue);
 					} while (reader.TryReadFieldHeader(field));
 					var oldValue0 = oldValue;

@@ -130,7 +130,7 @@ namespace Belsavel.Core.Protobuf
                             SubItemToken token = ProtoReader.StartSubItem(b);
                             // Each element is read into a fresh instance because null is passed,
                             // so no earlier stage is reused.
-                            AppRepairOrderSetStageEntityMessage item = Read(null, b);
+                            AppRepairOrderSetStageEntityMessage item = Read((AppRepairOrderSetStageEntityMessage)null, b);
                             ProtoReader.EndSubItem(token, b);
                             list3.Add(item);
                         }
@@ -426,7 +426,7 @@ namespace Belsavel.Core.Protobuf
                         {
                             List<AppRepairOrderSetOrderEntityMessage> list3 = collection;
                             SubItemToken token = ProtoReader.StartSubItem(b);
-                            AppRepairOrderSetOrderEntityMessage item = Read(null, b);
+                            AppRepairOrderSetOrderEntityMessage item = Read((AppRepairOrderSetOrderEntityMessage)null, b);
                             ProtoReader.EndSubItem(token, b);
                             list3.Add(item);
                         }

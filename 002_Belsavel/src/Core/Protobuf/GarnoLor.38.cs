@@ -73,7 +73,7 @@ namespace Belsavel.Core.Protobuf
                             // with NoteObject so the reader can track it; every branch repeats
                             // this so that whichever field arrives first creates it.
                             if(instance == null)
-                                instance = (global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage(), source);
                             var old = instance.preloadedPrefabEntries;
                             int oldLength = old == null ? 0 : old.Length;
                             // The field number is captured before the loop so TryReadFieldHeader
@@ -108,14 +108,14 @@ namespace Belsavel.Core.Protobuf
                         case 2:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage(), source);
                             instance.amortizeOverMiliseconds = source.ReadInt32();
                             continue;
                         }
                         case 3:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage(), source);
                             instance.delayMiliseconds = source.ReadInt32();
                             continue;
                         }
@@ -125,7 +125,7 @@ namespace Belsavel.Core.Protobuf
                             // carrying newer fields still read; their data is discarded and not
                             // written back.
                             if(instance == null)
-                                instance = (global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage(), source);
                             source.SkipField();
                             continue;
                         }
@@ -133,7 +133,7 @@ namespace Belsavel.Core.Protobuf
     }
             // An empty message with no fields still yields a new default instance, never null.
             if(instance == null)
-                instance = (global::Belsavel.Core.Initialization.PrefabPreloadInfoMessage)global::ProtoBuf.ProtoReader.NoteObject(new Belsavel.Core.Initialization.PrefabPreloadInfoMessage(), source);
+                global::ProtoBuf.ProtoReader.NoteObject(instance = new Belsavel.Core.Initialization.PrefabPreloadInfoMessage(), source);
                             return instance;
             }
             // EndDeserializeType
@@ -185,7 +185,7 @@ namespace Belsavel.Core.Protobuf
                         case 1:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage(), source);
                             // A string is only assigned when non-null, so a value already on a
                             // supplied instance is kept in that case. The field being absent on
                             // the wire also leaves the existing value untouched.
@@ -196,14 +196,14 @@ namespace Belsavel.Core.Protobuf
                         case 2:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage(), source);
                             instance.preloadedAmount = source.ReadInt32();
                             continue;
                         }
                         case 3:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage(), source);
                             string tmp = source.ReadString();
                             if(tmp != null) instance.poolKey = tmp;
                             continue;
@@ -211,14 +211,14 @@ namespace Belsavel.Core.Protobuf
                         default:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage(), source);
                             source.SkipField();
                             continue;
                         }
                     }
     }
             if(instance == null)
-                instance = (global::Belsavel.Core.Initialization.PreloadedPrefabEntryMessage)global::ProtoBuf.ProtoReader.NoteObject(new Belsavel.Core.Initialization.PreloadedPrefabEntryMessage(), source);
+                global::ProtoBuf.ProtoReader.NoteObject(instance = new Belsavel.Core.Initialization.PreloadedPrefabEntryMessage(), source);
                             return instance;
             }
             // EndDeserializeType
@@ -370,7 +370,7 @@ namespace Belsavel.Core.Protobuf
                         case 1:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             string tmp = source.ReadString();
                             if(tmp != null) instance.type = tmp;
                             continue;
@@ -378,7 +378,7 @@ namespace Belsavel.Core.Protobuf
                         case 2:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             string tmp = source.ReadString();
                             if(tmp != null) instance.appleAppId = tmp;
                             continue;
@@ -386,7 +386,7 @@ namespace Belsavel.Core.Protobuf
                         case 3:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             string tmp = source.ReadString();
                             if(tmp != null) instance.androidAppId = tmp;
                             continue;
@@ -394,42 +394,42 @@ namespace Belsavel.Core.Protobuf
                         case 4:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             instance.isScreenTappable = source.ReadBoolean();
                             continue;
                         }
                         case 5:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             instance.buttonX = source.ReadInt32();
                             continue;
                         }
                         case 6:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             instance.buttonY = source.ReadInt32();
                             continue;
                         }
                         case 7:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             instance.buttonW = source.ReadInt32();
                             continue;
                         }
                         case 8:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             instance.buttonH = source.ReadInt32();
                             continue;
                         }
                         case 9:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             string tmp = source.ReadString();
                             if(tmp != null) instance.backgroundImageUrl = tmp;
                             continue;
@@ -437,7 +437,7 @@ namespace Belsavel.Core.Protobuf
                         case 10:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             // Reads the four-byte float written as Fixed32 by field 10.
                             instance.width = source.ReadSingle();
                             continue;
@@ -445,14 +445,14 @@ namespace Belsavel.Core.Protobuf
                         case 11:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             instance.height = source.ReadSingle();
                             continue;
                         }
                         case 12:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             string tmp = source.ReadString();
                             if(tmp != null) instance.closeButtonImageUrl = tmp;
                             continue;
@@ -460,42 +460,42 @@ namespace Belsavel.Core.Protobuf
                         case 13:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             instance.closeX = source.ReadInt32();
                             continue;
                         }
                         case 14:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             instance.closeY = source.ReadInt32();
                             continue;
                         }
                         case 15:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             instance.closeW = source.ReadInt32();
                             continue;
                         }
                         case 16:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             instance.closeH = source.ReadInt32();
                             continue;
                         }
                         case 17:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             instance.closeDelay = source.ReadInt32();
                             continue;
                         }
                         case 18:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             string tmp = source.ReadString();
                             if(tmp != null) instance.installUrl = tmp;
                             continue;
@@ -503,7 +503,7 @@ namespace Belsavel.Core.Protobuf
                         case 19:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             string tmp = source.ReadString();
                             if(tmp != null) instance.engagementUrl = tmp;
                             continue;
@@ -511,7 +511,7 @@ namespace Belsavel.Core.Protobuf
                         case 20:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             string tmp = source.ReadString();
                             if(tmp != null) instance.appHandler = tmp;
                             continue;
@@ -519,7 +519,7 @@ namespace Belsavel.Core.Protobuf
                         case 21:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             string tmp = source.ReadString();
                             if(tmp != null) instance.iconName = tmp;
                             continue;
@@ -527,14 +527,14 @@ namespace Belsavel.Core.Protobuf
                         default:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             source.SkipField();
                             continue;
                         }
                     }
     }
             if(instance == null)
-                instance = (global::Belsavel.Ads.PromotionAdDialogItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new Belsavel.Ads.PromotionAdDialogItemMessage(), source);
+                global::ProtoBuf.ProtoReader.NoteObject(instance = new Belsavel.Ads.PromotionAdDialogItemMessage(), source);
                             return instance;
             }
             // EndDeserializeType
@@ -577,7 +577,7 @@ namespace Belsavel.Core.Protobuf
                         case 1:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogMessage(), source);
                             var old = instance.ads;
                             int oldLength = old == null ? 0 : old.Length;
                             fieldNumber = source.FieldNumber;
@@ -600,14 +600,14 @@ namespace Belsavel.Core.Protobuf
                         default:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdDialogMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdDialogMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdDialogMessage(), source);
                             source.SkipField();
                             continue;
                         }
                     }
     }
             if(instance == null)
-                instance = (global::Belsavel.Ads.PromotionAdDialogMessage)global::ProtoBuf.ProtoReader.NoteObject(new Belsavel.Ads.PromotionAdDialogMessage(), source);
+                global::ProtoBuf.ProtoReader.NoteObject(instance = new Belsavel.Ads.PromotionAdDialogMessage(), source);
                             return instance;
             }
             // EndDeserializeType
@@ -652,7 +652,7 @@ namespace Belsavel.Core.Protobuf
                         case 1:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdIconItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdIconItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdIconItemMessage(), source);
                             // The existing dialogAd, if any, is passed in so a repeated field 1
                             // merges into the same object rather than replacing it; fields missing
                             // from the later record keep their earlier values.
@@ -668,7 +668,7 @@ namespace Belsavel.Core.Protobuf
                         case 2:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdIconItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdIconItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdIconItemMessage(), source);
                             string tmp = source.ReadString();
                             if(tmp != null) instance.imageUrl = tmp;
                             continue;
@@ -676,14 +676,14 @@ namespace Belsavel.Core.Protobuf
                         default:
                         {
                             if(instance == null)
-                                instance = (global::Belsavel.Ads.PromotionAdIconItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new global::Belsavel.Ads.PromotionAdIconItemMessage(), source);
+                                global::ProtoBuf.ProtoReader.NoteObject(instance = new global::Belsavel.Ads.PromotionAdIconItemMessage(), source);
                             source.SkipField();
                             continue;
                         }
                     }
     }
             if(instance == null)
-                instance = (global::Belsavel.Ads.PromotionAdIconItemMessage)global::ProtoBuf.ProtoReader.NoteObject(new Belsavel.Ads.PromotionAdIconItemMessage(), source);
+                global::ProtoBuf.ProtoReader.NoteObject(instance = new Belsavel.Ads.PromotionAdIconItemMessage(), source);
                             return instance;
             }
             // EndDeserializeType

@@ -56,8 +56,7 @@ namespace Belsavel.Core.Protobuf
                 // registers it with the reader before any member is assigned, so reference
                 // tracking can resolve it.
                 if (value == null)
-                  value = (Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage)
-                    ProtoReader.NoteObject(new Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage(), source);
                 // The existing nested instance is passed in so repeated occurrences of field 1
                 // merge into it, as protobuf requires for embedded messages. A later occurrence
                 // overwrites only the fields it carries.
@@ -74,16 +73,14 @@ namespace Belsavel.Core.Protobuf
               }
               case 2: {
                 if (value == null)
-                  value = (Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage)
-                    ProtoReader.NoteObject(new Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage(), source);
                 int var_packId = (int)source.ReadInt32();
                 value.packId = (Int32)var_packId;
                 break;
               }
               case 3: {
                 if (value == null)
-                  value = (Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage)
-                    ProtoReader.NoteObject(new Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage(), source);
                 long var_seenTime = (long)source.ReadInt64();
                 value.seenTime = (Int64)var_seenTime;
                 break;
@@ -92,8 +89,7 @@ namespace Belsavel.Core.Protobuf
               // with extra fields still decode, and the extra data is discarded.
               default: {
                 if (value == null)
-                  value = (Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage)
-                    ProtoReader.NoteObject(new Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage(), source);
                 source.SkipField();
                 break;
               }
@@ -102,8 +98,7 @@ namespace Belsavel.Core.Protobuf
           // An empty payload still produces a default instance, so this method never returns null.
           // Every member then holds its default: zero, null or false.
           if (value == null)
-            value = (Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage)
-              ProtoReader.NoteObject(new Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage(), source);
+            ProtoReader.NoteObject(value = new Belsavel.Core.ChangeEvents.ShownPackChangeEventMessage(), source);
           return value;
         }
         private static void Write(Belsavel.OrderBoard.SingleOrderItemRequirementMessage value, ProtoWriter dest)
@@ -131,24 +126,21 @@ namespace Belsavel.Core.Protobuf
             switch(fieldNumber) {
               case 1: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderItemRequirementMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderItemRequirementMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderItemRequirementMessage(), source);
                 int var_itemId = (int)source.ReadInt32();
                 value.itemId = (Int32)var_itemId;
                 break;
               }
               case 2: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderItemRequirementMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderItemRequirementMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderItemRequirementMessage(), source);
                 int var_fulfilledCount = (int)source.ReadInt32();
                 value.fulfilledCount = (Int32)var_fulfilledCount;
                 break;
               }
               case 3: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderItemRequirementMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderItemRequirementMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderItemRequirementMessage(), source);
                 int var_requiredCount = (int)source.ReadInt32();
                 value.requiredCount = (Int32)var_requiredCount;
                 break;
@@ -157,8 +149,7 @@ namespace Belsavel.Core.Protobuf
               // still decode here.
               default: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderItemRequirementMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderItemRequirementMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderItemRequirementMessage(), source);
                 source.SkipField();
                 break;
               }
@@ -167,8 +158,7 @@ namespace Belsavel.Core.Protobuf
           // An empty requirement sub-message yields an instance with all counts at zero, not null.
           // This keeps null out of the arrays built by the repeated readers.
           if (value == null)
-            value = (Belsavel.OrderBoard.SingleOrderItemRequirementMessage)
-              ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderItemRequirementMessage(), source);
+            ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderItemRequirementMessage(), source);
           return value;
         }
         private static void Write(Belsavel.OrderBoard.SingleOrderRewardMessage value, ProtoWriter dest)
@@ -195,32 +185,28 @@ namespace Belsavel.Core.Protobuf
             switch(fieldNumber) {
               case 1: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderRewardMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderRewardMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderRewardMessage(), source);
                 int var_coinCount = (int)source.ReadInt32();
                 value.coinCount = (Int32)var_coinCount;
                 break;
               }
               case 2: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderRewardMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderRewardMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderRewardMessage(), source);
                 int var_expCount = (int)source.ReadInt32();
                 value.expCount = (Int32)var_expCount;
                 break;
               }
               case 3: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderRewardMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderRewardMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderRewardMessage(), source);
                 int var_favorCount = (int)source.ReadInt32();
                 value.favorCount = (Int32)var_favorCount;
                 break;
               }
               default: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderRewardMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderRewardMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderRewardMessage(), source);
                 source.SkipField();
                 break;
               }
@@ -229,8 +215,7 @@ namespace Belsavel.Core.Protobuf
           // An empty reward payload produces a zeroed reward rather than null, so the rewards
           // member is replaced only when this method returns a value.
           if (value == null)
-            value = (Belsavel.OrderBoard.SingleOrderRewardMessage)
-              ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderRewardMessage(), source);
+            ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderRewardMessage(), source);
           return value;
         }
         private static void Write(Belsavel.OrderBoard.SingleOrderSlotMessage value, ProtoWriter dest)
@@ -292,16 +277,14 @@ namespace Belsavel.Core.Protobuf
             switch(fieldNumber) {
               case 1: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderSlotMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
                 int var_id = (int)source.ReadInt32();
                 value.id = (Int32)var_id;
                 break;
               }
               case 2: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderSlotMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
                 // Repeated field 2 is merged, not replaced: new elements are appended after
                 // whatever ticketInfos already holds. For example, if the target already has 2
                 // entries and the stream carries 3, the result has 5 entries, with the original 2
@@ -334,8 +317,7 @@ namespace Belsavel.Core.Protobuf
               }
               case 3: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderSlotMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
                 // The existing rewards instance is merged into, so fields missing from this
                 // occurrence keep their old values.
                 Belsavel.OrderBoard.SingleOrderRewardMessage var_rewards = (Belsavel.OrderBoard.SingleOrderRewardMessage)value.rewards;
@@ -349,16 +331,14 @@ namespace Belsavel.Core.Protobuf
               }
               case 4: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderSlotMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
                 long var_readyTime = (long)source.ReadInt64();
                 value.readyTime = (Int64)var_readyTime;
                 break;
               }
               case 5: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderSlotMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
                 string var_name = (string)source.ReadString();
                 // The string is assigned only when present. A null read leaves any previous name
                 // in place.
@@ -368,24 +348,21 @@ namespace Belsavel.Core.Protobuf
               }
               case 6: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderSlotMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
                 long var_startTime = (long)source.ReadInt64();
                 value.startTime = (Int64)var_startTime;
                 break;
               }
               default: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderSlotMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
                 source.SkipField();
                 break;
               }
             }
           }
           if (value == null)
-            value = (Belsavel.OrderBoard.SingleOrderSlotMessage)
-              ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
+            ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderSlotMessage(), source);
           return value;
         }
         private static void Write(Belsavel.OrderBoard.SingleOrderTicketMessage value, ProtoWriter dest)
@@ -441,8 +418,7 @@ namespace Belsavel.Core.Protobuf
             switch(fieldNumber) {
               case 1: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderTicketMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderTicketMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderTicketMessage(), source);
                 // A null id leaves the target's previous id unchanged.
                 string var_id = (string)source.ReadString();
                 if (var_id != null)
@@ -451,8 +427,7 @@ namespace Belsavel.Core.Protobuf
               }
               case 2: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderTicketMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderTicketMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderTicketMessage(), source);
                 // Same append rule as ticketInfos: itemRequirements read here are added after any
                 // existing entries, so decoding into a populated instance grows the array rather
                 // than resetting it.
@@ -475,8 +450,7 @@ namespace Belsavel.Core.Protobuf
               }
               case 3: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderTicketMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderTicketMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderTicketMessage(), source);
                 // Merge semantics: the current rewards object is updated in place when present;
                 // otherwise the reader creates one.
                 Belsavel.OrderBoard.SingleOrderRewardMessage var_rewards = (Belsavel.OrderBoard.SingleOrderRewardMessage)value.rewards;
@@ -490,8 +464,7 @@ namespace Belsavel.Core.Protobuf
               }
               case 4: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderTicketMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderTicketMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderTicketMessage(), source);
                 string var_name = (string)source.ReadString();
                 if (var_name != null)
                   value.name = (String)var_name;
@@ -499,8 +472,7 @@ namespace Belsavel.Core.Protobuf
               }
               default: {
                 if (value == null)
-                  value = (Belsavel.OrderBoard.SingleOrderTicketMessage)
-                    ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderTicketMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderTicketMessage(), source);
                 source.SkipField();
                 break;
               }
@@ -509,8 +481,7 @@ namespace Belsavel.Core.Protobuf
           // An empty ticket payload returns a new instance with null id, null requirements and
           // null rewards.
           if (value == null)
-            value = (Belsavel.OrderBoard.SingleOrderTicketMessage)
-              ProtoReader.NoteObject(new Belsavel.OrderBoard.SingleOrderTicketMessage(), source);
+            ProtoReader.NoteObject(value = new Belsavel.OrderBoard.SingleOrderTicketMessage(), source);
           return value;
         }
         private static void Write(Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage value, ProtoWriter dest)
@@ -549,8 +520,7 @@ namespace Belsavel.Core.Protobuf
             switch(fieldNumber) {
               case 1: {
                 if (value == null)
-                  value = (Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage)
-                    ProtoReader.NoteObject(new Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage(), source);
                 // Field 1 merges into any existing ChangeEventMessage, as in the shown-pack event.
                 Belsavel.Core.ChangeEvents.ChangeEventMessage var_ChangeEventMessage = (Belsavel.Core.ChangeEvents.ChangeEventMessage)value.ChangeEventMessage;
                 SubItemToken tok_ChangeEventMessage = ProtoReader.StartSubItem(source);
@@ -563,24 +533,21 @@ namespace Belsavel.Core.Protobuf
               }
               case 2: {
                 if (value == null)
-                  value = (Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage)
-                    ProtoReader.NoteObject(new Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage(), source);
                 int var_questId = (int)source.ReadInt32();
                 value.questId = (Int32)var_questId;
                 break;
               }
               case 3: {
                 if (value == null)
-                  value = (Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage)
-                    ProtoReader.NoteObject(new Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage(), source);
                 int var_taskIndex = (int)source.ReadInt32();
                 value.taskIndex = (Int32)var_taskIndex;
                 break;
               }
               case 4: {
                 if (value == null)
-                  value = (Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage)
-                    ProtoReader.NoteObject(new Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage(), source);
                 int var_skipCost = (int)source.ReadInt32();
                 value.skipCost = (Int32)var_skipCost;
                 break;
@@ -589,8 +556,7 @@ namespace Belsavel.Core.Protobuf
               // decode.
               default: {
                 if (value == null)
-                  value = (Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage)
-                    ProtoReader.NoteObject(new Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage(), source);
+                  ProtoReader.NoteObject(value = new Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage(), source);
                 source.SkipField();
                 break;
               }
@@ -599,8 +565,7 @@ namespace Belsavel.Core.Protobuf
           // An empty payload yields a default event with zero quest id, task index and cost, not
           // null.
           if (value == null)
-            value = (Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage)
-              ProtoReader.NoteObject(new Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage(), source);
+            ProtoReader.NoteObject(value = new Belsavel.Core.ChangeEvents.SkipQuestTaskChangeEventMessage(), source);
           return value;
         }
         private static void Write(Belsavel.Core.SocialSignOn.SocialLoginMessage value, ProtoWriter dest)

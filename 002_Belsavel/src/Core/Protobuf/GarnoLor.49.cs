@@ -567,13 +567,13 @@ namespace Belsavel.Core.Protobuf
             ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             switch (num4)
             {
-                case Belsavel.CellBoard.WallOrientation.UpRight:
+                case Belsavel.CellBoard.WallOrientation.NONE:
                     ProtoWriter.WriteInt32(0, writer);
                     break;
-                case Belsavel.CellBoard.WallOrientation.UpLeft:
+                case Belsavel.CellBoard.WallOrientation.HORIZONTAL:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
-                case Belsavel.CellBoard.WallOrientation.UpCenter:
+                case Belsavel.CellBoard.WallOrientation.VERTICAL:
                     ProtoWriter.WriteInt32(2, writer);
                     break;
                 default:
@@ -650,13 +650,13 @@ namespace Belsavel.Core.Protobuf
                         switch (num2)
                         {
                             case 0:
-                                num6 = Belsavel.CellBoard.WallOrientation.UpRight;
+                                num6 = Belsavel.CellBoard.WallOrientation.NONE;
                                 break;
                             case 1:
-                                num6 = Belsavel.CellBoard.WallOrientation.UpLeft;
+                                num6 = Belsavel.CellBoard.WallOrientation.HORIZONTAL;
                                 break;
                             case 2:
-                                num6 = Belsavel.CellBoard.WallOrientation.UpCenter;
+                                num6 = Belsavel.CellBoard.WallOrientation.VERTICAL;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(Belsavel.CellBoard.WallOrientation), num2);

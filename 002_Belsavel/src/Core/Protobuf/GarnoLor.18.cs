@@ -280,7 +280,7 @@ using System.Collections.Generic;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                         global::ProtoBuf.ProtoWriter.WriteString(summaryKey, writer);
                     }
-                    global::StringToIntDictionaryMessage summaryDictionary = message.summaryDictionary;
+                    StringToIntDictionaryMessage summaryDictionary = message.summaryDictionary;
                     if (summaryDictionary != null) {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(summaryDictionary, writer);
@@ -309,11 +309,11 @@ using System.Collections.Generic;
                                     global::Belsavel.Items.BoardItemSummaryMessage created = (global::Belsavel.Items.BoardItemSummaryMessage) (message = new global::Belsavel.Items.BoardItemSummaryMessage());
                                     global::ProtoBuf.ProtoReader.NoteObject(created, reader);
                                 }
-                                global::StringToIntDictionaryMessage existing = message.summaryDictionary;
+                                StringToIntDictionaryMessage existing = message.summaryDictionary;
                                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                                global::StringToIntDictionaryMessage result = Read(existing, reader);
+                                StringToIntDictionaryMessage result = Read(existing, reader);
                                 global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                                global::StringToIntDictionaryMessage value = result;
+                                StringToIntDictionaryMessage value = result;
                                 if (value != null) {
                                     message.summaryDictionary = value;
                                 }

@@ -341,9 +341,9 @@ namespace Belsavel.Core.Protobuf
 			}
 			else return message;
 		}
-		private static void Write(global::IntArrayMessage obj, global::ProtoBuf.ProtoWriter dest)
+		private static void Write(IntArrayMessage obj, global::ProtoBuf.ProtoWriter dest)
 		{
-			if(obj.GetType() != typeof(global::IntArrayMessage)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::IntArrayMessage), obj.GetType());
+			if(obj.GetType() != typeof(IntArrayMessage)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(IntArrayMessage), obj.GetType());
 			int val;
 			int[] arr = obj.data;
 			// Ints are written unpacked, with a header before every element, so an array of n
@@ -351,7 +351,7 @@ namespace Belsavel.Core.Protobuf
 			// and both read back as a null data field.
 			if (arr != null) for (int i = 0 ; i < arr.Length ; ++i) { val = arr[i]; global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest); global::ProtoBuf.ProtoWriter.WriteInt32(val, dest); }
 		}
-		private static global::IntArrayMessage Read(global::IntArrayMessage message, global::ProtoBuf.ProtoReader source)
+		private static IntArrayMessage Read(IntArrayMessage message, global::ProtoBuf.ProtoReader source)
 		{
 			int num;
 			while((num = source.ReadFieldHeader()) > 0)
@@ -360,7 +360,7 @@ namespace Belsavel.Core.Protobuf
 			case 1: {
 				if(message == null)
 				{
-					global::IntArrayMessage obj = new global::IntArrayMessage();
+					IntArrayMessage obj = new IntArrayMessage();
 					global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 					message = obj;
 				}
@@ -416,7 +416,7 @@ namespace Belsavel.Core.Protobuf
 			default:
 				if(message == null)
 				{
-					global::IntArrayMessage obj = new global::IntArrayMessage();
+					IntArrayMessage obj = new IntArrayMessage();
 					global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 					message = obj;
 				}
@@ -425,7 +425,7 @@ namespace Belsavel.Core.Protobuf
 			}
 			if(message == null)
 			{
-				global::IntArrayMessage obj = new global::IntArrayMessage();
+				IntArrayMessage obj = new IntArrayMessage();
 				global::ProtoBuf.ProtoReader.NoteObject(obj, source);
 				return obj;
 			}

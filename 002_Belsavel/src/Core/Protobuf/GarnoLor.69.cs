@@ -54,7 +54,7 @@ namespace Belsavel.Core.Protobuf
             // The item limits map is carried as its own nested message. A null map is omitted
             // rather than written as an empty message, so null and "no entries" look the same once
             // sent.
-            global::IntToIntDictionaryMessage d__itemLimits = ((global::IntToIntDictionaryMessage)(value.itemLimits));
+            IntToIntDictionaryMessage d__itemLimits = ((IntToIntDictionaryMessage)(value.itemLimits));
             if ((d__itemLimits != null)) {
                 ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
                 subItemToken = ProtoWriter.StartSubItem(d__itemLimits, writer);
@@ -222,18 +222,18 @@ namespace Belsavel.Core.Protobuf
                                 value.unlockFavorCost = intValue;
                             }
                             else {
-                                global::IntToIntDictionaryMessage itemLimits;
+                                IntToIntDictionaryMessage itemLimits;
                                 if ((num == 5)) {
                                     if (((object)null == (object)value)) {
                                         global::Belsavel.Game.AppItemMessage created = new global::Belsavel.Game.AppItemMessage();
                                         ProtoReader.NoteObject(created, reader);
                                         value = created;
                                     }
-                                    global::IntToIntDictionaryMessage result;
+                                    IntToIntDictionaryMessage result;
                                     // Repeated occurrences of field 5 merge into the existing
                                     // limits map, because the current map is passed into the
                                     // nested Read.
-                                    global::IntToIntDictionaryMessage current = ((global::IntToIntDictionaryMessage)(value.itemLimits));
+                                    IntToIntDictionaryMessage current = ((IntToIntDictionaryMessage)(value.itemLimits));
                                     subItemToken = ProtoReader.StartSubItem(reader);
                                     result = Read(current, reader);
                                     ProtoReader.EndSubItem(subItemToken, reader);
@@ -843,14 +843,14 @@ namespace Belsavel.Core.Protobuf
             ProtoWriter.WriteSingle(d__orderBoardAssignmentNewItemPromotionPriorityChancePercentage, writer);
             // The strict and loose threshold maps share one message type and differ only in their
             // field numbers, 6 and 7. Their order on the wire must stay matched with the reader.
-            global::IntToIntDictionaryMessage d__masteryStarsThresholdsToIgnoreStrictMatching = ((global::IntToIntDictionaryMessage)(value.masteryStarsThresholdsToIgnoreStrictMatching));
+            IntToIntDictionaryMessage d__masteryStarsThresholdsToIgnoreStrictMatching = ((IntToIntDictionaryMessage)(value.masteryStarsThresholdsToIgnoreStrictMatching));
             if ((d__masteryStarsThresholdsToIgnoreStrictMatching != null)) {
                 ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
                 subItemToken = ProtoWriter.StartSubItem(d__masteryStarsThresholdsToIgnoreStrictMatching, writer);
                 Write(d__masteryStarsThresholdsToIgnoreStrictMatching, writer);
                 ProtoWriter.EndSubItem(subItemToken, writer);
             }
-            global::IntToIntDictionaryMessage d__masteryStarsThresholdsToIgnoreLooseMatching = ((global::IntToIntDictionaryMessage)(value.masteryStarsThresholdsToIgnoreLooseMatching));
+            IntToIntDictionaryMessage d__masteryStarsThresholdsToIgnoreLooseMatching = ((IntToIntDictionaryMessage)(value.masteryStarsThresholdsToIgnoreLooseMatching));
             if ((d__masteryStarsThresholdsToIgnoreLooseMatching != null)) {
                 ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
                 subItemToken = ProtoWriter.StartSubItem(d__masteryStarsThresholdsToIgnoreLooseMatching, writer);
@@ -871,7 +871,7 @@ namespace Belsavel.Core.Protobuf
             ProtoWriter.WriteInt32(d__factoryLockedCraftAssignmentMinBuffer, writer);
             // Null maps are omitted, so a missing map and an empty one cannot be told apart after
             // a round trip.
-            global::IntToIntDictionaryMessage d__nonFactoryLockedCraftAssignments = ((global::IntToIntDictionaryMessage)(value.nonFactoryLockedCraftAssignments));
+            IntToIntDictionaryMessage d__nonFactoryLockedCraftAssignments = ((IntToIntDictionaryMessage)(value.nonFactoryLockedCraftAssignments));
             if ((d__nonFactoryLockedCraftAssignments != null)) {
                 ProtoWriter.WriteFieldHeader(12, WireType.String, writer);
                 subItemToken = ProtoWriter.StartSubItem(d__nonFactoryLockedCraftAssignments, writer);

@@ -477,7 +477,7 @@ namespace Belsavel.Core.Protobuf
 			{
 				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.OrderDifficultySpreadScheduleMessage), ((object)instance).GetType());
 			}
-			global::IntToFloatDictionaryMessage schedule = instance._schedule;
+			IntToFloatDictionaryMessage schedule = instance._schedule;
 			if (schedule != null)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
@@ -509,7 +509,7 @@ namespace Belsavel.Core.Protobuf
 					token = ProtoBuf.ProtoReader.StartSubItem(source);
 					// Passing the current _schedule lets repeated occurrences of field 1 merge
 					// into one dictionary rather than discard earlier entries.
-					global::IntToFloatDictionaryMessage intToFloatDictionaryMessage = Read(instance._schedule, source);
+					IntToFloatDictionaryMessage intToFloatDictionaryMessage = Read(instance._schedule, source);
 					ProtoBuf.ProtoReader.EndSubItem(token, source);
 					if (intToFloatDictionaryMessage != null)
 					{

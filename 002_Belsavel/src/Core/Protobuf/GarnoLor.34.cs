@@ -592,15 +592,15 @@ namespace Belsavel.Core.Protobuf
 			int itemId = message.itemId;
 			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(itemId, writer);
-			// Enum members go out as fixed wire numbers: NONE is 0, HORIZONTAL is 1, and
-			// VERTICAL is 2. This mapping must match the reader below, and it does not depend
+			// Enum members go out as fixed wire numbers: FrontLeft is 0, FrontRight is 1, and
+			// BothOrFloor is 2. This mapping must match the reader below, and it does not depend
 			// on the enum's underlying values.
 			Belsavel.CellBoard.WallOrientation wallOrientation = message.orientation;
 			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
 			Belsavel.CellBoard.WallOrientation wallOrientation2 = wallOrientation;
-			if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.NONE) {
-				if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.HORIZONTAL) {
-					if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.VERTICAL) {
+			if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.FrontLeft) {
+				if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.FrontRight) {
+					if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.BothOrFloor) {
 						// Any other orientation value makes the write throw instead of writing an
 						// unmapped number.
 						ProtoBuf.ProtoWriter.ThrowEnumException(writer, wallOrientation2);
@@ -617,9 +617,9 @@ namespace Belsavel.Core.Protobuf
 			Belsavel.CellBoard.WallOrientation wallOrientation3 = message.newOrientation;
 			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
 			wallOrientation2 = wallOrientation3;
-			if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.NONE) {
-				if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.HORIZONTAL) {
-					if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.VERTICAL) {
+			if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.FrontLeft) {
+				if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.FrontRight) {
+					if (wallOrientation2 != Belsavel.CellBoard.WallOrientation.BothOrFloor) {
 						ProtoBuf.ProtoWriter.ThrowEnumException(writer, wallOrientation2);
 					} else {
 						ProtoBuf.ProtoWriter.WriteInt32(2, writer);
@@ -706,7 +706,7 @@ namespace Belsavel.Core.Protobuf
 						ProtoBuf.ProtoReader.NoteObject(moveWallDecoChangeEventMessage, reader);
 						message = moveWallDecoChangeEventMessage;
 					}
-					// Wire numbers 0, 1 and 2 map back to NONE, HORIZONTAL and VERTICAL.
+					// Wire numbers 0, 1 and 2 map back to FrontLeft, FrontRight and BothOrFloor.
 					// Any other number makes ThrowEnumException fail the read.
 					int value = reader.ReadInt32();
 					Belsavel.CellBoard.WallOrientation orientation;
@@ -714,15 +714,15 @@ namespace Belsavel.Core.Protobuf
 						if (value != 1) {
 							if (value != 2) {
 								reader.ThrowEnumException(typeof(Belsavel.CellBoard.WallOrientation), value);
-								orientation = Belsavel.CellBoard.WallOrientation.NONE;
+								orientation = Belsavel.CellBoard.WallOrientation.FrontLeft;
 							} else {
-								orientation = Belsavel.CellBoard.WallOrientation.VERTICAL;
+								orientation = Belsavel.CellBoard.WallOrientation.BothOrFloor;
 							}
 						} else {
-							orientation = Belsavel.CellBoard.WallOrientation.HORIZONTAL;
+							orientation = Belsavel.CellBoard.WallOrientation.FrontRight;
 						}
 					} else {
-						orientation = Belsavel.CellBoard.WallOrientation.NONE;
+						orientation = Belsavel.CellBoard.WallOrientation.FrontLeft;
 					}
 					message.orientation = orientation;
 					continue;
@@ -741,15 +741,15 @@ namespace Belsavel.Core.Protobuf
 						if (value != 1) {
 							if (value != 2) {
 								reader.ThrowEnumException(typeof(Belsavel.CellBoard.WallOrientation), value);
-								newOrientation = Belsavel.CellBoard.WallOrientation.NONE;
+								newOrientation = Belsavel.CellBoard.WallOrientation.FrontLeft;
 							} else {
-								newOrientation = Belsavel.CellBoard.WallOrientation.VERTICAL;
+								newOrientation = Belsavel.CellBoard.WallOrientation.BothOrFloor;
 							}
 						} else {
-							newOrientation = Belsavel.CellBoard.WallOrientation.HORIZONTAL;
+							newOrientation = Belsavel.CellBoard.WallOrientation.FrontRight;
 						}
 					} else {
-						newOrientation = Belsavel.CellBoard.WallOrientation.NONE;
+						newOrientation = Belsavel.CellBoard.WallOrientation.FrontLeft;
 					}
 					message.newOrientation = newOrientation;
 					continue;

@@ -567,13 +567,13 @@ namespace Belsavel.Core.Protobuf
             ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             switch (num4)
             {
-                case Belsavel.CellBoard.WallOrientation.NONE:
+                case Belsavel.CellBoard.WallOrientation.UpRight:
                     ProtoWriter.WriteInt32(0, writer);
                     break;
-                case Belsavel.CellBoard.WallOrientation.HORIZONTAL:
+                case Belsavel.CellBoard.WallOrientation.UpLeft:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
-                case Belsavel.CellBoard.WallOrientation.VERTICAL:
+                case Belsavel.CellBoard.WallOrientation.UpCenter:
                     ProtoWriter.WriteInt32(2, writer);
                     break;
                 default:
@@ -650,13 +650,13 @@ namespace Belsavel.Core.Protobuf
                         switch (num2)
                         {
                             case 0:
-                                num6 = Belsavel.CellBoard.WallOrientation.NONE;
+                                num6 = Belsavel.CellBoard.WallOrientation.UpRight;
                                 break;
                             case 1:
-                                num6 = Belsavel.CellBoard.WallOrientation.HORIZONTAL;
+                                num6 = Belsavel.CellBoard.WallOrientation.UpLeft;
                                 break;
                             case 2:
-                                num6 = Belsavel.CellBoard.WallOrientation.VERTICAL;
+                                num6 = Belsavel.CellBoard.WallOrientation.UpCenter;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(Belsavel.CellBoard.WallOrientation), num2);

@@ -312,13 +312,13 @@ namespace Belsavel.Core.Protobuf{
                 // the wire format, but a new member has to be added both here and in the matching
                 // Read. Any value that is not listed throws instead of being written.
                 switch (local_value) {
-                    case global::Belsavel.CellBoard.WallOrientation.NONE:
+                    case global::Belsavel.CellBoard.WallOrientation.Horizontal:
                         ProtoBuf.ProtoWriter.WriteInt32(0, stream);
                         break;
-                    case global::Belsavel.CellBoard.WallOrientation.HORIZONTAL:
+                    case global::Belsavel.CellBoard.WallOrientation.Vertical:
                         ProtoBuf.ProtoWriter.WriteInt32(1, stream);
                         break;
-                    case global::Belsavel.CellBoard.WallOrientation.VERTICAL:
+                    case global::Belsavel.CellBoard.WallOrientation.Verthoriz:
                         ProtoBuf.ProtoWriter.WriteInt32(2, stream);
                         break;
                     default:
@@ -401,13 +401,13 @@ namespace Belsavel.Core.Protobuf{
                         // an unknown orientation never gets stored.
                         switch (value) {
                             case 0:
-                                val_value = global::Belsavel.CellBoard.WallOrientation.NONE;
+                                val_value = global::Belsavel.CellBoard.WallOrientation.Horizontal;
                                 break;
                             case 1:
-                                val_value = global::Belsavel.CellBoard.WallOrientation.HORIZONTAL;
+                                val_value = global::Belsavel.CellBoard.WallOrientation.Vertical;
                                 break;
                             case 2:
-                                val_value = global::Belsavel.CellBoard.WallOrientation.VERTICAL;
+                                val_value = global::Belsavel.CellBoard.WallOrientation.Verthoriz;
                                 break;
                             default:
                                 stream.ThrowEnumException(typeof(global::Belsavel.CellBoard.WallOrientation), value);

@@ -730,18 +730,18 @@ namespace Belsavel.Core.Protobuf
         global::Belsavel.CellBoard.WallOrientation orientation = message.orientation;
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 
-        // Only NONE, HORIZONTAL and VERTICAL have wire values (0, 1, 2). Any other value,
+        // Only NorthWall, EastWall and SouthWall have wire values (0, 1, 2). Any other value,
         // including one added to the enum later, throws here. A new member needs a case both here
         // and in Read.
         switch (orientation)
         {
-          case global::Belsavel.CellBoard.WallOrientation.NONE:
+          case global::Belsavel.CellBoard.WallOrientation.NorthWall:
             ProtoWriter.WriteInt32((int)0, writer);
             break;
-          case global::Belsavel.CellBoard.WallOrientation.HORIZONTAL:
+          case global::Belsavel.CellBoard.WallOrientation.EastWall:
             ProtoWriter.WriteInt32((int)1, writer);
             break;
-          case global::Belsavel.CellBoard.WallOrientation.VERTICAL:
+          case global::Belsavel.CellBoard.WallOrientation.SouthWall:
             ProtoWriter.WriteInt32((int)2, writer);
             break;
           default:
@@ -850,13 +850,13 @@ namespace Belsavel.Core.Protobuf
               switch (value)
               {
                 case 0:
-                  orientation = global::Belsavel.CellBoard.WallOrientation.NONE;
+                  orientation = global::Belsavel.CellBoard.WallOrientation.NorthWall;
                   break;
                 case 1:
-                  orientation = global::Belsavel.CellBoard.WallOrientation.HORIZONTAL;
+                  orientation = global::Belsavel.CellBoard.WallOrientation.EastWall;
                   break;
                 case 2:
-                  orientation = global::Belsavel.CellBoard.WallOrientation.VERTICAL;
+                  orientation = global::Belsavel.CellBoard.WallOrientation.SouthWall;
                   break;
                 default:
                   reader.ThrowEnumException(typeof(global::Belsavel.CellBoard.WallOrientation), value);

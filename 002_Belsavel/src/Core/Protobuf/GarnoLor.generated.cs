@@ -96,15 +96,15 @@ namespace Belsavel.Core.Protobuf {
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
             // Orientation is written as fixed wire numbers, not the enum's own values, so
             // reordering or renumbering the enum members does not change the format; the read
-            // switch below must stay the mirror of this one, NONE 0, HORIZONTAL 1, VERTICAL 2.
+            // switch below must stay the mirror of this one, Left 0, Right 1, LeftAndRight 2.
             switch (tmpValue4) {
-                case global::Belsavel.CellBoard.WallOrientation.NONE:
+                case global::Belsavel.CellBoard.WallOrientation.Left:
                     ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case global::Belsavel.CellBoard.WallOrientation.HORIZONTAL:
+                case global::Belsavel.CellBoard.WallOrientation.Right:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case global::Belsavel.CellBoard.WallOrientation.VERTICAL:
+                case global::Belsavel.CellBoard.WallOrientation.LeftAndRight:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
                 default:
@@ -169,13 +169,13 @@ namespace Belsavel.Core.Protobuf {
                         global::Belsavel.CellBoard.WallOrientation tmpoption;
                         switch (tmpValue7) {
                             case 0:
-                                tmpoption = global::Belsavel.CellBoard.WallOrientation.NONE;
+                                tmpoption = global::Belsavel.CellBoard.WallOrientation.Left;
                                 break;
                             case 1:
-                                tmpoption = global::Belsavel.CellBoard.WallOrientation.HORIZONTAL;
+                                tmpoption = global::Belsavel.CellBoard.WallOrientation.Right;
                                 break;
                             case 2:
-                                tmpoption = global::Belsavel.CellBoard.WallOrientation.VERTICAL;
+                                tmpoption = global::Belsavel.CellBoard.WallOrientation.LeftAndRight;
                                 break;
                             default:
                                 // A wire value outside 0 to 2 throws instead of storing an

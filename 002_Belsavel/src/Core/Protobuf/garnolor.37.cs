@@ -530,14 +530,14 @@ namespace Belsavel.Core.Protobuf {
             // Only the three named orientations are accepted. Any other cast integer value throws
             // rather than being written raw.
             switch (orientation){
-                case global::Belsavel.CellBoard.WallOrientation.NONE:
-                    ProtoWriter.WriteInt32((int) global::Belsavel.CellBoard.WallOrientation.NONE, writer);
+                case global::Belsavel.CellBoard.WallOrientation.UpRight:
+                    ProtoWriter.WriteInt32((int) global::Belsavel.CellBoard.WallOrientation.UpRight, writer);
                     break;
-                case global::Belsavel.CellBoard.WallOrientation.HORIZONTAL:
-                    ProtoWriter.WriteInt32((int) global::Belsavel.CellBoard.WallOrientation.HORIZONTAL, writer);
+                case global::Belsavel.CellBoard.WallOrientation.UpLeft:
+                    ProtoWriter.WriteInt32((int) global::Belsavel.CellBoard.WallOrientation.UpLeft, writer);
                     break;
-                case global::Belsavel.CellBoard.WallOrientation.VERTICAL:
-                    ProtoWriter.WriteInt32((int) global::Belsavel.CellBoard.WallOrientation.VERTICAL, writer);
+                case global::Belsavel.CellBoard.WallOrientation.Ground:
+                    ProtoWriter.WriteInt32((int) global::Belsavel.CellBoard.WallOrientation.Ground, writer);
                     break;
                 default:
                     ProtoWriter.ThrowEnumException(writer, orientation);
@@ -604,14 +604,14 @@ namespace Belsavel.Core.Protobuf {
                     // value. Adding a new WallOrientation member needs a matching branch here and
                     // in Write.
                     value = reader.ReadInt32();
-                    if (value == (int) global::Belsavel.CellBoard.WallOrientation.NONE){
-                        orientation = global::Belsavel.CellBoard.WallOrientation.NONE;
+                    if (value == (int) global::Belsavel.CellBoard.WallOrientation.UpRight){
+                        orientation = global::Belsavel.CellBoard.WallOrientation.UpRight;
                     }
-                    else if (value == (int) global::Belsavel.CellBoard.WallOrientation.HORIZONTAL){
-                        orientation = global::Belsavel.CellBoard.WallOrientation.HORIZONTAL;
+                    else if (value == (int) global::Belsavel.CellBoard.WallOrientation.UpLeft){
+                        orientation = global::Belsavel.CellBoard.WallOrientation.UpLeft;
                     }
-                    else if (value == (int) global::Belsavel.CellBoard.WallOrientation.VERTICAL){
-                        orientation = global::Belsavel.CellBoard.WallOrientation.VERTICAL;
+                    else if (value == (int) global::Belsavel.CellBoard.WallOrientation.Ground){
+                        orientation = global::Belsavel.CellBoard.WallOrientation.Ground;
                     }
                     else {
                         reader.ThrowEnumException(typeof(global::Belsavel.CellBoard.WallOrientation), value);

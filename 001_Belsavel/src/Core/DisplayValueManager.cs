@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Belsavel.Currency;
-using SettingsModel = Belsavel.Core.GameContext.SettingsModel;
 using UserInfo = Belsavel.Core.UserInfo;
 
 namespace Belsavel.Core

@@ -39,6 +39,11 @@ namespace Belsavel.Core
         public int xMax { get { return x + width; } }
         public int yMax { get { return y + height; } }
 
+        public Rect floatRect
+        {
+            get { return new Rect(x, y, width, height); }
+        }
+
         /// <summary>
         /// True when the two share a stretch of edge without overlapping; touching only at a corner
         /// does not count.

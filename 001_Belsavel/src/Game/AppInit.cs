@@ -1,6 +1,7 @@
 using System;
 using Belsavel.Core.Initialization;
 using Belsavel.Core;
+using Belsavel.Core.GameContext;
 using Belsavel.Social;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.CellBoard;

@@ -38,7 +38,7 @@ namespace Belsavel.Core
         public int streamTimeout = 20;
 
         /// <summary>
-        /// Stamped on every request.
+        /// Stamped on every request; a reply whose result is a SessionMessage gives a new one.
         /// </summary>
         public string sessionToken;
 
@@ -198,6 +198,7 @@ namespace Belsavel.Core
             ErrorMessage error = response.ErrorMessage;
             if (error == null)
             {
+                TakeSessionToken(response);
                 OnAPIRequestSuccess(request, response);
                 if (pending.observer != null)
                 {
@@ -215,6 +216,19 @@ namespace Belsavel.Core
             if (pending.observer != null)
             {
                 pending.observer.OnAPIRequestError(request, response);
+            }
+        }
+
+        private void TakeSessionToken(ResponseMessage response)
+        {
+            if (response.callResult.returnMessage == null)
+            {
+                return;
+            }
+            var session = response.callResult.returnMessage.GetContainedMessage() as SessionMessage;
+            if (session != null)
+            {
+                sessionToken = session.token;
             }
         }
 

@@ -38,7 +38,7 @@ namespace Belsavel.Core
         public int streamTimeout = 20;
 
         /// <summary>
-        /// Stamped on every request.
+        /// Stamped on every request; a reply whose result is a SessionMessage gives a new one.
         /// </summary>
         public string sessionToken;
 
@@ -198,6 +198,7 @@ namespace Belsavel.Core
             ErrorMessage error = response.ErrorMessage;
             if (error == null)
             {
+                TakeSessionToken(response);
                 OnAPIRequestSuccess(request, response);
                 if (pending.observer != null)
                 {
@@ -208,13 +209,26 @@ namespace Belsavel.Core
 
             CrashReporterController.Instance.LeaveBreadcrumb(string.Format("StormAPI#Error {0} {1}: {2}", request.RequestMessage.method, error.code, error.message));
             OnAPIRequestError(request, response);
-            if (error.errorType == ErrorMessage.ErrorType.SyncError)
+            if (error.errorType == ErrorMessage.ErrorType.DATA)
             {
                 OnSyncError(request, response);
             }
             if (pending.observer != null)
             {
                 pending.observer.OnAPIRequestError(request, response);
+            }
+        }
+
+        private void TakeSessionToken(ResponseMessage response)
+        {
+            if (response.callResult.returnMessage == null)
+            {
+                return;
+            }
+            var session = response.callResult.returnMessage.GetContainedMessage() as SessionMessage;
+            if (session != null)
+            {
+                sessionToken = session.token;
             }
         }
 
@@ -254,6 +268,7 @@ namespace Belsavel.Core
             var response = new ResponseMessage();
             response.callResult = new CallResultMessage();
             response.callResult.errorMessage = new ErrorMessage(reason, code);
+            response.IsConnectionError = true;
             return response;
         }
 

@@ -67,7 +67,7 @@ namespace Belsavel.CellBoard
         /// <c>true</c> if fertilized; otherwise, <c>false</c>.
         /// </value>
         public static bool IsFertilized(this CellMessage message) {
-            return message.flags.GetBitValueForFlag((int) CellFlags.Fertilized);
+            return message.flags.GetBitValueForFlag(CellFlags.FLAG_FERTILIZED);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace Belsavel.CellBoard
         public static void SetIsFertilized(this CellMessage message, bool isFertilized) {
             // The flags are replaced with a new value that differs only in the Fertilized bit; the
             // other bits keep their value.
-            message.flags = message.flags.SetBitValueForFlag((int) CellFlags.Fertilized, isFertilized);
+            message.flags = message.flags.SetBitValueForFlag(CellFlags.FLAG_FERTILIZED, isFertilized);
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Belsavel.CellBoard
         /// <c>true</c> if watered; otherwise, <c>false</c>.
         /// </value>
         public static bool IsWatered(this CellMessage message) {
-            return message.flags.GetBitValueForFlag((int) CellFlags.Watered);
+            return message.flags.GetBitValueForFlag(CellFlags.FLAG_WATERED);
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace Belsavel.CellBoard
         /// <c>true</c> if constructable; otherwise, <c>false</c>.
         /// </value>
         public static bool IsConstructable(this CellMessage message) {
-            return message.flags.GetBitValueForFlag((int) CellFlags.Constructable);
+            return message.flags.GetBitValueForFlag(CellFlags.FLAG_CONSTRUCTABLE);
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace Belsavel.CellBoard
         /// <c>true</c> if constructable; otherwise, <c>false</c>.
         /// </value>
         public static void SetIsConstructable(this CellMessage message, bool isConstructable) {
-            message.flags = message.flags.SetBitValueForFlag((int) CellFlags.Constructable, isConstructable);
+            message.flags = message.flags.SetBitValueForFlag(CellFlags.FLAG_CONSTRUCTABLE, isConstructable);
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace Belsavel.CellBoard
         /// <c>true</c> if preparation; otherwise, <c>false</c>.
         /// </value>
         public static bool IsInPreparation(this CellMessage message) {
-            return message.flags.GetBitValueForFlag((int) CellFlags.InPreparation);
+            return message.flags.GetBitValueForFlag(CellFlags.FLAG_IN_PREPARATION);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace Belsavel.CellBoard
         /// <returns><c>true</c>, if this cell is a board asset, <c>false</c> otherwise.</returns>
         /// <param name="message">Message.</param>
         public static bool IsBoardAsset(this CellMessage message) {
-            return message.flags.GetBitValueForFlag((int) CellFlags.IsBoardAsset);
+            return message.flags.GetBitValueForFlag(CellFlags.FLAG_BOARD_ASSET);
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace Belsavel.CellBoard
         /// <returns><c>true</c> if this instance is locked; otherwise, <c>false</c>.</returns>
         /// <param name="message">Message.</param>
         public static bool IsLocked(this CellMessage message) {
-            return message.flags.GetBitValueForFlag((int) CellFlags.IsLocked);
+            return message.flags.GetBitValueForFlag(CellFlags.FLAG_LOCKED);
         }
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace Belsavel.CellBoard
         /// <returns><c>true</c> if the specified expansion is disabled; otherwise, <c>false</c>.</returns>
         public static bool IsDisabled(this ExpansionMessage message)
         {
-            return message.flags.GetBitValueForFlag((int) ExpansionFlags.Disabled);
+            return message.flags.GetBitValueForFlag(ExpansionFlags.FLAG_DISABLED);
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace Belsavel.CellBoard
         /// <returns><c>true</c> if the specified expansion is locked; otherwise, <c>false</c>.</returns>
         public static bool IsLocked(this ExpansionMessage message)
         {
-            return message.flags.GetBitValueForFlag((int) ExpansionFlags.Locked);
+            return message.flags.GetBitValueForFlag(ExpansionFlags.FLAG_LOCKED);
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace Belsavel.CellBoard
         /// <returns><c>true</c> if the specified expansion never has a sign; otherwise, <c>false</c>.</returns>
         public static bool NeverHasSign(this ExpansionMessage message)
         {
-            return message.flags.GetBitValueForFlag((int)ExpansionFlags.NeverHasSign);
+            return message.flags.GetBitValueForFlag(ExpansionFlags.FLAG_NEVER_HAS_SIGN);
         }
 
         /// <summary>

@@ -227,7 +227,7 @@ namespace Belsavel.Game
 		
 		public static bool IsBusinessCategory(this AppCategorySlotMessage message)
 		{
-			return message.GetCategoryId().category == (int)AppItemCategoryType.Expansions;
+			return message.GetCategoryId().category == (int)AppItem.ItemCategory.Business;
 		}
 		
 		public static AppCategoryId GetCategoryId(this AppCategorySlotMessage message)

@@ -63,7 +63,7 @@ public class AppTimedOrderSetBehaviour : MonoBehaviour,
     /// </summary>
     public static AppTimedOrderSetBehaviour GetDefaultCellBehaviour()
     {
-        ICellMessage cell = BoardMessage.Instance.GetCellsWithItemCategory(InventoryItemCategory.TimedOrderV2).GetFirst();
+        ICellMessage cell = GameContextModel<BoardMessage, SharedBoard>.Instance.GetCellsWithItemCategory((int)Items.AppItem.ItemCategory.Trade, Items.AppItem.ITEM_SUBCATEGORY_TIMED_ORDER).GetFirst();
 
         if (cell == null)
         {

@@ -72,7 +72,7 @@ namespace Belsavel.Game
         public static CityHallCellBehaviour GetDefaultCellBehaviour()
         {
             // There should only be one city hall on board
-            ICellMessage cityHallCellMsg = GameContextModel<BoardMessage, SharedBoard>.Instance.GetCellsWithItemCategory(AppItemCategory.CityHall, 1).GetFirst();
+            ICellMessage cityHallCellMsg = GameContextModel<BoardMessage, SharedBoard>.Instance.GetCellsWithItemCategory((int)AppItem.ItemCategory.CityHall, 1).GetFirst();
 
             if (cityHallCellMsg == null)
             {
@@ -241,7 +241,7 @@ namespace Belsavel.Game
                 if (!UpgradeAvailable)
                     return 0;
 
-                AppCityHall cityHallInfo = GameContextModel<CityHallLevelDictionaryMessage, CityHallLevelList>.Instance.LoadLevelInfoById(NextLevel);
+                CityHallLevelMessage cityHallInfo = GameContextModel<CityHallLevelDictionaryMessage, CityHallLevelList>.Instance.LoadLevelInfoById(NextLevel);
 
                 return cityHallInfo.requiredPopulation;
             }
@@ -254,7 +254,7 @@ namespace Belsavel.Game
                 if (!UpgradeAvailable)
                     return 0;
 
-                AppCityHall cityHallInfo = GameContextModel<CityHallLevelDictionaryMessage, CityHallLevelList>.Instance.LoadLevelInfoById(NextLevel);
+                CityHallLevelMessage cityHallInfo = GameContextModel<CityHallLevelDictionaryMessage, CityHallLevelList>.Instance.LoadLevelInfoById(NextLevel);
                 
                 return cityHallInfo.requiredMasteryStars;
             }
@@ -267,7 +267,7 @@ namespace Belsavel.Game
                 if (!UpgradeAvailable)
                     return 0;
 
-                AppCityHall cityHallInfo = GameContextModel<CityHallLevelDictionaryMessage, CityHallLevelList>.Instance.LoadLevelInfoById(NextLevel);
+                CityHallLevelMessage cityHallInfo = GameContextModel<CityHallLevelDictionaryMessage, CityHallLevelList>.Instance.LoadLevelInfoById(NextLevel);
 
                 return cityHallInfo.upgradeCoinCost;
             }
@@ -318,7 +318,7 @@ namespace Belsavel.Game
                     return 0;
                 }
 
-                AppCityHall cityHallInfo = GameContextModel<CityHallLevelDictionaryMessage, CityHallLevelList>.Instance.LoadLevelInfoById(NextLevel);
+                CityHallLevelMessage cityHallInfo = GameContextModel<CityHallLevelDictionaryMessage, CityHallLevelList>.Instance.LoadLevelInfoById(NextLevel);
                 return cityHallInfo.buildMaturity;
             }
         }

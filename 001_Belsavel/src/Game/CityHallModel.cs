@@ -45,7 +45,7 @@ namespace Belsavel.Game
                 UserGlobalCityHallInfoMessage globalCityHallInfo = GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.UserGlobalCityHallInfo;
                 // With no upgrade running there is nothing left to wait for, and NextLevel may be
                 // -1 with no level info to load.
-                if(globalCityHallInfo.upgradeStatus == (int)CityHallConstants.UpgradeStatus.NONE)
+                if(globalCityHallInfo.upgradeStatus == UserGlobalCityHallInfoMessage.UpgradeStatus.Inactive)
                 {
                     return 0;
                 }
@@ -81,7 +81,7 @@ namespace Belsavel.Game
             
         public bool isUpgradeInProgress()
         {
-            return GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.UserGlobalCityHallInfo.upgradeStatus == (int)CityHallConstants.UpgradeStatus.UPGRADING;
+            return GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.UserGlobalCityHallInfo.upgradeStatus == UserGlobalCityHallInfoMessage.UpgradeStatus.InProgress;
         }
 
         public bool CanCollectRevenue(long timestamp)
@@ -168,7 +168,7 @@ namespace Belsavel.Game
                 return false;
             }
             UserGlobalCityHallInfoMessage globalCityHallInfo = GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.UserGlobalCityHallInfo;
-            if(globalCityHallInfo.upgradeStatus != (int)CityHallConstants.UpgradeStatus.NONE)
+            if(globalCityHallInfo.upgradeStatus != UserGlobalCityHallInfoMessage.UpgradeStatus.Inactive)
             {
                 // upgrade already in progress
                 return false;
@@ -253,7 +253,7 @@ namespace Belsavel.Game
             UserGlobalCityHallInfoMessage globalCityHallInfo = GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.UserGlobalCityHallInfo;
             // A speed-up is refused once the timer has already run out, since there is nothing
             // left to skip.
-            if(globalCityHallInfo.upgradeStatus != (int)CityHallConstants.UpgradeStatus.UPGRADING || globalCityHallInfo.upgradeStartTime + levelInfo.buildMaturity <= now)
+            if(globalCityHallInfo.upgradeStatus != UserGlobalCityHallInfoMessage.UpgradeStatus.InProgress || globalCityHallInfo.upgradeStartTime + levelInfo.buildMaturity <= now)
             {
                 return false;
             }
@@ -271,7 +271,7 @@ namespace Belsavel.Game
             // Status and start time are set before NextLevel is read; the level does not change
             // until completion, so the cost read here matches the level being built.
             globalCityHallInfo.upgradeStartTime = now;
-            globalCityHallInfo.upgradeStatus = (int)CityHallConstants.UpgradeStatus.UPGRADING;
+            globalCityHallInfo.upgradeStatus = UserGlobalCityHallInfoMessage.UpgradeStatus.InProgress;
             CityHallLevelMessage levelInfo = GameContextModel<CityHallLevelDictionaryMessage, CityHallLevelList>.Instance.LoadLevelInfoById(NextLevel);
             LegacyCurrencyManagerFactory.GetCurrencyManager().SpendCurrency(levelInfo.upgradeCoinCost, CurrencyType.COINS);
             
@@ -293,7 +293,7 @@ namespace Belsavel.Game
                 return;
             }
             UserGlobalCityHallInfoMessage globalCityHallInfo = GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.UserGlobalCityHallInfo;
-            globalCityHallInfo.upgradeStatus = (int)CityHallConstants.UpgradeStatus.SPEDUP;
+            globalCityHallInfo.upgradeStatus = UserGlobalCityHallInfoMessage.UpgradeStatus.Waiting;
             // UpgradeFertilizeCost is read again after the status changes; the cost is still based
             // on the remaining time that was checked.
             LegacyCurrencyManagerFactory.GetCurrencyManager().SpendCurrency(UpgradeFertilizeCost, CurrencyType.FERTILIZER);
@@ -313,7 +313,7 @@ namespace Belsavel.Game
             UserGlobalCityHallInfoMessage globalCityHallInfo = GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.UserGlobalCityHallInfo;
             // The status is reset before the level increments, so NextLevel then points one level
             // higher for any listener of the level-up event.
-            globalCityHallInfo.upgradeStatus = (int)CityHallConstants.UpgradeStatus.NONE;
+            globalCityHallInfo.upgradeStatus = UserGlobalCityHallInfoMessage.UpgradeStatus.Inactive;
             ChangeEvents.CityHallUpgradeCompleteChangeEventMessage ccEvent = new ChangeEvents.CityHallUpgradeCompleteChangeEventMessage(cell.CellId);
             Singleton<Core.ChangeEvents.ChangeEventController>.Instance.AddChangeEvent(ccEvent);
             GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.CityHallLevel += 1;

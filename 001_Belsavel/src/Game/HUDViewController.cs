@@ -691,7 +691,7 @@ namespace Belsavel.Game
 
             if(populationProgress >= 1f && masteryProgress >= 1f)
             {
-                if(GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.UserGlobalCityHallInfo.upgradeStatus == UserGlobalCityHallInfo.UpgradeStatus.None)
+                if(GameContextModel<AppUserInfoMessage, AppUserInfo>.Instance.UserGlobalCityHallInfo.upgradeStatus == UserGlobalCityHallInfoMessage.UpgradeStatus.Inactive)
                 {
                     return HUDProgressBarsAnimationState.Full;
                 }

@@ -449,7 +449,7 @@ namespace Belsavel.Game
         {    
             Dismiss();
 
-            AppCategoryId curCategory = new AppCategoryId(AppCategory.CategoryTabBoardwalk, 0);
+            AppCategoryId curCategory = new AppCategoryId((int)Items.AppItem.ItemCategory.Landmark, 0);
             GameActionHighlightCategoryInMarket gameAction = new GameActionHighlightCategoryInMarket(curCategory);
             gameAction.Execute();
         }

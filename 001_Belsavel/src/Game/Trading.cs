@@ -27,7 +27,7 @@ namespace Belsavel.Game
 		{
 			// Uses the first trader cell on the board. Returns null if there is none or its Cell
 			// object is not found.
-			ICellMessage cellMessage = GameContextModel<BoardMessage, SharedBoard>.Instance.GetCellsWithItemCategory(AppItemType.AppItemTypeBuilding, AppItemCategory.Trader).GetFirst();
+			ICellMessage cellMessage = GameContextModel<BoardMessage, SharedBoard>.Instance.GetCellsWithItemCategory((int)AppItem.ItemCategory.Trade, AppItem.ITEM_SUBCATEGORY_MARKET_PLACE).GetFirst();
 
 			if(cellMessage == null)
 			{

@@ -28,7 +28,7 @@ namespace Belsavel.Expansion
 			_expansionId = expansionId;
 			// Art loads only when the expansion data, a prefab name and a loader are all present.
 			if (AppExpansionMessage != null && ! string.IsNullOrEmpty (AppExpansionMessage.overlayFoliagePrefabName) && _artPrefabLoader != null) {
-				_artPrefabLoader.InstantiateObject (AppExpansionMessage.overlayFoliagePrefabName);
+				_artPrefabLoader.InstantiateObject (AppExpansionMessage.overlayFoliagePrefabName, null);
 				// Position artHolder at the proper origin
 				_artPrefabLoader.gameObject.transform.localPosition = PivotLocalPosition();
 			}

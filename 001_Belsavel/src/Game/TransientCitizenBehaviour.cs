@@ -79,7 +79,7 @@ namespace Belsavel.Game
                     // Item rewards whose id has an order set mark this citizen as order set loot,
                     // even if the item cannot be applied.
                     if (itemReward != null) {
-                        IAppRepairOrderSetEntity repairOrderSet = AppRepairOrderSetManager.Instance.GetOrderSetEntity(itemReward.ItemId);
+                        CellRepairOrderSetEntity repairOrderSet = AppRepairOrderSetManager.Instance.GetOrderSetEntity(itemReward.ItemId);
                         if (repairOrderSet != null) {
                             _hasRepairOrderSetLoot = true;
                         }

@@ -21,6 +21,15 @@ namespace Belsavel
         set { _prefabName = value; }
       }
 
+      /// <summary>
+      /// A plain node is its own base node; wrappers such as AppDecorationNodeMessage return the one
+      /// they hold.
+      /// </summary>
+      public DecorationNodeMessage BaseDecorationNode
+      {
+        get { return this; }
+      }
+
     }
 
   }

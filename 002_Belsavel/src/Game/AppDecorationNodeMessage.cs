@@ -13,6 +13,11 @@ namespace Belsavel
         set { __baseDecorationNodeMessage = value; }
       }
 
+      public global::Belsavel.DecorationNodes.DecorationNodeMessage BaseDecorationNode
+      {
+        get { return __baseDecorationNodeMessage; }
+      }
+
     }
 
   }

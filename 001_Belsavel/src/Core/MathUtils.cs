@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Belsavel.Core
 {
-  public class MathUtils
+  public static class MathUtils
   {
     /// <summary>
     /// Not a full wrap: only one max is added back. For example, Wrap(-7, 0, 5) gives -2, since -7
@@ -11,7 +11,7 @@ namespace Belsavel.Core
     /// stays 1, which is below min. min must be 0 or negative for the result to land inside the
     /// range.
     /// </summary>
-    public static int Wrap(int value, int min, int max)
+    public static int Wrap(this int value, int min, int max)
     {
       int result = value % max;
       if (result < min)
@@ -164,7 +164,7 @@ namespace Belsavel.Core
     /// Each threshold gets an equal share of the result. For thresholds {10,20} and current 15, the
     /// result is 0.5 + (5/10)*0.5 = 0.75. An empty array gives 0.
     /// </summary>
-    public static float GetProgressThroughThresholds(int current, int[] thresholds)
+    public static float GetProgressThroughThresholds(this int current, int[] thresholds)
     {
       float progress = 0.0f;
       float stepProgress = 1.0f / thresholds.Length;

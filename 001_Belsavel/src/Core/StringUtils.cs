@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 
 namespace Belsavel.Core
 {
-    public class StringUtils
+    public static class StringUtils
     {
 
         /// <summary>
@@ -36,7 +36,12 @@ namespace Belsavel.Core
             return ret;
         }
 
-        public static string ConvertUnicodePointToUTF8(string str)
+        public static string FormatInBMK(this int number)
+        {
+            return FormatInBMK((float)number);
+        }
+
+        public static string ConvertUnicodePointToUTF8(this string str)
         {
             if (str == null)
             {
@@ -60,6 +65,30 @@ namespace Belsavel.Core
             }
             // Joining puts the decoded characters back between the untouched text pieces.
             return string.Join(string.Empty, codePoints);
+        }
+
+        /// <summary>
+        /// True for an absolute http or https address; anything else, a sprite name or path
+        /// included, is not a URL.
+        /// </summary>
+        public static bool CheckValidURL(this string str)
+        {
+            Uri uri;
+            return Uri.TryCreate(str, UriKind.Absolute, out uri)
+                && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
+        }
+
+        /// <summary>
+        /// The first maxLength characters; a shorter string, or null, is returned as it is.
+        /// </summary>
+        public static string Truncate(this string str, int maxLength)
+        {
+            if (str == null || str.Length <= maxLength)
+            {
+                return str;
+            }
+
+            return str.Substring(0, maxLength);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Belsavel.Core
     /// share one static builder, so they are not reentrant and each call's result must be taken
     /// before the next call.
     /// </summary>
-    public class TimeUtils
+    public static class TimeUtils
     {
         /// <summary>
         /// Seconds added to the device clock by Now; positive when the device runs behind the
@@ -259,7 +259,7 @@ namespace Belsavel.Core
         /// Shows only the nonzero hour, minute and second parts with no separator between them;
         /// zero seconds returns an empty string.
         /// </summary>
-        public static string FormatShortTimeString(int remainingSeconds)
+        public static string FormatShortTimeString(this int remainingSeconds)
         {
             _stringBuilder.Remove(0, _stringBuilder.Length);
 

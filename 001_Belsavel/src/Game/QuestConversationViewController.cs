@@ -1,3 +1,4 @@
+using Belsavel.Core;
 using Belsavel.Quests;
 using Belsavel.Rewards;
 using Belsavel.UI;

@@ -93,7 +93,7 @@ namespace Belsavel.Core.Initialization
 
             if (timeOutTime < TimeUtils.Now)
             {
-                S8.Debug.LogError("ERROR: We reached the timeout when unloading AssetBundleRequests/AssetBundles. [PS2928]");
+                S8Debug.LogError("ERROR: We reached the timeout when unloading AssetBundleRequests/AssetBundles. [PS2928]");
             }
             
             // Runs even after a timeout, so unused non-bundle assets are always freed before the

@@ -3,14 +3,12 @@ using Belsavel.Core.Initialization;
 using Belsavel.Core;
 using Belsavel.Social;
 using Belsavel.GlobalCraftQueue;
-using Belsavel.LootChest;
 using Belsavel.CellBoard;
 using Belsavel.Rewards;
 using Belsavel.Game;
 using Belsavel.InputHandling;
 using Belsavel.Loot;
 using Belsavel.JalneLio;
-using Belsavel.KontagentLog;
 using Belsavel.Currency;
 using Belsavel.UI;
 using Belsavel.DailyBonus;
@@ -173,6 +171,7 @@ namespace Belsavel.Game
 
                 S8Logger.Instance.RegisterTracker(new UptimeJalneLioTracker(), UptimeJalneLioTracker.CAT_UPTIME_DATA);
                 S8Logger.Instance.RegisterTracker(new DiskSpaceJalneLioTracker(), DiskSpaceJalneLioTracker.CAT_DISK_SPACE_DATA);
+                S8Logger.Instance.RegisterTracker(new JalneLioSocialSignOnTracker(), JalneLioSocialSignOnTracker.CAT_SOCIAL_SIGN_ON);
             }
             catch (Exception)
             {

@@ -43,5 +43,15 @@ namespace Belsavel.Core
 
             return null;
         }
-    }
+    
+        /// <summary>
+        /// Puts the transform back at its parent's origin, with no rotation and unit scale.
+        /// </summary>
+        public static void Reset(this Transform transform)
+        {
+            transform.localPosition = Vector3.zero;
+            transform.localRotation = Quaternion.identity;
+            transform.localScale = Vector3.one;
+        }
+}
 }

@@ -3,9 +3,8 @@ using Belsavel.DisplayNotice.UI;
 using Belsavel.QuestActions;
 using Belsavel.UI;
 using UnityEngine;
-using Snapshotter = Belsavel.UI.Snapshotter.MainCanvasSnapshotter;
 using ViewManagerRegistry = Belsavel.UI.ViewManagerRegistry;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 
 namespace Belsavel.DisplayNotice
 {
@@ -45,7 +44,7 @@ namespace Belsavel.DisplayNotice
             {
                 return;
             }
-            Snapshotter.PauseAndDisplay();
+            MainCanvasSnapshotter.PauseAndDisplay();
 
             ViewManagerRegistry.MainViewManager.Create<Dialog>("AnnouncementNoticeDialog", delegate(Dialog dialog) {
                 _dialog = dialog;

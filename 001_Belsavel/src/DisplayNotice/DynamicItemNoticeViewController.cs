@@ -2,9 +2,8 @@ using Belsavel.Core;
 using Belsavel.DisplayNotice.UI;
 using Belsavel.UI;
 using UnityEngine;
-using Snapshotter = Belsavel.UI.Snapshotter.MainCanvasSnapshotter;
 using ViewManagerRegistry = Belsavel.UI.ViewManagerRegistry;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using Belsavel.QuestActions;
 
 namespace Belsavel.DisplayNotice
@@ -30,7 +29,7 @@ namespace Belsavel.DisplayNotice
         /// </summary>
         private void ShowView()
         {
-            Snapshotter.PauseAndDisplay();
+            MainCanvasSnapshotter.PauseAndDisplay();
 
             ViewManagerRegistry.MainViewManager.Create<Dialog>("DynamicItemNoticeDialog", delegate(Dialog dialog) {
                 _dialog = dialog;

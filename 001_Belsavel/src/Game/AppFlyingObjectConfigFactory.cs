@@ -4,7 +4,7 @@ using Belsavel.Game.Items;
 using Belsavel.Rewards;
 using Belsavel.Rewards.FlyingObject;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using UnityEngine;
 using Belsavel.Items;
 

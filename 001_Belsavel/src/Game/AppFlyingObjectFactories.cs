@@ -5,7 +5,7 @@ namespace Belsavel.Game {
   using Belsavel.Rewards;
   using Belsavel.Rewards.FlyingObject;
   using Belsavel.UI;
-  using Belsavel.UI.Snapshotter;
+  using static Belsavel.UI.Snapshotter;
   using Belsavel.Game.Items;
   using Belsavel.Items;
   using UnityEngine;

@@ -2,7 +2,7 @@ using System;
 using Belsavel.Game.Items;
 using Belsavel.UI;
 using Belsavel.Items;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using UnityEngine;
 using Belsavel.Core;
 

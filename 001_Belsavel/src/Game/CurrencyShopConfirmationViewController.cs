@@ -5,7 +5,7 @@ using Belsavel.Audio;
 using Belsavel.Shop;
 using Belsavel.UI;
 using UnityEngine;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 
 namespace Belsavel.Game
 {

@@ -3,7 +3,7 @@ using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Items;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using UnityEngine;
 using Belsavel.Game.Items;
 

@@ -4,7 +4,7 @@ using Belsavel.Core;
 using Belsavel.DisplayNotice;
 using Belsavel.Social;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 
 namespace Belsavel.Game
 {

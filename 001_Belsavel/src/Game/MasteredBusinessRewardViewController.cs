@@ -3,7 +3,7 @@ using Belsavel.Core;
 using System.Collections.Generic;
 using UnityEngine;
 using Belsavel.Rewards;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using Belsavel.Rewards.FlyingObject;
 
 namespace Belsavel.Game

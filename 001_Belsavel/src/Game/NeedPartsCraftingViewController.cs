@@ -5,7 +5,7 @@ using Belsavel.Core.ChangeEvents;
 using Belsavel.Currency;
 using Belsavel.Items;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using UnityEngine;
 
 namespace Belsavel.Game {

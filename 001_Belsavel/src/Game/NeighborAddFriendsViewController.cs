@@ -4,7 +4,7 @@ using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Social;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using UnityEngine;
 
 namespace Belsavel.Game

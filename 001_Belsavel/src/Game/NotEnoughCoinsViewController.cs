@@ -5,7 +5,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.CurrencyShop;
 using Belsavel.Currency;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using UnityEngine;
 
 namespace Belsavel.Game {

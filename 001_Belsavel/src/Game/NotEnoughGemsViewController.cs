@@ -6,7 +6,7 @@ using Belsavel.CurrencyShop;
 using Belsavel.Rewards;
 using Belsavel.Rewards.FlyingObject;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using UnityEngine;
 
 namespace Belsavel.Game {

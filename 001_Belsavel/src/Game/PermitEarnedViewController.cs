@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavel.Core;

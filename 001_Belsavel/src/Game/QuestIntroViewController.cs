@@ -1,7 +1,7 @@
 using Belsavel.Core;
 using Belsavel.Quests;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using UnityEngine;
 
 namespace Belsavel.Game

@@ -1,5 +1,5 @@
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using UnityEngine;
 using System;
 using Belsavel.Core;

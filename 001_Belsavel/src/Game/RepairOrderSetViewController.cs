@@ -5,7 +5,7 @@ using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Crafting;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using Belsavel.GlobalCraftQueue;
 
 namespace Belsavel.Game

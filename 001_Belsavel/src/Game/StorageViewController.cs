@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Belsavel;
 using Belsavel.Core;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using Belsavel.CellBoard;
 using Belsavel.Currency;
 using Belsavel.Items;

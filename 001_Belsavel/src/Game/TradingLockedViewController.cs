@@ -4,7 +4,7 @@ using Belsavel.Game.WorldEvent;
 using Belsavel.Items;
 using Belsavel.Social;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 
 namespace Belsavel.Game
 {

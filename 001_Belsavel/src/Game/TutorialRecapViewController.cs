@@ -1,7 +1,7 @@
 using UnityEngine;
 using Belsavel.Core;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 
 namespace Belsavel.Game
 {

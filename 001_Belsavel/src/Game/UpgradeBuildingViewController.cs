@@ -6,7 +6,7 @@ using Belsavel.Currency;
 using Belsavel.Game.Items;
 using Belsavel.Items;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using UnityEngine;
 
 namespace Belsavel.Game

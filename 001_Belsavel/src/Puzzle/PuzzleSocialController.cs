@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using Belsavel.Social;
 using UnityEngine;
 using System;

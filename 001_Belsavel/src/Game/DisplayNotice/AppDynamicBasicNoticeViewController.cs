@@ -3,7 +3,7 @@ using UnityEngine;
 using Belsavel.Core;
 using Belsavel.DisplayNotice;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 
 namespace Belsavel.Game.DisplayNotice
 {

@@ -7,7 +7,7 @@ using Belsavel.Items;
 using Belsavel.Rewards;
 using Belsavel.Rewards.FlyingObject;
 using Belsavel.UI;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using UnityEngine;
 
 namespace Belsavel.Game.DisplayNotice

@@ -2,7 +2,7 @@ using Belsavel.UI;
 using UnityEngine;
 using System.Collections.Generic;
 using Belsavel.DisplayNotice;
-using Belsavel.UI.Snapshotter;
+using static Belsavel.UI.Snapshotter;
 using Belsavel.Core;
 
 namespace Belsavel.Game.DisplayNotice

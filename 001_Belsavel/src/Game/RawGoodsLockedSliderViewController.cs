@@ -8,7 +8,7 @@ namespace Belsavel.Game
   /// Contextual panel shown for a raw-goods producer that is still locked; it names the producer
   /// and the city hall level that unlocks its craft queue.
   /// </summary>
-  public class RawGoodsLockedSliderViewController : IContextualCellViewController
+  public class RawGoodsLockedSliderViewController : IContextualCellViewController, IViewEventSubscriber, IViewDismissSubscriber
   {
     private ReusableView _reusableView;
     private RawGoodsLockedSliderView _view;

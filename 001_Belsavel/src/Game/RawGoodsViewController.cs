@@ -14,7 +14,7 @@ namespace Belsavel.Game
   /// Panel for an unlocked producer. It pools one controller per package and starts crafts when a
   /// package is dropped on the target.
   /// </summary>
-  public class RawGoodsViewController : IContextualCellViewController, IViewControllerPoolDelegate<RawGoodsPackageViewController>
+  public class RawGoodsViewController : IContextualCellViewController, IViewControllerPoolDelegate<RawGoodsPackageViewController>, IViewEventSubscriber, IViewDismissSubscriber
   {
     private RawGoodsView _view;
     private ReusableView _reusableView;

@@ -11,7 +11,7 @@ namespace Belsavel.Game.DisplayNotice
 	/// Shows a plain notice dialog from the prefab named in the message; queued through
 	/// ViewPresentationManager rather than shown at once.
 	/// </summary>
-	public class AppDynamicBasicNoticeViewController : INoticeViewController
+	public class AppDynamicBasicNoticeViewController : INoticeViewController, IViewEventSubscriber, IViewDismissSubscriber
 	{
 		private AppDynamicBasicNoticeMessage _notice;
 		private Dialog _dialog;

@@ -16,7 +16,7 @@ namespace Belsavel.Game.DisplayNotice
 	/// Shows a single-gift notice, grants its reward on either button or back press, then either
 	/// flies it to the HUD or opens edit mode for a board item.
 	/// </summary>
-	public class AppDynamicSingleGiftNoticeViewController : IAppDynamicSingleGiftNotiveViewDelegate, INoticeViewController
+	public class AppDynamicSingleGiftNoticeViewController : IAppDynamicSingleGiftNotiveViewDelegate, INoticeViewController, IViewEventSubscriber, IViewDismissSubscriber
 	{
 		private AppDynamicSingleGiftNoticeMessage _notice;
 		private AppDynamicSingleGiftNoticeView _view;

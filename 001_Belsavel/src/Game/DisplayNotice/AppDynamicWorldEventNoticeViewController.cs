@@ -10,7 +10,7 @@ namespace Belsavel.Game.DisplayNotice
 	/// <summary>
 	/// Shows a timed event notice whose countdown runs to the message end time.
 	/// </summary>
-	public class AppDynamicWorldEventNoticeViewController : INoticeViewController
+	public class AppDynamicWorldEventNoticeViewController : INoticeViewController, IViewEventSubscriber, IViewDismissSubscriber
 	{
 		private AppDynamicWorldEventNoticeMessage _notice;
 		private Dialog _dialog;

@@ -43,7 +43,7 @@ namespace Belsavel.Core
 
             return null;
         }
-    
+
         /// <summary>
         /// Puts the transform back at its parent's origin, with no rotation and unit scale.
         /// </summary>
@@ -53,5 +53,5 @@ namespace Belsavel.Core
             transform.localRotation = Quaternion.identity;
             transform.localScale = Vector3.one;
         }
-}
+    }
 }

@@ -53,11 +53,6 @@ namespace Belsavel
         set { _cantSendGift = value; }
       }
 
-      public string Fullname
-      {
-        get { return _fbName; }
-      }
-
     }
 
   }

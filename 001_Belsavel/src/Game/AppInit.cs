@@ -11,6 +11,7 @@ using Belsavel.InputHandling;
 using Belsavel.Loot;
 using Belsavel.JalneLio;
 using Belsavel.Currency;
+using Belsavel.CurrencyShop;
 using Belsavel.UI;
 using Belsavel.DailyBonus;
 using UnityEngine;
@@ -96,6 +97,7 @@ namespace Belsavel.Game
             Registry<ILootManager>.Instance.Register("ILootManager", LootManager.Instance);
             
             CurrencyPackageConverterFactory.SetCurrencyPackageConverter(new AppCurrencyPackageConverter());
+            CurrencyPackageFactory.Instance = new AppCurrencyPackageFactory();
             
             MysteryCrateHelper.Initialize();
             

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Belsavel.Actions;
 using Belsavel.Core;
+using Belsavel.Crafting;
 using Belsavel.UI;
 using Belsavel.Audio;
 using Belsavel.GlobalCraftQueue;
@@ -137,7 +139,7 @@ namespace Belsavel.Game
       // The panel follows the producer and is kept within the screen bounds before its content is
       // laid out.
       FollowTransformUIObject.TargetTransform = _entityBehaviour.transform;
-      GameAction positionRawGood = new GameActionConstrainUIToBounds(_entityBehaviour.transform, _view);
+      IGameAction positionRawGood = new GameActionConstrainUIToBounds(_entityBehaviour.transform, _view);
       positionRawGood.Execute();
 
       _view.Configure(new RawGoodsViewConfig()

@@ -29,6 +29,11 @@ namespace Belsavel
         set { __favorCost = value; }
       }
 
+      public global::Belsavel.CurrencyShop.CoinPackageMessage BasePackage
+      {
+        get { return this; }
+      }
+
     }
 
   }

@@ -2,5 +2,6 @@ namespace Belsavel.CurrencyShop
 {
     public interface ICoinPackageMessage
     {
+        CoinPackageMessage BasePackage { get; }
     }
 }

@@ -34,6 +34,11 @@ namespace Belsavel
         get { return __multiplier; }
       }
 
+      public global::Belsavel.CurrencyShop.CoinPackageMessage BasePackage
+      {
+        get { return __basePackage; }
+      }
+
     }
 
   }

@@ -16,5 +16,13 @@ namespace Belsavel.Core
         {
             return LayerMask.GetMask(layerNames);
         }
+
+        /// <summary>
+        /// True when the mask holds the bit of the layer with that index (0 to 31).
+        /// </summary>
+        public static bool ContainsIndex(this LayerMask mask, int layerIndex)
+        {
+            return (mask.value & (1 << layerIndex)) != 0;
+        }
     }
 }

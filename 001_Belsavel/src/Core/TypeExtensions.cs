@@ -11,5 +11,14 @@ namespace Belsavel.Core
         {
             return (T)Attribute.GetCustomAttribute(type, typeof(T), true);
         }
+
+        /// <summary>
+        /// True when the type, or a base type, implements the interface; the interface itself does
+        /// not count as implementing itself.
+        /// </summary>
+        public static bool ImplementsInterface(this Type type, Type interfaceType)
+        {
+            return Array.IndexOf(type.GetInterfaces(), interfaceType) >= 0;
+        }
     }
 }

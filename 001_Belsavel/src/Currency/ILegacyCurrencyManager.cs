@@ -11,14 +11,14 @@ namespace Belsavel.Currency
     {
         S8Event<CurrencyType> OnUserCurrencyChanged { get; set; }
 
-        bool CheckIfUserCanAfford(int cost, CurrencyType currencyType);
+        bool CheckIfUserCanAfford(int cost, CurrencyType currencyType = CurrencyType.DEFAULT_CURRENCY);
         
         /// <summary>
         /// Returns how much of the cost the user lacks.
         /// </summary>
         int CurrencyMissing(int cost, CurrencyType currencyType);
 
-        bool SpendCurrency(int cost, CurrencyType currencyType);
+        bool SpendCurrency(int cost, CurrencyType currencyType = CurrencyType.DEFAULT_CURRENCY);
         
         void AddCurrency(int value, CurrencyType currencyType);
 

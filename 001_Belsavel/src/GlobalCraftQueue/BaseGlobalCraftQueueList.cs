@@ -25,6 +25,14 @@ namespace Belsavel.GlobalCraftQueue
 			return (T)queue;
 		}
 
+		/// <summary>
+		/// The queues whose crafts include the craft, in the order the data holds them.
+		/// </summary>
+		public List<T> GetQueuesWithCraft(int craftId)
+		{
+			return GlobalCraftQueues.Where(queue => queue.BaseGlobalCraftQueue.CanQueueMakeCraft(craftId)).ToList();
+		}
+
 		public IEnumerable<T> GlobalCraftQueues
 		{
 			get { return Data == null ? Enumerable.Empty<T>() : Data.data.Values.Cast<T>(); }

@@ -79,6 +79,20 @@ namespace Belsavel.OrderBoard
             return _activeOrdersPerBoard.GetActiveOrdersForBoardId(boardId);
         }
 
+        /// <summary>
+        /// A board with no active orders yet gets an empty set, which later lookups find.
+        /// </summary>
+        public ActiveOrders<TOrder> GetOrCreateActiveOrdersForBoardId(int boardId)
+        {
+            ActiveOrders<TOrder> activeOrders = _activeOrdersPerBoard.GetActiveOrdersForBoardId(boardId);
+            if (activeOrders == null)
+            {
+                activeOrders = new ActiveOrders<TOrder>();
+                _activeOrdersPerBoard.SetActiveOrdersForBoardId(boardId, activeOrders);
+            }
+            return activeOrders;
+        }
+
         public override void InitGameContextModel(IGameContextController gcController, UnityEngine.MonoBehaviour parent)
         {
             // Must run before any other method, which all use this model without a null check.

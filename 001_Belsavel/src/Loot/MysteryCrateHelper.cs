@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Loot;
+using GameContext = Belsavel.Core.GameContext;
 
 namespace Belsavel.Loot
 {

@@ -21,7 +21,7 @@ namespace Belsavel.WorldEvent
                                      IEventListener<GainItemEvent>,
                                      IWorldEventManager
     {
-        private IWorldEventModel _activeWorldEvent;
+        protected IWorldEventModel _activeWorldEvent;
 
         [UnityEngine.SerializeField]
         private UserWorldEvent _userWorldEvent;

@@ -37,6 +37,17 @@ namespace Belsavel
         set { _signature = value; }
       }
 
+      /// <summary>
+      /// Takes the purchase's order id, its purchase data as Google Play signed it, and the
+      /// signature, which the server checks against the data.
+      /// </summary>
+      public void Load(global::Belsavel.CurrencyShop.S8GooglePurchase googlePurchase)
+      {
+        id = googlePurchase.OrderId;
+        data = googlePurchase.OriginalJson;
+        signature = googlePurchase.Signature;
+      }
+
     }
 
   }

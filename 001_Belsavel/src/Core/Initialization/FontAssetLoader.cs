@@ -64,7 +64,7 @@ namespace Belsavel.Core.Initialization
             yield return null;
          }
 
-         AssetLoadRequest loadRequest = AssetManager.Instance.LoadAsset(fontAssetName, typeof(TMP_FontAsset), shouldPin: true);
+         AssetLoadRequest loadRequest = AssetManager.Instance.LoadAsset(fontAssetName, typeof(TMP_FontAsset));
          while (!loadRequest.IsFinished) {
             yield return null;
          }

@@ -58,20 +58,24 @@ namespace Belsavel
       }
 
       /// <summary>
-      /// Called by the model before it reads fields into this message: models decoded for the old
-      /// fields no longer hold.
+      /// Called by the model before it reads fields into this message. The properties decoded so
+      /// far stay: the controller clears them itself before a new context arrives.
       /// </summary>
       public void BeforeDeserialization()
       {
-        DeserializedProperties.Clear();
       }
 
       /// <summary>
-      /// Called by the model once the fields are read; the controller decodes the models anew, so
-      /// nothing is left to do here.
+      /// Called by the model once the fields are read: the context's own fields that hold a value
+      /// are announced to the observers by name, beside the models the controller decodes.
       /// </summary>
       public void AfterDeserialization()
       {
+        if (_SystemDataVersion != null) DeserializedProperties["SystemDataVersion"] = _SystemDataVersion;
+        if (_contentCdnVersion != null) DeserializedProperties["contentCdnVersion"] = _contentCdnVersion;
+        if (_cdnVersion != null) DeserializedProperties["cdnVersion"] = _cdnVersion;
+        if (_ChangeEventVersion != 0) DeserializedProperties["ChangeEventVersion"] = _ChangeEventVersion;
+        if (_SystemDataPatchId != null) DeserializedProperties["SystemDataPatchId"] = _SystemDataPatchId;
       }
 
     }

@@ -65,6 +65,14 @@ namespace Belsavel.Core.Protobuf
             }
         }
 
+        /// <summary>
+        /// Merges the whole stream, from its start whatever its position, into this message.
+        /// </summary>
+        public void Deserialize(MemoryStream stream)
+        {
+            Deserialize(stream.ToArray());
+        }
+
         public string GetSerializationKey()
         {
             return GetType().FullName;

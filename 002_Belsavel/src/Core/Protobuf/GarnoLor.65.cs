@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using Belsavel.Core.AppConstants;
-using Belsavel.Core.Utils;
 using Belsavel.Game;
 using Belsavel.Protobuf;
 namespace Belsavel.Core.Protobuf

@@ -7,9 +7,9 @@ namespace Belsavel.Core.Protobuf
     public sealed partial class GarnoLor : TypeModel
     {
         /// <summary>
-        /// Reads what the Write above produces, field by field. childIds and parentIds are accepted
-        /// packed or unpacked and appended to the lists obj already holds; a list is assigned only
-        /// when the field was null.
+        /// Reads what the Write for LevelDataMessage in GarnoLor.31 produces, field by field.
+        /// childIds and parentIds are accepted packed or unpacked and appended to the lists obj
+        /// already holds; a list is assigned only when the field was null.
         /// </summary>
         private static Belsavel.Levels.LevelDataMessage Read(Belsavel.Levels.LevelDataMessage obj, ProtoBuf.ProtoReader source)
         {

@@ -531,8 +531,8 @@ namespace Belsavel.CellBoard
         }
 
         /// <summary>
-        /// Keeps a valid new spot on the board, snapped to the slots; an invalid one sends the cell
-        /// back. Cells not on the board have nothing to keep.
+        /// Keeps a valid new spot on the board, snapped to the slots as the model holds it; an
+        /// invalid one sends the cell back. Cells not on the board have nothing to keep.
         /// </summary>
         public bool CommitPosition()
         {
@@ -550,11 +550,11 @@ namespace Belsavel.CellBoard
                 return true;
             }
 
-            IntVector2 gridPosition = GridPosition;
-            transform.position = new Vector3(gridPosition.x, transform.position.y, gridPosition.y);
+            Vector3 modelPosition = _dataSource.GetCellPositionInModelSpace(this);
+            transform.position = new Vector3(modelPosition.x, transform.position.y, modelPosition.z);
 
             var fromTransform = new TransformData(_cellInfo.BaseCell.GetPosition(), _cellInfo.BaseCell.GetRotation());
-            var toTransform = new TransformData(_dataSource.GetCellPositionInModelSpace(this), _rotation);
+            var toTransform = new TransformData(modelPosition, _rotation);
             if (fromTransform.position == toTransform.position && fromTransform.rotation == toTransform.rotation)
             {
                 return true;

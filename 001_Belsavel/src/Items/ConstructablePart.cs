@@ -178,8 +178,8 @@ namespace Belsavel.Items
             if (quantity > 0)
             {
                 // The server is not given the items here; callers report the purchase separately
-                // through a change event.
-                BoardStorageManager.Instance.StoreBoardItem(PartId, quantity, giveToServer: false, processConstructionRequirements: true);
+                // through a change event. Bought parts are stored whatever room is left.
+                BoardStorageManager.Instance.StoreBoardItem(PartId, quantity, checkStorageCapacity: false, sendEvent: true);
                 EventManager.Broadcast<GainItemEvent>(new GainItemEvent(PartId, quantity));
             }
         }

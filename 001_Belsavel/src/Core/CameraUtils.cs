@@ -108,6 +108,36 @@ namespace Belsavel.Core
 		#endregion
 
 		#region Camera Pause/Resume
+		// The culling mask each paused camera had, given back on Resume.
+		private static Dictionary<Camera, int> _pausedCameraCullingMasks = new Dictionary<Camera, int>();
+
+		/// <summary>
+		/// A paused camera stays enabled but draws nothing until it is resumed; pausing it again
+		/// changes nothing.
+		/// </summary>
+		public static void Pause(this Camera camera)
+		{
+			if (_pausedCameraCullingMasks.ContainsKey(camera))
+				return;
+
+			_pausedCameraCullingMasks.Add(camera, camera.cullingMask);
+			camera.cullingMask = 0;
+		}
+
+		/// <summary>
+		/// Gives a paused camera back the culling mask it had; a camera that is not paused is left
+		/// as it is.
+		/// </summary>
+		public static void Resume(this Camera camera)
+		{
+			int cullingMask;
+			if (!_pausedCameraCullingMasks.TryGetValue(camera, out cullingMask))
+				return;
+
+			_pausedCameraCullingMasks.Remove(camera);
+			camera.cullingMask = cullingMask;
+		}
+
 		public static void PauseAllCameras(Camera[] excludedCameras = null)
 		{
 			var cameras = Camera.allCameras;
@@ -161,5 +191,31 @@ namespace Belsavel.Core
 			// can pass.
 			return (viewport.x > 0) && (viewport.x < 1) && (viewport.y > 0) && (viewport.y < 1);
 		}
+
+		#region Camera Layer Culling
+		/// <summary>
+		/// The camera draws the named layer again.
+		/// </summary>
+		public static void LayerCullingShow(this Camera camera, string layerName)
+		{
+			camera.cullingMask |= LayerMask.GetMask(layerName);
+		}
+
+		/// <summary>
+		/// The camera stops drawing the named layer.
+		/// </summary>
+		public static void LayerCullingHide(this Camera camera, string layerName)
+		{
+			camera.cullingMask &= ~LayerMask.GetMask(layerName);
+		}
+
+		/// <summary>
+		/// Flips the layers of the mask: drawn ones are hidden and hidden ones drawn.
+		/// </summary>
+		public static void LayerCullingToggle(this Camera camera, int layerMask)
+		{
+			camera.cullingMask ^= layerMask;
+		}
+		#endregion
 	}
 }

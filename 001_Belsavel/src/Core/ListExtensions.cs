@@ -107,7 +107,7 @@ namespace Belsavel.Core
         /// <summary>
         /// A null list counts as empty.
         /// </summary>
-        public static bool IsEmpty<T>(this ICollection<T> list)
+        public static bool IsEmpty<T>(this IList<T> list)
         {
             if (list == null || list.Count == 0)
             {

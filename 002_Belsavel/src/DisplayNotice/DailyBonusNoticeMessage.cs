@@ -3,7 +3,7 @@ namespace Belsavel
   namespace DisplayNotice
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"DailyBonusNoticeMessage")]
-    public partial class DailyBonusNoticeMessage : global::Belsavel.Core.Protobuf.ProtobufMessage
+    public partial class DailyBonusNoticeMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.DisplayNotice.INoticeMessage
     {
       private global::Belsavel.DisplayNotice.DisplayNoticeMessage _displayNotice = null;
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"displayNotice", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -35,6 +35,11 @@ namespace Belsavel
       {
         get { return _dailyBonusArray; }
         set { _dailyBonusArray = value; }
+      }
+
+      public string ControllerNamespaceAndClassName
+      {
+        get { return "Belsavel.DailyBonus.DailyBonusNoticeViewController"; }
       }
 
     }

@@ -108,6 +108,36 @@ namespace Belsavel.Core
 		#endregion
 
 		#region Camera Pause/Resume
+		// The culling mask each paused camera had, given back on Resume.
+		private static Dictionary<Camera, int> _pausedCameraCullingMasks = new Dictionary<Camera, int>();
+
+		/// <summary>
+		/// A paused camera stays enabled but draws nothing until it is resumed; pausing it again
+		/// changes nothing.
+		/// </summary>
+		public static void Pause(this Camera camera)
+		{
+			if (_pausedCameraCullingMasks.ContainsKey(camera))
+				return;
+
+			_pausedCameraCullingMasks.Add(camera, camera.cullingMask);
+			camera.cullingMask = 0;
+		}
+
+		/// <summary>
+		/// Gives a paused camera back the culling mask it had; a camera that is not paused is left
+		/// as it is.
+		/// </summary>
+		public static void Resume(this Camera camera)
+		{
+			int cullingMask;
+			if (!_pausedCameraCullingMasks.TryGetValue(camera, out cullingMask))
+				return;
+
+			_pausedCameraCullingMasks.Remove(camera);
+			camera.cullingMask = cullingMask;
+		}
+
 		public static void PauseAllCameras(Camera[] excludedCameras = null)
 		{
 			var cameras = Camera.allCameras;

@@ -191,31 +191,5 @@ namespace Belsavel.Core
 			// can pass.
 			return (viewport.x > 0) && (viewport.x < 1) && (viewport.y > 0) && (viewport.y < 1);
 		}
-
-		#region Camera Layer Culling
-		/// <summary>
-		/// The camera draws the named layer again.
-		/// </summary>
-		public static void LayerCullingShow(this Camera camera, string layerName)
-		{
-			camera.cullingMask |= LayerMask.GetMask(layerName);
-		}
-
-		/// <summary>
-		/// The camera stops drawing the named layer.
-		/// </summary>
-		public static void LayerCullingHide(this Camera camera, string layerName)
-		{
-			camera.cullingMask &= ~LayerMask.GetMask(layerName);
-		}
-
-		/// <summary>
-		/// Flips the layers of the mask: drawn ones are hidden and hidden ones drawn.
-		/// </summary>
-		public static void LayerCullingToggle(this Camera camera, int layerMask)
-		{
-			camera.cullingMask ^= layerMask;
-		}
-		#endregion
 	}
 }

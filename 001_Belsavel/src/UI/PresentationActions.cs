@@ -23,6 +23,7 @@ namespace Belsavel.UI
 		public float BackgroundDelay { get { return 0; } }
 		public Action PresentationAction { get { return _emptyAction; } }
 		public int CompareTo(IPresentationAction other) { return Priority.CompareTo(other.Priority); }
+		public bool Equals(IPresentationAction other) { return other is EmptyPresentationAction; }
 	}
 
 	/// <summary> This presentation will interrupt itself if oter action is pushed after calling Process but before screen is displayed. </summary>
@@ -69,6 +70,15 @@ namespace Belsavel.UI
 		{
 			return Priority.CompareTo(other.Priority);
 		}
+
+		/// <summary>
+		/// Actions presenting through the same callback are equal, so a fresh wrapper of the
+		/// callback finds the pushed one.
+		/// </summary>
+		public bool Equals(IPresentationAction other)
+		{
+			return other != null && PresentationAction == other.PresentationAction;
+		}
 	}
 
 	public class PresentViewAction : IPresentationAction, IComparable<IPresentationAction>, IEquatable<IPresentationAction>
@@ -96,6 +106,10 @@ namespace Belsavel.UI
 			return Priority.CompareTo(other.Priority);
 		}
 
+		public bool Equals(IPresentationAction other)
+		{
+			return other != null && PresentationAction == other.PresentationAction;
+		}
 	}
 
 	public class QuestPresentViewAction : IPresentationAction, IComparable<IPresentationAction>, IEquatable<IPresentationAction>, IPresentationEventSubscriber
@@ -149,6 +163,24 @@ namespace Belsavel.UI
 			// Reached only when obj is null, which is treated as equal.
 			return 0;
 		}
+
+		/// <summary>
+		/// Equal to an action with the same callback, and to another quest action for the same
+		/// quest.
+		/// </summary>
+		public bool Equals(IPresentationAction other)
+		{
+			if(other == null)
+			{
+				return false;
+			}
+			QuestPresentViewAction otherQuestAction = other as QuestPresentViewAction;
+			if(otherQuestAction != null && otherQuestAction._quest != null && _quest != null)
+			{
+				return otherQuestAction._quest.Id == _quest.Id;
+			}
+			return PresentationAction == other.PresentationAction;
+		}
 	}
 
 	/// <summary> This presentation will replace immediate presentation of the same type. </summary>
@@ -195,6 +227,14 @@ namespace Belsavel.UI
 			return Priority.CompareTo(other.Priority);
 		}
 
+		/// <summary>
+		/// Equal to any action replacing on the same type, and to an action with the same
+		/// callback.
+		/// </summary>
+		public bool Equals(IPresentationAction other)
+		{
+			return other is ReplaceOnPresentViewAction<T> || (other != null && PresentationAction == other.PresentationAction);
+		}
 	}
 
 	/// <summary> 

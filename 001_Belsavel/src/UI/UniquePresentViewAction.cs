@@ -4,8 +4,9 @@ using Belsavel.Core;
 namespace Belsavel.UI
 {
 	/// <summary>
-	/// Find uses IndexOf, so uniqueness rests on this type's equality; no Equals override is shown
-	/// here, so IndexOf compares references and two separate instances never match.
+	/// Find uses IndexOf, so uniqueness rests on this type's equality: every action of the same
+	/// T is equal, so only one of them waits at a time. An action with the same callback is
+	/// equal too, so removing by the callback finds it.
 	/// </summary>
 	public class UniquePresentViewAction<T> : IPresentationAction
 	{
@@ -65,6 +66,11 @@ namespace Belsavel.UI
 		{
 			var priority = Priority;
 			return priority.CompareTo (other.Priority);
+		}
+
+		public bool Equals (IPresentationAction other)
+		{
+			return other is UniquePresentViewAction<T> || (other != null && PresentationAction == other.PresentationAction);
 		}
 
 		#endregion

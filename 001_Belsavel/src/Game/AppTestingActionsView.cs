@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavel.Core;
+using GameContext = Belsavel.Core.GameContext;
 using Belsavel.CellBoard;
 using Belsavel.UI;
 

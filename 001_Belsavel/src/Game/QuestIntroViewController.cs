@@ -1,4 +1,5 @@
 using Belsavel.Core;
+using GameContext = Belsavel.Core.GameContext;
 using Belsavel.Quests;
 using Belsavel.UI;
 using static Belsavel.UI.Snapshotter;

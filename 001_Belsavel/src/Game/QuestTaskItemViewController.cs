@@ -1,4 +1,5 @@
 using Belsavel.Core;
+using GameContext = Belsavel.Core.GameContext;
 using Belsavel.Currency;
 using Belsavel.UI;
 using UnityEngine;

@@ -2,6 +2,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Belsavel.Core;
+using GameContext = Belsavel.Core.GameContext;
 using Belsavel.UI;
 using System;
 using Belsavel.Currency;

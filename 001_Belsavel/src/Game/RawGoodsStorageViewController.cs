@@ -7,7 +7,6 @@ using Belsavel.Core;
 using Belsavel.Currency;
 using Belsavel.UI;
 using Belsavel.CellBoard;
-using Placement = Belsavel.UI.Placement;
 
 using Belsavel.Items;
 

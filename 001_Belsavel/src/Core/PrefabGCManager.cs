@@ -67,7 +67,7 @@ namespace Belsavel.Core
 
 			for(int i = 0; i < _assetDictionary.Count; i++)
 			{
-				GCPrefabInstanceHandler gcInstance = _assetDictionary[i];
+				GCPrefabInstanceHandler gcInstance = _assetDictionary.GetAt(i).Value;
 				gcInstance.Collect();
 			}
 
@@ -116,7 +116,7 @@ namespace Belsavel.Core
 					continue;
 				}
 
-				GCPrefabInstanceHandler handler = _assetDictionary[_currentKeyListIndex];
+				GCPrefabInstanceHandler handler = _assetDictionary.GetAt(_currentKeyListIndex).Value;
 
 				if(handler.Collect())
 				{

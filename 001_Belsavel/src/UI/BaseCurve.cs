@@ -13,13 +13,13 @@ namespace Belsavel.UI
 		[SerializeField]
 		private Vector3 _target;
 
-		public virtual Vector3 Source
+		public Vector3 Source
 		{
 			get { return _source; }
 			set { _source = value; }
 		}
 
-		public virtual Vector3 Target
+		public Vector3 Target
 		{
 			get { return _target; }
 			set { _target = value; }

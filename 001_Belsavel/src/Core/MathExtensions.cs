@@ -20,19 +20,5 @@ namespace Belsavel.Core
 
             return val;
         }
-
-        /// <summary>
-        /// Wraps the value into min (included) to max (excluded), counting on from the other end:
-        /// with 0 and 5, 5 gives 0 and -1 gives 4. An empty range gives min.
-        /// </summary>
-        public static int Wrap(this int val, int min, int max)
-        {
-            int range = max - min;
-            if (range <= 0)
-            {
-                return min;
-            }
-            return ((val - min) % range + range) % range + min;
-        }
     }
 }

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using Belsavel.Core;
 using Belsavel.Game;
+using Belsavel.Game.WorldEvent;
 
 namespace Belsavel.Rewards
 {
@@ -25,6 +27,28 @@ namespace Belsavel.Rewards
 			{
 				DisplayValueManager.AdjustDisplayValue<int>(key, reward.Count());
 			}
+		}
+
+		/// <summary>
+		/// Merges the rewards that add together (the same currency, the same item) into one each,
+		/// in the order they first appear; the others are kept as they are.
+		/// </summary>
+		public static List<T> CombineRewards<T>(this List<T> rewards) where T : class, IReward
+		{
+			List<T> combined = new List<T>();
+			foreach (T reward in rewards)
+			{
+				int index = combined.FindIndex(existing => existing.Add(reward) != null);
+				if (index < 0)
+				{
+					combined.Add(reward);
+				}
+				else
+				{
+					combined[index] = combined[index].Add(reward) as T;
+				}
+			}
+			return combined;
 		}
 
 		/// <summary>

@@ -30,4 +30,35 @@ namespace Belsavel.Rewards.FlyingObject
         public Action completionCallback { get { return null; } set { } }
         public Action<int> progressCallback { get { return null; } set { } }
     }
+
+    public static class IFlyingObjectConfigExtensions
+    {
+        /// <summary>
+        /// A config is valid unless it is the null config.
+        /// </summary>
+        public static bool IsValid(this IFlyingObjectConfig config)
+        {
+            return config != null && !(config is NullFlyingObjectConfig);
+        }
+
+        /// <summary>
+        /// Fires each callback once as if the flight had ended: the loaded view given, progress
+        /// for the last item (none when there are no items), then completion.
+        /// </summary>
+        public static void CallAllCallbacks(this IFlyingObjectConfig config, GameObject view)
+        {
+            if (config.viewLoadedCallback != null)
+            {
+                config.viewLoadedCallback(view);
+            }
+            if (config.progressCallback != null && config.count > 0)
+            {
+                config.progressCallback(config.count - 1);
+            }
+            if (config.completionCallback != null)
+            {
+                config.completionCallback();
+            }
+        }
+    }
 }

@@ -45,6 +45,14 @@ namespace Belsavel
         set { _orderMessage = value; }
       }
 
+      public void Initialize(global::Belsavel.Game.AppOrderMessage orderMessage, ulong cellId, bool isFirstTimeUserOrder)
+      {
+        _orderMessage = orderMessage;
+        _orderHash = orderMessage.baseOrder.hash;
+        _cellId = cellId;
+        _isFirstTimeUserOrder = isFirstTimeUserOrder;
+      }
+
     }
 
   }

@@ -29,6 +29,13 @@ namespace Belsavel
         set { _clientFavorCost = value; }
       }
 
+      public void Initialize(string orderHash, long time, int clientFavorCost)
+      {
+        _orderHash = orderHash;
+        _ChangeEventMessage.time = time;
+        _clientFavorCost = clientFavorCost;
+      }
+
     }
 
   }

@@ -29,6 +29,12 @@ namespace Belsavel
         set { _hash = value; }
       }
 
+      public void Initialize(global::System.Collections.Generic.Dictionary<int, int> lootDropIds, string hash)
+      {
+        _lootDropIds = new global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage(lootDropIds);
+        _hash = hash;
+      }
+
     }
 
   }

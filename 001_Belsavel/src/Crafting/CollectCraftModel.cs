@@ -37,5 +37,28 @@ namespace Belsavel.Crafting
         {
             return true;
         }
+
+        /// <summary>
+        /// Moves the product the harvest left on the cell into storage and clears the cell for the
+        /// next craft. When storage refuses the product it stays on the cell and nothing changes.
+        /// </summary>
+        public virtual bool CollectCraft()
+        {
+            if (!CanCollectCraft())
+            {
+                return false;
+            }
+
+            if (!BoardStorageManager.Instance.StoreBoardItem(_cellMessage.BaseCell.secondaryItemId, 1))
+            {
+                return false;
+            }
+
+            OnCellCollected(CellId, _cellMessage.BaseCell.craftId);
+
+            _cellMessage.BaseCell.secondaryItemId = 0;
+            _cellMessage.BaseCell.SetIsFertilized(false);
+            return true;
+        }
 	}
 }

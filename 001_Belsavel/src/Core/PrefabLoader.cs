@@ -174,9 +174,10 @@ namespace Belsavel.Core
 
         /// <summary>
         /// The object goes back to the pool when the pool accepts it and is destroyed otherwise; a
-        /// null object is never passed to Destroy.
+        /// null object is never passed to Destroy. Without a limit one copy is kept, as a loader
+        /// keeps by default.
         /// </summary>
-        public static void DestroyObject(GameObject obj, string poolKey, int poolLimit, string objectPoolKey = "")
+        public static void DestroyObject(GameObject obj, string poolKey, int poolLimit = 1, string objectPoolKey = "")
         {
             bool success = false;
             if (ObjectPoolFactory.GetObjectPool(objectPoolKey) != null)

@@ -32,12 +32,5 @@ namespace Belsavel.Game {
             data.Detail4 = detail4;
             data.Send();
         }
-
-        /// <summary>
-        /// An item step with an amount, such as a sale: the amount is logged as text.
-        /// </summary>
-        public static void LogCore(string channel, string action, string viewName, string itemId, int amount, string detail) {
-            LogCore(channel, action, viewName, itemId, amount.ToString(), detail);
-        }
     }
 }

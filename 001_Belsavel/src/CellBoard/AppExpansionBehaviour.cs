@@ -127,7 +127,7 @@ namespace Belsavel.CellBoard
                 var item = ItemFactory.LoadById<IAppItem>(itemId);
                 if (item.IsPOI)
                 {
-                    POILockedViewController.Present(new POILockedViewController(item.ItemId));
+                    POILockedViewController.Present(new POILockedViewController(item.ItemId), ViewPresentation.Immediate);
                     Singleton<Audio.AudioController>.Instance.PlaySFXForAction("buttonTap");
                 }
                 else

@@ -228,7 +228,7 @@ namespace Belsavel.Expansion
 
         public void OnInfoTapped()
         {
-            PartsInfoViewController.Present(new PartsInfoViewController());
+            PartsInfoViewController.Present(new PartsInfoViewController(), ViewPresentation.Immediate);
         }
 
         public void OnCityHallUpgradeTapped()

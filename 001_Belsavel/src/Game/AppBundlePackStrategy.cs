@@ -32,7 +32,7 @@ namespace Belsavel.Game {
 			// A touch opens a tooltip when none is showing. Otherwise it dismisses the current
 			// one, even when a different item was touched.
 			if (_tooltipViewController == null || !_tooltipViewController.IsShowing()) {
-				_tooltipViewController = new ItemInfoTooltipViewController(sourceButtonTransform, sourceButtonTransform, bundlePackItem.ItemId);
+				_tooltipViewController = new ItemInfoTooltipViewController(sourceButtonTransform, sourceButtonTransform, bundlePackItem.ItemId, null);
 				ItemInfoTooltipViewController.Present(_tooltipViewController);
 			} else {
 				if (_tooltipViewController != null) {

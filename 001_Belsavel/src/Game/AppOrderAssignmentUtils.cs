@@ -339,7 +339,7 @@ namespace Belsavel.Game {
             int industryId = order.IndustrySubCategory;
 
             if (GameContextModel<AppOrderManagerVariablesMessage, AppOrderManagerVariables>.Instance.AppOrderManagerVariablesMessage.nonFactoryLockedCraftAssignments == null) {
-                GameContextModel<AppOrderManagerVariablesMessage, AppOrderManagerVariables>.Instance.AppOrderManagerVariablesMessage.nonFactoryLockedCraftAssignments = new IntToIntDictionaryMessage();
+                GameContextModel<AppOrderManagerVariablesMessage, AppOrderManagerVariables>.Instance.AppOrderManagerVariablesMessage.nonFactoryLockedCraftAssignments = new Core.Protobuf.IntToIntDictionaryMessage();
             }
             int ordersAmountSinceLastAssignment = 0;
             GameContextModel<AppOrderManagerVariablesMessage, AppOrderManagerVariables>.Instance.AppOrderManagerVariablesMessage.nonFactoryLockedCraftAssignments.data.TryGetValue(industryId, out ordersAmountSinceLastAssignment);

@@ -564,13 +564,13 @@ namespace Belsavel.Game
 		}
 
 		/// <summary>
-		/// forceStoreItems puts the award into board storage, which CanAwardItems checks
-		/// beforehand.
+		/// The award goes into board storage with no capacity check; CanAwardItems checks
+		/// beforehand that it can be stored.
 		/// </summary>
 		private void AwardItems(int itemId, int quantity)
 		{
 			// Now store or give the difference based on the board storage capacity
-			ItemReward itemReward = new ItemReward(itemId, quantity, forceStoreItems: true, considerTotemReward: false);
+			ItemReward itemReward = new ItemReward(itemId, quantity, applyItemReward: true, checkStorageCapacity: false);
 			itemReward.Apply();
 		}
 

@@ -560,7 +560,7 @@ public class AppTimedOrderSetBehaviour : MonoBehaviour,
             return;
         }
         
-        PrefabLoader.InstantiateOnObject(CellPivot, kCelebrationAnimationPrefab);
+        PrefabLoader.InstantiateOnObject(CellPivot, kCelebrationAnimationPrefab, null);
 
         Animator[] animators = GetComponentsInChildren<Animator>();
 

@@ -40,7 +40,7 @@ namespace Belsavel.Game
         /// </summary>
         public void Present()
         {
-            _presentViewRequest = new PresentViewRequest(ShowView);
+            _presentViewRequest = new PresentViewRequest(ShowView, ViewPresentation.Immediate);
             _presentViewRequest.Push();
         }
 

@@ -110,7 +110,7 @@ namespace Belsavel.Game
                 // quantity 3 warns, space 4 does not.
                 if (CellBoard.BoardStorageManager.Instance.GetAvailableSpaceForItem(craft.ProductItemId) <= craft.ProductItemQuantity)
                 {
-                    StorageFullViewController.Present(new StorageFullViewController(null, craft.ProductItemId));
+                    StorageFullViewController.Present(new StorageFullViewController(null, craft.ProductItemId), ViewPresentation.Immediate);
                 }
             }
         }

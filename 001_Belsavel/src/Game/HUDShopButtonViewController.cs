@@ -270,7 +270,7 @@ namespace Belsavel.Game {
 
         public void OnItemPressed(int index) {
             ShopViewController.Instance.Setup(index);
-            ShopViewController.Instance.Present();
+            ShopViewController.Instance.Present(ViewPresentation.Immediate);
         }
 
         public void OnShopButtonPressed() {

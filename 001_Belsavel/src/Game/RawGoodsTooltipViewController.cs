@@ -48,9 +48,9 @@ namespace Belsavel.Game
                 if (null == _direction)
                     tooltip.Offset = _tooltipView.Offset;
 
-                // A persistent tooltip skips the timed hide; neither kind hides when the tooltip
-                // itself is touched.
-                tooltip.SetHideFlags(hideOnTooltipTouch: false, persistent: _persistent, hideOnTimer: !_persistent);
+                // A persistent tooltip is not hidden by a touch outside it; neither kind hides when
+                // the tooltip itself is touched.
+                tooltip.SetHideFlags(hideOnDrag: false, hideOnTouchDown: false, hideOnTouchUp: false, hideOnTouchOutside: !_persistent);
                 tooltip.ShowOnView(_parentTransform, _direction);
             });
         }

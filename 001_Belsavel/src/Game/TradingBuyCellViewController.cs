@@ -150,7 +150,7 @@ namespace Belsavel.Game
                 // and coins sees the storage prompt first.
                 if(BoardStorageManager.Instance.GetAvailableSpaceForItem(_tradingPostSaleItem.SaleItem.ItemId) < _tradingPostSaleItem.SaleItem.ItemQuantity)
                 {
-                    StorageFullViewController.Present(new StorageFullViewController(null, _tradingPostSaleItem.SaleItem.ItemId));
+                    StorageFullViewController.Present(new StorageFullViewController(null, _tradingPostSaleItem.SaleItem.ItemId), ViewPresentation.Immediate);
                 }
                 else if(!LegacyCurrencyManagerFactory.GetCurrencyManager().CheckIfUserCanAfford(_tradingPostSaleItem.SaleItem.Price, CurrencyType.Coins))
                 {

@@ -64,7 +64,7 @@ namespace Belsavel.Core.GameContext
 			{
 				MessageViewController messageViewController = new MessageViewController("Sync Error!", response.ErrorMessage.message);
 					
-				MessageViewController.Present(messageViewController);
+				MessageViewController.Present(messageViewController, ViewPresentation.Immediate);
 			}
 		}
 

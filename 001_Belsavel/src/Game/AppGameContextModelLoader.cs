@@ -180,6 +180,7 @@ namespace Belsavel.Game
 
             GameContextModel<AppTimedOrderSetMessage, AppTimedOrderset>.Instance.InitGameContextModel(gameContextController, "TimedOrderList", CacheDataType.User);
             GameContextModel<BundlePacksInfoMessage, BundlePacksInfo>.Instance.InitGameContextModel(gameContextController, "BundlePacksInfo", CacheDataType.System, true);
+            StoreProductManager.Instance.InitGameContextModel(gameContextController, "StoreProductList", CacheDataType.System, true);
 
             GameContextModel<InstalledBinaryListMessage, InstalledBinaryList>.Instance.InitGameContextModel(gameContextController, "InstalledBinaryList", CacheDataType.System, true);
 

@@ -1,8 +1,117 @@
 // Stands in for Prime31's Google Play billing plugin (GoogleIAB, global namespace). No store is
-// reached: nothing is ever bought here, so nothing is ever consumed.
+// reached and nothing is paid: the store lists no product and holds no purchase, and a purchase
+// fails, unless a test has listed a product with AddSkuInfo or paid for the next purchase of one
+// with SetPurchase. A purchase made is held until it is consumed.
+using System;
+using System.Collections.Generic;
+
 public static class GoogleIAB
 {
+    const string kNoPayment = "No payment can be made here";
+
+    static readonly List<GoogleSkuInfo> _skuInfos = new List<GoogleSkuInfo>();
+    static readonly List<GooglePurchase> _purchases = new List<GooglePurchase>();
+    static readonly List<GooglePurchase> _paidPurchases = new List<GooglePurchase>();
+
+    /// <summary>
+    /// For tests only: the store lists this product, with its price.
+    /// </summary>
+    public static void AddSkuInfo(GoogleSkuInfo skuInfo)
+    {
+        _skuInfos.Add(skuInfo);
+    }
+
+    /// <summary>
+    /// For tests only: the next purchase of this purchase's product is paid, and becomes this
+    /// purchase.
+    /// </summary>
+    public static void SetPurchase(GooglePurchase purchase)
+    {
+        _paidPurchases.Add(purchase);
+    }
+
+    /// <summary>
+    /// Answers with what the store lists of the products asked for.
+    /// </summary>
+    public static void querySkuDetails(string[] skus, Action<List<GoogleSkuInfo>> onSuccess)
+    {
+        var skuList = new List<string>(skus);
+        onSuccess(_skuInfos.FindAll(skuInfo => skuList.Contains(skuInfo.productId)));
+    }
+
+    /// <summary>
+    /// The purchases paid for and not yet consumed.
+    /// </summary>
+    public static List<GooglePurchase> getPurchases()
+    {
+        return new List<GooglePurchase>(_purchases);
+    }
+
+    public static void purchaseProduct(string sku, Action<GooglePurchase> onSuccess, Action<string> onFailure)
+    {
+        GooglePurchase purchase = _paidPurchases.Find(paidPurchase => paidPurchase.productId == sku);
+        if (purchase == null)
+        {
+            onFailure(kNoPayment);
+            return;
+        }
+        _paidPurchases.Remove(purchase);
+        _purchases.Add(purchase);
+        onSuccess(purchase);
+    }
+
+    /// <summary>
+    /// Consuming a product lets it be bought again; a product without a purchase is left alone.
+    /// </summary>
     public static void consumeProduct(string sku)
     {
+        GooglePurchase purchase = _purchases.Find(heldPurchase => heldPurchase.productId == sku);
+        if (purchase != null)
+        {
+            _purchases.Remove(purchase);
+        }
     }
+}
+
+/// <summary>
+/// A purchase as the store reports it: the purchase data as the store signed it, and the signature.
+/// </summary>
+public class GooglePurchase
+{
+    public GooglePurchase(string productId, string orderId, string originalJson, string signature)
+    {
+        this.productId = productId;
+        this.orderId = orderId;
+        this.originalJson = originalJson;
+        this.signature = signature;
+    }
+
+    public string productId { get; private set; }
+    public string orderId { get; private set; }
+    public string originalJson { get; private set; }
+    public string signature { get; private set; }
+}
+
+/// <summary>
+/// A product as the store lists it: price is the formatted text, priceAmountMicros the amount in
+/// millionths of the currency.
+/// </summary>
+public class GoogleSkuInfo
+{
+    public GoogleSkuInfo(string productId, string title, string description, string price, string priceCurrencyCode, long priceAmountMicros)
+    {
+        this.productId = productId;
+        this.title = title;
+        this.description = description;
+        this.price = price;
+        this.priceCurrencyCode = priceCurrencyCode;
+        this.priceAmountMicros = priceAmountMicros;
+    }
+
+    public string productId { get; private set; }
+    public string title { get; private set; }
+    public string description { get; private set; }
+    public string price { get; private set; }
+    public string priceCurrencyCode { get; private set; }
+    public long priceAmountMicros { get; private set; }
 }

@@ -1,5 +1,6 @@
 using Belsavel.CellBoard;
 using Belsavel.Core;
+using GameContext = Belsavel.Core.GameContext;
 using Belsavel.Game.Items;
 using Belsavel.Items;
 using Belsavel.Market;

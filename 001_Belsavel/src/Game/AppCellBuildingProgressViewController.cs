@@ -128,7 +128,7 @@ namespace Belsavel.Game
         {
             // The load is asynchronous; the request is kept so Dismiss can cancel it before the
             // view arrives.
-            _viewLoadRequest = ViewManager.MainViewManager.ReuseOrCreate<ReusableView>("BuildingProgressSlider", delegate(ReusableView reusableView)
+            _viewLoadRequest = ViewManagerRegistry.MainViewManager.ReuseOrCreate<ReusableView>("BuildingProgressSlider", delegate(ReusableView reusableView)
             {
                 _reusableSliderView = reusableView;
                 Refresh();

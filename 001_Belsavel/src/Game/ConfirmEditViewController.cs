@@ -27,7 +27,7 @@ namespace Belsavel.Game
             // the dialog later.
             Snapshotter.MainCanvasSnapshotter.PauseAndDisplay();
 
-            ViewManager.MainViewManager.Create<Dialog>("ConfirmExitEditModeDialog", delegate(Dialog dialog)
+            ViewManagerRegistry.MainViewManager.Create<Dialog>("ConfirmExitEditModeDialog", delegate(Dialog dialog)
                 {
                     // Hide HUD
                     Singleton<HUDStack>.Instance.Push(HUDStack.State.Hidden);

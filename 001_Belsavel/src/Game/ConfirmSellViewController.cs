@@ -33,7 +33,7 @@ namespace Belsavel.Game
         {
             Snapshotter.MainCanvasSnapshotter.PauseAndDisplay();
 
-            ViewManager.MainViewManager.Create<Dialog>("ConfirmSellDialog", delegate(Dialog dialog)
+            ViewManagerRegistry.MainViewManager.Create<Dialog>("ConfirmSellDialog", delegate(Dialog dialog)
                 {
                     // Hide HUD
                     Singleton<HUDStack>.Instance.Push(HUDStack.State.Hidden);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Belsavel.Actions;
 using Belsavel.CellBoard;
 using Belsavel.Core;
+using GameContext = Belsavel.Core.GameContext;
 using Belsavel.Game.Items;
 using Belsavel.GameModes;
 using Belsavel.Items;

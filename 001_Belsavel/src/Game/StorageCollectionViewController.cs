@@ -89,7 +89,7 @@ namespace Belsavel.Game
         private bool ShouldShowWorldEventBadge(int itemId)
         {
             var appWorldEventManager = AppWorldEventManagerFactory.GetAppWorldEventManager();
-            return appWorldEventManager.IsRequiredForWorldEventLoot(GameContext.Instance.CraftingFeatureKey, itemId, true);
+            return appWorldEventManager.IsRequiredForWorldEventLoot(GameContextModel<AppConstantsMessage, AppConstants>.Instance.CraftingFeatureKey, itemId, true);
         }
 
         /// <summary>

@@ -20,4 +20,11 @@ namespace Belsavel.GameModes
         /// </summary>
         bool IsSubscribed { get; set; }
 	}
+
+    /// <summary>
+    /// A listener for the game mode T; the mode's AddListener takes only listeners of its own kind.
+    /// </summary>
+    public interface IGameModeListener<T> : IGameModeListener where T : GameMode
+    {
+    }
 }

@@ -65,22 +65,22 @@ namespace Belsavel.LimitedTimeEvents
 		{
 			// Each seen state is tested as its own bit, so several dialogs can be marked seen at
 			// once.
-			return (_eventDialogSeenFlag & (int) LimitedTimeEventDialogSeenState.IntroDialogSeen) > 0;
+			return (_eventDialogSeenFlag & (int) LimitedTimeEventDialogSeenState.DialogSeenStateIntro) > 0;
 		}
 		
 		public bool HasSeenCompleteDialog()
 		{
-			return (_eventDialogSeenFlag & (int) LimitedTimeEventDialogSeenState.CompleteLimitedTimeEventDialogSeen) > 0;
+			return (_eventDialogSeenFlag & (int) LimitedTimeEventDialogSeenState.DialogSeenStateComplete) > 0;
 		}
 		
 		public bool HasSeenAlmostExpiredDialog()
 		{
-			return (_eventDialogSeenFlag & (int) LimitedTimeEventDialogSeenState.AlmostExpiredDialogSeen) > 0;
+			return (_eventDialogSeenFlag & (int) LimitedTimeEventDialogSeenState.DialogSeenStateAlmostExpired) > 0;
 		}
 		
 		public bool HasSeenExpiredDialog()
 		{
-			return (_eventDialogSeenFlag & (int) LimitedTimeEventDialogSeenState.ExpiredDialogSeen) > 0;
+			return (_eventDialogSeenFlag & (int) LimitedTimeEventDialogSeenState.DialogSeenStateExpired) > 0;
 		}
 		
 		/// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Belsavel.Core;
+using GameContext = Belsavel.Core.GameContext;
 using Belsavel.Loot;
 
 namespace Belsavel.Loot

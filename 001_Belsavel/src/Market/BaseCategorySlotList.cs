@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using Belsavel.Core;
 using Belsavel.Core.GameContext;
 
 namespace Belsavel.Market

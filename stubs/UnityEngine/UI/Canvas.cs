@@ -36,6 +36,7 @@ namespace UnityEngine
 		public float alpha = 1f;
 		public bool interactable = true;
 		public bool blocksRaycasts = true;
+		public bool ignoreParentGroups;
 	}
 
 	public static class RectTransformUtility

@@ -116,7 +116,7 @@ namespace Belsavel.Game.Trade
 
             //send to game glomed event
             ISaleItem addedSaleItem = UserSideShop.Instance.SaleItemList.SaleItemForSlotIndex( slotIndex );
-            CoreLoopTrackUtils.LogCore( "GameActions", "Sell", "Marketplace", addedSaleItem.ItemId.ToString(), (int)addedSaleItem.QuantityToPrice(), addedSaleItem.SlotIndex.ToString() );
+            CoreLoopTrackUtils.LogCore( "GameActions", "Sell", "Marketplace", addedSaleItem.ItemId.ToString(), addedSaleItem.QuantityToPrice(), addedSaleItem.SlotIndex.ToString() );
 
             return true;
         }
@@ -359,7 +359,7 @@ namespace Belsavel.Game.Trade
             ChangeEventController.Instance.AddChangeEvent( adSpend );
 
             //send to game glomed event
-            CoreLoopTrackUtils.LogCore( "GameActions", "Promote", "Marketplace", saleItem.ItemId.ToString(), (int)saleItem.QuantityToPrice(), saleItem.SlotIndex.ToString() );
+            CoreLoopTrackUtils.LogCore( "GameActions", "Promote", "Marketplace", saleItem.ItemId.ToString(), saleItem.QuantityToPrice(), saleItem.SlotIndex.ToString() );
 
             return true;
         }

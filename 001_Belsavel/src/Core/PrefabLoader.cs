@@ -176,7 +176,7 @@ namespace Belsavel.Core
         /// The object goes back to the pool when the pool accepts it and is destroyed otherwise; a
         /// null object is never passed to Destroy.
         /// </summary>
-        public static void DestroyObject(GameObject obj, string poolKey, int poolLimit, string objectPoolKey = "")
+        public static void DestroyObject(GameObject obj, string poolKey, int poolLimit = 1, string objectPoolKey = "")
         {
             bool success = false;
             if (ObjectPoolFactory.GetObjectPool(objectPoolKey) != null)

@@ -1,8 +1,8 @@
 namespace Belsavel.Core
 {
     /// <summary>
-    /// A bool that goes back to its initial value whenever a new scene loads, so flags tied to
-    /// the objects of the old scene do not outlive them.
+    /// A bool that goes back to its initial value whenever a new scene loads, so a switch set for
+    /// the objects of the old scene does not outlive them.
     /// </summary>
     public class SceneChangeResettableBool : ISceneChangeResettable
     {

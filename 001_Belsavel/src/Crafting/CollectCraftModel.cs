@@ -37,5 +37,21 @@ namespace Belsavel.Crafting
         {
             return true;
         }
+
+        /// <summary>
+        /// Moves the product the harvest left on the cell into storage. Nothing is collected when
+        /// the cell holds no product or storage refuses it.
+        /// </summary>
+        public virtual bool CollectCraft()
+        {
+            int productItemId = _cellMessage.BaseCell.secondaryItemId;
+            if (!CanCollectCraft() || productItemId <= 0 || !BoardStorageManager.Instance.StoreBoardItem(productItemId))
+            {
+                return false;
+            }
+
+            _cellMessage.BaseCell.secondaryItemId = 0;
+            return true;
+        }
 	}
 }

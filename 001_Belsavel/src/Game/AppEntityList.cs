@@ -15,7 +15,7 @@ namespace Belsavel.Game
         public List<AppEntityMessage> GetEntitiesWithQueue(int globalCraftQueueId)
         {
             List<AppEntityMessage> result = new List<AppEntityMessage>();
-            IEnumerator<KeyValuePair<int, object>> enumerator = data.GetEnumerator();
+            IEnumerator<KeyValuePair<int, object>> enumerator = Data.data.GetEnumerator();
             while (enumerator.MoveNext())
             {
                 KeyValuePair<int, object> current = enumerator.Current;

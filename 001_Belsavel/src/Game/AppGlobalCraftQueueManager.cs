@@ -10,8 +10,6 @@ using Belsavel.GlobalCraftQueue;
 
 namespace Belsavel.Game
 {
-    using DisplayValues = AppDisplayValueManager.DisplayValues;
-
     /// <summary>
     /// Adds unlock rules, storage accounting and local notifications on top of the base global
     /// craft queue manager.

@@ -1,5 +1,6 @@
 using Belsavel.CellBoard;
 using Belsavel.Core;
+using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.GlobalCraftQueue;

@@ -570,7 +570,7 @@ namespace Belsavel.Game
 		private void AwardItems(int itemId, int quantity)
 		{
 			// Now store or give the difference based on the board storage capacity
-			ItemReward itemReward = new ItemReward(itemId, quantity, forceStoreItems: true, considerTotemReward: false);
+			ItemReward itemReward = new ItemReward(itemId, quantity, checkStorageCapacity: false);
 			itemReward.Apply();
 		}
 

@@ -53,7 +53,7 @@ namespace Belsavel.Game
             List<IReward> rewardList = CreateRewardList(rewardDescriptors);
             if(rewardList.Count > 0)
             {
-                if(rewardType == BusinessMasteryRewardType.CRATE)
+                if(rewardType == BusinessMasteryRewardType.MYSTERY_CRATE)
                 {
                     _rewardCrates.Add(rewardList);
                 }

@@ -315,7 +315,7 @@ namespace Belsavel.Game
                     }
                     else
                     {
-                        cell = GameContextModel<BoardMessage, SharedBoard>.Instance.GetCellsWithItemCategory((int)AppItem.Category.TRAIN_STATION, (int)AppItem.SubCategory.NO_SUBCATEGORY).GetFirst();
+                        cell = GameContextModel<BoardMessage, SharedBoard>.Instance.GetCellsWithItemCategory((int)AppItem.ItemCategory.BaseGoodsProducer, 0).GetFirst();
                     }
 
                     var cellTransform = Cell.GetCellWithCellId(cell.BaseCell.cellId);
@@ -368,7 +368,7 @@ namespace Belsavel.Game
                 {
                     // Any other unlock is highlighted in the market, and the shop is refreshed
                     // first.
-                    GameActionHighlightItemInMarket highlightItemInMarket = new GameActionHighlightItemInMarket(appItem.ItemId, refreshShop:true);
+                    GameActionHighlightItemInMarket highlightItemInMarket = new GameActionHighlightItemInMarket(appItem.ItemId);
                     highlightItemInMarket.Execute();
                 }
             }

@@ -139,7 +139,7 @@ namespace Belsavel.Game
 
             Dismiss();
 
-            AppCategoryId categoryId = new AppCategoryId((int)AppItem.Category.CIVILIAN, (int)AppItem.SubCategory.CIVILIAN_HOUSING);
+            AppCategoryId categoryId = new AppCategoryId((int)AppItem.ItemCategory.House, 0);
             AppCategorySlotDisplayIndex displayIndex = categoryId.GetDisplayIndex();
 
             GameActionHighlightCategoryInMarket actionHighlight = new GameActionHighlightCategoryInMarket(displayIndex);

@@ -76,7 +76,7 @@ namespace Belsavel.Game
 			// population.
 			if(_item.IsBusiness)
 			{
-				return GameContextModel<AppConstantsMessage, global::AppConstants>.Instance.OrderAmountForMasteryStarSchedule.Count;
+				return GameContextModel<AppConstantsMessage, AppConstants>.Instance.OrderAmountForMasteryStarSchedule.Count;
 			}
 			
 			if(_item.Population > 0)

@@ -22,7 +22,7 @@ namespace Belsavel.Game
         private bool _shouldMoveBack = false;
         private void Awake()
         {
-            HUDStack.Instance.RegisterListener(OnStackChanged);
+            HUDStack.Instance.RegisterListener<HUDStack.State>(OnStackChanged);
             _viewReparentStackBehaviour = gameObject.GetOrAddComponent<ViewReparentStackBehaviour>();
             // Callbacks are registered for every HUD state so that any transition can apply a
             // pending reparent.
@@ -40,7 +40,7 @@ namespace Belsavel.Game
             // unregistering.
             if (HUDStack.IsInstantiated())
             {
-                HUDStack.Instance.UnregsiterListener(OnStackChanged);
+                HUDStack.Instance.UnregsiterListener<HUDStack.State>(OnStackChanged);
             }
 
             for(int i = 0; i < HUDStack.State.AllStates.Count; i++)

@@ -285,12 +285,12 @@ namespace Belsavel.Game
             {
                 _parentViewController.Dismiss();
                 GameActionGoToBestRawGoodsSlot action = new GameActionGoToBestRawGoodsSlot(
-                    GameActionGoToBestRawGoodsSlot.SelectionPreference.Idle, allowPremiumCraft:true, allowFtueOverride:false);
+                    GameActionGoToBestRawGoodsSlot.SelectionPreference.Idle, shouldOpenActive:true, shouldSelectImmediately:false);
                 action.Execute();
             }
             else
             {
-                GameActionGoToCraftEntityForProduct action = new GameActionGoToCraftEntityForProduct(OrderRequiredItem.ItemId, navigate: true);
+                GameActionGoToCraftEntityForProduct action = new GameActionGoToCraftEntityForProduct(OrderRequiredItem.ItemId, showUI: true);
                 action.Execute();
             }
 
@@ -311,7 +311,7 @@ namespace Belsavel.Game
             {
                 _parentViewController.Dismiss();
                 GameActionGoToBestRawGoodsSlot action = new GameActionGoToBestRawGoodsSlot(
-                    GameActionGoToBestRawGoodsSlot.SelectionPreference.Active, allowPremiumCraft:true, allowFtueOverride:false);
+                    GameActionGoToBestRawGoodsSlot.SelectionPreference.Active, shouldOpenActive:true, shouldSelectImmediately:false);
                 action.Execute();
             }
             else
@@ -319,9 +319,9 @@ namespace Belsavel.Game
                 AppCraftMessage craft = GameContextModel<CraftDictionaryMessage, AppCraftList>.Instance.LoadById(_craftStateMessage.craftId);
 
                 _parentViewController.Dismiss();
-                // The product comes from the queued craft itself, and navigate is false here,
+                // The product comes from the queued craft itself, and showUI is false here,
                 // unlike GetMore.
-                GameActionGoToCraftEntityForProduct action = new GameActionGoToCraftEntityForProduct(craft.ProductItemId, navigate: false);
+                GameActionGoToCraftEntityForProduct action = new GameActionGoToCraftEntityForProduct(craft.ProductItemId, showUI: false);
                 action.Execute();
             }
 

@@ -58,7 +58,7 @@ namespace Belsavel.Game
             _poiItem = ItemFactory.LoadById<IAppItem>(poiItemLevelOneId);
         }
 
-        public static void Present(POILockedViewController controller, ViewPresentation type)
+        public static void Present(POILockedViewController controller, ViewPresentation type = ViewPresentation.Immediate)
         {
             // The ShowView delegate is the key this controller later uses to take itself off the
             // presentation stack.

@@ -13,7 +13,7 @@ namespace Belsavel.Game
 		/// <summary>
 		/// Showing is queued through the presentation manager instead of happening right away.
 		/// </summary>
-		public static void Present(PartsInfoViewController controller, ViewPresentation type)
+		public static void Present(PartsInfoViewController controller, ViewPresentation type = ViewPresentation.Immediate)
 		{
 			Singleton<ViewPresentationManager>.Instance.Push(controller.ShowView, type);
 		}

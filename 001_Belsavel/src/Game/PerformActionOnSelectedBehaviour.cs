@@ -4,28 +4,33 @@ using Belsavel.InputHandling;
 
 namespace Belsavel.Game
 {
-	/// <summary>
-	/// Runs its action each time this object is selected. The owner sets the action and may swap
-	/// it later; with none set a selection does nothing.
-	/// </summary>
-	public class PerformActionOnSelectedBehaviour : MonoBehaviour, ISelectionSubscriber
-	{
-		public IGameAction Action { get; set; }
+    /// <summary>
+    /// Runs its action each time the selection manager selects this object, and stops it when the
+    /// object is deselected. With no action set nothing happens.
+    /// </summary>
+    public class PerformActionOnSelectedBehaviour : MonoBehaviour, ISelectionSubscriber
+    {
+        public IGameAction Action { get; set; }
 
-		public void OnManagedSelection()
-		{
-			if (Action != null)
-			{
-				Action.Execute();
-			}
-		}
+        public void OnManagedSelection()
+        {
+            if (Action != null)
+            {
+                Action.Execute();
+            }
+        }
 
-		public void OnManagedDeselection()
-		{}
+        public void OnManagedDeselection()
+        {
+            if (Action != null)
+            {
+                Action.Stop();
+            }
+        }
 
-		public bool IsActive()
-		{
-			return gameObject.activeSelf;
-		}
-	}
+        public bool IsActive()
+        {
+            return isActiveAndEnabled;
+        }
+    }
 }

@@ -3,17 +3,17 @@ using UnityEngine;
 
 namespace Belsavel.Game
 {
-	/// <summary>
-	/// Sits on the dialog that shows an earned permit; when the dialog reaches the permit it tells
-	/// the listeners, which start the permit tutorial.
-	/// </summary>
-	public class PermitTutorialTrigger : MonoBehaviour
-	{
-		public static event Action PermitEarnedDialogShown = delegate { };
+    /// <summary>
+    /// Sits on the dialog that shows a permit earned: triggering it tells the listeners that the
+    /// dialog is up, and the tutorial initiator plays the permit tutorial.
+    /// </summary>
+    public class PermitTutorialTrigger : MonoBehaviour
+    {
+        public static event Action PermitEarnedDialogShown = delegate { };
 
-		public void TriggerTutorial(GameObject dialog)
-		{
-			PermitEarnedDialogShown();
-		}
-	}
+        public void TriggerTutorial(GameObject permitDialog)
+        {
+            PermitEarnedDialogShown();
+        }
+    }
 }

@@ -106,7 +106,7 @@ namespace Belsavel.Game
                         }
                         else
                         {
-                                ConstructablePart part = new ConstructablePart(StageEntity.RepeatableItemId);
+                                ConstructablePart part = new ConstructablePart(StageEntity.RepeatableItemId, 1);
                                 _tooltipViewController = new PartItemTooltipViewController(rectTransform,
                                                                                            rectTransform,
                                                                                            part,

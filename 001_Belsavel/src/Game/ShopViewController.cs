@@ -413,7 +413,7 @@ public class ShopViewController : IShopSubCategoryCollectionViewControllerDelega
         }
     }
 
-    public void Present(ViewPresentation type)
+    public void Present(ViewPresentation type = ViewPresentation.Immediate)
     {
         // Ignored while a view is already shown. IsPresenting stays true until OnViewDismiss.
         if(_shopView == null)

@@ -38,7 +38,7 @@ namespace Belsavel.Game
             }
         }
 
-        public static void Present(StorageFullViewController controller, ViewPresentation type)
+        public static void Present(StorageFullViewController controller, ViewPresentation type = ViewPresentation.Immediate)
         {
             // The notice is presented as a replace-on-present action, with Dismiss passed in as
             // the way to remove it.

@@ -87,7 +87,7 @@ namespace Belsavel.Game {
             Dismiss();
             
             // Focus on LANDMARKS category.
-            AppCategoryId categoryId = new AppCategoryId(15, AppCategoryId.SubcategoryType.NONE);
+            AppCategoryId categoryId = new AppCategoryId(15, -1);
             GameActionHighlightCategoryInMarket highlightFeatureAction = new GameActionHighlightCategoryInMarket(categoryId);
             highlightFeatureAction.Execute();
         }

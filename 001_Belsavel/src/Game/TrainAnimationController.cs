@@ -69,7 +69,7 @@ namespace Belsavel.Game {
         }
 
         private void ReturnToPool() {
-            var didAdd = ObjectPoolFactory.GetObjectPool().AddObject(gameObject, kTrainPrefabName);
+            var didAdd = ObjectPoolFactory.GetObjectPool().AddObject(gameObject, kTrainPrefabName, PrefabPooler.kObjectPoolLimit);
             if (!didAdd) {
                 Destroy(gameObject);
             }

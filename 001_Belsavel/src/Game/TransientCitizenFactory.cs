@@ -64,7 +64,7 @@ namespace Belsavel.Game
             entity.Despawn();
 
             // store underlying gameObject in object pool instead of destroying it
-            ObjectPool op = ObjectPoolFactory.GetObjectPool("nondis");
+            IObjectPool op = ObjectPoolFactory.GetObjectPool("nondis");
             op.AddObject(entity.gameObject, _npcPrefabName, OBJECT_POOL_LIMIT);
         }
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Belsavel.Core;
-using GameContext = Belsavel.Core.GameContext;
 using Belsavel.Loot;
+using GameContext = Belsavel.Core.GameContext;
 
 namespace Belsavel.Loot
 {

@@ -248,7 +248,7 @@ namespace Belsavel.OrderBoard
                 var numToStock = Math.Max(0, itemReq.quantity - BoardStorageManager.Instance.GetNumberInStorage(itemReq.itemId));
                 if(numToStock > 0)
                 {
-                    BoardStorageManager.Instance.StoreBoardItem(itemReq.itemId, numToStock, doResetTimer:false, doPostServerEvent:true);
+                    BoardStorageManager.Instance.StoreBoardItem(itemReq.itemId, numToStock, checkStorageCapacity:false, sendEvent:true);
                 }
             }
 

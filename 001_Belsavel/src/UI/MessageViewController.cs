@@ -188,7 +188,7 @@ namespace Belsavel.UI
 			_postDismiss = (postDismissCallback != null) ? postDismissCallback : () => { };
 		}
 
-		public static void Present(MessageViewController controller, ViewPresentation type)
+		public static void Present(MessageViewController controller, ViewPresentation type = ViewPresentation.Immediate)
 		{
 			// While a load is in progress, a second Present is ignored so one controller never
 			// creates two dialogs.

@@ -42,7 +42,7 @@ namespace Belsavel.UI
             _type = type;
         } 
 
-        public PresentViewRequest(Action showAction, ViewPresentation type)
+        public PresentViewRequest(Action showAction, ViewPresentation type = ViewPresentation.Immediate)
         {
             _showAction = new PresentViewAction(showAction);
             _type = type;

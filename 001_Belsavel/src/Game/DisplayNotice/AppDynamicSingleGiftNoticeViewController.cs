@@ -94,7 +94,7 @@ namespace Belsavel.Game.DisplayNotice
 
 				// Back press goes through Dismiss so the gift is still collected, unlike the
 				// default hide used by the other notices.
-				dialog.GetOrAddComponent<AndroidBackButtonCallbackBehaviour>().Callback = Dismiss;
+				dialog.GetOrAddComponent<AndroidBackButtonCallbackBehaviour>().Callback = new AndroidBackButtonCallback(Dismiss);
 				dialog.GetOrAddComponent<SnapshotRemovalBehavior>();
 				
 				dialog.SubscribeToViewEvents(this);

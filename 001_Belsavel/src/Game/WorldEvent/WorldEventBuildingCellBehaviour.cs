@@ -18,7 +18,7 @@ namespace Belsavel.Game.WorldEvent
             {
                 // Prewarms one coming-soon dialog only when no event is active, since that is when
                 // a tap shows it.
-                PrefabPooler.PoolPrefab(WorldEventComingSoonViewController.prefabName, 1, onInstantiatePrefab: null, poolSizeFlexibility: 5);
+                PrefabPooler.PoolPrefab(WorldEventComingSoonViewController.prefabName, 1, callback: null, objectPoolLimit: 5);
             }
         }
 

@@ -45,6 +45,14 @@ namespace Belsavel
         set { _orderMessage = value; }
       }
 
+      public void Initialize(global::Belsavel.Game.AppOrderMessage orderMessage, ulong cellId, bool isFirstTimeUserOrder)
+      {
+        _orderHash = orderMessage.baseOrder.hash;
+        _cellId = cellId;
+        _isFirstTimeUserOrder = isFirstTimeUserOrder;
+        _orderMessage = orderMessage;
+      }
+
     }
 
   }

@@ -21,6 +21,11 @@ namespace Belsavel
         set { _industrySubcategory = value; }
       }
 
+      public void Initialize(int industrySubcategory)
+      {
+        _industrySubcategory = industrySubcategory;
+      }
+
     }
 
   }

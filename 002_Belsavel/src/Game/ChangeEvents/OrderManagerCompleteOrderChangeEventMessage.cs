@@ -3,7 +3,7 @@ namespace Belsavel
   namespace Game.ChangeEvents
   {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"OrderManagerCompleteOrderChangeEventMessage")]
-    public partial class OrderManagerCompleteOrderChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.IChangeEvent
+    public partial class OrderManagerCompleteOrderChangeEventMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.Core.ChangeEvents.ICellChangeEvent
     {
       private global::Belsavel.Core.ChangeEvents.ChangeEventMessage _ChangeEventMessage = new global::Belsavel.Core.ChangeEvents.ChangeEventMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"ChangeEventMessage", DataFormat = global::ProtoBuf.DataFormat.Default)]
@@ -97,6 +97,23 @@ namespace Belsavel
           cellChangeEventMessage.cellId = _cellId;
           return cellChangeEventMessage;
         }
+      }
+
+      /// <summary>
+      /// A null next order, as after a discard with nothing to assign, leaves the next order's
+      /// hash and message unset.
+      /// </summary>
+      public void Initialize(string orderHash, global::Belsavel.Game.AppOrderMessage nextOrderMessage, bool shouldDiscard, ulong cellId, global::System.Collections.Generic.Dictionary<int, int> lootDropIds, bool isFirstTimeUserOrder, bool shouldBuyMissingItems, int missingItemsClientFavorCost)
+      {
+        _orderHash = orderHash;
+        _nextOrderHash = nextOrderMessage == null ? null : nextOrderMessage.baseOrder.hash;
+        _shouldDiscard = shouldDiscard;
+        _cellId = cellId;
+        _lootDropIds = new global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage(lootDropIds);
+        _isFirstTimeUserOrder = isFirstTimeUserOrder;
+        _shouldBuyMissingItems = shouldBuyMissingItems;
+        _missingItemsClientFavorCost = missingItemsClientFavorCost;
+        _nextOrderMessage = nextOrderMessage;
       }
 
     }

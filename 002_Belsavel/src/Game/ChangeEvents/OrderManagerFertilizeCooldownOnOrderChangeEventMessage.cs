@@ -29,6 +29,16 @@ namespace Belsavel
         set { _clientFavorCost = value; }
       }
 
+      /// <summary>
+      /// The time is the event's own, the moment the cooldown was cut short.
+      /// </summary>
+      public void Initialize(string orderHash, long time, int clientFavorCost)
+      {
+        _orderHash = orderHash;
+        _ChangeEventMessage.time = time;
+        _clientFavorCost = clientFavorCost;
+      }
+
     }
 
   }

@@ -24,7 +24,7 @@ namespace Belsavel.GameModes
     /// <summary>
     /// A listener for the game mode T; the mode's AddListener takes only listeners of its own kind.
     /// </summary>
-    public interface IGameModeListener<T> : IGameModeListener where T : GameMode
+    public interface IGameModeListener<T> : IGameModeListener
     {
     }
 }

@@ -50,11 +50,6 @@ namespace Belsavel
         return ExpansionState == UserExpansionState.COMPLETE;
       }
 
-      public bool IsMature()
-      {
-        return global::Belsavel.Core.TimeUtils.Now >= matureTime;
-      }
-
       public enum UserExpansionState
       {
         NOT_STARTED = 0,

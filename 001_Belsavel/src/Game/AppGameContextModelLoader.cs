@@ -89,8 +89,8 @@ namespace Belsavel.Game
             GameContextModel<NewsMessage, News>.Instance.InitGameContextModel(gameContextController, "News", CacheDataType.System, true);
 
             // Quests
-            GameContextModel<QuestDictionaryMessage, global::Belsavel.Quests.Quests>.Instance.InitGameContextModel(gameContextController, "Quests", CacheDataType.System);
             GameContextModel<SharedQuestProgressMapMessage, QuestProgressDictionary>.Instance.InitGameContextModel(gameContextController, "QuestProgress", CacheDataType.User);
+            GameContextModel<QuestDictionaryMessage, global::Belsavel.Quests.Quests>.Instance.InitGameContextModel(gameContextController, "Quests", CacheDataType.System);
             
             // Load Board Models
             GameContextModel<BoardMessage, SharedBoard>.Instance.InitGameContextModel(gameContextController, "Board", CacheDataType.User);

@@ -16,8 +16,8 @@ namespace Belsavel.Tests
     /// its models by the keys AppGameContextModelLoader registers them under:
     ///   GameData.Load(("UserInfo", GameData.User(1, 5)), ("Quests", quests));
     /// Load starts a fresh engine holding the boot scene's controllers, has the app's loader register its
-    /// models as AppInit and SharedInit do, and loads the reply as the bootstrap resource that
-    /// GameContextController.TryLoadFromCache falls back on. The models are then reached through their
+    /// models as AppInit and SharedInit do, and loads the reply as the bootstrap resource
+    /// (GameContextController.TryToBootstrap; the offline cache of earlier tests is not read). The models are then reached through their
     /// Instance; the change events the game queues through GameData.ChangeEvents.
     /// </summary>
     public static class GameData
@@ -54,10 +54,6 @@ namespace Belsavel.Tests
             GameContextModelLoaderFactory.GetGameContextModelLoader().CleanUpModels();
             EngineLoop.Reset();
             PlayerPrefs.DeleteAll();
-            foreach (string cacheFile in Directory.GetFiles(DeviceUtils.Instance.PersistentDataPath, "*.pb"))
-            {
-                File.Delete(cacheFile);
-            }
 
             // The boot scene's controllers, wired as the scene wires them before they wake.
             var root = new GameObject("LoginScene");
@@ -79,7 +75,7 @@ namespace Belsavel.Tests
             try
             {
                 File.WriteAllBytes(Path.Combine(EngineResources.Folder, kBootstrapResource), response.Serialize());
-                if (!gameContext.TryLoadFromCache(true))
+                if (!gameContext.TryToBootstrap())
                 {
                     throw new InvalidOperationException("The game did not load the game data");
                 }

@@ -14,6 +14,9 @@ using Belsavel.Game.WorldEvent;
 using Belsavel.Items;
 using Belsavel.Items.ChangeEvents;
 using Belsavel.Loot;
+using Belsavel.QuestActions;
+using Belsavel.Quests;
+using Belsavel.Tutorials;
 using Belsavel.UI;
 using Belsavel.UserStat;
 using Belsavel.WorldEvent;
@@ -95,12 +98,12 @@ namespace Belsavel.Tests
             return userWorldEvent;
         }
 
-        static void LoadWorldEvent(AppUserInfoMessage user, WorldEventMessage worldEvent, UserWorldEventMessage userWorldEvent)
+        static void LoadWorldEvent(AppUserInfoMessage user, WorldEventMessage worldEvent, UserWorldEventMessage userWorldEvent, params (string, ProtobufMessage)[] models)
         {
             var constants = new AppConstantsMessage();
             constants.homeFavorButtonMinLevel = 1;
-            GameData.Load(("UserInfo", user), ("AppConstants", constants), ("Items", Items(Item(kEventItemId, "Pumpkin"), Item(kPrizeItemId, "Scarecrow"))),
-                ("Board", Board()), ("ActiveWorldEvent", worldEvent), ("UserWorldEvent", userWorldEvent));
+            GameData.Load(new[] { ("UserInfo", (ProtobufMessage)user), ("AppConstants", constants), ("Items", Items(Item(kEventItemId, "Pumpkin"), Item(kPrizeItemId, "Scarecrow"))),
+                ("Board", Board()), ("ActiveWorldEvent", worldEvent), ("UserWorldEvent", userWorldEvent) }.Concat(models).ToArray());
             // The game scene's canvas, where the event dialog puts its views.
             new GameObject(ViewManagerRegistry.MainViewManagerName).AddComponent<ViewManager>();
         }
@@ -373,6 +376,229 @@ namespace Belsavel.Tests
             var grant = Assert.IsType<GrantScheduledItemChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
             Assert.Equal(2, grant.quantity);
             Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
+        }
+    
+        /// <summary>
+        /// A quest of the "Quests" model whose one task asks for a quantity of an item.
+        /// </summary>
+        static QuestMessage GainItemQuest(int questId, int quantity)
+        {
+            var criterion = new QuestCriterionMessage();
+            criterion.itemId = kEventItemId;
+            var task = new QuestTaskMessage();
+            task.questId = questId;
+            task.taskType = QuestTaskType.QuestTaskItemGain.GetIntValue();
+            task.value = quantity;
+            task.criteria = new[] { criterion };
+            var quest = new QuestMessage();
+            quest.questId = questId;
+            quest.tasks = new[] { task };
+            return quest;
+        }
+
+        static void LoadQuests(AppUserInfoMessage user, SharedQuestProgressMapMessage progress, params QuestMessage[] quests)
+        {
+            var questList = new QuestDictionaryMessage();
+            foreach (QuestMessage quest in quests)
+            {
+                questList.data[quest.questId] = quest;
+            }
+            var constants = new AppConstantsMessage();
+            constants.homeFavorButtonMinLevel = 1;
+            GameData.Load(("UserInfo", user), ("AppConstants", constants), ("Items", Items(Item(kEventItemId, "Pumpkin"))), ("Board", Board()),
+                ("QuestProgress", progress), ("Quests", questList));
+        }
+
+        [Fact]
+        public void TheQuestButtonOpensTheLogAtTheNewQuestAndClearsItsBadge()
+        {
+            LoadQuests(User(5), new SharedQuestProgressMapMessage(), GainItemQuest(7, 2));
+            PresentedViews presented = PresentedViews.Listen();
+            var hud = new HUDViewController();
+            // What the HUD's quest listener did when the quest started.
+            hud.QuestStatusIndicatorModel.OnQuestStarted(QuestManager.Instance.LoadQuestById(7));
+            Assert.Equal(QuestStatusIndicatorModel.QuestStatus.HasNew, hud.QuestStatus);
+
+            hud.OpenQuestDialog();
+
+            Assert.IsType<QuestViewController>(presented.Last);
+            Assert.Equal(QuestStatusIndicatorModel.QuestStatus.None, hud.QuestStatus);
+        }
+
+        [Fact]
+        public void TheQuestButtonWithNoQuestShowsAMessage()
+        {
+            LoadQuests(User(5), new SharedQuestProgressMapMessage());
+            PresentedViews presented = PresentedViews.Listen();
+
+            new HUDViewController().OpenQuestDialog();
+
+            Assert.IsType<MessageViewController>(presented.Last);
+        }
+
+        [Fact]
+        public void SkippingAQuestTaskPaysItsShareOfTheSkipCostAndCompletesIt()
+        {
+            QuestMessage quest = GainItemQuest(7, 4);
+            quest.tasks[0].skipCost = 10;
+            LoadQuests(GameData.User(1, 5), new SharedQuestProgressMapMessage(), quest);
+            UserInfo.Instance.Cash = 50;
+            EventManager.Broadcast(new GainItemEvent(kEventItemId, 1));
+            IQuestTask task = QuestManager.Instance.LoadQuestById(7).Tasks[0];
+
+            // 3 of 4 still missing: ceil(10 * 3 / 4) = 8 coins.
+            Assert.True(task.Skip());
+            EngineLoop.RunFrames(2, 0.1f);
+
+            var skip = GameData.ChangeEvents.ChangeEvents.OfType<SkipQuestTaskChangeEventMessage>().Single();
+            Assert.Equal((7, 0, 8), (skip.questId, skip.taskIndex, skip.skipCost));
+            Assert.Equal(42, UserInfo.Instance.Cash);
+            Assert.True(task.IsComplete());
+            Assert.True(QuestManager.Instance.IsQuestIdCompleted(7));
+        }
+
+        [Fact]
+        public void ATaskSkipThePlayerCannotPayOffersGems()
+        {
+            QuestMessage quest = GainItemQuest(7, 4);
+            quest.tasks[0].skipCost = 10;
+            LoadQuests(GameData.User(1, 5), new SharedQuestProgressMapMessage(), quest);
+            UserInfo.Instance.Cash = 9;
+            IQuest started = QuestManager.Instance.LoadQuestById(7);
+            PresentedViews presented = PresentedViews.Listen();
+
+            new QuestTaskItemViewController(new QuestViewController(started), null, started.Tasks[0]).Skip();
+
+            Assert.IsType<NotEnoughGemsViewController>(presented.Last);
+            Assert.Equal(9, UserInfo.Instance.Cash);
+            Assert.False(started.Tasks[0].IsComplete());
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents.OfType<SkipQuestTaskChangeEventMessage>());
+        }
+
+        [Fact]
+        public void AQuestTasksGoButtonPerformsItsAction()
+        {
+            QuestMessage quest = GainItemQuest(7, 4);
+            quest.tasks[0].action = "openWorldEventViewController";
+            var questList = new QuestDictionaryMessage();
+            questList.data[7] = quest;
+            LoadWorldEvent(User(5), WorldEvent(), UserWorldEvent(0), ("QuestProgress", new SharedQuestProgressMapMessage()), ("Quests", questList));
+            // A PreLoginInit object, as the boot scene initializes it.
+            QuestActionManager.Instance.InitializeBeforeLogin();
+            IQuest started = QuestManager.Instance.LoadQuestById(7);
+            PresentedViews presented = PresentedViews.Listen();
+
+            new QuestTaskItemViewController(new QuestViewController(started), null, started.Tasks[0]).PerformAction();
+
+            Assert.IsType<WorldEventViewController>(presented.Last);
+            Assert.False(QuestActionManager.Instance.IsValidAction("noSuchAction:1"));
+        }
+
+        [Fact]
+        public void BuyingOutAnExpiredQuestSpendsItsGemsAndGivesItsReward()
+        {
+            QuestMessage quest = GainItemQuest(7, 4);
+            quest.expirationRewardFavorCost = 20;
+            quest.rewardCash = 100;
+            var progress = new SharedQuestProgressMapMessage();
+            progress.data[7] = new QuestProgressMessage();
+            progress.data[7].startTime = 1;
+            progress.data[7].isExpired = true;
+            LoadQuests(User(5, favor: 50), progress, quest);
+
+            Assert.True(QuestManager.Instance.CompleteExpiredQuest(7));
+
+            var bought = Assert.IsType<CompleteExpiredQuestChangeEventMessage>(GameData.ChangeEvents.ChangeEvents.Last());
+            Assert.Equal((7, 20), (bought.questId, bought.rewardCost));
+            Assert.Equal(30, UserInfo.Instance.FavorAmount);
+            Assert.Equal(100, UserInfo.Instance.Cash);
+            Assert.True(QuestManager.Instance.IsQuestIdCompleted(7));
+        }
+
+        [Fact]
+        public void AnExpiredQuestIsNotBoughtOutWhenShortOrFree()
+        {
+            QuestMessage quest = GainItemQuest(7, 4);
+            quest.expirationRewardFavorCost = 20;
+            QuestMessage free = GainItemQuest(8, 4);
+            var progress = new SharedQuestProgressMapMessage();
+            foreach (int questId in new[] { 7, 8 })
+            {
+                progress.data[questId] = new QuestProgressMessage();
+                progress.data[questId].startTime = 1;
+                progress.data[questId].isExpired = true;
+            }
+            LoadQuests(User(5, favor: 19), progress, quest, free);
+
+            Assert.False(QuestManager.Instance.CompleteExpiredQuest(7));
+            Assert.False(QuestManager.Instance.CompleteExpiredQuest(8));
+
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents.OfType<CompleteExpiredQuestChangeEventMessage>());
+            Assert.Equal(19, UserInfo.Instance.FavorAmount);
+            Assert.False(QuestManager.Instance.IsQuestIdCompleted(7));
+        }
+
+        /// <summary>
+        /// The timed order tutorial: a checkpoint step that keeps change events out of the offline
+        /// cache while the tutorial plays, then a step with nothing to wait for.
+        /// </summary>
+        static void LoadTutorial(params (string, ProtobufMessage)[] progress)
+        {
+            var constants = new AppConstantsMessage();
+            constants.timedOrderSetItemId = kEventItemId;
+            constants.timedOrderTutorialId = 3;
+            var action = new TutorialActionMessage();
+            action.actionId = 1;
+            action.type = "TutorialActionDisableChangeEventCache";
+            action.revertsOnEnded = true;
+            var tutorial = new TutorialMessage();
+            tutorial.tutorialId = 3;
+            tutorial.actions = new[] { action };
+            tutorial.steps = new[] { new TutorialStepMessage(), new TutorialStepMessage() };
+            tutorial.steps[0].stepId = 31;
+            tutorial.steps[0].checkpoint = true;
+            tutorial.steps[0].order = 1;
+            tutorial.steps[1].stepId = 32;
+            tutorial.steps[1].order = 2;
+            var tutorials = new TutorialListMessage();
+            tutorials.values = new[] { tutorial };
+            GameData.Load(new[] { ("UserInfo", (ProtobufMessage)User(5)), ("AppConstants", constants), ("Items", Items(Item(kEventItemId, "Pumpkin"))),
+                ("Board", Board()), ("Tutorials", tutorials) }.Concat(progress).ToArray());
+            new GameObject("TutorialInitiator").AddComponent<TutorialInitiator>();
+        }
+
+        [Fact]
+        public void GettingTheTimedOrderItemPlaysItsTutorialToTheEnd()
+        {
+            LoadTutorial(("UserTutorialProgress", new UserTutorialProgressDictionaryMessage()));
+
+            BoardStorageManager.Instance.StoreBoardItem(kEventItemId, 1);
+            Assert.True(TutorialManager.Instance.IsUserInTutorial());
+            Assert.Equal(ChangeEventController.OfflineCacheUpdateMode.NeverUpdate, GameData.ChangeEvents.offlineCacheUpdateMode);
+            EngineLoop.RunFrames(3, 0.1f);
+
+            Assert.False(TutorialManager.Instance.IsUserInTutorial());
+            IChangeEvent[] queued = GameData.ChangeEvents.ChangeEvents.ToArray();
+            var checkpoint = Assert.IsType<TutorialProgressUpdatedChangeEventMessage>(queued[0]);
+            Assert.Equal((3, 31), (checkpoint.progressMessage.tutorialId, checkpoint.progressMessage.stepId));
+            Assert.Equal(3, Assert.IsType<TutorialCompletedChangeEventMessage>(queued[1]).tutorialId);
+            Assert.Equal(ChangeEventController.OfflineCacheUpdateMode.UpdateOnAdd, GameData.ChangeEvents.offlineCacheUpdateMode);
+        }
+
+        [Fact]
+        public void ACompletedTutorialDoesNotPlayAgain()
+        {
+            var progress = new UserTutorialProgressDictionaryMessage();
+            progress.data[3] = new UserTutorialProgressMessage();
+            progress.data[3].tutorialId = 3;
+            progress.data[3].stepId = 31;
+            progress.data[3]._state = 1;
+            LoadTutorial(("UserTutorialProgress", progress));
+
+            BoardStorageManager.Instance.StoreBoardItem(kEventItemId, 1);
+
+            Assert.False(TutorialManager.Instance.IsUserInTutorial());
+            Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
         }
     }
 }

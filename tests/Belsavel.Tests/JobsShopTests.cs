@@ -1,0 +1,422 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Belsavel.BundlePacks;
+using Belsavel.CellBoard;
+using Belsavel.Core;
+using Belsavel.Core.API;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+using Belsavel.CurrencyShop;
+using Belsavel.Game;
+using Belsavel.Game.Items;
+using Belsavel.Items;
+using Belsavel.Shop;
+using Belsavel.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests
+{
+    /// <summary>
+    /// Jobs 61-65: gems bought in the store, coins bought with gems, topping up when short, the
+    /// bundle pack and the currency accounts. The store is the GoogleIAB stand-in: it lists and
+    /// sells only what a test has set, and each test uses product ids of its own, since what the
+    /// stand-in holds lasts for the whole run.
+    /// </summary>
+    [Collection("Unity engine")]
+    public class JobsShopTests
+    {
+        const int kBagOfCoinsItemId = 801;
+        const int kChestOfCoinsItemId = 802;
+
+        static AppItemMessage Item(int id, string name)
+        {
+            var item = new AppItemMessage();
+            item.baseItem = new ItemMessage();
+            item.baseItem.itemId = id;
+            item.baseItem.name = name;
+            item.baseItem.quantity = 1;
+            item.cellboardItem = new CellBoardItemMessage();
+            item.cellboardItem.itemId = id;
+            item.cellboardItem.rewardItem = new RewardItemMessage();
+            return item;
+        }
+
+        static AppCoinPackageMessage CoinPackage(int itemId, string name, int gems, double multiplier)
+        {
+            var package = new AppCoinPackageMessage();
+            package._basePackage = new CoinPackageMessage();
+            package._basePackage._itemId = itemId;
+            package._basePackage._name = name;
+            package._basePackage._favorCost = gems;
+            package._multiplier = multiplier;
+            return package;
+        }
+
+        static AppUserInfoMessage User(int level, int coins, int gems, bool isTestingUser = false)
+        {
+            AppUserInfoMessage user = GameData.User(1, level);
+            user._baseUserInfoMessage.cash = coins;
+            user._baseUserInfoMessage.favorAmount = gems;
+            user._baseUserInfoMessage.isTestingUser = isTestingUser;
+            return user;
+        }
+
+        static StoreProductMessage StoreProduct(string productId, StoreProductType type, int amount)
+        {
+            var product = new StoreProductMessage();
+            product.productId = productId;
+            product.productType = (int)type;
+            product.amount = amount;
+            return product;
+        }
+
+        /// <summary>
+        /// The shop from level 3: a bag of coins for 10 gems and a chest for 30 gems at 1.2 times
+        /// the rate, coins being worth 10 gems each from level 5 (5 below); the store products given.
+        /// </summary>
+        static void LoadShop(AppUserInfoMessage user, StoreProductMessage[] products, params (string, ProtobufMessage)[] models)
+        {
+            var constants = new AppConstantsMessage();
+            constants.homeFavorButtonMinLevel = 3;
+            var coinPackages = new CoinPackageDictionaryMessage();
+            coinPackages.data[1] = CoinPackage(kBagOfCoinsItemId, "Bag of coins", 10, 1.0);
+            coinPackages.data[2] = CoinPackage(kChestOfCoinsItemId, "Chest of coins", 30, 1.2);
+            var redemption = new IntToIntDictionaryMessage();
+            redemption.data[1] = 5;
+            redemption.data[5] = 10;
+            var items = new AppItemListMessage();
+            items.values = new[] { Item(kBagOfCoinsItemId, "Bag of coins"), Item(kChestOfCoinsItemId, "Chest of coins") };
+            var board = new BoardMessage();
+            board.userItems = new UserItemDictionaryMessage();
+            var storeProducts = new StoreProductListMessage();
+            storeProducts.products = products;
+            GameData.Load(new[] { ("UserInfo", (ProtobufMessage)user), ("AppConstants", constants), ("Items", items), ("Board", board),
+                ("CoinPackages", coinPackages), ("CoinRedemptionSchedule", redemption), ("StoreProductList", storeProducts) }.Concat(models).ToArray());
+
+            // As AppInit wires them when shared init finishes.
+            CurrencyPackageConverterFactory.SetCurrencyPackageConverter(new AppCurrencyPackageConverter());
+            CurrencyPackageFactory.Instance = new AppCurrencyPackageFactory();
+            BundlePacksManager.Instance.Initialize(new AppBundlePackStrategy());
+        }
+
+        /// <summary>
+        /// What the store lists of the game's products, as the gem tab and the bundle pack ask for it.
+        /// </summary>
+        static IStoreProduct[] StoreProducts()
+        {
+            IStoreProduct[] listed = null;
+            StoreProductManager.Instance.RequestStoreProductList(products => listed = products, null, false);
+            return listed;
+        }
+
+        /// <summary>
+        /// Runs frames until the game's server request comes back; with no server it comes back as a
+        /// connection error.
+        /// </summary>
+        static IAPIRequest RunUntilRequestAnswered()
+        {
+            IAPIRequest sent = null;
+            StormAPI.APIRequestCallback capture = (request, response) => sent = request;
+            StormAPI.OnAPIRequestError += capture;
+            StormAPI.OnAPIRequestSuccess += capture;
+            try
+            {
+                for (int i = 0; i < 400 && sent == null; i++)
+                {
+                    EngineLoop.RunFrame(0.05f);
+                    Thread.Sleep(10);
+                }
+            }
+            finally
+            {
+                StormAPI.OnAPIRequestError -= capture;
+                StormAPI.OnAPIRequestSuccess -= capture;
+            }
+            return sent;
+        }
+
+        /// <summary>
+        /// The server's answer to a store transaction: the orders it processed.
+        /// </summary>
+        static ResponseMessage ServerProcessed(string orderId, string productId)
+        {
+            var processed = new StoreTransactionResponseMessage();
+            processed.processedIds = new List<string> { orderId };
+            processed.processedProductIds = new List<string> { productId };
+            var response = new ResponseMessage();
+            response.callResult = new CallResultMessage();
+            response.callResult.returnMessage = new SelfDescribingProtobufMessage(processed);
+            return response;
+        }
+
+        static bool StoreHolds(string orderId)
+        {
+            return GoogleIAB.getPurchases().Exists(purchase => purchase.orderId == orderId);
+        }
+
+        [Fact]
+        public void BuyingGemsSendsThePaidPurchaseAndConsumesItOnceTheServerConfirmsIt()
+        {
+            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("gems_1500", "Pile of gems", "1,500 gems", "$9.99", "USD", 9990000));
+            GoogleIAB.SetPurchase(new GooglePurchase("gems_1500", "GPA.1500", "{\"orderId\":\"GPA.1500\"}", "signed-1500"));
+            LoadShop(User(5, 0, 0), new[] { StoreProduct("gems_1500", StoreProductType.FavorPackage, 1500), StoreProduct("gems_unlisted", StoreProductType.FavorPackage, 99) });
+            PresentedViews presented = PresentedViews.Listen();
+
+            new HUDViewController().OpenGemShopDialog();
+            Assert.Same(CurrencyShopViewController.Instance, presented.Last);
+            Assert.True(CurrencyShopViewController.Instance.ShowingGems);
+
+            // The gem tab offers what the store lists, at its price.
+            var gems = new FavorPackage((StoreProduct)Assert.Single(StoreProducts()));
+            Assert.Equal((999, 1500, "$9.99"), (gems.Price, gems.RewardAmount, gems.PriceString));
+            string error = null;
+            gems.Purchase(success => { }, failure => error = failure, null);
+
+            var sent = Assert.IsType<GooglePlayTransactionMessage>(RunUntilRequestAnswered());
+            Assert.Equal(("GPA.1500", "{\"orderId\":\"GPA.1500\"}", "signed-1500"), (sent.id, sent.data, sent.signature));
+            // No server confirmed it: the paid purchase stays with the store, to be sent again.
+            Assert.Equal("The purchase could not be confirmed", error);
+            Assert.True(StoreHolds("GPA.1500"));
+
+            string restored = null;
+            CachedTransactionManager.TransactionRestoreDelegate onRestored = (productId, transactionId) => restored = productId + " " + transactionId;
+            CachedTransactionManager.TransactionRestored += onRestored;
+            try
+            {
+                CachedTransactionManager.Instance.OnAPIRequestSuccess(sent, ServerProcessed("GPA.1500", "gems_1500"));
+            }
+            finally
+            {
+                CachedTransactionManager.TransactionRestored -= onRestored;
+            }
+            Assert.Equal("gems_1500 GPA.1500", restored);
+            Assert.False(StoreHolds("GPA.1500"));
+        }
+
+        [Fact]
+        public void AStorePurchaseIsConsumedOnlyWhenTheServerListsItsOrder()
+        {
+            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("gems_300", "Handful of gems", "300 gems", "$2.99", "USD", 2990000));
+            LoadShop(User(5, 0, 0), new[] { StoreProduct("gems_300", StoreProductType.FavorPackage, 300) });
+            var gems = new FavorPackage((StoreProduct)Assert.Single(StoreProducts()));
+
+            // Not paid for: the store refuses and nothing is held or sent.
+            string error = null;
+            gems.Purchase(success => { }, failure => error = failure, null);
+            Assert.Equal("No payment can be made here", error);
+            Assert.DoesNotContain(GoogleIAB.getPurchases(), purchase => purchase.productId == "gems_300");
+
+            // Paid, then unconfirmed: loading the product list again sends it again.
+            GoogleIAB.SetPurchase(new GooglePurchase("gems_300", "GPA.300", "{}", "signed-300"));
+            gems.Purchase(success => { }, failure => { }, null);
+            RunUntilRequestAnswered();
+            StoreProducts();
+            var resent = Assert.IsType<GooglePlayTransactionMessage>(RunUntilRequestAnswered());
+            Assert.Equal("GPA.300", resent.id);
+
+            int failures = 0;
+            Action onFailed = () => failures++;
+            CachedTransactionManager.TransactionRestoreFailed += onFailed;
+            try
+            {
+                CachedTransactionManager.Instance.OnAPIRequestSuccess(resent, ServerProcessed("GPA.other", "gems_300"));
+                Assert.True(StoreHolds("GPA.300"));
+                var notAStoreReply = new ResponseMessage();
+                notAStoreReply.callResult = new CallResultMessage();
+                notAStoreReply.callResult.returnMessage = new SelfDescribingProtobufMessage(new GameContextMessage());
+                CachedTransactionManager.Instance.OnAPIRequestSuccess(resent, notAStoreReply);
+                Assert.True(StoreHolds("GPA.300"));
+                Assert.Equal(1, failures);
+
+                CachedTransactionManager.Instance.OnAPIRequestSuccess(resent, ServerProcessed("GPA.300", "gems_300"));
+                Assert.False(StoreHolds("GPA.300"));
+            }
+            finally
+            {
+                CachedTransactionManager.TransactionRestoreFailed -= onFailed;
+            }
+        }
+
+        [Fact]
+        public void BuyingCoinsWithGemsSpendsThePriceAndGrantsTheScheduledCoins()
+        {
+            LoadShop(User(5, 40, 30), new StoreProductMessage[0]);
+            PresentedViews presented = PresentedViews.Listen();
+
+            new HUDViewController().OpenCoinShopDialog();
+            Assert.Same(CurrencyShopViewController.Instance, presented.Last);
+            Assert.False(CurrencyShopViewController.Instance.ShowingGems);
+
+            // The coin tab's bag: 10 gems for 10 * 10 coins.
+            var bag = new AppCoinPackage(AppCoinPackageList.Instance.CoinPackages.First(package => package.BasePackage._itemId == kBagOfCoinsItemId));
+            string success = null;
+            bag.Purchase(message => success = message, failure => { }, null);
+
+            Assert.Equal("100", success);
+            Assert.Equal((20, 140), (UserInfo.Instance.FavorAmount, UserInfo.Instance.Cash));
+            var bought = Assert.IsType<BuyItemChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
+            Assert.Equal((kBagOfCoinsItemId, 1), (bought.itemId, bought.quantity));
+        }
+
+        [Fact]
+        public void CoinsThePlayerCannotPayForInGemsOfferGemsAndTheShopOpensFromItsLevel()
+        {
+            LoadShop(User(5, 40, 25), new StoreProductMessage[0]);
+            PresentedViews presented = PresentedViews.Listen();
+            var chest = new AppCoinPackage(AppCoinPackageList.Instance.CoinPackages.First(package => package.BasePackage._itemId == kChestOfCoinsItemId));
+
+            CurrencyShopViewController.Instance.OnPurchasePressed(chest, 1);
+
+            Assert.IsType<NotEnoughGemsViewController>(presented.Last);
+            Assert.Equal((25, 40), (UserInfo.Instance.FavorAmount, UserInfo.Instance.Cash));
+            Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
+
+            LoadShop(User(2, 40, 25), new StoreProductMessage[0]);
+            presented = PresentedViews.Listen();
+            new HUDViewController().OpenCoinShopDialog();
+            Assert.IsType<MessageViewController>(presented.Last);
+        }
+
+        [Fact]
+        public void ShortOfCoinsThePlayerTopsUpWithThePackCoveringTheShortfall()
+        {
+            LoadShop(User(5, 40, 50), new StoreProductMessage[0]);
+            PresentedViews presented = PresentedViews.Listen();
+            bool resumed = false;
+
+            // A purchase of 150 coins, 110 short.
+            AppUpsellManager.Instance.DisplayCoinUpsell(150, () => resumed = true);
+            Assert.IsType<NotEnoughCoinsViewController>(presented.Last);
+
+            // The packs the dialog offers for the shortfall: the bag (100 coins) falls short, so the chest.
+            List<ICurrencyShopItem> offered = null;
+            CurrencyPackageFactory.Instance.GetCoinPackages(110, packages => offered = packages);
+            var chest = Assert.IsType<AppCoinUpsellPackage>(Assert.Single(offered));
+            Assert.Equal((30, 360), (chest.Price, chest.RewardAmount));
+            chest.Purchase(success => { }, failure => { }, null);
+
+            Assert.Equal((20, 400), (UserInfo.Instance.FavorAmount, UserInfo.Instance.Cash));
+            var bought = Assert.IsType<BuyAllItemsChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
+            Assert.Equal(AppBuyAllItemsChangeEventSource.COIN_UPSELL, bought.trackingSource);
+            Assert.Equal(new[] { kChestOfCoinsItemId }, bought.itemIds);
+            Assert.Equal(new[] { 1 }, bought.quantities);
+            Assert.False(resumed);
+        }
+
+        [Fact]
+        public void ATopUpThePlayerCannotPayMovesNothingAndBelowTheShopsLevelOnlyAMessageShows()
+        {
+            LoadShop(User(5, 40, 29), new StoreProductMessage[0]);
+            List<ICurrencyShopItem> offered = null;
+            CurrencyPackageFactory.Instance.GetCoinPackages(110, packages => offered = packages);
+            string error = null;
+            offered[0].Purchase(success => { }, failure => error = failure, null);
+            Assert.Equal("Can't afford purchase of coin package", error);
+            Assert.Equal((29, 40), (UserInfo.Instance.FavorAmount, UserInfo.Instance.Cash));
+            Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
+
+            LoadShop(User(2, 40, 29), new StoreProductMessage[0]);
+            PresentedViews presented = PresentedViews.Listen();
+            AppUpsellManager.Instance.DisplayCoinUpsell(150, () => { });
+            Assert.IsType<MessageViewController>(presented.Last);
+        }
+
+        /// <summary>
+        /// The user's bundle pack, on offer for another hour.
+        /// </summary>
+        static BundlePacksInfoMessage BundlePack(string productId)
+        {
+            var pack = new BundlePackMessage();
+            pack.bundleId = 4;
+            pack.productId = productId;
+            pack.content = new List<BundlePackContentMessage> { new BundlePackContentMessage() };
+            pack.content[0].itemId = kChestOfCoinsItemId;
+            pack.content[0].quantity = 2;
+            var info = new BundlePacksInfoMessage();
+            info.bundlePacks = new BundlePacksDictionaryMessage();
+            info.bundlePacks.data[4] = pack;
+            info.userBundlePack = new UserBundlePackMessage();
+            info.userBundlePack.bundleId = 4;
+            info.userBundlePack.endTime = TimeUtils.Now + 3600;
+            return info;
+        }
+
+        [Fact]
+        public void BuyingTheBundlePackBuysItsStoreProduct()
+        {
+            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("bundle_4", "Starter pack", "Two chests", "$4.99", "USD", 4990000));
+            LoadShop(User(5, 0, 0), new[] { StoreProduct("bundle_4", StoreProductType.Bundle, 1) }, ("BundlePacksInfo", BundlePack("bundle_4")));
+            Assert.True(BundlePacksManager.Instance.ShouldShowBundlePack());
+            var bundlePack = new BundlePackViewController();
+            // As the bundle pack dialog asks for its prices when shown.
+            BundlePacksManager.Instance.RequestProducts((product, baseProduct) => { }, null);
+            Assert.Equal("bundle_4", BundlePacksManager.Instance.Product.ProductId);
+            PresentedViews presented = PresentedViews.Listen();
+
+            // Not paid for: the store's refusal is shown.
+            bundlePack.Purchase();
+            Assert.IsType<MessageViewController>(presented.Last);
+
+            // Paid: held by the store until the server confirms the order, then consumed.
+            GoogleIAB.SetPurchase(new GooglePurchase("bundle_4", "GPA.4", "{}", "signed-4"));
+            bundlePack.Purchase();
+            Assert.True(StoreHolds("GPA.4"));
+            CachedTransactionManager.Instance.OnAPIRequestSuccess(null, ServerProcessed("GPA.4", "bundle_4"));
+            Assert.False(StoreHolds("GPA.4"));
+            Assert.Single(presented.Controllers.OfType<MessageViewController>());
+        }
+
+        [Fact]
+        public void ATestingPlayersClientReportsItsBalancesWithTheTimedChangeEvents()
+        {
+            var userCurrencies = new UserGameCurrencyListMessage();
+            userCurrencies.values = new[] { new GameCurrencyAmountMessage(5, 7) };
+            LoadShop(User(5, 40, 30, isTestingUser: true), new StoreProductMessage[0], ("UserCurrencyList", userCurrencies));
+            new GameObject("ClientCurrencyState").AddComponent<SendClientCurrencyState>();
+            EngineLoop.RunFrame(0.1f);
+            new AppCoinPackage(AppCoinPackageList.Instance.CoinPackages.First()).Purchase(success => { }, failure => { }, null);
+
+            // The change events go out every 20 seconds.
+            EngineLoop.RunFrames(3, 10f);
+
+            var state = Assert.IsType<SendClientCurrencyStateChangeEventMessage>(GameData.ChangeEvents.ChangeEvents.Last());
+            Assert.Equal(20, state.legacyUserCurrencyState.data[(int)CurrencyType.Gems]);
+            Assert.Equal(140, state.legacyUserCurrencyState.data[(int)CurrencyType.Coins]);
+            var currency = Assert.Single(state.userCurrencyState);
+            Assert.Equal((5, 7L), (currency.currencyId, currency.amount));
+        }
+
+        [Fact]
+        public void OtherPlayersClientsDoNotReportTheirBalances()
+        {
+            LoadShop(User(5, 40, 30), new StoreProductMessage[0]);
+            new GameObject("ClientCurrencyState").AddComponent<SendClientCurrencyState>();
+            EngineLoop.RunFrame(0.1f);
+            new AppCoinPackage(AppCoinPackageList.Instance.CoinPackages.First()).Purchase(success => { }, failure => { }, null);
+
+            EngineLoop.RunFrames(3, 10f);
+
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents.OfType<SendClientCurrencyStateChangeEventMessage>());
+        }
+
+        [Fact]
+        public void TheWalletSpendsOnlyWhatItHoldsAndNeverGoesBelowZero()
+        {
+            LoadShop(User(5, 40, 30), new StoreProductMessage[0]);
+            ILegacyCurrencyManager wallet = LegacyCurrencyManagerFactory.GetCurrencyManager();
+
+            Assert.False(wallet.SpendCurrency(31, CurrencyType.Gems));
+            Assert.False(wallet.CheckIfUserCanAfford(-1, CurrencyType.Gems));
+            Assert.Equal(11, wallet.CurrencyMissing(41, CurrencyType.Gems));
+            Assert.True(wallet.SpendCurrency(30, CurrencyType.Gems));
+            wallet.AddCurrency(-50, CurrencyType.Coins);
+
+            Assert.Equal((0, 0), (UserInfo.Instance.FavorAmount, UserInfo.Instance.Cash));
+        }
+    }
+}

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Belsavel.CellBoard;
 using Belsavel.Core;
+using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
@@ -102,8 +103,10 @@ namespace Belsavel.Tests
         {
             var constants = new AppConstantsMessage();
             constants.homeFavorButtonMinLevel = 1;
+            // Constants among the models given take the place of these.
             GameData.Load(new[] { ("UserInfo", (ProtobufMessage)user), ("AppConstants", constants), ("Items", Items(Item(kEventItemId, "Pumpkin"), Item(kPrizeItemId, "Scarecrow"))),
-                ("Board", Board()), ("ActiveWorldEvent", worldEvent), ("UserWorldEvent", userWorldEvent) }.Concat(models).ToArray());
+                ("Board", Board()), ("ActiveWorldEvent", worldEvent), ("UserWorldEvent", userWorldEvent) }
+                .Where(model => !models.Any(given => given.Item1 == model.Item1)).Concat(models).ToArray());
             // The game scene's canvas, where the event dialog puts its views.
             new GameObject(ViewManagerRegistry.MainViewManagerName).AddComponent<ViewManager>();
         }
@@ -599,6 +602,44 @@ namespace Belsavel.Tests
 
             Assert.False(TutorialManager.Instance.IsUserInTutorial());
             Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
+        }
+    
+        static ProgressionHintMessage Hint(int id, int priority, string stringKey, string action)
+        {
+            var hint = new ProgressionHintMessage();
+            hint.id = id;
+            hint.priority = priority;
+            hint.stringKey = stringKey;
+            hint.action = action;
+            return hint;
+        }
+
+        [Fact]
+        public void TheHintOfHighestPriorityThePlayerQualifiesForSlidesInAndItsGoButtonActs()
+        {
+            var constants = new AppConstantsMessage();
+            constants.homeFavorButtonMinLevel = 1;
+            constants.progressionHintCountDailyMax = 2;
+            var strings = new AppStringsMessage();
+            strings.data["HINT_EVENT"] = "The pumpkin fair is on!";
+            strings.data["HINT_CITY_HALL"] = "Upgrade your city hall";
+            // The city hall hint ranks higher but asks for city hall level 3.
+            ProgressionHintMessage cityHallHint = Hint(1, 2, "HINT_CITY_HALL", null);
+            cityHallHint.minCityHallLevel = 3;
+            var hints = new ProgressionHintListMessage();
+            hints.values = new[] { cityHallHint, Hint(2, 1, "HINT_EVENT", "openWorldEventViewController") };
+            LoadWorldEvent(User(5), WorldEvent(), UserWorldEvent(0), ("AppConstants", constants), ("AppStrings", strings), ("ProgressionHints", hints));
+            QuestActionManager.Instance.InitializeBeforeLogin();
+            PresentedViews presented = PresentedViews.Listen();
+
+            // Hints start once a login has succeeded.
+            LoginController.Instance.OnAPIRequestSuccess(new LoginMessage(), GameData.Response(1));
+            EngineLoop.RunFrames(2, 0.1f);
+
+            var slider = Assert.IsType<GuideSliderViewController>(Assert.Single(presented.Controllers));
+            Assert.Equal("The pumpkin fair is on!", slider.MessageString);
+            slider.ExecuteAction();
+            Assert.IsType<WorldEventViewController>(presented.Last);
         }
     }
 }

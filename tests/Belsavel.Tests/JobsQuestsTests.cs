@@ -5,6 +5,7 @@ using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
+using Belsavel.Crafting;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Events;
@@ -12,9 +13,11 @@ using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Items;
 using Belsavel.Game.WorldEvent;
+using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
 using Belsavel.Items.ChangeEvents;
 using Belsavel.Loot;
+using Belsavel.Market;
 using Belsavel.QuestActions;
 using Belsavel.Quests;
 using Belsavel.Tutorials;
@@ -640,6 +643,64 @@ namespace Belsavel.Tests
             Assert.Equal("The pumpkin fair is on!", slider.MessageString);
             slider.ExecuteAction();
             Assert.IsType<WorldEventViewController>(presented.Last);
+        }
+    
+        [Fact]
+        public void GettingMoreOfAnItemWhoseFactoryIsNotBuiltShowsTheFactoryInTheMarket()
+        {
+            const int kBreadItemId = 701;
+            const int kBakeryItemId = 901;
+            // Bread is made by craft 11 of queue 21, which the bakery's entity 31 runs.
+            var craft = new AppCraftMessage();
+            craft._baseCraft = new CraftMessage();
+            craft._baseCraft.craftId = 11;
+            craft._baseCraft.product = new CraftProductMessage();
+            craft._baseCraft.product.itemId = kBreadItemId;
+            craft._baseCraft.product.quantity = 1;
+            var crafts = new CraftDictionaryMessage();
+            crafts.data[11] = craft;
+            var queue = new AppGlobalCraftQueueMessage();
+            queue._baseMessage = new GlobalCraftQueueMessage();
+            queue._baseMessage.id = 21;
+            queue._baseMessage.crafts = new[] { 11 };
+            var queues = new GlobalCraftQueueDictionaryMessage();
+            queues.data[21] = queue;
+            var entity = new AppEntityMessage();
+            entity._baseEntity = new EntityMessage();
+            entity._baseEntity.entityId = 31;
+            entity.globalCraftQueueId = 21;
+            var entities = new EntityDictionaryMessage();
+            entities.data[31] = entity;
+            AppItemMessage bakery = Item(kBakeryItemId, "Bakery");
+            bakery.cellboardItem.category = (int)AppItem.ItemCategory.Industry;
+            bakery.cellboardItem.subCategory = 1;
+            bakery.cellboardItem.entities = new[] { entity._baseEntity };
+            // The market's factory tab, with a page for bakeries.
+            var factories = new AppCategorySlotMessage();
+            factories.isToplevel = true;
+            factories.subCategorySlotIds = new System.Collections.Generic.List<int> { 2 };
+            var bakeries = new AppCategorySlotMessage();
+            var slots = new CategorySlotDictionaryMessage();
+            slots.data[1] = factories;
+            slots.data[2] = bakeries;
+            foreach (AppCategorySlotMessage slot in new[] { factories, bakeries })
+            {
+                slot._baseCategorySlot = new CategorySlotMessage();
+                slot._baseCategorySlot.categorySubcategoryPairs = new[] { new CategorySubcategoryPairMessage() };
+                slot._baseCategorySlot.categorySubcategoryPairs[0].category = (int)AppItem.ItemCategory.Industry;
+                slot._baseCategorySlot.categorySubcategoryPairs[0].subcategory = 1;
+            }
+            GameData.Load(("UserInfo", User(5)), ("Items", Items(Item(kBreadItemId, "Bread"), bakery)), ("Board", Board()),
+                ("Crafts", crafts), ("GlobalCraftQueues", queues), ("Entities", entities), ("BakeryCategorySlotList", slots));
+            // As AppInit sets it when shared init finishes.
+            GlobalCraftQueueManagerFactory.SetGlobalCraftQueueManager(new AppGlobalCraftQueueManager());
+            PresentedViews presented = PresentedViews.Listen();
+
+            // What an order's "get more" on bread runs.
+            new GameActionGoToCraftEntityForProduct(kBreadItemId, showUI: true).Execute();
+
+            Assert.Same(ShopViewController.Instance, presented.Last);
+            Assert.Equal(kBakeryItemId, ShopViewController.Instance.HighlightItemId);
         }
     }
 }

@@ -5,9 +5,9 @@ using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
-using Belsavel.Crafting;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
+using Belsavel.Crafting;
 using Belsavel.Events;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
@@ -126,7 +126,7 @@ namespace Belsavel.Tests
         [Fact]
         public void GainingEventItemsPastAThresholdGrantsItsPrize()
         {
-            LoadWorldEvent(GameData.User(1, 5), WorldEvent(), UserWorldEvent(3));
+            LoadWorldEvent(User(5), WorldEvent(), UserWorldEvent(3));
             IAppWorldEventManager worldEvent = AppWorldEventManagerFactory.GetAppWorldEventManager();
             int rewardsReceived = 0;
             worldEvent.OnRewardReceived += () => rewardsReceived++;
@@ -146,7 +146,7 @@ namespace Belsavel.Tests
         [Fact]
         public void AnEventCountsNoGainsBelowItsLevelAndGrantsNoPrizeTwice()
         {
-            LoadWorldEvent(GameData.User(1, 5), WorldEvent(minLevel: 6), UserWorldEvent(3));
+            LoadWorldEvent(User(5), WorldEvent(minLevel: 6), UserWorldEvent(3));
             IAppWorldEventManager worldEvent = AppWorldEventManagerFactory.GetAppWorldEventManager();
             EventManager.Broadcast(new GainItemEvent(kEventItemId, 4));
             Assert.False(worldEvent.IsActive);
@@ -155,7 +155,7 @@ namespace Belsavel.Tests
             ((WorldEventManager)WorldEventManagerFactory.GetWorldEventManager()).DetachFromEvents();
 
             // The first prize was already granted: crossing its threshold again grants nothing.
-            LoadWorldEvent(GameData.User(1, 5), WorldEvent(), UserWorldEvent(3, new WorldEventItemRewardMessage(kPrizeItemId, 1, false)));
+            LoadWorldEvent(User(5), WorldEvent(), UserWorldEvent(3, new WorldEventItemRewardMessage(kPrizeItemId, 1, false)));
             EventManager.Broadcast(new GainItemEvent(kEventItemId, 4));
             Assert.Equal(7, AppWorldEventManagerFactory.GetAppWorldEventManager().CurrentProgress);
             Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
@@ -165,9 +165,7 @@ namespace Belsavel.Tests
         [Fact]
         public void BuyingTheNextThresholdSpendsItsShareOfTheScheduleAndGrantsThePrize()
         {
-            AppUserInfoMessage user = GameData.User(1, 5);
-            user._baseUserInfoMessage.favorAmount = 100;
-            LoadWorldEvent(user, WorldEvent(), UserWorldEvent(3));
+            LoadWorldEvent(User(5, favor: 100), WorldEvent(), UserWorldEvent(3));
 
             new WorldEventViewController().HandleBuyThresholdPressed();
 
@@ -184,19 +182,17 @@ namespace Belsavel.Tests
         [Fact]
         public void AThresholdThePlayerCannotAffordIsNotBought()
         {
-            AppUserInfoMessage user = GameData.User(1, 5);
-            user._baseUserInfoMessage.favorAmount = 7;
-            LoadWorldEvent(user, WorldEvent(), UserWorldEvent(3));
+            LoadWorldEvent(User(5, favor: 7), WorldEvent(), UserWorldEvent(3));
+            PresentedViews presented = PresentedViews.Listen();
 
             new WorldEventViewController().HandleBuyThresholdPressed();
 
-            // The gem upsell is offered instead.
-            Assert.True(ViewPresentationManager.Instance.IsPresenting());
+            Assert.IsType<NotEnoughGemsViewController>(presented.Last);
             Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
             Assert.Equal(7, UserInfo.Instance.FavorAmount);
             Assert.Equal(3, AppWorldEventManagerFactory.GetAppWorldEventManager().CurrentProgress);
         }
-    
+
         /// <summary>
         /// Citizen bubbles shown for an hour's interval of at most 3 taps and a day of at most 5,
         /// and the tap counts so far today.
@@ -233,13 +229,12 @@ namespace Belsavel.Tests
         /// <summary>
         /// A citizen whose bubble the player taps, through the animator state that shows it.
         /// </summary>
-        static RegularCitizenBehaviour TapCitizenBubble()
+        static void TapCitizenBubble()
         {
             var citizen = new GameObject("Citizen").AddComponent<RegularCitizenBehaviour>();
             var showingCTA = ScriptableObject.CreateInstance<CitizenShowingCTAStateMachineBehaviour>();
             showingCTA.Citizen = citizen;
             showingCTA.OnCTATap();
-            return citizen;
         }
 
         [Fact]
@@ -354,13 +349,13 @@ namespace Belsavel.Tests
             }
             GameData.Load(("UserInfo", User(5, cityHallLevel: cityHallLevel)), ("Items", Items(Item(kPrizeItemId, "Scarecrow"))), ("Board", Board()),
                 ("ItemGrantSchedules", schedules), ("UserScheduledItemGrant", granted));
+            new GameObject("ScheduledItemGrants").AddComponent<AppScheduledItemGrantsManager>();
         }
 
         [Fact]
         public void ACityHallLevelUpGrantsTheItemsItsScheduleListsUpToTheLevel()
         {
             LoadGrants(cityHallLevel: 3, alreadyGranted: 0);
-            AppScheduledItemGrantsManager grants = AppScheduledItemGrantsManager.Instance;
 
             EventManager.Broadcast(new CityHallLevelUpEvent());
 
@@ -374,7 +369,6 @@ namespace Belsavel.Tests
         public void AGrantTopsUpWhatWasGrantedBeforeAndNothingMore()
         {
             LoadGrants(cityHallLevel: 3, alreadyGranted: 1);
-            AppScheduledItemGrantsManager grants = AppScheduledItemGrantsManager.Instance;
 
             EventManager.Broadcast(new CityHallLevelUpEvent());
             EventManager.Broadcast(new CityHallLevelUpEvent());
@@ -383,7 +377,7 @@ namespace Belsavel.Tests
             Assert.Equal(2, grant.quantity);
             Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
         }
-    
+
         /// <summary>
         /// A quest of the "Quests" model whose one task asks for a quantity of an item.
         /// </summary>
@@ -447,7 +441,7 @@ namespace Belsavel.Tests
         {
             QuestMessage quest = GainItemQuest(7, 4);
             quest.tasks[0].skipCost = 10;
-            LoadQuests(GameData.User(1, 5), new SharedQuestProgressMapMessage(), quest);
+            LoadQuests(User(5), new SharedQuestProgressMapMessage(), quest);
             UserInfo.Instance.Cash = 50;
             EventManager.Broadcast(new GainItemEvent(kEventItemId, 1));
             IQuestTask task = QuestManager.Instance.LoadQuestById(7).Tasks[0];
@@ -468,7 +462,7 @@ namespace Belsavel.Tests
         {
             QuestMessage quest = GainItemQuest(7, 4);
             quest.tasks[0].skipCost = 10;
-            LoadQuests(GameData.User(1, 5), new SharedQuestProgressMapMessage(), quest);
+            LoadQuests(User(5), new SharedQuestProgressMapMessage(), quest);
             UserInfo.Instance.Cash = 9;
             IQuest started = QuestManager.Instance.LoadQuestById(7);
             PresentedViews presented = PresentedViews.Listen();
@@ -606,7 +600,7 @@ namespace Belsavel.Tests
             Assert.False(TutorialManager.Instance.IsUserInTutorial());
             Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
         }
-    
+
         static ProgressionHintMessage Hint(int id, int priority, string stringKey, string action)
         {
             var hint = new ProgressionHintMessage();
@@ -644,7 +638,7 @@ namespace Belsavel.Tests
             slider.ExecuteAction();
             Assert.IsType<WorldEventViewController>(presented.Last);
         }
-    
+
         [Fact]
         public void GettingMoreOfAnItemWhoseFactoryIsNotBuiltShowsTheFactoryInTheMarket()
         {

@@ -1,9 +1,10 @@
 // Stands in for the Soomla Profile SDK (Soomla.Profile): sign-in to social networks. No network
 // is reached. Login signs in only an account that a test has set with SetAccount; without one it
 // fails, and the user stays logged out. Calls that would need the network fail through their
-// events.
+// events. Initialization is reported a frame later, as the SDK reports it once it is ready.
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace Soomla.Profile
 {
@@ -28,7 +29,7 @@ namespace Soomla.Profile
 
         public static void Initialize()
         {
-            ProfileEvents.OnSoomlaProfileInitialized();
+            new GameObject("SoomlaProfile").AddComponent<Initializer>();
         }
 
         public static bool IsLoggedIn(Provider provider)
@@ -146,6 +147,16 @@ namespace Soomla.Profile
         static string FailureMessage()
         {
             return _loggedIn ? kNoNetwork : kNotLoggedIn;
+        }
+
+        // Raises the initialized event from its Start, on the frame after Initialize, then goes.
+        class Initializer : MonoBehaviour
+        {
+            void Start()
+            {
+                ProfileEvents.OnSoomlaProfileInitialized();
+                Destroy(gameObject);
+            }
         }
     }
 }

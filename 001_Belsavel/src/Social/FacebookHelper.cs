@@ -1695,6 +1695,7 @@ namespace Belsavel.Social
 		{
 			ProfileEvents.OnLoginCancelled += HandleLoginCanceled;
 			ProfileEvents.OnLoginFailed += HandleLoginFailed;
+			ProfileEvents.OnLoginFinished += HandleLoginFinished;
 			ProfileEvents.OnLogoutFailed += HandleLogoutFailed;
 			ProfileEvents.OnLogoutFinished += HandleLogoutFinished;
 			ProfileEvents.OnGetContactsFailed += HandleGetContactsFailed;
@@ -1725,6 +1726,7 @@ namespace Belsavel.Social
 		{
 			ProfileEvents.OnLoginCancelled -= HandleLoginCanceled;
 			ProfileEvents.OnLoginFailed -= HandleLoginFailed;
+			ProfileEvents.OnLoginFinished -= HandleLoginFinished;
 			ProfileEvents.OnLogoutFailed -= HandleLogoutFailed;
 			ProfileEvents.OnLogoutFinished -= HandleLogoutFinished;
 			ProfileEvents.OnGetContactsFailed -= HandleGetContactsFailed;
@@ -1773,6 +1775,14 @@ namespace Belsavel.Social
 				// A cancellation is reported to login subscribers as a failure with userCancelled
 				// set to true. No separate cancel event is raised.
 				OnLoginFailed("User cancelled", true);
+			}
+		}
+		
+		private void HandleLoginFinished(UserProfile userProfile, string payload)
+		{
+			if (userProfile.Provider == Provider.FACEBOOK)
+			{
+				OnLoginFinished(new FBUserProfile(userProfile));
 			}
 		}
 		

@@ -1,0 +1,44 @@
+using System.Reflection;
+using Belsavel.Core;
+using Belsavel.Core.GameContext;
+using Belsavel.JalneLio;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests
+{
+    /// <summary>
+    /// Job 84: telemetry. S8Logger hands each log to the native JalneLio plugin with a track id it
+    /// builds itself; the plugin is absent here, so the id is read where the logger keeps it for
+    /// that call.
+    /// </summary>
+    [Collection("Unity engine")]
+    public class TelemetryTrackIdTests
+    {
+        [Fact]
+        public void TheTrackIdSentWithEachLogNamesTheAndroidDeviceAndTheUserOnceTheUserDataArrives()
+        {
+            EngineLoop.Reset();
+            S8Logger logger = S8Logger.Instance;
+            // Device type, user id and user level: no user yet.
+            Assert.Equal(new[] { "2", "0", "0" }, TrackIdFields(logger)[4..7]);
+
+            var gameContext = new GameObject("GameContext").AddComponent<GameContextController>();
+            gameContext.Init();
+            new GameContextModelLoaderCore().LoadModels(gameContext);
+            Assert.True(gameContext.TryToBootstrap());
+
+            // 2 is DeviceAndroid as S8Logger numbers its device types (0 Apple, 1 Amazon, 2 Android).
+            string[] fields = TrackIdFields(logger);
+            Assert.Equal(8, fields.Length);
+            Assert.Equal(new[] { "2", UserInfo.Instance.Id.ToString(), UserInfo.Instance.Level.ToString() }, fields[4..7]);
+            Assert.NotEqual("0", fields[6]);
+        }
+
+        static string[] TrackIdFields(S8Logger logger)
+        {
+            var trackId = (string)typeof(S8Logger).GetField("_standardTrackId", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(logger);
+            return trackId.Split('|');
+        }
+    }
+}

@@ -37,19 +37,5 @@ namespace Belsavel.Game
             }
             return percentage;
         }
-
-        /// <summary>
-        /// The scripted first orders of a business type, in the order they are given; empty for a
-        /// type that has none.
-        /// </summary>
-        public static List<AppFirstTimeUserOrderMessage> GetFirstTimeUserOrdersForBusinessType(this AppFirstTimeUserOrdersMessage message, int businessItemId)
-        {
-            AppFirstTimeUserOrdersPerBusinessMessage ordersPerBusiness;
-            if (!message.data.TryGetValue(businessItemId, out ordersPerBusiness) || ordersPerBusiness._orders == null)
-            {
-                return new List<AppFirstTimeUserOrderMessage>();
-            }
-            return ordersPerBusiness._orders;
-        }
     }
 }

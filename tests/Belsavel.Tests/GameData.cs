@@ -16,9 +16,10 @@ namespace Belsavel.Tests
     /// its models by the keys AppGameContextModelLoader registers them under:
     ///   GameData.Load(("UserInfo", GameData.User(1, 5)), ("Quests", quests));
     /// Load starts a fresh engine holding the boot scene's controllers, has the app's loader register its
-    /// models as AppInit and SharedInit do, and loads the reply as the bootstrap resource
-    /// (GameContextController.TryToBootstrap; the offline cache of earlier tests is not read). The models are then reached through their
-    /// Instance; the change events the game queues through GameData.ChangeEvents.
+    /// models as AppInit and SharedInit do, and loads the reply as the bootstrap resource through
+    /// GameContextController.TryToBootstrap (the offline cache earlier tests left is not read). The models
+    /// are then reached through their Instance; the change events the game queues through
+    /// GameData.ChangeEvents.
     /// </summary>
     public static class GameData
     {

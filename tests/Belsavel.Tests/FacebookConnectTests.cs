@@ -1,6 +1,5 @@
 using Belsavel.Core;
 using Belsavel.Core.API;
-using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Core.SocialSignOn;
 using Belsavel.Social;
@@ -85,17 +84,12 @@ namespace Belsavel.Tests
             Assert.True(answered);
         }
 
-        // The game as it stands after login: the user's data from the bootstrap, no social
-        // sign-on kept, the Facebook helper and the login linker running.
+        // The game as it stands after login: the user's data loaded, no social sign-on kept, the
+        // Facebook helper and the login linker running.
         static void StartWithFacebookAccount()
         {
-            EngineLoop.Reset();
-            PlayerPrefs.DeleteAll();
+            GameData.Load(("UserInfo", GameData.User(42, 7)));
             SocialSignOnManager.Instance.Initialize();
-            var gameContext = new GameObject("GameContext").AddComponent<GameContextController>();
-            gameContext.Init();
-            new GameContextModelLoaderCore().LoadModels(gameContext);
-            Assert.True(gameContext.TryToBootstrap());
             new GameObject("FBLoginLinker").AddComponent<FBLoginLinker>();
             StartFacebook();
         }

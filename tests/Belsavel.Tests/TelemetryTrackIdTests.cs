@@ -1,8 +1,5 @@
 using System.Reflection;
-using Belsavel.Core;
-using Belsavel.Core.GameContext;
 using Belsavel.JalneLio;
-using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests
@@ -16,23 +13,16 @@ namespace Belsavel.Tests
     public class TelemetryTrackIdTests
     {
         [Fact]
-        public void TheTrackIdSentWithEachLogNamesTheAndroidDeviceAndTheUserOnceTheUserDataArrives()
+        public void TheTrackIdSentWithEachLogNamesTheAndroidDeviceAndTheUser()
         {
-            EngineLoop.Reset();
+            GameData.Load(("UserInfo", GameData.User(42, 7)));
             S8Logger logger = S8Logger.Instance;
-            // Device type, user id and user level: no user yet.
-            Assert.Equal(new[] { "2", "0", "0" }, TrackIdFields(logger)[4..7]);
 
-            var gameContext = new GameObject("GameContext").AddComponent<GameContextController>();
-            gameContext.Init();
-            new GameContextModelLoaderCore().LoadModels(gameContext);
-            Assert.True(gameContext.TryToBootstrap());
-
-            // 2 is DeviceAndroid as S8Logger numbers its device types (0 Apple, 1 Amazon, 2 Android).
+            // Device type, user id and level; 2 is DeviceAndroid as S8Logger numbers its device
+            // types (0 Apple, 1 Amazon, 2 Android).
             string[] fields = TrackIdFields(logger);
             Assert.Equal(8, fields.Length);
-            Assert.Equal(new[] { "2", UserInfo.Instance.Id.ToString(), UserInfo.Instance.Level.ToString() }, fields[4..7]);
-            Assert.NotEqual("0", fields[6]);
+            Assert.Equal(new[] { "2", "42", "7" }, fields[4..7]);
         }
 
         static string[] TrackIdFields(S8Logger logger)

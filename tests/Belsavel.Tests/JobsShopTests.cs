@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using Belsavel.BundlePacks;
 using Belsavel.CellBoard;
 using Belsavel.Core;
@@ -115,43 +114,14 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// Runs frames until the game's server request comes back; with no server it comes back as a
-        /// connection error.
-        /// </summary>
-        static IAPIRequest RunUntilRequestAnswered()
-        {
-            IAPIRequest sent = null;
-            StormAPI.APIRequestCallback capture = (request, response) => sent = request;
-            StormAPI.OnAPIRequestError += capture;
-            StormAPI.OnAPIRequestSuccess += capture;
-            try
-            {
-                for (int i = 0; i < 400 && sent == null; i++)
-                {
-                    EngineLoop.RunFrame(0.05f);
-                    Thread.Sleep(10);
-                }
-            }
-            finally
-            {
-                StormAPI.OnAPIRequestError -= capture;
-                StormAPI.OnAPIRequestSuccess -= capture;
-            }
-            return sent;
-        }
-
-        /// <summary>
-        /// The server's answer to a store transaction: the orders it processed.
+        /// The server's answer to a store transaction: the order it processed.
         /// </summary>
         static ResponseMessage ServerProcessed(string orderId, string productId)
         {
             var processed = new StoreTransactionResponseMessage();
             processed.processedIds = new List<string> { orderId };
             processed.processedProductIds = new List<string> { productId };
-            var response = new ResponseMessage();
-            response.callResult = new CallResultMessage();
-            response.callResult.returnMessage = new SelfDescribingProtobufMessage(processed);
-            return response;
+            return GameServer.Returning(processed);
         }
 
         static bool StoreHolds(string orderId)
@@ -174,72 +144,68 @@ namespace Belsavel.Tests
             // The gem tab offers what the store lists, at its price.
             var gems = new FavorPackage((StoreProduct)Assert.Single(StoreProducts()));
             Assert.Equal((999, 1500, "$9.99"), (gems.Price, gems.RewardAmount, gems.PriceString));
-            string error = null;
-            gems.Purchase(success => { }, failure => error = failure, null);
-
-            var sent = Assert.IsType<GooglePlayTransactionMessage>(RunUntilRequestAnswered());
-            Assert.Equal(("GPA.1500", "{\"orderId\":\"GPA.1500\"}", "signed-1500"), (sent.id, sent.data, sent.signature));
-            // No server confirmed it: the paid purchase stays with the store, to be sent again.
-            Assert.Equal("The purchase could not be confirmed", error);
-            Assert.True(StoreHolds("GPA.1500"));
-
-            string restored = null;
-            CachedTransactionManager.TransactionRestoreDelegate onRestored = (productId, transactionId) => restored = productId + " " + transactionId;
-            CachedTransactionManager.TransactionRestored += onRestored;
-            try
+            string success = null;
+            using (var server = new GameServer(request => ServerProcessed("GPA.1500", "gems_1500")))
             {
-                CachedTransactionManager.Instance.OnAPIRequestSuccess(sent, ServerProcessed("GPA.1500", "gems_1500"));
+                gems.Purchase(message => success = message, failure => { }, null);
+                GameServer.RunFramesUntil(() => success != null);
+
+                var sent = Assert.IsType<GooglePlayTransactionMessage>(Assert.Single(server.Requests));
+                Assert.Equal(("GPA.1500", "{\"orderId\":\"GPA.1500\"}", "signed-1500"), (sent.id, sent.data, sent.signature));
             }
-            finally
-            {
-                CachedTransactionManager.TransactionRestored -= onRestored;
-            }
-            Assert.Equal("gems_1500 GPA.1500", restored);
+            Assert.Equal("1,500", success);
             Assert.False(StoreHolds("GPA.1500"));
         }
 
         [Fact]
-        public void AStorePurchaseIsConsumedOnlyWhenTheServerListsItsOrder()
+        public void AStorePurchaseIsConsumedOnlyOnceTheServerListsItsOrder()
         {
             GoogleIAB.AddSkuInfo(new GoogleSkuInfo("gems_300", "Handful of gems", "300 gems", "$2.99", "USD", 2990000));
             LoadShop(User(5, 0, 0), new[] { StoreProduct("gems_300", StoreProductType.FavorPackage, 300) });
             var gems = new FavorPackage((StoreProduct)Assert.Single(StoreProducts()));
-
-            // Not paid for: the store refuses and nothing is held or sent.
-            string error = null;
-            gems.Purchase(success => { }, failure => error = failure, null);
-            Assert.Equal("No payment can be made here", error);
-            Assert.DoesNotContain(GoogleIAB.getPurchases(), purchase => purchase.productId == "gems_300");
-
-            // Paid, then unconfirmed: loading the product list again sends it again.
-            GoogleIAB.SetPurchase(new GooglePurchase("gems_300", "GPA.300", "{}", "signed-300"));
-            gems.Purchase(success => { }, failure => { }, null);
-            RunUntilRequestAnswered();
-            StoreProducts();
-            var resent = Assert.IsType<GooglePlayTransactionMessage>(RunUntilRequestAnswered());
-            Assert.Equal("GPA.300", resent.id);
-
-            int failures = 0;
-            Action onFailed = () => failures++;
-            CachedTransactionManager.TransactionRestoreFailed += onFailed;
-            try
+            var refused = new ResponseMessage();
+            refused.callResult = new CallResultMessage();
+            refused.callResult.errorMessage = new ErrorMessage("Server busy", 503);
+            var answers = new Queue<ResponseMessage>(new[] { refused, ServerProcessed("GPA.other", "gems_other"), ServerProcessed("GPA.300", "gems_300") });
+            using (var server = new GameServer(request => answers.Dequeue()))
             {
-                CachedTransactionManager.Instance.OnAPIRequestSuccess(resent, ServerProcessed("GPA.other", "gems_300"));
-                Assert.True(StoreHolds("GPA.300"));
-                var notAStoreReply = new ResponseMessage();
-                notAStoreReply.callResult = new CallResultMessage();
-                notAStoreReply.callResult.returnMessage = new SelfDescribingProtobufMessage(new GameContextMessage());
-                CachedTransactionManager.Instance.OnAPIRequestSuccess(resent, notAStoreReply);
-                Assert.True(StoreHolds("GPA.300"));
-                Assert.Equal(1, failures);
+                // Not paid for: the store refuses, and nothing is held or sent.
+                string error = null;
+                gems.Purchase(success => { }, failure => error = failure, null);
+                Assert.Equal("No payment can be made here", error);
+                Assert.DoesNotContain(GoogleIAB.getPurchases(), purchase => purchase.productId == "gems_300");
 
-                CachedTransactionManager.Instance.OnAPIRequestSuccess(resent, ServerProcessed("GPA.300", "gems_300"));
-                Assert.False(StoreHolds("GPA.300"));
+                // Paid, and the server does not confirm it: the store keeps the purchase.
+                GoogleIAB.SetPurchase(new GooglePurchase("gems_300", "GPA.300", "{}", "signed-300"));
+                error = null;
+                gems.Purchase(success => { }, failure => error = failure, null);
+                GameServer.RunFramesUntil(() => error != null);
+                Assert.Equal("The purchase could not be confirmed", error);
+                Assert.True(StoreHolds("GPA.300"));
+
+                // Each time the product list loads, the purchase is sent again; the server processed
+                // another order, then this one.
+                var restored = new List<string>();
+                CachedTransactionManager.TransactionRestoreDelegate onRestored = (productId, orderId) => restored.Add(orderId);
+                CachedTransactionManager.TransactionRestored += onRestored;
+                try
+                {
+                    StoreProducts();
+                    GameServer.RunFramesUntil(() => restored.Count == 1);
+                    Assert.Equal("GPA.other", restored[0]);
+                    Assert.True(StoreHolds("GPA.300"));
+                    StoreProducts();
+                    GameServer.RunFramesUntil(() => restored.Count == 2);
+                }
+                finally
+                {
+                    CachedTransactionManager.TransactionRestored -= onRestored;
+                }
+
+                Assert.Equal(3, server.Requests.Count);
+                Assert.All(server.Requests, request => Assert.Equal("GPA.300", Assert.IsType<GooglePlayTransactionMessage>(request).id));
             }
-            finally
-            {
-                CachedTransactionManager.TransactionRestoreFailed -= onFailed;
-            }
+            Assert.False(StoreHolds("GPA.300"));
         }
 
         [Fact]
@@ -364,9 +330,13 @@ namespace Belsavel.Tests
 
             // Paid: held by the store until the server confirms the order, then consumed.
             GoogleIAB.SetPurchase(new GooglePurchase("bundle_4", "GPA.4", "{}", "signed-4"));
-            bundlePack.Purchase();
-            Assert.True(StoreHolds("GPA.4"));
-            CachedTransactionManager.Instance.OnAPIRequestSuccess(null, ServerProcessed("GPA.4", "bundle_4"));
+            using (var server = new GameServer(request => ServerProcessed("GPA.4", "bundle_4")))
+            {
+                bundlePack.Purchase();
+                Assert.True(StoreHolds("GPA.4"));
+                GameServer.RunFramesUntil(() => !StoreHolds("GPA.4"));
+                Assert.Equal("GPA.4", Assert.IsType<GooglePlayTransactionMessage>(Assert.Single(server.Requests)).id);
+            }
             Assert.False(StoreHolds("GPA.4"));
             Assert.Single(presented.Controllers.OfType<MessageViewController>());
         }

@@ -34,6 +34,11 @@ namespace UnityEngine
 	{
 		private Keyframe[] _keys;
 
+		// An empty curve; the engine makes one when it copies an object that holds a curve (Instantiate).
+		public AnimationCurve() : this(new Keyframe[0])
+		{
+		}
+
 		public AnimationCurve(params Keyframe[] keys)
 		{
 			_keys = keys.OrderBy(k => k.time).ToArray();

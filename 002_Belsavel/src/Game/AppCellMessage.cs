@@ -5,7 +5,7 @@ namespace Belsavel
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AppCellMessage")]
     public partial class AppCellMessage : global::Belsavel.Core.Protobuf.ProtobufMessage, global::Belsavel.CellBoard.ICellMessage
     {
-      private global::Belsavel.CellBoard.CellMessage __baseCell = null;
+      private global::Belsavel.CellBoard.CellMessage __baseCell = new global::Belsavel.CellBoard.CellMessage();
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"baseCell", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::Belsavel.CellBoard.CellMessage _baseCell
       {

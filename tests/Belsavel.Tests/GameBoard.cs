@@ -1,0 +1,178 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using Belsavel.CellBoard;
+using Belsavel.CellBoard.NPCs;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Initialization;
+using Belsavel.Game;
+using Belsavel.Game.Items;
+using Belsavel.GameModes;
+using Belsavel.Items;
+using Belsavel.Market;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using TypeReferences;
+
+namespace Belsavel.Tests
+{
+    /// <summary>
+    /// The city board: items, cells and the board as the server sends them (120 server units a tile),
+    /// and the game scene's board manager, loaded over the boot scene of GameData.Load:
+    ///   GameData.Load(("Items", GameBoard.Items(house)), ("Board", GameBoard.Board(10, 10, cell)));
+    ///   AppBoardManager board = GameBoard.Open();
+    /// Opening the scene tells the game context the level has loaded, so the board makes its cells.
+    /// </summary>
+    public static class GameBoard
+    {
+        const string kSceneName = "City";
+        const int kServerUnits = (int)CellBoardExtensions.kServerUnitsPerTile;
+
+        static readonly string[] kLayers = { "Grid", "Cells", "Roads", "TrainStation", "ContainableHouses", "ContainableBusinesses",
+            "OffboardItems", "Waypoints", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Selection", "Camera" };
+
+        public static AppItemMessage Item(int itemId, AppItem.ItemCategory category, int width, int depth, int cost = 0)
+        {
+            var baseItem = new ItemMessage();
+            baseItem.itemId = itemId;
+            baseItem.name = "item " + itemId;
+            baseItem.icon = "";
+            baseItem.labelReplacement = "";
+            var cellBoardItem = new CellBoardItemMessage();
+            cellBoardItem.itemId = itemId;
+            cellBoardItem.category = (int)category;
+            cellBoardItem.width = width * kServerUnits;
+            cellBoardItem.height = depth * kServerUnits;
+            cellBoardItem.cost = cost;
+            var item = new AppItemMessage();
+            item.baseItem = baseItem;
+            item.cellboardItem = cellBoardItem;
+            item.isRotatable = true;
+            return item;
+        }
+
+        public static AppItemListMessage Items(params AppItemMessage[] items)
+        {
+            var list = new AppItemListMessage();
+            list.values = items;
+            return list;
+        }
+
+        public static AppCellMessage Cell(ulong cellId, int itemId, int x, int z)
+        {
+            var baseCell = new CellMessage();
+            baseCell.cellId = cellId;
+            baseCell.itemId = itemId;
+            baseCell.x = x * kServerUnits;
+            baseCell.z = z * kServerUnits;
+            var cell = new AppCellMessage();
+            cell._baseCell = baseCell;
+            return cell;
+        }
+
+        /// <summary>
+        /// The shop ("BakeryCategorySlotList") with one top-level category listing the items.
+        /// </summary>
+        public static CategorySlotDictionaryMessage Shop(AppItem.ItemCategory category, params int[] itemIds)
+        {
+            var pair = new CategorySubcategoryPairMessage();
+            pair.category = (int)category;
+            var baseSlot = new CategorySlotMessage();
+            baseSlot.name = category.ToString();
+            baseSlot.categorySubcategoryPairs = new[] { pair };
+            var slot = new AppCategorySlotMessage();
+            slot._baseCategorySlot = baseSlot;
+            slot._itemIds.AddRange(itemIds);
+            slot.isToplevel = true;
+            var shop = new CategorySlotDictionaryMessage();
+            shop.data[0] = slot;
+            return shop;
+        }
+
+        /// <summary>
+        /// Land from (0, 0) to (width, depth).
+        /// </summary>
+        public static BoardMessage Board(int width, int depth, params AppCellMessage[] cells)
+        {
+            var board = new BoardMessage();
+            board.width = width * kServerUnits;
+            board.height = depth * kServerUnits;
+            board.cells.AddRange(cells);
+            return board;
+        }
+
+        /// <summary>
+        /// Loads the game scene with the board manager as the scene sets it up, and runs the frame
+        /// that wakes it.
+        /// </summary>
+        public static AppBoardManager Open()
+        {
+            for (int i = 0; i < kLayers.Length; i++)
+            {
+                EngineLayers.Define(8 + i, kLayers[i]);
+            }
+
+            // What AppInit does when the shared start has finished (cell messages of the app's type, its
+            // hooks and criteria, ...); the models are loaded already, so the loader stays.
+            IGameContextModelLoader loader = GameContextModelLoaderFactory.GetGameContextModelLoader();
+            new GameObject("AppInit").AddComponent<AppInit>();
+            GameContextModelLoaderFactory.SetGameContextModelLoader(loader);
+            ((Delegate)typeof(SharedInit).GetField("OnSharedInitFinished", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).DynamicInvoke();
+
+            EngineResources.RegisterPrefab("CellWrapper", () =>
+            {
+                var wrapper = new GameObject("CellWrapper");
+                wrapper.AddComponent<AppCell>().waypoints = new NPCWaypoint[0];
+                var cellItem = new GameObject("CellItem");
+                cellItem.transform.SetParent(wrapper.transform, false);
+                cellItem.AddComponent<AppCellItem>();
+                return wrapper;
+            });
+            EngineResources.RegisterPrefab("GridSlotView", () =>
+            {
+                var highlight = new GameObject("GridSlotHighlight").AddComponent<GridSlotHighlight>();
+                var slotView = new GameObject("GridSlotView").AddComponent<SpriteGridSlotView>();
+                SetField(slotView, "_gridSlotHighlightPrefab", highlight);
+                return slotView.gameObject;
+            });
+
+            EngineScenes.Register(kSceneName, () =>
+            {
+                var gameModes = new GameObject("GameModeManager").AddComponent<GameModeManager>();
+                SetField(gameModes, "_initialGameMode", new ClassTypeReference { Type = typeof(LocalBoardMode) });
+                SetField(gameModes, "_gameModes", typeof(GameMode).Assembly.GetTypes()
+                    .Where(type => typeof(GameMode).IsAssignableFrom(type) && !type.IsAbstract)
+                    .Select(type => new ClassTypeReference { Type = type }).ToArray());
+
+                var cellWrapper = Resources.Load<GameObject>("CellWrapper");
+                var board = new GameObject("Board").AddComponent<AppBoardManager>();
+                SetField(board, "_cellWrapperPrefab", cellWrapper);
+                SetField(board, "_gridSlotViewPrefab", Resources.Load<GameObject>("GridSlotView").GetComponent<SpriteGridSlotView>());
+                foreach (string prefab in new[] { "_roadPrefab", "_movablePrefab", "_nonMovablePrefab", "_bridgePrefab" })
+                {
+                    SetField(board, prefab, cellWrapper);
+                }
+            });
+            SceneManager.LoadScene(kSceneName, LoadSceneMode.Additive);
+            EngineLoop.RunFrame();
+            return (AppBoardManager)BoardManager.Instance;
+        }
+
+        /// <summary>
+        /// A serialized field as the scene file sets it.
+        /// </summary>
+        static void SetField(object target, string name, object value)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (field != null)
+                {
+                    field.SetValue(target, value);
+                    return;
+                }
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+    }
+}

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using Belsavel.CameraTools;
 using Belsavel.CellBoard;
 using Belsavel.CellBoard.NPCs;
 using Belsavel.Core.GameContext;
@@ -29,9 +30,9 @@ namespace Belsavel.Tests
         const int kServerUnits = (int)CellBoardExtensions.kServerUnitsPerTile;
 
         static readonly string[] kLayers = { "Grid", "Cells", "Roads", "TrainStation", "ContainableHouses", "ContainableBusinesses",
-            "OffboardItems", "Waypoints", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Selection", "Camera" };
+            "OffboardItems", "Waypoints", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Selection", "Camera", "Pathfinder" };
 
-        public static AppItemMessage Item(int itemId, AppItem.ItemCategory category, int width, int depth, int cost = 0)
+        public static AppItemMessage Item(int itemId, AppItem.ItemCategory category, int width, int depth, int cost = 0, int subCategory = 0)
         {
             var baseItem = new ItemMessage();
             baseItem.itemId = itemId;
@@ -41,9 +42,11 @@ namespace Belsavel.Tests
             var cellBoardItem = new CellBoardItemMessage();
             cellBoardItem.itemId = itemId;
             cellBoardItem.category = (int)category;
+            cellBoardItem.subCategory = subCategory;
             cellBoardItem.width = width * kServerUnits;
             cellBoardItem.height = depth * kServerUnits;
             cellBoardItem.cost = cost;
+            cellBoardItem.rewardItem = new RewardItemMessage();
             var item = new AppItemMessage();
             item.baseItem = baseItem;
             item.cellboardItem = cellBoardItem;
@@ -71,9 +74,23 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// The shop ("BakeryCategorySlotList") with one top-level category listing the items.
+        /// The items kept in the board's storage.
         /// </summary>
-        public static CategorySlotDictionaryMessage Shop(AppItem.ItemCategory category, params int[] itemIds)
+        public static BoardMessage Storing(this BoardMessage board, int itemId, int count)
+        {
+            if (board.userItems == null)
+            {
+                board.userItems = new UserItemDictionaryMessage();
+            }
+            board.userItems.data[itemId] = new UserItemMessage(itemId, count);
+            return board;
+        }
+
+        /// <summary>
+        /// A top-level shop category listing the items; one of a storage type lists what the board's
+        /// storage holds of that type instead.
+        /// </summary>
+        public static AppCategorySlotMessage ShopCategory(AppItem.ItemCategory category, int storageType, params int[] itemIds)
         {
             var pair = new CategorySubcategoryPairMessage();
             pair.category = (int)category;
@@ -84,8 +101,20 @@ namespace Belsavel.Tests
             slot._baseCategorySlot = baseSlot;
             slot._itemIds.AddRange(itemIds);
             slot.isToplevel = true;
+            slot.storageType = storageType;
+            return slot;
+        }
+
+        /// <summary>
+        /// The shop ("BakeryCategorySlotList"), its categories in order.
+        /// </summary>
+        public static CategorySlotDictionaryMessage Shop(params AppCategorySlotMessage[] categories)
+        {
             var shop = new CategorySlotDictionaryMessage();
-            shop.data[0] = slot;
+            for (int i = 0; i < categories.Length; i++)
+            {
+                shop.data[i] = categories[i];
+            }
             return shop;
         }
 
@@ -123,6 +152,8 @@ namespace Belsavel.Tests
             {
                 var wrapper = new GameObject("CellWrapper");
                 wrapper.AddComponent<AppCell>().waypoints = new NPCWaypoint[0];
+                wrapper.AddComponent<BoardDesignModeHandler>();
+                wrapper.AddComponent<EditableItemEditModeHandler>();
                 var cellItem = new GameObject("CellItem");
                 cellItem.transform.SetParent(wrapper.transform, false);
                 cellItem.AddComponent<AppCellItem>();
@@ -143,6 +174,17 @@ namespace Belsavel.Tests
                 SetField(gameModes, "_gameModes", typeof(GameMode).Assembly.GetTypes()
                     .Where(type => typeof(GameMode).IsAssignableFrom(type) && !type.IsAbstract)
                     .Select(type => new ClassTypeReference { Type = type }).ToArray());
+
+                var camera = new GameObject("Main Camera");
+                camera.tag = "MainCamera";
+                camera.transform.position = new Vector3(5f, 20f, -5f);
+                camera.transform.rotation = Quaternion.Euler(60f, 0f, 0f);
+                camera.AddComponent<Camera>();
+                camera.AddComponent<CameraController>();
+                camera.AddComponent<CameraStateFreeMotion>().boundaryChecker = camera.AddComponent<CameraBoundaryChecker>();
+
+                new GameObject("CellRegistry").AddComponent<CellRegistry>();
+                new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
 
                 var cellWrapper = Resources.Load<GameObject>("CellWrapper");
                 var board = new GameObject("Board").AddComponent<AppBoardManager>();

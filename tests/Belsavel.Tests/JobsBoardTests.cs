@@ -1,9 +1,11 @@
+using System;
 using System.Linq;
 using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.GameModes;
@@ -16,12 +18,21 @@ namespace Belsavel.Tests
     public class JobsBoardTests
     {
         const int kHouse = 401;
+        const int kStall = 301;
+        const int kStallPermit = 2305;
+        const int kAllPurposePermit = 2301;
+        const int kStartingCash = 500;
+        const int kBuildingStorage = 3;
 
-        static AppUserInfoMessage User(int cash)
+        static AppItemListMessage Items()
         {
-            AppUserInfoMessage user = GameData.User(1, 5);
-            user._baseUserInfoMessage.cash = cash;
-            return user;
+            AppItemMessage house = GameBoard.Item(kHouse, AppItem.ItemCategory.House, 2, 2);
+            house.cellboardItem.flags = 8; // storable
+            house.cellboardItem.sellingPrice = 40;
+            return GameBoard.Items(house,
+                                   GameBoard.Item(kStall, AppItem.ItemCategory.Business, 1, 1, subCategory: 5),
+                                   GameBoard.Item(kStallPermit, AppItem.ItemCategory.Permit, 1, 1, subCategory: 5),
+                                   GameBoard.Item(kAllPurposePermit, AppItem.ItemCategory.Permit, 1, 1, subCategory: 1));
         }
 
         /// <summary>
@@ -39,6 +50,28 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
+        /// The city of a player with 500 coins: a 10 by 10 board, the shop, and the game scene open.
+        /// </summary>
+        static void LoadCity(BoardMessage board, params (string Key, ProtobufMessage Model)[] models)
+        {
+            AppUserInfoMessage user = GameData.User(1, 5);
+            user._baseUserInfoMessage.cash = kStartingCash;
+            user.userGlobalCityHallInfo = new UserGlobalCityHallInfoMessage();
+            user.userGlobalCityHallInfo.cityHallLevelId = 1;
+            GameData.Load(new (string, ProtobufMessage)[] {
+                ("UserInfo", user), ("AppConstants", Constants()), ("ItemLoot", new AppItemLootDictionaryMessage()), ("Items", Items()),
+                ("BakeryCategorySlotList", GameBoard.Shop(GameBoard.ShopCategory(AppItem.ItemCategory.House, 0, kHouse),
+                                                          GameBoard.ShopCategory(AppItem.ItemCategory.House, kBuildingStorage))),
+                ("Board", board) }.Concat(models).ToArray());
+            GameBoard.Open();
+        }
+
+        static void LoadCity(params AppCellMessage[] cells)
+        {
+            LoadCity(GameBoard.Board(10, 10, cells));
+        }
+
+        /// <summary>
         /// The queued change events as the next request carries them to the server.
         /// </summary>
         static object[] SentChangeEvents()
@@ -48,27 +81,136 @@ namespace Belsavel.Tests
             return request.RequestMessage.changeEvents.Select(changeEvent => (object)changeEvent.GetContainedMessage()).ToArray();
         }
 
+        /// <summary>
+        /// The item tapped in the shop's category: the new cell, not yet on the board.
+        /// </summary>
+        static AppCell TapInShop(int categoryIndex, int itemId)
+        {
+            ShopViewController.Instance.Setup(categoryIndex);
+            ShopViewController.Instance.OnItemTapped(itemId);
+            return UnityEngine.Object.FindObjectsOfType<AppCell>().Single(cell => !cell.IsPlacedInWorld() && !cell.IsItemRemoved());
+        }
+
+        /// <summary>
+        /// A new cell of the item, made as the shop's tap makes it, and bought where the board put it
+        /// as BuyTapped buys: the item added, then the edit mode left.
+        /// </summary>
+        static AppCell Buy(int itemId)
+        {
+            AppCell cell = null;
+            BoardCellFactory.Instance.CreateCell(itemId, CellState.EditMode | CellState.Store, created => cell = (AppCell)created);
+            if (cell.AddItem())
+            {
+                GameModeManager.Instance.DisableCurrentGameMode();
+            }
+            return cell;
+        }
+
         [Fact]
         public void Job01_BuyAndPlaceABuilding()
         {
-            GameData.Load(("UserInfo", User(500)), ("AppConstants", Constants()), ("ItemLoot", new AppItemLootDictionaryMessage()),
-                          ("Items", GameBoard.Items(GameBoard.Item(kHouse, AppItem.ItemCategory.House, 2, 2, 120))),
-                          ("BakeryCategorySlotList", GameBoard.Shop(AppItem.ItemCategory.House, kHouse)),
-                          ("Board", GameBoard.Board(10, 10)));
-            AppBoardManager board = GameBoard.Open();
+            LoadCity();
 
-            ShopViewController.Instance.Setup(0);
-            ShopViewController.Instance.OnItemTapped(kHouse);
-            var cell = (AppCell)Object.FindObjectsOfType<AppCell>().Single();
+            AppCell house = TapInShop(0, kHouse);
             Assert.Equal(typeof(EditableItemEditMode), GameModeManager.Instance.CurrentGameModeType);
+            Assert.True(house.AddItem());
 
-            Assert.True(cell.AddItem());
-
-            Assert.Equal(400, UserInfo.Instance.Cash);
-            Assert.Same(cell, board.GetCellAtPosition(cell.transform.position));
+            Assert.Equal(kStartingCash - 100, UserInfo.Instance.Cash);
+            Assert.Same(house, BoardManager.Instance.GetCellAtPosition(house.transform.position + new Vector3(1.5f, 0f, 1.5f)));
             var added = Assert.IsType<AddCellChangeEventMessage>(SentChangeEvents().Single());
             Assert.Equal(kHouse, added.itemId);
-            Assert.Equal(cell.CellId, added.cellChangeEventMessage.cellId);
+            Assert.Equal(house.CellId, added.cellChangeEventMessage.cellId);
+            Assert.Equal(new[] { house.GridPosition.x * 120, house.GridPosition.y * 120 }, new[] { added.targetX, added.targetZ });
+        }
+
+        [Fact]
+        public void Job02_ABusinessSpendsItsOwnPermitFirstThenAnAllPurposePermit()
+        {
+            LoadCity(GameBoard.Board(10, 10).Storing(kStallPermit, 1).Storing(kAllPurposePermit, 1));
+
+            Assert.True(Buy(kStall).IsPlacedInWorld());
+            Assert.False(BoardStorageManager.Instance.HasItem(kStallPermit));
+            Assert.False(PermitManager.Instance.CanBuyItem(kStall, false));
+            Assert.True(PermitManager.Instance.CanBuyItem(kStall, true));
+
+            Assert.True(Buy(kStall).IsPlacedInWorld());
+            Assert.False(BoardStorageManager.Instance.HasItem(kAllPurposePermit));
+
+            // With no permit left the board refuses a third stall.
+            Assert.False(PermitManager.Instance.CanBuyItem(kStall, true));
+            Assert.False(Buy(kStall).IsPlacedInWorld());
+            Assert.Equal(2, SentChangeEvents().OfType<AddCellChangeEventMessage>().Count());
+        }
+
+        [Fact]
+        public void Job03_AMovedAndTurnedBuildingIsKeptWhereItWasDropped()
+        {
+            LoadCity(GameBoard.Cell(7, kHouse, 2, 2));
+            GameModeManager.Instance.EnableGameMode<BoardDesignMode>();
+            var house = (AppCell)Cell.GetCellWithCellId(7);
+            // The player taps the house while designing the board, turns it and drags it away.
+            house.SendMessage("BoardDesignModeOnObjectTapped", (object)null);
+            house.SendMessage("BoardDesignModeOnObjectTapEnded", (object)null);
+            Assert.Equal(typeof(EditableItemEditMode), GameModeManager.Instance.CurrentGameModeType);
+            var editor = new ItemEditViewController(house);
+            editor.RotateTapped();
+            EngineLoop.RunFrames(10, 0.1f);
+            house.transform.position = new Vector3(5f, 0f, 4f);
+            editor.ConfirmTapped();
+
+            Assert.Equal(typeof(BoardDesignMode), GameModeManager.Instance.CurrentGameModeType);
+            var move = Assert.IsType<MoveCellChangeEventMessage>(SentChangeEvents().Single());
+            Assert.Equal(7ul, move.cellChangeEventMessage.cellId);
+            Assert.Equal(new[] { 600, 480, 90 }, new[] { move.targetX, move.targetZ, move.targetRotation });
+            Assert.Same(house, BoardManager.Instance.GetCellAtPosition(new Vector3(6.5f, 0f, 4.5f)));
+            Assert.Null(BoardManager.Instance.GetCellAtPosition(new Vector3(2.5f, 0f, 2.5f)));
+        }
+
+        [Fact]
+        public void Job04_AStoredBuildingLeavesTheBoardForStorage()
+        {
+            LoadCity(GameBoard.Cell(7, kHouse, 2, 2));
+            var house = (AppCell)Cell.GetCellWithCellId(7);
+
+            Assert.True(house.StoreEditableItem());
+
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kHouse));
+            Assert.Null(BoardManager.Instance.GetCellAtPosition(new Vector3(2.5f, 0f, 2.5f)));
+            Assert.Empty(GameContextModel<BoardMessage, SharedBoard>.Instance.Cells);
+            var store = Assert.IsType<StoreCellChangeEventMessage>(SentChangeEvents().Single());
+            Assert.Equal(7ul, store.cellChangeEventMessage.cellId);
+        }
+
+        [Fact]
+        public void Job05_ASoldBuildingPaysItsSellingPrice()
+        {
+            LoadCity(GameBoard.Cell(7, kHouse, 2, 2));
+            var house = (AppCell)Cell.GetCellWithCellId(7);
+
+            house.SellEditableItem();
+
+            Assert.Equal(kStartingCash + 40, UserInfo.Instance.Cash);
+            Assert.Null(BoardManager.Instance.GetCellAtPosition(new Vector3(2.5f, 0f, 2.5f)));
+            var sell = Assert.IsType<SellCellChangeEventMessage>(SentChangeEvents().Single());
+            Assert.Equal(7ul, sell.cellChangeEventMessage.cellId);
+        }
+
+        [Fact]
+        public void Job06_AStoredBuildingIsPlacedAgainForFree()
+        {
+            var storageTypes = new StringToIntDictionaryMessage();
+            storageTypes.data["4-0"] = kBuildingStorage;
+            LoadCity(GameBoard.Board(10, 10).Storing(kHouse, 1), ("BoardStorageTypeMap", storageTypes));
+
+            AppCell house = TapInShop(1, kHouse);
+            new ItemMoveViewController(house).BuyTapped();
+
+            Assert.True(house.IsPlacedInWorld());
+            Assert.False(BoardStorageManager.Instance.HasItem(kHouse));
+            Assert.Equal(kStartingCash, UserInfo.Instance.Cash);
+            Assert.Equal(typeof(LocalBoardMode), GameModeManager.Instance.CurrentGameModeType);
+            var unstore = Assert.IsType<UnstoreCellChangeEventMessage>(SentChangeEvents().Single());
+            Assert.Equal(kHouse, unstore.itemId);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Reflection;
 using Belsavel.CameraTools;
 using Belsavel.CellBoard;
 using Belsavel.CellBoard.NPCs;
+using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
 using Belsavel.Game;
@@ -12,6 +13,7 @@ using Belsavel.GameModes;
 using Belsavel.Items;
 using Belsavel.Market;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using TypeReferences;
 
@@ -147,6 +149,8 @@ namespace Belsavel.Tests
             new GameObject("AppInit").AddComponent<AppInit>();
             GameContextModelLoaderFactory.SetGameContextModelLoader(loader);
             ((Delegate)typeof(SharedInit).GetField("OnSharedInitFinished", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).DynamicInvoke();
+            // The boot scene's asset manager, with no manifests: the items' art is not found.
+            new GameObject("AssetManager").AddComponent<AssetManager>();
 
             EngineResources.RegisterPrefab("CellWrapper", () =>
             {
@@ -154,6 +158,7 @@ namespace Belsavel.Tests
                 wrapper.AddComponent<AppCell>().waypoints = new NPCWaypoint[0];
                 wrapper.AddComponent<BoardDesignModeHandler>();
                 wrapper.AddComponent<EditableItemEditModeHandler>();
+                wrapper.AddComponent<RoadEditModeHandler>();
                 var cellItem = new GameObject("CellItem");
                 cellItem.transform.SetParent(wrapper.transform, false);
                 cellItem.AddComponent<AppCellItem>();
@@ -183,6 +188,7 @@ namespace Belsavel.Tests
                 camera.AddComponent<CameraController>();
                 camera.AddComponent<CameraStateFreeMotion>().boundaryChecker = camera.AddComponent<CameraBoundaryChecker>();
 
+                new GameObject("EventSystem").AddComponent<EventSystem>();
                 new GameObject("CellRegistry").AddComponent<CellRegistry>();
                 new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
 
@@ -194,7 +200,11 @@ namespace Belsavel.Tests
                 {
                     SetField(board, prefab, cellWrapper);
                 }
+                board.gameObject.AddComponent<RoadConnectivity>();
+                SetField(board.gameObject.AddComponent<AddRoadOnTapManager>(), "_boardManager", board);
             });
+            // The boot scene runs a frame (the models start) before the game scene loads.
+            EngineLoop.RunFrame();
             SceneManager.LoadScene(kSceneName, LoadSceneMode.Additive);
             EngineLoop.RunFrame();
             return (AppBoardManager)BoardManager.Instance;

@@ -7,6 +7,7 @@ using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
+using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Items;
 using Belsavel.GameModes;
 using UnityEngine;
@@ -21,6 +22,7 @@ namespace Belsavel.Tests
         const int kStall = 301;
         const int kStallPermit = 2305;
         const int kAllPurposePermit = 2301;
+        const int kRoad = 1101;
         const int kStartingCash = 500;
         const int kBuildingStorage = 3;
 
@@ -30,6 +32,7 @@ namespace Belsavel.Tests
             house.cellboardItem.flags = 8; // storable
             house.cellboardItem.sellingPrice = 40;
             return GameBoard.Items(house,
+                                   GameBoard.Item(kRoad, AppItem.ItemCategory.Road, 1, 1, 10),
                                    GameBoard.Item(kStall, AppItem.ItemCategory.Business, 1, 1, subCategory: 5),
                                    GameBoard.Item(kStallPermit, AppItem.ItemCategory.Permit, 1, 1, subCategory: 5),
                                    GameBoard.Item(kAllPurposePermit, AppItem.ItemCategory.Permit, 1, 1, subCategory: 1));
@@ -46,6 +49,14 @@ namespace Belsavel.Tests
             constants.houseBasePrice = 100;
             constants.housePriceMultiplier = 50;
             constants.housePricePower = 1f;
+            // Roads join the network at the train station's road, on tile (0, 5).
+            constants.roadItemId = kRoad;
+            var station = new TrainStationDataMessage();
+            station.roadPosition = new Vector3Message { x = 0f, y = 0f, z = 5f };
+            station.colliderCenter = new Vector3Message();
+            station.colliderSize = new Vector3Message();
+            constants.trainStationDataPerBoard = new TrainStationDataDictionaryMessage();
+            constants.trainStationDataPerBoard.data[1] = station;
             return constants;
         }
 
@@ -59,7 +70,8 @@ namespace Belsavel.Tests
             user.userGlobalCityHallInfo = new UserGlobalCityHallInfoMessage();
             user.userGlobalCityHallInfo.cityHallLevelId = 1;
             GameData.Load(new (string, ProtobufMessage)[] {
-                ("UserInfo", user), ("AppConstants", Constants()), ("ItemLoot", new AppItemLootDictionaryMessage()), ("Items", Items()),
+                ("UserInfo", user), ("AppConstants", Constants()), ("ItemLoot", new AppItemLootDictionaryMessage()), ("CtaInfo", new CTAInfoMessage()),
+                ("Items", Items()),
                 ("BakeryCategorySlotList", GameBoard.Shop(GameBoard.ShopCategory(AppItem.ItemCategory.House, 0, kHouse),
                                                           GameBoard.ShopCategory(AppItem.ItemCategory.House, kBuildingStorage))),
                 ("Board", board) }.Concat(models).ToArray());
@@ -211,6 +223,32 @@ namespace Belsavel.Tests
             Assert.Equal(typeof(LocalBoardMode), GameModeManager.Instance.CurrentGameModeType);
             var unstore = Assert.IsType<UnstoreCellChangeEventMessage>(SentChangeEvents().Single());
             Assert.Equal(kHouse, unstore.itemId);
+        }
+
+        [Fact]
+        public void Job07_ARoadLaidFromTheStationConnectsTheHouseBesideIt()
+        {
+            // The station's road, a house one tile away from it, and a lone road.
+            LoadCity(GameBoard.Cell(1, kRoad, 0, 5), GameBoard.Cell(7, kHouse, 2, 5), GameBoard.Cell(8, kRoad, 9, 9));
+            var house = (AppCell)Cell.GetCellWithCellId(7);
+            Assert.True(house.IsRoadDisconnected);
+
+            new HUDShopButtonViewController(new GameObject("HUD").AddComponent<HUDShopButtonContainer>()).EnterRoadEditMode();
+            // A tap on the ground between them lays a road, as AddRoadOnTapManager lays it; a tap on
+            // the lone road takes it away.
+            var board = (AppBoardManager)BoardManager.Instance;
+            BoardCellFactory.Instance.CreateCellAtPosition(kRoad, 32768, new Vector3(1f, 0f, 5f), cell => board.AddCell(cell));
+            Cell.GetCellWithCellId(8).SendMessage("RoadEditModeOnObjectTapEnded", (object)null);
+            GameModeManager.Instance.DisableCurrentGameMode();
+
+            Assert.True(house.IsRoadConnected);
+            Assert.True(((AppCell)board.GetCellAtPosition(new Vector3(1.5f, 0f, 5.5f))).IsRoadConnected);
+            Assert.Null(board.GetCellAtPosition(new Vector3(9.5f, 0f, 9.5f)));
+            Assert.Equal(kStartingCash - 10, UserInfo.Instance.Cash);
+            object[] sent = SentChangeEvents();
+            Assert.Equal(new[] { typeof(AddCellChangeEventMessage), typeof(SellCellChangeEventMessage), typeof(UpdateRoadConnectivityChangeEventMessage) },
+                         sent.Select(changeEvent => changeEvent.GetType()));
+            Assert.Equal(8ul, ((SellCellChangeEventMessage)sent[1]).cellChangeEventMessage.cellId);
         }
     }
 }

@@ -172,6 +172,18 @@ namespace Belsavel.Tests
                 return slotView.gameObject;
             });
 
+            // The animator controller of a building: building until its timer ends, then ready to be
+            // finished by a tap.
+            EngineResources.Register("AppCellBuildingStateMachine", () =>
+            {
+                var building = new RuntimeAnimatorController();
+                building.AddParameter("BuildingTimerFinished", AnimatorControllerParameterType.Bool);
+                building.AddPath("Base Layer.Building", ScriptableObject.CreateInstance<AppCellBuildingBuildingStateMachineBehaviour>());
+                building.AddPath("Base Layer.ReadyToFinish", ScriptableObject.CreateInstance<AppCellBuildingReadyToFinishStateMachineBehaviour>());
+                building.AddTransition("Base Layer.Building", "Base Layer.ReadyToFinish", "BuildingTimerFinished");
+                return building;
+            });
+
             EngineScenes.Register(kSceneName, () =>
             {
                 var gameModes = new GameObject("GameModeManager").AddComponent<GameModeManager>();

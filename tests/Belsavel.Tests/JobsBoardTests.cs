@@ -24,6 +24,7 @@ namespace Belsavel.Tests
         const int kAllPurposePermit = 2301;
         const int kRoad = 1101;
         const int kStartingCash = 500;
+        const int kStartingGems = 20;
         const int kBuildingStorage = 3;
 
         static AppItemListMessage Items()
@@ -31,6 +32,8 @@ namespace Belsavel.Tests
             AppItemMessage house = GameBoard.Item(kHouse, AppItem.ItemCategory.House, 2, 2);
             house.cellboardItem.flags = 8; // storable
             house.cellboardItem.sellingPrice = 40;
+            house.cellboardItem.buildMaturity = 60;
+            house.cellboardItem.buildFertilizeCost = 10;
             return GameBoard.Items(house,
                                    GameBoard.Item(kRoad, AppItem.ItemCategory.Road, 1, 1, 10),
                                    GameBoard.Item(kStall, AppItem.ItemCategory.Business, 1, 1, subCategory: 5),
@@ -67,6 +70,7 @@ namespace Belsavel.Tests
         {
             AppUserInfoMessage user = GameData.User(1, 5);
             user._baseUserInfoMessage.cash = kStartingCash;
+            user._baseUserInfoMessage.favorAmount = kStartingGems;
             user.userGlobalCityHallInfo = new UserGlobalCityHallInfoMessage();
             user.userGlobalCityHallInfo.cityHallLevelId = 1;
             GameData.Load(new (string, ProtobufMessage)[] {
@@ -116,6 +120,18 @@ namespace Belsavel.Tests
                 GameModeManager.Instance.DisableCurrentGameMode();
             }
             return cell;
+        }
+
+        /// <summary>
+        /// A house by the station's road whose building ends in the given seconds, waiting for its tap.
+        /// </summary>
+        static AppCell LoadCityBuildingAHouse(long secondsLeft)
+        {
+            AppCellMessage house = GameBoard.Cell(7, kHouse, 1, 5);
+            house.BaseCell.startTime = TimeUtils.Now + secondsLeft;
+            house.needsTap = true;
+            LoadCity(GameBoard.Cell(1, kRoad, 0, 5), house);
+            return (AppCell)Cell.GetCellWithCellId(7);
         }
 
         [Fact]
@@ -249,6 +265,46 @@ namespace Belsavel.Tests
             Assert.Equal(new[] { typeof(AddCellChangeEventMessage), typeof(SellCellChangeEventMessage), typeof(UpdateRoadConnectivityChangeEventMessage) },
                          sent.Select(changeEvent => changeEvent.GetType()));
             Assert.Equal(8ul, ((SellCellChangeEventMessage)sent[1]).cellChangeEventMessage.cellId);
+        }
+
+        [Fact]
+        public void Job08_TappingABuiltHouseFinishesIt()
+        {
+            AppCell house = LoadCityBuildingAHouse(-1);
+            var building = house.GetComponent<AppCellBuildingBehaviour>();
+            Assert.True(house.IsInBuildState);
+            EngineLoop.RunFrames(2, 0.1f);
+            var readyToFinish = house.GetComponent<Animator>().GetBehaviours<AppCellBuildingReadyToFinishStateMachineBehaviour>().Single();
+            Assert.True(house.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("ReadyToFinish"));
+
+            readyToFinish.OnCTATap();
+            EngineLoop.RunFrames(2, 0.1f);
+
+            Assert.False(house.IsInBuildState);
+            Assert.Null(house.GetComponent<AppCellBuildingBehaviour>());
+            var tap = Assert.IsType<TapOnConstructedCellChangeEventMessage>(SentChangeEvents().Single());
+            Assert.Equal(7ul, tap.cellChangeEventMessage.cellId);
+        }
+
+        [Fact]
+        public void Job09_SpeedingUpAHousePaysGemsForTheTimeLeft()
+        {
+            AppCell house = LoadCityBuildingAHouse(30);
+            var speedUp = new AppCellBuildingProgressViewController();
+            speedUp.Configure(house.GetComponent<AppCellBuildingBehaviour>());
+
+            // Half of the minute is left: half of the 10 gems.
+            Assert.Equal(5, speedUp.SpeedUpValue);
+            speedUp.OnSpeedUpTapped();
+
+            Assert.Equal(kStartingGems - 5, UserInfo.Instance.FavorAmount);
+            Assert.False(house.IsBeingBuilt());
+            var fertilize = Assert.IsType<FertilizeBuildingChangeEventMessage>(SentChangeEvents().Single());
+            Assert.Equal(7ul, fertilize.cellChangeEventMessage.cellId);
+            Assert.Equal(5, fertilize.proratedFertilizedCost);
+            // The house still waits for its tap.
+            EngineLoop.RunFrames(2, 0.1f);
+            Assert.True(house.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("ReadyToFinish"));
         }
     }
 }

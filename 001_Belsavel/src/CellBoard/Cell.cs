@@ -256,9 +256,9 @@ namespace Belsavel.CellBoard
 
         #region Item
         /// <summary>
-        /// Reloads the item's art, brings its behaviours in line with the item, and sets the
+        /// Brings the cell's behaviours in line with the item, reloads the item's art, and sets the
         /// collider and layer again. Behaviours are attached only to cells the board holds, since
-        /// they read the cell's message from the board.
+        /// they read the cell's message from the board; they come first, so they hear the art load.
         /// </summary>
         public virtual void RefreshCellItem(bool resetPosition = true)
         {
@@ -269,12 +269,11 @@ namespace Belsavel.CellBoard
 
             gameObject.name = string.Format("Cell {0} item {1}", CellId, ItemId);
 
+            AttachBehaviours(IsAlreadyPurchasedCell() ? ItemBehaviours() : new string[0]);
             if (item != null)
             {
                 item.LoadItem(CellItemPrefabName(ItemId));
             }
-
-            AttachBehaviours(IsAlreadyPurchasedCell() ? ItemBehaviours() : new string[0]);
             SetupCollider();
             RefreshCellLayer();
 

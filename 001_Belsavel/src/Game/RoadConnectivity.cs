@@ -7,7 +7,8 @@ using Belsavel.Core;
 namespace Belsavel.Game
 {
     /// <summary>
-    /// Works out which cells reach the road network after every change to the board. Roads are
+    /// Works out which cells reach the road network after every change to the board, and when a
+    /// building is finished, since only finished buildings need a road. Roads are
     /// connected when a run of roads leads from them to the train station's road; a building that
     /// needs a road is connected when a connected road lies beside it. Each road also takes the
     /// piece that joins it to the roads around it. Goes in the game scene beside the board
@@ -26,6 +27,7 @@ namespace Belsavel.Game
             BoardManager.OnCellAddedToBoard += HandleOnCellChanged;
             BoardManager.OnCellRemovedFromBoard += HandleOnCellChanged;
             BoardManager.OnCellTransformDidChange += HandleOnCellTransformDidChange;
+            Cell.CellBuildingFinalized += HandleOnCellChanged;
         }
 
         protected override void HandleOnDestroy()
@@ -34,6 +36,7 @@ namespace Belsavel.Game
             BoardManager.OnCellAddedToBoard -= HandleOnCellChanged;
             BoardManager.OnCellRemovedFromBoard -= HandleOnCellChanged;
             BoardManager.OnCellTransformDidChange -= HandleOnCellTransformDidChange;
+            Cell.CellBuildingFinalized -= HandleOnCellChanged;
         }
 
         protected override void ReloadData()

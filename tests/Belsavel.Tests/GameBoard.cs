@@ -9,6 +9,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
 using Belsavel.Game;
 using Belsavel.Game.Items;
+using Belsavel.UI;
 using Belsavel.GameModes;
 using Belsavel.Items;
 using Belsavel.Market;
@@ -159,6 +160,7 @@ namespace Belsavel.Tests
                 wrapper.AddComponent<BoardDesignModeHandler>();
                 wrapper.AddComponent<EditableItemEditModeHandler>();
                 wrapper.AddComponent<RoadEditModeHandler>();
+                wrapper.AddComponent<ContainerEditModeHandler>();
                 var cellItem = new GameObject("CellItem");
                 cellItem.transform.SetParent(wrapper.transform, false);
                 cellItem.AddComponent<AppCellItem>();
@@ -201,6 +203,9 @@ namespace Belsavel.Tests
                 camera.AddComponent<CameraStateFreeMotion>().boundaryChecker = camera.AddComponent<CameraBoundaryChecker>();
 
                 new GameObject("EventSystem").AddComponent<EventSystem>();
+                // The canvases views are shown on; no view's prefab is found to load.
+                new GameObject(ViewManagerRegistry.MainViewManagerName, typeof(RectTransform)).AddComponent<ViewManager>();
+                new GameObject("WorldViewManager", typeof(RectTransform)).AddComponent<ViewManager>();
                 new GameObject("CellRegistry").AddComponent<CellRegistry>();
                 new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
 

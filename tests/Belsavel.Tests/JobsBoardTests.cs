@@ -10,6 +10,7 @@ using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Items;
 using Belsavel.GameModes;
+using Belsavel.Items;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +24,8 @@ namespace Belsavel.Tests
         const int kStallPermit = 2305;
         const int kAllPurposePermit = 2301;
         const int kRoad = 1101;
+        const int kHouseContainer = 601;
+        const int kBrick = 2001;
         const int kStartingCash = 500;
         const int kStartingGems = 20;
         const int kBuildingStorage = 3;
@@ -34,7 +37,13 @@ namespace Belsavel.Tests
             house.cellboardItem.sellingPrice = 40;
             house.cellboardItem.buildMaturity = 60;
             house.cellboardItem.buildFertilizeCost = 10;
-            return GameBoard.Items(house,
+            // An apartment block holding up to 3 houses, 2 of its slots open from the start.
+            AppItemMessage container = GameBoard.Item(kHouseContainer, AppItem.ItemCategory.Container, 2, 2, subCategory: AppItem.ITEM_SUBCATEGORY_CONTAINER_HOUSES);
+            container.cellboardItem.behaviours = new[] { typeof(HousingContainerCellBehaviour).FullName };
+            container.totalContainerSlots = 3;
+            container.initialUnlockedContainerSlots = 2;
+            return GameBoard.Items(house, container,
+                                   GameBoard.Item(kBrick, AppItem.ItemCategory.Part, 1, 1),
                                    GameBoard.Item(kRoad, AppItem.ItemCategory.Road, 1, 1, 10),
                                    GameBoard.Item(kStall, AppItem.ItemCategory.Business, 1, 1, subCategory: 5),
                                    GameBoard.Item(kStallPermit, AppItem.ItemCategory.Permit, 1, 1, subCategory: 5),
@@ -60,6 +69,11 @@ namespace Belsavel.Tests
             station.colliderSize = new Vector3Message();
             constants.trainStationDataPerBoard = new TrainStationDataDictionaryMessage();
             constants.trainStationDataPerBoard.data[1] = station;
+            // Every further slot of an apartment block takes 2 bricks.
+            var slotParts = new ContainerPartsListMessage();
+            slotParts.itemsList.Add(new ItemQuantityMessage(kBrick, 2));
+            constants.slotUnlockScheduleForContainers = new ContainerPartsScheduleMessage();
+            constants.slotUnlockScheduleForContainers.data[0] = slotParts;
             return constants;
         }
 
@@ -132,6 +146,20 @@ namespace Belsavel.Tests
             house.needsTap = true;
             LoadCity(GameBoard.Cell(1, kRoad, 0, 5), house);
             return (AppCell)Cell.GetCellWithCellId(7);
+        }
+
+        /// <summary>
+        /// An apartment block by the station's road holding one house, 2 of its 3 slots open.
+        /// </summary>
+        static HousingContainerCellBehaviour LoadCityWithAnApartmentBlock(BoardMessage board)
+        {
+            AppCellMessage block = GameBoard.Cell(20, kHouseContainer, 1, 5);
+            block.unlockedSlotCount = 2;
+            block.itemsInSlots = new System.Collections.Generic.List<int> { kHouse };
+            board.cells.Add(GameBoard.Cell(1, kRoad, 0, 5));
+            board.cells.Add(block);
+            LoadCity(board);
+            return Cell.GetCellWithCellId(20).GetComponent<HousingContainerCellBehaviour>();
         }
 
         [Fact]
@@ -305,6 +333,53 @@ namespace Belsavel.Tests
             // The house still waits for its tap.
             EngineLoop.RunFrames(2, 0.1f);
             Assert.True(house.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("ReadyToFinish"));
+        }
+
+        [Fact]
+        public void Job10_AHouseMovesIntoAnApartmentBlockAndAnotherMovesOut()
+        {
+            HousingContainerCellBehaviour block = LoadCityWithAnApartmentBlock(GameBoard.Board(10, 10, GameBoard.Cell(7, kHouse, 6, 6)));
+            var blockView = new ContainerViewController();
+            blockView.Configure(block);
+
+            // Add: the block's mode, then a tap on the house.
+            blockView.AddItems();
+            Assert.Equal(typeof(HouseContainerEditMode), GameModeManager.Instance.CurrentGameModeType);
+            Cell.GetCellWithCellId(7).SendMessage("HouseContainerEditModeOnObjectTapEnded", (object)null);
+            GameModeManager.Instance.DisableCurrentGameMode();
+            Assert.Equal(2, block.ContainerItemCount);
+            Assert.True(block.IsFull);
+            Assert.Null(Cell.GetCellWithCellId(7));
+
+            // Take out: a tap on the first house, placed where the board puts it.
+            blockView.ItemTapped(0);
+            AppCell movedOut = UnityEngine.Object.FindObjectsOfType<AppCell>().Single(cell => cell.FromContainer);
+            new ItemUnstoreViewController(movedOut).ConfirmTapped();
+            Assert.True(movedOut.IsPlacedInWorld());
+            Assert.Equal(1, block.ContainerItemCount);
+
+            object[] sent = SentChangeEvents();
+            var added = Assert.IsType<ContainerAddCellToSlotChangeEventMessage>(sent[0]);
+            Assert.Equal(new[] { 20ul, 7ul }, new[] { added.cellChangeEventMessage.cellId, added.addedCellId });
+            var removed = Assert.IsType<ContainerRemoveItemFromSlotsChangeEventMessage>(sent[1]);
+            Assert.Equal(kHouse, removed.removedItemId);
+            Assert.IsType<UnstoreCellChangeEventMessage>(sent[2]);
+        }
+
+        [Fact]
+        public void Job11_ASlotOfAnApartmentBlockOpensForItsBricks()
+        {
+            HousingContainerCellBehaviour block = LoadCityWithAnApartmentBlock(GameBoard.Board(10, 10).Storing(kBrick, 3));
+
+            Assert.True(block.UnlockSlot());
+
+            Assert.Equal(3, block.UnlockedSlotsCount);
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBrick));
+            var unlocked = Assert.IsType<ContainerUnlockSlotChangeEventMessage>(SentChangeEvents().Single());
+            Assert.Equal(20ul, unlocked.cellChangeEventMessage.cellId);
+            // Every slot is open now.
+            Assert.False(block.HasLockedSlots);
+            Assert.False(block.UnlockSlot());
         }
     }
 }

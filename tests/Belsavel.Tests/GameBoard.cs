@@ -7,6 +7,7 @@ using Belsavel.CellBoard.NPCs;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
+using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.UI;
@@ -122,6 +123,34 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
+        /// An expansion of the land from tile (x, z), with its build time and speed-up gems.
+        /// </summary>
+        public static AppExpansionMessage Expansion(int expansionId, int x, int z, int width, int depth, int maturity = 0, int fertilizeCost = 0)
+        {
+            var baseExpansion = new ExpansionMessage();
+            baseExpansion.expansionId = expansionId;
+            baseExpansion.x = x * kServerUnits;
+            baseExpansion.z = z * kServerUnits;
+            baseExpansion.width = width * kServerUnits;
+            baseExpansion.height = depth * kServerUnits;
+            baseExpansion.maturity = maturity;
+            baseExpansion.fertilizeCost = fertilizeCost;
+            var expansion = new AppExpansionMessage();
+            expansion._baseExpansion = baseExpansion;
+            return expansion;
+        }
+
+        public static ExpansionDictionaryMessage Expansions(params AppExpansionMessage[] expansions)
+        {
+            var dictionary = new ExpansionDictionaryMessage();
+            foreach (AppExpansionMessage expansion in expansions)
+            {
+                dictionary.data[expansion.BaseExpansion.expansionId] = expansion;
+            }
+            return dictionary;
+        }
+
+        /// <summary>
         /// Land from (0, 0) to (width, depth).
         /// </summary>
         public static BoardMessage Board(int width, int depth, params AppCellMessage[] cells)
@@ -186,6 +215,38 @@ namespace Belsavel.Tests
                 return building;
             });
 
+            // The animator controller of an expansion's sign: offered, expanding once started, ready to
+            // finish when its timer ends, finished once tapped.
+            EngineResources.Register("AppExpansionStateMachine", () =>
+            {
+                var sign = new RuntimeAnimatorController();
+                foreach (string parameter in new[] { "ExpansionStarted", "ExpansionTimerFinished", "ExpansionFertilized",
+                                                     "ExpansionRequirementsMet", "ExpansionCanUnlock", "ExpansionPreview" })
+                {
+                    sign.AddParameter(parameter, AnimatorControllerParameterType.Bool);
+                }
+                sign.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<AppExpansionIdleStateMachineBehaviour>(),
+                             ScriptableObject.CreateInstance<AppExpansionSignDefaultStateMachineBehaviour>());
+                sign.AddPath("Base Layer.Expanding", ScriptableObject.CreateInstance<AppExpansionExpandingStateMachineBehaviour>());
+                sign.AddPath("Base Layer.Ready To Finish Expanding", ScriptableObject.CreateInstance<AppExpansionReadyToFinishStateMachineBehaviour>());
+                sign.AddPath("Base Layer.Finished");
+                sign.AddTransition("Base Layer.Idle", "Base Layer.Expanding", "ExpansionStarted");
+                sign.AddTransition("Base Layer.Expanding", "Base Layer.Ready To Finish Expanding", "ExpansionTimerFinished");
+                sign.AddTransition("Base Layer.Ready To Finish Expanding", "Base Layer.Finished", "ExpansionFertilized");
+                return sign;
+            });
+            EngineResources.RegisterPrefab("ExpansionWrapper", () =>
+            {
+                var overlay = new GameObject("ExpansionOverlay").AddComponent<AppExpansionOverlayBehaviour>();
+                var wrapper = new GameObject("ExpansionWrapper");
+                wrapper.AddComponent<BoxCollider>();
+                SetField(wrapper.AddComponent<AppExpansionBehaviour>(), "_expansionOverlayWrapperPrefab", overlay);
+                var sign = new GameObject("ExpansionSign");
+                sign.transform.SetParent(wrapper.transform, false);
+                sign.AddComponent<AppExpansionSignBehaviour>();
+                return wrapper;
+            });
+
             EngineScenes.Register(kSceneName, () =>
             {
                 var gameModes = new GameObject("GameModeManager").AddComponent<GameModeManager>();
@@ -218,6 +279,9 @@ namespace Belsavel.Tests
                     SetField(board, prefab, cellWrapper);
                 }
                 board.gameObject.AddComponent<RoadConnectivity>();
+                var expansions = new GameObject("Expansions").AddComponent<AppBoardExpansionFeature>();
+                expansions.expansionWrapperPrefab = Resources.Load<GameObject>("ExpansionWrapper").GetComponent<AppExpansionBehaviour>();
+                expansions.featureModelType = new ClassTypeReference { Type = typeof(AppBoardExpansionFeatureModel) };
                 SetField(board.gameObject.AddComponent<AddRoadOnTapManager>(), "_boardManager", board);
             });
             // The boot scene runs a frame (the models start) before the game scene loads.

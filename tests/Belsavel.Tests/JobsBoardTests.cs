@@ -5,12 +5,19 @@ using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Currency;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Items;
 using Belsavel.GameModes;
 using Belsavel.Items;
+using Belsavel.CellBoard.ChangeEvents;
+using Belsavel.DecorationNodes;
+using Belsavel.Expansion;
+using Belsavel.Quests;
+using Belsavel.UI;
 using UnityEngine;
 using Xunit;
 
@@ -26,6 +33,10 @@ namespace Belsavel.Tests
         const int kRoad = 1101;
         const int kHouseContainer = 601;
         const int kBrick = 2001;
+        const int kLamp = 1401;
+        const int kLighthouse = 202;
+        const int kBeachQuest = 90;
+        const int kBeach = 5;
         const int kStartingCash = 500;
         const int kStartingGems = 20;
         const int kBuildingStorage = 3;
@@ -42,8 +53,13 @@ namespace Belsavel.Tests
             container.cellboardItem.behaviours = new[] { typeof(HousingContainerCellBehaviour).FullName };
             container.totalContainerSlots = 3;
             container.initialUnlockedContainerSlots = 2;
-            return GameBoard.Items(house, container,
-                                   GameBoard.Item(kBrick, AppItem.ItemCategory.Part, 1, 1),
+            AppItemMessage brick = GameBoard.Item(kBrick, AppItem.ItemCategory.Part, 1, 1);
+            brick.cellboardItem.favorCost = 3;
+            AppItemMessage lamp = GameBoard.Item(kLamp, AppItem.ItemCategory.Deco, 1, 1);
+            lamp.cellboardItem.flags = 8; // storable
+            lamp.cellboardItem.sellingPrice = 5;
+            return GameBoard.Items(house, container, brick, lamp,
+                                   GameBoard.Item(kLighthouse, AppItem.ItemCategory.Civic, 2, 2, subCategory: AppItem.ITEM_SUBCATEGORY_POI),
                                    GameBoard.Item(kRoad, AppItem.ItemCategory.Road, 1, 1, 10),
                                    GameBoard.Item(kStall, AppItem.ItemCategory.Business, 1, 1, subCategory: 5),
                                    GameBoard.Item(kStallPermit, AppItem.ItemCategory.Permit, 1, 1, subCategory: 5),
@@ -99,6 +115,16 @@ namespace Belsavel.Tests
         static void LoadCity(params AppCellMessage[] cells)
         {
             LoadCity(GameBoard.Board(10, 10, cells));
+        }
+
+        static int Coins
+        {
+            get { return LegacyCurrencyManagerFactory.GetCurrencyManager().CurrencyAmount(CurrencyType.Coins); }
+        }
+
+        static int Gems
+        {
+            get { return LegacyCurrencyManagerFactory.GetCurrencyManager().CurrencyAmount(CurrencyType.Gems); }
         }
 
         /// <summary>
@@ -162,6 +188,45 @@ namespace Belsavel.Tests
             return Cell.GetCellWithCellId(20).GetComponent<HousingContainerCellBehaviour>();
         }
 
+        /// <summary>
+        /// The beach east of the land (tiles 10 to 14), unlocked by a quest asking the coins and 3
+        /// bricks; it takes a minute to expand, or 10 gems to finish at once.
+        /// </summary>
+        static AppExpansionSignBehaviour LoadCityWithABeach(BoardMessage board, int coinsAsked = 200)
+        {
+            var coins = new QuestTaskMessage();
+            coins.questId = kBeachQuest;
+            coins.taskType = QuestTaskType.QuestTaskSpendCoins.GetIntValue();
+            coins.value = coinsAsked;
+            var bricks = new QuestTaskMessage();
+            bricks.questId = kBeachQuest;
+            bricks.taskIndex = 1;
+            bricks.taskType = QuestTaskType.QuestTaskSpendInventoryItems.GetIntValue();
+            bricks.value = 3;
+            bricks.criteria = new[] { new QuestCriterionMessage() };
+            bricks.criteria[0].itemId = kBrick;
+            var quest = new QuestMessage();
+            quest.questId = kBeachQuest;
+            quest.rewardUnlockExpansionId = kBeach;
+            quest.tasks = coinsAsked > 0 ? new[] { coins, bricks } : new[] { bricks };
+            var quests = new QuestDictionaryMessage();
+            quests.data[kBeachQuest] = quest;
+
+            AppExpansionMessage beach = GameBoard.Expansion(kBeach, 10, 0, 5, 10, maturity: 60, fertilizeCost: 10);
+            var lighthouse = new AppExpansionAspirationalItemMessage();
+            lighthouse.itemId = kLighthouse;
+            lighthouse.serverPositionOffset = new Vector3Message { x = 120f, y = 240f };
+            beach._aspirationalRewards.Add(lighthouse);
+            LoadCity(board, ("Quests", quests), ("QuestProgress", new SharedQuestProgressMapMessage()),
+                     ("Expansions", GameBoard.Expansions(beach)));
+            return UnityEngine.Object.FindObjectsOfType<AppExpansionSignBehaviour>().Single();
+        }
+
+        static bool IsLand(int x, int z)
+        {
+            return BoardManager.Instance.Grid.IsObjectPlacementValid(new GridObject(IntVector2.Of(x, z), 0, IntVector2.One));
+        }
+
         [Fact]
         public void Job01_BuyAndPlaceABuilding()
         {
@@ -171,7 +236,7 @@ namespace Belsavel.Tests
             Assert.Equal(typeof(EditableItemEditMode), GameModeManager.Instance.CurrentGameModeType);
             Assert.True(house.AddItem());
 
-            Assert.Equal(kStartingCash - 100, UserInfo.Instance.Cash);
+            Assert.Equal(kStartingCash - 100, Coins);
             Assert.Same(house, BoardManager.Instance.GetCellAtPosition(house.transform.position + new Vector3(1.5f, 0f, 1.5f)));
             var added = Assert.IsType<AddCellChangeEventMessage>(SentChangeEvents().Single());
             Assert.Equal(kHouse, added.itemId);
@@ -245,7 +310,7 @@ namespace Belsavel.Tests
 
             house.SellEditableItem();
 
-            Assert.Equal(kStartingCash + 40, UserInfo.Instance.Cash);
+            Assert.Equal(kStartingCash + 40, Coins);
             Assert.Null(BoardManager.Instance.GetCellAtPosition(new Vector3(2.5f, 0f, 2.5f)));
             var sell = Assert.IsType<SellCellChangeEventMessage>(SentChangeEvents().Single());
             Assert.Equal(7ul, sell.cellChangeEventMessage.cellId);
@@ -263,7 +328,7 @@ namespace Belsavel.Tests
 
             Assert.True(house.IsPlacedInWorld());
             Assert.False(BoardStorageManager.Instance.HasItem(kHouse));
-            Assert.Equal(kStartingCash, UserInfo.Instance.Cash);
+            Assert.Equal(kStartingCash, Coins);
             Assert.Equal(typeof(LocalBoardMode), GameModeManager.Instance.CurrentGameModeType);
             var unstore = Assert.IsType<UnstoreCellChangeEventMessage>(SentChangeEvents().Single());
             Assert.Equal(kHouse, unstore.itemId);
@@ -288,7 +353,7 @@ namespace Belsavel.Tests
             Assert.True(house.IsRoadConnected);
             Assert.True(((AppCell)board.GetCellAtPosition(new Vector3(1.5f, 0f, 5.5f))).IsRoadConnected);
             Assert.Null(board.GetCellAtPosition(new Vector3(9.5f, 0f, 9.5f)));
-            Assert.Equal(kStartingCash - 10, UserInfo.Instance.Cash);
+            Assert.Equal(kStartingCash - 10, Coins);
             object[] sent = SentChangeEvents();
             Assert.Equal(new[] { typeof(AddCellChangeEventMessage), typeof(SellCellChangeEventMessage), typeof(UpdateRoadConnectivityChangeEventMessage) },
                          sent.Select(changeEvent => changeEvent.GetType()));
@@ -325,7 +390,7 @@ namespace Belsavel.Tests
             Assert.Equal(5, speedUp.SpeedUpValue);
             speedUp.OnSpeedUpTapped();
 
-            Assert.Equal(kStartingGems - 5, UserInfo.Instance.FavorAmount);
+            Assert.Equal(kStartingGems - 5, Gems);
             Assert.False(house.IsBeingBuilt());
             var fertilize = Assert.IsType<FertilizeBuildingChangeEventMessage>(SentChangeEvents().Single());
             Assert.Equal(7ul, fertilize.cellChangeEventMessage.cellId);
@@ -380,6 +445,146 @@ namespace Belsavel.Tests
             // Every slot is open now.
             Assert.False(block.HasLockedSlots);
             Assert.False(block.UnlockSlot());
+        }
+
+        [Fact]
+        public void Job12_AUserPickedDecorationIsKeptAndShown()
+        {
+            var trees = new DecorationNodeTypeMessage();
+            trees._decorationNodeTypeEntries.Add(new DecorationNodeTypeEntryMessage { nodeId = 51, weight = 1 });
+            var types = new DecorationNodeTypeListMessage();
+            types.data["tree"] = trees;
+            var nodes = new DecorationNodeListMessage();
+            foreach (int nodeId in new[] { 51, 52 })
+            {
+                var node = new AppDecorationNodeMessage();
+                node._baseDecorationNodeMessage = new DecorationNodeMessage { nodeId = nodeId, prefabName = "tree_" + nodeId };
+                nodes.data[nodeId] = node;
+            }
+            LoadCity(GameBoard.Board(10, 10, GameBoard.Cell(7, kHouse, 2, 2)), ("DecorationNodes", nodes), ("DecorationNodeTypes", types));
+            var house = (AppCell)Cell.GetCellWithCellId(7);
+            // The house's art holds a place for a tree the player may pick.
+            var art = new GameObject("house art");
+            new GameObject("decoration_node__type__tree__userdefined__0").transform.SetParent(art.transform, false);
+            var decorations = new DecorationNodesLoader(new DecorationNodesLoader.DecorationNodesLoaderConfig(art, house.CellId, AppDecorationNodeDataSource.Instance, house),
+                                                        AppDecorationNodeDataSource.Instance.PrefabLoader);
+            decorations.GenerateNodes();
+            EngineLoop.RunFrames(2, 0.1f);
+            Assert.Single(decorations.NodesByNodeType["tree"]);
+
+            decorations.SetUserDefinedNodeAtIndex(0, 52);
+            EngineLoop.RunFrames(2, 0.1f);
+
+            Assert.Equal(52, house.GetNodeIdForUserDefinedNodeAtIndex(0));
+            Assert.Single(decorations.NodesByNodeType["tree"]);
+            var picked = Assert.IsType<DecorationNodesSetUserDefinedNodeChangeEventMessage>(SentChangeEvents().Single());
+            Assert.Equal(new[] { 7L, 0L, 52L }, new[] { (long)picked.cellId, picked.nodeIndex, picked.nodeId });
+        }
+
+        [Fact]
+        public void Job13_AWallDecorationIsStoredOrSold()
+        {
+            LoadCity();
+            WallBlock[] wall = { new GameObject("wall 3").AddComponent<WallBlock>(), new GameObject("wall 4").AddComponent<WallBlock>() };
+            wall[0].transform.position = new Vector3(3f, 0f, 0f);
+            wall[1].transform.position = new Vector3(4f, 0f, 0f);
+            var lamps = new WallDecoBlock[2];
+            for (int i = 0; i < 2; i++)
+            {
+                var lamp = new GameObject("lamp");
+                lamp.AddComponent<BoxCollider>();
+                lamps[i] = lamp.AddComponent<WallDecoBlock>();
+                lamps[i].InitWithData(kLamp, new WallDecorationMessage(), null);
+                wall[i].AddDecoration(lamps[i]);
+            }
+
+            Assert.True(lamps[0].StoreEditableItem());
+            lamps[1].SellEditableItem();
+            EngineLoop.RunFrame();
+
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kLamp));
+            Assert.Equal(kStartingCash + 5, Coins);
+            Assert.True(lamps.All(lamp => lamp == null));
+            object[] sent = SentChangeEvents();
+            var stored = Assert.IsType<StoreWallDecoChangeEventMessage>(sent[0]);
+            Assert.Equal(new[] { 360, 0, kLamp }, new[] { stored.x, stored.z, stored.itemId });
+            var sold = Assert.IsType<SellWallDecoChangeEventMessage>(sent[1]);
+            Assert.Equal(new[] { 480, 0, kLamp }, new[] { sold.x, sold.z, sold.itemId });
+        }
+
+        [Fact]
+        public void Job14_ExpandingTheLandSpendsWhatItsQuestAsksAndStartsItsTimer()
+        {
+            AppExpansionSignBehaviour beach = LoadCityWithABeach(GameBoard.Board(10, 10).Storing(kBrick, 3));
+            var expansionView = new AppExpansionViewController();
+            expansionView.Configure(beach);
+
+            expansionView.OnExpandTapped();
+            EngineLoop.RunFrames(3, 0.1f);
+
+            Assert.Equal(kStartingCash - 200, Coins);
+            Assert.False(BoardStorageManager.Instance.HasItem(kBrick));
+            UserExpansionMessage started = GameContextModel<BoardMessage, SharedBoard>.Instance.UserExpansion(kBeach);
+            Assert.Equal((int)AppUserExpansionState.READY_TO_FINISH, started.state);
+            Assert.InRange(started.matureTime - TimeUtils.Now, 58, 60);
+            Assert.True(beach.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Expanding"));
+            var added = Assert.Single(SentChangeEvents().OfType<AddExpansionChangeEventMessage>());
+            Assert.Equal(kBeach, added.expansionId);
+        }
+
+        [Fact]
+        public void Job15_TheMissingBricksOfAnExpansionAreBoughtWithGems()
+        {
+            AppExpansionSignBehaviour beach = LoadCityWithABeach(GameBoard.Board(10, 10).Storing(kBrick, 1), coinsAsked: 0);
+            Assert.Equal(6, beach.BuyAllMissingPartsFavorCost);
+
+            Assert.True(beach.BuyMissingParts());
+
+            Assert.Equal(kStartingGems - 6, Gems);
+            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kBrick));
+            var bought = Assert.Single(SentChangeEvents().OfType<BuyAllItemsChangeEventMessage>());
+            Assert.Equal(kBeach, bought.targetItemId);
+            Assert.Equal(new[] { kBrick }, bought.itemIds);
+            Assert.Equal(new[] { 2 }, bought.quantities);
+        }
+
+        [Fact]
+        public void Job16_ASpedUpExpansionFinishesAndTheBoardTakesItsLand()
+        {
+            var board = GameBoard.Board(10, 10);
+            var beachStarted = new UserExpansionMessage(kBeach, TimeUtils.Now + 30);
+            beachStarted.state = (int)AppUserExpansionState.READY_TO_FINISH;
+            board.userExpansions = new UserExpansionDictionaryMessage();
+            board.userExpansions.data[kBeach] = beachStarted;
+            AppExpansionSignBehaviour beach = LoadCityWithABeach(board);
+            Assert.False(IsLand(14, 8));
+            var progress = new AppExpansionProgressViewController();
+            progress.Configure(beach);
+
+            // Half of the minute is left: half of the 10 gems.
+            Assert.Equal(5, progress.SpeedUpValue);
+            progress.OnSpeedUpTapped();
+            EngineLoop.RunFrames(4, 0.1f);
+
+            Assert.Equal(kStartingGems - 5, Gems);
+            Assert.Equal((int)AppUserExpansionState.EXPANDING, GameContextModel<BoardMessage, SharedBoard>.Instance.UserExpansion(kBeach).state);
+            Assert.True(IsLand(14, 8));
+            // Its landmark stands on it.
+            Assert.Equal(kLighthouse, BoardManager.Instance.GetCellAtPosition(new Vector3(11.5f, 0f, 2.5f)).ItemId);
+            object[] sent = SentChangeEvents();
+            var fertilize = Assert.Single(sent.OfType<FertilizeExpansionChangeEventMessage>());
+            Assert.Equal(new[] { kBeach, 5 }, new[] { fertilize.expansionId, fertilize.proratedFertilizeCost });
+            Assert.Equal(kBeach, Assert.Single(sent.OfType<ClickToFinishExpansionChangeEventMessage>()).expansionId);
+        }
+
+        [Fact]
+        public void Job17_TappingLockedLandWithALandmarkShowsTheLandmark()
+        {
+            AppExpansionSignBehaviour beach = LoadCityWithABeach(GameBoard.Board(10, 10));
+
+            beach.transform.parent.SendMessage("OnObjectTapEnded", (object)null);
+
+            Assert.Contains(typeof(POILockedViewController).FullName, ViewPresentationManager.Instance.ToString());
         }
     }
 }

@@ -10,14 +10,14 @@ using Belsavel.Core.Initialization;
 using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.Game.Items;
-using Belsavel.UI;
 using Belsavel.GameModes;
 using Belsavel.Items;
 using Belsavel.Market;
+using Belsavel.UI;
+using TypeReferences;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
-using TypeReferences;
 
 namespace Belsavel.Tests
 {
@@ -163,8 +163,11 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// Loads the game scene with the board manager as the scene sets it up, and runs the frame
-        /// that wakes it.
+        /// Finishes the start as AppInit does once the shared start is done, then loads the game scene
+        /// as it is set up (game modes, camera, canvases, cell registry, board storage, the board with
+        /// its roads and expansions) and runs the frame that wakes it. The cells are made from one
+        /// wrapper prefab carrying the edit handlers; the animator controllers of buildings and
+        /// expansion signs hold the states the game's behaviours name.
         /// </summary>
         public static AppBoardManager Open()
         {
@@ -174,7 +177,8 @@ namespace Belsavel.Tests
             }
 
             // What AppInit does when the shared start has finished (cell messages of the app's type, its
-            // hooks and criteria, ...); the models are loaded already, so the loader stays.
+            // hooks and criteria, ...), through the event SharedInit raises; the models are loaded
+            // already, so the loader stays.
             IGameContextModelLoader loader = GameContextModelLoaderFactory.GetGameContextModelLoader();
             new GameObject("AppInit").AddComponent<AppInit>();
             GameContextModelLoaderFactory.SetGameContextModelLoader(loader);
@@ -279,10 +283,10 @@ namespace Belsavel.Tests
                     SetField(board, prefab, cellWrapper);
                 }
                 board.gameObject.AddComponent<RoadConnectivity>();
+                SetField(board.gameObject.AddComponent<AddRoadOnTapManager>(), "_boardManager", board);
                 var expansions = new GameObject("Expansions").AddComponent<AppBoardExpansionFeature>();
                 expansions.expansionWrapperPrefab = Resources.Load<GameObject>("ExpansionWrapper").GetComponent<AppExpansionBehaviour>();
                 expansions.featureModelType = new ClassTypeReference { Type = typeof(AppBoardExpansionFeatureModel) };
-                SetField(board.gameObject.AddComponent<AddRoadOnTapManager>(), "_boardManager", board);
             });
             // The boot scene runs a frame (the models start) before the game scene loads.
             EngineLoop.RunFrame();

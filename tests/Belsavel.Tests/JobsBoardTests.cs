@@ -1,21 +1,20 @@
-using System;
 using System.Linq;
 using Belsavel.CellBoard;
+using Belsavel.CellBoard.ChangeEvents;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.AppConstants;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
-using Belsavel.Currency;
 using Belsavel.Core.Protobuf;
+using Belsavel.Currency;
+using Belsavel.DecorationNodes;
+using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Items;
 using Belsavel.GameModes;
 using Belsavel.Items;
-using Belsavel.CellBoard.ChangeEvents;
-using Belsavel.DecorationNodes;
-using Belsavel.Expansion;
 using Belsavel.Quests;
 using Belsavel.UI;
 using UnityEngine;
@@ -67,7 +66,7 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// Houses cost 100 coins, and 50 more for each house the player has bought.
+        /// Houses cost 100 coins.
         /// </summary>
         static AppConstantsMessage Constants()
         {
@@ -75,8 +74,6 @@ namespace Belsavel.Tests
             constants.sharedConstants = new SharedConstantsMessage();
             constants.sharedConstants.deviceTier = AssetQuality.HIGH;
             constants.houseBasePrice = 100;
-            constants.housePriceMultiplier = 50;
-            constants.housePricePower = 1f;
             // Roads join the network at the train station's road, on tile (0, 5).
             constants.roadItemId = kRoad;
             var station = new TrainStationDataMessage();
@@ -94,7 +91,8 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// The city of a player with 500 coins: a 10 by 10 board, the shop, and the game scene open.
+        /// The city of a player with 500 coins and 20 gems: a 10 by 10 board, the shop (houses, and the
+        /// houses kept in storage), and the game scene open.
         /// </summary>
         static void LoadCity(BoardMessage board, params (string Key, ProtobufMessage Model)[] models)
         {
@@ -134,7 +132,7 @@ namespace Belsavel.Tests
         {
             var request = new ApplyChangesMessage();
             GameData.ChangeEvents.PiggybackChangeEventsOntoRequestMessage(request);
-            return request.RequestMessage.changeEvents.Select(changeEvent => (object)changeEvent.GetContainedMessage()).ToArray();
+            return (request.RequestMessage.changeEvents ?? new SelfDescribingProtobufMessage[0]).Select(changeEvent => (object)changeEvent.GetContainedMessage()).ToArray();
         }
 
         /// <summary>
@@ -585,6 +583,70 @@ namespace Belsavel.Tests
             beach.transform.parent.SendMessage("OnObjectTapEnded", (object)null);
 
             Assert.Contains(typeof(POILockedViewController).FullName, ViewPresentationManager.Instance.ToString());
+        }
+
+        [Fact]
+        public void Rules_NeitherAnOverlapNorAnEmptyPurseIsBought()
+        {
+            LoadCity(GameBoard.Board(10, 10));
+
+            AppCell first = TapInShop(0, kHouse);
+            first.transform.position = new Vector3(1f, 0f, 1f);
+            Assert.True(first.AddItem());
+
+            // The second house may not stand on the first, but beside it.
+            AppCell second = TapInShop(0, kHouse);
+            second.transform.position = new Vector3(2f, 0f, 2f);
+            Assert.False(second.IsItemPlacementValid());
+            Assert.False(second.AddItem());
+            second.transform.position = new Vector3(3f, 0f, 1f);
+            Assert.True(second.AddItem());
+            Assert.Equal(kStartingCash - 200, Coins);
+
+            // With 50 coins left a house is not even taken from the shop.
+            LegacyCurrencyManagerFactory.GetCurrencyManager().SpendCurrency(250, CurrencyType.Coins);
+            ShopViewController.Instance.OnItemTapped(kHouse);
+            Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<AppCell>(), cell => !cell.IsPlacedInWorld() && !cell.IsItemRemoved());
+
+            Assert.Equal(2, SentChangeEvents().OfType<AddCellChangeEventMessage>().Count());
+        }
+
+        [Fact]
+        public void Rules_ABuildingUnderConstructionOrABlockHoldingHousesStaysOnTheBoard()
+        {
+            HousingContainerCellBehaviour block = LoadCityWithAnApartmentBlock(GameBoard.Board(10, 10, GameBoard.Cell(7, kHouse, 6, 6)));
+            var house = (AppCell)Cell.GetCellWithCellId(7);
+            house.AppCellInfo.needsTap = true;
+
+            Assert.False(house.StoreEditableItem());
+            Assert.False(((AppCell)Cell.GetCellWithCellId(20)).StoreEditableItem());
+            Assert.False(BoardStorageManager.Instance.HasItem(kHouse));
+            Assert.False(BoardStorageManager.Instance.HasItem(kHouseContainer));
+            Assert.Empty(SentChangeEvents());
+        }
+
+        [Fact]
+        public void Rules_AnExpansionWaitsForItsBricksAndItsTimer()
+        {
+            AppExpansionSignBehaviour beach = LoadCityWithABeach(GameBoard.Board(10, 10).Storing(kBrick, 2));
+            var expansionView = new AppExpansionViewController();
+            expansionView.Configure(beach);
+
+            // 2 of the 3 bricks: the land is not expanded.
+            expansionView.OnExpandTapped();
+            Assert.Null(GameContextModel<BoardMessage, SharedBoard>.Instance.UserExpansion(kBeach));
+
+            // With the third it is, but it cannot be finished before its minute is up.
+            BoardStorageManager.Instance.StoreBoardItem(kBrick, 1);
+            beach.Reset();
+            expansionView.OnExpandTapped();
+            EngineLoop.RunFrames(3, 0.1f);
+            Assert.NotNull(GameContextModel<BoardMessage, SharedBoard>.Instance.UserExpansion(kBeach));
+            Assert.False(beach.TapToFinishExpansion());
+
+            object[] sent = SentChangeEvents();
+            Assert.Empty(sent.OfType<ClickToFinishExpansionChangeEventMessage>());
+            Assert.Single(sent.OfType<AddExpansionChangeEventMessage>());
         }
     }
 }

@@ -1,0 +1,238 @@
+using System.Linq;
+using Belsavel.CellBoard;
+using Belsavel.Core;
+using Belsavel.Core.AppConstants;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.Protobuf;
+using Belsavel.Crafting;
+using Belsavel.Currency;
+using Belsavel.Game;
+using Belsavel.Game.Items;
+using Belsavel.GlobalCraftQueue;
+using Belsavel.Items;
+using Xunit;
+
+namespace Belsavel.Tests
+{
+    /// <summary>
+    /// Jobs 18-29: crafting and craft queues, raw goods and storage.
+    /// </summary>
+    [Collection("Unity engine")]
+    public class JobsCraftingTests
+    {
+        const int kFlour = 101;
+        const int kBread = 201;
+        const int kBreadCraft = 11;
+        const int kBakeryQueue = 5;
+
+        static AppItemMessage Item(int itemId, string name)
+        {
+            var item = new AppItemMessage();
+            item.baseItem = new ItemMessage();
+            item.baseItem.itemId = itemId;
+            item.baseItem.name = name;
+            item.cellboardItem = new CellBoardItemMessage();
+            item.cellboardItem.itemId = itemId;
+            item.cellboardItem.rewardItem = new RewardItemMessage();
+            return item;
+        }
+
+        /// <summary>
+        /// A bakery whose one queue (two of three slots open) bakes a loaf from two flour in a
+        /// minute; the player holds five flour, 100 coins and 20 gems.
+        /// </summary>
+        static void LoadBakery(params UserGlobalCraftStateMessage[] queued)
+        {
+            AppUserInfoMessage user = GameData.User(1, 5);
+            user._baseUserInfoMessage.cash = 100;
+            user._baseUserInfoMessage.favorAmount = 20;
+            user.userGlobalCityHallInfo = new UserGlobalCityHallInfoMessage();
+            user.userGlobalCityHallInfo.cityHallLevelId = 1;
+
+            var items = new AppItemListMessage();
+            items.values = new[] { Item(kFlour, "Flour"), Item(kBread, "Bread") };
+
+            var bread = new AppCraftMessage();
+            bread._baseCraft = new CraftMessage();
+            bread._baseCraft.craftId = kBreadCraft;
+            bread._baseCraft.name = "Bread";
+            bread._baseCraft.minLevel = 1;
+            bread._baseCraft.maturity = 60;
+            bread._baseCraft.fertilizeCost = 12;
+            bread._baseCraft.product = new CraftProductMessage();
+            bread._baseCraft.product.itemId = kBread;
+            bread._baseCraft.product.quantity = 1;
+            var flour = new CraftPartMessage();
+            flour.itemId = kFlour;
+            flour.quantity = 2;
+            bread._baseCraft.parts.Add(flour);
+            var crafts = new CraftDictionaryMessage();
+            crafts.data[kBreadCraft] = bread;
+
+            var queue = new AppGlobalCraftQueueMessage();
+            queue._baseMessage = new GlobalCraftQueueMessage();
+            queue._baseMessage.id = kBakeryQueue;
+            queue._baseMessage.name = "Bakery";
+            queue._baseMessage.crafts = new[] { kBreadCraft };
+            queue._baseMessage.maxQueueSlots = 3;
+            queue._baseMessage.initialQueueSlots = 2;
+            queue._baseMessage.queueSlotUnlockCost = new CostMessage();
+            queue._baseMessage.queueSlotUnlockCost.favorCost = 8;
+            var queues = new GlobalCraftQueueDictionaryMessage();
+            queues.data[kBakeryQueue] = queue;
+
+            var userQueue = new UserGlobalCraftQueueMessage();
+            userQueue.craftQueueId = kBakeryQueue;
+            userQueue.unlockedSlots = 2;
+            userQueue.queueCrafts.AddRange(queued);
+            userQueue.startTime = TimeUtils.Now - 30;
+            var userQueues = new UserGlobalCraftQueueDictionaryMessage();
+            userQueues.data[kBakeryQueue] = userQueue;
+
+            var board = new BoardMessage();
+            board.userItems = new UserItemDictionaryMessage();
+            board.userItems.data[kFlour] = new UserItemMessage(kFlour, 5);
+
+            var constants = new AppConstantsMessage();
+            constants.sharedConstants = new SharedConstantsMessage();
+            constants.sharedConstants.deviceTier = AssetQuality.Low;
+
+            GameData.Load(("UserInfo", user), ("AppConstants", constants), ("Items", items), ("Crafts", crafts),
+                          ("GlobalCraftQueues", queues), ("UserGlobalCraftQueues", userQueues), ("Board", board));
+            // As AppInit does once the shared start has finished.
+            GlobalCraftQueueManagerFactory.SetGlobalCraftQueueManager(new AppGlobalCraftQueueManager());
+            CurrencyConverterFactory.SetCurrencyConverter(new AppCurrencyConverter());
+        }
+
+        static UserGlobalCraftStateMessage Bread()
+        {
+            return new UserGlobalCraftStateMessage(kBreadCraft);
+        }
+
+        static IGlobalCraftQueueManager Queues
+        {
+            get { return GlobalCraftQueueManagerFactory.GetGlobalCraftQueueManager(); }
+        }
+
+        /// <summary>
+        /// The queued change events of the message type, as they are sent.
+        /// </summary>
+        static T[] Queued<T>() where T : ProtobufMessage
+        {
+            return GameData.ChangeEvents.ChangeEvents.Where(e => e.GetSerializationKey() == typeof(T).FullName)
+                                                     .Select(e => ProtobufMessage.Deserialize<T>(e.Serialize())).ToArray();
+        }
+
+        static UserGlobalCraftQueueMessage BakeryQueue
+        {
+            get { return UserGlobalCraftQueueList.Instance.LoadByCraftQueueId(kBakeryQueue); }
+        }
+
+        [Fact]
+        public void Job18_CraftingABreadTakesTheFlourAndQueuesTheCraft()
+        {
+            LoadBakery();
+
+            Assert.True(Queues.EnqueueGlobalCraft(kBakeryQueue, kBreadCraft));
+
+            EnqueueGlobalCraftChangeEventMessage enqueued = Queued<EnqueueGlobalCraftChangeEventMessage>().Single();
+            Assert.Equal(kBakeryQueue, enqueued.craftQueueId);
+            Assert.Equal(kBreadCraft, enqueued.craftId);
+            Assert.Equal(0, enqueued.slotIndex);
+            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+            Assert.Equal(kBreadCraft, BakeryQueue.queueCrafts.Single().craftId);
+            Assert.Equal(enqueued.ChangeEventMessage.time, BakeryQueue.startTime);
+        }
+        [Fact]
+        public void Job20_SpeedingUpTheRunningBreadPaysGemsForTheTimeLeft()
+        {
+            LoadBakery(Bread());
+
+            Assert.True(Queues.FertilizeGlobalCraft(kBakeryQueue, 0));
+
+            // 30 of 60 seconds are left: half of the 12 gems.
+            FertilizeGlobalCraftChangeEventMessage fertilized = Queued<FertilizeGlobalCraftChangeEventMessage>().Single();
+            Assert.Equal(new[] { kBakeryQueue, kBreadCraft, 0, 6 },
+                         new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex, fertilized.favorCost });
+            Assert.Equal(14, UserInfo.Instance.FavorAmount);
+            Assert.Equal(UserGlobalCraftState.Fertilized, BakeryQueue.queueCrafts[0].state);
+            Assert.Equal(0, Queues.TimeRemainingUntilSlotFinishes(kBakeryQueue, 0, TimeUtils.Now));
+        }
+
+        [Fact]
+        public void Job21_UnlockingTheThirdQueueSlotCostsItsGems()
+        {
+            LoadBakery();
+
+            Assert.True(Queues.UnlockNextSlot(kBakeryQueue));
+
+            UnlockGlobalCraftSlotChangeEventMessage unlocked = Queued<UnlockGlobalCraftSlotChangeEventMessage>().Single();
+            Assert.Equal(new[] { kBakeryQueue, 2, 8 }, new[] { unlocked.craftQueueId, unlocked.slotIndex, unlocked.clientFavorCost });
+            Assert.Equal(12, UserInfo.Instance.FavorAmount);
+            Assert.Equal(3, BakeryQueue.unlockedSlots);
+        }
+
+        [Fact]
+        public void Job22_CollectingTheFinishedBreadStoresIt()
+        {
+            LoadBakery(Bread());
+            BakeryQueue.startTime = TimeUtils.Now - 90;
+
+            Assert.True(Queues.StoreGlobalCraft(kBakeryQueue, 0));
+
+            StoreGlobalCraftChangeEventMessage stored = Queued<StoreGlobalCraftChangeEventMessage>().Single();
+            Assert.Equal(new[] { kBakeryQueue, kBreadCraft, kBread, 1, 0 },
+                         new[] { stored.craftQueueId, stored.craftId, stored.productItemId, stored.productItemQuantity, stored.slotIndex });
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Empty(BakeryQueue.queueCrafts);
+        }
+
+        [Fact]
+        public void ACraftIsRefusedWithoutItsPartsOrAFreeSlotAndFinishedCraftsFreeTheirSlots()
+        {
+            LoadBakery(Bread(), Bread());
+
+            // Both open slots are busy.
+            Assert.False(Queues.EnqueueGlobalCraft(kBakeryQueue, kBreadCraft));
+            // Once the first loaf is done its slot counts as free.
+            BakeryQueue.startTime = TimeUtils.Now - 61;
+            Assert.True(Queues.EnqueueGlobalCraft(kBakeryQueue, kBreadCraft));
+            // One flour is left, the next loaf needs two.
+            BoardStorageManager.Instance.UnstoreItem(kFlour, 2);
+            BakeryQueue.startTime = TimeUtils.Now - 1000;
+            Assert.False(Queues.EnqueueGlobalCraft(kBakeryQueue, kBreadCraft));
+
+            Assert.Single(Queued<EnqueueGlobalCraftChangeEventMessage>());
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+        }
+
+        [Fact]
+        public void AnUnfinishedCraftCannotBeCollectedNorAFinishedOneSpedUp()
+        {
+            LoadBakery(Bread());
+
+            Assert.False(Queues.StoreGlobalCraft(kBakeryQueue, 0));
+            BakeryQueue.startTime = TimeUtils.Now - 90;
+            Assert.False(Queues.FertilizeGlobalCraft(kBakeryQueue, 0));
+
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+            Assert.Equal(20, UserInfo.Instance.FavorAmount);
+            Assert.Single(BakeryQueue.queueCrafts);
+        }
+
+        [Fact]
+        public void ASlotUnlockIsRefusedWhenGemsAreShortOrEverySlotIsOpen()
+        {
+            LoadBakery();
+            UserInfo.Instance.FavorAmount = 7;
+            Assert.False(Queues.UnlockNextSlot(kBakeryQueue));
+
+            UserInfo.Instance.FavorAmount = 20;
+            BakeryQueue.unlockedSlots = 3;
+            Assert.False(Queues.UnlockNextSlot(kBakeryQueue));
+
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+            Assert.Equal(20, UserInfo.Instance.FavorAmount);
+        }
+    }
+}

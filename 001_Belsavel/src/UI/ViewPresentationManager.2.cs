@@ -311,8 +311,10 @@ namespace Belsavel.UI
 
 		private IEnumerator ProcessNextAtEndOfFrame ()
 		{
-			// Waits one end of frame per background push made since the last pass, then handles
-			// the stack before the queue.
+			// Waits for the end of the frame (so StartCoroutine returns before the pass runs and
+			// the pass's own reset of _processNextCoroutine is not overwritten), then one more per
+			// background push made since the last pass, then handles the stack before the queue.
+			yield return new WaitForEndOfFrame ();
 			while (_queuedViewsPendingProcessing > 0) {
 				_queuedViewsPendingProcessing--;
 				yield return new WaitForEndOfFrame ();

@@ -10,6 +10,8 @@ using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
+using Belsavel.UI;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests
@@ -51,6 +53,7 @@ namespace Belsavel.Tests
 
             var items = new AppItemListMessage();
             items.values = new[] { Item(kFlour, "Flour"), Item(kBread, "Bread") };
+            items.values[0].cellboardItem.favorCost = 3;
 
             var bread = new AppCraftMessage();
             bread._baseCraft = new CraftMessage();
@@ -143,6 +146,39 @@ namespace Belsavel.Tests
             Assert.Equal(kBreadCraft, BakeryQueue.queueCrafts.Single().craftId);
             Assert.Equal(enqueued.ChangeEventMessage.time, BakeryQueue.startTime);
         }
+        [Fact]
+        public void Job19_BuyingTheMissingFlourWithGemsStartsTheBread()
+        {
+            LoadBakery();
+            BoardStorageManager.Instance.UnstoreItem(kFlour, 4);
+            Views.MainCanvas();
+            GameObject prefab = Views.Prefab("NeedPartsDialog", typeof(Dialog), typeof(NeedPartsView));
+            var view = prefab.GetComponent<NeedPartsView>();
+            Views.Set(view, "_buyAllButtonText", Views.Child<FontController>(prefab, "Title"));
+            Views.Set(view, "_buyAllCostText", Views.Child<FontController>(prefab, "Cost"));
+            Views.Set(view, "_partsContainer", Views.Child<FontController>(prefab, "Parts").transform);
+
+            // The parts list as the crafting dialog makes it when the flour is short.
+            var parts = new System.Collections.Generic.List<ConstructablePart> { ConstructablePartFactory.GetFactory().MakeConstructablePart(kFlour, 2) };
+            NeedPartsViewController.Present(new NeedPartsViewController(parts, kBreadCraft, BuyAllItemsChangeEventSource.CRAFTING,
+                () => Queues.EnqueueGlobalCraft(kBakeryQueue, kBreadCraft), "Start"), ViewPresentation.Immediate);
+            EngineLoop.RunFrames(10, 0.1f);
+            Assert.True(prefab.activeInHierarchy);
+
+            view.OnBuyAllTapped();
+            EngineLoop.RunFrames(10, 0.1f);
+
+            BuyAllItemsChangeEventMessage bought = Queued<BuyAllItemsChangeEventMessage>().Single();
+            Assert.Equal(BuyAllItemsChangeEventSource.CRAFTING, bought.trackingSource);
+            Assert.Equal(kBreadCraft, bought.targetItemId);
+            Assert.Equal(new[] { kFlour }, bought.itemIds);
+            Assert.Equal(new[] { 1 }, bought.quantities);
+            Assert.Equal(17, UserInfo.Instance.FavorAmount);
+            Assert.Single(Queued<EnqueueGlobalCraftChangeEventMessage>());
+            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+            Assert.False(prefab.activeInHierarchy);
+        }
+
         [Fact]
         public void Job20_SpeedingUpTheRunningBreadPaysGemsForTheTimeLeft()
         {

@@ -26,6 +26,11 @@ namespace Belsavel.Tests
         const int kBread = 201;
         const int kBreadCraft = 11;
         const int kBakeryQueue = 5;
+        const int kSilo = 301;
+        const int kBarn = 302;
+        const ulong kSiloCell = 1;
+        const ulong kBarnCell = 2;
+        const int kRawGoodsCategory = 20;
 
         static AppItemMessage Item(int itemId, string name)
         {
@@ -39,9 +44,20 @@ namespace Belsavel.Tests
             return item;
         }
 
+        static void StorageItem(AppItemMessage item, int storageType, int capacity, System.Type behaviour)
+        {
+            item.cellboardItem.category = (int)AppItem.ItemCategory.Storage;
+            item.cellboardItem.subCategory = storageType;
+            item.cellboardItem.width = item.cellboardItem.height = 2 * (int)CellBoardExtensions.kServerUnitsPerTile;
+            item.cellboardItem.storage = new StorageItemMessage();
+            item.cellboardItem.storage.capacity = capacity;
+            item.cellboardItem.behaviours = new[] { behaviour.FullName };
+        }
+
         /// <summary>
         /// A bakery whose one queue (two of three slots open) bakes a loaf from two flour in a
-        /// minute; the player holds five flour, 100 coins and 20 gems.
+        /// minute; the player holds five flour in a barn for ten (a silo holds ten other goods), 100 coins and 20 gems. The city
+        /// board is open.
         /// </summary>
         static void LoadBakery(params UserGlobalCraftStateMessage[] queued)
         {
@@ -52,7 +68,7 @@ namespace Belsavel.Tests
             user.userGlobalCityHallInfo.cityHallLevelId = 1;
 
             var items = new AppItemListMessage();
-            items.values = new[] { Item(kFlour, "Flour"), Item(kBread, "Bread") };
+            items.values = new[] { Item(kFlour, "Flour"), Item(kBread, "Bread"), Item(kSilo, "Silo"), Item(kBarn, "Barn") };
             items.values[0].cellboardItem.favorCost = 3;
 
             var bread = new AppCraftMessage();
@@ -92,7 +108,14 @@ namespace Belsavel.Tests
             var userQueues = new UserGlobalCraftQueueDictionaryMessage();
             userQueues.data[kBakeryQueue] = userQueue;
 
-            var board = new BoardMessage();
+            // A silo for ten goods; flour, a raw good, goes to the barn.
+            StorageItem(items.values[2], AppItem.ITEM_SUBCATEGORY_STORAGE_MATERIAL, 10, typeof(AppStorageCellBehaviour));
+            StorageItem(items.values[3], AppItem.ITEM_SUBCATEGORY_STORAGE_BASEGOODS, 10, typeof(RawGoodsStorageCellBehaviour));
+            items.values[0].cellboardItem.category = kRawGoodsCategory;
+            var storageTypes = new StringToIntDictionaryMessage();
+            storageTypes.data["Default"] = AppItem.ITEM_SUBCATEGORY_STORAGE_MATERIAL;
+            storageTypes.data[kRawGoodsCategory + "-0"] = AppItem.ITEM_SUBCATEGORY_STORAGE_BASEGOODS;
+            BoardMessage board = GameBoard.Board(10, 10, GameBoard.Cell(kSiloCell, kSilo, 0, 0), GameBoard.Cell(kBarnCell, kBarn, 3, 0));
             board.userItems = new UserItemDictionaryMessage();
             board.userItems.data[kFlour] = new UserItemMessage(kFlour, 5);
 
@@ -101,10 +124,12 @@ namespace Belsavel.Tests
             constants.sharedConstants.deviceTier = AssetQuality.Low;
 
             GameData.Load(("UserInfo", user), ("AppConstants", constants), ("Items", items), ("Crafts", crafts),
-                          ("GlobalCraftQueues", queues), ("UserGlobalCraftQueues", userQueues), ("Board", board));
-            // As AppInit does once the shared start has finished.
-            GlobalCraftQueueManagerFactory.SetGlobalCraftQueueManager(new AppGlobalCraftQueueManager());
-            CurrencyConverterFactory.SetCurrencyConverter(new AppCurrencyConverter());
+                          ("GlobalCraftQueues", queues), ("UserGlobalCraftQueues", userQueues), ("BoardStorageTypeMap", storageTypes),
+                          ("ItemLoot", new AppItemLootDictionaryMessage()), ("Board", board));
+            // The board features that hear of the board's cells as it makes them.
+            Assert.NotNull(CellRegistry.Instance);
+            Assert.NotNull(BoardStorageManager.Instance);
+            GameBoard.Open();
         }
 
         static UserGlobalCraftStateMessage Bread()

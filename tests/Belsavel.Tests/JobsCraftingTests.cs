@@ -10,8 +10,10 @@ using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
+using Belsavel.UserStat;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Belsavel.Tests
@@ -23,41 +25,69 @@ namespace Belsavel.Tests
     public class JobsCraftingTests
     {
         const int kFlour = 101;
+        const int kNails = 102;
+        const int kBrick = 103;
         const int kBread = 201;
+        const int kSilo = 301;
+        const int kBarn = 311;
+        const int kBigSilo = 302;
+        const int kBakery = 601;
+        const int kBigBakery = 602;
         const int kBreadCraft = 11;
         const int kBakeryQueue = 5;
-        const int kSilo = 301;
-        const int kBarn = 302;
         const ulong kSiloCell = 1;
         const ulong kBarnCell = 2;
+        const ulong kBakeryCell = 3;
         const int kRawGoodsCategory = 20;
+        const int kTile = (int)CellBoardExtensions.kServerUnitsPerTile;
 
-        static AppItemMessage Item(int itemId, string name)
+        static AppItemMessage Item(int itemId, int category = 0, int subCategory = 0, params System.Type[] behaviours)
         {
             var item = new AppItemMessage();
             item.baseItem = new ItemMessage();
             item.baseItem.itemId = itemId;
-            item.baseItem.name = name;
+            item.baseItem.name = "item " + itemId;
             item.cellboardItem = new CellBoardItemMessage();
             item.cellboardItem.itemId = itemId;
+            item.cellboardItem.category = category;
+            item.cellboardItem.subCategory = subCategory;
+            item.cellboardItem.width = item.cellboardItem.height = 2 * kTile;
             item.cellboardItem.rewardItem = new RewardItemMessage();
+            item.cellboardItem.behaviours = behaviours.Select(behaviour => behaviour.FullName).ToArray();
             return item;
         }
 
-        static void StorageItem(AppItemMessage item, int storageType, int capacity, System.Type behaviour)
+        static AppItemMessage Storage(int itemId, int storageType, int capacity, System.Type behaviour)
         {
-            item.cellboardItem.category = (int)AppItem.ItemCategory.Storage;
-            item.cellboardItem.subCategory = storageType;
-            item.cellboardItem.width = item.cellboardItem.height = 2 * (int)CellBoardExtensions.kServerUnitsPerTile;
+            AppItemMessage item = Item(itemId, (int)AppItem.ItemCategory.Storage, storageType, behaviour);
             item.cellboardItem.storage = new StorageItemMessage();
             item.cellboardItem.storage.capacity = capacity;
-            item.cellboardItem.behaviours = new[] { behaviour.FullName };
+            return item;
         }
 
         /// <summary>
-        /// A bakery whose one queue (two of three slots open) bakes a loaf from two flour in a
-        /// minute; the player holds five flour in a barn for ten (a silo holds ten other goods), 100 coins and 20 gems. The city
-        /// board is open.
+        /// The next level of an item, built from parts.
+        /// </summary>
+        static AppItemMessage Upgrade(AppItemMessage item, int level, params ItemPartMessage[] parts)
+        {
+            AppItemMessage next = Item(item.baseItem.itemId + 1, item.cellboardItem.category, item.cellboardItem.subCategory);
+            next.cellboardItem.behaviours = item.cellboardItem.behaviours;
+            next.cellboardItem.requirementItemId = item.baseItem.itemId;
+            next.cellboardItem.parts = parts;
+            next.cellboardItem.storage = item.cellboardItem.storage == null ? null : new StorageItemMessage();
+            if (next.cellboardItem.storage != null)
+            {
+                next.cellboardItem.storage.capacity = item.cellboardItem.storage.capacity * level;
+            }
+            return next;
+        }
+
+        /// <summary>
+        /// A city of level 5 with a silo for ten goods and a barn for ten raw goods, the 20 gems and
+        /// 100 coins of its player, five flour in the barn and a brick in the silo, and a bakery
+        /// whose queue (two of three slots open) bakes a loaf from two flour in a minute, with the
+        /// crafts given running for 30 seconds. The silo grows to 20 with two nails, the bakery to
+        /// its next level with a brick. The city board is open.
         /// </summary>
         static void LoadBakery(params UserGlobalCraftStateMessage[] queued)
         {
@@ -67,9 +97,26 @@ namespace Belsavel.Tests
             user.userGlobalCityHallInfo = new UserGlobalCityHallInfoMessage();
             user.userGlobalCityHallInfo.cityHallLevelId = 1;
 
+            AppItemMessage flour = Item(kFlour, kRawGoodsCategory);
+            flour.cellboardItem.favorCost = 3;
+            AppItemMessage nails = Item(kNails);
+            nails.cellboardItem.favorCost = 4;
+            AppItemMessage silo = Storage(kSilo, AppItem.ITEM_SUBCATEGORY_STORAGE_MATERIAL, 10, typeof(AppStorageCellBehaviour));
+            var twoNails = new ItemPartMessage();
+            twoNails.partId = kNails;
+            twoNails.quantity = 2;
+            var brick = new ItemPartMessage();
+            brick.partId = kBrick;
+            brick.quantity = 1;
+            AppItemMessage bakery = Item(kBakery, (int)AppItem.ItemCategory.Industry, 0, typeof(IndustryCellBehaviour));
             var items = new AppItemListMessage();
-            items.values = new[] { Item(kFlour, "Flour"), Item(kBread, "Bread"), Item(kSilo, "Silo"), Item(kBarn, "Barn") };
-            items.values[0].cellboardItem.favorCost = 3;
+            items.values = new[] { flour, nails, Item(kBrick), Item(kBread), silo, Upgrade(silo, 2, twoNails),
+                                   Storage(kBarn, AppItem.ITEM_SUBCATEGORY_STORAGE_BASEGOODS, 10, typeof(RawGoodsStorageCellBehaviour)),
+                                   bakery, Upgrade(bakery, 2, brick) };
+            // Raw goods go to the barn, everything else to the silo.
+            var storageTypes = new StringToIntDictionaryMessage();
+            storageTypes.data["Default"] = AppItem.ITEM_SUBCATEGORY_STORAGE_MATERIAL;
+            storageTypes.data[kRawGoodsCategory + "-0"] = AppItem.ITEM_SUBCATEGORY_STORAGE_BASEGOODS;
 
             var bread = new AppCraftMessage();
             bread._baseCraft = new CraftMessage();
@@ -81,10 +128,10 @@ namespace Belsavel.Tests
             bread._baseCraft.product = new CraftProductMessage();
             bread._baseCraft.product.itemId = kBread;
             bread._baseCraft.product.quantity = 1;
-            var flour = new CraftPartMessage();
-            flour.itemId = kFlour;
-            flour.quantity = 2;
-            bread._baseCraft.parts.Add(flour);
+            var twoFlour = new CraftPartMessage();
+            twoFlour.itemId = kFlour;
+            twoFlour.quantity = 2;
+            bread._baseCraft.parts.Add(twoFlour);
             var crafts = new CraftDictionaryMessage();
             crafts.data[kBreadCraft] = bread;
 
@@ -108,16 +155,11 @@ namespace Belsavel.Tests
             var userQueues = new UserGlobalCraftQueueDictionaryMessage();
             userQueues.data[kBakeryQueue] = userQueue;
 
-            // A silo for ten goods; flour, a raw good, goes to the barn.
-            StorageItem(items.values[2], AppItem.ITEM_SUBCATEGORY_STORAGE_MATERIAL, 10, typeof(AppStorageCellBehaviour));
-            StorageItem(items.values[3], AppItem.ITEM_SUBCATEGORY_STORAGE_BASEGOODS, 10, typeof(RawGoodsStorageCellBehaviour));
-            items.values[0].cellboardItem.category = kRawGoodsCategory;
-            var storageTypes = new StringToIntDictionaryMessage();
-            storageTypes.data["Default"] = AppItem.ITEM_SUBCATEGORY_STORAGE_MATERIAL;
-            storageTypes.data[kRawGoodsCategory + "-0"] = AppItem.ITEM_SUBCATEGORY_STORAGE_BASEGOODS;
-            BoardMessage board = GameBoard.Board(10, 10, GameBoard.Cell(kSiloCell, kSilo, 0, 0), GameBoard.Cell(kBarnCell, kBarn, 3, 0));
+            BoardMessage board = GameBoard.Board(10, 10, GameBoard.Cell(kSiloCell, kSilo, 0, 0), GameBoard.Cell(kBarnCell, kBarn, 3, 0),
+                                                 GameBoard.Cell(kBakeryCell, kBakery, 6, 0));
             board.userItems = new UserItemDictionaryMessage();
             board.userItems.data[kFlour] = new UserItemMessage(kFlour, 5);
+            board.userItems.data[kBrick] = new UserItemMessage(kBrick, 1);
 
             var constants = new AppConstantsMessage();
             constants.sharedConstants = new SharedConstantsMessage();
@@ -125,11 +167,17 @@ namespace Belsavel.Tests
 
             GameData.Load(("UserInfo", user), ("AppConstants", constants), ("Items", items), ("Crafts", crafts),
                           ("GlobalCraftQueues", queues), ("UserGlobalCraftQueues", userQueues), ("BoardStorageTypeMap", storageTypes),
-                          ("ItemLoot", new AppItemLootDictionaryMessage()), ("Board", board));
+                          ("ItemLoot", new AppItemLootDictionaryMessage()), ("UserStats", new SharedUserStatDictionaryMessage()),
+                          ("Board", board));
             // The board features that hear of the board's cells as it makes them.
             Assert.NotNull(CellRegistry.Instance);
             Assert.NotNull(BoardStorageManager.Instance);
             GameBoard.Open();
+        }
+
+        static T Behaviour<T>(ulong cellId) where T : Component
+        {
+            return Belsavel.CellBoard.Cell.GetCellWithCellId(cellId).GetComponent<T>();
         }
 
         static UserGlobalCraftStateMessage Bread()
@@ -171,6 +219,7 @@ namespace Belsavel.Tests
             Assert.Equal(kBreadCraft, BakeryQueue.queueCrafts.Single().craftId);
             Assert.Equal(enqueued.ChangeEventMessage.time, BakeryQueue.startTime);
         }
+
         [Fact]
         public void Job19_BuyingTheMissingFlourWithGemsStartsTheBread()
         {
@@ -249,6 +298,25 @@ namespace Belsavel.Tests
         }
 
         [Fact]
+        public void ALoafWaitsInTheQueueWhileTheSiloIsFullUnlessItWasSpedUp()
+        {
+            UserGlobalCraftStateMessage spedUp = Bread();
+            spedUp.state = UserGlobalCraftState.Fertilized;
+            LoadBakery(Bread(), spedUp);
+            BakeryQueue.startTime = TimeUtils.Now - 90;
+            Assert.True(BoardStorageManager.Instance.StoreBoardItem(kBread, 9));
+
+            // The player taps the finished loaf's pickup over the bakery.
+            new CraftDooberViewController(new GameObject("Bakery").transform, kBreadCraft, kBakeryQueue).DooberTapped();
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+            Assert.Equal(2, BakeryQueue.queueCrafts.Count);
+
+            Assert.True(Queues.StoreGlobalCraft(kBakeryQueue, 1));
+            Assert.Equal(1, Queued<StoreGlobalCraftChangeEventMessage>().Single().slotIndex);
+            Assert.Equal(10, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+        }
+
+        [Fact]
         public void ACraftIsRefusedWithoutItsPartsOrAFreeSlotAndFinishedCraftsFreeTheirSlots()
         {
             LoadBakery(Bread(), Bread());
@@ -294,6 +362,91 @@ namespace Belsavel.Tests
 
             Assert.Empty(GameData.ChangeEvents.ChangeEvents);
             Assert.Equal(20, UserInfo.Instance.FavorAmount);
+        }
+
+        [Fact]
+        public void Job23_UpgradingTheBakeryInItsDialogUsesTheBrickAndQueuesTheUpgrade()
+        {
+            LoadBakery();
+            Views.MainCanvas();
+            GameObject prefab = Views.Prefab("UpgradeBuildingDialog", typeof(Dialog), typeof(UpgradeBuildingView));
+            var view = prefab.GetComponent<UpgradeBuildingView>();
+            foreach (string text in new[] { "_buildingNameText", "_infoText", "_cityHallLevelNeededText", "_coinsNeededText" })
+            {
+                Views.Set(view, text, Views.Child<FontController>(prefab, text));
+            }
+            Views.Set(view, "_enoughCityHallLevelView", Views.Child<RectTransform>(prefab, "EnoughLevel").gameObject);
+            Views.Set(view, "_enoughCoinsView", Views.Child<RectTransform>(prefab, "EnoughCoins").gameObject);
+            Button upgrade = Views.Child<Button>(prefab, "Upgrade");
+            Views.Set(view, "_upgradeButton", upgrade);
+            Views.Set(view, "_buildingImage", Views.Child<Image>(prefab, "Building"));
+
+            UpgradeBuildingViewController.Present(new UpgradeBuildingViewController(Behaviour<IndustryCellBehaviour>(kBakeryCell)), ViewPresentation.Immediate);
+            EngineLoop.RunFrames(10, 0.1f);
+            Assert.True(upgrade.interactable);
+
+            view.OnUpgradeTapped();
+            EngineLoop.RunFrames(10, 0.1f);
+
+            UpgradeCellChangeEventMessage upgraded = Queued<UpgradeCellChangeEventMessage>().Single();
+            Assert.Equal(kBakeryCell, upgraded.cellChangeEventMessage.cellId);
+            Assert.Equal(kBigBakery, upgraded.newItemId);
+            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kBrick));
+            Assert.Equal(kBigBakery, Belsavel.CellBoard.Cell.GetCellWithCellId(kBakeryCell).ItemId);
+            Assert.False(prefab.activeInHierarchy);
+        }
+
+        [Fact]
+        public void Job28_DiscardingFlourFromTheBarnQueuesTheDiscard()
+        {
+            LoadBakery();
+            var barn = Behaviour<RawGoodsStorageCellBehaviour>(kBarnCell);
+
+            Assert.True(barn.DiscardItem(kFlour, 2));
+
+            DiscardStoredItemChangeEventMessage discarded = Queued<DiscardStoredItemChangeEventMessage>().Single();
+            Assert.Equal(new[] { kFlour, 2 }, new[] { discarded.itemId, discarded.quantity });
+            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+            // No more can go than the barn holds.
+            Assert.False(barn.DiscardItem(kFlour, 4));
+            Assert.Single(Queued<DiscardStoredItemChangeEventMessage>());
+        }
+
+        [Fact]
+        public void Job29_BuyingTheMissingNailsUpgradesTheSilo()
+        {
+            LoadBakery();
+            var silo = Behaviour<AppStorageCellBehaviour>(kSiloCell);
+            Assert.True(silo.NeedsParts);
+            Assert.Equal(8, silo.BuyAllCost);
+
+            // What the storage dialog's buy-all button does.
+            Assert.True(silo.BuyAllParts());
+            Assert.True(silo.UpgradeStorage());
+
+            BuyAllItemsChangeEventMessage bought = Queued<BuyAllItemsChangeEventMessage>().Single();
+            Assert.Equal(BuyAllItemsChangeEventSource.UPGRADE, bought.trackingSource);
+            Assert.Equal(new[] { kNails }, bought.itemIds);
+            Assert.Equal(new[] { 2 }, bought.quantities);
+            UpgradeCellChangeEventMessage upgraded = Queued<UpgradeCellChangeEventMessage>().Single();
+            Assert.Equal(kSiloCell, upgraded.cellChangeEventMessage.cellId);
+            Assert.Equal(kBigSilo, upgraded.newItemId);
+            Assert.Equal(12, UserInfo.Instance.FavorAmount);
+            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kNails));
+            Assert.Equal(20, BoardStorageManager.Instance.GetCapacityForItem(kBread));
+        }
+
+        [Fact]
+        public void TheSiloDialogOffersGemsInsteadWhenTheyAreShortForTheNails()
+        {
+            LoadBakery();
+            UserInfo.Instance.FavorAmount = 7;
+
+            new StorageViewController(Behaviour<AppStorageCellBehaviour>(kSiloCell)).OnBuyAllTapped();
+
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+            Assert.Equal(kSilo, Belsavel.CellBoard.Cell.GetCellWithCellId(kSiloCell).ItemId);
+            Assert.Equal(7, UserInfo.Instance.FavorAmount);
         }
     }
 }

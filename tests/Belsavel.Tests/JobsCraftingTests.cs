@@ -10,6 +10,8 @@ using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
+using Belsavel.Tutorials;
+using Belsavel.Tutorials.Actions;
 using Belsavel.UserStat;
 using Belsavel.UI;
 using UnityEngine;
@@ -28,6 +30,10 @@ namespace Belsavel.Tests
         const int kNails = 102;
         const int kBrick = 103;
         const int kBread = 201;
+        const int kJam = 202;
+        const int kJamStand = 701;
+        const int kJamCraft = 12;
+        const ulong kJamStandCell = 4;
         const int kSilo = 301;
         const int kBarn = 311;
         const int kBigSilo = 302;
@@ -87,7 +93,8 @@ namespace Belsavel.Tests
         /// 100 coins of its player, five flour in the barn and a brick in the silo, and a bakery
         /// whose queue (two of three slots open) bakes a loaf from two flour in a minute, with the
         /// crafts given running for 30 seconds. The silo grows to 20 with two nails, the bakery to
-        /// its next level with a brick. The city board is open.
+        /// its next level with a brick. A jam stand makes jam on its own cell. The city board is
+        /// open.
         /// </summary>
         static void LoadBakery(params UserGlobalCraftStateMessage[] queued)
         {
@@ -112,7 +119,7 @@ namespace Belsavel.Tests
             var items = new AppItemListMessage();
             items.values = new[] { flour, nails, Item(kBrick), Item(kBread), silo, Upgrade(silo, 2, twoNails),
                                    Storage(kBarn, AppItem.ITEM_SUBCATEGORY_STORAGE_BASEGOODS, 10, typeof(RawGoodsStorageCellBehaviour)),
-                                   bakery, Upgrade(bakery, 2, brick) };
+                                   bakery, Upgrade(bakery, 2, brick), Item(kJam), Item(kJamStand, 0, 0, typeof(CraftCellBehaviour)) };
             // Raw goods go to the barn, everything else to the silo.
             var storageTypes = new StringToIntDictionaryMessage();
             storageTypes.data["Default"] = AppItem.ITEM_SUBCATEGORY_STORAGE_MATERIAL;
@@ -132,8 +139,18 @@ namespace Belsavel.Tests
             twoFlour.itemId = kFlour;
             twoFlour.quantity = 2;
             bread._baseCraft.parts.Add(twoFlour);
+            // The jam stand, of the older crafting on the cell itself, makes jam in five minutes.
+            var jam = new AppCraftMessage();
+            jam._baseCraft = new CraftMessage();
+            jam._baseCraft.craftId = kJamCraft;
+            jam._baseCraft.name = "Jam";
+            jam._baseCraft.maturity = 300;
+            jam._baseCraft.product = new CraftProductMessage();
+            jam._baseCraft.product.itemId = kJam;
+            jam._baseCraft.product.quantity = 1;
             var crafts = new CraftDictionaryMessage();
             crafts.data[kBreadCraft] = bread;
+            crafts.data[kJamCraft] = jam;
 
             var queue = new AppGlobalCraftQueueMessage();
             queue._baseMessage = new GlobalCraftQueueMessage();
@@ -156,7 +173,7 @@ namespace Belsavel.Tests
             userQueues.data[kBakeryQueue] = userQueue;
 
             BoardMessage board = GameBoard.Board(10, 10, GameBoard.Cell(kSiloCell, kSilo, 0, 0), GameBoard.Cell(kBarnCell, kBarn, 3, 0),
-                                                 GameBoard.Cell(kBakeryCell, kBakery, 6, 0));
+                                                 GameBoard.Cell(kBakeryCell, kBakery, 6, 0), GameBoard.Cell(kJamStandCell, kJamStand, 0, 3));
             board.userItems = new UserItemDictionaryMessage();
             board.userItems.data[kFlour] = new UserItemMessage(kFlour, 5);
             board.userItems.data[kBrick] = new UserItemMessage(kBrick, 1);
@@ -172,6 +189,7 @@ namespace Belsavel.Tests
             // The board features that hear of the board's cells as it makes them.
             Assert.NotNull(CellRegistry.Instance);
             Assert.NotNull(BoardStorageManager.Instance);
+            EngineResources.Register("CraftStateMachine", () => new RuntimeAnimatorController());
             GameBoard.Open();
         }
 
@@ -394,6 +412,30 @@ namespace Belsavel.Tests
             Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kBrick));
             Assert.Equal(kBigBakery, Belsavel.CellBoard.Cell.GetCellWithCellId(kBakeryCell).ItemId);
             Assert.False(prefab.activeInHierarchy);
+        }
+
+        [Fact]
+        public void Job24_TheTutorialStartsJamOnTheStandAndSpeedsItUp()
+        {
+            LoadBakery();
+            var message = new TutorialActionMessage();
+            message.cellInfo = new TutorialActionCellInfoMessage();
+            message.cellInfo.cellId = kJamStandCell;
+            message.craftInfo = new TutorialActionCraftInfoMessage();
+            message.craftInfo.craftId = kJamCraft;
+            message.craftInfo.fertilize = true;
+            var action = new TutorialActionStartCraft();
+            action.LoadFromMessage(message);
+
+            action.OnActionStarted();
+
+            StartCraftChangeEventMessage started = Queued<StartCraftChangeEventMessage>().Single();
+            Assert.Equal(kJamStandCell, started.cellChangeEventMessage.cellId);
+            Assert.Equal(kJamCraft, started.craftId);
+            Assert.Equal(kJamStandCell, Queued<FertilizeCraftChangeEventMessage>().Single().cellChangeEventMessage.cellId);
+            CellMessage stand = GameContextModel<BoardMessage, SharedBoard>.Instance.GetCellById(kJamStandCell).BaseCell;
+            Assert.Equal(kJamCraft, stand.craftId);
+            Assert.True(stand.IsFertilized());
         }
 
         [Fact]

@@ -22,14 +22,14 @@ namespace Belsavel.Crafting
 		}
 
 		/// <summary>
-		/// Charges gold, credits and then any extra currency group. Callers check CanAffordCraft
+		/// Charges coins, credits and then any extra currency group. Callers check CanAffordCraft
 		/// first.
 		/// </summary>
 		public static void ChargeForCraft(int craftId)
 		{
 			ICraftMessage craftMessage = CraftList.Instance[craftId];
 
-			LegacyCurrencyManagerFactory.GetCurrencyManager().SpendCurrency(craftMessage.BaseCraft.cost, CurrencyType.Gold);
+			LegacyCurrencyManagerFactory.GetCurrencyManager().SpendCurrency(craftMessage.BaseCraft.cost, CurrencyType.Coins);
 			LegacyCurrencyManagerFactory.GetCurrencyManager().SpendCurrency(craftMessage.BaseCraft.favorCost, CurrencyType.Credits);
 
 			ICurrencyCost currencyCost = craftMessage.BaseCraft.GetCurrencyCost();
@@ -46,7 +46,7 @@ namespace Belsavel.Crafting
 		{
 			ICraftMessage craftMessage = CraftList.Instance[craftId];
 
-			if (!LegacyCurrencyManagerFactory.GetCurrencyManager().CheckIfUserCanAfford(craftMessage.BaseCraft.cost, CurrencyType.Gold))
+			if (!LegacyCurrencyManagerFactory.GetCurrencyManager().CheckIfUserCanAfford(craftMessage.BaseCraft.cost, CurrencyType.Coins))
 			{
 				return false;
 			}

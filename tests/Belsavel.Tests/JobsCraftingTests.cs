@@ -32,6 +32,11 @@ namespace Belsavel.Tests
         const int kBread = 201;
         const int kJam = 202;
         const int kJamStand = 701;
+        const int kStation = 801;
+        const int kFlourTrain = 21;
+        const ulong kStationCell = 5;
+        const int kFirstTrack = 61;
+        const int kLockedTrack = 63;
         const int kJamCraft = 12;
         const ulong kJamStandCell = 4;
         const int kSilo = 301;
@@ -93,8 +98,8 @@ namespace Belsavel.Tests
         /// 100 coins of its player, five flour in the barn and a brick in the silo, and a bakery
         /// whose queue (two of three slots open) bakes a loaf from two flour in a minute, with the
         /// crafts given running for 30 seconds. The silo grows to 20 with two nails, the bakery to
-        /// its next level with a brick. A jam stand makes jam on its own cell. The city board is
-        /// open.
+        /// its next level with a brick. A jam stand makes jam on its own cell. A train station
+        /// brings flour on two open tracks. The city board is open.
         /// </summary>
         static void LoadBakery(params UserGlobalCraftStateMessage[] queued)
         {
@@ -119,7 +124,24 @@ namespace Belsavel.Tests
             var items = new AppItemListMessage();
             items.values = new[] { flour, nails, Item(kBrick), Item(kBread), silo, Upgrade(silo, 2, twoNails),
                                    Storage(kBarn, AppItem.ITEM_SUBCATEGORY_STORAGE_BASEGOODS, 10, typeof(RawGoodsStorageCellBehaviour)),
-                                   bakery, Upgrade(bakery, 2, brick), Item(kJam), Item(kJamStand, 0, 0, typeof(CraftCellBehaviour)) };
+                                   bakery, Upgrade(bakery, 2, brick), Item(kJam), Item(kJamStand, 0, 0, typeof(CraftCellBehaviour)),
+                                   Item(kStation, (int)AppItem.ItemCategory.BaseGoodsProducer, 1, typeof(MultiEntityItem), typeof(RawGoodsProducerCellBehaviour)) };
+            // The train station's three tracks, each a queue of one slot for trains of flour; the
+            // third opens for five gems.
+            var entities = new EntityDictionaryMessage();
+            items.values.Last().cellboardItem.entities = new EntityMessage[3];
+            for (int i = 0; i < 3; i++)
+            {
+                var entity = new EntityMessage();
+                entity.entityId = kFirstTrack + i;
+                entity.archetypePrefabName = "TrainTrack";
+                items.values.Last().cellboardItem.entities[i] = entity;
+                var appEntity = new AppEntityMessage();
+                appEntity._baseEntity = entity;
+                appEntity.globalCraftQueueId = kFirstTrack + i;
+                appEntity.name = "Track " + (i + 1);
+                entities.data[entity.entityId] = appEntity;
+            }
             // Raw goods go to the barn, everything else to the silo.
             var storageTypes = new StringToIntDictionaryMessage();
             storageTypes.data["Default"] = AppItem.ITEM_SUBCATEGORY_STORAGE_MATERIAL;
@@ -148,9 +170,22 @@ namespace Belsavel.Tests
             jam._baseCraft.product = new CraftProductMessage();
             jam._baseCraft.product.itemId = kJam;
             jam._baseCraft.product.quantity = 1;
+            // A train brings three flour for ten coins in two minutes.
+            var train = new AppCraftMessage();
+            train._baseCraft = new CraftMessage();
+            train._baseCraft.craftId = kFlourTrain;
+            train._baseCraft.name = "Flour";
+            train._baseCraft.minLevel = 1;
+            train._baseCraft.maturity = 120;
+            train._baseCraft.fertilizeCost = 20;
+            train._baseCraft.cost = 10;
+            train._baseCraft.product = new CraftProductMessage();
+            train._baseCraft.product.itemId = kFlour;
+            train._baseCraft.product.quantity = 3;
             var crafts = new CraftDictionaryMessage();
             crafts.data[kBreadCraft] = bread;
             crafts.data[kJamCraft] = jam;
+            crafts.data[kFlourTrain] = train;
 
             var queue = new AppGlobalCraftQueueMessage();
             queue._baseMessage = new GlobalCraftQueueMessage();
@@ -163,6 +198,20 @@ namespace Belsavel.Tests
             queue._baseMessage.queueSlotUnlockCost.favorCost = 8;
             var queues = new GlobalCraftQueueDictionaryMessage();
             queues.data[kBakeryQueue] = queue;
+            for (int track = kFirstTrack; track <= kLockedTrack; track++)
+            {
+                var trackQueue = new AppGlobalCraftQueueMessage();
+                trackQueue._baseMessage = new GlobalCraftQueueMessage();
+                trackQueue._baseMessage.id = track;
+                trackQueue._baseMessage.category = (int)AppItem.ItemCategory.BaseGoodsProducer;
+                trackQueue._baseMessage.crafts = new[] { kFlourTrain };
+                trackQueue._baseMessage.maxQueueSlots = 1;
+                trackQueue._baseMessage.initialQueueSlots = track == kLockedTrack ? 0 : 1;
+                trackQueue._baseMessage.queueSlotUnlockCost = new CostMessage();
+                trackQueue._baseMessage.queueSlotUnlockCost.favorCost = 5;
+                trackQueue.requiredCityHallLevel = 1;
+                queues.data[track] = trackQueue;
+            }
 
             var userQueue = new UserGlobalCraftQueueMessage();
             userQueue.craftQueueId = kBakeryQueue;
@@ -173,7 +222,8 @@ namespace Belsavel.Tests
             userQueues.data[kBakeryQueue] = userQueue;
 
             BoardMessage board = GameBoard.Board(10, 10, GameBoard.Cell(kSiloCell, kSilo, 0, 0), GameBoard.Cell(kBarnCell, kBarn, 3, 0),
-                                                 GameBoard.Cell(kBakeryCell, kBakery, 6, 0), GameBoard.Cell(kJamStandCell, kJamStand, 0, 3));
+                                                 GameBoard.Cell(kBakeryCell, kBakery, 6, 0), GameBoard.Cell(kJamStandCell, kJamStand, 0, 3),
+                                                 GameBoard.Cell(kStationCell, kStation, 3, 3));
             board.userItems = new UserItemDictionaryMessage();
             board.userItems.data[kFlour] = new UserItemMessage(kFlour, 5);
             board.userItems.data[kBrick] = new UserItemMessage(kBrick, 1);
@@ -184,13 +234,34 @@ namespace Belsavel.Tests
 
             GameData.Load(("UserInfo", user), ("AppConstants", constants), ("Items", items), ("Crafts", crafts),
                           ("GlobalCraftQueues", queues), ("UserGlobalCraftQueues", userQueues), ("BoardStorageTypeMap", storageTypes),
-                          ("ItemLoot", new AppItemLootDictionaryMessage()), ("UserStats", new SharedUserStatDictionaryMessage()),
+                          ("ItemLoot", new AppItemLootDictionaryMessage()), ("UserStats", new SharedUserStatDictionaryMessage()), ("Entities", entities),
                           ("Board", board));
             // The board features that hear of the board's cells as it makes them.
             Assert.NotNull(CellRegistry.Instance);
             Assert.NotNull(BoardStorageManager.Instance);
+            // The assets the station's art and its tracks load.
             EngineResources.Register("CraftStateMachine", () => new RuntimeAnimatorController());
+            EngineResources.Register("RawGoodsEntityStateMachine", () => new RuntimeAnimatorController());
+            Views.Prefab("item_" + kStation);
+            for (int i = 0; i < 3; i++)
+            {
+                var track = new GameObject("TrainTrack");
+                track.SetActive(false);
+                track.AddComponent<RawGoodsProducerEntityBehaviour>();
+                ObjectPoolFactory.GetObjectPool().AddObject(track, "TrainTrack", 3);
+            }
             GameBoard.Open();
+        }
+
+        static RawGoodsProducerEntityBehaviour Track(int entityId)
+        {
+            EngineLoop.RunFrame();
+            return Behaviour<MultiEntityItem>(kStationCell).EntityMap[entityId].GetComponent<RawGoodsProducerEntityBehaviour>();
+        }
+
+        static UserGlobalCraftQueueMessage TrackQueue(int track)
+        {
+            return UserGlobalCraftQueueList.Instance.LoadByCraftQueueId(track);
         }
 
         static T Behaviour<T>(ulong cellId) where T : Component
@@ -436,6 +507,88 @@ namespace Belsavel.Tests
             CellMessage stand = GameContextModel<BoardMessage, SharedBoard>.Instance.GetCellById(kJamStandCell).BaseCell;
             Assert.Equal(kJamCraft, stand.craftId);
             Assert.True(stand.IsFertilized());
+        }
+
+        [Fact]
+        public void Job25_OrderingFlourByTrainPaysCoinsAndQueuesTheTrain()
+        {
+            LoadBakery();
+            var trains = new RawGoodsViewController();
+            trains.Configure(Track(kFirstTrack));
+
+            Assert.True(trains.BeginDelivery(kFlourTrain));
+
+            EnqueueGlobalCraftChangeEventMessage enqueued = Queued<EnqueueGlobalCraftChangeEventMessage>().Single();
+            Assert.Equal(new[] { kFirstTrack, kFlourTrain, 0 }, new[] { enqueued.craftQueueId, enqueued.craftId, enqueued.slotIndex });
+            Assert.Equal(90, UserInfo.Instance.Cash);
+            Assert.Equal(20, UserInfo.Instance.FavorAmount);
+            Assert.Equal(kFlourTrain, Track(kFirstTrack).Model.QueuedCraftId);
+        }
+
+        [Fact]
+        public void Job26_SpeedingUpTheTrainInItsSliderPaysGemsForTheTimeLeft()
+        {
+            LoadBakery();
+            RawGoodsProducerEntityBehaviour track = Track(kFirstTrack);
+            TrackQueue(kFirstTrack).queueCrafts.Add(new UserGlobalCraftStateMessage(kFlourTrain));
+            TrackQueue(kFirstTrack).startTime = TimeUtils.Now - 60;
+            Views.MainCanvas();
+            GameObject prefab = Views.Prefab("RawGoodsActiveSlider", typeof(ReusableView), typeof(RawGoodsActiveSliderView));
+            var view = prefab.GetComponent<RawGoodsActiveSliderView>();
+            foreach (string text in new[] { "_nameText", "_speedUpCostText", "_quantityText" })
+            {
+                Views.Set(view, text, Views.Child<FontController>(prefab, text));
+            }
+            Views.Set(view, "_image", Views.Child<Image>(prefab, "Image"));
+            Views.Set(view, "_progressBar", Views.Child<Slider>(prefab, "Progress"));
+            Views.Set(view, "_progressTimer", Views.Child<CountdownLabel>(prefab, "Timer"));
+            var slider = new RawGoodsActiveSliderViewController();
+            slider.Configure(track);
+            slider.Present();
+            EngineLoop.RunFrames(10, 0.1f);
+            Assert.True(prefab.activeInHierarchy);
+
+            view.OnSpeedUpPressed();
+            EngineLoop.RunFrames(10, 0.1f);
+
+            // A minute of the two is left: half of the 20 gems.
+            FertilizeGlobalCraftChangeEventMessage fertilized = Queued<FertilizeGlobalCraftChangeEventMessage>().Single();
+            Assert.Equal(new[] { kFirstTrack, kFlourTrain, 0, 10 },
+                         new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex, fertilized.favorCost });
+            Assert.Equal(10, UserInfo.Instance.FavorAmount);
+            Assert.True(track.Model.IsReady);
+            Assert.False(prefab.activeInHierarchy);
+        }
+
+        [Fact]
+        public void Job27_UnlockingTheThirdTrackCostsItsGems()
+        {
+            LoadBakery();
+            RawGoodsProducerEntityBehaviour locked = Track(kLockedTrack);
+            Assert.True(locked.Model.IsLocked);
+
+            locked.UnlockSlot();
+
+            UnlockGlobalCraftSlotChangeEventMessage unlocked = Queued<UnlockGlobalCraftSlotChangeEventMessage>().Single();
+            Assert.Equal(new[] { kLockedTrack, 0, 5 }, new[] { unlocked.craftQueueId, unlocked.slotIndex, unlocked.clientFavorCost });
+            Assert.Equal(15, UserInfo.Instance.FavorAmount);
+            Assert.False(locked.Model.IsLocked);
+            Assert.True(locked.Model.IsIdle);
+        }
+
+        [Fact]
+        public void ATrainIsNotOrderedWhenCoinsAreShort()
+        {
+            LoadBakery();
+            UserInfo.Instance.Cash = 9;
+            var trains = new RawGoodsViewController();
+            trains.Configure(Track(kFirstTrack));
+
+            Assert.False(trains.BeginDelivery(kFlourTrain));
+
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+            Assert.Equal(9, UserInfo.Instance.Cash);
+            Assert.True(Track(kFirstTrack).Model.IsIdle);
         }
 
         [Fact]

@@ -26,30 +26,33 @@ namespace Belsavel.Tests
     [Collection("Unity engine")]
     public class JobsCraftingTests
     {
+        // Items
         const int kFlour = 101;
         const int kNails = 102;
         const int kBrick = 103;
         const int kBread = 201;
         const int kJam = 202;
-        const int kJamStand = 701;
-        const int kStation = 801;
-        const int kFlourTrain = 21;
-        const ulong kStationCell = 5;
-        const int kFirstTrack = 61;
-        const int kLockedTrack = 63;
-        const int kJamCraft = 12;
-        const ulong kJamStandCell = 4;
         const int kSilo = 301;
-        const int kBarn = 311;
         const int kBigSilo = 302;
+        const int kBarn = 311;
         const int kBakery = 601;
         const int kBigBakery = 602;
+        const int kJamStand = 701;
+        const int kStation = 801;
+        const int kRawGoodsCategory = 20;
+        // Crafts, their queues, the station's tracks (entity and queue ids alike)
         const int kBreadCraft = 11;
+        const int kJamCraft = 12;
+        const int kFlourTrain = 21;
         const int kBakeryQueue = 5;
+        const int kFirstTrack = 61;
+        const int kLockedTrack = 63;
+        // Cells
         const ulong kSiloCell = 1;
         const ulong kBarnCell = 2;
         const ulong kBakeryCell = 3;
-        const int kRawGoodsCategory = 20;
+        const ulong kJamStandCell = 4;
+        const ulong kStationCell = 5;
         const int kTile = (int)CellBoardExtensions.kServerUnitsPerTile;
 
         static AppItemMessage Item(int itemId, int category = 0, int subCategory = 0, params System.Type[] behaviours)
@@ -101,7 +104,7 @@ namespace Belsavel.Tests
         /// its next level with a brick. A jam stand makes jam on its own cell. A train station
         /// brings flour on two open tracks. The city board is open.
         /// </summary>
-        static void LoadBakery(params UserGlobalCraftStateMessage[] queued)
+        static void LoadCity(params UserGlobalCraftStateMessage[] queued)
         {
             AppUserInfoMessage user = GameData.User(1, 5);
             user._baseUserInfoMessage.cash = 100;
@@ -296,7 +299,7 @@ namespace Belsavel.Tests
         [Fact]
         public void Job18_CraftingABreadTakesTheFlourAndQueuesTheCraft()
         {
-            LoadBakery();
+            LoadCity();
 
             Assert.True(Queues.EnqueueGlobalCraft(kBakeryQueue, kBreadCraft));
 
@@ -312,7 +315,7 @@ namespace Belsavel.Tests
         [Fact]
         public void Job19_BuyingTheMissingFlourWithGemsStartsTheBread()
         {
-            LoadBakery();
+            LoadCity();
             BoardStorageManager.Instance.UnstoreItem(kFlour, 4);
             Views.MainCanvas();
             GameObject prefab = Views.Prefab("NeedPartsDialog", typeof(Dialog), typeof(NeedPartsView));
@@ -345,7 +348,7 @@ namespace Belsavel.Tests
         [Fact]
         public void Job20_SpeedingUpTheRunningBreadPaysGemsForTheTimeLeft()
         {
-            LoadBakery(Bread());
+            LoadCity(Bread());
 
             Assert.True(Queues.FertilizeGlobalCraft(kBakeryQueue, 0));
 
@@ -361,7 +364,7 @@ namespace Belsavel.Tests
         [Fact]
         public void Job21_UnlockingTheThirdQueueSlotCostsItsGems()
         {
-            LoadBakery();
+            LoadCity();
 
             Assert.True(Queues.UnlockNextSlot(kBakeryQueue));
 
@@ -374,7 +377,7 @@ namespace Belsavel.Tests
         [Fact]
         public void Job22_CollectingTheFinishedBreadStoresIt()
         {
-            LoadBakery(Bread());
+            LoadCity(Bread());
             BakeryQueue.startTime = TimeUtils.Now - 90;
 
             Assert.True(Queues.StoreGlobalCraft(kBakeryQueue, 0));
@@ -391,7 +394,7 @@ namespace Belsavel.Tests
         {
             UserGlobalCraftStateMessage spedUp = Bread();
             spedUp.state = UserGlobalCraftState.Fertilized;
-            LoadBakery(Bread(), spedUp);
+            LoadCity(Bread(), spedUp);
             BakeryQueue.startTime = TimeUtils.Now - 90;
             Assert.True(BoardStorageManager.Instance.StoreBoardItem(kBread, 9));
 
@@ -408,7 +411,7 @@ namespace Belsavel.Tests
         [Fact]
         public void ACraftIsRefusedWithoutItsPartsOrAFreeSlotAndFinishedCraftsFreeTheirSlots()
         {
-            LoadBakery(Bread(), Bread());
+            LoadCity(Bread(), Bread());
 
             // Both open slots are busy.
             Assert.False(Queues.EnqueueGlobalCraft(kBakeryQueue, kBreadCraft));
@@ -427,7 +430,7 @@ namespace Belsavel.Tests
         [Fact]
         public void AnUnfinishedCraftCannotBeCollectedNorAFinishedOneSpedUp()
         {
-            LoadBakery(Bread());
+            LoadCity(Bread());
 
             Assert.False(Queues.StoreGlobalCraft(kBakeryQueue, 0));
             BakeryQueue.startTime = TimeUtils.Now - 90;
@@ -441,9 +444,12 @@ namespace Belsavel.Tests
         [Fact]
         public void ASlotUnlockIsRefusedWhenGemsAreShortOrEverySlotIsOpen()
         {
-            LoadBakery();
+            LoadCity();
             UserInfo.Instance.FavorAmount = 7;
-            Assert.False(Queues.UnlockNextSlot(kBakeryQueue));
+            // The player taps the purchasable slot in the bakery's dialog: it offers gems instead.
+            new CraftingQueueSlotViewController(new GameObject("Slot"), null, QueueSlotState.Purchasable, kBakeryQueue, false, false,
+                                                new CraftingViewController()).OnPurchaseTapped();
+            Assert.Equal(2, BakeryQueue.unlockedSlots);
 
             UserInfo.Instance.FavorAmount = 20;
             BakeryQueue.unlockedSlots = 3;
@@ -456,7 +462,7 @@ namespace Belsavel.Tests
         [Fact]
         public void Job23_UpgradingTheBakeryInItsDialogUsesTheBrickAndQueuesTheUpgrade()
         {
-            LoadBakery();
+            LoadCity();
             Views.MainCanvas();
             GameObject prefab = Views.Prefab("UpgradeBuildingDialog", typeof(Dialog), typeof(UpgradeBuildingView));
             var view = prefab.GetComponent<UpgradeBuildingView>();
@@ -488,7 +494,7 @@ namespace Belsavel.Tests
         [Fact]
         public void Job24_TheTutorialStartsJamOnTheStandAndSpeedsItUp()
         {
-            LoadBakery();
+            LoadCity();
             var message = new TutorialActionMessage();
             message.cellInfo = new TutorialActionCellInfoMessage();
             message.cellInfo.cellId = kJamStandCell;
@@ -512,7 +518,7 @@ namespace Belsavel.Tests
         [Fact]
         public void Job25_OrderingFlourByTrainPaysCoinsAndQueuesTheTrain()
         {
-            LoadBakery();
+            LoadCity();
             var trains = new RawGoodsViewController();
             trains.Configure(Track(kFirstTrack));
 
@@ -528,7 +534,7 @@ namespace Belsavel.Tests
         [Fact]
         public void Job26_SpeedingUpTheTrainInItsSliderPaysGemsForTheTimeLeft()
         {
-            LoadBakery();
+            LoadCity();
             RawGoodsProducerEntityBehaviour track = Track(kFirstTrack);
             TrackQueue(kFirstTrack).queueCrafts.Add(new UserGlobalCraftStateMessage(kFlourTrain));
             TrackQueue(kFirstTrack).startTime = TimeUtils.Now - 60;
@@ -563,7 +569,7 @@ namespace Belsavel.Tests
         [Fact]
         public void Job27_UnlockingTheThirdTrackCostsItsGems()
         {
-            LoadBakery();
+            LoadCity();
             RawGoodsProducerEntityBehaviour locked = Track(kLockedTrack);
             Assert.True(locked.Model.IsLocked);
 
@@ -579,7 +585,7 @@ namespace Belsavel.Tests
         [Fact]
         public void ATrainIsNotOrderedWhenCoinsAreShort()
         {
-            LoadBakery();
+            LoadCity();
             UserInfo.Instance.Cash = 9;
             var trains = new RawGoodsViewController();
             trains.Configure(Track(kFirstTrack));
@@ -594,7 +600,7 @@ namespace Belsavel.Tests
         [Fact]
         public void Job28_DiscardingFlourFromTheBarnQueuesTheDiscard()
         {
-            LoadBakery();
+            LoadCity();
             var barn = Behaviour<RawGoodsStorageCellBehaviour>(kBarnCell);
 
             Assert.True(barn.DiscardItem(kFlour, 2));
@@ -610,7 +616,7 @@ namespace Belsavel.Tests
         [Fact]
         public void Job29_BuyingTheMissingNailsUpgradesTheSilo()
         {
-            LoadBakery();
+            LoadCity();
             var silo = Behaviour<AppStorageCellBehaviour>(kSiloCell);
             Assert.True(silo.NeedsParts);
             Assert.Equal(8, silo.BuyAllCost);
@@ -634,7 +640,7 @@ namespace Belsavel.Tests
         [Fact]
         public void TheSiloDialogOffersGemsInsteadWhenTheyAreShortForTheNails()
         {
-            LoadBakery();
+            LoadCity();
             UserInfo.Instance.FavorAmount = 7;
 
             new StorageViewController(Behaviour<AppStorageCellBehaviour>(kSiloCell)).OnBuyAllTapped();

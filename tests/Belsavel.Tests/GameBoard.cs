@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using Belsavel.CameraTools;
 using Belsavel.CellBoard;
 using Belsavel.CellBoard.NPCs;
+using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
 using Belsavel.Game;
@@ -11,6 +13,7 @@ using Belsavel.GameModes;
 using Belsavel.Items;
 using Belsavel.Market;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using TypeReferences;
 
@@ -29,9 +32,9 @@ namespace Belsavel.Tests
         const int kServerUnits = (int)CellBoardExtensions.kServerUnitsPerTile;
 
         static readonly string[] kLayers = { "Grid", "Cells", "Roads", "TrainStation", "ContainableHouses", "ContainableBusinesses",
-            "OffboardItems", "Waypoints", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Selection", "Camera" };
+            "OffboardItems", "Waypoints", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Selection", "Camera", "Pathfinder" };
 
-        public static AppItemMessage Item(int itemId, AppItem.ItemCategory category, int width, int depth, int cost = 0)
+        public static AppItemMessage Item(int itemId, AppItem.ItemCategory category, int width, int depth, int cost = 0, int subCategory = 0)
         {
             var baseItem = new ItemMessage();
             baseItem.itemId = itemId;
@@ -41,9 +44,11 @@ namespace Belsavel.Tests
             var cellBoardItem = new CellBoardItemMessage();
             cellBoardItem.itemId = itemId;
             cellBoardItem.category = (int)category;
+            cellBoardItem.subCategory = subCategory;
             cellBoardItem.width = width * kServerUnits;
             cellBoardItem.height = depth * kServerUnits;
             cellBoardItem.cost = cost;
+            cellBoardItem.rewardItem = new RewardItemMessage();
             var item = new AppItemMessage();
             item.baseItem = baseItem;
             item.cellboardItem = cellBoardItem;
@@ -71,9 +76,23 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// The shop ("BakeryCategorySlotList") with one top-level category listing the items.
+        /// The items kept in the board's storage.
         /// </summary>
-        public static CategorySlotDictionaryMessage Shop(AppItem.ItemCategory category, params int[] itemIds)
+        public static BoardMessage Storing(this BoardMessage board, int itemId, int count)
+        {
+            if (board.userItems == null)
+            {
+                board.userItems = new UserItemDictionaryMessage();
+            }
+            board.userItems.data[itemId] = new UserItemMessage(itemId, count);
+            return board;
+        }
+
+        /// <summary>
+        /// A top-level shop category listing the items; one of a storage type lists what the board's
+        /// storage holds of that type instead.
+        /// </summary>
+        public static AppCategorySlotMessage ShopCategory(AppItem.ItemCategory category, int storageType, params int[] itemIds)
         {
             var pair = new CategorySubcategoryPairMessage();
             pair.category = (int)category;
@@ -84,8 +103,20 @@ namespace Belsavel.Tests
             slot._baseCategorySlot = baseSlot;
             slot._itemIds.AddRange(itemIds);
             slot.isToplevel = true;
+            slot.storageType = storageType;
+            return slot;
+        }
+
+        /// <summary>
+        /// The shop ("BakeryCategorySlotList"), its categories in order.
+        /// </summary>
+        public static CategorySlotDictionaryMessage Shop(params AppCategorySlotMessage[] categories)
+        {
             var shop = new CategorySlotDictionaryMessage();
-            shop.data[0] = slot;
+            for (int i = 0; i < categories.Length; i++)
+            {
+                shop.data[i] = categories[i];
+            }
             return shop;
         }
 
@@ -118,11 +149,16 @@ namespace Belsavel.Tests
             new GameObject("AppInit").AddComponent<AppInit>();
             GameContextModelLoaderFactory.SetGameContextModelLoader(loader);
             ((Delegate)typeof(SharedInit).GetField("OnSharedInitFinished", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).DynamicInvoke();
+            // The boot scene's asset manager, with no manifests: the items' art is not found.
+            new GameObject("AssetManager").AddComponent<AssetManager>();
 
             EngineResources.RegisterPrefab("CellWrapper", () =>
             {
                 var wrapper = new GameObject("CellWrapper");
                 wrapper.AddComponent<AppCell>().waypoints = new NPCWaypoint[0];
+                wrapper.AddComponent<BoardDesignModeHandler>();
+                wrapper.AddComponent<EditableItemEditModeHandler>();
+                wrapper.AddComponent<RoadEditModeHandler>();
                 var cellItem = new GameObject("CellItem");
                 cellItem.transform.SetParent(wrapper.transform, false);
                 cellItem.AddComponent<AppCellItem>();
@@ -136,6 +172,18 @@ namespace Belsavel.Tests
                 return slotView.gameObject;
             });
 
+            // The animator controller of a building: building until its timer ends, then ready to be
+            // finished by a tap.
+            EngineResources.Register("AppCellBuildingStateMachine", () =>
+            {
+                var building = new RuntimeAnimatorController();
+                building.AddParameter("BuildingTimerFinished", AnimatorControllerParameterType.Bool);
+                building.AddPath("Base Layer.Building", ScriptableObject.CreateInstance<AppCellBuildingBuildingStateMachineBehaviour>());
+                building.AddPath("Base Layer.ReadyToFinish", ScriptableObject.CreateInstance<AppCellBuildingReadyToFinishStateMachineBehaviour>());
+                building.AddTransition("Base Layer.Building", "Base Layer.ReadyToFinish", "BuildingTimerFinished");
+                return building;
+            });
+
             EngineScenes.Register(kSceneName, () =>
             {
                 var gameModes = new GameObject("GameModeManager").AddComponent<GameModeManager>();
@@ -143,6 +191,18 @@ namespace Belsavel.Tests
                 SetField(gameModes, "_gameModes", typeof(GameMode).Assembly.GetTypes()
                     .Where(type => typeof(GameMode).IsAssignableFrom(type) && !type.IsAbstract)
                     .Select(type => new ClassTypeReference { Type = type }).ToArray());
+
+                var camera = new GameObject("Main Camera");
+                camera.tag = "MainCamera";
+                camera.transform.position = new Vector3(5f, 20f, -5f);
+                camera.transform.rotation = Quaternion.Euler(60f, 0f, 0f);
+                camera.AddComponent<Camera>();
+                camera.AddComponent<CameraController>();
+                camera.AddComponent<CameraStateFreeMotion>().boundaryChecker = camera.AddComponent<CameraBoundaryChecker>();
+
+                new GameObject("EventSystem").AddComponent<EventSystem>();
+                new GameObject("CellRegistry").AddComponent<CellRegistry>();
+                new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
 
                 var cellWrapper = Resources.Load<GameObject>("CellWrapper");
                 var board = new GameObject("Board").AddComponent<AppBoardManager>();
@@ -152,7 +212,11 @@ namespace Belsavel.Tests
                 {
                     SetField(board, prefab, cellWrapper);
                 }
+                board.gameObject.AddComponent<RoadConnectivity>();
+                SetField(board.gameObject.AddComponent<AddRoadOnTapManager>(), "_boardManager", board);
             });
+            // The boot scene runs a frame (the models start) before the game scene loads.
+            EngineLoop.RunFrame();
             SceneManager.LoadScene(kSceneName, LoadSceneMode.Additive);
             EngineLoop.RunFrame();
             return (AppBoardManager)BoardManager.Instance;

@@ -4,11 +4,12 @@ using UnityEngine;
 namespace Belsavel.Rewards.FlyingObject
 {
     /// <summary>
-    /// The config of a reward that has nothing to fly: it keeps nothing that is set on it.
+    /// The config of a reward that has nothing to fly: it keeps only the callbacks set on it, which
+    /// the view controller fires at once. Each use gets its own, so no callback outlives its caller.
     /// </summary>
     public class NullFlyingObjectConfig : IFlyingObjectConfig
     {
-        public static readonly NullFlyingObjectConfig Instance = new NullFlyingObjectConfig();
+        public static NullFlyingObjectConfig Instance { get { return new NullFlyingObjectConfig(); } }
 
         private NullFlyingObjectConfig()
         {
@@ -26,9 +27,9 @@ namespace Belsavel.Rewards.FlyingObject
         public float? duration { get { return null; } set { } }
         public int count { get { return 0; } set { } }
         public float delay { get { return 0f; } set { } }
-        public Action<GameObject> viewLoadedCallback { get { return null; } set { } }
-        public Action completionCallback { get { return null; } set { } }
-        public Action<int> progressCallback { get { return null; } set { } }
+        public Action<GameObject> viewLoadedCallback { get; set; }
+        public Action completionCallback { get; set; }
+        public Action<int> progressCallback { get; set; }
     }
 
     public static class IFlyingObjectConfigExtensions

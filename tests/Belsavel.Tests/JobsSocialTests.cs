@@ -7,6 +7,7 @@ using Belsavel.DailyBonus;
 using Belsavel.DisplayNotice;
 using Belsavel.DisplayNotice.UI;
 using Belsavel.Game;
+using Belsavel.Social.ChangeEvents;
 using Belsavel.Rewards;
 using Belsavel.Rewards.FlyingObject;
 using Belsavel.UI;
@@ -177,6 +178,194 @@ namespace Belsavel.Tests
 
             Assert.IsType<RateThisGameDeclinedChangeEventMessage>(Assert.Single(Queued()));
             Assert.False(view != null && view.gameObject.activeInHierarchy);
+        }
+        static GiftMessage Gift(string giftId, string senderFbuid, int itemId)
+        {
+            return new GiftMessage { giftId = giftId, senderFbuid = senderFbuid, senderProfileId = "p" + senderFbuid, itemId = itemId, itemQuantity = 1 };
+        }
+
+        static FacebookFriendPlayingGameDictionaryMessage FriendsPlaying(params string[] fbuids)
+        {
+            var friends = new FacebookFriendPlayingGameDictionaryMessage();
+            foreach (string fbuid in fbuids)
+            {
+                friends.data[fbuid] = new FacebookFriendPlayingGameMessage { fbuid = fbuid, profileId = "p" + fbuid };
+            }
+            return friends;
+        }
+
+        static AppConstantsMessage SocialConstants(int socialPointsCap)
+        {
+            var shared = new Core.AppConstants.SharedConstantsMessage { newsPollingInterval = 300, deviceTier = AssetQuality.LOW };
+            return new AppConstantsMessage { sharedConstants = shared, socialPointsItemId = 900, socialPointsCap = socialPointsCap, facebookMaximumRequests = 50, fbTimeLimitPerRequest = 3600, isFacebookSupported = true };
+        }
+
+        static UserStat.SharedUserStatDictionaryMessage AcceptedSocialPoints(long accepted)
+        {
+            var stats = new UserStat.SharedUserStatDictionaryMessage();
+            stats.data["AcceptedSocialPointsRequest"] = new UserStat.UserStatSubkeyDictionaryMessage();
+            stats.data["AcceptedSocialPointsRequest"].data[string.Empty] = accepted;
+            return stats;
+        }
+
+        // Job 70: the HUD's social button, Facebook not yet connected, shows the connect dialog;
+        // connect with no Facebook account to sign in: the login fails, the dialog closes and the
+        // player stays unconnected (FacebookConnectTests takes the signed-in path).
+        [Fact]
+        public void ConnectDialogWithoutAFacebookAccountReportsTheFailedLogin()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", SocialConstants(10)));
+            Soomla.Profile.SoomlaProfile.SetAccount(null);
+            Views.MainCanvas();
+            GameObject dialog = Views.Prefab("FBLoginDialog", typeof(Dialog), typeof(FBLoginView));
+            Views.Set(dialog.GetComponent<FBLoginView>(), "_rewardText", Views.Child<FontController>(dialog, "Reward"));
+            Views.Set(dialog.GetComponent<FBLoginView>(), "_rewardView", new GameObject("RewardView"));
+            string failure = null;
+            Social.FacebookManager.LoginFailureCallback onFailed = (messageKey, userCancelled) => failure = messageKey;
+            Social.FacebookManager.OnLoginFailure += onFailed;
+            try
+            {
+                new HUDViewController().OpenSocialGiftDialog();
+                EngineLoop.RunFrames(10, 0.1f);
+                Assert.True(dialog.activeInHierarchy);
+
+                dialog.GetComponent<FBLoginView>().OnLoginPressed();
+                EngineLoop.RunFrames(10, 0.1f);
+            }
+            finally
+            {
+                Social.FacebookManager.OnLoginFailure -= onFailed;
+            }
+
+            Assert.Equal("FB:LOGIN:MESSAGE_FAILURE", failure);
+            Assert.False(Social.FacebookManager.Instance.IsConnected());
+            Assert.False(dialog != null && dialog.activeInHierarchy);
+        }
+
+        // Job 71: accepting the selected gifts takes them out of the news, counts them against the
+        // social points cap, marks their senders and queues one collect-and-resend for them.
+        [Fact]
+        public void AcceptingGiftsQueuesTheirCollectAndResend()
+        {
+            var news = new NewsMessage();
+            news.receivedGifts.Add(Gift("g1", "11", 901));
+            news.receivedGifts.Add(Gift("g2", "12", 901));
+            news.receivedGifts.Add(Gift("g3", "13", 901));
+            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", SocialConstants(10)), ("UserStats", AcceptedSocialPoints(0)),
+                ("News", news), ("FacebookFriendsPlayingGame", FriendsPlaying("11", "12")));
+
+            bool accepted = new Social.SocialGiftsCollectionDataSource().OnExecuteTapped(new HashSet<string> { "g1", "g2" });
+
+            Assert.True(accepted);
+            var collect = Assert.IsType<CollectAndResendGiftChangeEventMessage>(Assert.Single(Queued()));
+            Assert.Equal(new[] { "g1", "g2" }, collect.giftIds);
+            Assert.Equal(new[] { "p11", "p12" }, collect.profileIds);
+            Assert.Equal(new[] { "g3" }, News.Instance.ReceivedGifts().Select(gift => gift.giftId));
+            Assert.Equal(2, AppUserStats.Instance.AcceptedSocialPointsRequest);
+            Assert.True(FacebookFriendsPlayingGame.Instance.FriendForFbuid("11").cantSendGift);
+        }
+
+        // The social points cap: a full cap refuses the gifts; a selection past it is cut to fit.
+        [Fact]
+        public void GiftsPastTheSocialPointsCapAreRefused()
+        {
+            var news = new NewsMessage();
+            news.receivedGifts.Add(Gift("g1", "11", 901));
+            news.receivedGifts.Add(Gift("g2", "12", 901));
+            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", SocialConstants(3)), ("UserStats", AcceptedSocialPoints(3)), ("News", news));
+
+            Assert.False(new Social.SocialGiftsCollectionDataSource().OnExecuteTapped(new HashSet<string> { "g1", "g2" }));
+            Assert.Empty(Queued());
+            Assert.Equal(2, News.Instance.ReceivedGifts().Count);
+
+            AppUserStats.Instance.IncreaseAcceptedSocialPointsRequest(-1);
+            Assert.False(new Social.SocialGiftsCollectionDataSource().OnExecuteTapped(new HashSet<string> { "g1", "g2" }));
+            Assert.Single(Assert.IsType<CollectAndResendGiftChangeEventMessage>(Assert.Single(Queued())).giftIds);
+            Assert.Equal(3, AppUserStats.Instance.AcceptedSocialPointsRequest);
+        }
+
+        // Job 72: accepting friends' requests queues their acceptance, each sender answered once.
+        [Fact]
+        public void AcceptingRequestsQueuesTheirAcceptance()
+        {
+            var news = new NewsMessage();
+            news.receivedRequests.Add(new ReceivedRequestMessage { requestId = "r1", senderFbuid = "11", senderProfileId = "p11", itemId = 901 });
+            news.receivedRequests.Add(new ReceivedRequestMessage { requestId = "r2", senderFbuid = "12", senderProfileId = "p12", itemId = 901 });
+            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", SocialConstants(10)), ("News", news));
+
+            Assert.True(new Social.SocialRequestsCollectionDataSource().OnExecuteTapped(new HashSet<string> { "r2" }));
+
+            var accept = Assert.IsType<AcceptRequestChangeEventMessage>(Assert.Single(Queued()));
+            Assert.Equal(new[] { "r2" }, accept.requestIds);
+            Assert.Equal(new[] { "p12" }, accept.profileIds);
+        }
+
+        // Job 73: the invite dialog's send button sends to the selected friends: those playing are
+        // queued by profile id and cannot be asked again; every one waits out the request cooldown.
+        [Fact]
+        public void SendingRequestsQueuesTheFriendsPlaying()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", SocialConstants(10)), ("FacebookFriendsPlayingGame", FriendsPlaying("11")));
+            int sent = 0;
+
+            Social.FBGiftingModel.Instance.SendRequests(new[] { "11", "99" }, AppConstants.Instance.FbTimeLimitPerRequest, AppConstants.Instance.SocialPointsItemId,
+                null, "Send", null, count => sent = count);
+
+            Assert.Equal(2, sent);
+            var send = Assert.IsType<SendRequestChangeEventMessage>(Assert.Single(Queued()));
+            Assert.Equal(new[] { "p11" }, send.toProfileIds);
+            Assert.Equal(900, send.requestItemId);
+            Assert.True(FacebookFriendsPlayingGame.Instance.FriendForFbuid("11").cantSendRequest);
+        }
+
+        // Job 74: with no news yet the poll asks the server, whose reply fills the news; polled again
+        // at once it sends nothing.
+        [Fact]
+        public void PollingNewsAsksTheServerOnlyWhenDue()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", SocialConstants(10)));
+            var news = new NewsMessage();
+            news.receivedGifts.Add(Gift("g1", "11", 901));
+            int polled = 0;
+            System.Action onPolled = () => polled++;
+            Social.FBGiftingModel.PollNewsSucceeded += onPolled;
+            try
+            {
+                using (var server = new GameServer(request => GameData.Response(1, ("News", news))))
+                {
+                    Social.FBGiftingModel.Instance.PollNewsMessage();
+                    GameServer.RunFramesUntil(() => polled > 0);
+                    Social.FBGiftingModel.Instance.PollNewsMessage();
+
+                    Assert.IsType<Core.API.GetNewsMessage>(Assert.Single(server.Requests));
+                }
+            }
+            finally
+            {
+                Social.FBGiftingModel.PollNewsSucceeded -= onPolled;
+            }
+            Assert.Equal(2, polled);
+            Assert.Equal("g1", Assert.Single(News.Instance.ReceivedGifts()).giftId);
+        }
+
+        // Job 75: neighbors are coming soon: the HUD's neighbor button shows the notice and its close
+        // button takes it off the presentation queue.
+        [Fact]
+        public void NeighborsComingSoonClosesOffTheQueue()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            Views.MainCanvas();
+            GameObject dialog = Views.Prefab("SocialComingSoonDialog", typeof(Dialog), typeof(SocialComingSoonView));
+
+            new HUDViewController().OpenNeighborDialog();
+            EngineLoop.RunFrames(10, 0.1f);
+            Assert.True(dialog.activeInHierarchy);
+
+            dialog.GetComponent<SocialComingSoonView>().OnClosePressed();
+            EngineLoop.RunFrames(10, 0.1f);
+
+            Assert.False(dialog != null && dialog.activeInHierarchy);
+            Assert.False(ViewPresentationManager.Instance.IsPresenting());
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Belsavel.UI
 		
 		public static void Present(SocialComingSoonViewController controller, ViewPresentation type)
 		{
-			Singleton<ViewPresentationManager>.Instance.Push(() => controller.ShowView(), type);
+			Singleton<ViewPresentationManager>.Instance.Push(controller.ShowView, type);
 		}
 
 		private void ShowView() {
@@ -40,7 +40,7 @@ namespace Belsavel.UI
 
 		public void OnViewDismiss(UnityEngine.GameObject view)
 		{
-			Singleton<ViewPresentationManager>.Instance.Remove(() => ShowView());
+			Singleton<ViewPresentationManager>.Instance.Remove(ShowView);
 			// The dialog subscribed through SubscribeToViewEvents, but here the unsubscribe goes
 			// through ViewShowHideHelper.
 			view.GetComponent<ViewShowHideHelper>().Unsubscribe(this);

@@ -1,11 +1,13 @@
 using System.Linq;
 using Belsavel.Audio;
 using Belsavel.Core;
+using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -74,6 +76,122 @@ namespace Belsavel.Tests
 
             Assert.False(SettingsViewController.IsShowing);
             Assert.False(ViewPresentationManager.Instance.IsPresenting());
+        }
+
+        // Job 77: the player allows notifications on the pre-authorization dialog; the device's token,
+        // once it arrives as the native plugin sends it, goes to the server.
+        [Fact]
+        public void AllowingNotificationsSendsTheDeviceTokenToTheServer()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            Views.MainCanvas();
+            GameObject dialog = Views.Prefab("PreAuthorizationDialog", typeof(Dialog), typeof(PreAuthorizationView));
+            int accepted = 0;
+            PreAuthorizationViewController.Present(new PreAuthorizationViewController(), ViewPresentation.Immediate, () => accepted++, () => { });
+            EngineLoop.RunFrames(10, 0.1f);
+            Assert.True(dialog.activeInHierarchy);
+
+            using (var server = new GameServer(request => GameData.Response(1)))
+            {
+                dialog.GetComponent<PreAuthorizationView>().AcceptNotifications();
+                PushNotificationManager.Instance.gameObject.SendMessage("SendTokenToServerWithToken", "device-token-1");
+                GameServer.RunFramesUntil(() => server.Requests.Count > 0);
+
+                Assert.Equal("device-token-1", Assert.IsType<Core.API.SetDeviceTokenMessage>(Assert.Single(server.Requests)).deviceToken);
+            }
+            Assert.Equal(1, accepted);
+            Assert.False(dialog != null && dialog.activeInHierarchy);
+        }
+
+        // Job 79: once logged in, a flush sends the queued change events to the server, and its
+        // success lets them go.
+        [Fact]
+        public void FlushSendsTheQueuedChangeEventsAndASuccessLetsThemGo()
+        {
+            GameData.Load(("UserInfo", UserWithSettings(true, true, false)));
+            ChangeEventController changeEvents = GameData.ChangeEvents;
+            changeEvents.HandleLoginRequestSuccess(null, null);
+            UserInfo.Instance.EffectsSoundEnabled = false;
+
+            using (var server = new GameServer(request => GameData.Response(2)))
+            {
+                changeEvents.FlushChangeEvents();
+                GameServer.RunFramesUntil(() => server.Requests.Count > 0 && changeEvents.PendingChangeEvents.IsEmpty);
+
+                var sent = Assert.IsType<ApplyChangesMessage>(Assert.Single(server.Requests));
+                Assert.IsType<SoundSettingsChangeEventMessage>(Assert.Single(sent.RequestMessage.changeEvents).GetContainedMessage());
+            }
+            Assert.True(changeEvents.ChangeEvents.IsEmpty);
+            Assert.True(changeEvents.PendingChangeEvents.IsEmpty);
+        }
+
+        // A sync error (the server's data error on a flush) drops the sent events and numbers the
+        // queue on from the last version the server applied.
+        [Fact]
+        public void ASyncErrorRestartsTheQueueFromTheServersVersion()
+        {
+            GameData.Load(("UserInfo", UserWithSettings(true, true, false)));
+            ChangeEventController changeEvents = GameData.ChangeEvents;
+            changeEvents.HandleLoginRequestSuccess(null, null);
+            UserInfo.Instance.MusicSoundEnabled = false;
+            ResponseMessage syncError = GameData.Response(9);
+            syncError.callResult.errorMessage = new ErrorMessage("out of sync", 409) { errorType = ErrorMessage.ErrorType.DATA };
+            int syncErrors = 0;
+            StormAPI.APIRequestCallback onSyncError = (request, response) => syncErrors++;
+            ChangeEventController.OnSyncError += onSyncError;
+            try
+            {
+                using (var server = new GameServer(request => syncError))
+                {
+                    changeEvents.FlushChangeEvents();
+                    GameServer.RunFramesUntil(() => syncErrors > 0);
+                }
+            }
+            finally
+            {
+                ChangeEventController.OnSyncError -= onSyncError;
+            }
+            Assert.True(changeEvents.ChangeEvents.IsEmpty && changeEvents.PendingChangeEvents.IsEmpty);
+            UserInfo.Instance.MusicSoundEnabled = true;
+            Assert.Equal(10u, changeEvents.ChangeEvents.Single().ChangeEventMessage.version);
+        }
+
+        // Job 80: a flush the server does not answer shows the connection error scene with its
+        // error; its retry button starts again from the login scene.
+        [Fact]
+        public void AConnectionErrorShowsTheErrorSceneWhoseRetryRestartsTheLogin()
+        {
+            GameData.Load(("UserInfo", UserWithSettings(true, true, false)));
+            GameData.ChangeEvents.HandleLoginRequestSuccess(null, null);
+            GameData.ChangeEvents.gameObject.AddComponent<ConnectionErrorHandler>();
+            Canvas errorCanvas = null;
+            EngineScenes.Register(ConnectionErrorHandler.connectionErrorScene, () =>
+            {
+                var dialog = new GameObject("ConnectionErrorDialog", typeof(RectTransform));
+                Views.Set(dialog.AddComponent<ConnectionErrorView>(), "errorMsgText", Views.Child<Text>(dialog, "Message"));
+                var presenterObject = new GameObject("ConnectionErrorPresenter");
+                presenterObject.SetActive(false);
+                var presenter = presenterObject.AddComponent<ConnectionErrorPresenter>();
+                presenter.canvas = errorCanvas = new GameObject("Canvas", typeof(RectTransform)).AddComponent<Canvas>();
+                presenter.dialogPrefab = dialog;
+                presenterObject.SetActive(true);
+            });
+            EngineScenes.Register("LoginScene", () => new GameObject("LoginScene"));
+            UserInfo.Instance.EffectsSoundEnabled = false;
+
+            GameData.ChangeEvents.FlushChangeEvents();
+            EngineLoop.RunFrames(5, 0.1f);
+            GameServer.RunFramesUntil(() => errorCanvas != null && errorCanvas.GetComponentInChildren<ConnectionErrorView>() != null);
+            ConnectionErrorView errorView = errorCanvas.GetComponentInChildren<ConnectionErrorView>();
+
+            Assert.Equal(ConnectionErrorHandler.connectionErrorScene, SceneManager.GetActiveScene().name);
+            Assert.True(ConnectionErrorHandler.lastResponse.IsConnectionError);
+            Assert.StartsWith(ConnectionErrorHandler.lastErrorMessage.code + ": ", errorView.GetComponentInChildren<Text>().text);
+
+            errorView.HandleRetryButtonPressed();
+            EngineLoop.RunFrames(3, 0.1f);
+
+            Assert.Equal("LoginScene", SceneManager.GetActiveScene().name);
         }
     }
 }

@@ -5,6 +5,7 @@ using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
+using Belsavel.InputHandling;
 using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -192,6 +193,90 @@ namespace Belsavel.Tests
             EngineLoop.RunFrames(3, 0.1f);
 
             Assert.Equal("LoginScene", SceneManager.GetActiveScene().name);
+        }
+
+        // Job 83: a button's click sound plays through the audio controller at the player's effects
+        // volume; with effects turned off in the settings it does not play.
+        [Fact]
+        public void ButtonClickSoundFollowsTheEffectsSetting()
+        {
+            GameData.Load(("UserInfo", UserWithSettings(true, true, false)));
+            AudioController audio = AudioController.Instance;
+            var click = new GameObject("Button").AddComponent<AudioButtonClick>();
+            click.AudioFileName = "button_tap";
+            EngineLoop.RunFrames(1, 0.1f);
+
+            Views.Click(click.GetComponent<Button>());
+            AudioNode played = Assert.Single(audio.GetComponentsInChildren<AudioNode>(), node => node.FileName == "button_tap");
+
+            new SettingsViewController().EffectsSoundEnabled = false;
+            played.gameObject.SetActive(false);
+            Views.Click(click.GetComponent<Button>());
+
+            Assert.Equal(0f, audio.MasterVolumeSFX);
+            Assert.DoesNotContain(audio.GetComponentsInChildren<AudioNode>(), node => node.FileName == "button_tap");
+        }
+
+        // Job 85 ("coming soon"): tapping the watch-to-earn spot shows the coming-soon dialog and lets
+        // go of the selection; the ads the game asks for are never there (no ad service).
+        [Fact]
+        public void WatchToEarnIsComingSoonAndNoAdIsAvailable()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            Views.MainCanvas();
+            GameObject dialog = Views.Prefab("WatchToEarnComingSoonDialog", typeof(ReusableDialog));
+            var spot = new GameObject("WatchToEarn").AddComponent<WatchToEarnComingSoonBehaviour>();
+
+            SelectionManager.Instance.SelectObject(spot.gameObject);
+            EngineLoop.RunFrames(10, 0.1f);
+
+            Assert.True(dialog.activeInHierarchy);
+            Assert.False(SelectionManager.Instance.IsSelected(spot.gameObject));
+            Assert.False(RewardedVideoAds.RewardedVideoAdsPlaybackManagerFactory.GetRewardedVideoAdsPlaybackManager()
+                .IsVideoAvailableForPlacement(RewardedVideoAds.RewardedVideoAdsPlacement.RewardedVideoAdsPlacementHUD));
+        }
+
+        // Job D2: a testing action from the testing dialog goes to the server as a change event at
+        // once, followed by a fresh login.
+        [Fact]
+        public void TestingActionIsFlushedThenTheGameLogsInAgain()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            GameData.ChangeEvents.HandleLoginRequestSuccess(null, null);
+            using (var server = new GameServer(request => GameData.Response(2, ("UserInfo", GameData.User(42, 5)))))
+            {
+                new AppTestingActionsViewController().GrantPermits(3);
+                GameServer.RunFramesUntil(() => server.Requests.Count >= 2);
+
+                var flushed = Assert.IsType<ApplyChangesMessage>(server.Requests[0]);
+                var action = Assert.IsType<Game.ChangeEvents.AppTestingActionsChangeEventMessage>(Assert.Single(flushed.RequestMessage.changeEvents).GetContainedMessage());
+                Assert.Equal("grantPermits", action.actionType);
+                Assert.Equal(3, action.numberOfPermitsToGrant);
+                Assert.IsType<LoginMessage>(server.Requests[1]);
+            }
+        }
+
+        // Job D3: the debug panel's add-experience queues the experience and raises the user's; reset
+        // user asks the server to reset and quits once it answers.
+        [Fact]
+        public void DebugActionsAddExperienceAndResetTheUser()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            GameData.ChangeEvents.HandleLoginRequestSuccess(null, null);
+            var debug = new GameObject("DebugActions").AddComponent<DebugActions>();
+            debug.xpToAdd = 250;
+
+            debug.AddExperience();
+            Assert.Equal(250, Assert.IsType<AddExperienceChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents)).experience);
+            Assert.Equal(250, UserInfo.Instance.Experience);
+
+            using (var server = new GameServer(request => GameData.Response(2)))
+            {
+                debug.ResetUser();
+                GameServer.RunFramesUntil(() => EngineLoop.quitRequested);
+                Assert.IsType<ResetUserMessage>(Assert.Single(server.Requests));
+            }
+            Assert.True(EngineLoop.quitRequested);
         }
     }
 }

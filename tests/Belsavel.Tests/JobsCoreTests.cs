@@ -278,5 +278,43 @@ namespace Belsavel.Tests
             }
             Assert.True(EngineLoop.quitRequested);
         }
+
+        // Job D4: the environment picker, opened before login, saves the chosen environment for the
+        // next launch and quits.
+        [Fact]
+        public void EnvironmentPickerSavesTheChoiceAndQuits()
+        {
+            EngineLoop.Reset();
+            var picker = new GameObject("SelectEnvironment").AddComponent<Core.Initialization.EnvironmentSelector>();
+            Text label = Views.Child<Text>(picker.gameObject, "Current");
+            Views.Set(picker, "_currentEnvLabel", label);
+            EngineLoop.RunFrames(1, 0.1f);
+            Assert.Equal("Localhost", label.text);
+            try
+            {
+                picker.OnClickStagingQa();
+
+                Assert.Equal(Core.Initialization.BuildEnvironment.Staging, PlayerPrefsX.GetProtobufMessage<Core.Initialization.AppConfigFieldsMessage>("appconfig").environment);
+                Assert.True(EngineLoop.quitRequested);
+            }
+            finally
+            {
+                picker.OnClickLocal();
+            }
+        }
+
+        // Job D7: the FPS counter shows the frame rate averaged over its interval, coloured by it.
+        [Fact]
+        public void FpsCounterShowsTheAverageFrameRate()
+        {
+            EngineLoop.Reset();
+            var counter = new GameObject("FPS").AddComponent<FPSCounter>();
+
+            EngineLoop.RunFrames(11, 1f / 20f);
+
+            Text text = counter.GetComponent<Text>();
+            Assert.Equal("20.00 FPS", text.text);
+            Assert.Equal(Color.yellow, text.color);
+        }
     }
 }

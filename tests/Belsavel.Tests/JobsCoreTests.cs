@@ -1,11 +1,14 @@
 using System.Linq;
 using Belsavel.Audio;
 using Belsavel.Core;
+using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
+using Belsavel.InputHandling;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -74,6 +77,244 @@ namespace Belsavel.Tests
 
             Assert.False(SettingsViewController.IsShowing);
             Assert.False(ViewPresentationManager.Instance.IsPresenting());
+        }
+
+        // Job 77: the player allows notifications on the pre-authorization dialog; the device's token,
+        // once it arrives as the native plugin sends it, goes to the server.
+        [Fact]
+        public void AllowingNotificationsSendsTheDeviceTokenToTheServer()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            Views.MainCanvas();
+            GameObject dialog = Views.Prefab("PreAuthorizationDialog", typeof(Dialog), typeof(PreAuthorizationView));
+            int accepted = 0;
+            PreAuthorizationViewController.Present(new PreAuthorizationViewController(), ViewPresentation.Immediate, () => accepted++, () => { });
+            EngineLoop.RunFrames(10, 0.1f);
+            Assert.True(dialog.activeInHierarchy);
+
+            using (var server = new GameServer(request => GameData.Response(1)))
+            {
+                dialog.GetComponent<PreAuthorizationView>().AcceptNotifications();
+                PushNotificationManager.Instance.gameObject.SendMessage("SendTokenToServerWithToken", "device-token-1");
+                GameServer.RunFramesUntil(() => server.Requests.Count > 0);
+
+                Assert.Equal("device-token-1", Assert.IsType<Core.API.SetDeviceTokenMessage>(Assert.Single(server.Requests)).deviceToken);
+            }
+            Assert.Equal(1, accepted);
+            Assert.False(dialog != null && dialog.activeInHierarchy);
+        }
+
+        // Job 79: once logged in, a flush sends the queued change events to the server, and its
+        // success lets them go.
+        [Fact]
+        public void FlushSendsTheQueuedChangeEventsAndASuccessLetsThemGo()
+        {
+            GameData.Load(("UserInfo", UserWithSettings(true, true, false)));
+            ChangeEventController changeEvents = GameData.ChangeEvents;
+            changeEvents.HandleLoginRequestSuccess(null, null);
+            UserInfo.Instance.EffectsSoundEnabled = false;
+
+            using (var server = new GameServer(request => GameData.Response(2)))
+            {
+                changeEvents.FlushChangeEvents();
+                GameServer.RunFramesUntil(() => server.Requests.Count > 0 && changeEvents.PendingChangeEvents.IsEmpty);
+
+                var sent = Assert.IsType<ApplyChangesMessage>(Assert.Single(server.Requests));
+                Assert.IsType<SoundSettingsChangeEventMessage>(Assert.Single(sent.RequestMessage.changeEvents).GetContainedMessage());
+            }
+            Assert.True(changeEvents.ChangeEvents.IsEmpty);
+            Assert.True(changeEvents.PendingChangeEvents.IsEmpty);
+        }
+
+        // A sync error (the server's data error on a flush) drops the sent events and numbers the
+        // queue on from the last version the server applied.
+        [Fact]
+        public void ASyncErrorRestartsTheQueueFromTheServersVersion()
+        {
+            GameData.Load(("UserInfo", UserWithSettings(true, true, false)));
+            ChangeEventController changeEvents = GameData.ChangeEvents;
+            changeEvents.HandleLoginRequestSuccess(null, null);
+            UserInfo.Instance.MusicSoundEnabled = false;
+            ResponseMessage syncError = GameData.Response(9);
+            syncError.callResult.errorMessage = new ErrorMessage("out of sync", 409) { errorType = ErrorMessage.ErrorType.DATA };
+            int syncErrors = 0;
+            StormAPI.APIRequestCallback onSyncError = (request, response) => syncErrors++;
+            ChangeEventController.OnSyncError += onSyncError;
+            try
+            {
+                using (var server = new GameServer(request => syncError))
+                {
+                    changeEvents.FlushChangeEvents();
+                    GameServer.RunFramesUntil(() => syncErrors > 0);
+                }
+            }
+            finally
+            {
+                ChangeEventController.OnSyncError -= onSyncError;
+            }
+            Assert.True(changeEvents.ChangeEvents.IsEmpty && changeEvents.PendingChangeEvents.IsEmpty);
+            UserInfo.Instance.MusicSoundEnabled = true;
+            Assert.Equal(10u, changeEvents.ChangeEvents.Single().ChangeEventMessage.version);
+        }
+
+        // Job 80: a flush the server does not answer shows the connection error scene with its
+        // error; its retry button starts again from the login scene.
+        [Fact]
+        public void AConnectionErrorShowsTheErrorSceneWhoseRetryRestartsTheLogin()
+        {
+            GameData.Load(("UserInfo", UserWithSettings(true, true, false)));
+            GameData.ChangeEvents.HandleLoginRequestSuccess(null, null);
+            GameData.ChangeEvents.gameObject.AddComponent<ConnectionErrorHandler>();
+            Canvas errorCanvas = null;
+            EngineScenes.Register(ConnectionErrorHandler.connectionErrorScene, () =>
+            {
+                var dialog = new GameObject("ConnectionErrorDialog", typeof(RectTransform));
+                Views.Set(dialog.AddComponent<ConnectionErrorView>(), "errorMsgText", Views.Child<Text>(dialog, "Message"));
+                var presenterObject = new GameObject("ConnectionErrorPresenter");
+                presenterObject.SetActive(false);
+                var presenter = presenterObject.AddComponent<ConnectionErrorPresenter>();
+                presenter.canvas = errorCanvas = new GameObject("Canvas", typeof(RectTransform)).AddComponent<Canvas>();
+                presenter.dialogPrefab = dialog;
+                presenterObject.SetActive(true);
+            });
+            EngineScenes.Register("LoginScene", () => new GameObject("LoginScene"));
+            UserInfo.Instance.EffectsSoundEnabled = false;
+
+            GameData.ChangeEvents.FlushChangeEvents();
+            EngineLoop.RunFrames(5, 0.1f);
+            GameServer.RunFramesUntil(() => errorCanvas != null && errorCanvas.GetComponentInChildren<ConnectionErrorView>() != null);
+            ConnectionErrorView errorView = errorCanvas.GetComponentInChildren<ConnectionErrorView>();
+
+            Assert.Equal(ConnectionErrorHandler.connectionErrorScene, SceneManager.GetActiveScene().name);
+            Assert.True(ConnectionErrorHandler.lastResponse.IsConnectionError);
+            Assert.StartsWith(ConnectionErrorHandler.lastErrorMessage.code + ": ", errorView.GetComponentInChildren<Text>().text);
+
+            errorView.HandleRetryButtonPressed();
+            EngineLoop.RunFrames(3, 0.1f);
+
+            Assert.Equal("LoginScene", SceneManager.GetActiveScene().name);
+        }
+
+        // Job 83: a button's click sound plays through the audio controller at the player's effects
+        // volume; with effects turned off in the settings it does not play.
+        [Fact]
+        public void ButtonClickSoundFollowsTheEffectsSetting()
+        {
+            GameData.Load(("UserInfo", UserWithSettings(true, true, false)));
+            AudioController audio = AudioController.Instance;
+            var click = new GameObject("Button").AddComponent<AudioButtonClick>();
+            click.AudioFileName = "button_tap";
+            EngineLoop.RunFrames(1, 0.1f);
+
+            Views.Click(click.GetComponent<Button>());
+            AudioNode played = Assert.Single(audio.GetComponentsInChildren<AudioNode>(), node => node.FileName == "button_tap");
+
+            new SettingsViewController().EffectsSoundEnabled = false;
+            played.gameObject.SetActive(false);
+            Views.Click(click.GetComponent<Button>());
+
+            Assert.Equal(0f, audio.MasterVolumeSFX);
+            Assert.DoesNotContain(audio.GetComponentsInChildren<AudioNode>(), node => node.FileName == "button_tap");
+        }
+
+        // Job 85 ("coming soon"): tapping the watch-to-earn spot shows the coming-soon dialog and lets
+        // go of the selection; the ads the game asks for are never there (no ad service).
+        [Fact]
+        public void WatchToEarnIsComingSoonAndNoAdIsAvailable()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            Views.MainCanvas();
+            GameObject dialog = Views.Prefab("WatchToEarnComingSoonDialog", typeof(ReusableDialog));
+            var spot = new GameObject("WatchToEarn").AddComponent<WatchToEarnComingSoonBehaviour>();
+
+            SelectionManager.Instance.SelectObject(spot.gameObject);
+            EngineLoop.RunFrames(10, 0.1f);
+
+            Assert.True(dialog.activeInHierarchy);
+            Assert.False(SelectionManager.Instance.IsSelected(spot.gameObject));
+            Assert.False(RewardedVideoAds.RewardedVideoAdsPlaybackManagerFactory.GetRewardedVideoAdsPlaybackManager()
+                .IsVideoAvailableForPlacement(RewardedVideoAds.RewardedVideoAdsPlacement.RewardedVideoAdsPlacementHUD));
+        }
+
+        // Job D2: a testing action from the testing dialog goes to the server as a change event at
+        // once, followed by a fresh login.
+        [Fact]
+        public void TestingActionIsFlushedThenTheGameLogsInAgain()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            GameData.ChangeEvents.HandleLoginRequestSuccess(null, null);
+            using (var server = new GameServer(request => GameData.Response(2, ("UserInfo", GameData.User(42, 5)))))
+            {
+                new AppTestingActionsViewController().GrantPermits(3);
+                GameServer.RunFramesUntil(() => server.Requests.Count >= 2);
+
+                var flushed = Assert.IsType<ApplyChangesMessage>(server.Requests[0]);
+                var action = Assert.IsType<Game.ChangeEvents.AppTestingActionsChangeEventMessage>(Assert.Single(flushed.RequestMessage.changeEvents).GetContainedMessage());
+                Assert.Equal("grantPermits", action.actionType);
+                Assert.Equal(3, action.numberOfPermitsToGrant);
+                Assert.IsType<LoginMessage>(server.Requests[1]);
+            }
+        }
+
+        // Job D3: the debug panel's add-experience queues the experience and raises the user's; reset
+        // user asks the server to reset and quits once it answers.
+        [Fact]
+        public void DebugActionsAddExperienceAndResetTheUser()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            GameData.ChangeEvents.HandleLoginRequestSuccess(null, null);
+            var debug = new GameObject("DebugActions").AddComponent<DebugActions>();
+            debug.xpToAdd = 250;
+
+            debug.AddExperience();
+            Assert.Equal(250, Assert.IsType<AddExperienceChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents)).experience);
+            Assert.Equal(250, UserInfo.Instance.Experience);
+
+            using (var server = new GameServer(request => GameData.Response(2)))
+            {
+                debug.ResetUser();
+                GameServer.RunFramesUntil(() => EngineLoop.quitRequested);
+                Assert.IsType<ResetUserMessage>(Assert.Single(server.Requests));
+            }
+            Assert.True(EngineLoop.quitRequested);
+        }
+
+        // Job D4: the environment picker, opened before login, saves the chosen environment for the
+        // next launch and quits.
+        [Fact]
+        public void EnvironmentPickerSavesTheChoiceAndQuits()
+        {
+            EngineLoop.Reset();
+            var picker = new GameObject("SelectEnvironment").AddComponent<Core.Initialization.EnvironmentSelector>();
+            Text label = Views.Child<Text>(picker.gameObject, "Current");
+            Views.Set(picker, "_currentEnvLabel", label);
+            EngineLoop.RunFrames(1, 0.1f);
+            Assert.Equal("Localhost", label.text);
+            try
+            {
+                picker.OnClickStagingQa();
+
+                Assert.Equal(Core.Initialization.BuildEnvironment.Staging, PlayerPrefsX.GetProtobufMessage<Core.Initialization.AppConfigFieldsMessage>("appconfig").environment);
+                Assert.True(EngineLoop.quitRequested);
+            }
+            finally
+            {
+                picker.OnClickLocal();
+            }
+        }
+
+        // Job D7: the FPS counter shows the frame rate averaged over its interval, coloured by it.
+        [Fact]
+        public void FpsCounterShowsTheAverageFrameRate()
+        {
+            EngineLoop.Reset();
+            var counter = new GameObject("FPS").AddComponent<FPSCounter>();
+
+            EngineLoop.RunFrames(11, 1f / 20f);
+
+            Text text = counter.GetComponent<Text>();
+            Assert.Equal("20.00 FPS", text.text);
+            Assert.Equal(Color.yellow, text.color);
         }
     }
 }

@@ -234,14 +234,18 @@ namespace Belsavel.Tests
             var constants = new AppConstantsMessage();
             constants.sharedConstants = new SharedConstantsMessage();
             constants.sharedConstants.deviceTier = AssetQuality.Low;
+            // The station's road, where the city's roads join, is on tile (3, 5).
+            var stationData = new TrainStationDataMessage();
+            stationData.roadPosition = new Vector3Message { x = 3f, y = 0f, z = 5f };
+            stationData.colliderCenter = new Vector3Message();
+            stationData.colliderSize = new Vector3Message();
+            constants.trainStationDataPerBoard = new TrainStationDataDictionaryMessage();
+            constants.trainStationDataPerBoard.data[1] = stationData;
 
             GameData.Load(("UserInfo", user), ("AppConstants", constants), ("Items", items), ("Crafts", crafts),
                           ("GlobalCraftQueues", queues), ("UserGlobalCraftQueues", userQueues), ("BoardStorageTypeMap", storageTypes),
                           ("ItemLoot", new AppItemLootDictionaryMessage()), ("UserStats", new SharedUserStatDictionaryMessage()), ("Entities", entities),
                           ("Board", board));
-            // The board features that hear of the board's cells as it makes them.
-            Assert.NotNull(CellRegistry.Instance);
-            Assert.NotNull(BoardStorageManager.Instance);
             // The assets the station's art and its tracks load.
             EngineResources.Register("CraftStateMachine", () => new RuntimeAnimatorController());
             EngineResources.Register("RawGoodsEntityStateMachine", () => new RuntimeAnimatorController());

@@ -305,6 +305,7 @@ namespace Belsavel.Tests
         {
             LoadCity();
 
+            // What the crafting dialog does with a loaf dropped on the queue (CraftingViewController.PerformCraft).
             Assert.True(Queues.EnqueueGlobalCraft(kBakeryQueue, kBreadCraft));
 
             EnqueueGlobalCraftChangeEventMessage enqueued = Queued<EnqueueGlobalCraftChangeEventMessage>().Single();
@@ -354,6 +355,7 @@ namespace Belsavel.Tests
         {
             LoadCity(Bread());
 
+            // What the running slot's speed-up button does (CraftingQueueSlotViewController.OnSpeedUpTapped).
             Assert.True(Queues.FertilizeGlobalCraft(kBakeryQueue, 0));
 
             // 30 of 60 seconds are left: half of the 12 gems.
@@ -370,6 +372,7 @@ namespace Belsavel.Tests
         {
             LoadCity();
 
+            // What the purchasable slot's button does (CraftingQueueSlotViewController.OnPurchaseTapped).
             Assert.True(Queues.UnlockNextSlot(kBakeryQueue));
 
             UnlockGlobalCraftSlotChangeEventMessage unlocked = Queued<UnlockGlobalCraftSlotChangeEventMessage>().Single();
@@ -384,6 +387,7 @@ namespace Belsavel.Tests
             LoadCity(Bread());
             BakeryQueue.startTime = TimeUtils.Now - 90;
 
+            // What the loaf's pickup and the dialog's collect do (CraftDooberViewController.Collect, CraftingViewController.ReceiveCraft).
             Assert.True(Queues.StoreGlobalCraft(kBakeryQueue, 0));
 
             StoreGlobalCraftChangeEventMessage stored = Queued<StoreGlobalCraftChangeEventMessage>().Single();
@@ -607,6 +611,7 @@ namespace Belsavel.Tests
             LoadCity();
             var barn = Behaviour<RawGoodsStorageCellBehaviour>(kBarnCell);
 
+            // What the storage dialog's discard confirmation asks of the storage (StorageViewController.DiscardItem).
             Assert.True(barn.DiscardItem(kFlour, 2));
 
             DiscardStoredItemChangeEventMessage discarded = Queued<DiscardStoredItemChangeEventMessage>().Single();
@@ -625,7 +630,7 @@ namespace Belsavel.Tests
             Assert.True(silo.NeedsParts);
             Assert.Equal(8, silo.BuyAllCost);
 
-            // What the storage dialog's buy-all button does.
+            // What the storage dialog's buy-all button asks of the storage (StorageViewController.OnBuyAllTapped).
             Assert.True(silo.BuyAllParts());
             Assert.True(silo.UpgradeStorage());
 

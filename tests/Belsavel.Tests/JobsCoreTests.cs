@@ -5,6 +5,7 @@ using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Game;
+using Belsavel.GlobalCraftQueue;
 using Belsavel.InputHandling;
 using Belsavel.UI;
 using UnityEngine;
@@ -315,6 +316,43 @@ namespace Belsavel.Tests
             Text text = counter.GetComponent<Text>();
             Assert.Equal("20.00 FPS", text.text);
             Assert.Equal(Color.yellow, text.color);
+        }
+
+        // Job 78: going to the background schedules a reminder for the bread still baking, at the
+        // time it is done, and tells the server what was scheduled.
+        [Fact]
+        public void GoingToTheBackgroundSchedulesTheBakingBreadReminder()
+        {
+            const int kBread = 300, kBreadCraft = 30, kBakery = 3;
+            var bread = new AppItemMessage { baseItem = new Items.ItemMessage { itemId = kBread, name = "Bread" }, cellboardItem = new Items.CellBoardItemMessage { itemId = kBread } };
+            var items = new Game.Items.AppItemListMessage { values = new[] { bread } };
+            var craft = new AppCraftMessage { _baseCraft = new Crafting.CraftMessage { craftId = kBreadCraft, name = "Bread", maturity = 600 } };
+            craft._baseCraft.product = new Crafting.CraftProductMessage { itemId = kBread, quantity = 1 };
+            var crafts = new Crafting.CraftDictionaryMessage();
+            crafts.data[kBreadCraft] = craft;
+            var queues = new GlobalCraftQueue.GlobalCraftQueueDictionaryMessage();
+            queues.data[kBakery] = new AppGlobalCraftQueueMessage { _baseMessage = new GlobalCraftQueue.GlobalCraftQueueMessage { id = kBakery, crafts = new[] { kBreadCraft }, initialQueueSlots = 1, maxQueueSlots = 1 } };
+            var baking = new GlobalCraftQueue.UserGlobalCraftQueueMessage { craftQueueId = kBakery, unlockedSlots = 1, startTime = TimeUtils.Now - 100 };
+            baking.queueCrafts.Add(new GlobalCraftQueue.UserGlobalCraftStateMessage(kBreadCraft));
+            var userQueues = new GlobalCraftQueue.UserGlobalCraftQueueDictionaryMessage();
+            userQueues.data[kBakery] = baking;
+            var strings = new AppStringsMessage();
+            strings.data["LN:CRAFTING:ITEM"] = "Your {0} is ready!";
+            var constants = new AppConstantsMessage { sharedConstants = new Core.AppConstants.SharedConstantsMessage { deviceTier = AssetQuality.LOW } };
+            GameData.Load(("UserInfo", UserWithSettings(true, true, true)), ("AppConstants", constants), ("AppStrings", strings), ("Items", items),
+                ("Crafts", crafts), ("GlobalCraftQueues", queues), ("UserGlobalCraftQueues", userQueues));
+            GlobalCraftQueueManagerFactory.SetGlobalCraftQueueManager(new AppGlobalCraftQueueManager());
+            var reminders = new GameObject("LocalNotifications");
+            reminders.SetActive(false);
+            reminders.AddComponent<LocalNotificationManager>().notificationCollector = new TypeReferences.ClassTypeReference { Type = typeof(AppLocalNotificationCollector) };
+            reminders.SetActive(true);
+
+            long now = TimeUtils.Now;
+            EngineLoop.Pause(true);
+
+            Assert.Equal(new[] { "LN:CRAFTING:ITEM:30" }, PlayerPrefsX.GetStringArray("androidScheduledNotificationNames"));
+            var scheduled = Assert.IsType<LocalNotificationsScheduledChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
+            Assert.InRange(scheduled.notifications.data["LN:CRAFTING:ITEM:30"], now + 500, now + 501);
         }
     }
 }

@@ -1,13 +1,24 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using Belsavel.CellBoard;
+using Belsavel.CellBoard.NPCs;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
+using Belsavel.Core.Initialization;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace Belsavel.Tests
 {
@@ -24,6 +35,21 @@ namespace Belsavel.Tests
     {
         public const string kSystemDataVersion = "1";
         const string kBootstrapResource = "android_gamedata_bootstrap_en.bytes";
+        const string kGameScene = "GameScene";
+        const string kCellPrefab = "Tests/Cell";
+
+        static GameData()
+        {
+            // The board's cell: the cell and its item's art as a child.
+            EngineResources.RegisterPrefab(kCellPrefab, () =>
+            {
+                var cell = new GameObject("Cell");
+                // The inspector's empty list, as the engine loads a serialized array.
+                cell.AddComponent<AppCell>().waypoints = new NPCWaypoint[0];
+                cell.transform.AddChild("Item").AddComponent<AppCellItem>();
+                return cell;
+            });
+        }
 
         public static ChangeEventController ChangeEvents { get; private set; }
 
@@ -66,6 +92,7 @@ namespace Belsavel.Tests
             ChangeEvents = root.AddComponent<ChangeEventController>();
             ChangeEvents.gameContext = gameContext;
             root.AddComponent<LoginController>();
+            root.AddComponent<AppOrderFactoryInitalizer>();
             root.SetActive(true);
 
             Quests.QuestManager.Instance.Initialize();
@@ -93,6 +120,33 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
+        /// The game scene, loaded over the boot scene once the data is in, as the program does after
+        /// login: the board makes a cell for each cell message of the loaded "Board" model, the cell
+        /// registry and the storage take them, and the behaviours the items name start.
+        /// </summary>
+        public static AppBoardManager LoadGameScene()
+        {
+            // The models made while loading start before the scene comes, as frames pass between
+            // login and the game scene.
+            EngineLoop.RunFrame(0f);
+            EngineScenes.Register(kGameScene, () =>
+            {
+                new GameObject("CellRegistry").AddComponent<CellRegistry>();
+                new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
+                var board = new GameObject("Board").AddComponent<AppBoardManager>();
+                board.gameObject.AddComponent<RoadConnectivity>();
+                GameObject cellPrefab = Resources.Load<GameObject>(kCellPrefab);
+                foreach (string prefabField in new[] { "_roadPrefab", "_movablePrefab", "_nonMovablePrefab", "_bridgePrefab" })
+                {
+                    typeof(AppBoardManager).GetField(prefabField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(board, cellPrefab);
+                }
+            });
+            SceneManager.LoadScene(kGameScene, LoadSceneMode.Additive);
+            EngineLoop.RunFrames(2, 0f);
+            return (AppBoardManager)BoardManager.Instance;
+        }
+
+        /// <summary>
         /// The user as the "UserInfo" key holds it.
         /// </summary>
         public static AppUserInfoMessage User(int id, int level)
@@ -101,7 +155,147 @@ namespace Belsavel.Tests
             user._baseUserInfoMessage = new UserInfoMessage();
             user._baseUserInfoMessage.id = id;
             user._baseUserInfoMessage.level = level;
+            user.userGlobalCityHallInfo = new UserGlobalCityHallInfoMessage();
             return user;
+        }
+    }
+
+    /// <summary>
+    /// The game server's stand-in, on 127.0.0.1 where the tests' settings point the game (the "AppConfig"
+    /// resource, which debug builds read): it keeps each request as StormAPI sent it and answers with the
+    /// reply the test gives. The game's requests go through StormAPI as in the program; Run turns the
+    /// engine's frames until StormAPI has handed the given number of answers to the game.
+    ///   using (var server = new GameServer(request => GameData.Response(2)))
+    /// </summary>
+    public sealed class GameServer : IDisposable
+    {
+        /// <summary>
+        /// The port AppConfig gives a local server.
+        /// </summary>
+        public const int kPort = 8888;
+
+        readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, kPort);
+        readonly Func<ProtobufMessage, ResponseMessage> _reply;
+        readonly List<ProtobufMessage> _requests = new List<ProtobufMessage>();
+
+        [ModuleInitializer]
+        internal static void PointTheGameAtTheLocalServer()
+        {
+            EngineResources.RegisterPrefab("AppConfig", () =>
+            {
+                var appConfig = new GameObject("AppConfig").AddComponent<AppConfigFields>();
+                appConfig.fields.environment = BuildEnvironment.Localhost;
+                appConfig.fields.customConnectUrl = IPAddress.Loopback.ToString();
+                return appConfig.gameObject;
+            });
+        }
+
+        public GameServer(Func<ProtobufMessage, ResponseMessage> reply)
+        {
+            _reply = reply;
+            // Another run of the tests may hold the port for a while.
+            for (int attempt = 0; ; attempt++)
+            {
+                try
+                {
+                    _listener.Start();
+                    break;
+                }
+                catch (SocketException) when (attempt < 600)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            _listener.BeginAcceptTcpClient(Accept, null);
+            StormAPI.OnAPIRequestSuccess += HandleAnswer;
+            StormAPI.OnAPIRequestError += HandleAnswer;
+        }
+
+        /// <summary>
+        /// The requests in the order they came, each as the message StormAPI wrapped.
+        /// </summary>
+        public ProtobufMessage[] Requests
+        {
+            get { lock (_requests) { return _requests.ToArray(); } }
+        }
+
+        /// <summary>
+        /// The answers StormAPI has handed to the game, in order.
+        /// </summary>
+        public List<ResponseMessage> Answers { get; } = new List<ResponseMessage>();
+
+        public void Run(int answers)
+        {
+            DateTime giveUp = DateTime.UtcNow.AddSeconds(30);
+            while (Answers.Count < answers)
+            {
+                if (DateTime.UtcNow > giveUp)
+                {
+                    throw new TimeoutException("The game did not get " + answers + " answers");
+                }
+                Thread.Sleep(5);
+                EngineLoop.RunFrame(0f);
+            }
+        }
+
+        void HandleAnswer(IAPIRequest request, ResponseMessage response)
+        {
+            Answers.Add(response);
+        }
+
+        void Accept(IAsyncResult result)
+        {
+            TcpClient client;
+            try
+            {
+                client = _listener.EndAcceptTcpClient(result);
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
+            _listener.BeginAcceptTcpClient(Accept, null);
+            using (client)
+            using (NetworkStream stream = client.GetStream())
+            {
+                var headers = new StringBuilder();
+                while (!headers.ToString().EndsWith("\r\n\r\n"))
+                {
+                    headers.Append((char)stream.ReadByte());
+                }
+                string head = headers.ToString().ToLowerInvariant();
+                if (head.Contains("expect: 100-continue"))
+                {
+                    Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
+                }
+                int length = int.Parse(head.Split("\r\n").Single(line => line.StartsWith("content-length:")).Substring(15).Trim());
+                var body = new byte[length];
+                for (int read = 0; read < length; )
+                {
+                    read += stream.Read(body, read, length - read);
+                }
+                var request = (ProtobufMessage)ProtobufMessage.Deserialize<SelfDescribingProtobufMessage>(body).GetContainedMessage();
+                byte[] reply = _reply(request).Serialize();
+                lock (_requests)
+                {
+                    _requests.Add(request);
+                }
+                Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: application/x-protobuf\r\nContent-Length: " + reply.Length + "\r\nConnection: close\r\n\r\n"));
+                Write(stream, reply);
+            }
+        }
+
+        static void Write(Stream stream, byte[] bytes)
+        {
+            stream.Write(bytes, 0, bytes.Length);
+            stream.Flush();
+        }
+
+        public void Dispose()
+        {
+            StormAPI.OnAPIRequestSuccess -= HandleAnswer;
+            StormAPI.OnAPIRequestError -= HandleAnswer;
+            _listener.Stop();
         }
     }
 }

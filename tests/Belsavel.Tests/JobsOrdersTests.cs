@@ -1,0 +1,238 @@
+using System.Collections.Generic;
+using System.Linq;
+using Belsavel.CellBoard;
+using Belsavel.Core;
+using Belsavel.Core.Protobuf;
+using Belsavel.Crafting;
+using Belsavel.Game;
+using Belsavel.Game.ChangeEvents;
+using Belsavel.Game.Items;
+using Belsavel.GlobalCraftQueue;
+using Belsavel.Items;
+using Belsavel.OrderBoard;
+using Xunit;
+
+namespace Belsavel.Tests
+{
+    /// <summary>
+    /// Orders and businesses, City Hall, repairs, timed order sets and trade (jobs 30 to 47), played
+    /// on a town the server sends: a road from the train station's tile at the board's corner, the
+    /// buildings beside it.
+    /// </summary>
+    [Collection("Unity engine")]
+    public class JobsOrdersTests
+    {
+        const int kBakery = 100;
+        const int kBread = 200;
+        const int kFlour = 201;
+        const int kPermit = 300;
+        const int kRoad = 400;
+        const ulong kBakeryCell = 1;
+        const ulong kRoadCell = 2;
+
+        #region The server's data
+
+        static AppItemMessage Item(int itemId, AppItem.ItemCategory category, int subCategory, params string[] behaviours)
+        {
+            var item = new AppItemMessage();
+            item.baseItem = new ItemMessage();
+            item.baseItem.itemId = itemId;
+            item.baseItem.name = "item " + itemId;
+            item.cellboardItem = new CellBoardItemMessage();
+            item.cellboardItem.itemId = itemId;
+            item.cellboardItem.category = (int)category;
+            item.cellboardItem.subCategory = subCategory;
+            item.cellboardItem.width = (int)CellBoardExtensions.kServerUnitsPerTile;
+            item.cellboardItem.height = (int)CellBoardExtensions.kServerUnitsPerTile;
+            item.cellboardItem.behaviours = behaviours;
+            item.cellboardItem.rewardItem = new RewardItemMessage();
+            return item;
+        }
+
+        static AppItemMessage Goods(int itemId, int favorCost)
+        {
+            AppItemMessage goods = Item(itemId, AppItem.ItemCategory.Craft, 1);
+            goods.cellboardItem.favorCost = favorCost;
+            return goods;
+        }
+
+        static AppItemListMessage Items(params AppItemMessage[] items)
+        {
+            var list = new AppItemListMessage();
+            list.values = new[] { Item(kRoad, AppItem.ItemCategory.Road, 0) }.Concat(items).ToArray();
+            return list;
+        }
+
+        /// <summary>
+        /// A cell on the tile (x, 0).
+        /// </summary>
+        static AppCellMessage Cell(ulong cellId, int itemId, int x)
+        {
+            var cell = new AppCellMessage();
+            cell._baseCell = new CellMessage();
+            cell._baseCell.cellId = cellId;
+            cell._baseCell.itemId = itemId;
+            cell._baseCell.x = x * (int)CellBoardExtensions.kServerUnitsPerTile;
+            return cell;
+        }
+
+        /// <summary>
+        /// The board: the road on the train station's tile (0, 0), the cells beside it, and the
+        /// goods in storage.
+        /// </summary>
+        static BoardMessage Board(IEnumerable<(int ItemId, int Count)> stored, params AppCellMessage[] cells)
+        {
+            var board = new BoardMessage();
+            board.width = 10 * (int)CellBoardExtensions.kServerUnitsPerTile;
+            board.height = 10 * (int)CellBoardExtensions.kServerUnitsPerTile;
+            board.cells.Add(Cell(kRoadCell, kRoad, 0));
+            board.cells.AddRange(cells);
+            board.userItems = new UserItemDictionaryMessage();
+            foreach (var item in stored)
+            {
+                board.userItems.data[item.ItemId] = new UserItemMessage(item.ItemId, item.Count);
+            }
+            return board;
+        }
+
+        static AppConstantsMessage Constants()
+        {
+            var constants = new AppConstantsMessage();
+            constants.sharedConstants = new Belsavel.Core.AppConstants.SharedConstantsMessage();
+            constants.sharedConstants.deviceTier = AssetQuality.LOW;
+            constants.trainStationDataPerBoard = new TrainStationDataDictionaryMessage();
+            constants.trainStationDataPerBoard.data[1] = new TrainStationDataMessage { roadPosition = new Vector3Message(), colliderCenter = new Vector3Message(), colliderSize = new Vector3Message() };
+            // Two orders give the first mastery star, five the second; every business starts at
+            // difficulty 0.
+            constants.orderAmountForMasteryStarSchedule = new IntToIntDictionaryMessage();
+            constants.orderAmountForMasteryStarSchedule.data[1] = 2;
+            constants.orderAmountForMasteryStarSchedule.data[2] = 5;
+            constants.orderDifficultyStarsSchedule = new OrderDifficultyStarsScheduleMessage();
+            constants.orderDifficultyStarsSchedule.data[0] = new MasteryStarsRangeMessage { masteryStarsMinInclusive = 0, masteryStarsMaxExclusive = 3 };
+            constants.orderDifficultySpreadSchedule = new OrderDifficultySpreadScheduleMessage();
+            constants.orderSubmitRefreshTimePerCityHallLevelSchedule = new IntToIntDictionaryMessage();
+            constants.orderSubmitRefreshTimePerCityHallLevelSchedule.data[0] = 60;
+            constants.orderDiscardRefreshTime = 300;
+            constants.orderBoardSpeedupFavorCost = 16;
+            return constants;
+        }
+
+        static AppOrderMessage Order(string hash, int required, int quantity, long cooldown = 0)
+        {
+            var order = new AppOrderMessage(new OrderMessage(hash, new[] { new ItemQuantityMessage(required, quantity) }), 1, 0, false,
+                                            new List<ItemQuantityMessage> { new ItemQuantityMessage(kPermit, 1) });
+            order.baseOrder.assignedTime = TimeUtils.Now - 256;
+            order.baseOrder.cooldownDurationSeconds = (int)cooldown;
+            return order;
+        }
+
+        /// <summary>
+        /// The town with its bakery, which holds the active order; the order buffer keeps two
+        /// orders for the bakery's industry.
+        /// </summary>
+        static BusinessCellBehaviour LoadBakery(AppOrderMessage activeOrder, int storedBread, int favor = 0)
+        {
+            AppUserInfoMessage user = GameData.User(1, 5);
+            user._baseUserInfoMessage.favorAmount = favor;
+            AppCellMessage bakery = Cell(kBakeryCell, kBakery, 1);
+            bakery.activeOrderHash = activeOrder.baseOrder.hash;
+            var activeOrders = new UserActiveOrdersPerBoardDictionaryMessage();
+            activeOrders.data[1] = new ActiveOrdersDictionaryMessage();
+            activeOrders.data[1].data[activeOrder.baseOrder.hash] = activeOrder;
+            var bufferedOrders = new UserBufferedOrdersMessage();
+            bufferedOrders._bufferedOrders.Add(Order("order-flour", kFlour, 1));
+            bufferedOrders._bufferedOrders.Add(Order("order-bread", kBread, 1));
+            // A replacement asking for other goods than the orders on the board scores higher.
+            var orderVariables = new AppOrderManagerVariablesMessage();
+            orderVariables.orderBoardOrderAssignmentPointsForDifferentItems = 1;
+
+            GameData.Load(("UserInfo", user), ("AppConstants", Constants()), ("CtaInfo", new CTAInfoMessage()),
+                          ("Items", Items(Item(kBakery, AppItem.ItemCategory.Business, 1, typeof(BusinessCellBehaviour).FullName),
+                                          Goods(kBread, 3), Goods(kFlour, 2), Item(kPermit, AppItem.ItemCategory.Permit, 1))),
+                          ("Board", Board(new[] { (kBread, storedBread) }, bakery)),
+                          ("Crafts", new CraftDictionaryMessage()), ("GlobalCraftQueues", new GlobalCraftQueueDictionaryMessage()),
+                          ("UserGlobalCraftQueues", new UserGlobalCraftQueueDictionaryMessage()),
+                          ("ActiveOrdersPerBoard", activeOrders), ("BufferedOrders", bufferedOrders),
+                          ("AppOrdersSeenCounts", new AppOrdersSeenCountsMessage()), ("OrderManagerVariables", orderVariables));
+            GameData.LoadGameScene();
+            return Belsavel.CellBoard.Cell.GetCellWithCellId(kBakeryCell).GetComponent<BusinessCellBehaviour>();
+        }
+
+        static T Queued<T>()
+        {
+            return GameData.ChangeEvents.ChangeEvents.OfType<T>().Single();
+        }
+
+        static int Favor
+        {
+            get { return AppUserInfo.Instance.UserInfo.favorAmount; }
+        }
+
+        #endregion
+
+        #region Orders and businesses
+
+        [Fact]
+        public void FillingAnOrderTakesTheGoodsStoresTheRewardAndPutsTheNextOrderOnTheBusiness()
+        {
+            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 3);
+            var orderBoard = new OrderBoardViewController();
+            orderBoard.Configure(bakery);
+
+            Assert.True(orderBoard.DeliverOrder());
+
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kPermit));
+            Assert.Equal(1, bakery.NumberOfOrdersCompleted);
+            Assert.Equal("order-flour", bakery.ActiveOrderHash);
+            Assert.Equal(60, bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds);
+            var completion = Queued<OrderManagerCompleteOrderChangeEventMessage>();
+            Assert.Equal(("order-1", "order-flour", kBakeryCell, false, false), (completion.orderHash, completion.nextOrderHash, completion.cellId, completion.shouldDiscard, completion.shouldBuyMissingItems));
+        }
+
+        [Fact]
+        public void DeliveringNowBuysTheMissingGoodsWithGems()
+        {
+            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 1, favor: 10);
+            var orderBoard = new OrderBoardViewController();
+            orderBoard.Configure(bakery);
+
+            Assert.True(orderBoard.DeliverPartialOrder());
+
+            Assert.Equal(7, Favor);
+            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            var completion = Queued<OrderManagerCompleteOrderChangeEventMessage>();
+            Assert.Equal((true, 3), (completion.shouldBuyMissingItems, completion.missingItemsClientFavorCost));
+        }
+
+        [Fact]
+        public void DiscardingAnOrderKeepsTheGoodsAndGivesTheNextOrderTheDiscardCooldown()
+        {
+            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 3);
+
+            Assert.True(bakery.DiscardOrder());
+
+            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Equal(0, bakery.NumberOfOrdersCompleted);
+            Assert.Equal(300, bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds);
+            Assert.Equal(BusinessCellBehaviour.BusinessOrderState.BusinessOrderRefreshing, bakery.CurrentOrderState);
+            var discard = Queued<OrderManagerCompleteOrderChangeEventMessage>();
+            Assert.Equal(("order-1", true), (discard.orderHash, discard.shouldDiscard));
+        }
+
+        [Fact]
+        public void SpeedingUpAnOrderCooldownPaysForTheTimeLeft()
+        {
+            // Half of a 512 s cooldown is left: half of the 16 gem speed-up cost.
+            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2, cooldown: 512), storedBread: 3, favor: 20);
+
+            Assert.True(bakery.SpeedUpOrder(bakery.ActiveOrder.BaseOrder.assignedTime + 256));
+
+            Assert.Equal(12, Favor);
+            Assert.Equal(0, bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds);
+            Assert.Equal(8, Queued<OrderManagerFertilizeCooldownOnOrderChangeEventMessage>().clientFavorCost);
+        }
+
+        #endregion
+    }
+}

@@ -274,7 +274,11 @@ namespace Belsavel.Tests
                 {
                     read += stream.Read(body, read, length - read);
                 }
-                var request = (ProtobufMessage)ProtobufMessage.Deserialize<SelfDescribingProtobufMessage>(body).GetContainedMessage();
+                // The game's serializer reads a request only into a message it is given.
+                var sent = ProtobufMessage.Deserialize<SelfDescribingProtobufMessage>(body);
+                Type type = typeof(ProtobufMessage).Assembly.GetType(sent.messageType);
+                var request = (ProtobufMessage)Activator.CreateInstance(type);
+                new GarnoLor().Deserialize(new MemoryStream(sent.messageData), request, type);
                 byte[] reply = _reply(request).Serialize();
                 lock (_requests)
                 {

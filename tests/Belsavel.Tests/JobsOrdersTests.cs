@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Belsavel.CellBoard;
 using Belsavel.Core;
+using Belsavel.Core.API;
 using Belsavel.Core.Protobuf;
 using Belsavel.Crafting;
 using Belsavel.Game;
@@ -128,9 +129,9 @@ namespace Belsavel.Tests
 
         /// <summary>
         /// The town with its bakery, which holds the active order; the order buffer keeps two
-        /// orders for the bakery's industry.
+        /// orders for the bakery's industry unless the test gives others.
         /// </summary>
-        static BusinessCellBehaviour LoadBakery(AppOrderMessage activeOrder, int storedBread, int favor = 0)
+        static BusinessCellBehaviour LoadBakery(AppOrderMessage activeOrder, int storedBread, int favor = 0, AppOrderMessage[] buffer = null)
         {
             AppUserInfoMessage user = GameData.User(1, 5);
             user._baseUserInfoMessage.favorAmount = favor;
@@ -140,8 +141,7 @@ namespace Belsavel.Tests
             activeOrders.data[1] = new ActiveOrdersDictionaryMessage();
             activeOrders.data[1].data[activeOrder.baseOrder.hash] = activeOrder;
             var bufferedOrders = new UserBufferedOrdersMessage();
-            bufferedOrders._bufferedOrders.Add(Order("order-flour", kFlour, 1));
-            bufferedOrders._bufferedOrders.Add(Order("order-bread", kBread, 1));
+            bufferedOrders._bufferedOrders.AddRange(buffer ?? new[] { Order("order-flour", kFlour, 1), Order("order-bread", kBread, 1) });
             // A replacement asking for other goods than the orders on the board scores higher.
             var orderVariables = new AppOrderManagerVariablesMessage();
             orderVariables.orderBoardOrderAssignmentPointsForDifferentItems = 1;
@@ -231,6 +231,28 @@ namespace Belsavel.Tests
             Assert.Equal(12, Favor);
             Assert.Equal(0, bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds);
             Assert.Equal(8, Queued<OrderManagerFertilizeCooldownOnOrderChangeEventMessage>().clientFavorCost);
+        }
+
+        [Fact]
+        public void TakingTheLastBufferedOrderOfTheIndustryHasTheServerRefillTheBuffer()
+        {
+            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 3, buffer: new[] { Order("order-flour", kFlour, 1) });
+            var refill = new UserBufferedOrdersMessage();
+            refill._bufferedOrders.Add(Order("order-new", kBread, 4));
+            using (var server = new GameServer(request => GameData.Response(2, ("UserRefillBufferedOrders", refill))))
+            {
+                Assert.True(bakery.DeliverOrder());
+                server.Run(1);
+
+                var request = Assert.IsType<OrderManagerRefillBufferedOrdersMessage>(server.Requests.Single());
+                Assert.Equal("OrderManagerRefillBufferedOrders", request.RequestMessage.method);
+                // The completion went to the server with the request.
+                var sent = (OrderManagerCompleteOrderChangeEventMessage)request.RequestMessage.changeEvents.Single().GetContainedMessage();
+                Assert.Equal("order-1", sent.orderHash);
+                Assert.Empty(GameData.ChangeEvents.PendingChangeEvents);
+                var buffer = AppOrderManager.Instance.GetSystem<OrderManagerBufferedOrdersSystem<AppOrder, AppBufferedOrders>>();
+                Assert.Equal(4, buffer.GetBufferedOrder("order-new").BaseOrder.ItemRequirements[0].quantity);
+            }
         }
 
         #endregion

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
+using Belsavel.CameraTools;
 using Belsavel.CellBoard;
 using Belsavel.CellBoard.NPCs;
 using Belsavel.Core;
@@ -17,6 +18,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
+using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -122,7 +124,8 @@ namespace Belsavel.Tests
         /// <summary>
         /// The game scene, loaded over the boot scene once the data is in, as the program does after
         /// login: the board makes a cell for each cell message of the loaded "Board" model, the cell
-        /// registry and the storage take them, and the behaviours the items name start.
+        /// registry and the storage take them, and the behaviours the items name start. The main
+        /// camera looks down on the board's first ten tiles; the main canvas takes the views.
         /// </summary>
         public static AppBoardManager LoadGameScene()
         {
@@ -131,6 +134,11 @@ namespace Belsavel.Tests
             EngineLoop.RunFrame(0f);
             EngineScenes.Register(kGameScene, () =>
             {
+                new GameObject(ViewManagerRegistry.MainViewManagerName).AddComponent<ViewManager>();
+                var camera = new GameObject("Main Camera").AddComponent<Camera>();
+                camera.transform.position = new Vector3(5f, 20f, 5f);
+                camera.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+                SetSerializedField(camera.gameObject.AddComponent<CameraRegister>(), "_cameraName", CameraUtils.kMainCameraName);
                 new GameObject("CellRegistry").AddComponent<CellRegistry>();
                 new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
                 var board = new GameObject("Board").AddComponent<AppBoardManager>();
@@ -138,12 +146,20 @@ namespace Belsavel.Tests
                 GameObject cellPrefab = Resources.Load<GameObject>(kCellPrefab);
                 foreach (string prefabField in new[] { "_roadPrefab", "_movablePrefab", "_nonMovablePrefab", "_bridgePrefab" })
                 {
-                    typeof(AppBoardManager).GetField(prefabField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(board, cellPrefab);
+                    SetSerializedField(board, prefabField, cellPrefab);
                 }
             });
             SceneManager.LoadScene(kGameScene, LoadSceneMode.Additive);
             EngineLoop.RunFrames(2, 0f);
             return (AppBoardManager)BoardManager.Instance;
+        }
+
+        /// <summary>
+        /// What the scene file sets in a component's inspector field.
+        /// </summary>
+        static void SetSerializedField(Component component, string field, object value)
+        {
+            component.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(component, value);
         }
 
         /// <summary>

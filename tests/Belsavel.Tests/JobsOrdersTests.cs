@@ -11,6 +11,9 @@ using Belsavel.Game.Items;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
 using Belsavel.OrderBoard;
+using Belsavel.Rewards;
+using Belsavel.UI;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests
@@ -28,8 +31,10 @@ namespace Belsavel.Tests
         const int kFlour = 201;
         const int kPermit = 300;
         const int kRoad = 400;
+        const int kCityHall = 500;
         const ulong kBakeryCell = 1;
         const ulong kRoadCell = 2;
+        const ulong kCityHallCell = 3;
 
         #region The server's data
 
@@ -57,7 +62,7 @@ namespace Belsavel.Tests
             return goods;
         }
 
-        static AppItemListMessage Items(params AppItemMessage[] items)
+        static AppItemListMessage Items(AppItemMessage[] items)
         {
             var list = new AppItemListMessage();
             list.values = new[] { Item(kRoad, AppItem.ItemCategory.Road, 0) }.Concat(items).ToArray();
@@ -81,7 +86,7 @@ namespace Belsavel.Tests
         /// The board: the road on the train station's tile (0, 0), the cells beside it, and the
         /// goods in storage.
         /// </summary>
-        static BoardMessage Board(IEnumerable<(int ItemId, int Count)> stored, params AppCellMessage[] cells)
+        static BoardMessage Board(IEnumerable<(int ItemId, int Count)> stored, AppCellMessage[] cells)
         {
             var board = new BoardMessage();
             board.width = 10 * (int)CellBoardExtensions.kServerUnitsPerTile;
@@ -115,6 +120,11 @@ namespace Belsavel.Tests
             constants.orderSubmitRefreshTimePerCityHallLevelSchedule.data[0] = 60;
             constants.orderDiscardRefreshTime = 300;
             constants.orderBoardSpeedupFavorCost = 16;
+            // City Hall revenue: 100 coins a day, full after an hour, in drops of 10.
+            constants.dailyRevenueBase = 100;
+            constants.maxRevenueAccumulationTime = 3600;
+            constants.minRevenueAccumulationTime = 60;
+            constants.targetRevenueCoinsPerDoober = 10;
             return constants;
         }
 
@@ -125,6 +135,25 @@ namespace Belsavel.Tests
             order.baseOrder.assignedTime = TimeUtils.Now - 256;
             order.baseOrder.cooldownDurationSeconds = (int)cooldown;
             return order;
+        }
+
+        /// <summary>
+        /// The town as the server sends it, in the game scene: the board with the road and the
+        /// cells, the items with the road's, the goods in storage, and the models every town has.
+        /// </summary>
+        static void LoadTown(AppUserInfoMessage user, AppConstantsMessage constants, AppItemMessage[] items, (int ItemId, int Count)[] stored,
+                             AppCellMessage[] cells, params (string Key, ProtobufMessage Model)[] models)
+        {
+            var town = new List<(string Key, ProtobufMessage Model)>
+            {
+                ("UserInfo", user), ("AppConstants", constants), ("CtaInfo", new CTAInfoMessage()), ("Items", Items(items)),
+                ("Board", Board(stored, cells)), ("ItemSummaries", new ItemSummariesMessage()),
+                ("Crafts", new CraftDictionaryMessage()), ("GlobalCraftQueues", new GlobalCraftQueueDictionaryMessage()),
+                ("UserGlobalCraftQueues", new UserGlobalCraftQueueDictionaryMessage()),
+            };
+            town.AddRange(models);
+            GameData.Load(town.ToArray());
+            GameData.LoadGameScene();
         }
 
         /// <summary>
@@ -146,16 +175,59 @@ namespace Belsavel.Tests
             var orderVariables = new AppOrderManagerVariablesMessage();
             orderVariables.orderBoardOrderAssignmentPointsForDifferentItems = 1;
 
-            GameData.Load(("UserInfo", user), ("AppConstants", Constants()), ("CtaInfo", new CTAInfoMessage()),
-                          ("Items", Items(Item(kBakery, AppItem.ItemCategory.Business, 1, typeof(BusinessCellBehaviour).FullName),
-                                          Goods(kBread, 3), Goods(kFlour, 2), Item(kPermit, AppItem.ItemCategory.Permit, 1))),
-                          ("Board", Board(new[] { (kBread, storedBread) }, bakery)),
-                          ("Crafts", new CraftDictionaryMessage()), ("GlobalCraftQueues", new GlobalCraftQueueDictionaryMessage()),
-                          ("UserGlobalCraftQueues", new UserGlobalCraftQueueDictionaryMessage()),
-                          ("ActiveOrdersPerBoard", activeOrders), ("BufferedOrders", bufferedOrders),
-                          ("AppOrdersSeenCounts", new AppOrdersSeenCountsMessage()), ("OrderManagerVariables", orderVariables));
-            GameData.LoadGameScene();
+            LoadTown(user, Constants(),
+                     new[] { Item(kBakery, AppItem.ItemCategory.Business, 1, typeof(BusinessCellBehaviour).FullName),
+                             Goods(kBread, 3), Goods(kFlour, 2), Item(kPermit, AppItem.ItemCategory.Permit, 1) },
+                     new[] { (kBread, storedBread) }, new[] { bakery },
+                     ("ActiveOrdersPerBoard", activeOrders), ("BufferedOrders", bufferedOrders),
+                     ("AppOrdersSeenCounts", new AppOrdersSeenCountsMessage()), ("OrderManagerVariables", orderVariables));
             return Belsavel.CellBoard.Cell.GetCellWithCellId(kBakeryCell).GetComponent<BusinessCellBehaviour>();
+        }
+
+        /// <summary>
+        /// The City Hall's animator states as its controller asset holds them: each state has its
+        /// behaviour, and a state's flag leads from the idle state to it and back.
+        /// </summary>
+        static RuntimeAnimatorController CityHallStateMachine()
+        {
+            var controller = new RuntimeAnimatorController();
+            controller.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<CityHallIdleStateMachineBehaviour>());
+            var states = new (string Name, StateMachineBehaviour Behaviour)[]
+            {
+                ("ReadyToCollect", ScriptableObject.CreateInstance<CityHallReadyToCollectStateMachineBehaviour>()),
+                ("UpgradeReady", ScriptableObject.CreateInstance<CityHallUpgradeReadyStateMachineBehaviour>()),
+                ("UpgradeComplete", ScriptableObject.CreateInstance<CityHallUpgradeCompleteStateMachineBehaviour>()),
+            };
+            foreach (var state in states)
+            {
+                controller.AddParameter(state.Name, AnimatorControllerParameterType.Bool);
+                controller.AddPath("Base Layer." + state.Name, state.Behaviour);
+                controller.AddTransition("Base Layer.Idle", "Base Layer." + state.Name, state.Name);
+                controller.AddTransition("Base Layer." + state.Name, "Base Layer.Idle", state.Name, 0f);
+            }
+            return controller;
+        }
+
+        /// <summary>
+        /// The town with its City Hall at level 1; level 2 costs 500 coins and takes 512 s to build.
+        /// </summary>
+        static CityHallCellBehaviour LoadCityHall(UserGlobalCityHallInfoMessage cityHall, int coins, int favor)
+        {
+            EngineResources.Register("CityHallStateMachine", CityHallStateMachine);
+            AppUserInfoMessage user = GameData.User(1, 1);
+            user._baseUserInfoMessage.cash = coins;
+            user._baseUserInfoMessage.favorAmount = favor;
+            cityHall.cityHallLevelId = 1;
+            user.userGlobalCityHallInfo = cityHall;
+            var levels = new CityHallLevelDictionaryMessage();
+            levels.data[1] = new CityHallLevelMessage { id = 1 };
+            levels.data[2] = new CityHallLevelMessage { id = 2, upgradeCoinCost = 500, buildMaturity = 512, buildSpeedUpCost = 16 };
+
+            LoadTown(user, Constants(), new[] { Item(kCityHall, AppItem.ItemCategory.CityHall, 1, typeof(CityHallCellBehaviour).FullName) },
+                     new (int, int)[0], new[] { Cell(kCityHallCell, kCityHall, 1) }, ("CityHallLevelList", levels));
+            // The City Hall's animator takes its state.
+            EngineLoop.RunFrames(2, 0f);
+            return CityHallCellBehaviour.GetDefaultCellBehaviour();
         }
 
         static T Queued<T>()
@@ -166,6 +238,11 @@ namespace Belsavel.Tests
         static int Favor
         {
             get { return AppUserInfo.Instance.UserInfo.favorAmount; }
+        }
+
+        static int Coins
+        {
+            get { return AppUserInfo.Instance.UserInfo.cash; }
         }
 
         #endregion
@@ -253,6 +330,73 @@ namespace Belsavel.Tests
                 var buffer = AppOrderManager.Instance.GetSystem<OrderManagerBufferedOrdersSystem<AppOrder, AppBufferedOrders>>();
                 Assert.Equal(4, buffer.GetBufferedOrder("order-new").BaseOrder.ItemRequirements[0].quantity);
             }
+        }
+
+        [Fact]
+        public void AMasteryPermitFromALootDropGoesToStorageAtOnce()
+        {
+            LoadBakery(Order("order-1", kBread, 2), storedBread: 3);
+            var permit = new RewardDescriptor { ItemId = kPermit, ItemQuantity = 1 };
+
+            new PermitLootDropHandler().ApplyReward(new List<IRewardDescriptor> { permit }, Vector3.zero);
+
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kPermit));
+        }
+
+        #endregion
+
+        #region City Hall
+
+        [Fact]
+        public void TappingTheCityHallCollectsTheRevenueGatheredSinceTheLastCollection()
+        {
+            // Two hours have passed: the hour it takes to gather the day's 100 coins, and more.
+            var cityHallInfo = new UserGlobalCityHallInfoMessage { lastRevenueCollectionTime = TimeUtils.Now - 7200 };
+            CityHallCellBehaviour cityHall = LoadCityHall(cityHallInfo, coins: 0, favor: 0);
+            var readyToCollect = cityHall.GetComponent<Animator>().GetBehaviours<CityHallReadyToCollectStateMachineBehaviour>().Single();
+
+            long tapped = TimeUtils.Now;
+            readyToCollect.OnCTATap();
+
+            Assert.Equal(100, Coins);
+            Assert.Equal(100, Queued<CollectRevenueChangeEventMessage>().totalRevenue);
+            Assert.InRange(AppUserInfo.Instance.UserGlobalCityHallInfo.lastRevenueCollectionTime, tapped, TimeUtils.Now);
+        }
+
+        [Fact]
+        public void BuyingTheCityHallUpgradePaysItsCoinsAndStartsBuilding()
+        {
+            var cityHallInfo = new UserGlobalCityHallInfoMessage { lastRevenueCollectionTime = TimeUtils.Now };
+            CityHallCellBehaviour cityHall = LoadCityHall(cityHallInfo, coins: 600, favor: 0);
+            CityHallViewController cityHallView = CityHallViewController.MakeDefaultViewController();
+            CityHallViewController.Present(cityHallView, ViewPresentation.Immediate);
+
+            cityHallView.BuyUpgrade();
+
+            Assert.Equal(100, Coins);
+            Assert.True(cityHall.UpgradeInProgress);
+            Assert.InRange(cityHall.UpgradeTimeRemaining, 511, 512);
+            Assert.Equal((kCityHallCell, 500), (Queued<CityHallUpgradeStartChangeEventMessage>().cellChangeEventMessage.cellId, Queued<CityHallUpgradeStartChangeEventMessage>().coinCost));
+        }
+
+        [Fact]
+        public void SpeedingUpTheCityHallUpgradePaysGemsForTheTimeLeft()
+        {
+            var cityHallInfo = new UserGlobalCityHallInfoMessage
+            {
+                lastRevenueCollectionTime = TimeUtils.Now,
+                upgradeStatus = UserGlobalCityHallInfoMessage.UpgradeStatus.InProgress,
+                upgradeStartTime = TimeUtils.Now - 256,
+            };
+            CityHallCellBehaviour cityHall = LoadCityHall(cityHallInfo, coins: 0, favor: 20);
+            CityHallViewController cityHallView = CityHallViewController.MakeDefaultViewController();
+            CityHallViewController.Present(cityHallView, ViewPresentation.Immediate);
+
+            cityHallView.SpeedupUpgrade();
+
+            Assert.Equal(12, Favor);
+            Assert.Equal(UserGlobalCityHallInfoMessage.UpgradeStatus.Waiting, AppUserInfo.Instance.UserGlobalCityHallInfo.upgradeStatus);
+            Assert.Equal(8, Queued<CityHallUpgradeSpeedUpChangeEventMessage>().cost);
         }
 
         #endregion

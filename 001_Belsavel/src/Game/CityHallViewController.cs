@@ -368,9 +368,9 @@ namespace Belsavel.Game
 
         public void SpeedupUpgrade()
         {
-            // The speedup is paid in cash. If the player can't afford it, the upsell reopens this
+            // The speedup is paid in gems. If the player can't afford it, the upsell reopens this
             // dialog via DisplayDefaultViewController when it finishes.
-            if (!Belsavel.Currency.LegacyCurrencyManagerFactory.GetCurrencyManager().CheckIfUserCanAfford(this.FertilizeCost, Belsavel.Currency.CurrencyType.Cash))
+            if (!Belsavel.Currency.LegacyCurrencyManagerFactory.GetCurrencyManager().CheckIfUserCanAfford(this.FertilizeCost, Belsavel.Currency.CurrencyType.FERTILIZER))
             {
                 AppUpsellManager.Instance.DisplayGemUpsellWithCellReselect(FertilizeCost, _cellBehaviour.CellId, _cellBehaviour.UpgradedItemId, DisplayDefaultViewController);
             }
@@ -396,7 +396,7 @@ namespace Belsavel.Game
                 return;
             }
 
-            if (!Belsavel.Currency.LegacyCurrencyManagerFactory.GetCurrencyManager().CheckIfUserCanAfford(this.CoinRequirement, Belsavel.Currency.CurrencyType.Gold))
+            if (!Belsavel.Currency.LegacyCurrencyManagerFactory.GetCurrencyManager().CheckIfUserCanAfford(this.CoinRequirement, Belsavel.Currency.CurrencyType.COINS))
             {
                 // When coins are short, the upsell calls BeginUpgrade once coins are obtained, and
                 // the tap is logged as "Failed".

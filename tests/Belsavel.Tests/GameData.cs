@@ -1,13 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.CompilerServices;
-using System.Text;
-using System.Threading;
 using Belsavel.CameraTools;
 using Belsavel.CellBoard;
 using Belsavel.CellBoard.NPCs;
@@ -15,7 +9,6 @@ using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
-using Belsavel.Core.Initialization;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.UI;
@@ -170,149 +163,6 @@ namespace Belsavel.Tests
             user._baseUserInfoMessage.level = level;
             user.userGlobalCityHallInfo = new UserGlobalCityHallInfoMessage();
             return user;
-        }
-    }
-
-    /// <summary>
-    /// The game server's stand-in, on 127.0.0.1 where the tests' settings point the game (the "AppConfig"
-    /// resource, which debug builds read): it keeps each request as StormAPI sent it and answers with the
-    /// reply the test gives. The game's requests go through StormAPI as in the program; Run turns the
-    /// engine's frames until StormAPI has handed the given number of answers to the game.
-    ///   using (var server = new GameServer(request => GameData.Response(2)))
-    /// </summary>
-    public sealed class GameServer : IDisposable
-    {
-        /// <summary>
-        /// The port AppConfig gives a local server.
-        /// </summary>
-        public const int kPort = 8888;
-
-        readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, kPort);
-        readonly Func<ProtobufMessage, ResponseMessage> _reply;
-        readonly List<ProtobufMessage> _requests = new List<ProtobufMessage>();
-
-        [ModuleInitializer]
-        internal static void PointTheGameAtTheLocalServer()
-        {
-            EngineResources.RegisterPrefab("AppConfig", () =>
-            {
-                var appConfig = new GameObject("AppConfig").AddComponent<AppConfigFields>();
-                appConfig.fields.environment = BuildEnvironment.Localhost;
-                appConfig.fields.customConnectUrl = IPAddress.Loopback.ToString();
-                return appConfig.gameObject;
-            });
-        }
-
-        public GameServer(Func<ProtobufMessage, ResponseMessage> reply)
-        {
-            _reply = reply;
-            // Another run of the tests may hold the port for a while.
-            for (int attempt = 0; ; attempt++)
-            {
-                try
-                {
-                    _listener.Start();
-                    break;
-                }
-                catch (SocketException) when (attempt < 600)
-                {
-                    Thread.Sleep(100);
-                }
-            }
-            _listener.BeginAcceptTcpClient(Accept, null);
-            StormAPI.OnAPIRequestSuccess += HandleAnswer;
-            StormAPI.OnAPIRequestError += HandleAnswer;
-        }
-
-        /// <summary>
-        /// The requests in the order they came, each as the message StormAPI wrapped.
-        /// </summary>
-        public ProtobufMessage[] Requests
-        {
-            get { lock (_requests) { return _requests.ToArray(); } }
-        }
-
-        /// <summary>
-        /// The answers StormAPI has handed to the game, in order.
-        /// </summary>
-        public List<ResponseMessage> Answers { get; } = new List<ResponseMessage>();
-
-        public void Run(int answers)
-        {
-            DateTime giveUp = DateTime.UtcNow.AddSeconds(30);
-            while (Answers.Count < answers)
-            {
-                if (DateTime.UtcNow > giveUp)
-                {
-                    throw new TimeoutException("The game did not get " + answers + " answers");
-                }
-                Thread.Sleep(5);
-                EngineLoop.RunFrame(0f);
-            }
-        }
-
-        void HandleAnswer(IAPIRequest request, ResponseMessage response)
-        {
-            Answers.Add(response);
-        }
-
-        void Accept(IAsyncResult result)
-        {
-            TcpClient client;
-            try
-            {
-                client = _listener.EndAcceptTcpClient(result);
-            }
-            catch (ObjectDisposedException)
-            {
-                return;
-            }
-            _listener.BeginAcceptTcpClient(Accept, null);
-            using (client)
-            using (NetworkStream stream = client.GetStream())
-            {
-                var headers = new StringBuilder();
-                while (!headers.ToString().EndsWith("\r\n\r\n"))
-                {
-                    headers.Append((char)stream.ReadByte());
-                }
-                string head = headers.ToString().ToLowerInvariant();
-                if (head.Contains("expect: 100-continue"))
-                {
-                    Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
-                }
-                int length = int.Parse(head.Split("\r\n").Single(line => line.StartsWith("content-length:")).Substring(15).Trim());
-                var body = new byte[length];
-                for (int read = 0; read < length; )
-                {
-                    read += stream.Read(body, read, length - read);
-                }
-                // The game's serializer reads a request only into a message it is given.
-                var sent = ProtobufMessage.Deserialize<SelfDescribingProtobufMessage>(body);
-                Type type = typeof(ProtobufMessage).Assembly.GetType(sent.messageType);
-                var request = (ProtobufMessage)Activator.CreateInstance(type);
-                new GarnoLor().Deserialize(new MemoryStream(sent.messageData), request, type);
-                byte[] reply = _reply(request).Serialize();
-                lock (_requests)
-                {
-                    _requests.Add(request);
-                }
-                Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: application/x-protobuf\r\nContent-Length: " + reply.Length + "\r\nConnection: close\r\n\r\n"));
-                Write(stream, reply);
-            }
-        }
-
-        static void Write(Stream stream, byte[] bytes)
-        {
-            stream.Write(bytes, 0, bytes.Length);
-            stream.Flush();
-        }
-
-        public void Dispose()
-        {
-            StormAPI.OnAPIRequestSuccess -= HandleAnswer;
-            StormAPI.OnAPIRequestError -= HandleAnswer;
-            _listener.Stop();
         }
     }
 }

@@ -3,13 +3,16 @@ using System.Linq;
 using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.API;
+using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Protobuf;
 using Belsavel.Crafting;
+using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Items;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
+using Belsavel.Loot;
 using Belsavel.OrderBoard;
 using Belsavel.Rewards;
 using Belsavel.UI;
@@ -32,9 +35,15 @@ namespace Belsavel.Tests
         const int kPermit = 300;
         const int kRoad = 400;
         const int kCityHall = 500;
+        const int kRuin = 600;
+        const int kMonument = 601;
+        const int kWood = 700;
+        const int kBridge = 800;
+        const int kPlank = 801;
         const ulong kBakeryCell = 1;
         const ulong kRoadCell = 2;
         const ulong kCityHallCell = 3;
+        const ulong kRepairCell = 4;
 
         #region The server's data
 
@@ -149,10 +158,15 @@ namespace Belsavel.Tests
                 ("UserInfo", user), ("AppConstants", constants), ("CtaInfo", new CTAInfoMessage()), ("Items", Items(items)),
                 ("Board", Board(stored, cells)), ("ItemSummaries", new ItemSummariesMessage()),
                 ("Crafts", new CraftDictionaryMessage()), ("GlobalCraftQueues", new GlobalCraftQueueDictionaryMessage()),
-                ("UserGlobalCraftQueues", new UserGlobalCraftQueueDictionaryMessage()),
+                ("UserGlobalCraftQueues", new UserGlobalCraftQueueDictionaryMessage()), ("ItemLoot", new AppItemLootDictionaryMessage()),
             };
             town.AddRange(models);
             GameData.Load(town.ToArray());
+            // What AppInit wires once shared init has finished, for the parts these jobs reach.
+            AppChangeEventFactoryInit.Init();
+            ItemLootListFactory.SetItemLootList(AppItemLootList.Instance);
+            CurrencyConverterFactory.SetCurrencyConverter(new AppCurrencyConverter());
+            CurrencyPackageConverterFactory.SetCurrencyPackageConverter(new AppCurrencyPackageConverter());
             GameData.LoadGameScene();
         }
 
@@ -230,9 +244,53 @@ namespace Belsavel.Tests
             return CityHallCellBehaviour.GetDefaultCellBehaviour();
         }
 
+        /// <summary>
+        /// A town with a ruin to repair: the monument it becomes takes 2 wood and 300 coins.
+        /// </summary>
+        static POICellBehaviour LoadRuin(int storedWood, int coins, int favor = 0)
+        {
+            AppUserInfoMessage user = GameData.User(1, 5);
+            user._baseUserInfoMessage.cash = coins;
+            user._baseUserInfoMessage.favorAmount = favor;
+            AppItemMessage monument = Item(kMonument, AppItem.ItemCategory.Civic, AppItem.ITEM_SUBCATEGORY_POI);
+            monument.cellboardItem.requirementItemId = kRuin;
+            monument.cellboardItem.cost = 300;
+            monument.cellboardItem.parts = new[] { new ItemPartMessage { partId = kWood, quantity = 2 } };
+            LoadTown(user, Constants(),
+                     new[] { Item(kRuin, AppItem.ItemCategory.Civic, AppItem.ITEM_SUBCATEGORY_POI, typeof(POICellBehaviour).FullName), monument, Goods(kWood, 5) },
+                     new[] { (kWood, storedWood) }, new[] { Cell(kRepairCell, kRuin, 1) });
+            return Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell).GetComponent<POICellBehaviour>();
+        }
+
+        /// <summary>
+        /// A town with a broken bridge, repaired in stages; its first stage, started, asks for 3
+        /// wood.
+        /// </summary>
+        static CellRepairOrderSetEntity LoadBridge(int storedWood)
+        {
+            EngineResources.Register("RepairOrderSetStateMachine", () => new RuntimeAnimatorController());
+            var stage = new AppRepairOrderSetStageEntityMessage { orderSetId = 1, stageId = 1, repeatableItemCount = 2 };
+            stage.orders.Add(new AppRepairOrderSetOrderEntityMessage { orderId = 1, itemId = kWood, fixedCount = 3 });
+            var orderSet = new AppRepairOrderSetEntityMessage { orderSetId = 1, repairableItemId = kBridge, repeatableItemId = kPlank };
+            orderSet.stages.Add(stage);
+            var orderSets = new AppRepairOrderSetEntityListMessage();
+            orderSets.values = new[] { orderSet };
+            AppCellMessage bridge = Cell(kRepairCell, kBridge, 1);
+            bridge.userRepairOrderSetStageMessage = new UserRepairOrderSetStageMessage { orderSetId = 1, stageId = 1 };
+            bridge.userRepairOrderSetStageMessage.orderMessages = new List<UserRepairOrderSetOrderMessage> { new UserRepairOrderSetOrderMessage(1, kWood, 3, 0) };
+
+            LoadTown(GameData.User(1, 5), Constants(),
+                     new[] { Item(kBridge, AppItem.ItemCategory.Landmark, 0), Goods(kWood, 5), Goods(kPlank, 4) },
+                     new[] { (kWood, storedWood) }, new[] { bridge }, ("RepairOrderSetList", orderSets));
+            return ((AppCell)Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell)).RepairOrderSetEntity;
+        }
+
+        /// <summary>
+        /// The change event of that type the game queued, as it goes to the server.
+        /// </summary>
         static T Queued<T>()
         {
-            return GameData.ChangeEvents.ChangeEvents.OfType<T>().Single();
+            return GameData.ChangeEvents.ChangeEvents.GetSelfDescribedMessageList().Select(changeEvent => changeEvent.GetContainedMessage()).OfType<T>().Single();
         }
 
         static int Favor
@@ -332,6 +390,17 @@ namespace Belsavel.Tests
             }
         }
 
+        [Fact]
+        public void AMasteryPermitFromALootDropGoesToStorageAtOnce()
+        {
+            LoadBakery(Order("order-1", kBread, 2), storedBread: 3);
+            var permit = new RewardDescriptor { ItemId = kPermit, ItemQuantity = 1 };
+
+            new PermitLootDropHandler().ApplyReward(new List<IRewardDescriptor> { permit }, Vector3.zero);
+
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kPermit));
+        }
+
         #endregion
 
         #region City Hall
@@ -386,6 +455,40 @@ namespace Belsavel.Tests
             Assert.Equal(12, Favor);
             Assert.Equal(UserGlobalCityHallInfoMessage.UpgradeStatus.Waiting, AppUserInfo.Instance.UserGlobalCityHallInfo.upgradeStatus);
             Assert.Equal(8, Queued<CityHallUpgradeSpeedUpChangeEventMessage>().cost);
+        }
+
+        #endregion
+
+        #region Repairs
+
+        [Fact]
+        public void RepairingALandmarkSpendsItsPartsAndCoinsAndUpgradesTheCell()
+        {
+            POICellBehaviour ruin = LoadRuin(storedWood: 2, coins: 300);
+            var construction = new LocationConstructionViewController(ruin);
+            LocationConstructionViewController.Present(construction, ViewPresentation.Immediate);
+
+            construction.OnRepairTapped();
+
+            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kWood));
+            Assert.Equal(0, Coins);
+            Assert.Equal(kMonument, Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell).ItemId);
+            var upgrade = Queued<UpgradeCellChangeEventMessage>();
+            Assert.Equal((kRepairCell, kMonument), (upgrade.cellChangeEventMessage.cellId, upgrade.newItemId));
+        }
+
+        [Fact]
+        public void DeliveringABridgeStageOrderSpendsItsGoods()
+        {
+            CellRepairOrderSetEntity bridge = LoadBridge(storedWood: 4);
+            CellRepairOrderSetOrderEntity order = bridge.ActiveStage.Orders[1];
+
+            Assert.True(order.Deliver());
+
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kWood));
+            Assert.True(order.WasDelivered);
+            var delivery = Queued<RepairOrderSetDeliverOrderChangeEventMessage>();
+            Assert.Equal((kRepairCell, 1, kWood, 3), (delivery.cellChangeEventMessage.cellId, delivery.orderMessage.orderId, delivery.orderMessage.requiredItemId, delivery.orderMessage.requiredCount));
         }
 
         #endregion

@@ -97,7 +97,7 @@ namespace Belsavel.Tests
                 using (NetworkStream stream = client.GetStream())
                 {
                     byte[] body = ReadPost(stream);
-                    var request = Read(ProtobufMessage.Deserialize<SelfDescribingProtobufMessage>(body));
+                    var request = (IAPIRequest)Read(ProtobufMessage.Deserialize<SelfDescribingProtobufMessage>(body));
                     lock (_requests) _requests.Add(request);
                     byte[] reply = _answer(request).Serialize();
                     byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: application/x-protobuf\r\nContent-Length: " + reply.Length + "\r\nConnection: close\r\n\r\n");
@@ -108,14 +108,15 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// The game's serializer reads a request only into a message it is given, as a server does.
+        /// A message the client sent (a request, a change event), read as the server reads it: the
+        /// game's serializer reads many of them only into a message it is given.
         /// </summary>
-        static IAPIRequest Read(SelfDescribingProtobufMessage sent)
+        internal static ProtobufMessage Read(SelfDescribingProtobufMessage sent)
         {
             Type type = typeof(ProtobufMessage).Assembly.GetType(sent.messageType);
-            var request = (ProtobufMessage)Activator.CreateInstance(type);
-            new GarnoLor().Deserialize(new System.IO.MemoryStream(sent.messageData), request, type);
-            return (IAPIRequest)request;
+            var message = (ProtobufMessage)Activator.CreateInstance(type);
+            new GarnoLor().Deserialize(new System.IO.MemoryStream(sent.messageData), message, type);
+            return message;
         }
 
         // The body of one HTTP POST; a client that waits for leave to send it gets it.

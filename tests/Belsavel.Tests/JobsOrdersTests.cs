@@ -10,6 +10,7 @@ using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Items;
+using Belsavel.Game.TimedOrderset;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
 using Belsavel.Loot;
@@ -134,6 +135,11 @@ namespace Belsavel.Tests
             constants.maxRevenueAccumulationTime = 3600;
             constants.minRevenueAccumulationTime = 60;
             constants.targetRevenueCoinsPerDoober = 10;
+            // A timed order set runs an hour; a fresh one costs 10 gems, skipping the 512 s
+            // cooldown 16.
+            constants.timedOrderSetTimeout = 3600;
+            constants.timedOrderSetRefreshCost = 10;
+            constants.timedOrderSetCooldownFavorCost = 16;
             return constants;
         }
 
@@ -288,9 +294,43 @@ namespace Belsavel.Tests
         /// <summary>
         /// The change event of that type the game queued, as it goes to the server.
         /// </summary>
+        static AppTimedOrderMessage TimedOrder(int itemId, int count, int coins)
+        {
+            var order = new AppTimedOrderMessage { coinReward = coins };
+            order.itemRequirementComponentMessage = new Belsavel.EntityComponentSystem.ItemRequirementComponentMessage();
+            order.itemRequirementComponentMessage.requirements.Add(new ItemRequirementMessage { itemId = itemId, requiredCount = count });
+            return order;
+        }
+
+        /// <summary>
+        /// The timed order set as the server sends it: its orders and its timer.
+        /// </summary>
+        static AppTimedOrderSetMessage TimedOrderSet(long cooldown, params AppTimedOrderMessage[] orders)
+        {
+            var orderSet = new AppTimedOrderSetMessage();
+            orderSet.orders.AddRange(orders);
+            orderSet.AppTimerComponentMessage = new AppTimerComponentMessage { startTime = cooldown - 512, cooldown = cooldown, timeout = cooldown + 3600, started = true };
+            orderSet.rewardComponentMessage = new Belsavel.EntityComponentSystem.RewardComponentMessage { lootEntryKey = "boardwalk" };
+            return orderSet;
+        }
+
+        /// <summary>
+        /// A town with bread and flour in storage and a timed order set, which the timed order set
+        /// manager takes up as AppInit starts it.
+        /// </summary>
+        static AppTimedOrderSetManager LoadTimedOrders(AppTimedOrderSetMessage orderSet, int favor = 0)
+        {
+            AppUserInfoMessage user = GameData.User(1, 5);
+            user._baseUserInfoMessage.favorAmount = favor;
+            LoadTown(user, Constants(), new[] { Goods(kBread, 3), Goods(kFlour, 2) }, new[] { (kBread, 3), (kFlour, 1) }, new AppCellMessage[0],
+                     ("TimedOrderList", orderSet));
+            AppTimedOrderSetManager.Instance.InitializeSingleton();
+            return AppTimedOrderSetManager.Instance;
+        }
+
         static T Queued<T>()
         {
-            return GameData.ChangeEvents.ChangeEvents.GetSelfDescribedMessageList().Select(changeEvent => changeEvent.GetContainedMessage()).OfType<T>().Single();
+            return GameData.ChangeEvents.ChangeEvents.GetSelfDescribedMessageList().Select(GameServer.Read).OfType<T>().Single();
         }
 
         static int Favor
@@ -383,7 +423,7 @@ namespace Belsavel.Tests
                 var request = Assert.IsType<OrderManagerRefillBufferedOrdersMessage>(server.Requests.Single());
                 Assert.Equal("OrderManagerRefillBufferedOrders", request.RequestMessage.method);
                 // The completion went to the server with the request, and the server took it.
-                var sent = (OrderManagerCompleteOrderChangeEventMessage)request.RequestMessage.changeEvents.Single().GetContainedMessage();
+                var sent = (OrderManagerCompleteOrderChangeEventMessage)GameServer.Read(request.RequestMessage.changeEvents.Single());
                 Assert.Equal("order-1", sent.orderHash);
                 Assert.Empty(GameData.ChangeEvents.PendingChangeEvents);
                 Assert.Equal(4, buffer.GetBufferedOrder("order-new").BaseOrder.ItemRequirements[0].quantity);
@@ -489,6 +529,57 @@ namespace Belsavel.Tests
             Assert.True(order.WasDelivered);
             var delivery = Queued<RepairOrderSetDeliverOrderChangeEventMessage>();
             Assert.Equal((kRepairCell, 1, kWood, 3), (delivery.cellChangeEventMessage.cellId, delivery.orderMessage.orderId, delivery.orderMessage.requiredItemId, delivery.orderMessage.requiredCount));
+        }
+
+        #endregion
+
+        #region Timed order sets
+
+        [Fact]
+        public void FillingATimedOrderTakesItsGoodsAndPaysItsCoins()
+        {
+            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kFlour, 1, 20), TimedOrder(kBread, 2, 30)));
+            IAppTimedOrder breadOrder = timedOrders.GetCurrentOrders()[1];
+
+            Assert.True(timedOrders.CompleteOrder(breadOrder.Key));
+
+            Assert.True(breadOrder.IsFulfilled);
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Equal(30, Coins);
+            Assert.Equal(1, Queued<TimedOrderCompleteOrderChangeEventMessage>().index);
+            Assert.Single(timedOrders.GetUnfulfilledOrders());
+        }
+
+        [Fact]
+        public void RefreshingTheTimedOrdersPaysGemsAndAsksTheServerForANewSet()
+        {
+            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kFlour, 1, 20)), favor: 15);
+            AppTimedOrderSetMessage newSet = TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kBread, 1, 10), TimedOrder(kBread, 2, 25), TimedOrder(kFlour, 1, 15));
+            using (var server = new GameServer(request => GameData.Response(2, ("TimedOrderList", newSet))))
+            {
+                long refreshed = TimeUtils.Now;
+                Assert.True(timedOrders.RefreshOrderSet());
+                GameServer.RunFramesUntil(() => timedOrders.GetCurrentOrders().Count == 3);
+
+                Assert.Equal(5, Favor);
+                var request = Assert.IsType<TimedOrderRequestOrderMessage>(server.Requests.Single());
+                Assert.True(request.forceRefresh);
+                Assert.InRange(request.refreshStartTime, refreshed, TimeUtils.Now);
+                Assert.Equal(3, timedOrders.GetCurrentOrders().Count);
+            }
+        }
+
+        [Fact]
+        public void SkippingTheTimedOrderCooldownPaysGemsForTheTimeLeftAndStartsTheSet()
+        {
+            // Half of the 512 s cooldown is left: half of the 16 gems.
+            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now + 256, TimedOrder(kFlour, 1, 20)), favor: 20);
+
+            Assert.True(timedOrders.SpeedUpCooldown());
+
+            Assert.Equal(12, Favor);
+            Assert.False(timedOrders.IsOnCooldown());
+            Assert.Equal(8, Queued<TimedOrderSpeedUpCooldownWithFavorChangeEventMessage>().favorAmount);
         }
 
         #endregion

@@ -109,9 +109,9 @@ namespace Belsavel.Game
 
 		private static void RegisterMaterialStorage()
 		{
-			// The storage type is read once here and captured, so later changes to the default
-			// cell behaviour do not move this counter.
-			int storageType = AppStorageCellBehaviour.GetDefaultCellBehaviour().StorageType;
+			// A storage cell's type is its item's subcategory, so the counter needs no storage cell
+			// on the board when this type is first touched.
+			int storageType = AppItem.ITEM_SUBCATEGORY_STORAGE_MATERIAL;
 			IDisplayValue<int> displayValue =
 				new DisplayValue<int>(
 					() => {
@@ -132,7 +132,7 @@ namespace Belsavel.Game
 
 		private static void RegisterBaseGoodsStorage()
 		{
-			int storageType = RawGoodsStorageCellBehaviour.GetDefaultCellBehaviour().StorageType;
+			int storageType = AppItem.ITEM_SUBCATEGORY_STORAGE_BASEGOODS;
 			IDisplayValue<int> displayValue =
 				new DisplayValue<int>(
 					() => {

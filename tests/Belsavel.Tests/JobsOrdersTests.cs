@@ -11,6 +11,8 @@ using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Items;
 using Belsavel.Game.TimedOrderset;
+using Belsavel.Game.Trade;
+using Belsavel.Game.Trade.ChangeEvents;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
 using Belsavel.Loot;
@@ -69,6 +71,7 @@ namespace Belsavel.Tests
         {
             AppItemMessage goods = Item(itemId, AppItem.ItemCategory.Craft, 1);
             goods.cellboardItem.favorCost = favorCost;
+            goods.cellboardItem.sellingPrice = 10;
             return goods;
         }
 
@@ -140,6 +143,23 @@ namespace Belsavel.Tests
             constants.timedOrderSetTimeout = 3600;
             constants.timedOrderSetRefreshCost = 10;
             constants.timedOrderSetCooldownFavorCost = 16;
+            // Trade: crafted goods of the bread's kind sell for half to twice their price; an
+            // advert is free once an hour, else 3 gems; the third sale slot costs 5 gems and is the
+            // last. A shop is fresh for 10 minutes, the trading post for an hour; neither is asked
+            // for again within a minute.
+            constants.tradingPostSellableItemCategoryKeys.Add(new AppCategoryId((int)AppItem.ItemCategory.Craft, 1).Key);
+            constants.minListingPriceMultiplier = 0.5f;
+            constants.maxListingPriceMultiplier = 2f;
+            constants.sideShopFreeAdvertisingDuration = 3600;
+            constants.sideShopAdvertisingFavorCost = 3;
+            constants.userSideShopSlotCostSchedule = new IntToIntDictionaryMessage();
+            constants.userSideShopSlotCostSchedule.data[3] = 5;
+            constants.userSideShopSlotCostSchedule.data[4] = 0;
+            constants.sideShopFreshnessDuration = 600;
+            constants.sideShopPollBackOffTime = 60;
+            constants.tradingPostExpirationTime = 3600;
+            constants.tradingPostFreshnessDuration = 600;
+            constants.tradingPostPollBackOffTime = 60;
             return constants;
         }
 
@@ -326,6 +346,30 @@ namespace Belsavel.Tests
                      ("TimedOrderList", orderSet));
             AppTimedOrderSetManager.Instance.InitializeSingleton();
             return AppTimedOrderSetManager.Instance;
+        }
+
+        static SaleItemMessage Sale(int slotIndex, int itemId, int quantity, int price, int flag)
+        {
+            var sale = new SaleItemMessage("me", itemId, quantity, price, slotIndex, TimeUtils.Now - 120);
+            sale.scheduledSoldTime = TimeUtils.Now - 60;
+            sale.flag = flag;
+            return sale;
+        }
+
+        /// <summary>
+        /// A town with bread in storage, the player's side shop with two slots and the sales given,
+        /// and the trading post the server last sent.
+        /// </summary>
+        static TradingViewController LoadTrade(SaleItemMessage[] sales, TradingPostMessage tradingPost, int coins = 0, int favor = 0)
+        {
+            AppUserInfoMessage user = GameData.User(1, 5);
+            user._baseUserInfoMessage.cash = coins;
+            user._baseUserInfoMessage.favorAmount = favor;
+            var sideShop = new SideShopMessage { profileId = "me", digest = "shop-digest", slotQuantity = 2 };
+            sideShop.saleItems.AddRange(sales);
+            LoadTown(user, Constants(), new[] { Goods(kBread, 3), Goods(kFlour, 2) }, new[] { (kBread, 5) }, new AppCellMessage[0],
+                     ("UserSideShop", sideShop), ("TradingPost", tradingPost), ("UserStats", new Belsavel.UserStat.SharedUserStatDictionaryMessage()));
+            return new TradingViewController();
         }
 
         static T Queued<T>()
@@ -580,6 +624,104 @@ namespace Belsavel.Tests
             Assert.Equal(12, Favor);
             Assert.False(timedOrders.IsOnCooldown());
             Assert.Equal(8, Queued<TimedOrderSpeedUpCooldownWithFavorChangeEventMessage>().favorAmount);
+        }
+
+        #endregion
+
+        #region Trade
+
+        [Fact]
+        public void ListingGoodsInTheSideShopTakesThemFromStorageAndAdvertisesThemFreeOnceAnHour()
+        {
+            LoadTrade(new SaleItemMessage[0], new TradingPostMessage());
+
+            Assert.True(TradingManager.AddSaleItem(kBread, 3, 40, 1, TimeUtils.Now));
+            ISaleItem sale = UserSideShop.Instance.SaleItemList.SaleItemForSlotIndex(1);
+            Assert.True(TradingManager.AdvertiseSaleItem(sale));
+
+            Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.True(sale.IsAdvertised);
+            var listing = Queued<AddSaleItemChangeEventMessage>();
+            Assert.Equal((kBread, 3, 1, 40), (listing.itemQuantity.itemId, listing.itemQuantity.quantity, listing.slotIndex, listing.price));
+            Assert.Equal((1, 0), (Queued<AdvertiseSaleItemChangeEventMessage>().slotIndex, Queued<AdvertiseSaleItemChangeEventMessage>().cost));
+        }
+
+        [Fact]
+        public void CollectingASoldListingPaysItsPriceAndFreesTheSlot()
+        {
+            TradingViewController trading = LoadTrade(new[] { Sale(0, kBread, 2, 35, SaleItemFlags.FLAG_SOLD) }, new TradingPostMessage());
+
+            Assert.True(trading.CollectCoinsFromSale(0));
+
+            Assert.Equal(35, Coins);
+            Assert.Equal(TradingSellCellView.SlotMode.Idle, trading.GetSlotMode(0));
+            Assert.Equal(0, Queued<CollectProfitForSaleItemChangeEventMessage>().slotIndex);
+        }
+
+        [Fact]
+        public void BuyingAnOfferOfTheTradingPostTheServerSentStoresTheGoodsForCoins()
+        {
+            TradingViewController trading = LoadTrade(new SaleItemMessage[0], new TradingPostMessage(), coins: 50);
+            var tradingPost = new TradingPostMessage { creationTime = TimeUtils.Now, digest = "post-digest" };
+            tradingPost.saleItems.Add(new TradingPostSaleItemMessage(new SaleItemMessage("friend", kFlour, 4, 30, 2, TimeUtils.Now - 60), 0));
+            using (var server = new GameServer(request => GameData.Response(2, ("TradingPost", tradingPost))))
+            {
+                // The post the player had has expired, so opening the trading post asks for a new one.
+                trading.PollTradingPost();
+                GameServer.RunFramesUntil(() => trading.GetTradingPostSaleItem(0).SaleItem.ItemId == kFlour);
+                Assert.True(TradingManager.BuySaleItem(0, 0));
+
+                var request = Assert.IsType<GetTradingPostMessage>(server.Requests.Single());
+                Assert.False(request.forcedRefresh);
+                Assert.Equal(20, Coins);
+                Assert.Equal(4, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+                var purchase = Queued<BuySaleItemChangeEventMessage>();
+                Assert.Equal(("friend", kFlour, 4, 30), (purchase.userProfileId, purchase.itemQuantity.itemId, purchase.itemQuantity.quantity, purchase.price));
+            }
+        }
+
+        [Fact]
+        public void UnlockingTheNextSaleSlotPaysItsGems()
+        {
+            TradingViewController trading = LoadTrade(new SaleItemMessage[0], new TradingPostMessage(), favor: 8);
+
+            Assert.True(TradingManager.UnlockNextSideShopSlot());
+
+            Assert.Equal(3, Favor);
+            Assert.Equal(3, trading.UnlockedSlots);
+            Assert.True(TradingManager.AtMaxSlotCount());
+            var unlock = Queued<UnlockSideShopSlotChangeEventMessage>();
+            Assert.Equal((5, 3), (unlock.cost, unlock.slotQuantity));
+        }
+
+        [Fact]
+        public void WithdrawingAListingFreesItsSlot()
+        {
+            TradingViewController trading = LoadTrade(new[] { Sale(1, kBread, 2, 35, 0) }, new TradingPostMessage());
+
+            trading.WithdrawSaleItem(1);
+
+            Assert.Equal(TradingSellCellView.SlotMode.Idle, trading.GetSlotMode(1));
+            Assert.Equal(1, Queued<DiscardSaleItemChangeEventMessage>().slotIndex);
+        }
+
+        [Fact]
+        public void ASideShopWithASaleDueIsAskedForAgainOnlyAfterTheBackOff()
+        {
+            LoadTrade(new[] { Sale(0, kBread, 2, 35, 0) }, new TradingPostMessage());
+            int answers = 0;
+            StormAPI.APIRequestCallback answered = (request, response) => answers++;
+            StormAPI.OnAPIRequestSuccess += answered;
+            using (var server = new GameServer(request => GameData.Response(2)))
+            {
+                Assert.True(TradingManager.RefreshUserSideShopIfNecessary("friend"));
+                Assert.False(TradingManager.RefreshUserSideShopIfNecessary("friend"));
+                GameServer.RunFramesUntil(() => answers == 1);
+
+                var request = Assert.IsType<GetSideShopMessage>(server.Requests.Single());
+                Assert.Equal(("shop-digest", "friend"), (request.sideShopDigest, request.profileId));
+            }
+            StormAPI.OnAPIRequestSuccess -= answered;
         }
 
         #endregion

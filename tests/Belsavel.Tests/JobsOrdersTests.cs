@@ -485,6 +485,36 @@ namespace Belsavel.Tests
             Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kPermit));
         }
 
+        [Fact]
+        public void AnOrderIsNotFilledWhileItsGoodsAreShortOrItsCooldownRuns()
+        {
+            BusinessCellBehaviour shortOfBread = LoadBakery(Order("order-1", kBread, 4), storedBread: 3);
+            Assert.False(shortOfBread.CanDeliverOrder());
+            Assert.False(shortOfBread.DeliverOrder());
+            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+
+            BusinessCellBehaviour coolingDown = LoadBakery(Order("order-1", kBread, 2, cooldown: 512), storedBread: 3);
+            Assert.False(coolingDown.DeliverOrder());
+            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+        }
+
+        [Fact]
+        public void OrderPurchasesWithGemsAreRefusedWhenTheGemsAreShort()
+        {
+            // Delivering now would cost 3 gems, the speed-up 8.
+            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2, cooldown: 512), storedBread: 1, favor: 2);
+            bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds = 0;
+            Assert.False(bakery.DeliverPartialOrder());
+            bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds = 512;
+            Assert.False(bakery.SpeedUpOrder(bakery.ActiveOrder.BaseOrder.assignedTime + 256));
+
+            Assert.Equal(2, Favor);
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+        }
+
         #endregion
 
         #region City Hall
@@ -541,6 +571,20 @@ namespace Belsavel.Tests
             Assert.Equal(8, Queued<CityHallUpgradeSpeedUpChangeEventMessage>().cost);
         }
 
+        [Fact]
+        public void TheCityHallPaysNoRevenueBeforeItsMinimumTimeAndStartsNoUpgradeWithoutItsCoins()
+        {
+            var cityHallInfo = new UserGlobalCityHallInfoMessage { lastRevenueCollectionTime = TimeUtils.Now - 30 };
+            CityHallCellBehaviour cityHall = LoadCityHall(cityHallInfo, coins: 499, favor: 0);
+
+            cityHall.CollectRevenue(TimeUtils.Now);
+            cityHall.BeginUpgrade();
+
+            Assert.Equal(499, Coins);
+            Assert.False(cityHall.UpgradeInProgress);
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+        }
+
         #endregion
 
         #region Repairs
@@ -573,6 +617,18 @@ namespace Belsavel.Tests
             Assert.True(order.WasDelivered);
             var delivery = Queued<RepairOrderSetDeliverOrderChangeEventMessage>();
             Assert.Equal((kRepairCell, 1, kWood, 3), (delivery.cellChangeEventMessage.cellId, delivery.orderMessage.orderId, delivery.orderMessage.requiredItemId, delivery.orderMessage.requiredCount));
+        }
+
+        [Fact]
+        public void ALandmarkIsNotRepairedWhileItsPartsAreMissing()
+        {
+            POICellBehaviour ruin = LoadRuin(storedWood: 1, coins: 300);
+
+            ruin.BeginUpgrade();
+
+            Assert.Equal(kRuin, Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell).ItemId);
+            Assert.Equal((1, 300), (BoardStorageManager.Instance.GetNumberInStorage(kWood), Coins));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
         }
 
         #endregion
@@ -624,6 +680,17 @@ namespace Belsavel.Tests
             Assert.Equal(12, Favor);
             Assert.False(timedOrders.IsOnCooldown());
             Assert.Equal(8, Queued<TimedOrderSpeedUpCooldownWithFavorChangeEventMessage>().favorAmount);
+        }
+
+        [Fact]
+        public void TimedOrdersAreNotFilledDuringTheCooldown()
+        {
+            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now + 256, TimedOrder(kBread, 2, 30)));
+
+            Assert.False(timedOrders.CompleteOrder(timedOrders.GetCurrentOrders()[0].Key));
+
+            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
         }
 
         #endregion
@@ -722,6 +789,37 @@ namespace Belsavel.Tests
                 Assert.Equal(("shop-digest", "friend"), (request.sideShopDigest, request.profileId));
             }
             StormAPI.OnAPIRequestSuccess -= answered;
+        }
+
+        [Fact]
+        public void AListingIsRefusedForAnOccupiedSlotAPriceOutOfRangeGoodsNotForSaleOrTooFewGoods()
+        {
+            LoadTrade(new[] { Sale(0, kBread, 2, 35, 0) }, new TradingPostMessage());
+
+            // Three breads sell for 15 to 60 coins.
+            Assert.False(TradingManager.AddSaleItem(kBread, 3, 40, 0, TimeUtils.Now));
+            Assert.False(TradingManager.AddSaleItem(kBread, 3, 14, 1, TimeUtils.Now));
+            Assert.False(TradingManager.AddSaleItem(kBread, 3, 61, 1, TimeUtils.Now));
+            Assert.False(TradingManager.AddSaleItem(kRoad, 1, 10, 1, TimeUtils.Now));
+            Assert.False(TradingManager.AddSaleItem(kBread, 6, 60, 1, TimeUtils.Now));
+
+            Assert.Equal(5, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+        }
+
+        [Fact]
+        public void TradePurchasesAreRefusedWithoutTheirPrice()
+        {
+            var tradingPost = new TradingPostMessage { creationTime = TimeUtils.Now };
+            tradingPost.saleItems.Add(new TradingPostSaleItemMessage(new SaleItemMessage("friend", kFlour, 4, 30, 2, TimeUtils.Now - 60), 0));
+            LoadTrade(new SaleItemMessage[0], tradingPost, coins: 29, favor: 4);
+
+            Assert.False(TradingManager.BuySaleItem(0, 0));
+            Assert.False(TradingManager.UnlockNextSideShopSlot());
+
+            Assert.Equal((29, 4), (Coins, Favor));
+            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
         }
 
         #endregion

@@ -1,0 +1,700 @@
+using System;
+using System.Linq;
+using Belsavel.CellBoard;
+using Belsavel.Core;
+using Belsavel.Core.API;
+using Belsavel.Core.AppConstants;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+using Belsavel.Crafting;
+using Belsavel.Events;
+using Belsavel.Game;
+using Belsavel.Game.ChangeEvents;
+using Belsavel.Game.Items;
+using Belsavel.Game.WorldEvent;
+using Belsavel.GlobalCraftQueue;
+using Belsavel.Items;
+using Belsavel.Items.ChangeEvents;
+using Belsavel.Loot;
+using Belsavel.Market;
+using Belsavel.QuestActions;
+using Belsavel.Quests;
+using Belsavel.Tutorials;
+using Belsavel.UI;
+using Belsavel.UserStat;
+using Belsavel.WorldEvent;
+using Belsavel.WorldEvent.ChangeEvents;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests
+{
+    /// <summary>
+    /// Jobs 48-60: the world event, citizens, loot, rewards, scheduled grants, quests and tutorials,
+    /// hints and item sources.
+    /// </summary>
+    [Collection("Unity engine")]
+    public class JobsQuestsTests : IDisposable
+    {
+        const int kEventItemId = 501;
+        const int kPrizeItemId = 601;
+
+        static AppItemMessage Item(int id, string name)
+        {
+            var item = new AppItemMessage();
+            item.baseItem = new ItemMessage();
+            item.baseItem.itemId = id;
+            item.baseItem.name = name;
+            item.cellboardItem = new CellBoardItemMessage();
+            item.cellboardItem.itemId = id;
+            item.cellboardItem.rewardItem = new RewardItemMessage();
+            return item;
+        }
+
+        static AppUserInfoMessage User(int level, int favor = 0, int cityHallLevel = 1)
+        {
+            AppUserInfoMessage user = GameData.User(1, level);
+            user._baseUserInfoMessage.favorAmount = favor;
+            user.userGlobalCityHallInfo = new UserGlobalCityHallInfoMessage();
+            user.userGlobalCityHallInfo.cityHallLevelId = cityHallLevel;
+            return user;
+        }
+
+        static AppItemListMessage Items(params AppItemMessage[] items)
+        {
+            var list = new AppItemListMessage();
+            list.values = items;
+            return list;
+        }
+
+        static BoardMessage Board()
+        {
+            var board = new BoardMessage();
+            board.userItems = new UserItemDictionaryMessage();
+            return board;
+        }
+
+        /// <summary>
+        /// An event running now, on the event item, with prizes of 1 and then 2 of the prize item at
+        /// 5 and 10 event items.
+        /// </summary>
+        static WorldEventMessage WorldEvent(int minLevel = 1)
+        {
+            var worldEvent = new WorldEventMessage();
+            worldEvent.id = 7;
+            worldEvent.itemId = kEventItemId;
+            worldEvent.minLevel = minLevel;
+            worldEvent.startTime = TimeUtils.Now - 100;
+            worldEvent.endAccumulationTime = TimeUtils.Now + 1000;
+            worldEvent.endRewardTime = TimeUtils.Now + 2000;
+            worldEvent.userThresholds = new[] { 5, 10 };
+            worldEvent.userRewards = new[] { new WorldEventItemRewardMessage(kPrizeItemId, 1, false), new WorldEventItemRewardMessage(kPrizeItemId, 2, false) };
+            worldEvent.instantCompleteFavorSchedule = new[] { 20, 40 };
+            return worldEvent;
+        }
+
+        static UserWorldEventMessage UserWorldEvent(int userCount, params WorldEventItemRewardMessage[] completedRewards)
+        {
+            var userWorldEvent = new UserWorldEventMessage();
+            userWorldEvent.userCount = userCount;
+            userWorldEvent.completedUserRewards = completedRewards;
+            return userWorldEvent;
+        }
+
+        static void LoadWorldEvent(AppUserInfoMessage user, WorldEventMessage worldEvent, UserWorldEventMessage userWorldEvent, params (string, ProtobufMessage)[] models)
+        {
+            var constants = new AppConstantsMessage();
+            constants.homeFavorButtonMinLevel = 1;
+            // Constants among the models given take the place of these.
+            GameData.Load(new[] { ("UserInfo", (ProtobufMessage)user), ("AppConstants", constants), ("Items", Items(Item(kEventItemId, "Pumpkin"), Item(kPrizeItemId, "Scarecrow"))),
+                ("Board", Board()), ("ActiveWorldEvent", worldEvent), ("UserWorldEvent", userWorldEvent) }
+                .Where(model => !models.Any(given => given.Item1 == model.Item1)).Concat(models).ToArray());
+            // The game scene's canvas, where the event dialog puts its views.
+            new GameObject(ViewManagerRegistry.MainViewManagerName).AddComponent<ViewManager>();
+        }
+
+        /// <summary>
+        /// The world event manager listens to item gains for as long as the process runs; the one a
+        /// test loaded stops listening when the test ends.
+        /// </summary>
+        public void Dispose()
+        {
+            ((WorldEventManager)WorldEventManagerFactory.GetWorldEventManager()).DetachFromEvents();
+        }
+
+        [Fact]
+        public void GainingEventItemsPastAThresholdGrantsItsPrize()
+        {
+            LoadWorldEvent(User(5), WorldEvent(), UserWorldEvent(3));
+            IAppWorldEventManager worldEvent = AppWorldEventManagerFactory.GetAppWorldEventManager();
+            int rewardsReceived = 0;
+            worldEvent.OnRewardReceived += () => rewardsReceived++;
+
+            // What collecting crafted goods (GlobalCraftQueueManager) broadcasts.
+            EventManager.Broadcast(new GainItemEvent(kEventItemId, 4));
+
+            Assert.Equal(7, worldEvent.CurrentProgress);
+            Assert.Equal(1, worldEvent.CurrentThresholdIndex);
+            var prize = Assert.IsType<ReceiveWorldEventPrizeChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
+            Assert.Equal((7, 5, 7, kPrizeItemId, 1, false), (prize.worldEventId, prize.threshold, prize.userCount, prize.itemReward.itemId, prize.itemReward.itemQuantity, prize.forCommunity));
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
+            Assert.Equal(1, rewardsReceived);
+            Assert.True(new AppOpenWorldEventViewController().Perform(new string[0]));
+        }
+
+        [Fact]
+        public void AnEventCountsNoGainsBelowItsLevelAndGrantsNoPrizeTwice()
+        {
+            LoadWorldEvent(User(5), WorldEvent(minLevel: 6), UserWorldEvent(3));
+            IAppWorldEventManager worldEvent = AppWorldEventManagerFactory.GetAppWorldEventManager();
+            EventManager.Broadcast(new GainItemEvent(kEventItemId, 4));
+            Assert.False(worldEvent.IsActive);
+            Assert.Equal(3, worldEvent.CurrentProgress);
+            Assert.False(new AppOpenWorldEventViewController().Perform(new string[0]));
+            ((WorldEventManager)WorldEventManagerFactory.GetWorldEventManager()).DetachFromEvents();
+
+            // The first prize was already granted: crossing its threshold again grants nothing.
+            LoadWorldEvent(User(5), WorldEvent(), UserWorldEvent(3, new WorldEventItemRewardMessage(kPrizeItemId, 1, false)));
+            EventManager.Broadcast(new GainItemEvent(kEventItemId, 4));
+            Assert.Equal(7, AppWorldEventManagerFactory.GetAppWorldEventManager().CurrentProgress);
+            Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
+            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
+        }
+
+        [Fact]
+        public void BuyingTheNextThresholdSpendsItsShareOfTheScheduleAndGrantsThePrize()
+        {
+            LoadWorldEvent(User(5, favor: 100), WorldEvent(), UserWorldEvent(3));
+
+            new WorldEventViewController().HandleBuyThresholdPressed();
+
+            // 2 of the 5 items of the first tier are missing: ceil(2 * 20 / 5) = 8 gems.
+            IChangeEvent[] queued = GameData.ChangeEvents.ChangeEvents.ToArray();
+            var purchase = Assert.IsType<BuyWorldEventResourceChangeEventMessage>(queued[0]);
+            Assert.Equal((7, kEventItemId, 2, 5, 8, true), (purchase.worldEventId, purchase.itemQuantity.itemId, purchase.itemQuantity.quantity, purchase.threshold, purchase.favorCost, purchase.isBuyThreshold));
+            Assert.IsType<ReceiveWorldEventPrizeChangeEventMessage>(queued[1]);
+            Assert.Equal(92, UserInfo.Instance.FavorAmount);
+            Assert.Equal(5, AppWorldEventManagerFactory.GetAppWorldEventManager().CurrentProgress);
+            Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kEventItemId));
+        }
+
+        [Fact]
+        public void AThresholdThePlayerCannotAffordIsNotBought()
+        {
+            LoadWorldEvent(User(5, favor: 7), WorldEvent(), UserWorldEvent(3));
+            PresentedViews presented = PresentedViews.Listen();
+
+            new WorldEventViewController().HandleBuyThresholdPressed();
+
+            Assert.IsType<NotEnoughGemsViewController>(presented.Last);
+            Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
+            Assert.Equal(7, UserInfo.Instance.FavorAmount);
+            Assert.Equal(3, AppWorldEventManagerFactory.GetAppWorldEventManager().CurrentProgress);
+        }
+
+        /// <summary>
+        /// Citizen bubbles shown for an hour's interval of at most 3 taps and a day of at most 5,
+        /// and the tap counts so far today.
+        /// </summary>
+        static void LoadCitizens(long tapsToday, (string, ProtobufMessage)[] lootTables)
+        {
+            var constants = new AppConstantsMessage();
+            constants.regularCitizenSpeechBubbleShortInterval = 60;
+            constants.regularCitizenSpeechBubbleSpawnCount = 1;
+            constants.regularCitizenSpeechBubbleMaxOnScreen = 2;
+            constants.regularCitizenSpeechBubbleLongInterval = 3600;
+            constants.regularCitizenSpeechBubbleLongIntervalMax = 3;
+            constants.regularCitizenSpeechBubbleDailyMax = 5;
+            constants.sharedConstants = new SharedConstantsMessage();
+            constants.sharedConstants.deviceTier = AssetQuality.LOW;
+            var stats = new SharedUserStatDictionaryMessage();
+            var citizenStats = new UserStatSubkeyDictionaryMessage();
+            citizenStats.data["Daily"] = TimeUtils.Now / 86400;
+            citizenStats.data["DailyCount"] = tapsToday;
+            stats.data["RegularCitizen"] = citizenStats;
+            GameData.Load(new[] { ("UserInfo", (ProtobufMessage)User(5)), ("AppConstants", constants), ("UserStats", stats),
+                ("Items", Items(Item(kPrizeItemId, "Scarecrow"))), ("Board", Board()) }.Concat(lootTables).ToArray());
+
+            // As AppInit wires them: the game's change event wrappers, then the loot manager when
+            // shared init finishes.
+            AppChangeEventFactoryInit.Init();
+            ItemLootListFactory.SetItemLootList(AppItemLootList.Instance);
+            LootManager.Instance.lootDropHandlerFactory = new AppLootDropHandlerFactory();
+            Registry<ILootManager>.Instance.Register(LootManager.kLootManagerRegistryKey, LootManager.Instance);
+            new GameObject("CitizenManager").AddComponent<CitizenCTAManager>();
+            EngineLoop.RunFrame(0.1f);
+        }
+
+        /// <summary>
+        /// A citizen whose bubble the player taps, through the animator state that shows it.
+        /// </summary>
+        static void TapCitizenBubble()
+        {
+            var citizen = new GameObject("Citizen").AddComponent<RegularCitizenBehaviour>();
+            var showingCTA = ScriptableObject.CreateInstance<CitizenShowingCTAStateMachineBehaviour>();
+            showingCTA.Citizen = citizen;
+            showingCTA.OnCTATap();
+        }
+
+        [Fact]
+        public void TappingACitizensBubbleCountsTheTapAndQueuesIt()
+        {
+            LoadCitizens(2, CitizenLoot(minLevel: 6));
+
+            TapCitizenBubble();
+
+            var tap = Assert.IsType<RegularCitizenChangeEvent>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
+            Assert.Equal("RegularCitizenChangeEventMessage", tap.EventName());
+            Assert.Equal(3, AppUserStats.Instance.RegularCitizenDailyCount);
+            Assert.Equal(1, AppUserStats.Instance.RegularCitizenTimeIntervalCount);
+        }
+
+        [Fact]
+        public void ACitizenTapPastTheDailyCapIsNotCounted()
+        {
+            LoadCitizens(5, CitizenLoot(minLevel: 1));
+
+            TapCitizenBubble();
+
+            Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
+            Assert.Equal(5, AppUserStats.Instance.RegularCitizenDailyCount);
+        }
+
+        /// <summary>
+        /// A loot table for citizen taps: one entry, one pool, one drop of 2 prize items.
+        /// </summary>
+        static (string, ProtobufMessage)[] CitizenLoot(int minLevel)
+        {
+            var itemLoots = new AppItemLootDictionaryMessage();
+            var itemLoot = new AppItemLootMessage();
+            itemLoot._sharedItemLoot = new ItemLootMessage();
+            itemLoot._sharedItemLoot.id = 1;
+            itemLoot._sharedItemLoot.changeEvent = "RegularCitizenChangeEventMessage";
+            itemLoot._sharedItemLoot.minLevel = minLevel;
+            itemLoot._sharedItemLoot.lootEntryKeys = new[] { "citizen" };
+            itemLoot.handlerType = "Silent";
+            itemLoots.data[1] = itemLoot;
+            var entries = new LootEntryListMessage();
+            var entry = new LootEntryMessage();
+            entry.entryKey = "citizen";
+            entry.lootPoolKeys = new[] { "prizes" };
+            entries.values = new[] { entry };
+            var pools = new LootPoolListMessage();
+            var pool = new LootPoolMessage();
+            pool.dropKey = "prizes";
+            pool.lootDropIds = new[] { 11 };
+            pools.values = new[] { pool };
+            var drops = new AppLootDropListMessage();
+            var drop = new AppLootDropMessage();
+            drop.baseLootDrop = new BaseLootDropMessage();
+            drop.baseLootDrop.id = 11;
+            drop.baseLootDrop.dropKey = "prizes";
+            drop.baseLootDrop.weight = 1;
+            drop.baseLootDrop.itemRewardMessage = new LootDropItemRewardMessage();
+            drop.baseLootDrop.itemRewardMessage.itemId = kPrizeItemId;
+            drop.baseLootDrop.itemRewardMessage.itemQuantity = 2;
+            drops.values = new[] { drop };
+            return new (string, ProtobufMessage)[] { ("ItemLoot", itemLoots), ("LootEntry", entries), ("LootPool", pools), ("AppLootDrop", drops) };
+        }
+
+        [Fact]
+        public void ACitizenTapDropsTheLootItsTableRolls()
+        {
+            LoadCitizens(0, CitizenLoot(minLevel: 1));
+
+            TapCitizenBubble();
+
+            var loot = Assert.IsType<LootChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
+            Assert.IsType<RegularCitizenChangeEventMessage>(loot.wrappedChangeEventMessage.GetContainedMessage());
+            Assert.Equal(1, loot.lootDropIds.data[11]);
+            Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
+        }
+
+        [Fact]
+        public void LootOutsideThePlayersLevelDropsNothing()
+        {
+            LoadCitizens(0, CitizenLoot(minLevel: 6));
+
+            TapCitizenBubble();
+
+            Assert.IsType<RegularCitizenChangeEvent>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
+            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
+        }
+
+        /// <summary>
+        /// The city hall schedule: 3 prize items at city hall level 2, 1 more at level 4.
+        /// </summary>
+        static void LoadGrants(int cityHallLevel, int alreadyGranted)
+        {
+            var schedule = new ItemGrantScheduleMessage();
+            var atLevel2 = new ItemGrantsAtThresholdMessage();
+            atLevel2.thresholdValue = 2;
+            atLevel2.itemsToGrant = new System.Collections.Generic.List<ItemQuantityMessage> { new ItemQuantityMessage(kPrizeItemId, 3) };
+            schedule.data[1] = atLevel2;
+            var atLevel4 = new ItemGrantsAtThresholdMessage();
+            atLevel4.thresholdValue = 4;
+            atLevel4.itemsToGrant = new System.Collections.Generic.List<ItemQuantityMessage> { new ItemQuantityMessage(kPrizeItemId, 1) };
+            schedule.data[2] = atLevel4;
+            var schedules = new ItemGrantSchedulesMessage();
+            schedules.data[AppScheduledItemGrantsManager.kCityHallLevelScheduleKey] = schedule;
+            var granted = new UserScheduledItemGrantsMessage();
+            if (alreadyGranted > 0)
+            {
+                var grantedAtThreshold = new UserScheduledItemGrantPerThresholdMessage();
+                grantedAtThreshold.itemQuantities = new System.Collections.Generic.List<ItemQuantityMessage> { new ItemQuantityMessage(kPrizeItemId, alreadyGranted) };
+                var grantedForSchedule = new UserScheduledItemGrantsPerScheduleMessage();
+                grantedForSchedule.data[1] = grantedAtThreshold;
+                granted.data[AppScheduledItemGrantsManager.kCityHallLevelScheduleKey] = grantedForSchedule;
+            }
+            GameData.Load(("UserInfo", User(5, cityHallLevel: cityHallLevel)), ("Items", Items(Item(kPrizeItemId, "Scarecrow"))), ("Board", Board()),
+                ("ItemGrantSchedules", schedules), ("UserScheduledItemGrant", granted));
+            new GameObject("ScheduledItemGrants").AddComponent<AppScheduledItemGrantsManager>();
+        }
+
+        [Fact]
+        public void ACityHallLevelUpGrantsTheItemsItsScheduleListsUpToTheLevel()
+        {
+            LoadGrants(cityHallLevel: 3, alreadyGranted: 0);
+
+            EventManager.Broadcast(new CityHallLevelUpEvent());
+
+            var grant = Assert.IsType<GrantScheduledItemChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
+            Assert.Equal(("CityHallLevel", 1, kPrizeItemId, 3), (grant.scheduleKey, grant.thresholdId, grant.itemId, grant.quantity));
+            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
+            Assert.Equal(3, UserScheduledItemGrantList.Instance.GetGrantedItemsForScheduleAtThreshold("CityHallLevel", 1)[kPrizeItemId]);
+        }
+
+        [Fact]
+        public void AGrantTopsUpWhatWasGrantedBeforeAndNothingMore()
+        {
+            LoadGrants(cityHallLevel: 3, alreadyGranted: 1);
+
+            EventManager.Broadcast(new CityHallLevelUpEvent());
+            EventManager.Broadcast(new CityHallLevelUpEvent());
+
+            var grant = Assert.IsType<GrantScheduledItemChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
+            Assert.Equal(2, grant.quantity);
+            Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
+        }
+
+        /// <summary>
+        /// A quest of the "Quests" model whose one task asks for a quantity of an item.
+        /// </summary>
+        static QuestMessage GainItemQuest(int questId, int quantity)
+        {
+            var criterion = new QuestCriterionMessage();
+            criterion.itemId = kEventItemId;
+            var task = new QuestTaskMessage();
+            task.questId = questId;
+            task.taskType = QuestTaskType.QuestTaskItemGain.GetIntValue();
+            task.value = quantity;
+            task.criteria = new[] { criterion };
+            var quest = new QuestMessage();
+            quest.questId = questId;
+            quest.tasks = new[] { task };
+            return quest;
+        }
+
+        static void LoadQuests(AppUserInfoMessage user, SharedQuestProgressMapMessage progress, params QuestMessage[] quests)
+        {
+            var questList = new QuestDictionaryMessage();
+            foreach (QuestMessage quest in quests)
+            {
+                questList.data[quest.questId] = quest;
+            }
+            var constants = new AppConstantsMessage();
+            constants.homeFavorButtonMinLevel = 1;
+            GameData.Load(("UserInfo", user), ("AppConstants", constants), ("Items", Items(Item(kEventItemId, "Pumpkin"))), ("Board", Board()),
+                ("QuestProgress", progress), ("Quests", questList));
+        }
+
+        [Fact]
+        public void TheQuestButtonOpensTheLogAtTheNewQuestAndClearsItsBadge()
+        {
+            LoadQuests(User(5), new SharedQuestProgressMapMessage(), GainItemQuest(7, 2));
+            PresentedViews presented = PresentedViews.Listen();
+            var hud = new HUDViewController();
+            // What the HUD's quest listener did when the quest started.
+            hud.QuestStatusIndicatorModel.OnQuestStarted(QuestManager.Instance.LoadQuestById(7));
+            Assert.Equal(QuestStatusIndicatorModel.QuestStatus.HasNew, hud.QuestStatus);
+
+            hud.OpenQuestDialog();
+
+            Assert.IsType<QuestViewController>(presented.Last);
+            Assert.Equal(QuestStatusIndicatorModel.QuestStatus.None, hud.QuestStatus);
+        }
+
+        [Fact]
+        public void TheQuestButtonWithNoQuestShowsAMessage()
+        {
+            LoadQuests(User(5), new SharedQuestProgressMapMessage());
+            PresentedViews presented = PresentedViews.Listen();
+
+            new HUDViewController().OpenQuestDialog();
+
+            Assert.IsType<MessageViewController>(presented.Last);
+        }
+
+        [Fact]
+        public void SkippingAQuestTaskPaysItsShareOfTheSkipCostAndCompletesIt()
+        {
+            QuestMessage quest = GainItemQuest(7, 4);
+            quest.tasks[0].skipCost = 10;
+            LoadQuests(User(5), new SharedQuestProgressMapMessage(), quest);
+            UserInfo.Instance.Cash = 50;
+            EventManager.Broadcast(new GainItemEvent(kEventItemId, 1));
+            IQuestTask task = QuestManager.Instance.LoadQuestById(7).Tasks[0];
+
+            // 3 of 4 still missing: ceil(10 * 3 / 4) = 8 coins.
+            Assert.True(task.Skip());
+            EngineLoop.RunFrames(2, 0.1f);
+
+            var skip = GameData.ChangeEvents.ChangeEvents.OfType<SkipQuestTaskChangeEventMessage>().Single();
+            Assert.Equal((7, 0, 8), (skip.questId, skip.taskIndex, skip.skipCost));
+            Assert.Equal(42, UserInfo.Instance.Cash);
+            Assert.True(task.IsComplete());
+            Assert.True(QuestManager.Instance.IsQuestIdCompleted(7));
+        }
+
+        [Fact]
+        public void ATaskSkipThePlayerCannotPayOffersGems()
+        {
+            QuestMessage quest = GainItemQuest(7, 4);
+            quest.tasks[0].skipCost = 10;
+            LoadQuests(User(5), new SharedQuestProgressMapMessage(), quest);
+            UserInfo.Instance.Cash = 9;
+            IQuest started = QuestManager.Instance.LoadQuestById(7);
+            PresentedViews presented = PresentedViews.Listen();
+
+            new QuestTaskItemViewController(new QuestViewController(started), null, started.Tasks[0]).Skip();
+
+            Assert.IsType<NotEnoughGemsViewController>(presented.Last);
+            Assert.Equal(9, UserInfo.Instance.Cash);
+            Assert.False(started.Tasks[0].IsComplete());
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents.OfType<SkipQuestTaskChangeEventMessage>());
+        }
+
+        [Fact]
+        public void AQuestTasksGoButtonPerformsItsAction()
+        {
+            QuestMessage quest = GainItemQuest(7, 4);
+            quest.tasks[0].action = "openWorldEventViewController";
+            var questList = new QuestDictionaryMessage();
+            questList.data[7] = quest;
+            LoadWorldEvent(User(5), WorldEvent(), UserWorldEvent(0), ("QuestProgress", new SharedQuestProgressMapMessage()), ("Quests", questList));
+            // A PreLoginInit object, as the boot scene initializes it.
+            QuestActionManager.Instance.InitializeBeforeLogin();
+            IQuest started = QuestManager.Instance.LoadQuestById(7);
+            PresentedViews presented = PresentedViews.Listen();
+
+            new QuestTaskItemViewController(new QuestViewController(started), null, started.Tasks[0]).PerformAction();
+
+            Assert.IsType<WorldEventViewController>(presented.Last);
+            Assert.False(QuestActionManager.Instance.IsValidAction("noSuchAction:1"));
+        }
+
+        [Fact]
+        public void BuyingOutAnExpiredQuestSpendsItsGemsAndGivesItsReward()
+        {
+            QuestMessage quest = GainItemQuest(7, 4);
+            quest.expirationRewardFavorCost = 20;
+            quest.rewardCash = 100;
+            var progress = new SharedQuestProgressMapMessage();
+            progress.data[7] = new QuestProgressMessage();
+            progress.data[7].startTime = 1;
+            progress.data[7].isExpired = true;
+            LoadQuests(User(5, favor: 50), progress, quest);
+
+            Assert.True(QuestManager.Instance.CompleteExpiredQuest(7));
+
+            var bought = Assert.IsType<CompleteExpiredQuestChangeEventMessage>(GameData.ChangeEvents.ChangeEvents.Last());
+            Assert.Equal((7, 20), (bought.questId, bought.rewardCost));
+            Assert.Equal(30, UserInfo.Instance.FavorAmount);
+            Assert.Equal(100, UserInfo.Instance.Cash);
+            Assert.True(QuestManager.Instance.IsQuestIdCompleted(7));
+        }
+
+        [Fact]
+        public void AnExpiredQuestIsNotBoughtOutWhenShortOrFree()
+        {
+            QuestMessage quest = GainItemQuest(7, 4);
+            quest.expirationRewardFavorCost = 20;
+            QuestMessage free = GainItemQuest(8, 4);
+            var progress = new SharedQuestProgressMapMessage();
+            foreach (int questId in new[] { 7, 8 })
+            {
+                progress.data[questId] = new QuestProgressMessage();
+                progress.data[questId].startTime = 1;
+                progress.data[questId].isExpired = true;
+            }
+            LoadQuests(User(5, favor: 19), progress, quest, free);
+
+            Assert.False(QuestManager.Instance.CompleteExpiredQuest(7));
+            Assert.False(QuestManager.Instance.CompleteExpiredQuest(8));
+
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents.OfType<CompleteExpiredQuestChangeEventMessage>());
+            Assert.Equal(19, UserInfo.Instance.FavorAmount);
+            Assert.False(QuestManager.Instance.IsQuestIdCompleted(7));
+        }
+
+        /// <summary>
+        /// The timed order tutorial: a checkpoint step that keeps change events out of the offline
+        /// cache while the tutorial plays, then a step with nothing to wait for.
+        /// </summary>
+        static void LoadTutorial(params (string, ProtobufMessage)[] progress)
+        {
+            var constants = new AppConstantsMessage();
+            constants.timedOrderSetItemId = kEventItemId;
+            constants.timedOrderTutorialId = 3;
+            var action = new TutorialActionMessage();
+            action.actionId = 1;
+            action.type = "TutorialActionDisableChangeEventCache";
+            action.revertsOnEnded = true;
+            var tutorial = new TutorialMessage();
+            tutorial.tutorialId = 3;
+            tutorial.actions = new[] { action };
+            tutorial.steps = new[] { new TutorialStepMessage(), new TutorialStepMessage() };
+            tutorial.steps[0].stepId = 31;
+            tutorial.steps[0].checkpoint = true;
+            tutorial.steps[0].order = 1;
+            tutorial.steps[1].stepId = 32;
+            tutorial.steps[1].order = 2;
+            var tutorials = new TutorialListMessage();
+            tutorials.values = new[] { tutorial };
+            GameData.Load(new[] { ("UserInfo", (ProtobufMessage)User(5)), ("AppConstants", constants), ("Items", Items(Item(kEventItemId, "Pumpkin"))),
+                ("Board", Board()), ("Tutorials", tutorials) }.Concat(progress).ToArray());
+            new GameObject("TutorialInitiator").AddComponent<TutorialInitiator>();
+        }
+
+        [Fact]
+        public void GettingTheTimedOrderItemPlaysItsTutorialToTheEnd()
+        {
+            LoadTutorial(("UserTutorialProgress", new UserTutorialProgressDictionaryMessage()));
+
+            BoardStorageManager.Instance.StoreBoardItem(kEventItemId, 1);
+            Assert.True(TutorialManager.Instance.IsUserInTutorial());
+            Assert.Equal(ChangeEventController.OfflineCacheUpdateMode.NeverUpdate, GameData.ChangeEvents.offlineCacheUpdateMode);
+            EngineLoop.RunFrames(3, 0.1f);
+
+            Assert.False(TutorialManager.Instance.IsUserInTutorial());
+            IChangeEvent[] queued = GameData.ChangeEvents.ChangeEvents.ToArray();
+            var checkpoint = Assert.IsType<TutorialProgressUpdatedChangeEventMessage>(queued[0]);
+            Assert.Equal((3, 31), (checkpoint.progressMessage.tutorialId, checkpoint.progressMessage.stepId));
+            Assert.Equal(3, Assert.IsType<TutorialCompletedChangeEventMessage>(queued[1]).tutorialId);
+            Assert.Equal(ChangeEventController.OfflineCacheUpdateMode.UpdateOnAdd, GameData.ChangeEvents.offlineCacheUpdateMode);
+        }
+
+        [Fact]
+        public void ACompletedTutorialDoesNotPlayAgain()
+        {
+            var progress = new UserTutorialProgressDictionaryMessage();
+            progress.data[3] = new UserTutorialProgressMessage();
+            progress.data[3].tutorialId = 3;
+            progress.data[3].stepId = 31;
+            progress.data[3]._state = 1;
+            LoadTutorial(("UserTutorialProgress", progress));
+
+            BoardStorageManager.Instance.StoreBoardItem(kEventItemId, 1);
+
+            Assert.False(TutorialManager.Instance.IsUserInTutorial());
+            Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
+        }
+
+        static ProgressionHintMessage Hint(int id, int priority, string stringKey, string action)
+        {
+            var hint = new ProgressionHintMessage();
+            hint.id = id;
+            hint.priority = priority;
+            hint.stringKey = stringKey;
+            hint.action = action;
+            return hint;
+        }
+
+        [Fact]
+        public void TheHintOfHighestPriorityThePlayerQualifiesForSlidesInAndItsGoButtonActs()
+        {
+            var constants = new AppConstantsMessage();
+            constants.homeFavorButtonMinLevel = 1;
+            constants.progressionHintCountDailyMax = 2;
+            var strings = new AppStringsMessage();
+            strings.data["HINT_EVENT"] = "The pumpkin fair is on!";
+            strings.data["HINT_CITY_HALL"] = "Upgrade your city hall";
+            // The city hall hint ranks higher but asks for city hall level 3.
+            ProgressionHintMessage cityHallHint = Hint(1, 2, "HINT_CITY_HALL", null);
+            cityHallHint.minCityHallLevel = 3;
+            var hints = new ProgressionHintListMessage();
+            hints.values = new[] { cityHallHint, Hint(2, 1, "HINT_EVENT", "openWorldEventViewController") };
+            LoadWorldEvent(User(5), WorldEvent(), UserWorldEvent(0), ("AppConstants", constants), ("AppStrings", strings), ("ProgressionHints", hints));
+            QuestActionManager.Instance.InitializeBeforeLogin();
+            PresentedViews presented = PresentedViews.Listen();
+
+            // Hints start once a login has succeeded.
+            LoginController.Instance.OnAPIRequestSuccess(new LoginMessage(), GameData.Response(1));
+            EngineLoop.RunFrames(2, 0.1f);
+
+            var slider = Assert.IsType<GuideSliderViewController>(Assert.Single(presented.Controllers));
+            Assert.Equal("The pumpkin fair is on!", slider.MessageString);
+            slider.ExecuteAction();
+            Assert.IsType<WorldEventViewController>(presented.Last);
+        }
+
+        [Fact]
+        public void GettingMoreOfAnItemWhoseFactoryIsNotBuiltShowsTheFactoryInTheMarket()
+        {
+            const int kBreadItemId = 701;
+            const int kBakeryItemId = 901;
+            // Bread is made by craft 11 of queue 21, which the bakery's entity 31 runs.
+            var craft = new AppCraftMessage();
+            craft._baseCraft = new CraftMessage();
+            craft._baseCraft.craftId = 11;
+            craft._baseCraft.product = new CraftProductMessage();
+            craft._baseCraft.product.itemId = kBreadItemId;
+            craft._baseCraft.product.quantity = 1;
+            var crafts = new CraftDictionaryMessage();
+            crafts.data[11] = craft;
+            var queue = new AppGlobalCraftQueueMessage();
+            queue._baseMessage = new GlobalCraftQueueMessage();
+            queue._baseMessage.id = 21;
+            queue._baseMessage.crafts = new[] { 11 };
+            var queues = new GlobalCraftQueueDictionaryMessage();
+            queues.data[21] = queue;
+            var entity = new AppEntityMessage();
+            entity._baseEntity = new EntityMessage();
+            entity._baseEntity.entityId = 31;
+            entity.globalCraftQueueId = 21;
+            var entities = new EntityDictionaryMessage();
+            entities.data[31] = entity;
+            AppItemMessage bakery = Item(kBakeryItemId, "Bakery");
+            bakery.cellboardItem.category = (int)AppItem.ItemCategory.Industry;
+            bakery.cellboardItem.subCategory = 1;
+            bakery.cellboardItem.entities = new[] { entity._baseEntity };
+            // The market's factory tab, with a page for bakeries.
+            var factories = new AppCategorySlotMessage();
+            factories.isToplevel = true;
+            factories.subCategorySlotIds = new System.Collections.Generic.List<int> { 2 };
+            var bakeries = new AppCategorySlotMessage();
+            var slots = new CategorySlotDictionaryMessage();
+            slots.data[1] = factories;
+            slots.data[2] = bakeries;
+            foreach (AppCategorySlotMessage slot in new[] { factories, bakeries })
+            {
+                slot._baseCategorySlot = new CategorySlotMessage();
+                slot._baseCategorySlot.categorySubcategoryPairs = new[] { new CategorySubcategoryPairMessage() };
+                slot._baseCategorySlot.categorySubcategoryPairs[0].category = (int)AppItem.ItemCategory.Industry;
+                slot._baseCategorySlot.categorySubcategoryPairs[0].subcategory = 1;
+            }
+            GameData.Load(("UserInfo", User(5)), ("Items", Items(Item(kBreadItemId, "Bread"), bakery)), ("Board", Board()),
+                ("Crafts", crafts), ("GlobalCraftQueues", queues), ("Entities", entities), ("BakeryCategorySlotList", slots));
+            // As AppInit sets it when shared init finishes.
+            GlobalCraftQueueManagerFactory.SetGlobalCraftQueueManager(new AppGlobalCraftQueueManager());
+            PresentedViews presented = PresentedViews.Listen();
+
+            // What an order's "get more" on bread runs.
+            new GameActionGoToCraftEntityForProduct(kBreadItemId, showUI: true).Execute();
+
+            Assert.Same(ShopViewController.Instance, presented.Last);
+            Assert.Equal(kBakeryItemId, ShopViewController.Instance.HighlightItemId);
+        }
+    }
+}

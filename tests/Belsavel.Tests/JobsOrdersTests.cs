@@ -1,0 +1,827 @@
+using System.Collections.Generic;
+using System.Linq;
+using Belsavel.CellBoard;
+using Belsavel.Core;
+using Belsavel.Core.API;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.Protobuf;
+using Belsavel.Crafting;
+using Belsavel.Currency;
+using Belsavel.Game;
+using Belsavel.Game.ChangeEvents;
+using Belsavel.Game.Items;
+using Belsavel.Game.TimedOrderset;
+using Belsavel.Game.Trade;
+using Belsavel.Game.Trade.ChangeEvents;
+using Belsavel.GlobalCraftQueue;
+using Belsavel.Items;
+using Belsavel.Loot;
+using Belsavel.OrderBoard;
+using Belsavel.Rewards;
+using Belsavel.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests
+{
+    /// <summary>
+    /// Orders and businesses, City Hall, repairs, timed order sets and trade (jobs 30 to 47), played
+    /// on a town the server sends: a road from the train station's tile at the board's corner, the
+    /// buildings beside it.
+    /// </summary>
+    [Collection("Unity engine")]
+    public class JobsOrdersTests
+    {
+        const int kBakery = 100;
+        const int kBread = 200;
+        const int kFlour = 201;
+        const int kPermit = 300;
+        const int kRoad = 400;
+        const int kCityHall = 500;
+        const int kRuin = 600;
+        const int kMonument = 601;
+        const int kWood = 700;
+        const int kBridge = 800;
+        const int kPlank = 801;
+        const ulong kBakeryCell = 1;
+        const ulong kRoadCell = 2;
+        const ulong kCityHallCell = 3;
+        const ulong kRepairCell = 4;
+
+        #region The server's data
+
+        static AppItemMessage Item(int itemId, AppItem.ItemCategory category, int subCategory, params string[] behaviours)
+        {
+            var item = new AppItemMessage();
+            item.baseItem = new ItemMessage();
+            item.baseItem.itemId = itemId;
+            item.baseItem.name = "item " + itemId;
+            item.cellboardItem = new CellBoardItemMessage();
+            item.cellboardItem.itemId = itemId;
+            item.cellboardItem.category = (int)category;
+            item.cellboardItem.subCategory = subCategory;
+            item.cellboardItem.width = (int)CellBoardExtensions.kServerUnitsPerTile;
+            item.cellboardItem.height = (int)CellBoardExtensions.kServerUnitsPerTile;
+            item.cellboardItem.behaviours = behaviours;
+            item.cellboardItem.rewardItem = new RewardItemMessage();
+            return item;
+        }
+
+        static AppItemMessage Goods(int itemId, int favorCost)
+        {
+            AppItemMessage goods = Item(itemId, AppItem.ItemCategory.Craft, 1);
+            goods.cellboardItem.favorCost = favorCost;
+            goods.cellboardItem.sellingPrice = 10;
+            return goods;
+        }
+
+        static AppItemListMessage Items(AppItemMessage[] items)
+        {
+            var list = new AppItemListMessage();
+            list.values = new[] { Item(kRoad, AppItem.ItemCategory.Road, 0) }.Concat(items).ToArray();
+            return list;
+        }
+
+        /// <summary>
+        /// A cell on the tile (x, 0).
+        /// </summary>
+        static AppCellMessage Cell(ulong cellId, int itemId, int x)
+        {
+            var cell = new AppCellMessage();
+            cell._baseCell = new CellMessage();
+            cell._baseCell.cellId = cellId;
+            cell._baseCell.itemId = itemId;
+            cell._baseCell.x = x * (int)CellBoardExtensions.kServerUnitsPerTile;
+            return cell;
+        }
+
+        /// <summary>
+        /// The board: the road on the train station's tile (0, 0), the cells beside it, and the
+        /// goods in storage.
+        /// </summary>
+        static BoardMessage Board(IEnumerable<(int ItemId, int Count)> stored, AppCellMessage[] cells)
+        {
+            var board = new BoardMessage();
+            board.width = 10 * (int)CellBoardExtensions.kServerUnitsPerTile;
+            board.height = 10 * (int)CellBoardExtensions.kServerUnitsPerTile;
+            board.cells.Add(Cell(kRoadCell, kRoad, 0));
+            board.cells.AddRange(cells);
+            board.userItems = new UserItemDictionaryMessage();
+            foreach (var item in stored)
+            {
+                board.userItems.data[item.ItemId] = new UserItemMessage(item.ItemId, item.Count);
+            }
+            return board;
+        }
+
+        static AppConstantsMessage Constants()
+        {
+            var constants = new AppConstantsMessage();
+            constants.sharedConstants = new Belsavel.Core.AppConstants.SharedConstantsMessage();
+            constants.sharedConstants.deviceTier = AssetQuality.LOW;
+            constants.trainStationDataPerBoard = new TrainStationDataDictionaryMessage();
+            constants.trainStationDataPerBoard.data[1] = new TrainStationDataMessage { roadPosition = new Vector3Message(), colliderCenter = new Vector3Message(), colliderSize = new Vector3Message() };
+            // Two orders give the first mastery star, five the second; every business starts at
+            // difficulty 0.
+            constants.orderAmountForMasteryStarSchedule = new IntToIntDictionaryMessage();
+            constants.orderAmountForMasteryStarSchedule.data[1] = 2;
+            constants.orderAmountForMasteryStarSchedule.data[2] = 5;
+            constants.orderDifficultyStarsSchedule = new OrderDifficultyStarsScheduleMessage();
+            constants.orderDifficultyStarsSchedule.data[0] = new MasteryStarsRangeMessage { masteryStarsMinInclusive = 0, masteryStarsMaxExclusive = 3 };
+            constants.orderDifficultySpreadSchedule = new OrderDifficultySpreadScheduleMessage();
+            constants.orderSubmitRefreshTimePerCityHallLevelSchedule = new IntToIntDictionaryMessage();
+            constants.orderSubmitRefreshTimePerCityHallLevelSchedule.data[0] = 60;
+            constants.orderDiscardRefreshTime = 300;
+            constants.orderBoardSpeedupFavorCost = 16;
+            // City Hall revenue: 100 coins a day, full after an hour, in drops of 10.
+            constants.dailyRevenueBase = 100;
+            constants.maxRevenueAccumulationTime = 3600;
+            constants.minRevenueAccumulationTime = 60;
+            constants.targetRevenueCoinsPerDoober = 10;
+            // A timed order set runs an hour; a fresh one costs 10 gems, skipping the 512 s
+            // cooldown 16.
+            constants.timedOrderSetTimeout = 3600;
+            constants.timedOrderSetRefreshCost = 10;
+            constants.timedOrderSetCooldownFavorCost = 16;
+            // Trade: crafted goods of the bread's kind sell for half to twice their price; an
+            // advert is free once an hour, else 3 gems; the third sale slot costs 5 gems and is the
+            // last. A shop is fresh for 10 minutes, the trading post for an hour; neither is asked
+            // for again within a minute.
+            constants.tradingPostSellableItemCategoryKeys.Add(new AppCategoryId((int)AppItem.ItemCategory.Craft, 1).Key);
+            constants.minListingPriceMultiplier = 0.5f;
+            constants.maxListingPriceMultiplier = 2f;
+            constants.sideShopFreeAdvertisingDuration = 3600;
+            constants.sideShopAdvertisingFavorCost = 3;
+            constants.userSideShopSlotCostSchedule = new IntToIntDictionaryMessage();
+            constants.userSideShopSlotCostSchedule.data[3] = 5;
+            constants.userSideShopSlotCostSchedule.data[4] = 0;
+            constants.sideShopFreshnessDuration = 600;
+            constants.sideShopPollBackOffTime = 60;
+            constants.tradingPostExpirationTime = 3600;
+            constants.tradingPostFreshnessDuration = 600;
+            constants.tradingPostPollBackOffTime = 60;
+            return constants;
+        }
+
+        static AppOrderMessage Order(string hash, int required, int quantity, long cooldown = 0)
+        {
+            var order = new AppOrderMessage(new OrderMessage(hash, new[] { new ItemQuantityMessage(required, quantity) }), 1, 0, false,
+                                            new List<ItemQuantityMessage> { new ItemQuantityMessage(kPermit, 1) });
+            order.baseOrder.assignedTime = TimeUtils.Now - 256;
+            order.baseOrder.cooldownDurationSeconds = (int)cooldown;
+            return order;
+        }
+
+        /// <summary>
+        /// The town as the server sends it, in the game scene: the board with the road and the
+        /// cells, the items with the road's, the goods in storage, and the models every town has.
+        /// </summary>
+        static void LoadTown(AppUserInfoMessage user, AppConstantsMessage constants, AppItemMessage[] items, (int ItemId, int Count)[] stored,
+                             AppCellMessage[] cells, params (string Key, ProtobufMessage Model)[] models)
+        {
+            var town = new List<(string Key, ProtobufMessage Model)>
+            {
+                ("UserInfo", user), ("AppConstants", constants), ("CtaInfo", new CTAInfoMessage()), ("Items", Items(items)),
+                ("Board", Board(stored, cells)), ("ItemSummaries", new ItemSummariesMessage()),
+                ("Crafts", new CraftDictionaryMessage()), ("GlobalCraftQueues", new GlobalCraftQueueDictionaryMessage()),
+                ("UserGlobalCraftQueues", new UserGlobalCraftQueueDictionaryMessage()), ("ItemLoot", new AppItemLootDictionaryMessage()),
+            };
+            town.AddRange(models);
+            GameData.Load(town.ToArray());
+            // What AppInit wires once shared init has finished, for the parts these jobs reach.
+            AppChangeEventFactoryInit.Init();
+            ItemLootListFactory.SetItemLootList(AppItemLootList.Instance);
+            CurrencyConverterFactory.SetCurrencyConverter(new AppCurrencyConverter());
+            CurrencyPackageConverterFactory.SetCurrencyPackageConverter(new AppCurrencyPackageConverter());
+            GameData.LoadGameScene();
+        }
+
+        /// <summary>
+        /// The town with its bakery, which holds the active order; the order buffer keeps two
+        /// orders for the bakery's industry unless the test gives others.
+        /// </summary>
+        static BusinessCellBehaviour LoadBakery(AppOrderMessage activeOrder, int storedBread, int favor = 0, AppOrderMessage[] buffer = null)
+        {
+            AppUserInfoMessage user = GameData.User(1, 5);
+            user._baseUserInfoMessage.favorAmount = favor;
+            AppCellMessage bakery = Cell(kBakeryCell, kBakery, 1);
+            bakery.activeOrderHash = activeOrder.baseOrder.hash;
+            var activeOrders = new UserActiveOrdersPerBoardDictionaryMessage();
+            activeOrders.data[1] = new ActiveOrdersDictionaryMessage();
+            activeOrders.data[1].data[activeOrder.baseOrder.hash] = activeOrder;
+            var bufferedOrders = new UserBufferedOrdersMessage();
+            bufferedOrders._bufferedOrders.AddRange(buffer ?? new[] { Order("order-flour", kFlour, 1), Order("order-bread", kBread, 1) });
+            // A replacement asking for other goods than the orders on the board scores higher.
+            var orderVariables = new AppOrderManagerVariablesMessage();
+            orderVariables.orderBoardOrderAssignmentPointsForDifferentItems = 1;
+
+            LoadTown(user, Constants(),
+                     new[] { Item(kBakery, AppItem.ItemCategory.Business, 1, typeof(BusinessCellBehaviour).FullName),
+                             Goods(kBread, 3), Goods(kFlour, 2), Item(kPermit, AppItem.ItemCategory.Permit, 1) },
+                     new[] { (kBread, storedBread) }, new[] { bakery },
+                     ("ActiveOrdersPerBoard", activeOrders), ("BufferedOrders", bufferedOrders),
+                     ("AppOrdersSeenCounts", new AppOrdersSeenCountsMessage()), ("OrderManagerVariables", orderVariables));
+            return Belsavel.CellBoard.Cell.GetCellWithCellId(kBakeryCell).GetComponent<BusinessCellBehaviour>();
+        }
+
+        /// <summary>
+        /// The City Hall's animator states as its controller asset holds them: each state has its
+        /// behaviour, and a state's flag leads from the idle state to it and back.
+        /// </summary>
+        static RuntimeAnimatorController CityHallStateMachine()
+        {
+            var controller = new RuntimeAnimatorController();
+            controller.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<CityHallIdleStateMachineBehaviour>());
+            var states = new (string Name, StateMachineBehaviour Behaviour)[]
+            {
+                ("ReadyToCollect", ScriptableObject.CreateInstance<CityHallReadyToCollectStateMachineBehaviour>()),
+                ("UpgradeReady", ScriptableObject.CreateInstance<CityHallUpgradeReadyStateMachineBehaviour>()),
+                ("UpgradeComplete", ScriptableObject.CreateInstance<CityHallUpgradeCompleteStateMachineBehaviour>()),
+            };
+            foreach (var state in states)
+            {
+                controller.AddParameter(state.Name, AnimatorControllerParameterType.Bool);
+                controller.AddPath("Base Layer." + state.Name, state.Behaviour);
+                controller.AddTransition("Base Layer.Idle", "Base Layer." + state.Name, state.Name);
+                controller.AddTransition("Base Layer." + state.Name, "Base Layer.Idle", state.Name, 0f);
+            }
+            return controller;
+        }
+
+        /// <summary>
+        /// The town with its City Hall at level 1; level 2 costs 500 coins and takes 512 s to build.
+        /// </summary>
+        static CityHallCellBehaviour LoadCityHall(UserGlobalCityHallInfoMessage cityHall, int coins, int favor)
+        {
+            EngineResources.Register("CityHallStateMachine", CityHallStateMachine);
+            AppUserInfoMessage user = GameData.User(1, 1);
+            user._baseUserInfoMessage.cash = coins;
+            user._baseUserInfoMessage.favorAmount = favor;
+            cityHall.cityHallLevelId = 1;
+            user.userGlobalCityHallInfo = cityHall;
+            var levels = new CityHallLevelDictionaryMessage();
+            levels.data[1] = new CityHallLevelMessage { id = 1 };
+            levels.data[2] = new CityHallLevelMessage { id = 2, upgradeCoinCost = 500, buildMaturity = 512, buildSpeedUpCost = 16 };
+
+            LoadTown(user, Constants(), new[] { Item(kCityHall, AppItem.ItemCategory.CityHall, 1, typeof(CityHallCellBehaviour).FullName) },
+                     new (int, int)[0], new[] { Cell(kCityHallCell, kCityHall, 1) }, ("CityHallLevelList", levels));
+            // The City Hall's animator takes its state.
+            EngineLoop.RunFrames(2, 0f);
+            return CityHallCellBehaviour.GetDefaultCellBehaviour();
+        }
+
+        /// <summary>
+        /// A town with a ruin to repair: the monument it becomes takes 2 wood and 300 coins.
+        /// </summary>
+        static POICellBehaviour LoadRuin(int storedWood, int coins, int favor = 0)
+        {
+            AppUserInfoMessage user = GameData.User(1, 5);
+            user._baseUserInfoMessage.cash = coins;
+            user._baseUserInfoMessage.favorAmount = favor;
+            AppItemMessage monument = Item(kMonument, AppItem.ItemCategory.Civic, AppItem.ITEM_SUBCATEGORY_POI);
+            monument.cellboardItem.requirementItemId = kRuin;
+            monument.cellboardItem.cost = 300;
+            monument.cellboardItem.parts = new[] { new ItemPartMessage { partId = kWood, quantity = 2 } };
+            LoadTown(user, Constants(),
+                     new[] { Item(kRuin, AppItem.ItemCategory.Civic, AppItem.ITEM_SUBCATEGORY_POI, typeof(POICellBehaviour).FullName), monument, Goods(kWood, 5) },
+                     new[] { (kWood, storedWood) }, new[] { Cell(kRepairCell, kRuin, 1) });
+            return Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell).GetComponent<POICellBehaviour>();
+        }
+
+        /// <summary>
+        /// A town with a broken bridge, repaired in stages; its first stage, started, asks for 3
+        /// wood.
+        /// </summary>
+        static CellRepairOrderSetEntity LoadBridge(int storedWood)
+        {
+            EngineResources.Register("RepairOrderSetStateMachine", () => new RuntimeAnimatorController());
+            var stage = new AppRepairOrderSetStageEntityMessage { orderSetId = 1, stageId = 1, repeatableItemCount = 2 };
+            stage.orders.Add(new AppRepairOrderSetOrderEntityMessage { orderId = 1, itemId = kWood, fixedCount = 3 });
+            var orderSet = new AppRepairOrderSetEntityMessage { orderSetId = 1, repairableItemId = kBridge, repeatableItemId = kPlank };
+            orderSet.stages.Add(stage);
+            var orderSets = new AppRepairOrderSetEntityListMessage();
+            orderSets.values = new[] { orderSet };
+            AppCellMessage bridge = Cell(kRepairCell, kBridge, 1);
+            bridge.userRepairOrderSetStageMessage = new UserRepairOrderSetStageMessage { orderSetId = 1, stageId = 1 };
+            bridge.userRepairOrderSetStageMessage.orderMessages = new List<UserRepairOrderSetOrderMessage> { new UserRepairOrderSetOrderMessage(1, kWood, 3, 0) };
+
+            LoadTown(GameData.User(1, 5), Constants(),
+                     new[] { Item(kBridge, AppItem.ItemCategory.Landmark, 0), Goods(kWood, 5), Goods(kPlank, 4) },
+                     new[] { (kWood, storedWood) }, new[] { bridge }, ("RepairOrderSetList", orderSets));
+            return ((AppCell)Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell)).RepairOrderSetEntity;
+        }
+
+        /// <summary>
+        /// The change event of that type the game queued, as it goes to the server.
+        /// </summary>
+        static AppTimedOrderMessage TimedOrder(int itemId, int count, int coins)
+        {
+            var order = new AppTimedOrderMessage { coinReward = coins };
+            order.itemRequirementComponentMessage = new Belsavel.EntityComponentSystem.ItemRequirementComponentMessage();
+            order.itemRequirementComponentMessage.requirements.Add(new ItemRequirementMessage { itemId = itemId, requiredCount = count });
+            return order;
+        }
+
+        /// <summary>
+        /// The timed order set as the server sends it: its orders and its timer.
+        /// </summary>
+        static AppTimedOrderSetMessage TimedOrderSet(long cooldown, params AppTimedOrderMessage[] orders)
+        {
+            var orderSet = new AppTimedOrderSetMessage();
+            orderSet.orders.AddRange(orders);
+            orderSet.AppTimerComponentMessage = new AppTimerComponentMessage { startTime = cooldown - 512, cooldown = cooldown, timeout = cooldown + 3600, started = true };
+            orderSet.rewardComponentMessage = new Belsavel.EntityComponentSystem.RewardComponentMessage { lootEntryKey = "boardwalk" };
+            return orderSet;
+        }
+
+        /// <summary>
+        /// A town with bread and flour in storage and a timed order set, which the timed order set
+        /// manager takes up as AppInit starts it.
+        /// </summary>
+        static AppTimedOrderSetManager LoadTimedOrders(AppTimedOrderSetMessage orderSet, int favor = 0)
+        {
+            AppUserInfoMessage user = GameData.User(1, 5);
+            user._baseUserInfoMessage.favorAmount = favor;
+            LoadTown(user, Constants(), new[] { Goods(kBread, 3), Goods(kFlour, 2) }, new[] { (kBread, 3), (kFlour, 1) }, new AppCellMessage[0],
+                     ("TimedOrderList", orderSet));
+            AppTimedOrderSetManager.Instance.InitializeSingleton();
+            return AppTimedOrderSetManager.Instance;
+        }
+
+        static SaleItemMessage Sale(int slotIndex, int itemId, int quantity, int price, int flag)
+        {
+            var sale = new SaleItemMessage("me", itemId, quantity, price, slotIndex, TimeUtils.Now - 120);
+            sale.scheduledSoldTime = TimeUtils.Now - 60;
+            sale.flag = flag;
+            return sale;
+        }
+
+        /// <summary>
+        /// A town with bread in storage, the player's side shop with two slots and the sales given,
+        /// and the trading post the server last sent.
+        /// </summary>
+        static TradingViewController LoadTrade(SaleItemMessage[] sales, TradingPostMessage tradingPost, int coins = 0, int favor = 0)
+        {
+            AppUserInfoMessage user = GameData.User(1, 5);
+            user._baseUserInfoMessage.cash = coins;
+            user._baseUserInfoMessage.favorAmount = favor;
+            var sideShop = new SideShopMessage { profileId = "me", digest = "shop-digest", slotQuantity = 2 };
+            sideShop.saleItems.AddRange(sales);
+            LoadTown(user, Constants(), new[] { Goods(kBread, 3), Goods(kFlour, 2) }, new[] { (kBread, 5) }, new AppCellMessage[0],
+                     ("UserSideShop", sideShop), ("TradingPost", tradingPost), ("UserStats", new Belsavel.UserStat.SharedUserStatDictionaryMessage()));
+            return new TradingViewController();
+        }
+
+        static T Queued<T>()
+        {
+            return GameData.ChangeEvents.ChangeEvents.GetSelfDescribedMessageList().Select(GameServer.Read).OfType<T>().Single();
+        }
+
+        static int Favor
+        {
+            get { return AppUserInfo.Instance.UserInfo.favorAmount; }
+        }
+
+        static int Coins
+        {
+            get { return AppUserInfo.Instance.UserInfo.cash; }
+        }
+
+        #endregion
+
+        #region Orders and businesses
+
+        [Fact]
+        public void FillingAnOrderTakesTheGoodsStoresTheRewardAndPutsTheNextOrderOnTheBusiness()
+        {
+            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 3);
+            var orderBoard = new OrderBoardViewController();
+            orderBoard.Configure(bakery);
+
+            Assert.True(orderBoard.DeliverOrder());
+
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kPermit));
+            Assert.Equal(1, bakery.NumberOfOrdersCompleted);
+            Assert.Equal("order-flour", bakery.ActiveOrderHash);
+            Assert.Equal(60, bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds);
+            var completion = Queued<OrderManagerCompleteOrderChangeEventMessage>();
+            Assert.Equal(("order-1", "order-flour", kBakeryCell, false, false), (completion.orderHash, completion.nextOrderHash, completion.cellId, completion.shouldDiscard, completion.shouldBuyMissingItems));
+        }
+
+        [Fact]
+        public void DeliveringNowBuysTheMissingGoodsWithGems()
+        {
+            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 1, favor: 10);
+            var orderBoard = new OrderBoardViewController();
+            orderBoard.Configure(bakery);
+
+            Assert.True(orderBoard.DeliverPartialOrder());
+
+            Assert.Equal(7, Favor);
+            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            var completion = Queued<OrderManagerCompleteOrderChangeEventMessage>();
+            Assert.Equal((true, 3), (completion.shouldBuyMissingItems, completion.missingItemsClientFavorCost));
+        }
+
+        [Fact]
+        public void DiscardingAnOrderKeepsTheGoodsAndGivesTheNextOrderTheDiscardCooldown()
+        {
+            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 3);
+
+            Assert.True(bakery.DiscardOrder());
+
+            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Equal(0, bakery.NumberOfOrdersCompleted);
+            Assert.Equal(300, bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds);
+            Assert.Equal(BusinessCellBehaviour.BusinessOrderState.BusinessOrderRefreshing, bakery.CurrentOrderState);
+            var discard = Queued<OrderManagerCompleteOrderChangeEventMessage>();
+            Assert.Equal(("order-1", true), (discard.orderHash, discard.shouldDiscard));
+        }
+
+        [Fact]
+        public void SpeedingUpAnOrderCooldownPaysForTheTimeLeft()
+        {
+            // Half of a 512 s cooldown is left: half of the 16 gem speed-up cost.
+            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2, cooldown: 512), storedBread: 3, favor: 20);
+
+            Assert.True(bakery.SpeedUpOrder(bakery.ActiveOrder.BaseOrder.assignedTime + 256));
+
+            Assert.Equal(12, Favor);
+            Assert.Equal(0, bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds);
+            Assert.Equal(8, Queued<OrderManagerFertilizeCooldownOnOrderChangeEventMessage>().clientFavorCost);
+        }
+
+        [Fact]
+        public void TakingTheLastBufferedOrderOfTheIndustryHasTheServerRefillTheBuffer()
+        {
+            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 3, buffer: new[] { Order("order-flour", kFlour, 1) });
+            var refill = new UserBufferedOrdersMessage();
+            refill._bufferedOrders.Add(Order("order-new", kBread, 4));
+            var buffer = AppOrderManager.Instance.GetSystem<OrderManagerBufferedOrdersSystem<AppOrder, AppBufferedOrders>>();
+            using (var server = new GameServer(request => GameData.Response(2, ("UserRefillBufferedOrders", refill))))
+            {
+                Assert.True(bakery.DeliverOrder());
+                GameServer.RunFramesUntil(() => buffer.HasOrderForKey("order-new"));
+
+                var request = Assert.IsType<OrderManagerRefillBufferedOrdersMessage>(server.Requests.Single());
+                Assert.Equal("OrderManagerRefillBufferedOrders", request.RequestMessage.method);
+                // The completion went to the server with the request, and the server took it.
+                var sent = (OrderManagerCompleteOrderChangeEventMessage)GameServer.Read(request.RequestMessage.changeEvents.Single());
+                Assert.Equal("order-1", sent.orderHash);
+                Assert.Empty(GameData.ChangeEvents.PendingChangeEvents);
+                Assert.Equal(4, buffer.GetBufferedOrder("order-new").BaseOrder.ItemRequirements[0].quantity);
+            }
+        }
+
+        [Fact]
+        public void AMasteryPermitFromALootDropGoesToStorageAtOnce()
+        {
+            LoadBakery(Order("order-1", kBread, 2), storedBread: 3);
+            var permit = new RewardDescriptor { ItemId = kPermit, ItemQuantity = 1 };
+
+            new PermitLootDropHandler().ApplyReward(new List<IRewardDescriptor> { permit }, Vector3.zero);
+
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kPermit));
+        }
+
+        [Fact]
+        public void AnOrderIsNotFilledWhileItsGoodsAreShortOrItsCooldownRuns()
+        {
+            BusinessCellBehaviour shortOfBread = LoadBakery(Order("order-1", kBread, 4), storedBread: 3);
+            Assert.False(shortOfBread.CanDeliverOrder());
+            Assert.False(shortOfBread.DeliverOrder());
+            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+
+            BusinessCellBehaviour coolingDown = LoadBakery(Order("order-1", kBread, 2, cooldown: 512), storedBread: 3);
+            Assert.False(coolingDown.DeliverOrder());
+            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+        }
+
+        [Fact]
+        public void OrderPurchasesWithGemsAreRefusedWhenTheGemsAreShort()
+        {
+            // Delivering now would cost 3 gems, the speed-up 8.
+            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2, cooldown: 512), storedBread: 1, favor: 2);
+            bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds = 0;
+            Assert.False(bakery.DeliverPartialOrder());
+            bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds = 512;
+            Assert.False(bakery.SpeedUpOrder(bakery.ActiveOrder.BaseOrder.assignedTime + 256));
+
+            Assert.Equal(2, Favor);
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+        }
+
+        #endregion
+
+        #region City Hall
+
+        [Fact]
+        public void TappingTheCityHallCollectsTheRevenueGatheredSinceTheLastCollection()
+        {
+            // Two hours have passed: the hour it takes to gather the day's 100 coins, and more.
+            var cityHallInfo = new UserGlobalCityHallInfoMessage { lastRevenueCollectionTime = TimeUtils.Now - 7200 };
+            CityHallCellBehaviour cityHall = LoadCityHall(cityHallInfo, coins: 0, favor: 0);
+            var readyToCollect = cityHall.GetComponent<Animator>().GetBehaviours<CityHallReadyToCollectStateMachineBehaviour>().Single();
+
+            long tapped = TimeUtils.Now;
+            readyToCollect.OnCTATap();
+
+            Assert.Equal(100, Coins);
+            Assert.Equal(100, Queued<CollectRevenueChangeEventMessage>().totalRevenue);
+            Assert.InRange(AppUserInfo.Instance.UserGlobalCityHallInfo.lastRevenueCollectionTime, tapped, TimeUtils.Now);
+        }
+
+        [Fact]
+        public void BuyingTheCityHallUpgradePaysItsCoinsAndStartsBuilding()
+        {
+            var cityHallInfo = new UserGlobalCityHallInfoMessage { lastRevenueCollectionTime = TimeUtils.Now };
+            CityHallCellBehaviour cityHall = LoadCityHall(cityHallInfo, coins: 600, favor: 0);
+            CityHallViewController cityHallView = CityHallViewController.MakeDefaultViewController();
+            CityHallViewController.Present(cityHallView, ViewPresentation.Immediate);
+
+            cityHallView.BuyUpgrade();
+
+            Assert.Equal(100, Coins);
+            Assert.True(cityHall.UpgradeInProgress);
+            Assert.InRange(cityHall.UpgradeTimeRemaining, 511, 512);
+            Assert.Equal((kCityHallCell, 500), (Queued<CityHallUpgradeStartChangeEventMessage>().cellChangeEventMessage.cellId, Queued<CityHallUpgradeStartChangeEventMessage>().coinCost));
+        }
+
+        [Fact]
+        public void SpeedingUpTheCityHallUpgradePaysGemsForTheTimeLeft()
+        {
+            var cityHallInfo = new UserGlobalCityHallInfoMessage
+            {
+                lastRevenueCollectionTime = TimeUtils.Now,
+                upgradeStatus = UserGlobalCityHallInfoMessage.UpgradeStatus.InProgress,
+                upgradeStartTime = TimeUtils.Now - 256,
+            };
+            CityHallCellBehaviour cityHall = LoadCityHall(cityHallInfo, coins: 0, favor: 20);
+            CityHallViewController cityHallView = CityHallViewController.MakeDefaultViewController();
+            CityHallViewController.Present(cityHallView, ViewPresentation.Immediate);
+
+            cityHallView.SpeedupUpgrade();
+
+            Assert.Equal(12, Favor);
+            Assert.Equal(UserGlobalCityHallInfoMessage.UpgradeStatus.Waiting, AppUserInfo.Instance.UserGlobalCityHallInfo.upgradeStatus);
+            Assert.Equal(8, Queued<CityHallUpgradeSpeedUpChangeEventMessage>().cost);
+        }
+
+        [Fact]
+        public void TheCityHallPaysNoRevenueBeforeItsMinimumTimeAndStartsNoUpgradeWithoutItsCoins()
+        {
+            var cityHallInfo = new UserGlobalCityHallInfoMessage { lastRevenueCollectionTime = TimeUtils.Now - 30 };
+            CityHallCellBehaviour cityHall = LoadCityHall(cityHallInfo, coins: 499, favor: 0);
+
+            cityHall.CollectRevenue(TimeUtils.Now);
+            cityHall.BeginUpgrade();
+
+            Assert.Equal(499, Coins);
+            Assert.False(cityHall.UpgradeInProgress);
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+        }
+
+        #endregion
+
+        #region Repairs
+
+        [Fact]
+        public void RepairingALandmarkSpendsItsPartsAndCoinsAndUpgradesTheCell()
+        {
+            POICellBehaviour ruin = LoadRuin(storedWood: 2, coins: 300);
+            var construction = new LocationConstructionViewController(ruin);
+            LocationConstructionViewController.Present(construction, ViewPresentation.Immediate);
+
+            construction.OnRepairTapped();
+
+            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kWood));
+            Assert.Equal(0, Coins);
+            Assert.Equal(kMonument, Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell).ItemId);
+            var upgrade = Queued<UpgradeCellChangeEventMessage>();
+            Assert.Equal((kRepairCell, kMonument), (upgrade.cellChangeEventMessage.cellId, upgrade.newItemId));
+        }
+
+        [Fact]
+        public void DeliveringABridgeStageOrderSpendsItsGoods()
+        {
+            CellRepairOrderSetEntity bridge = LoadBridge(storedWood: 4);
+            CellRepairOrderSetOrderEntity order = bridge.ActiveStage.Orders[1];
+
+            Assert.True(order.Deliver());
+
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kWood));
+            Assert.True(order.WasDelivered);
+            var delivery = Queued<RepairOrderSetDeliverOrderChangeEventMessage>();
+            Assert.Equal((kRepairCell, 1, kWood, 3), (delivery.cellChangeEventMessage.cellId, delivery.orderMessage.orderId, delivery.orderMessage.requiredItemId, delivery.orderMessage.requiredCount));
+        }
+
+        [Fact]
+        public void ALandmarkIsNotRepairedWhileItsPartsAreMissing()
+        {
+            POICellBehaviour ruin = LoadRuin(storedWood: 1, coins: 300);
+
+            ruin.BeginUpgrade();
+
+            Assert.Equal(kRuin, Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell).ItemId);
+            Assert.Equal((1, 300), (BoardStorageManager.Instance.GetNumberInStorage(kWood), Coins));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+        }
+
+        #endregion
+
+        #region Timed order sets
+
+        [Fact]
+        public void FillingATimedOrderTakesItsGoodsAndPaysItsCoins()
+        {
+            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kFlour, 1, 20), TimedOrder(kBread, 2, 30)));
+            IAppTimedOrder breadOrder = timedOrders.GetCurrentOrders()[1];
+
+            Assert.True(timedOrders.CompleteOrder(breadOrder.Key));
+
+            Assert.True(breadOrder.IsFulfilled);
+            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Equal(30, Coins);
+            Assert.Equal(1, Queued<TimedOrderCompleteOrderChangeEventMessage>().index);
+            Assert.Single(timedOrders.GetUnfulfilledOrders());
+        }
+
+        [Fact]
+        public void RefreshingTheTimedOrdersPaysGemsAndAsksTheServerForANewSet()
+        {
+            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kFlour, 1, 20)), favor: 15);
+            AppTimedOrderSetMessage newSet = TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kBread, 1, 10), TimedOrder(kBread, 2, 25), TimedOrder(kFlour, 1, 15));
+            using (var server = new GameServer(request => GameData.Response(2, ("TimedOrderList", newSet))))
+            {
+                long refreshed = TimeUtils.Now;
+                Assert.True(timedOrders.RefreshOrderSet());
+                GameServer.RunFramesUntil(() => timedOrders.GetCurrentOrders().Count == 3);
+
+                Assert.Equal(5, Favor);
+                var request = Assert.IsType<TimedOrderRequestOrderMessage>(server.Requests.Single());
+                Assert.True(request.forceRefresh);
+                Assert.InRange(request.refreshStartTime, refreshed, TimeUtils.Now);
+                Assert.Equal(3, timedOrders.GetCurrentOrders().Count);
+            }
+        }
+
+        [Fact]
+        public void SkippingTheTimedOrderCooldownPaysGemsForTheTimeLeftAndStartsTheSet()
+        {
+            // Half of the 512 s cooldown is left: half of the 16 gems.
+            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now + 256, TimedOrder(kFlour, 1, 20)), favor: 20);
+
+            Assert.True(timedOrders.SpeedUpCooldown());
+
+            Assert.Equal(12, Favor);
+            Assert.False(timedOrders.IsOnCooldown());
+            Assert.Equal(8, Queued<TimedOrderSpeedUpCooldownWithFavorChangeEventMessage>().favorAmount);
+        }
+
+        [Fact]
+        public void TimedOrdersAreNotFilledDuringTheCooldown()
+        {
+            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now + 256, TimedOrder(kBread, 2, 30)));
+
+            Assert.False(timedOrders.CompleteOrder(timedOrders.GetCurrentOrders()[0].Key));
+
+            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+        }
+
+        #endregion
+
+        #region Trade
+
+        [Fact]
+        public void ListingGoodsInTheSideShopTakesThemFromStorageAndAdvertisesThemFreeOnceAnHour()
+        {
+            LoadTrade(new SaleItemMessage[0], new TradingPostMessage());
+
+            Assert.True(TradingManager.AddSaleItem(kBread, 3, 40, 1, TimeUtils.Now));
+            ISaleItem sale = UserSideShop.Instance.SaleItemList.SaleItemForSlotIndex(1);
+            Assert.True(TradingManager.AdvertiseSaleItem(sale));
+
+            Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.True(sale.IsAdvertised);
+            var listing = Queued<AddSaleItemChangeEventMessage>();
+            Assert.Equal((kBread, 3, 1, 40), (listing.itemQuantity.itemId, listing.itemQuantity.quantity, listing.slotIndex, listing.price));
+            Assert.Equal((1, 0), (Queued<AdvertiseSaleItemChangeEventMessage>().slotIndex, Queued<AdvertiseSaleItemChangeEventMessage>().cost));
+        }
+
+        [Fact]
+        public void CollectingASoldListingPaysItsPriceAndFreesTheSlot()
+        {
+            TradingViewController trading = LoadTrade(new[] { Sale(0, kBread, 2, 35, SaleItemFlags.FLAG_SOLD) }, new TradingPostMessage());
+
+            Assert.True(trading.CollectCoinsFromSale(0));
+
+            Assert.Equal(35, Coins);
+            Assert.Equal(TradingSellCellView.SlotMode.Idle, trading.GetSlotMode(0));
+            Assert.Equal(0, Queued<CollectProfitForSaleItemChangeEventMessage>().slotIndex);
+        }
+
+        [Fact]
+        public void BuyingAnOfferOfTheTradingPostTheServerSentStoresTheGoodsForCoins()
+        {
+            TradingViewController trading = LoadTrade(new SaleItemMessage[0], new TradingPostMessage(), coins: 50);
+            var tradingPost = new TradingPostMessage { creationTime = TimeUtils.Now, digest = "post-digest" };
+            tradingPost.saleItems.Add(new TradingPostSaleItemMessage(new SaleItemMessage("friend", kFlour, 4, 30, 2, TimeUtils.Now - 60), 0));
+            using (var server = new GameServer(request => GameData.Response(2, ("TradingPost", tradingPost))))
+            {
+                // The post the player had has expired, so opening the trading post asks for a new one.
+                trading.PollTradingPost();
+                GameServer.RunFramesUntil(() => trading.GetTradingPostSaleItem(0).SaleItem.ItemId == kFlour);
+                Assert.True(TradingManager.BuySaleItem(0, 0));
+
+                var request = Assert.IsType<GetTradingPostMessage>(server.Requests.Single());
+                Assert.False(request.forcedRefresh);
+                Assert.Equal(20, Coins);
+                Assert.Equal(4, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+                var purchase = Queued<BuySaleItemChangeEventMessage>();
+                Assert.Equal(("friend", kFlour, 4, 30), (purchase.userProfileId, purchase.itemQuantity.itemId, purchase.itemQuantity.quantity, purchase.price));
+            }
+        }
+
+        [Fact]
+        public void UnlockingTheNextSaleSlotPaysItsGems()
+        {
+            TradingViewController trading = LoadTrade(new SaleItemMessage[0], new TradingPostMessage(), favor: 8);
+
+            Assert.True(TradingManager.UnlockNextSideShopSlot());
+
+            Assert.Equal(3, Favor);
+            Assert.Equal(3, trading.UnlockedSlots);
+            Assert.True(TradingManager.AtMaxSlotCount());
+            var unlock = Queued<UnlockSideShopSlotChangeEventMessage>();
+            Assert.Equal((5, 3), (unlock.cost, unlock.slotQuantity));
+        }
+
+        [Fact]
+        public void WithdrawingAListingFreesItsSlot()
+        {
+            TradingViewController trading = LoadTrade(new[] { Sale(1, kBread, 2, 35, 0) }, new TradingPostMessage());
+
+            trading.WithdrawSaleItem(1);
+
+            Assert.Equal(TradingSellCellView.SlotMode.Idle, trading.GetSlotMode(1));
+            Assert.Equal(1, Queued<DiscardSaleItemChangeEventMessage>().slotIndex);
+        }
+
+        [Fact]
+        public void ASideShopWithASaleDueIsAskedForAgainOnlyAfterTheBackOff()
+        {
+            LoadTrade(new[] { Sale(0, kBread, 2, 35, 0) }, new TradingPostMessage());
+            int answers = 0;
+            StormAPI.APIRequestCallback answered = (request, response) => answers++;
+            StormAPI.OnAPIRequestSuccess += answered;
+            using (var server = new GameServer(request => GameData.Response(2)))
+            {
+                Assert.True(TradingManager.RefreshUserSideShopIfNecessary("friend"));
+                Assert.False(TradingManager.RefreshUserSideShopIfNecessary("friend"));
+                GameServer.RunFramesUntil(() => answers == 1);
+
+                var request = Assert.IsType<GetSideShopMessage>(server.Requests.Single());
+                Assert.Equal(("shop-digest", "friend"), (request.sideShopDigest, request.profileId));
+            }
+            StormAPI.OnAPIRequestSuccess -= answered;
+        }
+
+        [Fact]
+        public void AListingIsRefusedForAnOccupiedSlotAPriceOutOfRangeGoodsNotForSaleOrTooFewGoods()
+        {
+            LoadTrade(new[] { Sale(0, kBread, 2, 35, 0) }, new TradingPostMessage());
+
+            // Three breads sell for 15 to 60 coins.
+            Assert.False(TradingManager.AddSaleItem(kBread, 3, 40, 0, TimeUtils.Now));
+            Assert.False(TradingManager.AddSaleItem(kBread, 3, 14, 1, TimeUtils.Now));
+            Assert.False(TradingManager.AddSaleItem(kBread, 3, 61, 1, TimeUtils.Now));
+            Assert.False(TradingManager.AddSaleItem(kRoad, 1, 10, 1, TimeUtils.Now));
+            Assert.False(TradingManager.AddSaleItem(kBread, 6, 60, 1, TimeUtils.Now));
+
+            Assert.Equal(5, BoardStorageManager.Instance.GetNumberInStorage(kBread));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+        }
+
+        [Fact]
+        public void TradePurchasesAreRefusedWithoutTheirPrice()
+        {
+            var tradingPost = new TradingPostMessage { creationTime = TimeUtils.Now };
+            tradingPost.saleItems.Add(new TradingPostSaleItemMessage(new SaleItemMessage("friend", kFlour, 4, 30, 2, TimeUtils.Now - 60), 0));
+            LoadTrade(new SaleItemMessage[0], tradingPost, coins: 29, favor: 4);
+
+            Assert.False(TradingManager.BuySaleItem(0, 0));
+            Assert.False(TradingManager.UnlockNextSideShopSlot());
+
+            Assert.Equal((29, 4), (Coins, Favor));
+            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+            Assert.Empty(GameData.ChangeEvents.ChangeEvents);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,213 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using Belsavel.CameraTools;
+using Belsavel.CellBoard;
+using Belsavel.CellBoard.NPCs;
+using Belsavel.Core;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Initialization;
+using Belsavel.Expansion;
+using Belsavel.Game;
+using Belsavel.GameModes;
+using Belsavel.UI;
+using TypeReferences;
+
+namespace Belsavel.Player
+{
+    /// <summary>
+    /// What the player's build holds besides the code: the project's layers, and the scenes and prefabs the game
+    /// loads by name or path, as factories making GameObjects with the game's own components and their inspector
+    /// fields set (no art). The content and the asset manifests are files in the Resources folder.
+    /// </summary>
+    public static class Scenes
+    {
+        public const string kLoginScene = "LoginScene";
+        public const string kGameScene = "GameScene";
+        public const string kPreLoginInit = "Prefabs/Initialization/Managers/PreLoginInit";
+        public const string kPostLoginInit = "Prefabs/Initialization/Managers/PostLoginInit";
+        const string kCellWrapper = "Prefabs/Board/CellWrapper";
+        const string kMovableCellWrapper = "Prefabs/Board/MovableCellWrapper";
+        const string kGridSlotView = "Prefabs/Board/GridSlotView";
+        const string kExpansionWrapper = "Prefabs/Board/ExpansionWrapper";
+        // Loaded by these names by the building and expansion sign behaviours.
+        const string kBuildingStateMachine = "AppCellBuildingStateMachine";
+        const string kExpansionStateMachine = "AppExpansionStateMachine";
+
+        static readonly string[] kLayers = { "Grid", "Cells", "Roads", "TrainStation", "ContainableHouses", "ContainableBusinesses",
+            "OffboardItems", "Waypoints", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Selection", "Camera", "Pathfinder" };
+
+        public static void Register()
+        {
+            for (int i = 0; i < kLayers.Length; i++)
+            {
+                EngineLayers.Define(8 + i, kLayers[i]);
+            }
+
+            // The boot scene: one object kept across scene loads, holding the start.
+            EngineScenes.Register(kLoginScene, () =>
+            {
+                var root = new GameObject("Init");
+                root.AddComponent<DontDestroyOnLoad>();
+                root.AddComponent<AppInit>();
+                root.AddComponent<SharedInit>().postLoginScene = kGameScene;
+                root.AddComponent<StormAPI>();
+                var gameContext = root.AddComponent<GameContextController>();
+                root.AddComponent<ChangeEventController>().gameContext = gameContext;
+                root.AddComponent<LoginController>();
+                root.AddComponent<ConnectionErrorHandler>();
+            });
+
+            // The managers InitializableObjectManager brings in and initializes before and after login.
+            EngineResources.RegisterPrefab(kPreLoginInit, () =>
+            {
+                var managers = new GameObject("PreLoginInit");
+                // Every asset is in Resources: the manifests are not downloaded again when the system data changes.
+                managers.AddComponent<AssetManager>().disableOnGameContextUpdated = true;
+                return managers;
+            });
+            EngineResources.RegisterPrefab(kPostLoginInit, () =>
+            {
+                var managers = new GameObject("PostLoginInit");
+                managers.AddComponent<AppRewardFactory>();
+                return managers;
+            });
+
+            // The game scene: game modes, camera, event system, the canvases views are shown on, the cell registry,
+            // the board's storage, the board with its roads, and its expansions.
+            EngineScenes.Register(kGameScene, () =>
+            {
+                var gameModes = new GameObject("GameModeManager").AddComponent<GameModeManager>();
+                SetField(gameModes, "_initialGameMode", new ClassTypeReference { Type = typeof(LocalBoardMode) });
+                SetField(gameModes, "_gameModes", typeof(GameMode).Assembly.GetTypes()
+                    .Where(type => typeof(GameMode).IsAssignableFrom(type) && !type.IsAbstract)
+                    .Select(type => new ClassTypeReference { Type = type }).ToArray());
+
+                var camera = new GameObject("Main Camera");
+                camera.tag = "MainCamera";
+                camera.transform.position = new Vector3(10f, 20f, -5f);
+                camera.transform.rotation = Quaternion.Euler(60f, 0f, 0f);
+                camera.AddComponent<Camera>();
+                camera.AddComponent<CameraController>();
+                camera.AddComponent<CameraStateFreeMotion>().boundaryChecker = camera.AddComponent<CameraBoundaryChecker>();
+
+                new GameObject("EventSystem").AddComponent<EventSystem>();
+                new GameObject(ViewManagerRegistry.MainViewManagerName, typeof(RectTransform)).AddComponent<ViewManager>();
+                new GameObject("WorldViewManager", typeof(RectTransform)).AddComponent<ViewManager>();
+                new GameObject("CellRegistry").AddComponent<CellRegistry>();
+                new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
+
+                var cellWrapper = Resources.Load<GameObject>(kCellWrapper);
+                var board = new GameObject("Board").AddComponent<AppBoardManager>();
+                SetField(board, "_cellWrapperPrefab", cellWrapper);
+                SetField(board, "_gridSlotViewPrefab", Resources.Load<GameObject>(kGridSlotView).GetComponent<SpriteGridSlotView>());
+                SetField(board, "_movablePrefab", Resources.Load<GameObject>(kMovableCellWrapper));
+                SetField(board, "_nonMovablePrefab", cellWrapper);
+                SetField(board, "_roadPrefab", cellWrapper);
+                SetField(board, "_bridgePrefab", cellWrapper);
+                board.gameObject.AddComponent<RoadConnectivity>();
+                SetField(board.gameObject.AddComponent<AddRoadOnTapManager>(), "_boardManager", board);
+
+                var expansions = new GameObject("Expansions").AddComponent<AppBoardExpansionFeature>();
+                expansions.expansionWrapperPrefab = Resources.Load<GameObject>(kExpansionWrapper).GetComponent<AppExpansionBehaviour>();
+                expansions.featureModelType = new ClassTypeReference { Type = typeof(AppBoardExpansionFeatureModel) };
+            });
+
+            // A cell: the cell with the handlers of the edit modes, and the item child that holds the item's art; a
+            // movable one also turns.
+            EngineResources.RegisterPrefab(kCellWrapper, () => CellWrapper("CellWrapper"));
+            EngineResources.RegisterPrefab(kMovableCellWrapper, () =>
+            {
+                GameObject wrapper = CellWrapper("MovableCellWrapper");
+                wrapper.AddComponent<RotatableCell>();
+                return wrapper;
+            });
+            EngineResources.RegisterPrefab(kGridSlotView, () =>
+            {
+                var highlight = new GameObject("GridSlotHighlight").AddComponent<GridSlotHighlight>();
+                var slotView = new GameObject("GridSlotView").AddComponent<SpriteGridSlotView>();
+                SetField(slotView, "_gridSlotHighlightPrefab", highlight);
+                return slotView.gameObject;
+            });
+            EngineResources.RegisterPrefab(kExpansionWrapper, () =>
+            {
+                var overlay = new GameObject("ExpansionOverlay").AddComponent<AppExpansionOverlayBehaviour>();
+                var wrapper = new GameObject("ExpansionWrapper");
+                wrapper.AddComponent<BoxCollider>();
+                SetField(wrapper.AddComponent<AppExpansionBehaviour>(), "_expansionOverlayWrapperPrefab", overlay);
+                var sign = new GameObject("ExpansionSign");
+                sign.transform.SetParent(wrapper.transform, false);
+                sign.AddComponent<AppExpansionSignBehaviour>();
+                return wrapper;
+            });
+
+            // A building's animator controller: building until its timer ends, then ready to be finished by a tap.
+            EngineResources.Register(kBuildingStateMachine, () =>
+            {
+                var building = new RuntimeAnimatorController();
+                building.AddParameter("BuildingTimerFinished", AnimatorControllerParameterType.Bool);
+                building.AddPath("Base Layer.Building", ScriptableObject.CreateInstance<AppCellBuildingBuildingStateMachineBehaviour>());
+                building.AddPath("Base Layer.ReadyToFinish", ScriptableObject.CreateInstance<AppCellBuildingReadyToFinishStateMachineBehaviour>());
+                building.AddTransition("Base Layer.Building", "Base Layer.ReadyToFinish", "BuildingTimerFinished");
+                return building;
+            });
+
+            // An expansion sign's animator controller: offered, expanding once started, ready to finish when its timer
+            // ends, finished once tapped.
+            EngineResources.Register(kExpansionStateMachine, () =>
+            {
+                var sign = new RuntimeAnimatorController();
+                foreach (string parameter in new[] { "ExpansionStarted", "ExpansionTimerFinished", "ExpansionFertilized",
+                                                     "ExpansionRequirementsMet", "ExpansionCanUnlock", "ExpansionPreview" })
+                {
+                    sign.AddParameter(parameter, AnimatorControllerParameterType.Bool);
+                }
+                sign.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<AppExpansionIdleStateMachineBehaviour>(),
+                             ScriptableObject.CreateInstance<AppExpansionSignDefaultStateMachineBehaviour>());
+                sign.AddPath("Base Layer.Expanding", ScriptableObject.CreateInstance<AppExpansionExpandingStateMachineBehaviour>());
+                sign.AddPath("Base Layer.Ready To Finish Expanding", ScriptableObject.CreateInstance<AppExpansionReadyToFinishStateMachineBehaviour>());
+                sign.AddPath("Base Layer.Finished");
+                sign.AddTransition("Base Layer.Idle", "Base Layer.Expanding", "ExpansionStarted");
+                sign.AddTransition("Base Layer.Expanding", "Base Layer.Ready To Finish Expanding", "ExpansionTimerFinished");
+                sign.AddTransition("Base Layer.Ready To Finish Expanding", "Base Layer.Finished", "ExpansionFertilized");
+                return sign;
+            });
+        }
+
+        static GameObject CellWrapper(string name)
+        {
+            var wrapper = new GameObject(name);
+            // Serialized arrays are never null: a cell that is not a road has no waypoints of its own.
+            wrapper.AddComponent<AppCell>().waypoints = new NPCWaypoint[0];
+            wrapper.AddComponent<BoardDesignModeHandler>();
+            wrapper.AddComponent<EditableItemEditModeHandler>();
+            wrapper.AddComponent<RoadEditModeHandler>();
+            wrapper.AddComponent<ContainerEditModeHandler>();
+            var cellItem = new GameObject("CellItem");
+            cellItem.transform.SetParent(wrapper.transform, false);
+            cellItem.AddComponent<AppCellItem>();
+            return wrapper;
+        }
+
+        /// <summary>
+        /// A serialized field, as the scene file sets it.
+        /// </summary>
+        static void SetField(object target, string name, object value)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (field != null)
+                {
+                    field.SetValue(target, value);
+                    return;
+                }
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+    }
+}

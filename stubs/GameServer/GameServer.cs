@@ -1,6 +1,8 @@
-// Stands in for the game server: a plain HTTP server on 127.0.0.1, at the port AppConfig's Local environment puts in
-// its ApiConnectUrl. A request is the body StormAPI posts, a SelfDescribingProtobufMessage holding the request
-// message; the answer is a ResponseMessage; both are read and written through the game's own GarnoLor model.
+// Stands in for the game server: a plain HTTP server (Kestrel) on 127.0.0.1, at the port AppConfig's Localhost
+// environment puts in its ApiConnectUrl; with a custom address the client sends there as to a proxy, naming the
+// environment's host, which Kestrel takes. A request is the body StormAPI posts, a SelfDescribingProtobufMessage
+// holding the request message; the answer is a ResponseMessage; both are read and written through the game's own
+// GarnoLor model.
 // It adds no game rules. A login is answered with the game's content, the data file that is also the game's bootstrap
 // resource (a serialized ResponseMessage), and with the user's change event version. The change events a request
 // carries are kept per user (the login's asid) in the data folder, so the next login goes on from the version they

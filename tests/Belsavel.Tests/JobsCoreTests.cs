@@ -354,5 +354,62 @@ namespace Belsavel.Tests
             var scheduled = Assert.IsType<LocalNotificationsScheduledChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
             Assert.InRange(scheduled.notifications.data["LN:CRAFTING:ITEM:30"], now + 500, now + 501);
         }
+
+        // Job 82: a tap on an object selects it and a tap on another moves the selection there; a
+        // drag that starts on an unselected object clears the selection and selects nothing.
+        [Fact]
+        public void TapsSelectAndADragClearsTheSelection()
+        {
+            EngineLoop.Reset();
+            var house = new GameObject("House", typeof(BoxCollider)).AddComponent<SelectableObject>();
+            var shop = new GameObject("Shop", typeof(BoxCollider)).AddComponent<SelectableObject>();
+            var tap = new UnityEngine.EventSystems.PointerEventData(null);
+            EngineLoop.RunFrames(1, 0.5f);
+
+            house.OnPointerDown(tap);
+            house.OnPointerUp(tap);
+            Assert.True(SelectionManager.Instance.IsSelected(house.gameObject));
+
+            EngineLoop.RunFrames(1, 0.5f);
+            shop.OnPointerDown(tap);
+            shop.OnPointerUp(tap);
+            Assert.True(SelectionManager.Instance.IsSelected(shop.gameObject));
+            Assert.False(SelectionManager.Instance.IsSelected(house.gameObject));
+
+            EngineLoop.RunFrames(1, 0.5f);
+            var drag = new UnityEngine.EventSystems.PointerEventData(null) { dragging = true };
+            house.OnPointerDown(drag);
+            house.OnBeginDrag(drag);
+            house.OnPointerUp(drag);
+            Assert.False(SelectionManager.Instance.IsSelected(shop.gameObject));
+            Assert.False(SelectionManager.Instance.IsSelected(house.gameObject));
+        }
+
+        // Job 86: the limited-time space the server lists lays out its background while it runs
+        // and tells the cells when it ends.
+        [Fact]
+        public void ALimitedTimeSpaceShowsItsBackgroundUntilItEnds()
+        {
+            var space = new LimitedTimeSpaces.LimitedTimeSpaceMessage { id = 7, startTime = TimeUtils.Now - 60, endTime = TimeUtils.Now + 1, backgroundPrefabName = "CarnivalBackground" };
+            GameData.Load(("UserInfo", GameData.User(42, 5)), ("LimitedTimeSpaces", new LimitedTimeSpaces.LimitedTimeSpaceListMessage { values = new[] { space } }));
+            GameObject background = Views.Prefab("CarnivalBackground");
+            int expired = 0;
+            System.Action<int> onExpired = id => expired = id;
+            LimitedTimeSpaces.LimitedTimeSpaceManager.OnCurrentLimitedTimeSpaceExpired += onExpired;
+            try
+            {
+                EngineLoop.RunFrames(2, 0.1f);
+                Assert.Equal(7, LimitedTimeSpaces.LimitedTimeSpaceManager.Instance.GetCurrentLimitedTimeSpace().Id);
+                Assert.True(background.activeInHierarchy);
+                Assert.Equal(0, expired);
+
+                GameServer.RunFramesUntil(() => expired != 0);
+            }
+            finally
+            {
+                LimitedTimeSpaces.LimitedTimeSpaceManager.OnCurrentLimitedTimeSpaceExpired -= onExpired;
+            }
+            Assert.Equal(7, expired);
+        }
     }
 }

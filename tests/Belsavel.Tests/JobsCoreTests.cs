@@ -411,5 +411,39 @@ namespace Belsavel.Tests
             }
             Assert.Equal(7, expired);
         }
+
+        // Job 88 (no entry point from the city screens): once the server has linked the player's
+        // Facebook account, the friends playing are fetched; Facebook failing to list them (no social network here), the
+        // level leaderboard is asked of the server all the same.
+        [Fact]
+        public void LeaderboardIsAskedForEvenWhenFacebookFriendsFail()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            Assert.NotNull(Social.FacebookHelper.Instance);
+            EngineLoop.RunFrames(2, 0.02f);
+            Soomla.Profile.SoomlaProfile.SetAccount(new Soomla.Profile.UserProfile { Provider = Soomla.Profile.Provider.FACEBOOK, ProfileId = "1001", OriginalJSON = "{\"id\":\"1001\"}" });
+            Soomla.Profile.SoomlaProfile.Login(Soomla.Profile.Provider.FACEBOOK, null);
+            Assert.NotNull(Levels.LevelsLeaderboard.Instance);
+            var friends = new GameObject("FBFriendUpdater").AddComponent<FBFriendUpdater>();
+            string failure = null;
+            FBFriendUpdater.FBGetFriendsFailedCallback onFailed = message => failure = message;
+            FBFriendUpdater.OnFBGetFriendsFailed += onFailed;
+            try
+            {
+                using (var server = new GameServer(request => GameData.Response(1)))
+                {
+                    friends.HandleOnServerFBLoginSuccess();
+                    GameServer.RunFramesUntil(() => server.Requests.Count > 0);
+
+                    Assert.IsType<GetLeaderboardMessage>(Assert.Single(server.Requests));
+                }
+            }
+            finally
+            {
+                FBFriendUpdater.OnFBGetFriendsFailed -= onFailed;
+                Soomla.Profile.SoomlaProfile.SetAccount(null);
+            }
+            Assert.NotNull(failure);
+        }
     }
 }

@@ -445,5 +445,40 @@ namespace Belsavel.Tests
             }
             Assert.NotNull(failure);
         }
+
+        // Job D5: the update-SDV hotkey (DebugSettings.UpdateSDV, reached by a key the engine
+        // stand-in never reports) asks the server to resend the system data.
+        [Fact]
+        public void UpdateSdvHotkeyAsksTheServerForTheSystemData()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            using (var server = new GameServer(request => GameData.Response(1)))
+            {
+                GameData.ChangeEvents.DebugForceSDVUpdate();
+                GameServer.RunFramesUntil(() => server.Requests.Count > 0);
+
+                Assert.IsType<DebugForceSDVUpdateMessage>(Assert.Single(server.Requests));
+            }
+        }
+
+        // Job D6: the auto-play bot mutes the game for its trial and counts the games it plays.
+        [Fact]
+        public void AutoPlayBotMutesTheTrialAndCountsItsGames()
+        {
+            GameData.Load(("UserInfo", UserWithSettings(true, true, false)));
+            AudioController audio = AudioController.Instance;
+            EngineLoop.RunFrames(1, 0.1f);
+            var bot = new AutoPlay.AutoPlayBot();
+
+            bot.StartTrial(2);
+            bot.CompleteOneGameIteration(30);
+            Assert.True(bot.ShouldContinueTrial());
+            bot.CompleteOneGameIteration(50);
+
+            Assert.False(bot.ShouldContinueTrial());
+            Assert.Equal(80, bot.TotalMoveAmount);
+            Assert.Equal(0f, audio.MasterVolumeSFX);
+            Assert.Equal(0f, audio.MasterVolumeMusic);
+        }
     }
 }

@@ -480,5 +480,28 @@ namespace Belsavel.Tests
             Assert.Equal(0f, audio.MasterVolumeSFX);
             Assert.Equal(0f, audio.MasterVolumeMusic);
         }
+
+        // Job 84 (the track id is TelemetryTrackIdTests'): prefabs failing to load past the server's
+        // threshold of distinct names are reported once, naming the prefab that crossed it.
+        [Fact]
+        public void PrefabLoadFailuresPastTheThresholdAreReportedOnce()
+        {
+            var constants = new AppConstantsMessage { sharedConstants = new Core.AppConstants.SharedConstantsMessage { deviceTier = AssetQuality.LOW, distinctPrefabLoadFailureTrackingThreshold = 1, totalPrefabLoadFailureTrackingThreshold = 10 } };
+            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", constants));
+            GameData.ChangeEvents.gameObject.AddComponent<AssetManager>();
+            new GameObject("FailureTracker").AddComponent<FailureTracker>();
+            var hud = new GameObject("HUD");
+            EngineLoop.RunFrames(1, 0.1f);
+
+            foreach (string missing in new[] { "MissingBanner", "MissingBanner", "MissingBadge", "MissingArrow" })
+            {
+                PrefabLoader.InstantiateOnObject(hud, missing, loaded => { });
+            }
+            EngineLoop.RunFrames(3, 0.1f);
+
+            var tracked = Assert.IsType<TrackerChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
+            Assert.Equal("prefabLoaderFailure", tracked.key);
+            Assert.Equal("MissingBadge", tracked.value);
+        }
     }
 }

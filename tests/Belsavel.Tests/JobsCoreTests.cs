@@ -354,5 +354,154 @@ namespace Belsavel.Tests
             var scheduled = Assert.IsType<LocalNotificationsScheduledChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
             Assert.InRange(scheduled.notifications.data["LN:CRAFTING:ITEM:30"], now + 500, now + 501);
         }
+
+        // Job 82: a tap on an object selects it and a tap on another moves the selection there; a
+        // drag that starts on an unselected object clears the selection and selects nothing.
+        [Fact]
+        public void TapsSelectAndADragClearsTheSelection()
+        {
+            EngineLoop.Reset();
+            var house = new GameObject("House", typeof(BoxCollider)).AddComponent<SelectableObject>();
+            var shop = new GameObject("Shop", typeof(BoxCollider)).AddComponent<SelectableObject>();
+            var tap = new UnityEngine.EventSystems.PointerEventData(null);
+            EngineLoop.RunFrames(1, 0.5f);
+
+            house.OnPointerDown(tap);
+            house.OnPointerUp(tap);
+            Assert.True(SelectionManager.Instance.IsSelected(house.gameObject));
+
+            EngineLoop.RunFrames(1, 0.5f);
+            shop.OnPointerDown(tap);
+            shop.OnPointerUp(tap);
+            Assert.True(SelectionManager.Instance.IsSelected(shop.gameObject));
+            Assert.False(SelectionManager.Instance.IsSelected(house.gameObject));
+
+            EngineLoop.RunFrames(1, 0.5f);
+            var drag = new UnityEngine.EventSystems.PointerEventData(null) { dragging = true };
+            house.OnPointerDown(drag);
+            house.OnBeginDrag(drag);
+            house.OnPointerUp(drag);
+            Assert.False(SelectionManager.Instance.IsSelected(shop.gameObject));
+            Assert.False(SelectionManager.Instance.IsSelected(house.gameObject));
+        }
+
+        // Job 86: the limited-time space the server lists lays out its background while it runs
+        // and tells the cells when it ends.
+        [Fact]
+        public void ALimitedTimeSpaceShowsItsBackgroundUntilItEnds()
+        {
+            var space = new LimitedTimeSpaces.LimitedTimeSpaceMessage { id = 7, startTime = TimeUtils.Now - 60, endTime = TimeUtils.Now + 1, backgroundPrefabName = "CarnivalBackground" };
+            GameData.Load(("UserInfo", GameData.User(42, 5)), ("LimitedTimeSpaces", new LimitedTimeSpaces.LimitedTimeSpaceListMessage { values = new[] { space } }));
+            GameObject background = Views.Prefab("CarnivalBackground");
+            int expired = 0;
+            System.Action<int> onExpired = id => expired = id;
+            LimitedTimeSpaces.LimitedTimeSpaceManager.OnCurrentLimitedTimeSpaceExpired += onExpired;
+            try
+            {
+                EngineLoop.RunFrames(2, 0.1f);
+                Assert.Equal(7, LimitedTimeSpaces.LimitedTimeSpaceManager.Instance.GetCurrentLimitedTimeSpace().Id);
+                Assert.True(background.activeInHierarchy);
+                Assert.Equal(0, expired);
+
+                GameServer.RunFramesUntil(() => expired != 0);
+            }
+            finally
+            {
+                LimitedTimeSpaces.LimitedTimeSpaceManager.OnCurrentLimitedTimeSpaceExpired -= onExpired;
+            }
+            Assert.Equal(7, expired);
+        }
+
+        // Job 88 (no entry point from the city screens): once the server has linked the player's
+        // Facebook account, the friends playing are fetched; Facebook failing to list them (no social network here), the
+        // level leaderboard is asked of the server all the same.
+        [Fact]
+        public void LeaderboardIsAskedForEvenWhenFacebookFriendsFail()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            Assert.NotNull(Social.FacebookHelper.Instance);
+            EngineLoop.RunFrames(2, 0.02f);
+            Soomla.Profile.SoomlaProfile.SetAccount(new Soomla.Profile.UserProfile { Provider = Soomla.Profile.Provider.FACEBOOK, ProfileId = "1001", OriginalJSON = "{\"id\":\"1001\"}" });
+            Soomla.Profile.SoomlaProfile.Login(Soomla.Profile.Provider.FACEBOOK, null);
+            Assert.NotNull(Levels.LevelsLeaderboard.Instance);
+            var friends = new GameObject("FBFriendUpdater").AddComponent<FBFriendUpdater>();
+            string failure = null;
+            FBFriendUpdater.FBGetFriendsFailedCallback onFailed = message => failure = message;
+            FBFriendUpdater.OnFBGetFriendsFailed += onFailed;
+            try
+            {
+                using (var server = new GameServer(request => GameData.Response(1)))
+                {
+                    friends.HandleOnServerFBLoginSuccess();
+                    GameServer.RunFramesUntil(() => server.Requests.Count > 0);
+
+                    Assert.IsType<GetLeaderboardMessage>(Assert.Single(server.Requests));
+                }
+            }
+            finally
+            {
+                FBFriendUpdater.OnFBGetFriendsFailed -= onFailed;
+                Soomla.Profile.SoomlaProfile.SetAccount(null);
+            }
+            Assert.NotNull(failure);
+        }
+
+        // Job D5: the update-SDV hotkey (DebugSettings.UpdateSDV, reached by a key the engine
+        // stand-in never reports) asks the server to resend the system data.
+        [Fact]
+        public void UpdateSdvHotkeyAsksTheServerForTheSystemData()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            using (var server = new GameServer(request => GameData.Response(1)))
+            {
+                GameData.ChangeEvents.DebugForceSDVUpdate();
+                GameServer.RunFramesUntil(() => server.Requests.Count > 0);
+
+                Assert.IsType<DebugForceSDVUpdateMessage>(Assert.Single(server.Requests));
+            }
+        }
+
+        // Job D6: the auto-play bot mutes the game for its trial and counts the games it plays.
+        [Fact]
+        public void AutoPlayBotMutesTheTrialAndCountsItsGames()
+        {
+            GameData.Load(("UserInfo", UserWithSettings(true, true, false)));
+            AudioController audio = AudioController.Instance;
+            EngineLoop.RunFrames(1, 0.1f);
+            var bot = new AutoPlay.AutoPlayBot();
+
+            bot.StartTrial(2);
+            bot.CompleteOneGameIteration(30);
+            Assert.True(bot.ShouldContinueTrial());
+            bot.CompleteOneGameIteration(50);
+
+            Assert.False(bot.ShouldContinueTrial());
+            Assert.Equal(80, bot.TotalMoveAmount);
+            Assert.Equal(0f, audio.MasterVolumeSFX);
+            Assert.Equal(0f, audio.MasterVolumeMusic);
+        }
+
+        // Job 84 (the track id is TelemetryTrackIdTests'): prefabs failing to load past the server's
+        // threshold of distinct names are reported once, naming the prefab that crossed it.
+        [Fact]
+        public void PrefabLoadFailuresPastTheThresholdAreReportedOnce()
+        {
+            var constants = new AppConstantsMessage { sharedConstants = new Core.AppConstants.SharedConstantsMessage { deviceTier = AssetQuality.LOW, distinctPrefabLoadFailureTrackingThreshold = 1, totalPrefabLoadFailureTrackingThreshold = 10 } };
+            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", constants));
+            GameData.ChangeEvents.gameObject.AddComponent<AssetManager>();
+            new GameObject("FailureTracker").AddComponent<FailureTracker>();
+            var hud = new GameObject("HUD");
+            EngineLoop.RunFrames(1, 0.1f);
+
+            foreach (string missing in new[] { "MissingBanner", "MissingBanner", "MissingBadge", "MissingArrow" })
+            {
+                PrefabLoader.InstantiateOnObject(hud, missing, loaded => { });
+            }
+            EngineLoop.RunFrames(3, 0.1f);
+
+            var tracked = Assert.IsType<TrackerChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
+            Assert.Equal("prefabLoaderFailure", tracked.key);
+            Assert.Equal("MissingBadge", tracked.value);
+        }
     }
 }

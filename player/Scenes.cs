@@ -14,6 +14,7 @@ using Belsavel.Core.Initialization;
 using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.GameModes;
+using Belsavel.PerformanceTracking;
 using Belsavel.UI;
 using TypeReferences;
 
@@ -60,6 +61,8 @@ namespace Belsavel.Player
                 root.AddComponent<ChangeEventController>().gameContext = gameContext;
                 root.AddComponent<LoginController>();
                 root.AddComponent<ConnectionErrorHandler>();
+                // On its own object, which it turns off while tracking is off; the downloads report to it.
+                new GameObject("PerformanceTracker").AddComponent<PerformanceTracker>();
             });
 
             // The managers InitializableObjectManager brings in and initializes before and after login.

@@ -32,7 +32,8 @@ namespace UnityEngine
         public override int GetHashCode() { return (int)(_u0 ^ _u1 ^ _u2 ^ _u3); }
     }
 
-    // Downloaded bundles kept by URL and version, in memory.
+    // Downloaded bundles kept by the file name the URL ends in and version, in memory: the callers ask by the
+    // bundle's name or path, or by the downloaded URL's file name, for what they downloaded by its full URL.
     public static class Caching
     {
         static readonly Dictionary<string, byte[]> Cache = new Dictionary<string, byte[]>();
@@ -47,7 +48,7 @@ namespace UnityEngine
             get { lock (Cache) return Cache.Values.Sum(b => (long)b.Length); }
         }
 
-        static string Key(string url, Hash128 hash) { return url + "#" + hash; }
+        static string Key(string url, Hash128 hash) { return Path.GetFileName(url) + "#" + hash; }
 
         internal static byte[] Get(string url, Hash128 hash)
         {

@@ -2,6 +2,7 @@ using System;
 using Belsavel.Core.Initialization;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
+using Belsavel.Core.Packages;
 using Belsavel.Social;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.CellBoard;
@@ -62,6 +63,12 @@ namespace Belsavel.Game
             CellMessageFactory.SetCellMessageType(typeof(AppCellMessage));
            
             AssetRegistry.Instance.Initialize();
+
+            // The content packages the server lists download in the background once the server's asset
+            // manifest is loaded, or at once if it already is.
+            PackageManager.Instance.RegisterPackageReporter(new CriteriaFilteredPackageReporter(GameContextModel<ContentPackagesMessage, ContentPackages>.Instance));
+            PackageManager.Instance.RegisterPackageManagerAssistant(new DefaultPackageManagerAssistant());
+            PackageManager.Instance.StartDownloading();
 
             GlobalCraftQueueManagerFactory.SetGlobalCraftQueueManager(new AppGlobalCraftQueueManager());
                        

@@ -163,6 +163,19 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
+        /// What AppInit does when the shared start has finished (cell messages of the app's type, its
+        /// hooks and criteria, the managers' delegates, ...), through the event SharedInit raises; the
+        /// models are loaded already, so the loader stays.
+        /// </summary>
+        public static void FinishStart()
+        {
+            IGameContextModelLoader loader = GameContextModelLoaderFactory.GetGameContextModelLoader();
+            new GameObject("AppInit").AddComponent<AppInit>();
+            GameContextModelLoaderFactory.SetGameContextModelLoader(loader);
+            ((Delegate)typeof(SharedInit).GetField("OnSharedInitFinished", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).DynamicInvoke();
+        }
+
+        /// <summary>
         /// Finishes the start as AppInit does once the shared start is done, then loads the game scene
         /// as it is set up (game modes, camera, canvases, cell registry, board storage, the board with
         /// its roads and expansions) and runs the frame that wakes it. The cells are made from one
@@ -176,13 +189,7 @@ namespace Belsavel.Tests
                 EngineLayers.Define(8 + i, kLayers[i]);
             }
 
-            // What AppInit does when the shared start has finished (cell messages of the app's type, its
-            // hooks and criteria, ...), through the event SharedInit raises; the models are loaded
-            // already, so the loader stays.
-            IGameContextModelLoader loader = GameContextModelLoaderFactory.GetGameContextModelLoader();
-            new GameObject("AppInit").AddComponent<AppInit>();
-            GameContextModelLoaderFactory.SetGameContextModelLoader(loader);
-            ((Delegate)typeof(SharedInit).GetField("OnSharedInitFinished", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).DynamicInvoke();
+            FinishStart();
             // The boot scene's asset manager, with no manifests: the items' art is not found.
             new GameObject("AssetManager").AddComponent<AssetManager>();
 

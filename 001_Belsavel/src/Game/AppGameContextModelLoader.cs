@@ -25,6 +25,8 @@ using Belsavel.WorldEvent;
 using Belsavel.Game.WorldEvent;
 using Belsavel.Market;
 using Belsavel.LimitedTimeSpaces;
+using Belsavel.LimitedTimeEvents;
+using Belsavel.ReplayEvent;
 using Belsavel.OrderEntityComponentSystem;
 
 namespace Belsavel.Game
@@ -203,6 +205,15 @@ namespace Belsavel.Game
             appWorldEventManager.ActiveWorldEvent = appWorldEventModel;
 
             LimitedTimeSpaceManager.Instance.InitGameContextModel(gameContextController);
+            GameContextModel<LimitedTimeEventProgressListMessage, LimitedTimeEventProgressDictionary>.Instance.InitGameContextModel(gameContextController, "LimitedTimeEventProgress", CacheDataType.User, true);
+
+            // Each replay event model hands itself to its factory, where ReplayEventManager finds it.
+            ReplayEventDictionary replayEvents = new ReplayEventDictionary();
+            _disposableModels.Add(replayEvents);
+            replayEvents.InitGameContextModel(gameContextController, "ReplayEvents", CacheDataType.System, true);
+            ReplayEventProgressDictionary replayEventProgress = new ReplayEventProgressDictionary();
+            _disposableModels.Add(replayEventProgress);
+            replayEventProgress.InitGameContextModel(gameContextController, "ReplayEventProgress", CacheDataType.User, true);
         }
 
         public void CleanUpModels()

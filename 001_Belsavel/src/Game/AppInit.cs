@@ -16,6 +16,8 @@ using Belsavel.UI;
 using Belsavel.DailyBonus;
 using UnityEngine;
 using Belsavel.LimitedTimeSpaces;
+using Belsavel.LimitedTimeEvents;
+using Belsavel.ReplayEvent;
 using Belsavel.BundlePacks;
 using Belsavel.Rewards.FlyingObject;
 
@@ -107,6 +109,9 @@ namespace Belsavel.Game
             UI3DDecorationNodesGeneratorFactory.SetUIDecorationNodesGenerator(new AppUI3DDecorationNodesGenerator());
             
             AppRepairOrderSetManager.Instance.Initialize();
+
+            LimitedTimeEventManager.Instance.Configure(new AppLimitedTimeEventDelegate());
+            ReplayEventManager.Instance.SetupWithDelegate(new AppReplayEventDelegate());
         }
 
         /// <summary>

@@ -219,8 +219,8 @@ namespace Belsavel.Game
         public void CleanUpModels()
         {
             // Disposes in registration order: item list, upgrade manager, cell board manager, loot
-            // drops, world event model. The core loader is cleaned up last, because the app models
-            // were layered on top of it.
+            // drops, world event model, replay events and their progress. The core loader is
+            // cleaned up last, because the app models were layered on top of it.
             for (int i = 0; i < _disposableModels.Count; ++i)
             {
                 _disposableModels[i].Dispose();

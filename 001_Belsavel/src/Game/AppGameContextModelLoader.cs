@@ -25,6 +25,8 @@ using Belsavel.WorldEvent;
 using Belsavel.Game.WorldEvent;
 using Belsavel.Market;
 using Belsavel.LimitedTimeSpaces;
+using Belsavel.LimitedTimeEvents;
+using Belsavel.ReplayEvent;
 using Belsavel.OrderEntityComponentSystem;
 
 namespace Belsavel.Game
@@ -203,13 +205,22 @@ namespace Belsavel.Game
             appWorldEventManager.ActiveWorldEvent = appWorldEventModel;
 
             LimitedTimeSpaceManager.Instance.InitGameContextModel(gameContextController);
+            GameContextModel<LimitedTimeEventProgressListMessage, LimitedTimeEventProgressDictionary>.Instance.InitGameContextModel(gameContextController, "LimitedTimeEventProgress", CacheDataType.User, true);
+
+            // Each replay event model hands itself to its factory, where ReplayEventManager finds it.
+            ReplayEventDictionary replayEvents = new ReplayEventDictionary();
+            _disposableModels.Add(replayEvents);
+            replayEvents.InitGameContextModel(gameContextController, "ReplayEvents", CacheDataType.System, true);
+            ReplayEventProgressDictionary replayEventProgress = new ReplayEventProgressDictionary();
+            _disposableModels.Add(replayEventProgress);
+            replayEventProgress.InitGameContextModel(gameContextController, "ReplayEventProgress", CacheDataType.User, true);
         }
 
         public void CleanUpModels()
         {
             // Disposes in registration order: item list, upgrade manager, cell board manager, loot
-            // drops, world event model. The core loader is cleaned up last, because the app models
-            // were layered on top of it.
+            // drops, world event model, replay events and their progress. The core loader is
+            // cleaned up last, because the app models were layered on top of it.
             for (int i = 0; i < _disposableModels.Count; ++i)
             {
                 _disposableModels[i].Dispose();

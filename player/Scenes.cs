@@ -94,6 +94,7 @@ namespace Belsavel.Player
                 camera.AddComponent<Camera>();
                 camera.AddComponent<CameraController>();
                 camera.AddComponent<CameraStateFreeMotion>().boundaryChecker = camera.AddComponent<CameraBoundaryChecker>();
+                camera.AddComponent<CameraStateAnimateTo>();
 
                 new GameObject("EventSystem").AddComponent<EventSystem>();
                 new GameObject(ViewManagerRegistry.MainViewManagerName, typeof(RectTransform)).AddComponent<ViewManager>();

@@ -266,6 +266,7 @@ namespace Belsavel.Tests
                 camera.AddComponent<Camera>();
                 camera.AddComponent<CameraController>();
                 camera.AddComponent<CameraStateFreeMotion>().boundaryChecker = camera.AddComponent<CameraBoundaryChecker>();
+                camera.AddComponent<CameraStateAnimateTo>();
 
                 new GameObject("EventSystem").AddComponent<EventSystem>();
                 // The canvases views are shown on; no view's prefab is found to load.

@@ -13,6 +13,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
 using Belsavel.Expansion;
 using Belsavel.Game;
+using Belsavel.PerformanceTracking;
 using Belsavel.GameModes;
 using Belsavel.UI;
 using TypeReferences;
@@ -60,6 +61,8 @@ namespace Belsavel.Player
                 root.AddComponent<ChangeEventController>().gameContext = gameContext;
                 root.AddComponent<LoginController>();
                 root.AddComponent<ConnectionErrorHandler>();
+                // Apart, as the tracker turns its own object on and off with tracking.
+                new GameObject("PerformanceTracker").AddComponent<PerformanceTracker>();
             });
 
             // The managers InitializableObjectManager brings in and initializes before and after login.

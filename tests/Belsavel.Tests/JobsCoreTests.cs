@@ -290,9 +290,9 @@ namespace Belsavel.Tests
                 new GameObject("DebugActions").AddComponent<AppDebugActions>().StartPerformanceTests();
                 Assert.False(SettingsViewController.IsShowing);
                 EngineLoop.RunFrames(400, 0.25f);
-                GameServer.RunFramesUntil(() => server.Requests.Count > 0);
+                GameServer.RunFramesUntil(() => server.Requests.OfType<Test.PerformanceTestMessage>().Any());
 
-                var sent = Assert.IsType<Test.PerformanceTestMessage>(Assert.Single(server.Requests));
+                var sent = Assert.Single(server.Requests.OfType<Test.PerformanceTestMessage>());
                 Assert.Equal("RegDataRegBoard", sent.dataUsed);
                 Assert.Equal(new[] { "startup_time", "object_stats", "idle_board_test", "zoom_test", "edit_mode_test",
                     "testS8NetworkDialog", "testCityHallDialog", "testCurrencyShopDialog", "testQuestDialog", "testShopView" },
@@ -301,6 +301,27 @@ namespace Belsavel.Tests
                 Test.PerformanceTestResultsMessage idle = sent.testCaseResults[2];
                 Assert.Equal(4f, idle.fpsMessage.fpsAvg, 3);
                 Assert.Equal(20, idle.stallsMessage.stalls);
+                Assert.False(tracker.FPSServerTracker.IsFPSTrackingEnabled);
+            }
+        }
+
+        // The performance run's test data: a large-data run logs in under the large data's account
+        // (on Android its asid, adid and advertising id); a refused login starts no tests.
+        [Fact]
+        public void PerformanceTestDataLogsInAsTheLargeDataAccountAndARefusalRunsNoTests()
+        {
+            GameData.Load(("UserInfo", GameData.User(42, 5)));
+            var tracker = new GameObject("PerformanceTracker").AddComponent<PerformanceTracking.PerformanceTracker>();
+            var refused = new ResponseMessage { callResult = new CallResultMessage { errorMessage = new ErrorMessage("Server busy", 503) } };
+            using (var server = new GameServer(request => refused))
+            {
+                new AppPerformanceTestsRunner(TestDataMode.LargeDataRegBoard).RequestTestData();
+                GameServer.RunFramesUntil(() => server.Requests.Count > 0);
+                EngineLoop.RunFrames(100, 0.25f);
+
+                var login = Assert.IsType<LoginMessage>(Assert.Single(server.Requests));
+                Assert.Equal(new[] { "__performanceTestLargeDataIdentifier__", "__performanceTestLargeDataIdentifier__", "__performanceTestLargeDataIdentifier__" },
+                             new[] { login.asid, login.adid, login.advertisingId });
                 Assert.False(tracker.FPSServerTracker.IsFPSTrackingEnabled);
             }
         }

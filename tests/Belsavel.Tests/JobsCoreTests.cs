@@ -266,6 +266,7 @@ namespace Belsavel.Tests
             GameData.Load(("UserInfo", UserWithSettings(true, true, false)), ("AppConstants", constants), ("Board", GameBoard.Board(10, 10)),
                           ("BakeryCategorySlotList", GameBoard.Shop(GameBoard.ShopCategory(Game.Items.AppItem.ItemCategory.House, 0))),
                           ("CoinPackages", new CurrencyShop.CoinPackageDictionaryMessage()));
+            // The settings dialog open, whose performance-tests button the player taps.
             Views.MainCanvas();
             GameObject dialog = Views.Prefab("SettingsDialog", typeof(Dialog), typeof(SettingsView));
             foreach (string toggle in new[] { "_effectsSoundToggle", "_musicSoundToggle", "_notificationsToggle" })
@@ -278,7 +279,7 @@ namespace Belsavel.Tests
             // As the game scene's ApplicationController does once the scene is in.
             ViewPresentationManager.Instance.Initialize();
             var tracker = new GameObject("PerformanceTracker").AddComponent<PerformanceTracking.PerformanceTracker>();
-            // The coin shop, the one dialog of the run shown here.
+            // The coin shop's dialog as its prefab holds it: the run hides it through its view.
             var coinShop = Views.Prefab("CurrencyShopDialog", typeof(Dialog), typeof(CurrencyShopView)).GetComponent<CurrencyShopView>();
             foreach (string panel in new[] { "_coinShopView", "_gemShopView", "_errorView" })
             {

@@ -13,6 +13,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
 using Belsavel.Expansion;
 using Belsavel.Game;
+using Belsavel.PerformanceTracking;
 using Belsavel.GameModes;
 using Belsavel.PerformanceTracking;
 using Belsavel.UI;
@@ -97,6 +98,7 @@ namespace Belsavel.Player
                 camera.AddComponent<Camera>();
                 camera.AddComponent<CameraController>();
                 camera.AddComponent<CameraStateFreeMotion>().boundaryChecker = camera.AddComponent<CameraBoundaryChecker>();
+                camera.AddComponent<CameraStateAnimateTo>();
 
                 new GameObject("EventSystem").AddComponent<EventSystem>();
                 new GameObject(ViewManagerRegistry.MainViewManagerName, typeof(RectTransform)).AddComponent<ViewManager>();

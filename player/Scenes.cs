@@ -15,7 +15,6 @@ using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.PerformanceTracking;
 using Belsavel.GameModes;
-using Belsavel.PerformanceTracking;
 using Belsavel.UI;
 using TypeReferences;
 

@@ -14,6 +14,7 @@ using Belsavel.Core.Initialization;
 using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.GameModes;
+using Belsavel.QuestActions;
 using Belsavel.UI;
 using TypeReferences;
 
@@ -68,6 +69,8 @@ namespace Belsavel.Player
                 var managers = new GameObject("PreLoginInit");
                 // Every asset is in Resources: the manifests are not downloaded again when the system data changes.
                 managers.AddComponent<AssetManager>().disableOnGameContextUpdated = true;
+                // The quest "go" actions, read from their resource.
+                managers.AddComponent<QuestActionManager>();
                 return managers;
             });
             EngineResources.RegisterPrefab(kPostLoginInit, () =>

@@ -33,8 +33,8 @@ namespace Belsavel.Tests
     public class JobsOrdersTests
     {
         const int kBakery = 100;
-        const int kBread = 200;
-        const int kFlour = 201;
+        internal const int kBread = 200;
+        internal const int kFlour = 201;
         const int kPermit = 300;
         const int kRoad = 400;
         const int kCityHall = 500;
@@ -163,7 +163,7 @@ namespace Belsavel.Tests
             return constants;
         }
 
-        static AppOrderMessage Order(string hash, int required, int quantity, long cooldown = 0)
+        internal static AppOrderMessage Order(string hash, int required, int quantity, long cooldown = 0)
         {
             var order = new AppOrderMessage(new OrderMessage(hash, new[] { new ItemQuantityMessage(required, quantity) }), 1, 0, false,
                                             new List<ItemQuantityMessage> { new ItemQuantityMessage(kPermit, 1) });
@@ -200,7 +200,8 @@ namespace Belsavel.Tests
         /// The town with its bakery, which holds the active order; the order buffer keeps two
         /// orders for the bakery's industry unless the test gives others.
         /// </summary>
-        static BusinessCellBehaviour LoadBakery(AppOrderMessage activeOrder, int storedBread, int favor = 0, AppOrderMessage[] buffer = null)
+        internal static BusinessCellBehaviour LoadBakery(AppOrderMessage activeOrder, int storedBread, int favor = 0, AppOrderMessage[] buffer = null,
+                                                         params (string Key, ProtobufMessage Model)[] models)
         {
             AppUserInfoMessage user = GameData.User(1, 5);
             user._baseUserInfoMessage.favorAmount = favor;
@@ -219,8 +220,8 @@ namespace Belsavel.Tests
                      new[] { Item(kBakery, AppItem.ItemCategory.Business, 1, typeof(BusinessCellBehaviour).FullName),
                              Goods(kBread, 3), Goods(kFlour, 2), Item(kPermit, AppItem.ItemCategory.Permit, 1) },
                      new[] { (kBread, storedBread) }, new[] { bakery },
-                     ("ActiveOrdersPerBoard", activeOrders), ("BufferedOrders", bufferedOrders),
-                     ("AppOrdersSeenCounts", new AppOrdersSeenCountsMessage()), ("OrderManagerVariables", orderVariables));
+                     new[] { ("ActiveOrdersPerBoard", (ProtobufMessage)activeOrders), ("BufferedOrders", bufferedOrders),
+                             ("AppOrdersSeenCounts", new AppOrdersSeenCountsMessage()), ("OrderManagerVariables", orderVariables) }.Concat(models).ToArray());
             return Belsavel.CellBoard.Cell.GetCellWithCellId(kBakeryCell).GetComponent<BusinessCellBehaviour>();
         }
 

@@ -264,13 +264,13 @@ namespace Belsavel.Tests
         /// <summary>
         /// A loot table for citizen taps: one entry, one pool, one drop of 2 prize items.
         /// </summary>
-        static (string, ProtobufMessage)[] CitizenLoot(int minLevel)
+        internal static (string, ProtobufMessage)[] CitizenLoot(int minLevel, string changeEvent = "RegularCitizenChangeEventMessage", int prizeItemId = kPrizeItemId)
         {
             var itemLoots = new AppItemLootDictionaryMessage();
             var itemLoot = new AppItemLootMessage();
             itemLoot._sharedItemLoot = new ItemLootMessage();
             itemLoot._sharedItemLoot.id = 1;
-            itemLoot._sharedItemLoot.changeEvent = "RegularCitizenChangeEventMessage";
+            itemLoot._sharedItemLoot.changeEvent = changeEvent;
             itemLoot._sharedItemLoot.minLevel = minLevel;
             itemLoot._sharedItemLoot.lootEntryKeys = new[] { "citizen" };
             itemLoot.handlerType = "Silent";
@@ -292,7 +292,7 @@ namespace Belsavel.Tests
             drop.baseLootDrop.dropKey = "prizes";
             drop.baseLootDrop.weight = 1;
             drop.baseLootDrop.itemRewardMessage = new LootDropItemRewardMessage();
-            drop.baseLootDrop.itemRewardMessage.itemId = kPrizeItemId;
+            drop.baseLootDrop.itemRewardMessage.itemId = prizeItemId;
             drop.baseLootDrop.itemRewardMessage.itemQuantity = 2;
             drops.values = new[] { drop };
             return new (string, ProtobufMessage)[] { ("ItemLoot", itemLoots), ("LootEntry", entries), ("LootPool", pools), ("AppLootDrop", drops) };

@@ -44,7 +44,7 @@ namespace Belsavel.Game
         /// </summary>
         void HandleOnGameContextUpdated(Dictionary<string, object> updatedKeys)
         {
-            if (updatedKeys.ContainsKey("AppCategorySlotList"))
+            if (updatedKeys.ContainsKey("BakeryCategorySlotList"))
             {
                 ClearCache();
             }

@@ -11,7 +11,7 @@ namespace Belsavel.Game
     /// OrderManagerCompleteOrderChangeEvent is a wrapper around CellChangeEvent that handles the discard
     /// functionality
     /// </summary>
-    public class OrderManagerCompleteOrderChangeEvent : IChangeEvent, ICellChangeEvent, IOrdersCompletedLootConditionChangeEvent, IChangeEventWrapper<OrderManagerCompleteOrderChangeEventMessage>
+    public class OrderManagerCompleteOrderChangeEvent : IChangeEvent, ICellChangeEvent, ILootDropChangeEvent, IItemIdLootConditionChangeEvent, IOrdersCompletedLootConditionChangeEvent, IChangeEventWrapper<OrderManagerCompleteOrderChangeEventMessage>
     {
         #region IChangeEvent implementation
 

@@ -11,6 +11,7 @@ using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
+using Belsavel.DisplayNotice;
 using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.GameModes;
@@ -77,11 +78,13 @@ namespace Belsavel.Player
             {
                 var managers = new GameObject("PostLoginInit");
                 managers.AddComponent<AppRewardFactory>();
+                // Grants the items of the schedules (the city hall's levels) as they are reached.
+                managers.AddComponent<AppScheduledItemGrantsManager>();
                 return managers;
             });
 
             // The game scene: game modes, camera, event system, the canvases views are shown on, the cell registry,
-            // the board's storage, the board with its roads, and its expansions.
+            // the board's storage, the notices, the board with its roads, and its expansions.
             EngineScenes.Register(kGameScene, () =>
             {
                 var gameModes = new GameObject("GameModeManager").AddComponent<GameModeManager>();
@@ -103,6 +106,8 @@ namespace Belsavel.Player
                 new GameObject("WorldViewManager", typeof(RectTransform)).AddComponent<ViewManager>();
                 new GameObject("CellRegistry").AddComponent<CellRegistry>();
                 new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
+                // Presents the notices the server sends (daily bonus, gifts, announcements, rating).
+                new GameObject("NoticeManager").AddComponent<NoticeManager>();
 
                 var cellWrapper = Resources.Load<GameObject>(kCellWrapper);
                 var board = new GameObject("Board").AddComponent<AppBoardManager>();

@@ -3,23 +3,26 @@ using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Initialization;
+using Belsavel.DisplayNotice;
+using Belsavel.Events;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Items;
-using Belsavel.Items;
+using Belsavel.Items.ChangeEvents;
 using Belsavel.Loot;
 using Belsavel.Market;
-using Belsavel.OrderBoard;
 using Belsavel.QuestActions;
+using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Belsavel.Tests
 {
     /// <summary>
     /// Parts of the jobs that the build does not show missing: a model read under another key than
-    /// it is loaded under, a wrapper that did not name the loot interfaces it holds, a manager the
-    /// start did not bring in.
+    /// it is loaded under, a wrapper that did not name the loot interfaces it holds, managers the
+    /// program did not bring in.
     /// </summary>
     [Collection("Unity engine")]
     public class GapTests
@@ -74,6 +77,36 @@ namespace Belsavel.Tests
             InitializableObjectManager.InstantiateAndInitializeObjects(Player.Scenes.kPreLoginInit, false, null, () => { });
 
             Assert.True(QuestActionManager.Instance.IsValidAction("openWorldEventViewController"));
+        }
+
+        // Job 52: the program's PostLoginInit managers grant the items of a city hall level reached.
+        [Fact]
+        public void ThePostLoginManagersGrantTheItemsOfACityHallLevelReached()
+        {
+            JobsQuestsTests.LoadGrants(cityHallLevel: 3, alreadyGranted: 0, startManager: false);
+            Player.Scenes.Register();
+            InitializableObjectManager.InstantiateAndInitializeObjects(Player.Scenes.kPostLoginInit, true, null, () => { });
+
+            EventManager.Broadcast(new CityHallLevelUpEvent());
+
+            Assert.IsType<GrantScheduledItemChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
+        }
+
+        // Jobs 66 to 69: the program's game scene takes up the notices the server sends.
+        [Fact]
+        public void TheGameSceneQueuesTheServersNotices()
+        {
+            var notices = new DisplayNoticesMessage();
+            notices.displayNotices.Add(new RateThisGameNoticeMessage());
+            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", JobsOrdersTests.Constants()), ("Board", GameBoard.Board(10, 10)),
+                          ("DisplayNotices", notices));
+            Player.Scenes.Register();
+
+            SceneManager.LoadScene(Player.Scenes.kGameScene, LoadSceneMode.Additive);
+            EngineLoop.RunFrames(2, 0.1f);
+
+            // The notice waits in the presentation queue for the HUD to start it.
+            Assert.Contains(typeof(RateThisGameNoticeViewController).FullName, ViewPresentationManager.Instance.ToString());
         }
     }
 }

@@ -114,7 +114,7 @@ namespace Belsavel.Tests
             return board;
         }
 
-        static AppConstantsMessage Constants()
+        internal static AppConstantsMessage Constants()
         {
             var constants = new AppConstantsMessage();
             constants.sharedConstants = new Belsavel.Core.AppConstants.SharedConstantsMessage();

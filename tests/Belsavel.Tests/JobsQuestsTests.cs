@@ -325,7 +325,7 @@ namespace Belsavel.Tests
         /// <summary>
         /// The city hall schedule: 3 prize items at city hall level 2, 1 more at level 4.
         /// </summary>
-        static void LoadGrants(int cityHallLevel, int alreadyGranted)
+        internal static void LoadGrants(int cityHallLevel, int alreadyGranted, bool startManager = true)
         {
             var schedule = new ItemGrantScheduleMessage();
             var atLevel2 = new ItemGrantsAtThresholdMessage();
@@ -349,7 +349,10 @@ namespace Belsavel.Tests
             }
             GameData.Load(("UserInfo", User(5, cityHallLevel: cityHallLevel)), ("Items", Items(Item(kPrizeItemId, "Scarecrow"))), ("Board", Board()),
                 ("ItemGrantSchedules", schedules), ("UserScheduledItemGrant", granted));
-            new GameObject("ScheduledItemGrants").AddComponent<AppScheduledItemGrantsManager>();
+            if (startManager)
+            {
+                new GameObject("ScheduledItemGrants").AddComponent<AppScheduledItemGrantsManager>();
+            }
         }
 
         [Fact]

@@ -62,6 +62,7 @@ namespace Belsavel.Player
                 root.AddComponent<ChangeEventController>().gameContext = gameContext;
                 root.AddComponent<LoginController>();
                 root.AddComponent<ConnectionErrorHandler>();
+                root.AddComponent<AppOrderFactoryInitalizer>();
             });
 
             // The managers InitializableObjectManager brings in and initializes before and after login.

@@ -11,6 +11,7 @@ using Belsavel.Game.Items;
 using Belsavel.Items.ChangeEvents;
 using Belsavel.Loot;
 using Belsavel.Market;
+using Belsavel.OrderBoard;
 using Belsavel.QuestActions;
 using Belsavel.UI;
 using UnityEngine;
@@ -77,6 +78,22 @@ namespace Belsavel.Tests
             InitializableObjectManager.InstantiateAndInitializeObjects(Player.Scenes.kPreLoginInit, false, null, () => { });
 
             Assert.True(QuestActionManager.Instance.IsValidAction("openWorldEventViewController"));
+        }
+
+        // Jobs 30 to 33: the program's boot scene sets the game's order factory, so the orders the
+        // server sends become the game's orders.
+        [Fact]
+        public void TheBootSceneMakesTheServersOrdersTheGamesOrders()
+        {
+            EngineLoop.Reset();
+            OrderFactory.SetOrderFactory(new NullOrderFactory());
+            Player.Scenes.Register();
+
+            SceneManager.LoadScene(Player.Scenes.kLoginScene);
+            EngineLoop.RunFrame(0f);
+
+            Assert.IsType<AppOrder>(OrderFactory.MakeOrder(JobsOrdersTests.Order("order-1", JobsOrdersTests.kBread, 2)));
+            EngineLoop.Reset();
         }
 
         // Job 52: the program's PostLoginInit managers grant the items of a city hall level reached.

@@ -11,10 +11,12 @@ using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
+using Belsavel.DisplayNotice;
 using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.PerformanceTracking;
 using Belsavel.GameModes;
+using Belsavel.QuestActions;
 using Belsavel.UI;
 using TypeReferences;
 
@@ -61,6 +63,7 @@ namespace Belsavel.Player
                 root.AddComponent<ChangeEventController>().gameContext = gameContext;
                 root.AddComponent<LoginController>();
                 root.AddComponent<ConnectionErrorHandler>();
+                root.AddComponent<AppOrderFactoryInitalizer>();
                 // On its own object, which it turns off while tracking is off; the downloads report to it.
                 new GameObject("PerformanceTracker").AddComponent<PerformanceTracker>();
             });
@@ -71,17 +74,21 @@ namespace Belsavel.Player
                 var managers = new GameObject("PreLoginInit");
                 // Every asset is in Resources: the manifests are not downloaded again when the system data changes.
                 managers.AddComponent<AssetManager>().disableOnGameContextUpdated = true;
+                // The quest "go" actions, read from their resource.
+                managers.AddComponent<QuestActionManager>();
                 return managers;
             });
             EngineResources.RegisterPrefab(kPostLoginInit, () =>
             {
                 var managers = new GameObject("PostLoginInit");
                 managers.AddComponent<AppRewardFactory>();
+                // Grants the items of the schedules (the city hall's levels) as they are reached.
+                managers.AddComponent<AppScheduledItemGrantsManager>();
                 return managers;
             });
 
             // The game scene: game modes, camera, event system, the canvases views are shown on, the cell registry,
-            // the board's storage, the board with its roads, and its expansions.
+            // the board's storage, the notices, the board with its roads, and its expansions.
             EngineScenes.Register(kGameScene, () =>
             {
                 var gameModes = new GameObject("GameModeManager").AddComponent<GameModeManager>();
@@ -104,6 +111,8 @@ namespace Belsavel.Player
                 new GameObject("WorldViewManager", typeof(RectTransform)).AddComponent<ViewManager>();
                 new GameObject("CellRegistry").AddComponent<CellRegistry>();
                 new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
+                // Presents the notices the server sends (daily bonus, gifts, announcements, rating).
+                new GameObject("NoticeManager").AddComponent<NoticeManager>();
 
                 var cellWrapper = Resources.Load<GameObject>(kCellWrapper);
                 var board = new GameObject("Board").AddComponent<AppBoardManager>();

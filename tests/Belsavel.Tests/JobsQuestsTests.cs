@@ -264,13 +264,13 @@ namespace Belsavel.Tests
         /// <summary>
         /// A loot table for citizen taps: one entry, one pool, one drop of 2 prize items.
         /// </summary>
-        static (string, ProtobufMessage)[] CitizenLoot(int minLevel)
+        internal static (string, ProtobufMessage)[] CitizenLoot(int minLevel, string changeEvent = "RegularCitizenChangeEventMessage", int prizeItemId = kPrizeItemId)
         {
             var itemLoots = new AppItemLootDictionaryMessage();
             var itemLoot = new AppItemLootMessage();
             itemLoot._sharedItemLoot = new ItemLootMessage();
             itemLoot._sharedItemLoot.id = 1;
-            itemLoot._sharedItemLoot.changeEvent = "RegularCitizenChangeEventMessage";
+            itemLoot._sharedItemLoot.changeEvent = changeEvent;
             itemLoot._sharedItemLoot.minLevel = minLevel;
             itemLoot._sharedItemLoot.lootEntryKeys = new[] { "citizen" };
             itemLoot.handlerType = "Silent";
@@ -292,7 +292,7 @@ namespace Belsavel.Tests
             drop.baseLootDrop.dropKey = "prizes";
             drop.baseLootDrop.weight = 1;
             drop.baseLootDrop.itemRewardMessage = new LootDropItemRewardMessage();
-            drop.baseLootDrop.itemRewardMessage.itemId = kPrizeItemId;
+            drop.baseLootDrop.itemRewardMessage.itemId = prizeItemId;
             drop.baseLootDrop.itemRewardMessage.itemQuantity = 2;
             drops.values = new[] { drop };
             return new (string, ProtobufMessage)[] { ("ItemLoot", itemLoots), ("LootEntry", entries), ("LootPool", pools), ("AppLootDrop", drops) };
@@ -325,7 +325,7 @@ namespace Belsavel.Tests
         /// <summary>
         /// The city hall schedule: 3 prize items at city hall level 2, 1 more at level 4.
         /// </summary>
-        static void LoadGrants(int cityHallLevel, int alreadyGranted)
+        internal static void LoadGrants(int cityHallLevel, int alreadyGranted, bool startManager = true)
         {
             var schedule = new ItemGrantScheduleMessage();
             var atLevel2 = new ItemGrantsAtThresholdMessage();
@@ -349,7 +349,10 @@ namespace Belsavel.Tests
             }
             GameData.Load(("UserInfo", User(5, cityHallLevel: cityHallLevel)), ("Items", Items(Item(kPrizeItemId, "Scarecrow"))), ("Board", Board()),
                 ("ItemGrantSchedules", schedules), ("UserScheduledItemGrant", granted));
-            new GameObject("ScheduledItemGrants").AddComponent<AppScheduledItemGrantsManager>();
+            if (startManager)
+            {
+                new GameObject("ScheduledItemGrants").AddComponent<AppScheduledItemGrantsManager>();
+            }
         }
 
         [Fact]

@@ -76,6 +76,8 @@ namespace Belsavel.Tests
             GameContextModelLoaderFactory.GetGameContextModelLoader().CleanUpModels();
             EngineLoop.Reset();
             PlayerPrefs.DeleteAll();
+            // A view that failed to show (no prefab parts) never unsubscribes from the storage's static event.
+            BoardStorageManager.OnStorageChanged = new S8Event();
 
             // The boot scene's controllers, wired as the scene wires them before they wake.
             var root = new GameObject("LoginScene");

@@ -4,6 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using Belsavel.Audio;
 using Belsavel.CameraTools;
 using Belsavel.CellBoard;
 using Belsavel.CellBoard.NPCs;
@@ -64,6 +65,12 @@ namespace Belsavel.Player
                 root.AddComponent<LoginController>();
                 root.AddComponent<ConnectionErrorHandler>();
                 root.AddComponent<AppOrderFactoryInitalizer>();
+                // From the start on: the Facebook login's sign-in with the server and the friends sent after it, the
+                // prefabs that fail to load, the sounds and music.
+                root.AddComponent<FBLoginLinker>();
+                root.AddComponent<FBFriendUpdater>();
+                root.AddComponent<FailureTracker>();
+                root.AddComponent<AudioController>();
                 // On its own object, which it turns off while tracking is off; the downloads report to it.
                 new GameObject("PerformanceTracker").AddComponent<PerformanceTracker>();
             });
@@ -84,6 +91,8 @@ namespace Belsavel.Player
                 managers.AddComponent<AppRewardFactory>();
                 // Grants the items of the schedules (the city hall's levels) as they are reached.
                 managers.AddComponent<AppScheduledItemGrantsManager>();
+                // Sends a testing user's balances with the timed change events.
+                managers.AddComponent<SendClientCurrencyState>();
                 return managers;
             });
 
@@ -107,12 +116,36 @@ namespace Belsavel.Player
                 camera.AddComponent<CameraStateAnimateTo>();
 
                 new GameObject("EventSystem").AddComponent<EventSystem>();
-                new GameObject(ViewManagerRegistry.MainViewManagerName, typeof(RectTransform)).AddComponent<ViewManager>();
+                // The main canvas, with the snapshot the dialogs pause the cameras behind and the dialog underlay.
+                var mainCanvas = new GameObject(ViewManagerRegistry.MainViewManagerName, typeof(RectTransform));
+                mainCanvas.AddComponent<ViewManager>();
+                var snapshot = new GameObject("Snapshot", typeof(RectTransform));
+                snapshot.transform.SetParent(mainCanvas.transform, false);
+                SetField(snapshot.AddComponent<Snapshotter>(), "_excludedCameras", new Camera[0]);
+                var underlay = new GameObject("Dialog Underlay", typeof(RectTransform));
+                underlay.transform.SetParent(mainCanvas.transform, false);
+                underlay.AddComponent<DialogUnderlay>();
+                underlay.SetActive(false);
                 new GameObject("WorldViewManager", typeof(RectTransform)).AddComponent<ViewManager>();
                 new GameObject("CellRegistry").AddComponent<CellRegistry>();
                 new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
                 // Presents the notices the server sends (daily bonus, gifts, announcements, rating).
                 new GameObject("NoticeManager").AddComponent<NoticeManager>();
+                // Presents the HUD and starts the view presentations; the citizens' bubbles, the tutorials, the unlock
+                // pop-ups.
+                new GameObject("ApplicationController").AddComponent<ApplicationController>();
+                // The views the scene holds, handed to the object pool, where the game looks before loading a prefab.
+                var pooled = new GameObject("MoveToObjectPool");
+                pooled.AddComponent<MoveToObjectPool>();
+                HUDRootView().transform.SetParent(pooled.transform, false);
+                new GameObject("CitizenCTAManager").AddComponent<CitizenCTAManager>();
+                new GameObject("TutorialInitiator").AddComponent<TutorialInitiator>();
+                var unlocks = new GameObject("UnlockManagers");
+                unlocks.AddComponent<AppIndustryUnlockManager>();
+                unlocks.AddComponent<AppCraftUnlockManager>();
+                // The reminders scheduled when the game goes to the background.
+                new GameObject("LocalNotificationManager").AddComponent<LocalNotificationManager>().notificationCollector =
+                    new ClassTypeReference { Type = typeof(AppLocalNotificationCollector) };
 
                 var cellWrapper = Resources.Load<GameObject>(kCellWrapper);
                 var board = new GameObject("Board").AddComponent<AppBoardManager>();
@@ -189,6 +222,37 @@ namespace Belsavel.Player
                 sign.AddTransition("Base Layer.Ready To Finish Expanding", "Base Layer.Finished", "ExpansionFertilized");
                 return sign;
             });
+        }
+
+        /// <summary>
+        /// The HUD: a popup whose view's fields each point at a child holding the field's type (no art); its
+        /// progress bars animate through an adapter of their own.
+        /// </summary>
+        static GameObject HUDRootView()
+        {
+            var root = new GameObject("HUDRootView", typeof(RectTransform));
+            root.AddComponent<Popup>();
+            HUDView hud = root.AddComponent<HUDView>();
+            foreach (string name in new[] { "_coinLabel", "_coinImageRectTransform", "_gemLabel", "_gemImageRectTransform",
+                "_boardwalkTicketLabel", "_boardwalkTicketRectTransform", "_masteryLabel", "_masteryProgressBar", "_masteryStarImage",
+                "_masteryAnimation", "_goodsStorageLabel", "_goodsStorageProgressBar", "_goodsStorageImage", "_populationLabel",
+                "_populationProgressBar", "_populationImage", "_populationAnimation", "_cityHallLevelText", "_questArrowTweenController",
+                "_questProgressArrow", "_questNewArrow", "_questNewBadge", "_questNewLabel", "_socialConnectButton",
+                "_socialConnectButtonWithReward", "_socialConnectButtonRewardText", "_messageCenterButton", "_messageCenterNotification",
+                "_messageCenterNotificationText", "_containerCapcaityText", "_housingContainerIconGroup", "_businessContainerIconGroup",
+                "_shopButtonContainer", "_worldEventHUDContainer", "_contextualCellBounds", "_storageFlyingObjectTarget",
+                "_repairOrderSetFlyingObjectTarget", "_hudViewMananger" })
+            {
+                FieldInfo field = typeof(HUDView).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+                var child = new GameObject(name, typeof(RectTransform));
+                child.transform.SetParent(root.transform, false);
+                field.SetValue(hud, field.FieldType == typeof(GameObject) ? child : child.GetComponent(field.FieldType) ?? child.AddComponent(field.FieldType));
+            }
+            foreach (HUDProgressBarAnimation bar in root.GetComponentsInChildren<HUDProgressBarAnimation>(true))
+            {
+                SetField(bar, "_adapter", bar.gameObject.AddComponent<AnimatorStateMachineAdapter>());
+            }
+            return root;
         }
 
         static GameObject CellWrapper(string name)

@@ -1,6 +1,11 @@
 using System;
 using System.IO;
+using System.Reflection;
+using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
+using Belsavel.Game;
+using Belsavel.UI;
+using UnityEngine;
 using Xunit;
 
 namespace Belsavel.Tests
@@ -11,14 +16,51 @@ namespace Belsavel.Tests
         [Fact]
         public void TheGameLogsInAdvancesToTheGameSceneAndSendsTheLoginChangeEvents()
         {
+            Start(player =>
+            {
+                Assert.True(player.AdvancedToGame);
+                Assert.Contains(player.Server.ReceivedChangeEvents, e => e is LoginSuccessChangeEventMessage);
+            });
+        }
+
+        // The HUD's buttons and every view presented through ViewPresentationManager rest on the game scene's
+        // ApplicationController: it presents the HUD on the main canvas, then starts the presentations.
+        [Fact]
+        public void TheGameScenePresentsTheHUDThenStartsTheViewPresentations()
+        {
+            bool hudLoaded = false;
+            Action onHUDLoaded = () => hudLoaded = true;
+            ApplicationController.HUDFinishedLoading += onHUDLoaded;
+            try
+            {
+                Start(player =>
+                {
+                    Assert.True(hudLoaded);
+                    Assert.True(ViewManagerRegistry.MainViewManager.GetComponentInChildren<HUDView>().gameObject.activeInHierarchy);
+                });
+            }
+            finally
+            {
+                ApplicationController.HUDFinishedLoading -= onHUDLoaded;
+            }
+        }
+
+        static void Start(Action<Player.Player> check)
+        {
             string folder = Path.Combine(Path.GetTempPath(), "belsavel-start-" + Guid.NewGuid().ToString("N"));
             try
             {
                 using (var player = new Player.Player(folder))
                 {
                     player.Run(1500);
-                    Assert.True(player.AdvancedToGame);
-                    Assert.Contains(player.Server.ReceivedChangeEvents, e => e is LoginSuccessChangeEventMessage);
+                    check(player);
+                    // The HUD, dismissed, lets go of the game's static events before the next test. FailureTracker counts
+                    // the loads that failed (the art is not built) and reports once a process, with no call to undo it:
+                    // the process's other tests start from none.
+                    ViewManagerRegistry.MainViewManager.GetComponentInChildren<Popup>().Hide();
+                    EngineLoop.RunFrames(10, 0.1f);
+                    typeof(FailureTracker).GetField("_prefabLoaderFailIsUntracked", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
+                    typeof(FailureTracker).GetField("_numPrefabLoaderErrors", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
                 }
             }
             finally

@@ -43,16 +43,12 @@ namespace Belsavel.Game
         }
 
         /// <summary>
-        /// Pops every entry, top first.
+        /// Empties the stack without telling the listeners: the HUD resets its stacks while it still listens, as it
+        /// goes, and its listeners read the top entry.
         /// </summary>
         public void Clear()
         {
-            while (_items.Count > 0)
-            {
-                int index = _items.Count - 1;
-                _items.RemoveAt(index);
-                OnStackChanged(ListenerStackActionType.Pop, index);
-            }
+            _items.Clear();
         }
 
         public void Push(T item)

@@ -13,20 +13,10 @@ namespace Belsavel.Tests
     [Collection("Unity engine")]
     public class StartTests
     {
-        [Fact]
-        public void TheGameLogsInAdvancesToTheGameSceneAndSendsTheLoginChangeEvents()
-        {
-            Start(player =>
-            {
-                Assert.True(player.AdvancedToGame);
-                Assert.Contains(player.Server.ReceivedChangeEvents, e => e is LoginSuccessChangeEventMessage);
-            });
-        }
-
         // The HUD's buttons and every view presented through ViewPresentationManager rest on the game scene's
         // ApplicationController: it presents the HUD on the main canvas, then starts the presentations.
         [Fact]
-        public void TheGameScenePresentsTheHUDThenStartsTheViewPresentations()
+        public void TheGameLogsInAdvancesToTheGameScenePresentsTheHUDAndSendsTheLoginChangeEvents()
         {
             bool hudLoaded = false;
             Action onHUDLoaded = () => hudLoaded = true;
@@ -35,6 +25,8 @@ namespace Belsavel.Tests
             {
                 Start(player =>
                 {
+                    Assert.True(player.AdvancedToGame);
+                    Assert.Contains(player.Server.ReceivedChangeEvents, e => e is LoginSuccessChangeEventMessage);
                     Assert.True(hudLoaded);
                     Assert.True(ViewManagerRegistry.MainViewManager.GetComponentInChildren<HUDView>().gameObject.activeInHierarchy);
                 });

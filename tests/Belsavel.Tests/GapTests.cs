@@ -4,11 +4,9 @@ using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Initialization;
 using Belsavel.DisplayNotice;
-using Belsavel.Events;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Items;
-using Belsavel.Items.ChangeEvents;
 using Belsavel.Loot;
 using Belsavel.Market;
 using Belsavel.OrderBoard;
@@ -94,19 +92,6 @@ namespace Belsavel.Tests
 
             Assert.IsType<AppOrder>(OrderFactory.MakeOrder(JobsOrdersTests.Order("order-1", JobsOrdersTests.kBread, 2)));
             EngineLoop.Reset();
-        }
-
-        // Job 52: the program's PostLoginInit managers grant the items of a city hall level reached.
-        [Fact]
-        public void ThePostLoginManagersGrantTheItemsOfACityHallLevelReached()
-        {
-            JobsQuestsTests.LoadGrants(cityHallLevel: 3, alreadyGranted: 0, startManager: false);
-            Player.Scenes.Register();
-            InitializableObjectManager.InstantiateAndInitializeObjects(Player.Scenes.kPostLoginInit, true, null, () => { });
-
-            EventManager.Broadcast(new CityHallLevelUpEvent());
-
-            Assert.IsType<GrantScheduledItemChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
         }
 
         // Jobs 66 to 69: the program's game scene takes up the notices the server sends.

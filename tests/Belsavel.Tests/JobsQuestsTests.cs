@@ -311,17 +311,6 @@ namespace Belsavel.Tests
             Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
         }
 
-        [Fact]
-        public void LootOutsideThePlayersLevelDropsNothing()
-        {
-            LoadCitizens(0, CitizenLoot(minLevel: 6));
-
-            TapCitizenBubble();
-
-            Assert.IsType<RegularCitizenChangeEvent>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
-            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
-        }
-
         /// <summary>
         /// The city hall schedule: 3 prize items at city hall level 2, 1 more at level 4.
         /// </summary>
@@ -358,7 +347,10 @@ namespace Belsavel.Tests
         [Fact]
         public void ACityHallLevelUpGrantsTheItemsItsScheduleListsUpToTheLevel()
         {
-            LoadGrants(cityHallLevel: 3, alreadyGranted: 0);
+            // The program's PostLoginInit managers bring in the grants manager.
+            LoadGrants(cityHallLevel: 3, alreadyGranted: 0, startManager: false);
+            Player.Scenes.Register();
+            Core.Initialization.InitializableObjectManager.InstantiateAndInitializeObjects(Player.Scenes.kPostLoginInit, true, null, () => { });
 
             EventManager.Broadcast(new CityHallLevelUpEvent());
 

@@ -138,6 +138,15 @@ namespace Belsavel.Player
                 var pooled = new GameObject("MoveToObjectPool");
                 pooled.AddComponent<MoveToObjectPool>();
                 HUDRootView().transform.SetParent(pooled.transform, false);
+                // The HUD's shop button panel, loaded into the HUD's shop button container, and a cell for each of the
+                // shop's top-level categories (none without the shop's data), which the panel's list loads by name.
+                HUDShopButtonView().transform.SetParent(pooled.transform, false);
+                AppCategorySlotList categorySlots = GameContextModel<Market.CategorySlotDictionaryMessage, AppCategorySlotList>.Instance;
+                int categories = categorySlots.HasData() ? categorySlots.TopLevelCategorySlots.Count : 0;
+                for (int i = 0; i < categories; i++)
+                {
+                    HUDShopButtonCategoryCell().transform.SetParent(pooled.transform, false);
+                }
                 new GameObject("CitizenCTAManager").AddComponent<CitizenCTAManager>();
                 new GameObject("TutorialInitiator").AddComponent<TutorialInitiator>();
                 var unlocks = new GameObject("UnlockManagers");
@@ -232,8 +241,7 @@ namespace Belsavel.Player
         {
             var root = new GameObject("HUDRootView", typeof(RectTransform));
             root.AddComponent<Popup>();
-            HUDView hud = root.AddComponent<HUDView>();
-            foreach (string name in new[] { "_coinLabel", "_coinImageRectTransform", "_gemLabel", "_gemImageRectTransform",
+            SetChildFields(root.AddComponent<HUDView>(), "_coinLabel", "_coinImageRectTransform", "_gemLabel", "_gemImageRectTransform",
                 "_boardwalkTicketLabel", "_boardwalkTicketRectTransform", "_masteryLabel", "_masteryProgressBar", "_masteryStarImage",
                 "_masteryAnimation", "_goodsStorageLabel", "_goodsStorageProgressBar", "_goodsStorageImage", "_populationLabel",
                 "_populationProgressBar", "_populationImage", "_populationAnimation", "_cityHallLevelText", "_questArrowTweenController",
@@ -241,18 +249,48 @@ namespace Belsavel.Player
                 "_socialConnectButtonWithReward", "_socialConnectButtonRewardText", "_messageCenterButton", "_messageCenterNotification",
                 "_messageCenterNotificationText", "_containerCapcaityText", "_housingContainerIconGroup", "_businessContainerIconGroup",
                 "_shopButtonContainer", "_worldEventHUDContainer", "_contextualCellBounds", "_storageFlyingObjectTarget",
-                "_repairOrderSetFlyingObjectTarget", "_hudViewMananger" })
-            {
-                FieldInfo field = typeof(HUDView).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-                var child = new GameObject(name, typeof(RectTransform));
-                child.transform.SetParent(root.transform, false);
-                field.SetValue(hud, field.FieldType == typeof(GameObject) ? child : child.GetComponent(field.FieldType) ?? child.AddComponent(field.FieldType));
-            }
+                "_repairOrderSetFlyingObjectTarget", "_hudViewMananger");
             foreach (HUDProgressBarAnimation bar in root.GetComponentsInChildren<HUDProgressBarAnimation>(true))
             {
                 SetField(bar, "_adapter", bar.gameObject.AddComponent<AnimatorStateMachineAdapter>());
             }
             return root;
+        }
+
+        /// <summary>
+        /// The HUD's shop button panel: its view's fields each point at a child holding the field's type (no art).
+        /// </summary>
+        static GameObject HUDShopButtonView()
+        {
+            var root = new GameObject("HUDShopButton", typeof(RectTransform));
+            SetChildFields(root.AddComponent<HUDShopButtonView>(), "_newItemBadge", "_newItemLabel", "_permitButton",
+                "_storageButton", "_permitImage", "_permitLabel", "_shopButton", "_categoryCollectionView", "_adapter",
+                "_layoutGroup", "_floatingTextContainer");
+            return root;
+        }
+
+        /// <summary>
+        /// A category of the shop button panel's list: its image and badge (no art).
+        /// </summary>
+        static GameObject HUDShopButtonCategoryCell()
+        {
+            var cell = new GameObject("HUDShopButtonCategoryCell", typeof(RectTransform));
+            SetChildFields(cell.AddComponent<HUDShopButtonCategoryView>(), "_categoryImage", "_badgeContainer", "_badgeLabel");
+            return cell;
+        }
+
+        /// <summary>
+        /// Points each named field of a view at a new child holding the field's type.
+        /// </summary>
+        static void SetChildFields(Component view, params string[] names)
+        {
+            foreach (string name in names)
+            {
+                FieldInfo field = view.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+                var child = new GameObject(name, typeof(RectTransform));
+                child.transform.SetParent(view.transform, false);
+                field.SetValue(view, field.FieldType == typeof(GameObject) ? child : child.GetComponent(field.FieldType) ?? child.AddComponent(field.FieldType));
+            }
         }
 
         static GameObject CellWrapper(string name)

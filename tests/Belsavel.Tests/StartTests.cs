@@ -28,7 +28,10 @@ namespace Belsavel.Tests
                     Assert.True(player.AdvancedToGame);
                     Assert.Contains(player.Server.ReceivedChangeEvents, e => e is LoginSuccessChangeEventMessage);
                     Assert.True(hudLoaded);
-                    Assert.True(ViewManagerRegistry.MainViewManager.GetComponentInChildren<HUDView>().gameObject.activeInHierarchy);
+                    HUDView hud = ViewManagerRegistry.MainViewManager.GetComponentInChildren<HUDView>();
+                    Assert.True(hud.gameObject.activeInHierarchy);
+                    // Job 1 starts at a category of the HUD's shop button panel.
+                    Assert.NotEmpty(hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>());
                 });
             }
             finally

@@ -28,6 +28,9 @@ using Belsavel.LimitedTimeSpaces;
 using Belsavel.LimitedTimeEvents;
 using Belsavel.ReplayEvent;
 using Belsavel.OrderEntityComponentSystem;
+using Belsavel.Energy;
+using Belsavel.Gate;
+using Belsavel.Puzzle;
 
 namespace Belsavel.Game
 {
@@ -214,6 +217,21 @@ namespace Belsavel.Game
             ReplayEventProgressDictionary replayEventProgress = new ReplayEventProgressDictionary();
             _disposableModels.Add(replayEventProgress);
             replayEventProgress.InitGameContextModel(gameContextController, "ReplayEventProgress", CacheDataType.User, true);
+
+            // The player's puzzle info (infinite energy, level progress) and the energy kept in the
+            // user, which EnergyManager reads.
+            GameContextModel<IPuzzleUserInfoMessage, PuzzleUserInfo>.Instance.InitGameContextModel(gameContextController, "PuzzleUserInfo", CacheDataType.User, true);
+            GameContextModel<IUserInfoMessage, EnergyManager>.Instance.InitGameContextModel(gameContextController, "UserInfo", CacheDataType.User);
+
+            // The gate list hands itself to GateDictionaryFactory; the progress is handed to its
+            // factory here, under the key GateManager listens for.
+            GateDictionary gates = new GateDictionary();
+            _disposableModels.Add(gates);
+            gates.InitGameContextModel(gameContextController, "GateDictionary", CacheDataType.System, true);
+            GateProgressDictionary gateProgress = new GateProgressDictionary();
+            _disposableModels.Add(gateProgress);
+            GateProgressDictionaryFactory.SetGateProgressDictionary(gateProgress);
+            gateProgress.InitGameContextModel(gameContextController, "GateProgressDictionary", CacheDataType.User, true);
         }
 
         public void CleanUpModels()

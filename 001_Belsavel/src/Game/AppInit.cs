@@ -19,6 +19,7 @@ using UnityEngine;
 using Belsavel.LimitedTimeSpaces;
 using Belsavel.LimitedTimeEvents;
 using Belsavel.ReplayEvent;
+using Belsavel.Gate;
 using Belsavel.BundlePacks;
 using Belsavel.Rewards.FlyingObject;
 
@@ -119,6 +120,7 @@ namespace Belsavel.Game
 
             LimitedTimeEventManager.Instance.Configure(new AppLimitedTimeEventDelegate());
             ReplayEventManager.Instance.SetupWithDelegate(new AppReplayEventDelegate());
+            GateManager.Instance.SetupWithDelegate(new AppGateDelegate());
         }
 
         /// <summary>

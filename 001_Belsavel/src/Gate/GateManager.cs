@@ -284,6 +284,7 @@ public class GateManager
         if (CanPassGate(gate, options)) {
             int favorCost = 0;
             if (options.canPassWithGems) {
+                favorCost = FavorCostToPassGate(gate);
                 LegacyCurrencyManagerFactory.GetCurrencyManager().SpendCurrency(favorCost, CurrencyType.CURRENCY_TYPE_FAVOR);
             }
 

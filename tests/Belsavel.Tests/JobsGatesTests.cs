@@ -45,7 +45,8 @@ namespace Belsavel.Tests
             GameBoard.FinishStart();
         }
 
-        // Job 88: the next gate is reached (the server is told once) and passed with its gems.
+        // Job 88: the next gate is reached (the server is told once) and passed with its gems; the
+        // gate after it is the next one then.
         [Fact]
         public void NextGateIsReachedAndPassedWithItsGems()
         {
@@ -56,6 +57,7 @@ namespace Belsavel.Tests
             Assert.True(gates.PassCurrentGate(new GatePassOptions { canPassWithGems = true }));
 
             Assert.Equal(10, Gems());
+            Assert.Equal(kSecondGate, gates.NextLockedGate().SourceId);
             IChangeEvent[] queued = Queued();
             Assert.Equal(2, queued.Length);
             Assert.Equal(kFirstGate, Assert.IsType<ReachGateChangeEventMessage>(queued[0]).sourceId);

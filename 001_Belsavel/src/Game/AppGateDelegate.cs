@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Belsavel.Gate;
 using Belsavel.Levels;
 using Belsavel.Puzzle;
@@ -13,12 +14,31 @@ namespace Belsavel.Game
     /// </summary>
     public class AppGateDelegate : GateDelegate
     {
+        /// <summary>
+        /// The gates passed on this device since the start, before the server's unlocking of their
+        /// levels comes back.
+        /// </summary>
+        private HashSet<int> _passedSourceIds = new HashSet<int>();
+
+        public AppGateDelegate()
+        {
+            GateManager.OnGatePassed += HandleGatePassed;
+        }
+
         public override void SetupGateChecker()
         {
         }
 
         public override void DestroyGateChecker()
         {
+            GateManager.OnGatePassed -= HandleGatePassed;
+        }
+
+        private void HandleGatePassed(IGate gate, int favorCost)
+        {
+            _passedSourceIds.Add(gate.SourceId);
+            // The passed gate is no longer the next locked one.
+            GateManager.Instance.DirtyCachedGateSourceId();
         }
 
         public override bool CanReachGate(IGate gate)
@@ -29,6 +49,10 @@ namespace Belsavel.Game
 
         public override bool HasPassedGate(IGate gate)
         {
+            if (_passedSourceIds.Contains(gate.SourceId))
+            {
+                return true;
+            }
             if (!PuzzleUserInfo.Instance.HasData())
             {
                 return false;

@@ -21,7 +21,7 @@ namespace Belsavel.Game
 /// </summary>
 public class ShopViewController : IShopSubCategoryCollectionViewControllerDelegate, 
                                   IGameModeListener, IGameModeListener<EditableItemEditMode>, 
-                                  IViewEventSubscriber
+                                  IViewEventSubscriber, IViewShowBeginSubscriber, IViewHideBeginSubscriber, IViewDismissSubscriber
 {
     private int _initialSelectedSubCategoryIndex;
     /// <summary>

@@ -4,6 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Belsavel.Audio;
 using Belsavel.CameraTools;
 using Belsavel.CellBoard;
@@ -15,6 +16,8 @@ using Belsavel.Core.Initialization;
 using Belsavel.DisplayNotice;
 using Belsavel.Expansion;
 using Belsavel.Game;
+using Belsavel.Game.Items;
+using Belsavel.Items;
 using Belsavel.PerformanceTracking;
 using Belsavel.GameModes;
 using Belsavel.QuestActions;
@@ -43,7 +46,7 @@ namespace Belsavel.Player
         const string kExpansionStateMachine = "AppExpansionStateMachine";
 
         static readonly string[] kLayers = { "Grid", "Cells", "Roads", "TrainStation", "ContainableHouses", "ContainableBusinesses",
-            "OffboardItems", "Waypoints", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Selection", "Camera", "Pathfinder" };
+            "OffboardItems", "Waypoints", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Selection", "Camera", "Pathfinder", "UI3D" };
 
         public static void Register()
         {
@@ -116,8 +119,11 @@ namespace Belsavel.Player
                 camera.AddComponent<CameraStateAnimateTo>();
 
                 new GameObject("EventSystem").AddComponent<EventSystem>();
-                // The main canvas, with the snapshot the dialogs pause the cameras behind and the dialog underlay.
+                // The main canvas (an overlay), with the snapshot the dialogs pause the cameras behind and the dialog
+                // underlay.
                 var mainCanvas = new GameObject(ViewManagerRegistry.MainViewManagerName, typeof(RectTransform));
+                mainCanvas.AddComponent<Canvas>();
+                ((RectTransform)mainCanvas.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
                 mainCanvas.AddComponent<ViewManager>();
                 var snapshot = new GameObject("Snapshot", typeof(RectTransform));
                 snapshot.transform.SetParent(mainCanvas.transform, false);
@@ -127,6 +133,10 @@ namespace Belsavel.Player
                 underlay.AddComponent<DialogUnderlay>();
                 underlay.SetActive(false);
                 new GameObject("WorldViewManager", typeof(RectTransform)).AddComponent<ViewManager>();
+                // The camera that draws the models of the UI's pictures (the shop's items) into the texture they show.
+                var ui3DCamera = new GameObject("UI3DCamera", typeof(Camera));
+                SetField(ui3DCamera.AddComponent<CameraRegister>(), "_cameraName", "UI3D");
+                ui3DCamera.AddComponent<UI3DCameraController>();
                 new GameObject("CellRegistry").AddComponent<CellRegistry>();
                 new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
                 // Presents the notices the server sends (daily bonus, gifts, announcements, rating).
@@ -147,6 +157,18 @@ namespace Belsavel.Player
                 {
                     HUDShopButtonCategoryCell().transform.SetParent(pooled.transform, false);
                 }
+                // The shop the categories open (no subcategory tabs: the content's categories have none) with, for the
+                // items of the category it shows, a cell for each item there is; and the bar an item taken from the shop
+                // is bought with.
+                ShopSlider().transform.SetParent(pooled.transform, false);
+                foreach (IAppItem item in ItemFactory.GetItems<IAppItem>())
+                {
+                    ShopItemCell().transform.SetParent(pooled.transform, false);
+                }
+                ItemMoveView().transform.SetParent(pooled.transform, false);
+                // The price that rises once an item is bought, and the progress bar over the building it becomes.
+                FloatingTextPurchased().transform.SetParent(pooled.transform, false);
+                ProgressBarView().transform.SetParent(pooled.transform, false);
                 new GameObject("CitizenCTAManager").AddComponent<CitizenCTAManager>();
                 new GameObject("TutorialInitiator").AddComponent<TutorialInitiator>();
                 var unlocks = new GameObject("UnlockManagers");
@@ -270,13 +292,99 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A category of the shop button panel's list: its image and badge (no art).
+        /// A category of the shop button panel's list: its image and badge (no art), and the button that opens it.
         /// </summary>
         static GameObject HUDShopButtonCategoryCell()
         {
             var cell = new GameObject("HUDShopButtonCategoryCell", typeof(RectTransform));
-            SetChildFields(cell.AddComponent<HUDShopButtonCategoryView>(), "_categoryImage", "_badgeContainer", "_badgeLabel");
+            var view = cell.AddComponent<HUDShopButtonCategoryView>();
+            SetChildFields(view, "_categoryImage", "_badgeContainer", "_badgeLabel");
+            cell.AddComponent<Button>().onClick.AddPersistentListener(view.OnItemPressed);
             return cell;
+        }
+
+        /// <summary>
+        /// The shop: its view's fields each point at a child holding the field's type (no art); the subcategory tabs
+        /// and the item list are collection views that keep one element selected.
+        /// </summary>
+        static GameObject ShopSlider()
+        {
+            var root = new GameObject("ShopSlider", typeof(RectTransform));
+            root.AddComponent<ReusableView>();
+            var shop = root.AddComponent<ShopView>();
+            SetChildFields(shop, "_subCategoryCollectionView", "_itemCollectionView", "_permitContainer", "_permitCountLabel",
+                "_permitSubcategoryNameLabel", "_noPermitsLabel", "_permitImage", "_permitDooberTarget", "_infoContainer",
+                "_infoLabel", "_infoImage", "_editModeContainer", "_editModeText", "_adapter", "_closeMarketOverlay");
+            // The tabs' collection view is on the tabs' own object, where they look for it.
+            shop.SubCategoryCollectionView.gameObject.AddComponent<ElementSelector>();
+            shop.SubCategoryCollectionView.gameObject.AddComponent<CollectionView>();
+            ShopItemCollectionView items = shop.ItemCollectionView;
+            SetField(items, "_scrollRect", items.GetComponent<ScrollRect>());
+            SetChildFields(items, "_collectionView", "_emptyItemListLabel");
+            items.transform.Find("_collectionView").gameObject.AddComponent<ElementSelector>();
+            return root;
+        }
+
+        /// <summary>
+        /// An item of the shop's list: its labels, badges and containers (no art), the toggle that selects it, and
+        /// the item's picture: the loader of its model, the image the model is drawn to, and the image shown instead.
+        /// </summary>
+        static GameObject ShopItemCell()
+        {
+            var cell = new GameObject("ShopItemCell", typeof(RectTransform));
+            var view = cell.AddComponent<ShopItemView>();
+            SetChildFields(view, "_toggle", "_nameLabel", "_itemImage", "_itemBackgroundImage", "_itemSelectedBackgroundImage",
+                "_infoButton", "_infoCanvasGroup", "_infoWithLabel", "_infoWithoutLabel", "_infoWithTwoViews", "_loadingSpinner",
+                "_priceContainer", "_priceLabel", "_priceReadyLabel", "_priceBusinessLabel", "_priceImage", "_featuredContainer",
+                "_priceFeaturedLabel", "_nameFeaturedLabel", "_storageContainer", "_storageCountLabel", "_newContainer",
+                "_worldEventContainer", "_worldEventImage", "_saleContainer", "_oldPriceLabel", "_oldPriceImage", "_newPriceLabel",
+                "_lockedContainer", "_lockedIcon", "_lockReasonImage", "_lockReasonLabel", "_lockNameLabel", "_animatedContainer",
+                "_populationContainer", "_populationLabel", "_housingCapacityContainer", "_housingContainerPopulationContainer",
+                "_housingCapacityLabel", "_housingContainerPopulationLabel", "_businessCapacityContainer", "_businessCapacityLabel",
+                "_businessContainerAdditionalRevenueContainer", "_businessContainerAdditionalRevenueLabel", "_businessContainer",
+                "_masteryContainer", "_masteryLabel", "_mysteryCrateContainer", "_mysteryCrateLabel");
+            Transform picture = cell.GetComponentInChildren<UI3DImage>(true).transform;
+            foreach (Type part in new[] { typeof(PrefabLoader), typeof(RawImage), typeof(Image) })
+            {
+                new GameObject(part.Name, typeof(RectTransform), part).transform.SetParent(picture, false);
+            }
+            cell.GetComponentInChildren<Toggle>(true).onValueChanged.AddPersistentListener(view.OnItemSelected);
+            return cell;
+        }
+
+        /// <summary>
+        /// The bar over an item taken from the shop: its buy, rotate and info buttons (no art); the buy button buys.
+        /// </summary>
+        static GameObject ItemMoveView()
+        {
+            var root = new GameObject("ItemMoveView", typeof(RectTransform));
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<ItemMoveView>();
+            SetChildFields(view, "_buyButton", "_rotateButton", "_infoButton");
+            root.transform.Find("_buyButton").GetComponent<Button>().onClick.AddPersistentListener(view.BuyTapped);
+            return root;
+        }
+
+        /// <summary>
+        /// The floating text of a purchase: its label, currency image and the tween it rises by (no art).
+        /// </summary>
+        static GameObject FloatingTextPurchased()
+        {
+            var root = new GameObject("FloatingTextPurchased", typeof(RectTransform));
+            root.AddComponent<ReusableView>();
+            SetChildFields(root.AddComponent<FloatingTextView>(), "_floatingText", "_floatingCurrencyImage", "_tweenController");
+            return root;
+        }
+
+        /// <summary>
+        /// A building's progress bar: its slider and countdown (no art).
+        /// </summary>
+        static GameObject ProgressBarView()
+        {
+            var root = new GameObject("ProgressBarView", typeof(RectTransform));
+            root.AddComponent<ReusableView>();
+            SetChildFields(root.AddComponent<ProgressBarView>(), "_progressBar", "_progressTimer");
+            return root;
         }
 
         /// <summary>
@@ -302,6 +410,8 @@ namespace Belsavel.Player
             wrapper.AddComponent<EditableItemEditModeHandler>();
             wrapper.AddComponent<RoadEditModeHandler>();
             wrapper.AddComponent<ContainerEditModeHandler>();
+            // The bar shown over the item in its edit mode (a new item's: buy it).
+            wrapper.AddComponent<AppItemEditMenu>();
             var cellItem = new GameObject("CellItem");
             cellItem.transform.SetParent(wrapper.transform, false);
             cellItem.AddComponent<AppCellItem>();

@@ -8,7 +8,7 @@ namespace Belsavel.Game
     /// <summary>
     /// Locked dialog view: shows the next level's name, image and rewards.
     /// </summary>
-    public class DiscoverableLocationLockedView : MonoBehaviour, IConfigurable<DiscoverableLocationLockedViewController>, IViewEventSubscriber
+    public class DiscoverableLocationLockedView : MonoBehaviour, IConfigurable<DiscoverableLocationLockedViewController>, IViewEventSubscriber, IViewDismissSubscriber
     {
 		[SerializeField] private GameObject _masteryRewardContainer;
 		[SerializeField] private GameObject _populationRewardContainer;

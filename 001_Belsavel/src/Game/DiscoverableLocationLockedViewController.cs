@@ -13,7 +13,7 @@ namespace Belsavel.Game
     /// Controller for the locked dialog, built around the item the location becomes after its next
     /// upgrade.
     /// </summary>
-    public class DiscoverableLocationLockedViewController : IViewEventSubscriber
+    public class DiscoverableLocationLockedViewController : IViewEventSubscriber, IViewDismissSubscriber
     {
         private ReusableDialog _dialog;
         private DiscoverableLocationLockedView _locationLockedView;

@@ -9,7 +9,7 @@ namespace Belsavel.Game
     /// Construction dialog view: shows rewards, repair time, and either the repair button or the
     /// buy-all button with its cost.
     /// </summary>
-    public class LocationConstructionView : MonoBehaviour, IConfigurable<LocationConstructionViewController>, IViewEventSubscriber
+    public class LocationConstructionView : MonoBehaviour, IConfigurable<LocationConstructionViewController>, IViewEventSubscriber, IViewShowBeginSubscriber, IViewDismissSubscriber
     {
 		[SerializeField] private GameObject _partsContainer;
 		[SerializeField] private GameObject _masteryRewardContainer;

@@ -9,7 +9,7 @@ namespace Belsavel.Game
     /// Shows the recap dialog through the presentation queue and takes itself off the queue once
     /// the dialog is dismissed.
     /// </summary>
-    public class TutorialRecapViewController: ITutorialRecapViewDismissible, IViewEventSubscriber
+    public class TutorialRecapViewController: ITutorialRecapViewDismissible, IViewEventSubscriber, IViewDismissSubscriber
     {
         private TutorialRecapView _view;
 

@@ -6,7 +6,7 @@ namespace Belsavel.Game
     /// <summary>
     /// Shows a reused spotlight view around one transform, queued through the presentation manager.
     /// </summary>
-    public class TutorialSpotlightViewController : IViewEventSubscriber
+    public class TutorialSpotlightViewController : IViewEventSubscriber, IViewDismissSubscriber
     {
         private TutorialSpotlightView _view;
         private RectTransform _spotlightView;

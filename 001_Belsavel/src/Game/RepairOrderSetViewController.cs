@@ -16,7 +16,7 @@ namespace Belsavel.Game
     public class RepairOrderSetViewController : IRepairOrderSetViewDelegate, 
     IViewControllerPoolDelegate<RepairOrderSetOrderViewController>,
     IViewControllerPoolDelegate<RepairOrderSetStageViewController>, 
-    IViewEventSubscriber
+    IViewEventSubscriber, IViewShowBeginSubscriber, IViewDismissSubscriber
     {
         // ***** Views *****
         private ReusableDialog _dialogView = null;

@@ -4,12 +4,6 @@ namespace Facebook.Unity
 {
     public class AccessToken
     {
-        public AccessToken(string tokenString, string userId)
-        {
-            TokenString = tokenString;
-            UserId = userId;
-        }
-
         public static AccessToken CurrentAccessToken { get; set; }
 
         public string TokenString { get; private set; }

@@ -64,8 +64,7 @@ namespace Belsavel.Game
             _prefabLoadRequest.Cancel();
             if (_view != null)
             {
-                // Pooled like the loader's own default: one spare copy per prefab.
-                PrefabLoader.DestroyObject(_view.gameObject, kPrefabName, 1);
+                PrefabLoader.DestroyObject(_view.gameObject, kPrefabName);
                 _view = null;
             }
         }

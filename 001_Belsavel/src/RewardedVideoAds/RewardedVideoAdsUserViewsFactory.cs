@@ -3,24 +3,12 @@ namespace Belsavel.RewardedVideoAds
 
 	public class RewardedVideoAdsUserViewsFactory
 	{
-		private static IRewardedVideoAdsUserViews _rewardedVideoAdsUserViews;
 		private static IRewardedVideoAdsUserViews _defaultRewardedVideoAdsUserViews;
 
 		/// <summary>
-		/// Returns the registered user views, or else a lazily created shared null one. It never
-		/// returns null.
+		/// Returns the shared null user views, made on first use. It never returns null.
 		/// </summary>
 		public static IRewardedVideoAdsUserViews GetRewardedVideoAdsUserViews ()
-		{
-            if(_rewardedVideoAdsUserViews == null)
-            {
-                return GetDefaultRewardedVideoAdsUserViews();
-            }
-
-            return _rewardedVideoAdsUserViews;
-		}
-
-        private static IRewardedVideoAdsUserViews GetDefaultRewardedVideoAdsUserViews ()
 		{
             if(_defaultRewardedVideoAdsUserViews == null)
             {
@@ -28,14 +16,6 @@ namespace Belsavel.RewardedVideoAds
             }
 
             return _defaultRewardedVideoAdsUserViews;
-		}
-
-		/// <summary>
-		/// Passing null makes the getter return the null default again.
-		/// </summary>
-		public static void SetRewardedVideoAdsUserViews (IRewardedVideoAdsUserViews rewardedVideoAdsUserViews)
-		{
-			_rewardedVideoAdsUserViews = rewardedVideoAdsUserViews;
 		}
 
 	}

@@ -18,14 +18,11 @@ namespace Belsavel.Game
             Type = type;
             Category = category;
             TimeRemaining = (int)timeRemaining;
-            IsReminder = isReminder;
             Name = stringKey + ":" + id;
             SummaryText = "1";
             _stringKey = stringKey;
             _args = args;
         }
-
-        public bool IsReminder { get; private set; }
 
         #region ILocalNotification
         public string NotificationMessage

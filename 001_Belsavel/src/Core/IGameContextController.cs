@@ -8,8 +8,5 @@ namespace Belsavel.Core
     /// </summary>
     public interface IGameContextController : IPropertyObservable<GameContextMessage>, IGameContextCacheHolder
     {
-        void ClearFullCache(bool userDataOnly = false);
-        void UpdateChangeEventVersion(uint newChangeEventVersion, bool saveToOfflineCache = true);
-        uint GetChangeEventVersion();
     }
 }

@@ -61,24 +61,10 @@ namespace Belsavel.Core {
             Rect targetRect = target.rect;
             Vector2 position = targetRect.center - rect.center;
 
-            switch (direction) {
-                case Direction.WEST:
-                    position.x = targetRect.xMin - rect.xMax;
-                    break;
-                case Direction.EAST:
-                    position.x = targetRect.xMax - rect.xMin;
-                    break;
-                case Direction.NORTH:
-                    position.y = targetRect.yMax - rect.yMin;
-                    break;
-                case Direction.SOUTH:
-                    position.y = targetRect.yMin - rect.yMax;
-                    break;
-                case Direction.UpRight:
-                    position.x = targetRect.xMax - rect.xMin;
-                    position.y = targetRect.yMax - rect.yMin;
-                    break;
-            }
+            if (direction == Direction.WEST) position.x = targetRect.xMin - rect.xMax;
+            if (direction == Direction.EAST || direction == Direction.UpRight) position.x = targetRect.xMax - rect.xMin;
+            if (direction == Direction.NORTH || direction == Direction.UpRight) position.y = targetRect.yMax - rect.yMin;
+            if (direction == Direction.SOUTH) position.y = targetRect.yMin - rect.yMax;
             return position;
         }
 

@@ -45,13 +45,6 @@ namespace Belsavel.Core.Initialization
 
         private static IEnumerator WaitForInitialization(List<IInitializable> initializables, Action onComplete)
         {
-            foreach (IInitializable initializable in initializables)
-            {
-                if (initializable.InitializedFailed)
-                {
-                    Debug.LogWarning("Initialization failed: " + initializable.InitializeErrorMessage);
-                }
-            }
             yield return new WaitForInitialization(initializables);
             onComplete();
         }

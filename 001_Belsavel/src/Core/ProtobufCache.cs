@@ -43,10 +43,6 @@ namespace Belsavel.Core
             return ProtobufMessage.Deserialize<T>(bytes);
         }
 
-        /// <summary>
-        /// Writes to a side file first and then moves it over the cache, so a reader never sees
-        /// half a message.
-        /// </summary>
         public void WriteToCache(T message)
         {
             byte[] bytes = message.Serialize();
@@ -57,9 +53,7 @@ namespace Belsavel.Core
                 {
                     Directory.CreateDirectory(directory);
                 }
-                string tempPath = _path + ".tmp";
-                File.WriteAllBytes(tempPath, bytes);
-                File.Move(tempPath, _path, true);
+                File.WriteAllBytes(_path, bytes);
             }
         }
 

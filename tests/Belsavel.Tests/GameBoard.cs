@@ -1,22 +1,14 @@
 using System;
-using System.Linq;
 using System.Reflection;
-using Belsavel.CameraTools;
 using Belsavel.CellBoard;
-using Belsavel.CellBoard.NPCs;
 using Belsavel.Core;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
-using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.Game.Items;
-using Belsavel.GameModes;
 using Belsavel.Items;
 using Belsavel.Market;
-using Belsavel.UI;
-using TypeReferences;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 
 namespace Belsavel.Tests
@@ -30,11 +22,7 @@ namespace Belsavel.Tests
     /// </summary>
     public static class GameBoard
     {
-        const string kSceneName = "City";
         const int kServerUnits = (int)CellBoardExtensions.kServerUnitsPerTile;
-
-        static readonly string[] kLayers = { "Grid", "Cells", "Roads", "TrainStation", "ContainableHouses", "ContainableBusinesses",
-            "OffboardItems", "Waypoints", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Selection", "Camera", "Pathfinder" };
 
         public static AppItemMessage Item(int itemId, AppItem.ItemCategory category, int width, int depth, int cost = 0, int subCategory = 0)
         {
@@ -176,148 +164,21 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// Finishes the start as AppInit does once the shared start is done, then loads the game scene
-        /// as it is set up (game modes, camera, canvases, cell registry, board storage, the board with
-        /// its roads and expansions) and runs the frame that wakes it. The cells are made from one
-        /// wrapper prefab carrying the edit handlers; the animator controllers of buildings and
-        /// expansion signs hold the states the game's behaviours name.
+        /// Finishes the start as AppInit does once the shared start is done, then loads the player's game
+        /// scene (Scenes.Register: the layers, the game scene, the cell, grid slot and expansion prefabs and
+        /// the animator controllers of buildings and expansion signs) and runs the frame that wakes it.
         /// </summary>
         public static AppBoardManager Open()
         {
-            for (int i = 0; i < kLayers.Length; i++)
-            {
-                EngineLayers.Define(8 + i, kLayers[i]);
-            }
-
+            Player.Scenes.Register();
             FinishStart();
             // The boot scene's asset manager, with no manifests: the items' art is not found.
             new GameObject("AssetManager").AddComponent<AssetManager>();
-
-            EngineResources.RegisterPrefab("CellWrapper", () =>
-            {
-                var wrapper = new GameObject("CellWrapper");
-                wrapper.AddComponent<AppCell>().waypoints = new NPCWaypoint[0];
-                wrapper.AddComponent<BoardDesignModeHandler>();
-                wrapper.AddComponent<EditableItemEditModeHandler>();
-                wrapper.AddComponent<RoadEditModeHandler>();
-                wrapper.AddComponent<ContainerEditModeHandler>();
-                var cellItem = new GameObject("CellItem");
-                cellItem.transform.SetParent(wrapper.transform, false);
-                cellItem.AddComponent<AppCellItem>();
-                return wrapper;
-            });
-            EngineResources.RegisterPrefab("GridSlotView", () =>
-            {
-                var highlight = new GameObject("GridSlotHighlight").AddComponent<GridSlotHighlight>();
-                var slotView = new GameObject("GridSlotView").AddComponent<SpriteGridSlotView>();
-                SetField(slotView, "_gridSlotHighlightPrefab", highlight);
-                return slotView.gameObject;
-            });
-
-            // The animator controller of a building: building until its timer ends, then ready to be
-            // finished by a tap.
-            EngineResources.Register("AppCellBuildingStateMachine", () =>
-            {
-                var building = new RuntimeAnimatorController();
-                building.AddParameter("BuildingTimerFinished", AnimatorControllerParameterType.Bool);
-                building.AddPath("Base Layer.Building", ScriptableObject.CreateInstance<AppCellBuildingBuildingStateMachineBehaviour>());
-                building.AddPath("Base Layer.ReadyToFinish", ScriptableObject.CreateInstance<AppCellBuildingReadyToFinishStateMachineBehaviour>());
-                building.AddTransition("Base Layer.Building", "Base Layer.ReadyToFinish", "BuildingTimerFinished");
-                return building;
-            });
-
-            // The animator controller of an expansion's sign: offered, expanding once started, ready to
-            // finish when its timer ends, finished once tapped.
-            EngineResources.Register("AppExpansionStateMachine", () =>
-            {
-                var sign = new RuntimeAnimatorController();
-                foreach (string parameter in new[] { "ExpansionStarted", "ExpansionTimerFinished", "ExpansionFertilized",
-                                                     "ExpansionRequirementsMet", "ExpansionCanUnlock", "ExpansionPreview" })
-                {
-                    sign.AddParameter(parameter, AnimatorControllerParameterType.Bool);
-                }
-                sign.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<AppExpansionIdleStateMachineBehaviour>(),
-                             ScriptableObject.CreateInstance<AppExpansionSignDefaultStateMachineBehaviour>());
-                sign.AddPath("Base Layer.Expanding", ScriptableObject.CreateInstance<AppExpansionExpandingStateMachineBehaviour>());
-                sign.AddPath("Base Layer.Ready To Finish Expanding", ScriptableObject.CreateInstance<AppExpansionReadyToFinishStateMachineBehaviour>());
-                sign.AddPath("Base Layer.Finished");
-                sign.AddTransition("Base Layer.Idle", "Base Layer.Expanding", "ExpansionStarted");
-                sign.AddTransition("Base Layer.Expanding", "Base Layer.Ready To Finish Expanding", "ExpansionTimerFinished");
-                sign.AddTransition("Base Layer.Ready To Finish Expanding", "Base Layer.Finished", "ExpansionFertilized");
-                return sign;
-            });
-            EngineResources.RegisterPrefab("ExpansionWrapper", () =>
-            {
-                var overlay = new GameObject("ExpansionOverlay").AddComponent<AppExpansionOverlayBehaviour>();
-                var wrapper = new GameObject("ExpansionWrapper");
-                wrapper.AddComponent<BoxCollider>();
-                SetField(wrapper.AddComponent<AppExpansionBehaviour>(), "_expansionOverlayWrapperPrefab", overlay);
-                var sign = new GameObject("ExpansionSign");
-                sign.transform.SetParent(wrapper.transform, false);
-                sign.AddComponent<AppExpansionSignBehaviour>();
-                return wrapper;
-            });
-
-            EngineScenes.Register(kSceneName, () =>
-            {
-                var gameModes = new GameObject("GameModeManager").AddComponent<GameModeManager>();
-                SetField(gameModes, "_initialGameMode", new ClassTypeReference { Type = typeof(LocalBoardMode) });
-                SetField(gameModes, "_gameModes", typeof(GameMode).Assembly.GetTypes()
-                    .Where(type => typeof(GameMode).IsAssignableFrom(type) && !type.IsAbstract)
-                    .Select(type => new ClassTypeReference { Type = type }).ToArray());
-
-                var camera = new GameObject("Main Camera");
-                camera.tag = "MainCamera";
-                camera.transform.position = new Vector3(5f, 20f, -5f);
-                camera.transform.rotation = Quaternion.Euler(60f, 0f, 0f);
-                camera.AddComponent<Camera>();
-                camera.AddComponent<CameraController>();
-                camera.AddComponent<CameraStateFreeMotion>().boundaryChecker = camera.AddComponent<CameraBoundaryChecker>();
-                camera.AddComponent<CameraStateAnimateTo>();
-
-                new GameObject("EventSystem").AddComponent<EventSystem>();
-                // The canvases views are shown on; no view's prefab is found to load.
-                new GameObject(ViewManagerRegistry.MainViewManagerName, typeof(RectTransform)).AddComponent<ViewManager>();
-                new GameObject("WorldViewManager", typeof(RectTransform)).AddComponent<ViewManager>();
-                new GameObject("CellRegistry").AddComponent<CellRegistry>();
-                new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
-
-                var cellWrapper = Resources.Load<GameObject>("CellWrapper");
-                var board = new GameObject("Board").AddComponent<AppBoardManager>();
-                SetField(board, "_cellWrapperPrefab", cellWrapper);
-                SetField(board, "_gridSlotViewPrefab", Resources.Load<GameObject>("GridSlotView").GetComponent<SpriteGridSlotView>());
-                foreach (string prefab in new[] { "_roadPrefab", "_movablePrefab", "_nonMovablePrefab", "_bridgePrefab" })
-                {
-                    SetField(board, prefab, cellWrapper);
-                }
-                board.gameObject.AddComponent<RoadConnectivity>();
-                SetField(board.gameObject.AddComponent<AddRoadOnTapManager>(), "_boardManager", board);
-                var expansions = new GameObject("Expansions").AddComponent<AppBoardExpansionFeature>();
-                expansions.expansionWrapperPrefab = Resources.Load<GameObject>("ExpansionWrapper").GetComponent<AppExpansionBehaviour>();
-                expansions.featureModelType = new ClassTypeReference { Type = typeof(AppBoardExpansionFeatureModel) };
-            });
             // The boot scene runs a frame (the models start) before the game scene loads.
             EngineLoop.RunFrame();
-            SceneManager.LoadScene(kSceneName, LoadSceneMode.Additive);
+            SceneManager.LoadScene(Player.Scenes.kGameScene, LoadSceneMode.Additive);
             EngineLoop.RunFrame();
             return (AppBoardManager)BoardManager.Instance;
-        }
-
-        /// <summary>
-        /// A serialized field as the scene file sets it.
-        /// </summary>
-        static void SetField(object target, string name, object value)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (field != null)
-                {
-                    field.SetValue(target, value);
-                    return;
-                }
-            }
-            throw new MissingFieldException(target.GetType().Name, name);
         }
     }
 }

@@ -114,6 +114,8 @@ namespace Belsavel.Player
                 camera.transform.position = new Vector3(10f, 20f, -5f);
                 camera.transform.rotation = Quaternion.Euler(60f, 0f, 0f);
                 camera.AddComponent<Camera>();
+                // Found by this name where the city hall's revenue drops and objects fly from the board.
+                SetField(camera.AddComponent<CameraRegister>(), "_cameraName", CameraUtils.kMainCameraName);
                 camera.AddComponent<CameraController>();
                 camera.AddComponent<CameraStateFreeMotion>().boundaryChecker = camera.AddComponent<CameraBoundaryChecker>();
                 camera.AddComponent<CameraStateAnimateTo>();

@@ -178,6 +178,9 @@ namespace Belsavel.Tests
             EngineLoop.RunFrame();
             SceneManager.LoadScene(Player.Scenes.kGameScene, LoadSceneMode.Additive);
             EngineLoop.RunFrame();
+            // The player's camera looks past the edge of the tests' 10-tile boards: it is moved over their middle, where
+            // new buildings go and collected coins drop.
+            Camera.main.transform.position = new Vector3(5f, 20f, -5f);
             return (AppBoardManager)BoardManager.Instance;
         }
     }

@@ -1,19 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using Belsavel.CameraTools;
 using Belsavel.CellBoard;
-using Belsavel.CellBoard.NPCs;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
-using Belsavel.UI;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 namespace Belsavel.Tests
 {
@@ -31,21 +26,6 @@ namespace Belsavel.Tests
     {
         public const string kSystemDataVersion = "1";
         const string kBootstrapResource = "android_gamedata_bootstrap_en.bytes";
-        const string kGameScene = "GameScene";
-        const string kCellPrefab = "Tests/Cell";
-
-        static GameData()
-        {
-            // The board's cell: the cell and its item's art as a child.
-            EngineResources.RegisterPrefab(kCellPrefab, () =>
-            {
-                var cell = new GameObject("Cell");
-                // The inspector's empty list, as the engine loads a serialized array.
-                cell.AddComponent<AppCell>().waypoints = new NPCWaypoint[0];
-                cell.transform.AddChild("Item").AddComponent<AppCellItem>();
-                return cell;
-            });
-        }
 
         public static ChangeEventController ChangeEvents { get; private set; }
 
@@ -111,47 +91,6 @@ namespace Belsavel.Tests
                 EngineResources.Folder = resourcesFolder;
             }
             return gameContext;
-        }
-
-        /// <summary>
-        /// The game scene, loaded over the boot scene once the data is in, as the program does after
-        /// login: the board makes a cell for each cell message of the loaded "Board" model, the cell
-        /// registry and the storage take them, and the behaviours the items name start. The main
-        /// camera looks down on the board's first ten tiles; the main canvas takes the views.
-        /// </summary>
-        public static AppBoardManager LoadGameScene()
-        {
-            // The models made while loading start before the scene comes, as frames pass between
-            // login and the game scene.
-            EngineLoop.RunFrame(0f);
-            EngineScenes.Register(kGameScene, () =>
-            {
-                new GameObject(ViewManagerRegistry.MainViewManagerName).AddComponent<ViewManager>();
-                var camera = new GameObject("Main Camera").AddComponent<Camera>();
-                camera.transform.position = new Vector3(5f, 20f, 5f);
-                camera.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
-                SetSerializedField(camera.gameObject.AddComponent<CameraRegister>(), "_cameraName", CameraUtils.kMainCameraName);
-                new GameObject("CellRegistry").AddComponent<CellRegistry>();
-                new GameObject("BoardStorageManager").AddComponent<BoardStorageManager>();
-                var board = new GameObject("Board").AddComponent<AppBoardManager>();
-                board.gameObject.AddComponent<RoadConnectivity>();
-                GameObject cellPrefab = Resources.Load<GameObject>(kCellPrefab);
-                foreach (string prefabField in new[] { "_roadPrefab", "_movablePrefab", "_nonMovablePrefab", "_bridgePrefab" })
-                {
-                    SetSerializedField(board, prefabField, cellPrefab);
-                }
-            });
-            SceneManager.LoadScene(kGameScene, LoadSceneMode.Additive);
-            EngineLoop.RunFrames(2, 0f);
-            return (AppBoardManager)BoardManager.Instance;
-        }
-
-        /// <summary>
-        /// What the scene file sets in a component's inspector field.
-        /// </summary>
-        static void SetSerializedField(Component component, string field, object value)
-        {
-            component.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(component, value);
         }
 
         /// <summary>

@@ -108,8 +108,6 @@ namespace Belsavel.Tests
                                                           GameBoard.ShopCategory(AppItem.ItemCategory.House, kBuildingStorage))),
                 ("Board", board) }.Concat(models).ToArray());
             GameBoard.Open();
-            // The game scene's camera looks past this board's edge: the shop's new buildings go where it looks.
-            Camera.main.transform.position = new Vector3(5f, 20f, -5f);
         }
 
         static void LoadCity(params AppCellMessage[] cells)

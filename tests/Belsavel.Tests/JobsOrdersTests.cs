@@ -6,7 +6,6 @@ using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Protobuf;
 using Belsavel.Crafting;
-using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Items;
@@ -15,7 +14,6 @@ using Belsavel.Game.Trade;
 using Belsavel.Game.Trade.ChangeEvents;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
-using Belsavel.Loot;
 using Belsavel.OrderBoard;
 using Belsavel.Rewards;
 using Belsavel.UI;
@@ -188,12 +186,7 @@ namespace Belsavel.Tests
             };
             town.AddRange(models);
             GameData.Load(town.ToArray());
-            // What AppInit wires once shared init has finished, for the parts these jobs reach.
-            AppChangeEventFactoryInit.Init();
-            ItemLootListFactory.SetItemLootList(AppItemLootList.Instance);
-            CurrencyConverterFactory.SetCurrencyConverter(new AppCurrencyConverter());
-            CurrencyPackageConverterFactory.SetCurrencyPackageConverter(new AppCurrencyPackageConverter());
-            GameData.LoadGameScene();
+            GameBoard.Open();
         }
 
         /// <summary>

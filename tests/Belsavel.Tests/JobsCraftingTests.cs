@@ -57,16 +57,7 @@ namespace Belsavel.Tests
 
         static AppItemMessage Item(int itemId, int category = 0, int subCategory = 0, params System.Type[] behaviours)
         {
-            var item = new AppItemMessage();
-            item.baseItem = new ItemMessage();
-            item.baseItem.itemId = itemId;
-            item.baseItem.name = "item " + itemId;
-            item.cellboardItem = new CellBoardItemMessage();
-            item.cellboardItem.itemId = itemId;
-            item.cellboardItem.category = category;
-            item.cellboardItem.subCategory = subCategory;
-            item.cellboardItem.width = item.cellboardItem.height = 2 * kTile;
-            item.cellboardItem.rewardItem = new RewardItemMessage();
+            AppItemMessage item = GameBoard.Item(itemId, (AppItem.ItemCategory)category, 2, 2, subCategory: subCategory);
             item.cellboardItem.behaviours = behaviours.Select(behaviour => behaviour.FullName).ToArray();
             return item;
         }

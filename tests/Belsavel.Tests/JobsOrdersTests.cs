@@ -50,18 +50,8 @@ namespace Belsavel.Tests
 
         static AppItemMessage Item(int itemId, AppItem.ItemCategory category, int subCategory, params string[] behaviours)
         {
-            var item = new AppItemMessage();
-            item.baseItem = new ItemMessage();
-            item.baseItem.itemId = itemId;
-            item.baseItem.name = "item " + itemId;
-            item.cellboardItem = new CellBoardItemMessage();
-            item.cellboardItem.itemId = itemId;
-            item.cellboardItem.category = (int)category;
-            item.cellboardItem.subCategory = subCategory;
-            item.cellboardItem.width = (int)CellBoardExtensions.kServerUnitsPerTile;
-            item.cellboardItem.height = (int)CellBoardExtensions.kServerUnitsPerTile;
+            AppItemMessage item = GameBoard.Item(itemId, category, 1, 1, subCategory: subCategory);
             item.cellboardItem.behaviours = behaviours;
-            item.cellboardItem.rewardItem = new RewardItemMessage();
             return item;
         }
 
@@ -81,28 +71,12 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// A cell on the tile (x, 0).
-        /// </summary>
-        static AppCellMessage Cell(ulong cellId, int itemId, int x)
-        {
-            var cell = new AppCellMessage();
-            cell._baseCell = new CellMessage();
-            cell._baseCell.cellId = cellId;
-            cell._baseCell.itemId = itemId;
-            cell._baseCell.x = x * (int)CellBoardExtensions.kServerUnitsPerTile;
-            return cell;
-        }
-
-        /// <summary>
         /// The board: the road on the train station's tile (0, 0), the cells beside it, and the
         /// goods in storage.
         /// </summary>
         static BoardMessage Board(IEnumerable<(int ItemId, int Count)> stored, AppCellMessage[] cells)
         {
-            var board = new BoardMessage();
-            board.width = 10 * (int)CellBoardExtensions.kServerUnitsPerTile;
-            board.height = 10 * (int)CellBoardExtensions.kServerUnitsPerTile;
-            board.cells.Add(Cell(kRoadCell, kRoad, 0));
+            BoardMessage board = GameBoard.Board(10, 10, GameBoard.Cell(kRoadCell, kRoad, 0, 0));
             board.cells.AddRange(cells);
             board.userItems = new UserItemDictionaryMessage();
             foreach (var item in stored)
@@ -198,7 +172,7 @@ namespace Belsavel.Tests
         {
             AppUserInfoMessage user = GameData.User(1, 5);
             user._baseUserInfoMessage.favorAmount = favor;
-            AppCellMessage bakery = Cell(kBakeryCell, kBakery, 1);
+            AppCellMessage bakery = GameBoard.Cell(kBakeryCell, kBakery, 1, 0);
             bakery.activeOrderHash = activeOrder.baseOrder.hash;
             var activeOrders = new UserActiveOrdersPerBoardDictionaryMessage();
             activeOrders.data[1] = new ActiveOrdersDictionaryMessage();
@@ -258,7 +232,7 @@ namespace Belsavel.Tests
             levels.data[2] = new CityHallLevelMessage { id = 2, upgradeCoinCost = 500, buildMaturity = 512, buildSpeedUpCost = 16 };
 
             LoadTown(user, Constants(), new[] { Item(kCityHall, AppItem.ItemCategory.CityHall, 1, typeof(CityHallCellBehaviour).FullName) },
-                     new (int, int)[0], new[] { Cell(kCityHallCell, kCityHall, 1) }, ("CityHallLevelList", levels));
+                     new (int, int)[0], new[] { GameBoard.Cell(kCityHallCell, kCityHall, 1, 0) }, ("CityHallLevelList", levels));
             // The City Hall's animator takes its state.
             EngineLoop.RunFrames(2, 0f);
             return CityHallCellBehaviour.GetDefaultCellBehaviour();
@@ -278,7 +252,7 @@ namespace Belsavel.Tests
             monument.cellboardItem.parts = new[] { new ItemPartMessage { partId = kWood, quantity = 2 } };
             LoadTown(user, Constants(),
                      new[] { Item(kRuin, AppItem.ItemCategory.Civic, AppItem.ITEM_SUBCATEGORY_POI, typeof(POICellBehaviour).FullName), monument, Goods(kWood, 5) },
-                     new[] { (kWood, storedWood) }, new[] { Cell(kRepairCell, kRuin, 1) });
+                     new[] { (kWood, storedWood) }, new[] { GameBoard.Cell(kRepairCell, kRuin, 1, 0) });
             return Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell).GetComponent<POICellBehaviour>();
         }
 
@@ -295,7 +269,7 @@ namespace Belsavel.Tests
             orderSet.stages.Add(stage);
             var orderSets = new AppRepairOrderSetEntityListMessage();
             orderSets.values = new[] { orderSet };
-            AppCellMessage bridge = Cell(kRepairCell, kBridge, 1);
+            AppCellMessage bridge = GameBoard.Cell(kRepairCell, kBridge, 1, 0);
             bridge.userRepairOrderSetStageMessage = new UserRepairOrderSetStageMessage { orderSetId = 1, stageId = 1 };
             bridge.userRepairOrderSetStageMessage.orderMessages = new List<UserRepairOrderSetOrderMessage> { new UserRepairOrderSetOrderMessage(1, kWood, 3, 0) };
 

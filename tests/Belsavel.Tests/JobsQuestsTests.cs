@@ -61,13 +61,6 @@ namespace Belsavel.Tests
             return user;
         }
 
-        static AppItemListMessage Items(params AppItemMessage[] items)
-        {
-            var list = new AppItemListMessage();
-            list.values = items;
-            return list;
-        }
-
         static BoardMessage Board()
         {
             var board = new BoardMessage();
@@ -107,7 +100,7 @@ namespace Belsavel.Tests
             var constants = new AppConstantsMessage();
             constants.homeFavorButtonMinLevel = 1;
             // Constants among the models given take the place of these.
-            GameData.Load(new[] { ("UserInfo", (ProtobufMessage)user), ("AppConstants", constants), ("Items", Items(Item(kEventItemId, "Pumpkin"), Item(kPrizeItemId, "Scarecrow"))),
+            GameData.Load(new[] { ("UserInfo", (ProtobufMessage)user), ("AppConstants", constants), ("Items", GameBoard.Items(Item(kEventItemId, "Pumpkin"), Item(kPrizeItemId, "Scarecrow"))),
                 ("Board", Board()), ("ActiveWorldEvent", worldEvent), ("UserWorldEvent", userWorldEvent) }
                 .Where(model => !models.Any(given => given.Item1 == model.Item1)).Concat(models).ToArray());
             // The game scene's canvas, where the event dialog puts its views.
@@ -214,7 +207,7 @@ namespace Belsavel.Tests
             citizenStats.data["DailyCount"] = tapsToday;
             stats.data["RegularCitizen"] = citizenStats;
             GameData.Load(new[] { ("UserInfo", (ProtobufMessage)User(5)), ("AppConstants", constants), ("UserStats", stats),
-                ("Items", Items(Item(kPrizeItemId, "Scarecrow"))), ("Board", Board()) }.Concat(lootTables).ToArray());
+                ("Items", GameBoard.Items(Item(kPrizeItemId, "Scarecrow"))), ("Board", Board()) }.Concat(lootTables).ToArray());
 
             // As AppInit wires them: the game's change event wrappers, then the loot manager when
             // shared init finishes.
@@ -336,7 +329,7 @@ namespace Belsavel.Tests
                 grantedForSchedule.data[1] = grantedAtThreshold;
                 granted.data[AppScheduledItemGrantsManager.kCityHallLevelScheduleKey] = grantedForSchedule;
             }
-            GameData.Load(("UserInfo", User(5, cityHallLevel: cityHallLevel)), ("Items", Items(Item(kPrizeItemId, "Scarecrow"))), ("Board", Board()),
+            GameData.Load(("UserInfo", User(5, cityHallLevel: cityHallLevel)), ("Items", GameBoard.Items(Item(kPrizeItemId, "Scarecrow"))), ("Board", Board()),
                 ("ItemGrantSchedules", schedules), ("UserScheduledItemGrant", granted));
             if (startManager)
             {
@@ -373,41 +366,18 @@ namespace Belsavel.Tests
             Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
         }
 
-        /// <summary>
-        /// A quest of the "Quests" model whose one task asks for a quantity of an item.
-        /// </summary>
-        static QuestMessage GainItemQuest(int questId, int quantity)
-        {
-            var criterion = new QuestCriterionMessage();
-            criterion.itemId = kEventItemId;
-            var task = new QuestTaskMessage();
-            task.questId = questId;
-            task.taskType = QuestTaskType.QuestTaskItemGain.GetIntValue();
-            task.value = quantity;
-            task.criteria = new[] { criterion };
-            var quest = new QuestMessage();
-            quest.questId = questId;
-            quest.tasks = new[] { task };
-            return quest;
-        }
-
         static void LoadQuests(AppUserInfoMessage user, SharedQuestProgressMapMessage progress, params QuestMessage[] quests)
         {
-            var questList = new QuestDictionaryMessage();
-            foreach (QuestMessage quest in quests)
-            {
-                questList.data[quest.questId] = quest;
-            }
             var constants = new AppConstantsMessage();
             constants.homeFavorButtonMinLevel = 1;
-            GameData.Load(("UserInfo", user), ("AppConstants", constants), ("Items", Items(Item(kEventItemId, "Pumpkin"))), ("Board", Board()),
-                ("QuestProgress", progress), ("Quests", questList));
+            GameData.Load(("UserInfo", user), ("AppConstants", constants), ("Items", GameBoard.Items(Item(kEventItemId, "Pumpkin"))), ("Board", Board()),
+                ("QuestProgress", progress), ("Quests", QuestTests.Quests(quests)));
         }
 
         [Fact]
         public void TheQuestButtonOpensTheLogAtTheNewQuestAndClearsItsBadge()
         {
-            LoadQuests(User(5), new SharedQuestProgressMapMessage(), GainItemQuest(7, 2));
+            LoadQuests(User(5), new SharedQuestProgressMapMessage(), QuestTests.GainItemQuest(7, kEventItemId, 2));
             PresentedViews presented = PresentedViews.Listen();
             var hud = new HUDViewController();
             // What the HUD's quest listener did when the quest started.
@@ -434,7 +404,7 @@ namespace Belsavel.Tests
         [Fact]
         public void SkippingAQuestTaskPaysItsShareOfTheSkipCostAndCompletesIt()
         {
-            QuestMessage quest = GainItemQuest(7, 4);
+            QuestMessage quest = QuestTests.GainItemQuest(7, kEventItemId, 4);
             quest.tasks[0].skipCost = 10;
             LoadQuests(User(5), new SharedQuestProgressMapMessage(), quest);
             UserInfo.Instance.Cash = 50;
@@ -455,7 +425,7 @@ namespace Belsavel.Tests
         [Fact]
         public void ATaskSkipThePlayerCannotPayOffersGems()
         {
-            QuestMessage quest = GainItemQuest(7, 4);
+            QuestMessage quest = QuestTests.GainItemQuest(7, kEventItemId, 4);
             quest.tasks[0].skipCost = 10;
             LoadQuests(User(5), new SharedQuestProgressMapMessage(), quest);
             UserInfo.Instance.Cash = 9;
@@ -473,7 +443,7 @@ namespace Belsavel.Tests
         [Fact]
         public void AQuestTasksGoButtonPerformsItsAction()
         {
-            QuestMessage quest = GainItemQuest(7, 4);
+            QuestMessage quest = QuestTests.GainItemQuest(7, kEventItemId, 4);
             quest.tasks[0].action = "openWorldEventViewController";
             var questList = new QuestDictionaryMessage();
             questList.data[7] = quest;
@@ -492,7 +462,7 @@ namespace Belsavel.Tests
         [Fact]
         public void BuyingOutAnExpiredQuestSpendsItsGemsAndGivesItsReward()
         {
-            QuestMessage quest = GainItemQuest(7, 4);
+            QuestMessage quest = QuestTests.GainItemQuest(7, kEventItemId, 4);
             quest.expirationRewardFavorCost = 20;
             quest.rewardCash = 100;
             var progress = new SharedQuestProgressMapMessage();
@@ -513,9 +483,9 @@ namespace Belsavel.Tests
         [Fact]
         public void AnExpiredQuestIsNotBoughtOutWhenShortOrFree()
         {
-            QuestMessage quest = GainItemQuest(7, 4);
+            QuestMessage quest = QuestTests.GainItemQuest(7, kEventItemId, 4);
             quest.expirationRewardFavorCost = 20;
-            QuestMessage free = GainItemQuest(8, 4);
+            QuestMessage free = QuestTests.GainItemQuest(8, kEventItemId, 4);
             var progress = new SharedQuestProgressMapMessage();
             foreach (int questId in new[] { 7, 8 })
             {
@@ -557,7 +527,7 @@ namespace Belsavel.Tests
             tutorial.steps[1].order = 2;
             var tutorials = new TutorialListMessage();
             tutorials.values = new[] { tutorial };
-            GameData.Load(new[] { ("UserInfo", (ProtobufMessage)User(5)), ("AppConstants", constants), ("Items", Items(Item(kEventItemId, "Pumpkin"))),
+            GameData.Load(new[] { ("UserInfo", (ProtobufMessage)User(5)), ("AppConstants", constants), ("Items", GameBoard.Items(Item(kEventItemId, "Pumpkin"))),
                 ("Board", Board()), ("Tutorials", tutorials) }.Concat(progress).ToArray());
             new GameObject("TutorialInitiator").AddComponent<TutorialInitiator>();
         }
@@ -679,7 +649,7 @@ namespace Belsavel.Tests
                 slot._baseCategorySlot.categorySubcategoryPairs[0].category = (int)AppItem.ItemCategory.Industry;
                 slot._baseCategorySlot.categorySubcategoryPairs[0].subcategory = 1;
             }
-            GameData.Load(("UserInfo", User(5)), ("Items", Items(Item(kBreadItemId, "Bread"), bakery)), ("Board", Board()),
+            GameData.Load(("UserInfo", User(5)), ("Items", GameBoard.Items(Item(kBreadItemId, "Bread"), bakery)), ("Board", Board()),
                 ("Crafts", crafts), ("GlobalCraftQueues", queues), ("Entities", entities), ("BakeryCategorySlotList", slots));
             // As AppInit sets it when shared init finishes.
             GlobalCraftQueueManagerFactory.SetGlobalCraftQueueManager(new AppGlobalCraftQueueManager());

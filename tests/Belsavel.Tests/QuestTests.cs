@@ -14,7 +14,7 @@ namespace Belsavel.Tests
         /// <summary>
         /// A quest of the "Quests" model whose one task asks for a quantity of an item.
         /// </summary>
-        static QuestMessage GainItemQuest(int questId, int itemId, int quantity)
+        internal static QuestMessage GainItemQuest(int questId, int itemId, int quantity)
         {
             var criterion = new QuestCriterionMessage();
             criterion.itemId = itemId;
@@ -29,7 +29,7 @@ namespace Belsavel.Tests
             return quest;
         }
 
-        static QuestDictionaryMessage Quests(params QuestMessage[] quests)
+        internal static QuestDictionaryMessage Quests(params QuestMessage[] quests)
         {
             var dictionary = new QuestDictionaryMessage();
             foreach (QuestMessage quest in quests)

@@ -53,7 +53,6 @@ namespace Belsavel.Tests
         const ulong kBakeryCell = 3;
         const ulong kJamStandCell = 4;
         const ulong kStationCell = 5;
-        const int kTile = (int)CellBoardExtensions.kServerUnitsPerTile;
 
         static AppItemMessage Item(int itemId, int category = 0, int subCategory = 0, params System.Type[] behaviours)
         {

@@ -31,8 +31,27 @@ namespace Belsavel.Player
     /// loads by name or path, as factories making GameObjects with the game's own components and their inspector
     /// fields set (no art). The content and the asset manifests are files in the Resources folder.
     /// </summary>
-    public static class Scenes
+    public static partial class Scenes
     {
+        // Each part of the game's views and scene objects, in a file of its own (Scenes.<Part>.cs): Register* at
+        // registration, Pool* when the game scene pools its views, Add* where the scene holds that part's objects.
+        static partial void AddInput(GameObject camera, GameObject eventSystem);
+        static partial void AddBootParts(GameObject root);
+        static partial void RegisterBoard();
+        static partial void PoolBoard(Transform pooled);
+        static partial void RegisterCrafting();
+        static partial void PoolCrafting(Transform pooled);
+        static partial void RegisterOrders();
+        static partial void PoolOrders(Transform pooled);
+        static partial void RegisterTrade();
+        static partial void PoolTrade(Transform pooled);
+        static partial void RegisterQuests();
+        static partial void PoolQuests(Transform pooled);
+        static partial void RegisterCurrency();
+        static partial void PoolCurrency(Transform pooled);
+        static partial void RegisterCore();
+        static partial void PoolCore(Transform pooled);
+
         public const string kLoginScene = "LoginScene";
         public const string kGameScene = "GameScene";
         public const string kPreLoginInit = "Prefabs/Initialization/Managers/PreLoginInit";
@@ -76,6 +95,7 @@ namespace Belsavel.Player
                 root.AddComponent<AudioController>();
                 // On its own object, which it turns off while tracking is off; the downloads report to it.
                 new GameObject("PerformanceTracker").AddComponent<PerformanceTracker>();
+                AddBootParts(root);
             });
 
             // The managers InitializableObjectManager brings in and initializes before and after login.
@@ -120,7 +140,9 @@ namespace Belsavel.Player
                 camera.AddComponent<CameraStateFreeMotion>().boundaryChecker = camera.AddComponent<CameraBoundaryChecker>();
                 camera.AddComponent<CameraStateAnimateTo>();
 
-                new GameObject("EventSystem").AddComponent<EventSystem>();
+                var eventSystem = new GameObject("EventSystem");
+                eventSystem.AddComponent<EventSystem>();
+                AddInput(camera, eventSystem);
                 // The main canvas (an overlay), with the snapshot the dialogs pause the cameras behind and the dialog
                 // underlay.
                 var mainCanvas = new GameObject(ViewManagerRegistry.MainViewManagerName, typeof(RectTransform));
@@ -171,6 +193,13 @@ namespace Belsavel.Player
                 // The price that rises once an item is bought, and the progress bar over the building it becomes.
                 FloatingTextPurchased().transform.SetParent(pooled.transform, false);
                 ProgressBarView().transform.SetParent(pooled.transform, false);
+                PoolBoard(pooled.transform);
+                PoolCrafting(pooled.transform);
+                PoolOrders(pooled.transform);
+                PoolTrade(pooled.transform);
+                PoolQuests(pooled.transform);
+                PoolCurrency(pooled.transform);
+                PoolCore(pooled.transform);
                 new GameObject("CitizenCTAManager").AddComponent<CitizenCTAManager>();
                 new GameObject("TutorialInitiator").AddComponent<TutorialInitiator>();
                 var unlocks = new GameObject("UnlockManagers");
@@ -255,6 +284,14 @@ namespace Belsavel.Player
                 sign.AddTransition("Base Layer.Ready To Finish Expanding", "Base Layer.Finished", "ExpansionFertilized");
                 return sign;
             });
+
+            RegisterBoard();
+            RegisterCrafting();
+            RegisterOrders();
+            RegisterTrade();
+            RegisterQuests();
+            RegisterCurrency();
+            RegisterCore();
         }
 
         /// <summary>

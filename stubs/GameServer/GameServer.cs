@@ -31,6 +31,7 @@ namespace Belsavel.GameServer
         readonly ResponseMessage _content;
         readonly object _lock = new object();
         readonly List<IChangeEvent> _receivedChangeEvents = new List<IChangeEvent>();
+        readonly List<IAPIRequest> _receivedRequests = new List<IAPIRequest>();
         WebApplication _app;
         string _user;
 
@@ -47,6 +48,14 @@ namespace Belsavel.GameServer
         public IChangeEvent[] ReceivedChangeEvents
         {
             get { lock (_lock) return _receivedChangeEvents.ToArray(); }
+        }
+
+        /// <summary>
+        /// The requests received since the server started, in the order they came.
+        /// </summary>
+        public IAPIRequest[] ReceivedRequests
+        {
+            get { lock (_lock) return _receivedRequests.ToArray(); }
         }
 
         public void Start()
@@ -94,6 +103,7 @@ namespace Belsavel.GameServer
             {
                 return Error("Unreadable request");
             }
+            _receivedRequests.Add(request);
 
             var login = request as LoginMessage;
             if (login != null)

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
@@ -26,7 +24,7 @@ namespace Belsavel.Tests
             ApplicationController.HUDFinishedLoading += onHUDLoaded;
             try
             {
-                Start(player =>
+                PlayerStart.Run(player =>
                 {
                     Assert.True(player.AdvancedToGame);
                     Assert.Contains(player.Server.ReceivedChangeEvents, e => e is LoginSuccessChangeEventMessage);
@@ -51,33 +49,6 @@ namespace Belsavel.Tests
             finally
             {
                 ApplicationController.HUDFinishedLoading -= onHUDLoaded;
-            }
-        }
-
-        static void Start(Action<Player.Player> check)
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "belsavel-start-" + Guid.NewGuid().ToString("N"));
-            try
-            {
-                using (var player = new Player.Player(folder))
-                {
-                    player.Run(1500);
-                    check(player);
-                    // The HUD, dismissed, lets go of the game's static events before the next test. FailureTracker counts
-                    // the loads that failed (the art is not built) and reports once a process, with no call to undo it:
-                    // the process's other tests start from none.
-                    ViewManagerRegistry.MainViewManager.GetComponentInChildren<Popup>().Hide();
-                    EngineLoop.RunFrames(10, 0.1f);
-                    typeof(FailureTracker).GetField("_prefabLoaderFailIsUntracked", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
-                    typeof(FailureTracker).GetField("_numPrefabLoaderErrors", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
-                }
-            }
-            finally
-            {
-                if (Directory.Exists(folder))
-                {
-                    Directory.Delete(folder, true);
-                }
             }
         }
     }

@@ -1,0 +1,115 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Belsavel.Core;
+using Belsavel.Core.API;
+using Belsavel.Core.Protobuf;
+using Belsavel.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests
+{
+    /// <summary>
+    /// The player's own start, in-process: Player.Run logs in to the server stand-in with the content it ships (or the
+    /// test's, made from it), loads GameScene and presents the HUD; then the test does the host's part.
+    ///   PlayerStart.Run(player => { Views.Click(...); ... Assert.Contains(player.Server.ReceivedChangeEvents, ...); });
+    ///   PlayerStart.Run(play, content => content.Set("Quests", quests));
+    /// </summary>
+    public static class PlayerStart
+    {
+        public static void Run(Action<Player.Player> play, Action<TestContent> content = null)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "belsavel-start-" + Guid.NewGuid().ToString("N"));
+            string resources = EngineResources.Folder;
+            try
+            {
+                if (content != null)
+                {
+                    // The test's content: the Resources folder copied, its content file changed.
+                    EngineResources.Folder = Path.Combine(folder, "Resources");
+                    CopyFolder(resources, EngineResources.Folder);
+                    string path = Path.Combine(EngineResources.Folder, Player.Player.kContentResource + ".bytes");
+                    var file = new TestContent(ProtobufMessage.Deserialize<ResponseMessage>(File.ReadAllBytes(path)));
+                    content(file);
+                    File.WriteAllBytes(path, file.Response.Serialize());
+                }
+                using (var player = new Player.Player(folder))
+                {
+                    Assert.True(player.Run(1500), "the game scene was not reached");
+                    play(player);
+                    // The HUD, dismissed, lets go of the game's static events before the next test. FailureTracker counts
+                    // the loads that failed (the art is not built) and reports once a process, with no call to undo it:
+                    // the process's other tests start from none.
+                    Popup hud = ViewManagerRegistry.MainViewManager.GetComponentInChildren<Popup>();
+                    if (hud != null)
+                    {
+                        hud.Hide();
+                    }
+                    EngineLoop.RunFrames(10, 0.1f);
+                    typeof(FailureTracker).GetField("_prefabLoaderFailIsUntracked", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
+                    typeof(FailureTracker).GetField("_numPrefabLoaderErrors", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
+                }
+            }
+            finally
+            {
+                EngineResources.Folder = resources;
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+
+        static void CopyFolder(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+            {
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+            }
+            foreach (string sub in Directory.GetDirectories(from))
+            {
+                CopyFolder(sub, Path.Combine(to, Path.GetFileName(sub)));
+            }
+        }
+    }
+
+    /// <summary>
+    /// The content file a test starts with: its models by the keys AppGameContextModelLoader registers them under.
+    /// </summary>
+    public sealed class TestContent
+    {
+        public readonly ResponseMessage Response;
+
+        public TestContent(ResponseMessage response)
+        {
+            Response = response;
+        }
+
+        public T Get<T>(string key) where T : class
+        {
+            int i = Array.IndexOf(Response.modelKeys, key);
+            return i < 0 ? null : (T)(object)ProtobufMessage.Deserialize<SelfDescribingProtobufMessage>(Response.modelValues[i]).GetContainedMessage();
+        }
+
+        /// <summary>
+        /// Adds or replaces the model under key.
+        /// </summary>
+        public void Set(string key, ProtobufMessage model)
+        {
+            byte[] value = new SelfDescribingProtobufMessage(model).Serialize();
+            int i = Array.IndexOf(Response.modelKeys, key);
+            if (i < 0)
+            {
+                Response.modelKeys = Response.modelKeys.Concat(new[] { key }).ToArray();
+                Response.modelValues = Response.modelValues.Concat(new[] { value }).ToArray();
+            }
+            else
+            {
+                Response.modelValues[i] = value;
+            }
+        }
+    }
+}

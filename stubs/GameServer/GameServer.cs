@@ -24,8 +24,16 @@ using Belsavel.Core.Protobuf;
 
 namespace Belsavel.GameServer
 {
-    public class GameServer : IDisposable
+    public partial class GameServer : IDisposable
     {
+        // The answers of the requests that read more than a plain success, a part of the game to a file
+        // (GameServer.<Part>.cs): each fills the response of the requests it knows.
+        partial void AnswerOrders(IAPIRequest request, ResponseMessage response);
+        partial void AnswerTrade(IAPIRequest request, ResponseMessage response);
+        partial void AnswerQuests(IAPIRequest request, ResponseMessage response);
+        partial void AnswerCurrency(IAPIRequest request, ResponseMessage response);
+        partial void AnswerCore(IAPIRequest request, ResponseMessage response);
+
         readonly int _port;
         readonly string _dataFolder;
         readonly ResponseMessage _content;
@@ -132,6 +140,11 @@ namespace Belsavel.GameServer
                 gameContext.ChangeEventVersion = version;
                 response.patchGameContext = gameContext.Serialize();
             }
+            AnswerOrders(request, response);
+            AnswerTrade(request, response);
+            AnswerQuests(request, response);
+            AnswerCurrency(request, response);
+            AnswerCore(request, response);
             Log(string.Format("{0} of '{1}': {2} models, change event version {3}", request.RequestMessage.method, _user,
                 response.modelKeys == null ? 0 : response.modelKeys.Length, version));
             return response;

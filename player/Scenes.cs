@@ -36,6 +36,7 @@ namespace Belsavel.Player
         // Each part of the game's views and scene objects, in a file of its own (Scenes.<Part>.cs): Register* at
         // registration, Pool* when the game scene pools its views, Add* where the scene holds that part's objects.
         static partial void AddInput(GameObject camera, GameObject eventSystem);
+        static partial void AddBootInput(GameObject root);
         static partial void AddBootParts(GameObject root);
         static partial void RegisterBoard();
         static partial void PoolBoard(Transform pooled);
@@ -95,6 +96,7 @@ namespace Belsavel.Player
                 root.AddComponent<AudioController>();
                 // On its own object, which it turns off while tracking is off; the downloads report to it.
                 new GameObject("PerformanceTracker").AddComponent<PerformanceTracker>();
+                AddBootInput(root);
                 AddBootParts(root);
             });
 

@@ -7,7 +7,8 @@
 //   EngineLoop.DataFolder            where persistentDataPath, temporaryCachePath and the PlayerPrefs file live
 //   EngineLoop.quitRequested         set once the game calls Application.Quit (the host then stops)
 // A frame: pending scene loads, time, FixedUpdate steps, Start for new behaviours, Update, coroutines,
-// Invoke timers, LateUpdate, end-of-frame coroutines, then the objects Destroy marked go.
+// Invoke timers, LateUpdate, end-of-frame coroutines, then the objects Destroy marked go and the host's input
+// of the frame (EngineInput) is cleared.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -106,6 +107,7 @@ namespace UnityEngine
                 Doomed.Remove(d);
                 if (d.Key) d.Key.DestroyNow();
             }
+            EngineInput.EndFrame();
         }
 
         public static void Pause(bool paused)
@@ -128,6 +130,7 @@ namespace UnityEngine
             Time.timeScale = 1f;
             _lastRealtime = -1f;
             quitRequested = false;
+            EngineInput.Reset();
             SceneManager.Reset();
         }
 

@@ -453,6 +453,7 @@ namespace Belsavel.Player
             wrapper.AddComponent<ContainerEditModeHandler>();
             // The bar shown over the item in its edit mode (a new item's: buy it).
             wrapper.AddComponent<AppItemEditMenu>();
+            AddCellInput(wrapper);
             var cellItem = new GameObject("CellItem");
             cellItem.transform.SetParent(wrapper.transform, false);
             cellItem.AddComponent<AppCellItem>();

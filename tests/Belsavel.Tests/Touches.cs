@@ -4,7 +4,9 @@ namespace Belsavel.Tests
 {
     /// <summary>
     /// The host's touches, given to the engine a frame at a time (EngineInput) as a device gives them; the frames run.
-    ///   Touches.Tap(building)                          a touch began and ended at the building's screen point
+    ///   Touches.Tap(building)                          a touch began and ended at the building's screen point (the
+    ///                                                  middle of its collider where it has one: a cell's position is
+    ///                                                  its corner)
     ///   Touches.Drag(new Vector2(600, 300), new Vector2(400, 300))
     /// </summary>
     public static class Touches
@@ -14,7 +16,8 @@ namespace Belsavel.Tests
 
         public static void Tap(GameObject target)
         {
-            Vector2 at = Camera.main.WorldToScreenPoint(target.transform.position);
+            Collider collider = target.GetComponent<Collider>();
+            Vector2 at = Camera.main.WorldToScreenPoint(collider != null ? collider.bounds.center : target.transform.position);
             Frame(at, TouchPhase.Began);
             Frame(at, TouchPhase.Ended);
         }

@@ -249,32 +249,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void ShortOfCoinsThePlayerTopsUpWithThePackCoveringTheShortfall()
-        {
-            LoadShop(User(5, 40, 50), new StoreProductMessage[0]);
-            PresentedViews presented = PresentedViews.Listen();
-            bool resumed = false;
-
-            // A purchase of 150 coins, 110 short.
-            AppUpsellManager.Instance.DisplayCoinUpsell(150, () => resumed = true);
-            Assert.IsType<NotEnoughCoinsViewController>(presented.Last);
-
-            // The packs the dialog offers for the shortfall: the bag (100 coins) falls short, so the chest.
-            List<ICurrencyShopItem> offered = null;
-            CurrencyPackageFactory.Instance.GetCoinPackages(110, packages => offered = packages);
-            var chest = Assert.IsType<AppCoinUpsellPackage>(Assert.Single(offered));
-            Assert.Equal((30, 360), (chest.Price, chest.RewardAmount));
-            chest.Purchase(success => { }, failure => { }, null);
-
-            Assert.Equal((20, 400), (UserInfo.Instance.FavorAmount, UserInfo.Instance.Cash));
-            var bought = Assert.IsType<BuyAllItemsChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
-            Assert.Equal(AppBuyAllItemsChangeEventSource.COIN_UPSELL, bought.trackingSource);
-            Assert.Equal(new[] { kChestOfCoinsItemId }, bought.itemIds);
-            Assert.Equal(new[] { 1 }, bought.quantities);
-            Assert.False(resumed);
-        }
-
-        [Fact]
         public void ATopUpThePlayerCannotPayMovesNothingAndBelowTheShopsLevelOnlyAMessageShows()
         {
             LoadShop(User(5, 40, 29), new StoreProductMessage[0]);

@@ -16,6 +16,11 @@ namespace Belsavel.Player
     {
         // A dialog opened again and again (a message, a refusal): as many as a session opens of it.
         const int kRepeatedDialogs = 5;
+        // The slots of the currency shop's tabs, as many as the content's coin packages and gem packs, and the cells
+        // of a bundle pack's items.
+        const int kCoinShopSlots = 2;
+        const int kGemShopSlots = 3;
+        const int kBundlePackItems = 3;
 
         static partial void PoolCurrency(Transform pooled)
         {
@@ -26,6 +31,27 @@ namespace Belsavel.Player
             PoolCurrencyViews(pooled, 2, () => CurrencyShopCell("CurrencyShopGemCell"));
             PoolCurrencyViews(pooled, 2, () => CurrencyShopCell("CurrencyShopCoinCell"));
             PoolCurrencyViews(pooled, kRepeatedDialogs, ProcessingViewDialog);
+            PoolCurrencyViews(pooled, 1, TouchEatingView);
+
+            // The HUD's currency, settings and social buttons.
+            HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
+            CurrencyButton(hud, "GemButton", hud.OnGemButtonPressed);
+            CurrencyButton(hud, "CoinButton", hud.OnCoinButtonPressed);
+            CurrencyButton(hud, "SettingsButton", hud.OnSettingsButtonPressed);
+            CurrencyButton(hud, "FBButton", hud.OnFBButtonPressed);
+            CurrencyButton(hud, "SocialGiftButton", hud.OnSocialGiftButtonPressed);
+            CurrencyButton(hud, "NeighborButton", hud.OnNeighborButtonPressed);
+
+            // The currency shop, its cells (the last of a tab is its special cell, or the bundle pack's) and the
+            // purchase's confirmation; the bundle pack with a cell for each of its items.
+            PoolCurrencyViews(pooled, kRepeatedDialogs, CurrencyShopDialog);
+            PoolCurrencyViews(pooled, 1, () => CurrencyShopCell("CurrencyShopGemSpecialCell"));
+            PoolCurrencyViews(pooled, 1, () => CurrencyShopCell("CurrencyShopCoinSpecialCell"));
+            PoolCurrencyViews(pooled, 1, CurrencyShopBundlePackCell);
+            PoolCurrencyViews(pooled, kRepeatedDialogs, CurrencyShopConfirmationDialog);
+            PoolCurrencyViews(pooled, kRepeatedDialogs, BundlePackDialog);
+            PoolCurrencyViews(pooled, kBundlePackItems, () => BundlePackItemCell("BundlePackItem"));
+            PoolCurrencyViews(pooled, 1, () => BundlePackItemCell("BundlePackFeaturedItem"));
         }
 
         static void PoolCurrencyViews(Transform pooled, int copies, System.Func<GameObject> view)
@@ -121,6 +147,99 @@ namespace Belsavel.Player
             var root = new GameObject("ProcessingViewDialog", typeof(RectTransform));
             root.AddComponent<Dialog>();
             return root;
+        }
+    
+        /// <summary>
+        /// The blocker over the UI while a purchase's reward flies in; it has nothing to press.
+        /// </summary>
+        static GameObject TouchEatingView()
+        {
+            var root = new GameObject("TouchEatingView", typeof(RectTransform));
+            root.AddComponent<ReusableView>();
+            return root;
+        }
+
+        /// <summary>
+        /// The currency shop: its coin and gem tabs, each with the slots its packs' cells go in, the error shown when
+        /// the store lists nothing, the tab buttons and the close button.
+        /// </summary>
+        static GameObject CurrencyShopDialog()
+        {
+            var root = new GameObject("CurrencyShopDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<CurrencyShopView>();
+            SetChildFields(view, "_coinShopView", "_gemShopView", "_errorView", "_containerView");
+            SetField(view, "_coinItemViews", CurrencyShopSlots(view.transform.Find("_coinShopView"), kCoinShopSlots));
+            SetField(view, "_gemItemViews", CurrencyShopSlots(view.transform.Find("_gemShopView"), kGemShopSlots));
+            CurrencyButton(view, "CoinTabButton", view.ShowCoinShop);
+            CurrencyButton(view, "GemTabButton", view.ShowGemShop);
+            CurrencyButton(view, "ReloadButton", view.ReloadGemShop);
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            return root;
+        }
+
+        static System.Collections.Generic.List<GameObject> CurrencyShopSlots(Transform tab, int count)
+        {
+            var slots = new System.Collections.Generic.List<GameObject>();
+            for (int i = 0; i < count; i++)
+            {
+                var slot = new GameObject("Slot" + i, typeof(RectTransform));
+                slot.transform.SetParent(tab, false);
+                slots.Add(slot);
+            }
+            return slots;
+        }
+
+        /// <summary>
+        /// The bundle pack's cell in the gem tab: its title, timer and discount (no art); pressed, it opens the pack.
+        /// </summary>
+        static GameObject CurrencyShopBundlePackCell()
+        {
+            var cell = new GameObject("CurrencyShopBundlePackCell", typeof(RectTransform));
+            var view = cell.AddComponent<CurrencyShopBundlePackView>();
+            SetChildFields(view, "_bundlePackTitle", "_bundlePackTimer", "_bundlePackImage", "_discountLabel");
+            CurrencyButton(view, "BundlePackButton", view.OnBundlePackButtonPressed);
+            return cell;
+        }
+
+        /// <summary>
+        /// The purchase's confirmation: what was bought (no art), closed by its button.
+        /// </summary>
+        static GameObject CurrencyShopConfirmationDialog()
+        {
+            var root = new GameObject("CurrencyShopConfirmationDialog", typeof(RectTransform));
+            var dialog = root.AddComponent<Dialog>();
+            SetChildFields(root.AddComponent<CurrencyShopConfirmationView>(), "_itemImage", "_itemPurchased");
+            CurrencyButton(dialog, "OkButton", dialog.Hide);
+            return root;
+        }
+
+        /// <summary>
+        /// The bundle pack: its title, prices, discount and timer (no art), the container its items' cells go in, the
+        /// buy and close buttons.
+        /// </summary>
+        static GameObject BundlePackDialog()
+        {
+            var root = new GameObject("BundlePackDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<BundlePackView>();
+            SetChildFields(view, "_titleLabel", "_discountLabel", "_priceLabel", "_basePriceLabel", "_timer", "_labelInPlaceOfTimer",
+                "_itemContainer");
+            CurrencyButton(view, "PurchaseButton", view.OnPurchasePressed);
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            return root;
+        }
+
+        /// <summary>
+        /// An item of the bundle pack: its name and quantity (no art); pressed, it tells of the item.
+        /// </summary>
+        static GameObject BundlePackItemCell(string name)
+        {
+            var cell = new GameObject(name, typeof(RectTransform));
+            var view = cell.AddComponent<BundlePackItemView>();
+            SetChildFields(view, "_image", "_nameLabel", "_quantityLabel");
+            CurrencyButton(view, "ItemButton", view.OnItemPressed);
+            return cell;
         }
     }
 }

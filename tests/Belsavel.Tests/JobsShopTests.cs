@@ -130,34 +130,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void BuyingGemsSendsThePaidPurchaseAndConsumesItOnceTheServerConfirmsIt()
-        {
-            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("gems_1500", "Pile of gems", "1,500 gems", "$9.99", "USD", 9990000));
-            GoogleIAB.SetPurchase(new GooglePurchase("gems_1500", "GPA.1500", "{\"orderId\":\"GPA.1500\"}", "signed-1500"));
-            LoadShop(User(5, 0, 0), new[] { StoreProduct("gems_1500", StoreProductType.FavorPackage, 1500), StoreProduct("gems_unlisted", StoreProductType.FavorPackage, 99) });
-            PresentedViews presented = PresentedViews.Listen();
-
-            new HUDViewController().OpenGemShopDialog();
-            Assert.Same(CurrencyShopViewController.Instance, presented.Last);
-            Assert.True(CurrencyShopViewController.Instance.ShowingGems);
-
-            // The gem tab offers what the store lists, at its price.
-            var gems = new FavorPackage((StoreProduct)Assert.Single(StoreProducts()));
-            Assert.Equal((999, 1500, "$9.99"), (gems.Price, gems.RewardAmount, gems.PriceString));
-            string success = null;
-            using (var server = new GameServer(request => ServerProcessed("GPA.1500", "gems_1500")))
-            {
-                gems.Purchase(message => success = message, failure => { }, null);
-                GameServer.RunFramesUntil(() => success != null);
-
-                var sent = Assert.IsType<GooglePlayTransactionMessage>(Assert.Single(server.Requests));
-                Assert.Equal(("GPA.1500", "{\"orderId\":\"GPA.1500\"}", "signed-1500"), (sent.id, sent.data, sent.signature));
-            }
-            Assert.Equal("1,500", success);
-            Assert.False(StoreHolds("GPA.1500"));
-        }
-
-        [Fact]
         public void AStorePurchaseIsConsumedOnlyOnceTheServerListsItsOrder()
         {
             GoogleIAB.AddSkuInfo(new GoogleSkuInfo("gems_300", "Handful of gems", "300 gems", "$2.99", "USD", 2990000));
@@ -209,27 +181,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void BuyingCoinsWithGemsSpendsThePriceAndGrantsTheScheduledCoins()
-        {
-            LoadShop(User(5, 40, 30), new StoreProductMessage[0]);
-            PresentedViews presented = PresentedViews.Listen();
-
-            new HUDViewController().OpenCoinShopDialog();
-            Assert.Same(CurrencyShopViewController.Instance, presented.Last);
-            Assert.False(CurrencyShopViewController.Instance.ShowingGems);
-
-            // The coin tab's bag: 10 gems for 10 * 10 coins.
-            var bag = new AppCoinPackage(AppCoinPackageList.Instance.CoinPackages.First(package => package.BasePackage._itemId == kBagOfCoinsItemId));
-            string success = null;
-            bag.Purchase(message => success = message, failure => { }, null);
-
-            Assert.Equal("100", success);
-            Assert.Equal((20, 140), (UserInfo.Instance.FavorAmount, UserInfo.Instance.Cash));
-            var bought = Assert.IsType<BuyItemChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
-            Assert.Equal((kBagOfCoinsItemId, 1), (bought.itemId, bought.quantity));
-        }
-
-        [Fact]
         public void CoinsThePlayerCannotPayForInGemsOfferGemsAndTheShopOpensFromItsLevel()
         {
             LoadShop(User(5, 40, 25), new StoreProductMessage[0]);
@@ -264,75 +215,6 @@ namespace Belsavel.Tests
             PresentedViews presented = PresentedViews.Listen();
             AppUpsellManager.Instance.DisplayCoinUpsell(150, () => { });
             Assert.IsType<MessageViewController>(presented.Last);
-        }
-
-        /// <summary>
-        /// The user's bundle pack, on offer for another hour.
-        /// </summary>
-        static BundlePacksInfoMessage BundlePack(string productId)
-        {
-            var pack = new BundlePackMessage();
-            pack.bundleId = 4;
-            pack.productId = productId;
-            pack.content = new List<BundlePackContentMessage> { new BundlePackContentMessage() };
-            pack.content[0].itemId = kChestOfCoinsItemId;
-            pack.content[0].quantity = 2;
-            var info = new BundlePacksInfoMessage();
-            info.bundlePacks = new BundlePacksDictionaryMessage();
-            info.bundlePacks.data[4] = pack;
-            info.userBundlePack = new UserBundlePackMessage();
-            info.userBundlePack.bundleId = 4;
-            info.userBundlePack.endTime = TimeUtils.Now + 3600;
-            return info;
-        }
-
-        [Fact]
-        public void BuyingTheBundlePackBuysItsStoreProduct()
-        {
-            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("bundle_4", "Starter pack", "Two chests", "$4.99", "USD", 4990000));
-            LoadShop(User(5, 0, 0), new[] { StoreProduct("bundle_4", StoreProductType.Bundle, 1) }, ("BundlePacksInfo", BundlePack("bundle_4")));
-            Assert.True(BundlePacksManager.Instance.ShouldShowBundlePack());
-            var bundlePack = new BundlePackViewController();
-            // As the bundle pack dialog asks for its prices when shown.
-            BundlePacksManager.Instance.RequestProducts((product, baseProduct) => { }, null);
-            Assert.Equal("bundle_4", BundlePacksManager.Instance.Product.ProductId);
-            PresentedViews presented = PresentedViews.Listen();
-
-            // Not paid for: the store's refusal is shown.
-            bundlePack.Purchase();
-            Assert.IsType<MessageViewController>(presented.Last);
-
-            // Paid: held by the store until the server confirms the order, then consumed.
-            GoogleIAB.SetPurchase(new GooglePurchase("bundle_4", "GPA.4", "{}", "signed-4"));
-            using (var server = new GameServer(request => ServerProcessed("GPA.4", "bundle_4")))
-            {
-                bundlePack.Purchase();
-                Assert.True(StoreHolds("GPA.4"));
-                GameServer.RunFramesUntil(() => !StoreHolds("GPA.4"));
-                Assert.Equal("GPA.4", Assert.IsType<GooglePlayTransactionMessage>(Assert.Single(server.Requests)).id);
-            }
-            Assert.False(StoreHolds("GPA.4"));
-            Assert.Single(presented.Controllers.OfType<MessageViewController>());
-        }
-
-        [Fact]
-        public void ATestingPlayersClientReportsItsBalancesWithTheTimedChangeEvents()
-        {
-            var userCurrencies = new UserGameCurrencyListMessage();
-            userCurrencies.values = new[] { new GameCurrencyAmountMessage(5, 7) };
-            LoadShop(User(5, 40, 30, isTestingUser: true), new StoreProductMessage[0], ("UserCurrencyList", userCurrencies));
-            new GameObject("ClientCurrencyState").AddComponent<SendClientCurrencyState>();
-            EngineLoop.RunFrame(0.1f);
-            new AppCoinPackage(AppCoinPackageList.Instance.CoinPackages.First()).Purchase(success => { }, failure => { }, null);
-
-            // The change events go out every 20 seconds.
-            EngineLoop.RunFrames(3, 10f);
-
-            var state = Assert.IsType<SendClientCurrencyStateChangeEventMessage>(GameData.ChangeEvents.ChangeEvents.Last());
-            Assert.Equal(20, state.legacyUserCurrencyState.data[(int)CurrencyType.Gems]);
-            Assert.Equal(140, state.legacyUserCurrencyState.data[(int)CurrencyType.Coins]);
-            var currency = Assert.Single(state.userCurrencyState);
-            Assert.Equal((5, 7L), (currency.currencyId, currency.amount));
         }
 
         [Fact]

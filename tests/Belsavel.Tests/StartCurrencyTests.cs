@@ -1,6 +1,7 @@
 using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
+using Belsavel.Shop;
 using Belsavel.Game;
 using Belsavel.UI;
 using UnityEngine;
@@ -32,19 +33,20 @@ namespace Belsavel.Tests
         /// Runs frames until the server stand-in has received an event or request of type T (the game flushes its
         /// change events on a timer), and gives the last one.
         /// </summary>
-        static T Received<T>(Player.Player player) where T : class
+        static T Received<T>(Player.Player player, System.Func<T, bool> which = null) where T : class
         {
-            for (int frame = 0; frame < 600 && Reached<T>(player) == null; frame++)
+            for (int frame = 0; frame < 600 && Reached(player, which) == null; frame++)
             {
                 EngineLoop.RunFrame(0.1f);
                 System.Threading.Thread.Sleep(2);
             }
-            return Reached<T>(player);
+            return Reached(player, which);
         }
 
-        static T Reached<T>(Player.Player player) where T : class
+        static T Reached<T>(Player.Player player, System.Func<T, bool> which) where T : class
         {
-            return player.Server.ReceivedChangeEvents.OfType<T>().Concat(player.Server.ReceivedRequests.OfType<T>()).LastOrDefault();
+            return player.Server.ReceivedChangeEvents.OfType<T>().Concat(player.Server.ReceivedRequests.OfType<T>())
+                .LastOrDefault(received => which == null || which(received));
         }
 
         static void PressHUD(string button)
@@ -62,7 +64,8 @@ namespace Belsavel.Tests
                 HUDView hud = Shown<HUDView>();
                 Views.Click(hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>()[0].GetComponent<Button>());
                 EngineLoop.RunFrames(10, 0.1f);
-                Views.Click(Shown<ShopView>().ItemCollectionView.GetComponentInChildren<ShopItemView>().GetComponentInChildren<Toggle>());
+                ShopView shop = Shown<ShopView>();
+                Views.Click(shop.ItemCollectionView.GetComponentInChildren<ShopItemView>().GetComponentInChildren<Toggle>());
                 EngineLoop.RunFrames(10, 0.1f);
 
                 NotEnoughCurrencyView upsell = Shown<NotEnoughCurrencyView>();
@@ -71,6 +74,8 @@ namespace Belsavel.Tests
                 var bought = Received<BuyAllItemsChangeEventMessage>(player);
                 Assert.Equal(AppBuyAllItemsChangeEventSource.COIN_UPSELL, bought.trackingSource);
                 Assert.Equal(40, UserInfo.Instance.FavorAmount);
+                // Closed as the player closes it, the shop lets go of the game's static events.
+                shop.OnClosePressed();
             }, content =>
             {
                 // The items cost coins alone, and the player has none.
@@ -83,6 +88,107 @@ namespace Belsavel.Tests
                     item.cellboardItem.costCurrencyGroup = null;
                 }
                 content.Set("Items", items);
+            });
+        }
+
+        // The store lists the content's gem packs and bundle pack at these prices; a paid purchase is held until
+        // the server confirms its order.
+        static void ListTheStoresProducts()
+        {
+            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("gems_100", "Handful of gems", "100 gems", "$0.99", "USD", 990000));
+            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("gems_550", "Pouch of gems", "550 gems", "$4.99", "USD", 4990000));
+            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("gems_1200", "Chest of gems", "1,200 gems", "$9.99", "USD", 9990000));
+            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("bundle_starter", "Starter pack", "Two chests of coins", "$2.99", "USD", 2990000));
+        }
+
+        static void Pay(string productId, string orderId)
+        {
+            GoogleIAB.SetPurchase(new GooglePurchase(productId, orderId,
+                "{\"orderId\":\"" + orderId + "\",\"productId\":\"" + productId + "\"}", "signed-" + orderId));
+        }
+
+        // Job 61: the HUD's gem button opens the gem tab on the store's packs; unpaid, the cheapest pack's purchase
+        // shows the store's refusal; paid, it reaches the server, which confirms its order, and the confirmation
+        // tells the gems bought.
+        [Fact]
+        public void TheGemShopBuysAPackFromTheStoreOncePaid()
+        {
+            ListTheStoresProducts();
+            PlayerStart.Run(player =>
+            {
+                PressHUD("GemButton");
+                CurrencyShopItemView pack = Shown<CurrencyShopView>().GetComponentsInChildren<CurrencyShopItemView>()[0];
+                Press(pack, "BuyButton");
+                MessageView refusal = Shown<MessageView>();
+                Assert.Equal("No payment can be made here", refusal.transform.Find("_messageText").GetComponent<FontController>().text);
+                Press(refusal, "_positiveButton");
+                Assert.Empty(player.Server.ReceivedRequests.OfType<GooglePlayTransactionMessage>());
+
+                Pay("gems_100", "GPA.25-100");
+                Press(pack, "BuyButton");
+
+                Assert.Equal("signed-GPA.25-100", Received<GooglePlayTransactionMessage>(player).signature);
+                EngineLoop.RunFrames(10, 0.1f);
+                Assert.NotNull(Shown<CurrencyShopConfirmationView>());
+                Assert.DoesNotContain(GoogleIAB.getPurchases(), purchase => purchase.orderId == "GPA.25-100");
+            });
+        }
+
+        // Job 62: the HUD's coin button opens the coin tab; its first package is paid in gems and queued as bought.
+        [Fact]
+        public void TheCoinShopBuysCoinsWithGems()
+        {
+            PlayerStart.Run(player =>
+            {
+                PressHUD("CoinButton");
+                Press(Shown<CurrencyShopView>().GetComponentsInChildren<CurrencyShopItemView>()[0], "BuyButton");
+
+                BuyItemChangeEventMessage bought = Received<BuyItemChangeEventMessage>(player);
+                Assert.Equal(25001, bought.itemId);
+                Assert.Equal(40, UserInfo.Instance.FavorAmount);
+            });
+        }
+
+        // Job 65: a testing user's client reports its balances after the coin purchase, with the timed change events.
+        [Fact]
+        public void ATestingUsersClientReportsItsBalances()
+        {
+            PlayerStart.Run(player =>
+            {
+                PressHUD("CoinButton");
+                Press(Shown<CurrencyShopView>().GetComponentsInChildren<CurrencyShopItemView>()[0], "BuyButton");
+
+                SendClientCurrencyStateChangeEventMessage state = Received<SendClientCurrencyStateChangeEventMessage>(player,
+                    sent => sent.legacyUserCurrencyState.data[(int)Currency.CurrencyType.Gems] == 40);
+                Assert.Equal(2100, state.legacyUserCurrencyState.data[(int)Currency.CurrencyType.Coins]);
+            }, content =>
+            {
+                var user = content.Get<AppUserInfoMessage>("UserInfo");
+                user._baseUserInfoMessage.isTestingUser = true;
+                content.Set("UserInfo", user);
+            });
+        }
+
+        // Job 64: the gem tab's bundle pack cell opens the pack; unpaid, its purchase shows the store's refusal;
+        // paid, the purchase reaches the server and the pack closes.
+        [Fact]
+        public void TheBundlePackIsBoughtFromTheStoreOncePaid()
+        {
+            ListTheStoresProducts();
+            PlayerStart.Run(player =>
+            {
+                PressHUD("GemButton");
+                Press(Shown<CurrencyShopView>().GetComponentInChildren<CurrencyShopBundlePackView>(), "BundlePackButton");
+                BundlePackView pack = Shown<BundlePackView>();
+                Press(pack, "PurchaseButton");
+                Press(Shown<MessageView>(), "_positiveButton");
+
+                Pay("bundle_starter", "GPA.25-bundle");
+                Press(pack, "PurchaseButton");
+
+                Assert.Equal("GPA.25-bundle", Received<GooglePlayTransactionMessage>(player).id);
+                EngineLoop.RunFrames(10, 0.1f);
+                Assert.Null(Shown<BundlePackView>());
             });
         }
     }

@@ -1,0 +1,43 @@
+// The server stand-in's answers to the currency part's requests. A store purchase (GooglePlayTransaction) is
+// answered as processed: its order id, and the product id the purchase's own data (the store's JSON) names. The
+// balances and items a purchase grants are the real server's to compute and are not sent back here.
+using System.Collections.Generic;
+using System.Text.Json;
+using Belsavel.Core;
+using Belsavel.Core.API;
+using Belsavel.Core.Protobuf;
+using Belsavel.Shop;
+
+namespace Belsavel.GameServer
+{
+    public partial class GameServer
+    {
+        partial void AnswerCurrency(IAPIRequest request, ResponseMessage response)
+        {
+            var transaction = request as GooglePlayTransactionMessage;
+            if (transaction != null)
+            {
+                var processed = new StoreTransactionResponseMessage();
+                processed.processedIds = new List<string> { transaction.id };
+                processed.processedProductIds = new List<string> { PurchasedProductId(transaction.data) };
+                response.callResult.returnMessage = new SelfDescribingProtobufMessage(processed);
+            }
+        }
+
+        static string PurchasedProductId(string data)
+        {
+            try
+            {
+                using (JsonDocument purchase = JsonDocument.Parse(data ?? string.Empty))
+                {
+                    JsonElement productId;
+                    return purchase.RootElement.TryGetProperty("productId", out productId) ? productId.GetString() : string.Empty;
+                }
+            }
+            catch (JsonException)
+            {
+                return string.Empty;
+            }
+        }
+    }
+}

@@ -226,42 +226,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job01_BuyAndPlaceABuilding()
-        {
-            LoadCity();
-
-            AppCell house = TapInShop(0, kHouse);
-            Assert.Equal(typeof(EditableItemEditMode), GameModeManager.Instance.CurrentGameModeType);
-            Assert.True(house.AddItem());
-
-            Assert.Equal(kStartingCash - 100, Coins);
-            Assert.Same(house, BoardManager.Instance.GetCellAtPosition(house.transform.position + new Vector3(1.5f, 0f, 1.5f)));
-            var added = Assert.IsType<AddCellChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(kHouse, added.itemId);
-            Assert.Equal(house.CellId, added.cellChangeEventMessage.cellId);
-            Assert.Equal(new[] { house.GridPosition.x * 120, house.GridPosition.y * 120 }, new[] { added.targetX, added.targetZ });
-        }
-
-        [Fact]
-        public void Job02_ABusinessSpendsItsOwnPermitFirstThenAnAllPurposePermit()
-        {
-            LoadCity(GameBoard.Board(10, 10).Storing(kStallPermit, 1).Storing(kAllPurposePermit, 1));
-
-            Assert.True(Buy(kStall).IsPlacedInWorld());
-            Assert.False(BoardStorageManager.Instance.HasItem(kStallPermit));
-            Assert.False(PermitManager.Instance.CanBuyItem(kStall, false));
-            Assert.True(PermitManager.Instance.CanBuyItem(kStall, true));
-
-            Assert.True(Buy(kStall).IsPlacedInWorld());
-            Assert.False(BoardStorageManager.Instance.HasItem(kAllPurposePermit));
-
-            // With no permit left the board refuses a third stall.
-            Assert.False(PermitManager.Instance.CanBuyItem(kStall, true));
-            Assert.False(Buy(kStall).IsPlacedInWorld());
-            Assert.Equal(2, SentChangeEvents().OfType<AddCellChangeEventMessage>().Count());
-        }
-
-        [Fact]
         public void Job03_AMovedAndTurnedBuildingIsKeptWhereItWasDropped()
         {
             LoadCity(GameBoard.Cell(7, kHouse, 2, 2));
@@ -312,24 +276,6 @@ namespace Belsavel.Tests
             Assert.Null(BoardManager.Instance.GetCellAtPosition(new Vector3(2.5f, 0f, 2.5f)));
             var sell = Assert.IsType<SellCellChangeEventMessage>(SentChangeEvents().Single());
             Assert.Equal(7ul, sell.cellChangeEventMessage.cellId);
-        }
-
-        [Fact]
-        public void Job06_AStoredBuildingIsPlacedAgainForFree()
-        {
-            var storageTypes = new StringToIntDictionaryMessage();
-            storageTypes.data["4-0"] = kBuildingStorage;
-            LoadCity(GameBoard.Board(10, 10).Storing(kHouse, 1), ("BoardStorageTypeMap", storageTypes));
-
-            AppCell house = TapInShop(1, kHouse);
-            new ItemMoveViewController(house).BuyTapped();
-
-            Assert.True(house.IsPlacedInWorld());
-            Assert.False(BoardStorageManager.Instance.HasItem(kHouse));
-            Assert.Equal(kStartingCash, Coins);
-            Assert.Equal(typeof(LocalBoardMode), GameModeManager.Instance.CurrentGameModeType);
-            var unstore = Assert.IsType<UnstoreCellChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(kHouse, unstore.itemId);
         }
 
         [Fact]

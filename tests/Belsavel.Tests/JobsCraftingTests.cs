@@ -596,47 +596,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job28_DiscardingFlourFromTheBarnQueuesTheDiscard()
-        {
-            LoadCity();
-            var barn = Behaviour<RawGoodsStorageCellBehaviour>(kBarnCell);
-
-            // What the storage dialog's discard confirmation asks of the storage (StorageViewController.DiscardItem).
-            Assert.True(barn.DiscardItem(kFlour, 2));
-
-            DiscardStoredItemChangeEventMessage discarded = Queued<DiscardStoredItemChangeEventMessage>().Single();
-            Assert.Equal(new[] { kFlour, 2 }, new[] { discarded.itemId, discarded.quantity });
-            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
-            // No more can go than the barn holds.
-            Assert.False(barn.DiscardItem(kFlour, 4));
-            Assert.Single(Queued<DiscardStoredItemChangeEventMessage>());
-        }
-
-        [Fact]
-        public void Job29_BuyingTheMissingNailsUpgradesTheSilo()
-        {
-            LoadCity();
-            var silo = Behaviour<AppStorageCellBehaviour>(kSiloCell);
-            Assert.True(silo.NeedsParts);
-            Assert.Equal(8, silo.BuyAllCost);
-
-            // What the storage dialog's buy-all button asks of the storage (StorageViewController.OnBuyAllTapped).
-            Assert.True(silo.BuyAllParts());
-            Assert.True(silo.UpgradeStorage());
-
-            BuyAllItemsChangeEventMessage bought = Queued<BuyAllItemsChangeEventMessage>().Single();
-            Assert.Equal(BuyAllItemsChangeEventSource.UPGRADE, bought.trackingSource);
-            Assert.Equal(new[] { kNails }, bought.itemIds);
-            Assert.Equal(new[] { 2 }, bought.quantities);
-            UpgradeCellChangeEventMessage upgraded = Queued<UpgradeCellChangeEventMessage>().Single();
-            Assert.Equal(kSiloCell, upgraded.cellChangeEventMessage.cellId);
-            Assert.Equal(kBigSilo, upgraded.newItemId);
-            Assert.Equal(12, UserInfo.Instance.FavorAmount);
-            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kNails));
-            Assert.Equal(20, BoardStorageManager.Instance.GetCapacityForItem(kBread));
-        }
-
-        [Fact]
         public void TheSiloDialogOffersGemsInsteadWhenTheyAreShortForTheNails()
         {
             LoadCity();

@@ -29,7 +29,7 @@ namespace Belsavel.Game
 	public class AppTimedOrderSetManager : Singleton<AppTimedOrderSetManager>, 
 	IEventListener<UpdateHaveItemEvent> {
 		[UnityEngine.SerializeField]
-		List<IAppTimedOrder> _orders;
+		List<IAppTimedOrder> _orders = new List<IAppTimedOrder>();
 
 		class TimedOrderApiRequestObserver : IAPIRequestObserver {
 			const long _timeout = 5; // no more than once per 5 seconds

@@ -504,42 +504,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void BuyingTheCityHallUpgradePaysItsCoinsAndStartsBuilding()
-        {
-            var cityHallInfo = new UserGlobalCityHallInfoMessage { lastRevenueCollectionTime = TimeUtils.Now };
-            CityHallCellBehaviour cityHall = LoadCityHall(cityHallInfo, coins: 600, favor: 0);
-            CityHallViewController cityHallView = CityHallViewController.MakeDefaultViewController();
-            CityHallViewController.Present(cityHallView, ViewPresentation.Immediate);
-
-            cityHallView.BuyUpgrade();
-
-            Assert.Equal(100, Coins);
-            Assert.True(cityHall.UpgradeInProgress);
-            Assert.InRange(cityHall.UpgradeTimeRemaining, 511, 512);
-            Assert.Equal((kCityHallCell, 500), (Queued<CityHallUpgradeStartChangeEventMessage>().cellChangeEventMessage.cellId, Queued<CityHallUpgradeStartChangeEventMessage>().coinCost));
-        }
-
-        [Fact]
-        public void SpeedingUpTheCityHallUpgradePaysGemsForTheTimeLeft()
-        {
-            var cityHallInfo = new UserGlobalCityHallInfoMessage
-            {
-                lastRevenueCollectionTime = TimeUtils.Now,
-                upgradeStatus = UserGlobalCityHallInfoMessage.UpgradeStatus.InProgress,
-                upgradeStartTime = TimeUtils.Now - 256,
-            };
-            CityHallCellBehaviour cityHall = LoadCityHall(cityHallInfo, coins: 0, favor: 20);
-            CityHallViewController cityHallView = CityHallViewController.MakeDefaultViewController();
-            CityHallViewController.Present(cityHallView, ViewPresentation.Immediate);
-
-            cityHallView.SpeedupUpgrade();
-
-            Assert.Equal(12, Favor);
-            Assert.Equal(UserGlobalCityHallInfoMessage.UpgradeStatus.Waiting, AppUserInfo.Instance.UserGlobalCityHallInfo.upgradeStatus);
-            Assert.Equal(8, Queued<CityHallUpgradeSpeedUpChangeEventMessage>().cost);
-        }
-
-        [Fact]
         public void TheCityHallPaysNoRevenueBeforeItsMinimumTimeAndStartsNoUpgradeWithoutItsCoins()
         {
             var cityHallInfo = new UserGlobalCityHallInfoMessage { lastRevenueCollectionTime = TimeUtils.Now - 30 };

@@ -14,7 +14,13 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get; internal set; }
+        // Since the player started: EngineLoop.Reset starts it again.
         public static float realtimeSinceStartup { get { return (float)Clock.Elapsed.TotalSeconds; } }
+
+        internal static void Restart()
+        {
+            Clock.Restart();
+        }
 
         public static float timeScale
         {

@@ -425,36 +425,6 @@ namespace Belsavel.Tests
             Assert.InRange(scheduled.notifications.data["LN:CRAFTING:ITEM:30"], now + 500, now + 501);
         }
 
-        // Job 82: a tap on an object selects it and a tap on another moves the selection there; a
-        // drag that starts on an unselected object clears the selection and selects nothing.
-        [Fact]
-        public void TapsSelectAndADragClearsTheSelection()
-        {
-            EngineLoop.Reset();
-            var house = new GameObject("House", typeof(BoxCollider)).AddComponent<SelectableObject>();
-            var shop = new GameObject("Shop", typeof(BoxCollider)).AddComponent<SelectableObject>();
-            var tap = new UnityEngine.EventSystems.PointerEventData(null);
-            EngineLoop.RunFrames(1, 0.5f);
-
-            house.OnPointerDown(tap);
-            house.OnPointerUp(tap);
-            Assert.True(SelectionManager.Instance.IsSelected(house.gameObject));
-
-            EngineLoop.RunFrames(1, 0.5f);
-            shop.OnPointerDown(tap);
-            shop.OnPointerUp(tap);
-            Assert.True(SelectionManager.Instance.IsSelected(shop.gameObject));
-            Assert.False(SelectionManager.Instance.IsSelected(house.gameObject));
-
-            EngineLoop.RunFrames(1, 0.5f);
-            var drag = new UnityEngine.EventSystems.PointerEventData(null) { dragging = true };
-            house.OnPointerDown(drag);
-            house.OnBeginDrag(drag);
-            house.OnPointerUp(drag);
-            Assert.False(SelectionManager.Instance.IsSelected(shop.gameObject));
-            Assert.False(SelectionManager.Instance.IsSelected(house.gameObject));
-        }
-
         // Job 86: the limited-time space the server lists lays out its background while it runs
         // and tells the cells when it ends.
         [Fact]
@@ -514,21 +484,6 @@ namespace Belsavel.Tests
                 Soomla.Profile.SoomlaProfile.SetAccount(null);
             }
             Assert.NotNull(failure);
-        }
-
-        // Job D5: the update-SDV hotkey (DebugSettings.UpdateSDV, reached by a key the engine
-        // stand-in never reports) asks the server to resend the system data.
-        [Fact]
-        public void UpdateSdvHotkeyAsksTheServerForTheSystemData()
-        {
-            GameData.Load(("UserInfo", GameData.User(42, 5)));
-            using (var server = new GameServer(request => GameData.Response(1)))
-            {
-                GameData.ChangeEvents.DebugForceSDVUpdate();
-                GameServer.RunFramesUntil(() => server.Requests.Count > 0);
-
-                Assert.IsType<DebugForceSDVUpdateMessage>(Assert.Single(server.Requests));
-            }
         }
 
         // Job D6: the auto-play bot mutes the game for its trial and counts the games it plays.

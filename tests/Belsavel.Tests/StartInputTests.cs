@@ -1,0 +1,69 @@
+using System.Linq;
+using Belsavel.CameraTools;
+using Belsavel.Core.API;
+using Belsavel.Game;
+using Belsavel.InputHandling;
+using UnityEngine;
+using Xunit;
+
+namespace Belsavel.Tests
+{
+    [Collection("Unity engine")]
+    public class StartInputTests
+    {
+        // Job 82: a touch on a building selects it through the game's SelectionManager, a touch on another moves the
+        // selection there; a drag starting on the first clears the selection and moves the camera, which stays over the
+        // board however far it is dragged.
+        [Fact]
+        public void TouchesSelectABuildingAndADragMovesTheCameraWithinTheBoard()
+        {
+            PlayerStart.Run(player =>
+            {
+                AppCell[] cells = Object.FindObjectsOfType<AppCell>();
+                GameObject house = cells.First(cell => cell.AppItem.IsHouse).gameObject;
+                GameObject business = cells.First(cell => cell.AppItem.IsBusiness).gameObject;
+
+                Touches.Tap(house);
+                Assert.True(SelectionManager.Instance.IsSelected(house));
+                EngineLoop.RunFrames(5, 0.1f);
+                Touches.Tap(business);
+                Assert.True(SelectionManager.Instance.IsSelected(business));
+                Assert.False(SelectionManager.Instance.IsSelected(house));
+
+                EngineLoop.RunFrames(5, 0.1f);
+                Transform camera = Camera.main.transform;
+                Vector3 before = camera.position;
+                Vector2 from = Camera.main.WorldToScreenPoint(house.GetComponent<Collider>().bounds.center);
+                Touches.Drag(from, from + new Vector2(-200f, 0f));
+                EngineLoop.RunFrames(20, 0.1f);
+                Assert.False(SelectionManager.Instance.IsSelected(business));
+                Assert.True(camera.position.x > before.x + 1f);
+
+                Touches.Drag(new Vector2(640f, 360f), new Vector2(-5000f, -5000f));
+                EngineLoop.RunFrames(40, 0.1f);
+                Vector3 corrected;
+                Assert.False(camera.GetComponent<CameraBoundaryChecker>().IsOutOfBounds(camera.position, out corrected));
+            });
+        }
+
+        // Job D5: in a development build DebugSettings' hotkeys work from the start: E held speeds the game up until it
+        // is released, S asks the server to resend the system data.
+        [Fact]
+        public void DebugHotkeysSpeedUpTheGameAndAskTheServerForTheSystemData()
+        {
+            PlayerStart.Run(player =>
+            {
+                EngineInput.KeyDown(KeyCode.E);
+                EngineLoop.RunFrame(0.1f);
+                Assert.Equal(30f, Time.timeScale);
+                EngineInput.KeyUp(KeyCode.E);
+                EngineLoop.RunFrame(0.1f);
+                Assert.Equal(1f, Time.timeScale);
+
+                EngineInput.KeyDown(KeyCode.S);
+                GameServer.RunFramesUntil(() => player.Server.ReceivedRequests.OfType<DebugForceSDVUpdateMessage>().Any());
+                Assert.Single(player.Server.ReceivedRequests.OfType<DebugForceSDVUpdateMessage>());
+            });
+        }
+    }
+}

@@ -16,6 +16,8 @@ namespace Belsavel.Player
     {
         // The layers a touch can hit: the board's cells, land, decorations, bubbles, doobers and traffic, and the
         // camera's ground (where a tap deselects; ContextualCellBehaviour lets it through its filter).
+        const string kVisualLogPanel = "Prefabs/Debug/VisualLogPanel";
+
         static readonly string[] kPointerLayers = { "Default", "UI", "Cells", "Roads", "TrainStation", "ContainableHouses",
             "ContainableBusinesses", "OffboardItems", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Camera" };
 
@@ -55,7 +57,10 @@ namespace Belsavel.Player
             // A development build's hotkeys, the four-finger settings dialog and the five-finger log panel.
             root.AddComponent<DebugSettings>();
             root.AddComponent<SettingsDialogQuickPresenter>();
-            root.AddComponent<VisualLoggerPresenter>();
+            // The log kept for the panel, and the panel: a label the log is written to (no art).
+            root.AddComponent<VisualLogger>();
+            EngineResources.RegisterPrefab(kVisualLogPanel, () => new GameObject("VisualLogPanel", typeof(RectTransform), typeof(VisualLoggerLabel)));
+            SetField(root.AddComponent<VisualLoggerPresenter>(), "_logPanelPrefab", Resources.Load<GameObject>(kVisualLogPanel));
         }
     }
 }

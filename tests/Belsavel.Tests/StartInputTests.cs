@@ -1,9 +1,11 @@
 using System.Linq;
 using Belsavel.CameraTools;
+using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Game;
 using Belsavel.InputHandling;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Belsavel.Tests
@@ -47,7 +49,7 @@ namespace Belsavel.Tests
         }
 
         // Job D5: in a development build DebugSettings' hotkeys work from the start: E held speeds the game up until it
-        // is released, S asks the server to resend the system data.
+        // is released, S asks the server to resend the system data; five fingers on the screen open the log panel.
         [Fact]
         public void DebugHotkeysSpeedUpTheGameAndAskTheServerForTheSystemData()
         {
@@ -63,6 +65,14 @@ namespace Belsavel.Tests
                 EngineInput.KeyDown(KeyCode.S);
                 GameServer.RunFramesUntil(() => player.Server.ReceivedRequests.OfType<DebugForceSDVUpdateMessage>().Any());
                 Assert.Single(player.Server.ReceivedRequests.OfType<DebugForceSDVUpdateMessage>());
+
+                for (int finger = 0; finger < 5; finger++)
+                {
+                    EngineInput.Touch(finger, new Vector2(100f + 50f * finger, 100f), TouchPhase.Began);
+                }
+                EngineLoop.RunFrame(0.1f);
+                VisualLoggerLabel panel = Object.FindObjectOfType<VisualLoggerLabel>();
+                Assert.Contains("Showing: HUDRootView", panel.GetComponent<Text>().text);
             });
         }
     }

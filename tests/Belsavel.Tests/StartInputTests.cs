@@ -3,7 +3,9 @@ using Belsavel.CameraTools;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Game;
+using Belsavel.Game.ChangeEvents;
 using Belsavel.InputHandling;
+using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -13,32 +15,44 @@ namespace Belsavel.Tests
     [Collection("Unity engine")]
     public class StartInputTests
     {
-        // Job 82: a touch on a building selects it through the game's SelectionManager, a touch on another moves the
-        // selection there; a drag starting on the first clears the selection and moves the camera, which stays over the
-        // board however far it is dragged.
+        // Job 82: a touch on a building selects it through the game's SelectionManager; a touch on the city hall is
+        // handled by its state (ready to collect: the revenue is collected and the selection let go); the back key
+        // closes the dialog shown; a drag starting on another building clears the selection and moves the camera,
+        // which stays over the board however far it is dragged.
         [Fact]
-        public void TouchesSelectABuildingAndADragMovesTheCameraWithinTheBoard()
+        public void TouchesSelectAndCollectTheBackKeyClosesTheDialogAndADragMovesTheCameraWithinTheBoard()
         {
             PlayerStart.Run(player =>
             {
                 AppCell[] cells = Object.FindObjectsOfType<AppCell>();
                 GameObject house = cells.First(cell => cell.AppItem.IsHouse).gameObject;
-                GameObject business = cells.First(cell => cell.AppItem.IsBusiness).gameObject;
+                GameObject cityHall = cells.First(cell => cell.AppItem.IsCityHall).gameObject;
 
                 Touches.Tap(house);
                 Assert.True(SelectionManager.Instance.IsSelected(house));
                 EngineLoop.RunFrames(5, 0.1f);
-                Touches.Tap(business);
-                Assert.True(SelectionManager.Instance.IsSelected(business));
+                Touches.Tap(cityHall);
                 Assert.False(SelectionManager.Instance.IsSelected(house));
+                Assert.False(SelectionManager.Instance.IsSelected(cityHall));
+                GameServer.RunFramesUntil(() => player.Server.ReceivedChangeEvents.OfType<CollectRevenueChangeEventMessage>().Any());
+                Assert.Single(player.Server.ReceivedChangeEvents.OfType<CollectRevenueChangeEventMessage>());
 
+                HUDView hud = ViewManagerRegistry.MainViewManager.GetComponentInChildren<HUDView>();
+                Views.Click(hud.transform.Find("CityHallButton").GetComponent<Button>());
+                EngineLoop.RunFrames(10, 0.1f);
+                CityHallView dialog = ViewManagerRegistry.MainViewManager.GetComponentInChildren<CityHallView>();
+                EngineInput.KeyDown(KeyCode.Escape);
+                EngineLoop.RunFrames(10, 0.1f);
+                Assert.False(dialog.gameObject.activeInHierarchy);
+
+                Touches.Tap(house);
                 EngineLoop.RunFrames(5, 0.1f);
                 Transform camera = Camera.main.transform;
                 Vector3 before = camera.position;
-                Vector2 from = Camera.main.WorldToScreenPoint(house.GetComponent<Collider>().bounds.center);
+                Vector2 from = Camera.main.WorldToScreenPoint(cityHall.GetComponent<Collider>().bounds.center);
                 Touches.Drag(from, from + new Vector2(-200f, 0f));
                 EngineLoop.RunFrames(20, 0.1f);
-                Assert.False(SelectionManager.Instance.IsSelected(business));
+                Assert.False(SelectionManager.Instance.IsSelected(house));
                 Assert.True(camera.position.x > before.x + 1f);
 
                 Touches.Drag(new Vector2(640f, 360f), new Vector2(-5000f, -5000f));

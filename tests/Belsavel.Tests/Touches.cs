@@ -8,6 +8,7 @@ namespace Belsavel.Tests
     ///                                                  middle of its collider where it has one: a cell's position is
     ///                                                  its corner)
     ///   Touches.Drag(new Vector2(600, 300), new Vector2(400, 300))
+    /// The game refuses a press on the board within DebounceManager's delay (0.3 s) of the last tap: run frames between.
     /// </summary>
     public static class Touches
     {

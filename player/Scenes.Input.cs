@@ -14,10 +14,10 @@ namespace Belsavel.Player
     /// </summary>
     public static partial class Scenes
     {
-        // The layers a touch can hit: the board's cells, land, decorations, bubbles, doobers and traffic, and the
-        // camera's ground (where a tap deselects; ContextualCellBehaviour lets it through its filter).
         const string kVisualLogPanel = "Prefabs/Debug/VisualLogPanel";
 
+        // The layers a touch can hit: the board's cells, land, decorations, bubbles, doobers and traffic, and the
+        // camera's ground (where a tap deselects; ContextualCellBehaviour lets it through its filter).
         static readonly string[] kPointerLayers = { "Default", "UI", "Cells", "Roads", "TrainStation", "ContainableHouses",
             "ContainableBusinesses", "OffboardItems", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Camera" };
 

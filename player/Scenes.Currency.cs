@@ -52,6 +52,27 @@ namespace Belsavel.Player
             PoolCurrencyViews(pooled, kRepeatedDialogs, BundlePackDialog);
             PoolCurrencyViews(pooled, kBundlePackItems, () => BundlePackItemCell("BundlePackItem"));
             PoolCurrencyViews(pooled, 1, () => BundlePackItemCell("BundlePackFeaturedItem"));
+
+            // The settings, the push notifications' prompts, Facebook's login and what is coming soon.
+            PoolCurrencyViews(pooled, kRepeatedDialogs, SettingsDialog);
+            PoolCurrencyViews(pooled, kRepeatedDialogs, () => ClosableDialog<CustomerServiceInfoView>("CustomerServiceInfoDialog", view => view.OnClosePressed));
+            PoolCurrencyViews(pooled, kRepeatedDialogs, () => ClosableDialog<SocialComingSoonView>("SocialComingSoonDialog", view => view.OnClosePressed));
+            PoolCurrencyViews(pooled, kRepeatedDialogs, FBLoginDialog);
+            PoolCurrencyViews(pooled, kRepeatedDialogs, PreAuthorizationDialog);
+            PoolCurrencyViews(pooled, kRepeatedDialogs, PreAuthorizationSettingDialog);
+            PoolCurrencyViews(pooled, 1, WatchToEarnComingSoonDialog);
+            // The spot on the board where ads would be watched to earn, which tells that this is coming soon.
+            var watchToEarn = new GameObject("WatchToEarn");
+            watchToEarn.AddComponent<BoxCollider>();
+            watchToEarn.AddComponent<WatchToEarnComingSoonBehaviour>();
+
+            // The notices the server sends.
+            PoolCurrencyViews(pooled, 1, DailyBonusNoticeDialog);
+            PoolCurrencyViews(pooled, 1, GiftNoticeDialog);
+            PoolCurrencyViews(pooled, 1, DynamicItemNoticeDialog);
+            PoolCurrencyViews(pooled, 1, AnnouncementNoticeDialog);
+            PoolCurrencyViews(pooled, 1, MandatoryNoticeDialog);
+            PoolCurrencyViews(pooled, 1, RateThisGameDialog);
         }
 
         static void PoolCurrencyViews(Transform pooled, int copies, System.Func<GameObject> view)
@@ -240,6 +261,192 @@ namespace Belsavel.Player
             SetChildFields(view, "_image", "_nameLabel", "_quantityLabel");
             CurrencyButton(view, "ItemButton", view.OnItemPressed);
             return cell;
+        }
+    
+        /// <summary>
+        /// The settings: the sound effects, music and notifications toggles, and the close button.
+        /// </summary>
+        static GameObject SettingsDialog()
+        {
+            var root = new GameObject("SettingsDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<SettingsView>();
+            SetChildFields(view, "_effectsSoundToggle", "_musicSoundToggle", "_notificationsToggle");
+            view.transform.Find("_effectsSoundToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnEffectsSoundToggled);
+            view.transform.Find("_musicSoundToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnMusicSoundToggled);
+            view.transform.Find("_notificationsToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnNotificationsToggled);
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            return root;
+        }
+
+        /// <summary>
+        /// A dialog whose view shows only text (no art) and has a close button.
+        /// </summary>
+        static GameObject ClosableDialog<T>(string name, System.Func<T, UnityAction> close) where T : MonoBehaviour
+        {
+            var root = new GameObject(name, typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            T view = root.AddComponent<T>();
+            CurrencyButton(view, "CloseButton", close(view));
+            return root;
+        }
+
+        /// <summary>
+        /// Facebook's login: the reward for connecting (no art), the login and close buttons.
+        /// </summary>
+        static GameObject FBLoginDialog()
+        {
+            var root = new GameObject("FBLoginDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<FBLoginView>();
+            SetChildFields(view, "_rewardText", "_rewardView");
+            CurrencyButton(view, "LoginButton", view.OnLoginPressed);
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            return root;
+        }
+
+        /// <summary>
+        /// The prompt before the device's own for push notifications: accept and close.
+        /// </summary>
+        static GameObject PreAuthorizationDialog()
+        {
+            var root = new GameObject("PreAuthorizationDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<PreAuthorizationView>();
+            CurrencyButton(view, "AcceptButton", view.AcceptNotifications);
+            CurrencyButton(view, "CloseButton", view.CloseNotifications);
+            return root;
+        }
+
+        /// <summary>
+        /// Where to turn notifications on in the device's settings (no art), and its confirm button.
+        /// </summary>
+        static GameObject PreAuthorizationSettingDialog()
+        {
+            var root = new GameObject("PreAuthorizationSettingDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<PreAuthorizationSettingView>();
+            SetChildFields(view, "_automaticallyOpenDeviceSettingsLabel", "_manuallyOpenDeviceSettingsLabel");
+            CurrencyButton(view, "ConfirmButton", view.OnConfirmTapped);
+            return root;
+        }
+
+        /// <summary>
+        /// Watching ads to earn is coming soon: a reusable dialog closed by its button.
+        /// </summary>
+        static GameObject WatchToEarnComingSoonDialog()
+        {
+            var root = new GameObject("WatchToEarnComingSoonDialog", typeof(RectTransform));
+            var dialog = root.AddComponent<ReusableDialog>();
+            CurrencyButton(dialog, "CloseButton", dialog.Hide);
+            return root;
+        }
+
+        /// <summary>
+        /// The daily bonus: a label, bonus and highlight for each day of the week, the bonus and its icon (no art),
+        /// and the collect button.
+        /// </summary>
+        static GameObject DailyBonusNoticeDialog()
+        {
+            var root = new GameObject("DailyBonusNoticeDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<DailyBonus.DailyBonusNoticeView>();
+            SetChildFields(view, "_bonusAmountLabel", "_bonusIcon");
+            var days = new FontController[7];
+            var bonuses = new FontController[7];
+            var highlights = new GameObject[7];
+            for (int i = 0; i < days.Length; i++)
+            {
+                days[i] = NoticeChild("Day" + i, root.transform).AddComponent<FontController>();
+                bonuses[i] = NoticeChild("Bonus" + i, root.transform).AddComponent<FontController>();
+                highlights[i] = NoticeChild("Highlight" + i, root.transform);
+            }
+            SetField(view, "_dayLabels", days);
+            SetField(view, "_dayBonusLabels", bonuses);
+            SetField(view, "_dayHighlights", highlights);
+            CurrencyButton(view, "CollectButton", view.OnCollectPressed);
+            return root;
+        }
+
+        static GameObject NoticeChild(string name, Transform parent)
+        {
+            var child = new GameObject(name, typeof(RectTransform));
+            child.transform.SetParent(parent, false);
+            return child;
+        }
+
+        /// <summary>
+        /// A gift: its texts and the picture of the reward (the loader of its model and the images it is drawn to, no
+        /// art), the collect and close buttons. The content's gift notice names this prefab.
+        /// </summary>
+        static GameObject GiftNoticeDialog()
+        {
+            var root = new GameObject("GiftNoticeDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<Game.DisplayNotice.AppDynamicSingleGiftNoticeView>();
+            SetChildFields(view, "_rewardImage", "_headerLabel", "_bodyLabel", "_actionLabel", "_quantityLabel", "_populationLabel");
+            UI3DImage reward = root.GetComponentInChildren<UI3DImage>(true);
+            SetField(reward, "_rawImage", NoticeChild("RawImage", reward.transform).AddComponent<RawImage>());
+            SetField(reward, "_fallbackImage", NoticeChild("Image", reward.transform).AddComponent<Image>());
+            SetField(reward, "_prefabLoader", NoticeChild("PrefabLoader", reward.transform).AddComponent<PrefabLoader>());
+            CurrencyButton(view, "ActionButton", view.OnActionButtonTriggered);
+            CurrencyButton(view, "CloseButton", view.OnCloseButtonTriggered);
+            return root;
+        }
+
+        /// <summary>
+        /// An item's notice: its texts (no art) and its button.
+        /// </summary>
+        static GameObject DynamicItemNoticeDialog()
+        {
+            var root = new GameObject("DynamicItemNoticeDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<DisplayNotice.UI.DynamicItemNoticeView>();
+            SetChildFields(view, "headerText", "bodyText", "buttonText", "headerImage", "backgroundImage");
+            CurrencyButton(view, "Button", view.ButtonPressed);
+            return root;
+        }
+
+        /// <summary>
+        /// An announcement: its text (no art) and its button.
+        /// </summary>
+        static GameObject AnnouncementNoticeDialog()
+        {
+            var root = new GameObject("AnnouncementNoticeDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<DisplayNotice.UI.AnnouncementNoticeView>();
+            SetChildFields(view, "_bodyLabel", "_backgroundImage");
+            CurrencyButton(view, "MainActionButton", view.OnMainActionPressed);
+            return root;
+        }
+
+        /// <summary>
+        /// A mandatory notice: its texts (no art), its button, which does the notice's action, and the exit button.
+        /// </summary>
+        static GameObject MandatoryNoticeDialog()
+        {
+            var root = new GameObject("MandatoryNoticeDialog", typeof(RectTransform));
+            var dialog = root.AddComponent<Dialog>();
+            var view = root.AddComponent<DisplayNotice.UI.MandatoryNoticeView>();
+            SetChildFields(view, "headerText", "bodyText", "buttonText", "headerImage", "backgroundImage", "buttonImage", "mainButton",
+                "exitButton");
+            CurrencyButton(view, "mainButton", view.ButtonPressed);
+            CurrencyButton(view, "exitButton", dialog.Hide);
+            return root;
+        }
+
+        /// <summary>
+        /// The rating request: its texts (no art), the rate and decline buttons.
+        /// </summary>
+        static GameObject RateThisGameDialog()
+        {
+            var root = new GameObject("RateThisGameDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<DisplayNotice.UI.RateThisGameNoticeView>();
+            SetChildFields(view, "headerText", "bodyText", "buttonText", "characterImage", "backgroundImage");
+            CurrencyButton(view, "RateButton", view.Rate);
+            CurrencyButton(view, "DeclineButton", view.Decline);
+            return root;
         }
     }
 }

@@ -208,40 +208,6 @@ namespace Belsavel.Tests
             return stats;
         }
 
-        // Job 70: the HUD's social button, Facebook not yet connected, shows the connect dialog;
-        // connect with no Facebook account to sign in: the login fails, the dialog closes and the
-        // player stays unconnected (FacebookConnectTests takes the signed-in path).
-        [Fact]
-        public void ConnectDialogWithoutAFacebookAccountReportsTheFailedLogin()
-        {
-            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", SocialConstants(10)));
-            Soomla.Profile.SoomlaProfile.SetAccount(null);
-            Views.MainCanvas();
-            GameObject dialog = Views.Prefab("FBLoginDialog", typeof(Dialog), typeof(FBLoginView));
-            Views.Set(dialog.GetComponent<FBLoginView>(), "_rewardText", Views.Child<FontController>(dialog, "Reward"));
-            Views.Set(dialog.GetComponent<FBLoginView>(), "_rewardView", new GameObject("RewardView"));
-            string failure = null;
-            Social.FacebookManager.LoginFailureCallback onFailed = (messageKey, userCancelled) => failure = messageKey;
-            Social.FacebookManager.OnLoginFailure += onFailed;
-            try
-            {
-                new HUDViewController().OpenSocialGiftDialog();
-                EngineLoop.RunFrames(10, 0.1f);
-                Assert.True(dialog.activeInHierarchy);
-
-                dialog.GetComponent<FBLoginView>().OnLoginPressed();
-                EngineLoop.RunFrames(10, 0.1f);
-            }
-            finally
-            {
-                Social.FacebookManager.OnLoginFailure -= onFailed;
-            }
-
-            Assert.Equal("FB:LOGIN:MESSAGE_FAILURE", failure);
-            Assert.False(Social.FacebookManager.Instance.IsConnected());
-            Assert.False(dialog != null && dialog.activeInHierarchy);
-        }
-
         // Job 71: accepting the selected gifts takes them out of the news, counts them against the
         // social points cap, marks their senders and queues one collect-and-resend for them.
         [Fact]
@@ -346,26 +312,6 @@ namespace Belsavel.Tests
             }
             Assert.Equal(2, polled);
             Assert.Equal("g1", Assert.Single(News.Instance.ReceivedGifts()).giftId);
-        }
-
-        // Job 75: neighbors are coming soon: the HUD's neighbor button shows the notice and its close
-        // button takes it off the presentation queue.
-        [Fact]
-        public void NeighborsComingSoonClosesOffTheQueue()
-        {
-            GameData.Load(("UserInfo", GameData.User(42, 5)));
-            Views.MainCanvas();
-            GameObject dialog = Views.Prefab("SocialComingSoonDialog", typeof(Dialog), typeof(SocialComingSoonView));
-
-            new HUDViewController().OpenNeighborDialog();
-            EngineLoop.RunFrames(10, 0.1f);
-            Assert.True(dialog.activeInHierarchy);
-
-            dialog.GetComponent<SocialComingSoonView>().OnClosePressed();
-            EngineLoop.RunFrames(10, 0.1f);
-
-            Assert.False(dialog != null && dialog.activeInHierarchy);
-            Assert.False(ViewPresentationManager.Instance.IsPresenting());
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.Linq;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
 using Belsavel.Shop;
 using Belsavel.Game;
 using Belsavel.UI;
@@ -189,6 +190,110 @@ namespace Belsavel.Tests
                 Assert.Equal("GPA.25-bundle", Received<GooglePlayTransactionMessage>(player).id);
                 EngineLoop.RunFrames(10, 0.1f);
                 Assert.Null(Shown<BundlePackView>());
+            });
+        }
+
+        // Job 75: the HUD's neighbour button shows that neighbours are coming soon; its close button closes it.
+        [Fact]
+        public void NeighboursAreComingSoon()
+        {
+            PlayerStart.Run(player =>
+            {
+                PressHUD("NeighborButton");
+                Press(Shown<SocialComingSoonView>(), "CloseButton");
+
+                Assert.Null(Shown<SocialComingSoonView>());
+            });
+        }
+
+        // Job 76: the HUD's settings button opens the settings; the music and notifications toggles turned off
+        // reach the server as the user's settings.
+        [Fact]
+        public void TheSettingsTurnMusicAndNotificationsOff()
+        {
+            PlayerStart.Run(player =>
+            {
+                PressHUD("SettingsButton");
+                SettingsView settings = Shown<SettingsView>();
+                Views.Click(settings.transform.Find("_musicSoundToggle").GetComponent<Toggle>());
+                Views.Click(settings.transform.Find("_notificationsToggle").GetComponent<Toggle>());
+                Press(settings, "CloseButton");
+
+                Assert.False(Received<SoundSettingsChangeEventMessage>(player).settingsMessage.isMusicSoundEnabled);
+                Assert.False(Received<NotificationSettingsChangeEventMessage>(player).settingsMessage.isAllLocalNotificationEnabled);
+                Assert.Null(Shown<SettingsView>());
+            });
+        }
+
+        // Job 77: the push notifications' prompt accepted asks the device for its token, which goes to the server
+        // once the device gives it. (Nothing in the game presents the prompt yet: the test does.)
+        [Fact]
+        public void AllowingNotificationsSendsTheDevicesToken()
+        {
+            PlayerStart.Run(player =>
+            {
+                PreAuthorizationViewController.Present(new PreAuthorizationViewController(), ViewPresentation.Immediate);
+                EngineLoop.RunFrames(10, 0.1f);
+                Press(Shown<PreAuthorizationView>(), "AcceptButton");
+                PushNotificationManager.Instance.gameObject.SendMessage("SendTokenToServerWithToken", "device-token-25");
+
+                Assert.Equal("device-token-25", Received<Core.API.SetDeviceTokenMessage>(player).deviceToken);
+                Assert.Null(Shown<PreAuthorizationView>());
+            });
+        }
+
+        // Job 78: the player sent to the background with bread baking schedules its reminder and tells the server;
+        // back, it cancels it and tells the server.
+        [Fact]
+        public void TheBackgroundSchedulesTheRemindersAndTheReturnCancelsThem()
+        {
+            PlayerStart.Run(player =>
+            {
+                EngineLoop.Pause(true);
+                LocalNotificationsScheduledChangeEventMessage scheduled = Received<LocalNotificationsScheduledChangeEventMessage>(player);
+                EngineLoop.Pause(false);
+                LocalNotificationsCanceledChangeEventMessage canceled = Received<LocalNotificationsCanceledChangeEventMessage>(player);
+
+                Assert.Equal(scheduled.notifications.data.Keys, canceled.notifications.data.Keys);
+            }, content =>
+            {
+                // The bakery's first craft under way.
+                var queues = content.Get<GlobalCraftQueue.UserGlobalCraftQueueDictionaryMessage>("UserGlobalCraftQueues");
+                GlobalCraftQueue.UserGlobalCraftQueueMessage bakery = queues.data[1];
+                bakery.queueCrafts.Add(new GlobalCraftQueue.UserGlobalCraftStateMessage(300));
+                bakery.unlockedSlots = 1;
+                bakery.startTime = TimeUtils.Now - 10;
+                content.Set("UserGlobalCraftQueues", queues);
+            });
+        }
+
+        // Job 85: the watch-to-earn spot selected shows that watching ads is coming soon, and lets go of the
+        // selection.
+        [Fact]
+        public void WatchingAdsToEarnIsComingSoon()
+        {
+            PlayerStart.Run(player =>
+            {
+                WatchToEarnComingSoonBehaviour spot = Object.FindObjectOfType<WatchToEarnComingSoonBehaviour>();
+                InputHandling.SelectionManager.Instance.SelectObject(spot.gameObject);
+                EngineLoop.RunFrames(10, 0.1f);
+
+                Assert.NotNull(Shown<ReusableDialog>());
+                Assert.False(InputHandling.SelectionManager.Instance.IsSelected(spot.gameObject));
+            });
+        }
+
+        // Job 70: the HUD's Facebook button logs in to Facebook, which fails with no account: the failure is shown.
+        [Fact]
+        public void FacebooksLoginFailsWithoutAnAccount()
+        {
+            PlayerStart.Run(player =>
+            {
+                Soomla.Profile.SoomlaProfile.SetAccount(null);
+                PressHUD("FBButton");
+
+                Assert.NotNull(Shown<MessageView>());
+                Assert.False(Social.FacebookManager.Instance.IsConnected());
             });
         }
     }

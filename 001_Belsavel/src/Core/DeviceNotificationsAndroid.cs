@@ -93,6 +93,7 @@ namespace Belsavel.Core
                 if (trackingEnabled) {
                     // notifications
                     LocalNotificationsCanceledChangeEventMessage message = new LocalNotificationsCanceledChangeEventMessage();
+                    message.notifications = new Protobuf.StringToIntDictionaryMessage();
                     for(int i = 0, count = scheduleTimes.Length; i < count; i++) {
                         //cancel time + 1, so that 'finish' notification works.
                         message.notifications.Update(notificationNames[i], scheduleTimes[i] + 1);

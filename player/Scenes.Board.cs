@@ -1,8 +1,13 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Belsavel.Core;
 using Belsavel.Game;
+using Belsavel.Game.Items;
+using Belsavel.Items;
 using Belsavel.UI;
 
 namespace Belsavel.Player
@@ -20,23 +25,47 @@ namespace Belsavel.Player
             hudShop.transform.Find("_storageButton").gameObject.AddComponent<Button>().onClick.AddPersistentListener(hudShop.OnStorageButtonPressed);
             hudShop.transform.Find("_permitButton").gameObject.AddComponent<Button>().onClick.AddPersistentListener(hudShop.OnPermitButtonPressed);
             Wire(hudShop, "RoadEditModeButton", hudShop.OnRoadEditModeButtonPressed);
+            // The HUD's buttons of the road and container edit modes: the road info, and the confirm that leaves the mode.
+            HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
+            Wire(hud, "RoadEditModeInfoButton", hud.OnRoadEditModeInfoButtonPressed);
+            Wire(hud, "RoadEditModeConfirmButton", hud.OnRoadEditModeConfirmButtonPressed);
+            Wire(hud, "ContainerModeConfirmButton", hud.OnContainerModeConfirmButtonPressed);
 
             foreach (GameObject view in new[] { PermitSpendConfirmDialog(), PermitNeededDialog(), ItemEditView(), ConfirmStoreDialog(),
-                                                ConfirmSellDialog(), FloatingText() })
+                                                ConfirmSellDialog(), FloatingText(), OnBoardItemTooltip(), ItemInfoTooltip(),
+                                                BuildingProgressSlider(), ContainerDialog(), POILockedDialog(), DiscoverableLocationLockedDialog(),
+                                                DisconnectedRoadsDialog(), RoadConnectionInfoDialog(), ConfirmExitEditModeDialog() })
             {
                 view.transform.SetParent(pooled, false);
+            }
+            // A cell of the container dialog for each slot the content's largest container has.
+            int slots = ItemFactory.GetItems<IAppItem>().Max(item => item.TotalContainerSlots);
+            for (int i = 0; i < slots; i++)
+            {
+                ContainerCell().transform.SetParent(pooled, false);
             }
         }
 
         /// <summary>
-        /// A view of the given wrapper and view component, its fields on bare children.
+        /// A view of the given wrapper and view component, its fields on bare children (every object field it serializes
+        /// unless named), its item pictures with their parts.
         /// </summary>
         static T View<T>(string name, Type wrapper, params string[] fields) where T : Component
         {
             var root = new GameObject(name, typeof(RectTransform));
-            root.AddComponent(wrapper);
+            if (wrapper != null)
+            {
+                root.AddComponent(wrapper);
+            }
             var view = root.AddComponent<T>();
-            SetChildFields(view, fields);
+            SetChildFields(view, fields.Length > 0 ? fields : typeof(T).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                .Where(field => field.IsDefined(typeof(SerializeField), false)
+                                && (field.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(field.FieldType)))
+                .Select(field => field.Name).ToArray());
+            foreach (UI3DImage picture in root.GetComponentsInChildren<UI3DImage>(true))
+            {
+                SetChildFields(picture, "_prefabLoader", "_rawImage", "_fallbackImage");
+            }
             return view;
         }
 
@@ -112,6 +141,99 @@ namespace Belsavel.Player
         static GameObject FloatingText()
         {
             return View<FloatingTextView>("FloatingText", typeof(ReusableView), "_floatingText", "_floatingCurrencyImage", "_tweenController").gameObject;
+        }
+
+        /// <summary>
+        /// The name, population and mastery of a building tapped on the board.
+        /// </summary>
+        static GameObject OnBoardItemTooltip()
+        {
+            return View<OnBoardItemTooltipView>("OnBoardItemTooltip", typeof(ReusableView)).gameObject;
+        }
+
+        /// <summary>
+        /// What an item of the shop or the edit bars is: its kind's figures.
+        /// </summary>
+        static GameObject ItemInfoTooltip()
+        {
+            return View<ItemInfoTooltipView>("ItemInfoTooltip", typeof(Tooltip)).gameObject;
+        }
+
+        /// <summary>
+        /// The progress of a building under construction, with its speed-up for gems.
+        /// </summary>
+        static GameObject BuildingProgressSlider()
+        {
+            var view = View<AppCellBuildingProgressView>("BuildingProgressSlider", typeof(ReusableView));
+            Wire(view, "_speedUpButton", view.OnSpeedUpTapped);
+            Wire(view, "_quickServeButton", view.OnQuickServeTapped);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// A container's slots (a list of cells), its slot unlock and the purchase of the parts it misses.
+        /// </summary>
+        static GameObject ContainerDialog()
+        {
+            var view = View<ContainerView>("ContainerDialog", typeof(ReusableView));
+            Wire(view, "UnlockSlotButton", view.OnUnlockSlotTapped);
+            Wire(view, "BuyAllButton", view.OnBuyAllTapped);
+            Wire(view, "PreviousButton", view.OnPreviousTapped);
+            Wire(view, "NextButton", view.OnNextTapped);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// A slot of the container dialog: the item in it (tapped, taken out) or the button that adds items.
+        /// </summary>
+        static GameObject ContainerCell()
+        {
+            var view = View<ContainerItemView>("ContainerCell", null);
+            Wire(view, "_filledView", view.FilledViewTapped);
+            Wire(view, "_addHouseView", view.AddItemsTapped);
+            Wire(view, "_addBusinessView", view.AddItemsTapped);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// A point of interest on land not yet expanded: what it gives.
+        /// </summary>
+        static GameObject POILockedDialog()
+        {
+            return View<POILockedView>("POILockedDialog", typeof(ReusableDialog)).gameObject;
+        }
+
+        static GameObject DiscoverableLocationLockedDialog()
+        {
+            return View<DiscoverableLocationLockedView>("DiscoverableLocationLockedDialog", typeof(ReusableDialog)).gameObject;
+        }
+
+        /// <summary>
+        /// The roads that reach neither the train station nor the buildings, and the road edit mode's confirm and cancel.
+        /// </summary>
+        static GameObject DisconnectedRoadsDialog()
+        {
+            var view = View<DisconnectedRoadsView>("DisconnectedRoadsDialog", typeof(Dialog));
+            Wire(view, "_editConfirmButton", view.OnConfirmEditTapped);
+            Wire(view, "_editCancelButton", view.OnCancelEditTapped);
+            Wire(view, "_beginEditButton", view.OnBeginEditTapped);
+            return view.gameObject;
+        }
+
+        static GameObject RoadConnectionInfoDialog()
+        {
+            var view = View<RoadEditInfoView>("RoadConnectionInfoDialog", typeof(Dialog));
+            Wire(view, "ConfirmButton", view.OnConfirmPressed);
+            Wire(view, "CloseButton", view.OnClosePressed);
+            return view.gameObject;
+        }
+
+        static GameObject ConfirmExitEditModeDialog()
+        {
+            var view = View<ConfirmEditView>("ConfirmExitEditModeDialog", typeof(Dialog));
+            Wire(view, "ConfirmButton", view.OnConfirmPressed);
+            Wire(view, "CloseButton", view.OnClosePressed);
+            return view.gameObject;
         }
     }
 }

@@ -226,59 +226,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job03_AMovedAndTurnedBuildingIsKeptWhereItWasDropped()
-        {
-            LoadCity(GameBoard.Cell(7, kHouse, 2, 2));
-            GameModeManager.Instance.EnableGameMode<BoardDesignMode>();
-            var house = (AppCell)Cell.GetCellWithCellId(7);
-            // The player taps the house while designing the board, turns it and drags it away.
-            house.SendMessage("BoardDesignModeOnObjectTapped", (object)null);
-            house.SendMessage("BoardDesignModeOnObjectTapEnded", (object)null);
-            Assert.Equal(typeof(EditableItemEditMode), GameModeManager.Instance.CurrentGameModeType);
-            var editor = new ItemEditViewController(house);
-            editor.RotateTapped();
-            EngineLoop.RunFrames(10, 0.1f);
-            house.transform.position = new Vector3(5f, 0f, 4f);
-            editor.ConfirmTapped();
-
-            Assert.Equal(typeof(BoardDesignMode), GameModeManager.Instance.CurrentGameModeType);
-            var move = Assert.IsType<MoveCellChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(7ul, move.cellChangeEventMessage.cellId);
-            Assert.Equal(new[] { 600, 480, 90 }, new[] { move.targetX, move.targetZ, move.targetRotation });
-            Assert.Same(house, BoardManager.Instance.GetCellAtPosition(new Vector3(6.5f, 0f, 4.5f)));
-            Assert.Null(BoardManager.Instance.GetCellAtPosition(new Vector3(2.5f, 0f, 2.5f)));
-        }
-
-        [Fact]
-        public void Job04_AStoredBuildingLeavesTheBoardForStorage()
-        {
-            LoadCity(GameBoard.Cell(7, kHouse, 2, 2));
-            var house = (AppCell)Cell.GetCellWithCellId(7);
-
-            Assert.True(house.StoreEditableItem());
-
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kHouse));
-            Assert.Null(BoardManager.Instance.GetCellAtPosition(new Vector3(2.5f, 0f, 2.5f)));
-            Assert.Empty(GameContextModel<BoardMessage, SharedBoard>.Instance.Cells);
-            var store = Assert.IsType<StoreCellChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(7ul, store.cellChangeEventMessage.cellId);
-        }
-
-        [Fact]
-        public void Job05_ASoldBuildingPaysItsSellingPrice()
-        {
-            LoadCity(GameBoard.Cell(7, kHouse, 2, 2));
-            var house = (AppCell)Cell.GetCellWithCellId(7);
-
-            house.SellEditableItem();
-
-            Assert.Equal(kStartingCash + 40, Coins);
-            Assert.Null(BoardManager.Instance.GetCellAtPosition(new Vector3(2.5f, 0f, 2.5f)));
-            var sell = Assert.IsType<SellCellChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(7ul, sell.cellChangeEventMessage.cellId);
-        }
-
-        [Fact]
         public void Job07_ARoadLaidFromTheStationConnectsTheHouseBesideIt()
         {
             // The station's road, a house one tile away from it, and a lone road.

@@ -3,6 +3,7 @@ using System.Threading;
 using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
+using Belsavel.Currency;
 using Belsavel.Game;
 using Belsavel.UI;
 using UnityEngine;
@@ -21,10 +22,16 @@ namespace Belsavel.Tests
         const int kAllPurposePermit = 20001;
         const int kFlowerShop = 20002;
         const int kOakTree = 108;
+        const int kCottage = 102;
 
         static HUDView HUD
         {
             get { return ViewManagerRegistry.MainViewManager.GetComponentInChildren<HUDView>(); }
+        }
+
+        static int Coins
+        {
+            get { return LegacyCurrencyManagerFactory.GetCurrencyManager().CurrencyAmount(CurrencyType.Coins); }
         }
 
         static T Shown<T>() where T : Component
@@ -84,6 +91,24 @@ namespace Belsavel.Tests
             return player.Server.ReceivedChangeEvents.OfType<T>().LastOrDefault();
         }
 
+        /// <summary>
+        /// A touch held on the board object (the centre of its collider) until the item lifts, then lifted.
+        /// </summary>
+        static void Hold(Component target)
+        {
+            Vector2 at = Camera.main.WorldToScreenPoint(target.GetComponentInChildren<Collider>().bounds.center);
+            EngineInput.Touch(0, at, TouchPhase.Began);
+            EngineLoop.RunFrame(0.1f);
+            for (int i = 0; i < 15; i++)
+            {
+                Thread.Sleep(100);
+                EngineInput.Touch(0, at, TouchPhase.Stationary);
+                EngineLoop.RunFrame(0.1f);
+            }
+            EngineInput.Touch(0, at, TouchPhase.Ended);
+            EngineLoop.RunFrames(10, 0.1f);
+        }
+
         [Fact]
         public void Job02_ABusinessWithoutItsPermitIsBoughtWithTheAllPurposePermitOnceConfirmed()
         {
@@ -120,6 +145,52 @@ namespace Belsavel.Tests
                 Assert.True(tree.IsPlacedInWorld());
                 Assert.False(BoardStorageManager.Instance.HasItem(kOakTree));
                 Assert.Equal(kOakTree, Received<UnstoreCellChangeEventMessage>(player).itemId);
+                CloseShop();
+            });
+        }
+    
+        [Fact]
+        public void Job03_ALiftedSawmillIsTurnedWhereItStands()
+        {
+            PlayerStart.Run(player =>
+            {
+                Hold(Cell.GetCellWithCellId(24));
+                Press(Shown<ItemEditView>(), "_rotateButton");
+                Press(Shown<ItemEditView>(), "_confirmButton");
+
+                MoveCellChangeEventMessage move = Received<MoveCellChangeEventMessage>(player);
+                Assert.Equal(new[] { 24, 90 }, new[] { (int)move.cellChangeEventMessage.cellId, move.targetRotation });
+                CloseShop();
+            });
+        }
+
+        [Fact]
+        public void Job04_ALiftedCottageIsStoredOnceConfirmed()
+        {
+            PlayerStart.Run(player =>
+            {
+                Hold(Cell.GetCellWithCellId(22));
+                Press(Shown<ItemEditView>(), "_storeButton");
+                Press(Shown<ConfirmStoreView>(), "ConfirmButton");
+
+                Assert.Equal(22ul, Received<StoreCellChangeEventMessage>(player).cellChangeEventMessage.cellId);
+                Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kCottage));
+                CloseShop();
+            });
+        }
+
+        [Fact]
+        public void Job05_ALiftedCottageIsSoldForItsPriceOnceConfirmed()
+        {
+            PlayerStart.Run(player =>
+            {
+                int coins = Coins;
+                Hold(Cell.GetCellWithCellId(22));
+                Press(Shown<ItemEditView>(), "_sellButton");
+                Press(Shown<ConfirmSellView>(), "ConfirmButton");
+
+                Assert.Equal(22ul, Received<SellCellChangeEventMessage>(player).cellChangeEventMessage.cellId);
+                Assert.Equal(coins + 50, Coins);
                 CloseShop();
             });
         }

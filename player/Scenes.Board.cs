@@ -38,6 +38,12 @@ namespace Belsavel.Player
             {
                 view.transform.SetParent(pooled, false);
             }
+            // The bubble over a building whose construction is done, by the name the content gives its state (no art), with
+            // the collider it is tapped by: each shown bubble is taken from the pool and goes once hidden.
+            for (int i = 0; i < 3; i++)
+            {
+                new GameObject("CTAAppCellBuildingReadyToFinishStateMachineBehaviour", typeof(BoxCollider)).transform.SetParent(pooled, false);
+            }
             // A cell of the container dialog for each slot the content's largest container has.
             int slots = ItemFactory.GetItems<IAppItem>().Max(item => item.TotalContainerSlots);
             for (int i = 0; i < slots; i++)

@@ -252,46 +252,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job08_TappingABuiltHouseFinishesIt()
-        {
-            AppCell house = LoadCityBuildingAHouse(-1);
-            var building = house.GetComponent<AppCellBuildingBehaviour>();
-            Assert.True(house.IsInBuildState);
-            EngineLoop.RunFrames(2, 0.1f);
-            var readyToFinish = house.GetComponent<Animator>().GetBehaviours<AppCellBuildingReadyToFinishStateMachineBehaviour>().Single();
-            Assert.True(house.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("ReadyToFinish"));
-
-            readyToFinish.OnCTATap();
-            EngineLoop.RunFrames(2, 0.1f);
-
-            Assert.False(house.IsInBuildState);
-            Assert.Null(house.GetComponent<AppCellBuildingBehaviour>());
-            var tap = Assert.IsType<TapOnConstructedCellChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(7ul, tap.cellChangeEventMessage.cellId);
-        }
-
-        [Fact]
-        public void Job09_SpeedingUpAHousePaysGemsForTheTimeLeft()
-        {
-            AppCell house = LoadCityBuildingAHouse(30);
-            var speedUp = new AppCellBuildingProgressViewController();
-            speedUp.Configure(house.GetComponent<AppCellBuildingBehaviour>());
-
-            // Half of the minute is left: half of the 10 gems.
-            Assert.Equal(5, speedUp.SpeedUpValue);
-            speedUp.OnSpeedUpTapped();
-
-            Assert.Equal(kStartingGems - 5, Gems);
-            Assert.False(house.IsBeingBuilt());
-            var fertilize = Assert.IsType<FertilizeBuildingChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(7ul, fertilize.cellChangeEventMessage.cellId);
-            Assert.Equal(5, fertilize.proratedFertilizedCost);
-            // The house still waits for its tap.
-            EngineLoop.RunFrames(2, 0.1f);
-            Assert.True(house.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("ReadyToFinish"));
-        }
-
-        [Fact]
         public void Job10_AHouseMovesIntoAnApartmentBlockAndAnotherMovesOut()
         {
             HousingContainerCellBehaviour block = LoadCityWithAnApartmentBlock(GameBoard.Board(10, 10, GameBoard.Cell(7, kHouse, 6, 6)));

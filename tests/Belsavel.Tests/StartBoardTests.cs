@@ -5,6 +5,7 @@ using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Currency;
 using Belsavel.Game;
+using Belsavel.Game.ChangeEvents;
 using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;
@@ -32,6 +33,23 @@ namespace Belsavel.Tests
         static int Coins
         {
             get { return LegacyCurrencyManagerFactory.GetCurrencyManager().CurrencyAmount(CurrencyType.Coins); }
+        }
+
+        static int Gems
+        {
+            get { return LegacyCurrencyManagerFactory.GetCurrencyManager().CurrencyAmount(CurrencyType.Gems); }
+        }
+
+        /// <summary>
+        /// A touch began and ended at the world point's place on the screen.
+        /// </summary>
+        static void Tap(Vector3 at)
+        {
+            Vector2 screen = Camera.main.WorldToScreenPoint(at);
+            EngineInput.Touch(0, screen, TouchPhase.Began);
+            EngineLoop.RunFrame(0.1f);
+            EngineInput.Touch(0, screen, TouchPhase.Ended);
+            EngineLoop.RunFrames(10, 0.1f);
         }
 
         static T Shown<T>() where T : Component
@@ -192,6 +210,30 @@ namespace Belsavel.Tests
                 Assert.Equal(22ul, Received<SellCellChangeEventMessage>(player).cellChangeEventMessage.cellId);
                 Assert.Equal(coins + 50, Coins);
                 CloseShop();
+            });
+        }
+
+        [Fact]
+        public void Job09And08_ANewCottageIsSpedUpForGemsAndFinishedByItsBubble()
+        {
+            PlayerStart.Run(player =>
+            {
+                TapInShop(0, "Cottage");
+                AppCell cottage = Taken;
+                Press(Shown<ItemMoveView>(), "_buyButton");
+                CloseShop();
+                Assert.True(cottage.IsInBuildState);
+
+                int gems = Gems;
+                Tap(cottage.GetComponent<Collider>().bounds.center);
+                Press(Shown<AppCellBuildingProgressView>(), "_speedUpButton");
+                Assert.Equal(cottage.CellId, Received<FertilizeBuildingChangeEventMessage>(player).cellChangeEventMessage.cellId);
+                Assert.Equal(gems - 1, Gems);
+
+                // Built, it waits for a tap on its bubble.
+                Tap(cottage.GetComponentInChildren<CTATapResponder>().GetComponent<Collider>().bounds.center);
+                Assert.Equal(cottage.CellId, Received<TapOnConstructedCellChangeEventMessage>(player).cellChangeEventMessage.cellId);
+                Assert.False(cottage.IsInBuildState);
             });
         }
     }

@@ -19,8 +19,38 @@ namespace Belsavel.Player
         // this many of each for every time one is shown.
         const int kCraftingCopies = 5;
 
+        // The content's tracks of the train station, each a queue of raw goods, by the name the station loads them by.
+        const string kTrack = "entity_2";
+
         static partial void RegisterCrafting()
         {
+            // A track's animator controller: idle, locked (ready to unlock once it can be), a train on its way, ready to
+            // collect.
+            EngineResources.Register("RawGoodsEntityStateMachine", () =>
+            {
+                var track = new RuntimeAnimatorController();
+                foreach (string parameter in new[] { "ReadyToCollect", "Locked", "UnlockReady", "Queued" })
+                {
+                    track.AddParameter(parameter, AnimatorControllerParameterType.Bool);
+                }
+                track.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<RawGoodsEntityIdleStateMachineBehaviour>());
+                track.AddPath("Base Layer.Locked", ScriptableObject.CreateInstance<RawGoodsEntityLockedStateMachineBehaviour>());
+                track.AddPath("Base Layer.UnlockReady", ScriptableObject.CreateInstance<RawGoodsEntityUnlockReadyStateMachineBehaviour>());
+                track.AddPath("Base Layer.Queued", ScriptableObject.CreateInstance<RawGoodsEntityQueuedStateMachineBehaviour>());
+                track.AddPath("Base Layer.ReadyToCollect", ScriptableObject.CreateInstance<RawGoodsEntityReadyStateMachineBehaviour>());
+                track.AddTransition("Base Layer.Idle", "Base Layer.UnlockReady", "UnlockReady");
+                track.AddTransition("Base Layer.Idle", "Base Layer.Locked", "Locked");
+                track.AddTransition("Base Layer.Idle", "Base Layer.Queued", "Queued");
+                track.AddTransition("Base Layer.Idle", "Base Layer.ReadyToCollect", "ReadyToCollect");
+                track.AddTransition("Base Layer.Locked", "Base Layer.UnlockReady", "UnlockReady");
+                track.AddTransition("Base Layer.Locked", "Base Layer.Idle", "Locked", 0f);
+                track.AddTransition("Base Layer.UnlockReady", "Base Layer.Idle", "Locked", 0f);
+                track.AddTransition("Base Layer.UnlockReady", "Base Layer.Locked", "UnlockReady", 0f);
+                track.AddTransition("Base Layer.Queued", "Base Layer.ReadyToCollect", "ReadyToCollect");
+                track.AddTransition("Base Layer.Queued", "Base Layer.Idle", "Queued", 0f);
+                track.AddTransition("Base Layer.ReadyToCollect", "Base Layer.Idle", "ReadyToCollect", 0f);
+                return track;
+            });
         }
 
         static partial void PoolCrafting(Transform pooled)
@@ -30,9 +60,26 @@ namespace Belsavel.Player
             Press(new GameObject("CraftingStorageButton", typeof(RectTransform)), hud.OnCraftingStorageButtonPressed).transform.SetParent(hud.transform, false);
             Press(new GameObject("BaseGoodsButton", typeof(RectTransform)), hud.OnBaseGoodsButtonPressed).transform.SetParent(hud.transform, false);
 
+            // The station's tracks, and what choosing raw goods for one opens: its list of trains, their cells and
+            // tooltip, the slider of a train on its way.
+            for (int i = 0; i < 3; i++)
+            {
+                Track().transform.SetParent(pooled, false);
+                // A track's bubbles (ready to unlock, waiting for a train), tapped on their colliders.
+                Bubble("CTARawGoodsUnlock").transform.SetParent(pooled, false);
+                Bubble("CTARawGoodsEmpty").transform.SetParent(pooled, false);
+            }
+            RawGoodsDialog().transform.SetParent(pooled, false);
+            RawGoodsActiveSlider().transform.SetParent(pooled, false);
+            for (int i = 0; i < 5; i++)
+            {
+                RawGoodsCell().transform.SetParent(pooled, false);
+            }
+
             int items = ItemFactory.GetItems<IAppItem>().Count;
             for (int i = 0; i < kCraftingCopies; i++)
             {
+                RawGoodsTooltip().transform.SetParent(pooled, false);
                 StorageDialog().transform.SetParent(pooled, false);
                 StorageConfirmDiscardDialog().transform.SetParent(pooled, false);
                 for (int item = 0; item < items; item++)
@@ -44,6 +91,96 @@ namespace Belsavel.Player
             {
                 PartsNeededItemCell("PartsNeededItemNoButtonsCell").transform.SetParent(pooled, false);
             }
+        }
+
+        /// <summary>
+        /// A track of the train station: where its art and its pickups go.
+        /// </summary>
+        static GameObject Track()
+        {
+            var track = new GameObject(kTrack);
+            track.SetActive(false);
+            track.AddComponent<RawGoodsProducerEntityBehaviour>();
+            Child(track, "Pivot");
+            Child(track, CraftingEntityBehaviour.kDooberContainerName);
+            return track;
+        }
+
+        /// <summary>
+        /// The trains a track can take: the rows of their cells (one for an odd, one for an even number of trains), the
+        /// track a train is dropped on and its name (no art).
+        /// </summary>
+        static GameObject RawGoodsDialog()
+        {
+            GameObject root = Inactive("RawGoodsDialog");
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<RawGoodsView>();
+            SetChildFields(view, "_oddPackagesParent", "_evenPackagesParent", "_dropTargetView", "_handDropTarget", "_nameText");
+            SetField(view, "_oddPackages", Cells(root.transform.Find("_oddPackagesParent").gameObject, 5));
+            SetField(view, "_evenPackages", Cells(root.transform.Find("_evenPackagesParent").gameObject, 4));
+            ((RectTransform)root.transform.Find("_dropTargetView")).sizeDelta = new Vector2(400f, 200f);
+            return root;
+        }
+
+        /// <summary>
+        /// A train of raw goods: its picture, backgrounds, amount and time, and the part of it that is dragged (no art).
+        /// </summary>
+        static GameObject RawGoodsCell()
+        {
+            GameObject cell = Inactive("RawGoodsCell");
+            cell.AddComponent<Animator>();
+            SetChildFields(cell.AddComponent<RawGoodsPackageView>(), "_packageImage", "_normalBackgroundImage", "_lockedBackgroundImage",
+                "_dragView", "_infoView", "_amountText", "_timeText", "_packageTweenController", "_scalingTweenController",
+                "_translationTweenController", "_tweenRectTranslationPoints", "_tweenScale");
+            return cell;
+        }
+
+        /// <summary>
+        /// A train's tooltip: its name, and why it is locked (no art).
+        /// </summary>
+        static GameObject RawGoodsTooltip()
+        {
+            GameObject root = Inactive("RawGoodsTooltip");
+            root.AddComponent<Tooltip>();
+            SetChildFields(root.AddComponent<RawGoodsTooltipView>(), "_itemName", "_lockedText");
+            return root;
+        }
+
+        /// <summary>
+        /// A train on its way: its name, amount, picture, progress and time, and the speed-up's cost (no art).
+        /// </summary>
+        static GameObject RawGoodsActiveSlider()
+        {
+            GameObject root = Inactive("RawGoodsActiveSlider");
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<RawGoodsActiveSliderView>();
+            SetChildFields(view, "_nameText", "_speedUpCostText", "_quantityText", "_image", "_progressBar", "_progressTimer");
+            Press(Child(root, "SpeedUpButton"), view.OnSpeedUpPressed);
+            return root;
+        }
+
+        /// <summary>
+        /// A bubble (CTA) over a cell: the collider it is tapped on (no art).
+        /// </summary>
+        static GameObject Bubble(string name)
+        {
+            var bubble = new GameObject(name);
+            bubble.SetActive(false);
+            bubble.AddComponent<BoxCollider>();
+            return bubble;
+        }
+
+        /// <summary>
+        /// The given number of places for a list's cells, under the list's object.
+        /// </summary>
+        static GameObject[] Cells(GameObject list, int count)
+        {
+            var cells = new GameObject[count];
+            for (int i = 0; i < count; i++)
+            {
+                cells[i] = Child(list, "Cell" + i);
+            }
+            return cells;
         }
 
         /// <summary>

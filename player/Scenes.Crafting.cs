@@ -4,6 +4,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using Belsavel.Game;
 using Belsavel.Game.Items;
+using Belsavel.InputHandling;
 using Belsavel.Items;
 using Belsavel.UI;
 
@@ -19,8 +20,9 @@ namespace Belsavel.Player
         // this many of each for every time one is shown.
         const int kCraftingCopies = 5;
 
-        // The content's tracks of the train station, each a queue of raw goods, by the name the station loads them by.
-        const string kTrack = "entity_2";
+        // The content's tracks of the train station, each a queue of raw goods, by the names the station loads them by;
+        // each stands beside the one before.
+        static readonly string[] kTracks = { "entity_2", "TrainTrack2", "TrainTrack3" };
 
         static partial void RegisterCrafting()
         {
@@ -62,9 +64,9 @@ namespace Belsavel.Player
 
             // The station's tracks, and what choosing raw goods for one opens: its list of trains, their cells and
             // tooltip, the slider of a train on its way.
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < kTracks.Length; i++)
             {
-                Track().transform.SetParent(pooled, false);
+                Track(kTracks[i], i).transform.SetParent(pooled, false);
                 // A track's bubbles (ready to unlock, waiting for a train), tapped on their colliders.
                 Bubble("CTARawGoodsUnlock").transform.SetParent(pooled, false);
                 Bubble("CTARawGoodsEmpty").transform.SetParent(pooled, false);
@@ -94,12 +96,17 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A track of the train station: where its art and its pickups go.
+        /// A track of the train station, the given number of tiles along it: the box it is tapped and selected on, over
+        /// the station's, and where its art and its pickups go.
         /// </summary>
-        static GameObject Track()
+        static GameObject Track(string name, int place)
         {
-            var track = new GameObject(kTrack);
+            var track = new GameObject(name);
             track.SetActive(false);
+            track.transform.localPosition = new Vector3(place + 0.5f, 0f, 1f);
+            track.layer = LayerMask.NameToLayer("TrainStation");
+            track.AddComponent<BoxCollider>().center = new Vector3(0f, 0.5f, 0f);
+            track.AddComponent<SelectableObject>();
             track.AddComponent<RawGoodsProducerEntityBehaviour>();
             Child(track, "Pivot");
             Child(track, CraftingEntityBehaviour.kDooberContainerName);
@@ -166,7 +173,10 @@ namespace Belsavel.Player
         {
             var bubble = new GameObject(name);
             bubble.SetActive(false);
-            bubble.AddComponent<BoxCollider>();
+            bubble.layer = LayerMask.NameToLayer("CTAs");
+            BoxCollider box = bubble.AddComponent<BoxCollider>();
+            box.size = Vector3.one * 0.4f;
+            box.center = Vector3.up * 1.4f;
             return bubble;
         }
 

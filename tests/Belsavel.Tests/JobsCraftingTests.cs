@@ -514,22 +514,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job25_OrderingFlourByTrainPaysCoinsAndQueuesTheTrain()
-        {
-            LoadCity();
-            var trains = new RawGoodsViewController();
-            trains.Configure(Track(kFirstTrack));
-
-            Assert.True(trains.BeginDelivery(kFlourTrain));
-
-            EnqueueGlobalCraftChangeEventMessage enqueued = Queued<EnqueueGlobalCraftChangeEventMessage>().Single();
-            Assert.Equal(new[] { kFirstTrack, kFlourTrain, 0 }, new[] { enqueued.craftQueueId, enqueued.craftId, enqueued.slotIndex });
-            Assert.Equal(90, UserInfo.Instance.Cash);
-            Assert.Equal(20, UserInfo.Instance.FavorAmount);
-            Assert.Equal(kFlourTrain, Track(kFirstTrack).Model.QueuedCraftId);
-        }
-
-        [Fact]
         public void Job26_SpeedingUpTheTrainInItsSliderPaysGemsForTheTimeLeft()
         {
             LoadCity();

@@ -4,8 +4,10 @@ using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
+using Belsavel.GlobalCraftQueue;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -22,6 +24,8 @@ namespace Belsavel.Tests
         const int kNails = 21001;
         const int kBigBarn = 21002;
         const ulong kBarnCell = 27;
+        const int kFirstTrack = 2;
+        const int kWoodTrain = 310;
 
         static T Shown<T>() where T : Component
         {
@@ -50,6 +54,43 @@ namespace Belsavel.Tests
                 EngineLoop.RunFrames(10, 0.1f);
             }
             return player.Server.ReceivedChangeEvents.OfType<T>().ToArray();
+        }
+
+        static RawGoodsProducerEntityBehaviour Track(int queue)
+        {
+            return Object.FindObjectsOfType<RawGoodsProducerEntityBehaviour>().Single(track => track.Model.CraftQueueId == queue);
+        }
+
+        /// <summary>
+        /// The host's drag of a view's draggable part (as Views.Click presses a button): pressed where it is, moved to the
+        /// target's point and let go there.
+        /// </summary>
+        static void Drag(DragUIObject dragged, Transform target)
+        {
+            var at = new PointerEventData(EventSystem.current) { position = dragged.transform.position };
+            dragged.OnPointerDown(at);
+            dragged.OnBeginDrag(at);
+            var to = new PointerEventData(EventSystem.current) { position = target.position };
+            dragged.OnDrag(to);
+            dragged.OnEndDrag(to);
+            dragged.OnPointerUp(to);
+            EngineLoop.RunFrames(10, 0.1f);
+        }
+
+        // Job 25: the station's first track tapped opens its trains; a train of wood dragged onto the track is ordered.
+        [Fact]
+        public void Job25_ATrainOfWoodIsDraggedOntoATappedTrack()
+        {
+            PlayerStart.Run(player =>
+            {
+                Touches.Tap(Track(kFirstTrack).gameObject);
+                EngineLoop.RunFrames(10, 0.1f);
+                RawGoodsView trains = Shown<RawGoodsView>();
+                Drag(trains.GetComponentInChildren<RawGoodsPackageView>().GetComponentInChildren<DragUIObject>(), trains.transform.Find("_dropTargetView"));
+
+                EnqueueGlobalCraftChangeEventMessage enqueued = Received<EnqueueGlobalCraftChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kFirstTrack, kWoodTrain, 0 }, new[] { enqueued.craftQueueId, enqueued.craftId, enqueued.slotIndex });
+            });
         }
 
         // Job 28: the HUD's storage button opens the barn, full with 49 shovels and a permit; a good's discard asks

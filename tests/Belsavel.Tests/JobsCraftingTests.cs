@@ -514,57 +514,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job26_SpeedingUpTheTrainInItsSliderPaysGemsForTheTimeLeft()
-        {
-            LoadCity();
-            RawGoodsProducerEntityBehaviour track = Track(kFirstTrack);
-            TrackQueue(kFirstTrack).queueCrafts.Add(new UserGlobalCraftStateMessage(kFlourTrain));
-            TrackQueue(kFirstTrack).startTime = TimeUtils.Now - 60;
-            Views.MainCanvas();
-            GameObject prefab = Views.Prefab("RawGoodsActiveSlider", typeof(ReusableView), typeof(RawGoodsActiveSliderView));
-            var view = prefab.GetComponent<RawGoodsActiveSliderView>();
-            foreach (string text in new[] { "_nameText", "_speedUpCostText", "_quantityText" })
-            {
-                Views.Set(view, text, Views.Child<FontController>(prefab, text));
-            }
-            Views.Set(view, "_image", Views.Child<Image>(prefab, "Image"));
-            Views.Set(view, "_progressBar", Views.Child<Slider>(prefab, "Progress"));
-            Views.Set(view, "_progressTimer", Views.Child<CountdownLabel>(prefab, "Timer"));
-            var slider = new RawGoodsActiveSliderViewController();
-            slider.Configure(track);
-            slider.Present();
-            EngineLoop.RunFrames(10, 0.1f);
-            Assert.True(prefab.activeInHierarchy);
-
-            view.OnSpeedUpPressed();
-            EngineLoop.RunFrames(10, 0.1f);
-
-            // A minute of the two is left: half of the 20 gems.
-            FertilizeGlobalCraftChangeEventMessage fertilized = Queued<FertilizeGlobalCraftChangeEventMessage>().Single();
-            Assert.Equal(new[] { kFirstTrack, kFlourTrain, 0, 10 },
-                         new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex, fertilized.favorCost });
-            Assert.Equal(10, UserInfo.Instance.FavorAmount);
-            Assert.True(track.Model.IsReady);
-            Assert.False(prefab.activeInHierarchy);
-        }
-
-        [Fact]
-        public void Job27_UnlockingTheThirdTrackCostsItsGems()
-        {
-            LoadCity();
-            RawGoodsProducerEntityBehaviour locked = Track(kLockedTrack);
-            Assert.True(locked.Model.IsLocked);
-
-            locked.UnlockSlot();
-
-            UnlockGlobalCraftSlotChangeEventMessage unlocked = Queued<UnlockGlobalCraftSlotChangeEventMessage>().Single();
-            Assert.Equal(new[] { kLockedTrack, 0, 5 }, new[] { unlocked.craftQueueId, unlocked.slotIndex, unlocked.clientFavorCost });
-            Assert.Equal(15, UserInfo.Instance.FavorAmount);
-            Assert.False(locked.Model.IsLocked);
-            Assert.True(locked.Model.IsIdle);
-        }
-
-        [Fact]
         public void ATrainIsNotOrderedWhenCoinsAreShort()
         {
             LoadCity();

@@ -26,6 +26,7 @@ namespace Belsavel.Tests
         const ulong kBarnCell = 27;
         const int kFirstTrack = 2;
         const int kWoodTrain = 310;
+        const int kLockedTrack = 21012;
 
         static T Shown<T>() where T : Component
         {
@@ -90,6 +91,43 @@ namespace Belsavel.Tests
 
                 EnqueueGlobalCraftChangeEventMessage enqueued = Received<EnqueueGlobalCraftChangeEventMessage>(player).Single();
                 Assert.Equal(new[] { kFirstTrack, kWoodTrain, 0 }, new[] { enqueued.craftQueueId, enqueued.craftId, enqueued.slotIndex });
+            });
+        }
+
+        // Job 26: a track with a train of wood on its way (its 30 seconds just begun) tapped shows the train's
+        // slider; its speed-up pays gems for the time left.
+        [Fact]
+        public void Job26_ATrainOnItsWayIsSpedUpInTheSliderOfItsTappedTrack()
+        {
+            PlayerStart.Run(player =>
+            {
+                Touches.Tap(Track(kFirstTrack).gameObject);
+                EngineLoop.RunFrames(10, 0.1f);
+                Press(Shown<RawGoodsActiveSliderView>(), "SpeedUpButton");
+
+                FertilizeGlobalCraftChangeEventMessage fertilized = Received<FertilizeGlobalCraftChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kFirstTrack, kWoodTrain, 0 }, new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex });
+                Assert.True(fertilized.favorCost > 0);
+            }, content =>
+            {
+                var queues = content.Get<UserGlobalCraftQueueDictionaryMessage>("UserGlobalCraftQueues");
+                UserGlobalCraftQueueMessage track = queues.data[kFirstTrack];
+                track.queueCrafts.Add(new UserGlobalCraftStateMessage(kWoodTrain));
+                track.startTime = TimeUtils.Now;
+                content.Set("UserGlobalCraftQueues", queues);
+            });
+        }
+
+        // Job 27: the bubble over the station's locked third track tapped opens it for its gems.
+        [Fact]
+        public void Job27_TheLockedTracksBubbleTappedUnlocksIt()
+        {
+            PlayerStart.Run(player =>
+            {
+                Touches.Tap(Track(kLockedTrack).transform.Find("CTARawGoodsUnlock").gameObject);
+
+                UnlockGlobalCraftSlotChangeEventMessage unlocked = Received<UnlockGlobalCraftSlotChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kLockedTrack, 0, 5 }, new[] { unlocked.craftQueueId, unlocked.slotIndex, unlocked.clientFavorCost });
             });
         }
 

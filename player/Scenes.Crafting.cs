@@ -1,7 +1,9 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Belsavel.CellBoard;
 using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.InputHandling;
@@ -20,12 +22,47 @@ namespace Belsavel.Player
         // this many of each for every time one is shown.
         const int kCraftingCopies = 5;
 
+        // The content's factory department (the sawmill's), by the name the factory loads it by.
+        const string kDepartment = "entity_1";
+        // The slots a factory's queue shows, and the places of its list of crafts (an odd and an even row).
+        const int kQueueSlots = 4;
+        const int kOddCrafts = 5;
+        const int kEvenCrafts = 4;
+
         // The content's tracks of the train station, each a queue of raw goods, by the names the station loads them by;
         // each stands beside the one before.
         static readonly string[] kTracks = { "entity_2", "TrainTrack2", "TrainTrack3" };
 
         static partial void RegisterCrafting()
         {
+            // A factory department's animator controller: set up once its state is first known (before then its queue
+            // is not), then building, waiting for the tap that finishes it, crafting or idle.
+            EngineResources.Register("IndustryDepartmentStateMachine", () =>
+            {
+                var department = new RuntimeAnimatorController();
+                string[] states = { "Building", "NeedsTap", "Crafting", "Idle" };
+                foreach (string parameter in states)
+                {
+                    department.AddParameter(parameter, AnimatorControllerParameterType.Bool);
+                }
+                department.AddPath("Base Layer.Entry");
+                department.AddPath("Base Layer.Setup", ScriptableObject.CreateInstance<IndustryDepartmentSetupStateMachineBehaviour>());
+                department.AddPath("Base Layer.Building", ScriptableObject.CreateInstance<IndustryDepartmentBuildingStateMachineBehaviour>());
+                department.AddPath("Base Layer.NeedsTap", ScriptableObject.CreateInstance<IndustryDepartmentWaitingTapStateMachineBehaviour>());
+                department.AddPath("Base Layer.Crafting", ScriptableObject.CreateInstance<IndustryDepartmentCraftingStateMachineBehaviour>());
+                department.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<IndustryDepartmentStateMachineBehaviour>());
+                foreach (string state in states)
+                {
+                    department.AddTransition("Base Layer.Entry", "Base Layer.Setup", state);
+                    department.AddTransition("Base Layer.Setup", "Base Layer." + state, state);
+                    foreach (string other in states.Where(other => other != state))
+                    {
+                        department.AddTransition("Base Layer." + state, "Base Layer." + other, other);
+                    }
+                }
+                return department;
+            });
+
             // A track's animator controller: idle, locked (ready to unlock once it can be), a train on its way, ready to
             // collect.
             EngineResources.Register("RawGoodsEntityStateMachine", () =>
@@ -62,6 +99,17 @@ namespace Belsavel.Player
             Press(new GameObject("CraftingStorageButton", typeof(RectTransform)), hud.OnCraftingStorageButtonPressed).transform.SetParent(hud.transform, false);
             Press(new GameObject("BaseGoodsButton", typeof(RectTransform)), hud.OnBaseGoodsButtonPressed).transform.SetParent(hud.transform, false);
 
+            // The factory's department, and its dialog: the list of crafts, the queue's slots, a craft's tooltip.
+            for (int i = 0; i < 2; i++)
+            {
+                Department().transform.SetParent(pooled, false);
+            }
+            CraftingDialog().transform.SetParent(pooled, false);
+            for (int i = 0; i < kOddCrafts + kEvenCrafts; i++)
+            {
+                CraftCell().transform.SetParent(pooled, false);
+            }
+
             // The station's tracks, and what choosing raw goods for one opens: its list of trains, their cells and
             // tooltip, the slider of a train on its way.
             for (int i = 0; i < kTracks.Length; i++)
@@ -81,6 +129,12 @@ namespace Belsavel.Player
             int items = ItemFactory.GetItems<IAppItem>().Count;
             for (int i = 0; i < kCraftingCopies; i++)
             {
+                for (int slot = 0; slot < kQueueSlots; slot++)
+                {
+                    CraftQueueCell().transform.SetParent(pooled, false);
+                }
+                CraftTooltip().transform.SetParent(pooled, false);
+                PointingArrow().transform.SetParent(pooled, false);
                 RawGoodsTooltip().transform.SetParent(pooled, false);
                 StorageDialog().transform.SetParent(pooled, false);
                 StorageConfirmDiscardDialog().transform.SetParent(pooled, false);
@@ -93,6 +147,109 @@ namespace Belsavel.Player
             {
                 PartsNeededItemCell("PartsNeededItemNoButtonsCell").transform.SetParent(pooled, false);
             }
+        }
+
+        /// <summary>
+        /// A factory's department: where its art and pickups go, its bubble; a tap on the factory selects it.
+        /// </summary>
+        static GameObject Department()
+        {
+            var department = new GameObject(kDepartment);
+            department.SetActive(false);
+            SetField(department.AddComponent<DepartmentEntityBehaviour>(), "_cta", department.AddComponent<CTATappableBehaviour>());
+            return department;
+        }
+
+        /// <summary>
+        /// A factory's crafting: its title and header, the rows of its crafts (one for an odd, one for an even number),
+        /// the queue of slots a craft is dropped on, the building it flies to (no art).
+        /// </summary>
+        static GameObject CraftingDialog()
+        {
+            GameObject root = Inactive("CraftingDialog");
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<CraftingView>();
+            SetChildFields(view, "_headerImage", "_firstSlotEmptyView", "_craftListEven", "_craftListOdd", "_navigationArrowView",
+                "_craftQueueView", "_buildingTargetView", "_infoText");
+            GameObject queue = root.transform.Find("_craftQueueView").gameObject;
+            ((RectTransform)queue.transform).sizeDelta = new Vector2(400f, 200f);
+            SetField(view, "_craftQueueSlots", new System.Collections.Generic.List<GameObject>(Cells(queue, kQueueSlots)));
+            SetField(view, "_craftEvenItemViews", new System.Collections.Generic.List<GameObject>(Cells(root.transform.Find("_craftListEven").gameObject, kEvenCrafts)));
+            SetField(view, "_craftOddItemViews", new System.Collections.Generic.List<GameObject>(Cells(root.transform.Find("_craftListOdd").gameObject, kOddCrafts)));
+            Press(Child(root, "NextButton"), view.OnNextButtonTapped);
+            Press(Child(root, "PreviousButton"), view.OnPreviousButtonTapped);
+            return root;
+        }
+
+        /// <summary>
+        /// A craft of a factory's list: its pictures, badges and views, the part of it that is dragged to the queue, and
+        /// the tweens it moves by (no art).
+        /// </summary>
+        static GameObject CraftCell()
+        {
+            GameObject cell = Inactive("CraftCell");
+            var view = cell.AddComponent<CraftingItemView>();
+            SetChildFields(view, "_backgrImage", "_ingredientsReadyBackgrImage", "_ingredientsReadyImage", "_lockedImage", "_craftImage",
+                "_lockedView", "_highlightedView", "_inTimedOrderView", "_inRepairOrderSetView", "_inOrderView", "_inQuestView",
+                "_inWorldEventView", "_badgeContainer", "_inWorldEventImage", "_dragView", "_canvasGroup", "_craftTweenController",
+                "_scalingTweenController", "_translationTweenController", "_tweenRectTranslationPoints", "_tweenScale");
+            cell.transform.Find("_craftImage").gameObject.AddComponent<CanvasGroup>();
+            return cell;
+        }
+
+        /// <summary>
+        /// A slot of a factory's queue: its pictures, its views for active, queued, empty and for sale, the time left
+        /// and the costs, and the buttons that speed its craft up and buy it (no art).
+        /// </summary>
+        static GameObject CraftQueueCell()
+        {
+            GameObject cell = Inactive("CraftQueueCell");
+            cell.AddComponent<Animator>();
+            var view = cell.AddComponent<CraftingQueueSlotView>();
+            SetChildFields(view, "_backgrImage", "_craftImage", "_activeCraftImage", "_activeView", "_purchaseView", "_queuedView",
+                "_emptyView", "_progressTimer", "_speedupCostText", "_purchaseCostText", "_progressSlider");
+            Press(Child(cell.transform.Find("_activeView").gameObject, "SpeedUpButton"), view.OnSpeedUpTapped);
+            Press(Child(cell.transform.Find("_purchaseView").gameObject, "PurchaseButton"), view.OnPurchaseTapped);
+            return cell;
+        }
+
+        /// <summary>
+        /// The arrow that points from a pressed craft or train to where it is dropped: its turn and its tweens (no art).
+        /// </summary>
+        static GameObject PointingArrow()
+        {
+            GameObject arrow = Inactive(PointingArrowViewController.kPrefabName);
+            SetChildFields(arrow.AddComponent<PointingArrowView>(), "_rotator", "_alphaController", "_pulsingController");
+            return arrow;
+        }
+
+        /// <summary>
+        /// A craft's tooltip: its name, time, storage count and lock, and a row for each of three parts (no art).
+        /// </summary>
+        static GameObject CraftTooltip()
+        {
+            GameObject root = Inactive("CraftTooltip");
+            root.AddComponent<Tooltip>();
+            var view = root.AddComponent<CraftingTooltipView>();
+            SetChildFields(view, "_activeView", "_lockedView", "_itemName", "_timeText", "_lockedText", "_storageCountText");
+            var images = new System.Collections.Generic.List<Image>();
+            var amounts = new System.Collections.Generic.List<FontController>();
+            var readyTexts = new System.Collections.Generic.List<FontController>();
+            var readyViews = new System.Collections.Generic.List<GameObject>();
+            var parts = new System.Collections.Generic.List<GameObject>(Cells(root, 3));
+            foreach (GameObject part in parts)
+            {
+                images.Add(Child(part, "Image").AddComponent<Image>());
+                amounts.Add(Child(part, "Amount").AddComponent<FontController>());
+                readyViews.Add(Child(part, "Ready"));
+                readyTexts.Add(Child(readyViews[readyViews.Count - 1], "Text").AddComponent<FontController>());
+            }
+            SetField(view, "_ingredientImages", images);
+            SetField(view, "_ingredientAmountsText", amounts);
+            SetField(view, "_ingredientReadyTexts", readyTexts);
+            SetField(view, "_ingredientReadyViews", readyViews);
+            SetField(view, "_ingredientViews", parts);
+            return root;
         }
 
         /// <summary>

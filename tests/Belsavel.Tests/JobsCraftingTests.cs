@@ -291,23 +291,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job18_CraftingABreadTakesTheFlourAndQueuesTheCraft()
-        {
-            LoadCity();
-
-            // What the crafting dialog does with a loaf dropped on the queue (CraftingViewController.PerformCraft).
-            Assert.True(Queues.EnqueueGlobalCraft(kBakeryQueue, kBreadCraft));
-
-            EnqueueGlobalCraftChangeEventMessage enqueued = Queued<EnqueueGlobalCraftChangeEventMessage>().Single();
-            Assert.Equal(kBakeryQueue, enqueued.craftQueueId);
-            Assert.Equal(kBreadCraft, enqueued.craftId);
-            Assert.Equal(0, enqueued.slotIndex);
-            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
-            Assert.Equal(kBreadCraft, BakeryQueue.queueCrafts.Single().craftId);
-            Assert.Equal(enqueued.ChangeEventMessage.time, BakeryQueue.startTime);
-        }
-
-        [Fact]
         public void Job19_BuyingTheMissingFlourWithGemsStartsTheBread()
         {
             LoadCity();

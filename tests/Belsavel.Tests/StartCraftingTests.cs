@@ -24,6 +24,9 @@ namespace Belsavel.Tests
         const int kNails = 21001;
         const int kBigBarn = 21002;
         const ulong kBarnCell = 27;
+        const int kSawmill = 104;
+        const int kSawmillQueue = 1;
+        const int kPlank = 300;
         const int kFirstTrack = 2;
         const int kWoodTrain = 310;
         const int kLockedTrack = 21012;
@@ -76,6 +79,32 @@ namespace Belsavel.Tests
             dragged.OnEndDrag(to);
             dragged.OnPointerUp(to);
             EngineLoop.RunFrames(10, 0.1f);
+        }
+
+        static void Tap(GameObject target)
+        {
+            Touches.Tap(target);
+            EngineLoop.RunFrames(10, 0.1f);
+        }
+
+        static GameObject Sawmill
+        {
+            get { return Object.FindObjectsOfType<AppCell>().Single(cell => cell.ItemId == kSawmill).gameObject; }
+        }
+
+        // Job 18: the sawmill tapped opens its crafts; a plank dragged onto the queue starts, from two of the wood.
+        [Fact]
+        public void Job18_APlankIsDraggedOntoTheQueueOfTheTappedSawmill()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Sawmill);
+                CraftingView crafts = Shown<CraftingView>();
+                Drag(crafts.GetComponentInChildren<CraftingItemView>().GetComponentInChildren<DragUIObject>(), crafts.transform.Find("_craftQueueView"));
+
+                EnqueueGlobalCraftChangeEventMessage enqueued = Received<EnqueueGlobalCraftChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kSawmillQueue, kPlank, 0 }, new[] { enqueued.craftQueueId, enqueued.craftId, enqueued.slotIndex });
+            });
         }
 
         // Job 25: the station's first track tapped opens its trains; a train of wood dragged onto the track is ordered.

@@ -5,6 +5,7 @@ using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.GlobalCraftQueue;
+using Belsavel.InputHandling;
 using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -87,6 +88,16 @@ namespace Belsavel.Tests
             EngineLoop.RunFrames(10, 0.1f);
         }
 
+        /// <summary>
+        /// The selection let go, as a tap beside it does: the dialog it showed closes and lets go of the game's static
+        /// events before the next test.
+        /// </summary>
+        static void Deselect()
+        {
+            SelectionManager.Instance.Deselect();
+            EngineLoop.RunFrames(10, 0.1f);
+        }
+
         static GameObject Sawmill
         {
             get { return Object.FindObjectsOfType<AppCell>().Single(cell => cell.ItemId == kSawmill).gameObject; }
@@ -104,6 +115,7 @@ namespace Belsavel.Tests
 
                 EnqueueGlobalCraftChangeEventMessage enqueued = Received<EnqueueGlobalCraftChangeEventMessage>(player).Single();
                 Assert.Equal(new[] { kSawmillQueue, kPlank, 0 }, new[] { enqueued.craftQueueId, enqueued.craftId, enqueued.slotIndex });
+                Deselect();
             });
         }
 
@@ -120,6 +132,7 @@ namespace Belsavel.Tests
 
                 EnqueueGlobalCraftChangeEventMessage enqueued = Received<EnqueueGlobalCraftChangeEventMessage>(player).Single();
                 Assert.Equal(new[] { kFirstTrack, kWoodTrain, 0 }, new[] { enqueued.craftQueueId, enqueued.craftId, enqueued.slotIndex });
+                Deselect();
             });
         }
 
@@ -137,6 +150,7 @@ namespace Belsavel.Tests
                 FertilizeGlobalCraftChangeEventMessage fertilized = Received<FertilizeGlobalCraftChangeEventMessage>(player).Single();
                 Assert.Equal(new[] { kFirstTrack, kWoodTrain, 0 }, new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex });
                 Assert.True(fertilized.favorCost > 0);
+                Deselect();
             }, content =>
             {
                 var queues = content.Get<UserGlobalCraftQueueDictionaryMessage>("UserGlobalCraftQueues");

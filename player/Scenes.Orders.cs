@@ -53,6 +53,29 @@ namespace Belsavel.Player
             OrdersButton(hud, "CityHallButton", hud.OnCityHallButtonPressed);
 
             CityHallDialog().transform.SetParent(pooled, false);
+            // A business's order board, with the cells of its goods and rewards, the tooltip of a good, the dialog
+            // that discards the order, and what flies from it once delivered; the input blocker while they fly.
+            OrderBoardDialog().transform.SetParent(pooled, false);
+            for (int i = 0; i < 3; i++)
+            {
+                OrderBoardRequiredItem().transform.SetParent(pooled, false);
+                OrderBoardRewardView().transform.SetParent(pooled, false);
+                foreach (string flying in new[] { "OrderBoardRequiredItemFlyingObject", "OrderBoardMasteryStarFlyingObject",
+                                                  "FloatingTextHUDFlyingObject", "HUDFlyingObject" })
+                {
+                    // Its image, tweens and canvas group are the ones it adds itself.
+                    new GameObject(flying, typeof(RectTransform), typeof(ReusableView), typeof(FlyingUIObjectView)).transform.SetParent(pooled, false);
+                }
+            }
+            OrdersView<OrderBoardItemTooltipView>("OrderBoardRequiredItemTooltip", typeof(Tooltip)).transform.SetParent(pooled, false);
+            for (int i = 0; i < 2; i++)
+            {
+                var discard = OrdersView<OrderBoardDeleteConfirmView>("OrderBoardDeleteConfirmDialog", typeof(Dialog));
+                OrdersButton(discard, "DeleteButton", discard.OnDeleteOrderButtonPressed);
+                OrdersButton(discard, "CloseButton", discard.GetComponent<Dialog>().Hide);
+                discard.transform.SetParent(pooled, false);
+            }
+            new GameObject("TouchEatingView", typeof(RectTransform), typeof(ReusableView)).transform.SetParent(pooled, false);
             // The bubbles over the businesses, the city hall and the repairs, by the names the content gives their
             // states (no art), each with the collider it is tapped by: each shown bubble is taken from the pool and goes once hidden.
             foreach (string state in kOrdersCTAStates)
@@ -81,20 +104,82 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A view of this part: its wrapper, and each serialized field of the view that holds an object pointing at a
+        /// A business's order board: its stars, containers and buttons, and the animator whose Deliver and Mastery
+        /// states it waits on as it delivers (each left on the next frame).
+        /// </summary>
+        static GameObject OrderBoardDialog()
+        {
+            var board = new RuntimeAnimatorController();
+            board.AddPath("Base Layer.Idle");
+            foreach (string state in new[] { "Deliver", "Mastery" })
+            {
+                board.AddParameter(state, AnimatorControllerParameterType.Trigger);
+                board.AddPath("Base Layer." + state);
+                board.AddTransition("Base Layer.Idle", "Base Layer." + state, state);
+                board.AddTransition("Base Layer." + state, "Base Layer.Idle", state, 0f);
+            }
+            var view = OrdersView<OrderBoardView>("OrderBoardDialog", typeof(ReusableView), typeof(Animator));
+            view.GetComponent<Animator>().runtimeAnimatorController = board;
+            SetField(view, "_masteryStars", Enumerable.Range(0, 3).Select(i => new GameObject("Star", typeof(RectTransform), typeof(Image)).GetComponent<Image>()).ToArray());
+            foreach (Image star in (Image[])typeof(OrderBoardView).GetField("_masteryStars", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))
+            {
+                star.transform.SetParent(view.transform, false);
+            }
+            OrdersButton(view, "_deliverButton", view.OnDeliverOrderButtonPressed);
+            OrdersButton(view, "_missingIngredientsButton", view.OnDeliverNowButtonPressed);
+            OrdersButton(view, "_refreshButton", view.OnDeleteOrderButtonPressed);
+            OrdersButton(view, "_speedUpButton", view.OnSpeedUpOrderButtonPressed);
+            OrdersButton(view, "_nextButton", view.OnNextButtonPressed);
+            OrdersButton(view, "_prevButton", view.OnPrevButtonPressed);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// A good an order asks for: its picture, states and buttons (the tooltip, get more, collect).
+        /// </summary>
+        static GameObject OrderBoardRequiredItem()
+        {
+            var view = OrdersView<OrderBoardRequiredItemView>("OrderBoardRequiredItem");
+            OrdersButton(view, "_tooltipButton", view.OnButtonPressed);
+            OrdersButton(view, "GetMoreButton", view.OnGetMorePressed);
+            OrdersButton(view, "_collectButton", view.OnCollectPressed);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// A reward of an order: its amount and the item's picture (its model's loader and images).
+        /// </summary>
+        static GameObject OrderBoardRewardView()
+        {
+            var view = OrdersView<RewardView>("OrderBoardRewardView");
+            OrdersPicture(view.GetComponentInChildren<UI3DImage>(true));
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// The parts of a UI3DImage: the loader of the item's model, the image it is drawn to and the image shown
+        /// instead.
+        /// </summary>
+        static void OrdersPicture(UI3DImage picture)
+        {
+            SetChildFields(picture, "_prefabLoader", "_rawImage", "_fallbackImage");
+        }
+
+        /// <summary>
+        /// A view of this part: its wrapper and other parts, and each serialized field of the view that holds an object pointing at a
         /// bare child of the field's type.
         /// </summary>
-        static T OrdersView<T>(string name, Type wrapper) where T : Component
+        static T OrdersView<T>(string name, params Type[] parts) where T : Component
         {
             var root = new GameObject(name, typeof(RectTransform));
-            if (wrapper != null)
+            foreach (Type part in parts)
             {
-                root.AddComponent(wrapper);
+                root.AddComponent(part);
             }
-            var view = root.AddComponent<T>();
+            var view = root.GetComponent<T>() ?? root.AddComponent<T>();
             SetChildFields(view, typeof(T).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
                 .Where(field => field.IsDefined(typeof(SerializeField), false) &&
-                                (field.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(field.FieldType)))
+                                (field.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(field.FieldType) && !field.FieldType.IsAbstract))
                 .Select(field => field.Name).ToArray());
             return view;
         }

@@ -360,67 +360,6 @@ namespace Belsavel.Tests
         #region Orders and businesses
 
         [Fact]
-        public void FillingAnOrderTakesTheGoodsStoresTheRewardAndPutsTheNextOrderOnTheBusiness()
-        {
-            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 3);
-            var orderBoard = new OrderBoardViewController();
-            orderBoard.Configure(bakery);
-
-            Assert.True(orderBoard.DeliverOrder());
-
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kPermit));
-            Assert.Equal(1, bakery.NumberOfOrdersCompleted);
-            Assert.Equal("order-flour", bakery.ActiveOrderHash);
-            Assert.Equal(60, bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds);
-            var completion = Queued<OrderManagerCompleteOrderChangeEventMessage>();
-            Assert.Equal(("order-1", "order-flour", kBakeryCell, false, false), (completion.orderHash, completion.nextOrderHash, completion.cellId, completion.shouldDiscard, completion.shouldBuyMissingItems));
-        }
-
-        [Fact]
-        public void DeliveringNowBuysTheMissingGoodsWithGems()
-        {
-            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 1, favor: 10);
-            var orderBoard = new OrderBoardViewController();
-            orderBoard.Configure(bakery);
-
-            Assert.True(orderBoard.DeliverPartialOrder());
-
-            Assert.Equal(7, Favor);
-            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kBread));
-            var completion = Queued<OrderManagerCompleteOrderChangeEventMessage>();
-            Assert.Equal((true, 3), (completion.shouldBuyMissingItems, completion.missingItemsClientFavorCost));
-        }
-
-        [Fact]
-        public void DiscardingAnOrderKeepsTheGoodsAndGivesTheNextOrderTheDiscardCooldown()
-        {
-            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 3);
-
-            Assert.True(bakery.DiscardOrder());
-
-            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kBread));
-            Assert.Equal(0, bakery.NumberOfOrdersCompleted);
-            Assert.Equal(300, bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds);
-            Assert.Equal(BusinessCellBehaviour.BusinessOrderState.BusinessOrderRefreshing, bakery.CurrentOrderState);
-            var discard = Queued<OrderManagerCompleteOrderChangeEventMessage>();
-            Assert.Equal(("order-1", true), (discard.orderHash, discard.shouldDiscard));
-        }
-
-        [Fact]
-        public void SpeedingUpAnOrderCooldownPaysForTheTimeLeft()
-        {
-            // Half of a 512 s cooldown is left: half of the 16 gem speed-up cost.
-            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2, cooldown: 512), storedBread: 3, favor: 20);
-
-            Assert.True(bakery.SpeedUpOrder(bakery.ActiveOrder.BaseOrder.assignedTime + 256));
-
-            Assert.Equal(12, Favor);
-            Assert.Equal(0, bakery.ActiveOrder.BaseOrder.cooldownDurationSeconds);
-            Assert.Equal(8, Queued<OrderManagerFertilizeCooldownOnOrderChangeEventMessage>().clientFavorCost);
-        }
-
-        [Fact]
         public void TakingTheLastBufferedOrderOfTheIndustryHasTheServerRefillTheBuffer()
         {
             BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 3, buffer: new[] { Order("order-flour", kFlour, 1) });

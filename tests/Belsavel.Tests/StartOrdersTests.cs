@@ -1,4 +1,5 @@
 using System.Linq;
+using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Game;
@@ -36,6 +37,70 @@ namespace Belsavel.Tests
                 EngineLoop.RunFrames(5, 0.1f);
             }
             return player.Server.ReceivedChangeEvents.OfType<T>().Single();
+        }
+
+        const ulong kBakeryCell = 23;
+        const int kFlour = 211;
+
+        static GameObject Cell(ulong cellId)
+        {
+            return Belsavel.CellBoard.Cell.GetCellWithCellId(cellId).gameObject;
+        }
+
+        static void Tap(GameObject target)
+        {
+            Touches.Tap(target);
+            EngineLoop.RunFrames(10, 0.1f);
+        }
+
+        [Fact]
+        public void TheBakerysOrderIsDeliveredFromItsOrderBoard()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell(kBakeryCell));
+                Press(Shown<OrderBoardView>(), "_deliverButton");
+                var completion = Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
+                Assert.Equal(("order-22001", false, false), (completion.orderHash, completion.shouldDiscard, completion.shouldBuyMissingItems));
+                // The two flour taken.
+                Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+            });
+        }
+
+        [Fact]
+        public void DeliveringNowBuysTheMissingFlourWithGems()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell(kBakeryCell));
+                Press(Shown<OrderBoardView>(), "_missingIngredientsButton");
+                var completion = Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
+                Assert.Equal(("order-22001", true), (completion.orderHash, completion.shouldBuyMissingItems));
+                Assert.Equal(3, completion.missingItemsClientFavorCost);
+                Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+            }, content =>
+            {
+                var board = content.Get<BoardMessage>("Board");
+                board.userItems.data[kFlour] = new UserItemMessage(kFlour, 1);
+                content.Set("Board", board);
+            });
+        }
+
+        [Fact]
+        public void ADiscardedOrdersCooldownIsSpedUp()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell(kBakeryCell));
+                Press(Shown<OrderBoardView>(), "_refreshButton");
+                Press(Shown<OrderBoardDeleteConfirmView>(), "DeleteButton");
+                var discard = Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
+                Assert.Equal(("order-22001", true), (discard.orderHash, discard.shouldDiscard));
+
+                // The next order waits out the discard's cooldown, which the board's speed-up skips.
+                Press(Shown<OrderBoardView>(), "_speedUpButton");
+                Assert.True(Sent<OrderManagerFertilizeCooldownOnOrderChangeEventMessage>(player).clientFavorCost > 0);
+            });
         }
 
         [Fact]

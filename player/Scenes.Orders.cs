@@ -53,6 +53,8 @@ namespace Belsavel.Player
             OrdersButton(hud, "CityHallButton", hud.OnCityHallButtonPressed);
 
             CityHallDialog().transform.SetParent(pooled, false);
+            // The slider that tells of the city hall's revenue collected.
+            OrdersView<RevenueCollectionView>("RevenueCollectionSlider", typeof(ReusableView)).transform.SetParent(pooled, false);
             // A business's order board, with the cells of its goods and rewards, the tooltip of a good, the dialog
             // that discards the order, and what flies from it once delivered; the input blocker while they fly.
             OrderBoardDialog().transform.SetParent(pooled, false);
@@ -77,12 +79,15 @@ namespace Belsavel.Player
             }
             new GameObject("TouchEatingView", typeof(RectTransform), typeof(ReusableView)).transform.SetParent(pooled, false);
             // The bubbles over the businesses, the city hall and the repairs, by the names the content gives their
-            // states (no art), each with the collider it is tapped by: each shown bubble is taken from the pool and goes once hidden.
+            // states (no art): the collider it is tapped by, floating over the cell's first tile; each shown bubble is
+            // taken from the pool and goes once hidden.
             foreach (string state in kOrdersCTAStates)
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    new GameObject("CTA" + state, typeof(BoxCollider)).transform.SetParent(pooled, false);
+                    var bubble = new GameObject("CTA" + state, typeof(BoxCollider));
+                    bubble.transform.SetParent(pooled, false);
+                    bubble.transform.localPosition = new Vector3(0.5f, 1.5f, 0.5f);
                 }
             }
         }

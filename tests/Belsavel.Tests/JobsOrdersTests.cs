@@ -427,22 +427,6 @@ namespace Belsavel.Tests
         #region City Hall
 
         [Fact]
-        public void TappingTheCityHallCollectsTheRevenueGatheredSinceTheLastCollection()
-        {
-            // Two hours have passed: the hour it takes to gather the day's 100 coins, and more.
-            var cityHallInfo = new UserGlobalCityHallInfoMessage { lastRevenueCollectionTime = TimeUtils.Now - 7200 };
-            CityHallCellBehaviour cityHall = LoadCityHall(cityHallInfo, coins: 0, favor: 0);
-            var readyToCollect = cityHall.GetComponent<Animator>().GetBehaviours<CityHallReadyToCollectStateMachineBehaviour>().Single();
-
-            long tapped = TimeUtils.Now;
-            readyToCollect.OnCTATap();
-
-            Assert.Equal(100, Coins);
-            Assert.Equal(100, Queued<CollectRevenueChangeEventMessage>().totalRevenue);
-            Assert.InRange(AppUserInfo.Instance.UserGlobalCityHallInfo.lastRevenueCollectionTime, tapped, TimeUtils.Now);
-        }
-
-        [Fact]
         public void TheCityHallPaysNoRevenueBeforeItsMinimumTimeAndStartsNoUpgradeWithoutItsCoins()
         {
             var cityHallInfo = new UserGlobalCityHallInfoMessage { lastRevenueCollectionTime = TimeUtils.Now - 30 };

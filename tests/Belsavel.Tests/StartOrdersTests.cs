@@ -39,6 +39,7 @@ namespace Belsavel.Tests
             return player.Server.ReceivedChangeEvents.OfType<T>().Single();
         }
 
+        const ulong kCityHallCell = 1;
         const ulong kBakeryCell = 23;
         const int kFlour = 211;
 
@@ -100,6 +101,19 @@ namespace Belsavel.Tests
                 // The next order waits out the discard's cooldown, which the board's speed-up skips.
                 Press(Shown<OrderBoardView>(), "_speedUpButton");
                 Assert.True(Sent<OrderManagerFertilizeCooldownOnOrderChangeEventMessage>(player).clientFavorCost > 0);
+            });
+        }
+
+        [Fact]
+        public void TheCityHallsRevenueIsCollectedByTappingItsBubble()
+        {
+            PlayerStart.Run(player =>
+            {
+                int coins = AppUserInfo.Instance.UserInfo.cash;
+                Tap(Cell(kCityHallCell).GetComponentInChildren<CTATapResponder>().gameObject);
+                Assert.NotNull(Shown<RevenueCollectionView>());
+                Assert.Equal(100, Sent<CollectRevenueChangeEventMessage>(player).totalRevenue);
+                Assert.Equal(coins + 100, AppUserInfo.Instance.UserInfo.cash);
             });
         }
 

@@ -78,6 +78,20 @@ namespace Belsavel.Player
                 discard.transform.SetParent(pooled, false);
             }
             new GameObject("TouchEatingView", typeof(RectTransform), typeof(ReusableView)).transform.SetParent(pooled, false);
+            // A landmark's repair, with a cell for each part it takes.
+            for (int i = 0; i < 2; i++)
+            {
+                var repair = OrdersView<LocationConstructionView>("UpgradePOIDialog", typeof(Dialog));
+                OrdersPicture(repair.GetComponentInChildren<UI3DImage>(true));
+                OrdersButton(repair, "RepairButton", repair.OnRepairTapped);
+                OrdersButton(repair, "BuyAllButton", repair.OnBuyAllTapped);
+                OrdersButton(repair, "CloseButton", repair.GetComponent<Dialog>().Hide);
+                repair.transform.SetParent(pooled, false);
+            }
+            for (int i = 0; i < 3; i++)
+            {
+                OrdersView<PartsNeededItemView>("PartsNeededItemNoButtonsCell").transform.SetParent(pooled, false);
+            }
             // The bubbles over the businesses, the city hall and the repairs, by the names the content gives their
             // states (no art): the collider it is tapped by, floating over the cell's first tile; each shown bubble is
             // taken from the pool and goes once hidden.

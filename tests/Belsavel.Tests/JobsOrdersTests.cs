@@ -445,22 +445,6 @@ namespace Belsavel.Tests
         #region Repairs
 
         [Fact]
-        public void RepairingALandmarkSpendsItsPartsAndCoinsAndUpgradesTheCell()
-        {
-            POICellBehaviour ruin = LoadRuin(storedWood: 2, coins: 300);
-            var construction = new LocationConstructionViewController(ruin);
-            LocationConstructionViewController.Present(construction, ViewPresentation.Immediate);
-
-            construction.OnRepairTapped();
-
-            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kWood));
-            Assert.Equal(0, Coins);
-            Assert.Equal(kMonument, Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell).ItemId);
-            var upgrade = Queued<UpgradeCellChangeEventMessage>();
-            Assert.Equal((kRepairCell, kMonument), (upgrade.cellChangeEventMessage.cellId, upgrade.newItemId));
-        }
-
-        [Fact]
         public void DeliveringABridgeStageOrderSpendsItsGoods()
         {
             CellRepairOrderSetEntity bridge = LoadBridge(storedWood: 4);

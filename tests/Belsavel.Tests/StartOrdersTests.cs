@@ -41,6 +41,8 @@ namespace Belsavel.Tests
 
         const ulong kCityHallCell = 1;
         const ulong kBakeryCell = 23;
+        const ulong kRuinCell = 22001;
+        const int kWood = 200;
         const int kFlour = 211;
 
         static GameObject Cell(ulong cellId)
@@ -114,6 +116,25 @@ namespace Belsavel.Tests
                 Assert.NotNull(Shown<RevenueCollectionView>());
                 Assert.Equal(100, Sent<CollectRevenueChangeEventMessage>(player).totalRevenue);
                 Assert.Equal(coins + 100, AppUserInfo.Instance.UserInfo.cash);
+            });
+        }
+
+        [Fact]
+        public void TheRuinIsRepairedFromItsDialogWithTheWoodBoughtWhereItIsShort()
+        {
+            PlayerStart.Run(player =>
+            {
+                // The wood bought, the repair starts.
+                Tap(Cell(kRuinCell));
+                Press(Shown<LocationConstructionView>(), "BuyAllButton");
+                Sent<BuyAllItemsChangeEventMessage>(player);
+                var upgrade = Sent<UpgradeCellChangeEventMessage>(player);
+                Assert.Equal((kRuinCell, 22002), (upgrade.cellChangeEventMessage.cellId, upgrade.newItemId));
+            }, content =>
+            {
+                var board = content.Get<BoardMessage>("Board");
+                board.userItems.data[kWood] = new UserItemMessage(kWood, 1);
+                content.Set("Board", board);
             });
         }
 

@@ -1,0 +1,245 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using Belsavel.Core;
+using Belsavel.Game;
+using Belsavel.UI;
+
+namespace Belsavel.Player
+{
+    /// <summary>
+    /// The currency part's views: the common message dialog and banner and the dialog offering currency when the
+    /// player is short of it (which every part's jobs open), the currency shop, the notices, the social and
+    /// settings dialogs. Dialogs are destroyed when hidden, so the pool holds one for each time a run opens them.
+    /// </summary>
+    public static partial class Scenes
+    {
+        // A dialog opened again and again (a message, a refusal): as many as a session opens of it.
+        const int kRepeatedDialogs = 5;
+        // The slots of the currency shop's tabs, as many as the content's coin packages and gem packs, and the cells
+        // of a bundle pack's items.
+        const int kCoinShopSlots = 2;
+        const int kGemShopSlots = 3;
+        const int kBundlePackItems = 3;
+
+        static partial void PoolCurrency(Transform pooled)
+        {
+            PoolCurrencyViews(pooled, kRepeatedDialogs, MessageDialog);
+            PoolCurrencyViews(pooled, 1, MessageSlider);
+            PoolCurrencyViews(pooled, kRepeatedDialogs, NotEnoughCurrencyDialog);
+            // The packs the short-of-currency dialog offers: two of each.
+            PoolCurrencyViews(pooled, 2, () => CurrencyShopCell("CurrencyShopGemCell"));
+            PoolCurrencyViews(pooled, 2, () => CurrencyShopCell("CurrencyShopCoinCell"));
+            PoolCurrencyViews(pooled, kRepeatedDialogs, ProcessingViewDialog);
+            PoolCurrencyViews(pooled, 1, TouchEatingView);
+
+            // The HUD's currency, settings and social buttons.
+            HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
+            CurrencyButton(hud, "GemButton", hud.OnGemButtonPressed);
+            CurrencyButton(hud, "CoinButton", hud.OnCoinButtonPressed);
+            CurrencyButton(hud, "SettingsButton", hud.OnSettingsButtonPressed);
+            CurrencyButton(hud, "FBButton", hud.OnFBButtonPressed);
+            CurrencyButton(hud, "SocialGiftButton", hud.OnSocialGiftButtonPressed);
+            CurrencyButton(hud, "NeighborButton", hud.OnNeighborButtonPressed);
+
+            // The currency shop, its cells (the last of a tab is its special cell, or the bundle pack's) and the
+            // purchase's confirmation; the bundle pack with a cell for each of its items.
+            PoolCurrencyViews(pooled, kRepeatedDialogs, CurrencyShopDialog);
+            PoolCurrencyViews(pooled, 1, () => CurrencyShopCell("CurrencyShopGemSpecialCell"));
+            PoolCurrencyViews(pooled, 1, () => CurrencyShopCell("CurrencyShopCoinSpecialCell"));
+            PoolCurrencyViews(pooled, 1, CurrencyShopBundlePackCell);
+            PoolCurrencyViews(pooled, kRepeatedDialogs, CurrencyShopConfirmationDialog);
+            PoolCurrencyViews(pooled, kRepeatedDialogs, BundlePackDialog);
+            PoolCurrencyViews(pooled, kBundlePackItems, () => BundlePackItemCell("BundlePackItem"));
+            PoolCurrencyViews(pooled, 1, () => BundlePackItemCell("BundlePackFeaturedItem"));
+        }
+
+        static void PoolCurrencyViews(Transform pooled, int copies, System.Func<GameObject> view)
+        {
+            for (int i = 0; i < copies; i++)
+            {
+                view().transform.SetParent(pooled, false);
+            }
+        }
+
+        /// <summary>
+        /// A button child of the view that calls each of the handlers when pressed, as its persistent listeners.
+        /// </summary>
+        static Button CurrencyButton(Component view, string name, params UnityAction[] handlers)
+        {
+            Transform child = view.transform.Find(name);
+            if (child == null)
+            {
+                child = new GameObject(name, typeof(RectTransform)).transform;
+                child.SetParent(view.transform, false);
+            }
+            Button button = child.GetComponent<Button>() ?? child.gameObject.AddComponent<Button>();
+            foreach (UnityAction handler in handlers)
+            {
+                button.onClick.AddPersistentListener(handler);
+            }
+            return button;
+        }
+
+        /// <summary>
+        /// The message dialog: header, message and button labels (no art); the positive and negative buttons
+        /// confirm and close it, the close button closes it.
+        /// </summary>
+        static GameObject MessageDialog()
+        {
+            var root = new GameObject("MessageDialog", typeof(RectTransform));
+            var dialog = root.AddComponent<Dialog>();
+            var view = root.AddComponent<MessageView>();
+            SetChildFields(view, "_headerText", "_messageText", "_positiveButtonText", "_negativeButtonText", "_closeButton",
+                "_positiveButton", "_negativeButton");
+            CurrencyButton(view, "_positiveButton", view.ConfirmPositiveButtonPressed, dialog.Hide);
+            CurrencyButton(view, "_negativeButton", view.ConfirmNegativeButtonPressed, dialog.Hide);
+            CurrencyButton(view, "_closeButton", dialog.Hide);
+            return root;
+        }
+
+        /// <summary>
+        /// The message banner: its label and image (no art), closed by its button or after a few seconds.
+        /// </summary>
+        static GameObject MessageSlider()
+        {
+            var root = new GameObject("MessageSlider", typeof(RectTransform));
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<MessageSliderView>();
+            SetChildFields(view, "_messageLabel", "_imageView");
+            SetField(view, "_dismissDelay", 3f);
+            CurrencyButton(view, "CloseButton", view.OnCloseClicked);
+            return root;
+        }
+
+        /// <summary>
+        /// Short of coins or gems: the header and what is needed (no art), the container the offered packs go in,
+        /// and the close button.
+        /// </summary>
+        static GameObject NotEnoughCurrencyDialog()
+        {
+            var root = new GameObject("NotEnoughCurrencyDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<NotEnoughCurrencyView>();
+            SetChildFields(view, "_headerLabel", "_requiredActionLabel", "_partsContainer");
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            return root;
+        }
+
+        /// <summary>
+        /// A pack of gems or coins offered in the shop or when short: its name, amount, bonus and price (no art), and
+        /// its buy button.
+        /// </summary>
+        static GameObject CurrencyShopCell(string name)
+        {
+            var cell = new GameObject(name, typeof(RectTransform));
+            var view = cell.AddComponent<CurrencyShopItemView>();
+            SetChildFields(view, "_bonusView", "_itemImage", "_nameText", "_amountText", "_bonusAmountText", "_costText");
+            CurrencyButton(view, "BuyButton", view.OnBuyButtonPressed);
+            return cell;
+        }
+
+        /// <summary>
+        /// The dialog over a purchase under way; it has nothing to press.
+        /// </summary>
+        static GameObject ProcessingViewDialog()
+        {
+            var root = new GameObject("ProcessingViewDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            return root;
+        }
+    
+        /// <summary>
+        /// The blocker over the UI while a purchase's reward flies in; it has nothing to press.
+        /// </summary>
+        static GameObject TouchEatingView()
+        {
+            var root = new GameObject("TouchEatingView", typeof(RectTransform));
+            root.AddComponent<ReusableView>();
+            return root;
+        }
+
+        /// <summary>
+        /// The currency shop: its coin and gem tabs, each with the slots its packs' cells go in, the error shown when
+        /// the store lists nothing, the tab buttons and the close button.
+        /// </summary>
+        static GameObject CurrencyShopDialog()
+        {
+            var root = new GameObject("CurrencyShopDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<CurrencyShopView>();
+            SetChildFields(view, "_coinShopView", "_gemShopView", "_errorView", "_containerView");
+            SetField(view, "_coinItemViews", CurrencyShopSlots(view.transform.Find("_coinShopView"), kCoinShopSlots));
+            SetField(view, "_gemItemViews", CurrencyShopSlots(view.transform.Find("_gemShopView"), kGemShopSlots));
+            CurrencyButton(view, "CoinTabButton", view.ShowCoinShop);
+            CurrencyButton(view, "GemTabButton", view.ShowGemShop);
+            CurrencyButton(view, "ReloadButton", view.ReloadGemShop);
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            return root;
+        }
+
+        static System.Collections.Generic.List<GameObject> CurrencyShopSlots(Transform tab, int count)
+        {
+            var slots = new System.Collections.Generic.List<GameObject>();
+            for (int i = 0; i < count; i++)
+            {
+                var slot = new GameObject("Slot" + i, typeof(RectTransform));
+                slot.transform.SetParent(tab, false);
+                slots.Add(slot);
+            }
+            return slots;
+        }
+
+        /// <summary>
+        /// The bundle pack's cell in the gem tab: its title, timer and discount (no art); pressed, it opens the pack.
+        /// </summary>
+        static GameObject CurrencyShopBundlePackCell()
+        {
+            var cell = new GameObject("CurrencyShopBundlePackCell", typeof(RectTransform));
+            var view = cell.AddComponent<CurrencyShopBundlePackView>();
+            SetChildFields(view, "_bundlePackTitle", "_bundlePackTimer", "_bundlePackImage", "_discountLabel");
+            CurrencyButton(view, "BundlePackButton", view.OnBundlePackButtonPressed);
+            return cell;
+        }
+
+        /// <summary>
+        /// The purchase's confirmation: what was bought (no art), closed by its button.
+        /// </summary>
+        static GameObject CurrencyShopConfirmationDialog()
+        {
+            var root = new GameObject("CurrencyShopConfirmationDialog", typeof(RectTransform));
+            var dialog = root.AddComponent<Dialog>();
+            SetChildFields(root.AddComponent<CurrencyShopConfirmationView>(), "_itemImage", "_itemPurchased");
+            CurrencyButton(dialog, "OkButton", dialog.Hide);
+            return root;
+        }
+
+        /// <summary>
+        /// The bundle pack: its title, prices, discount and timer (no art), the container its items' cells go in, the
+        /// buy and close buttons.
+        /// </summary>
+        static GameObject BundlePackDialog()
+        {
+            var root = new GameObject("BundlePackDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<BundlePackView>();
+            SetChildFields(view, "_titleLabel", "_discountLabel", "_priceLabel", "_basePriceLabel", "_timer", "_labelInPlaceOfTimer",
+                "_itemContainer");
+            CurrencyButton(view, "PurchaseButton", view.OnPurchasePressed);
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            return root;
+        }
+
+        /// <summary>
+        /// An item of the bundle pack: its name and quantity (no art); pressed, it tells of the item.
+        /// </summary>
+        static GameObject BundlePackItemCell(string name)
+        {
+            var cell = new GameObject(name, typeof(RectTransform));
+            var view = cell.AddComponent<BundlePackItemView>();
+            SetChildFields(view, "_image", "_nameLabel", "_quantityLabel");
+            CurrencyButton(view, "ItemButton", view.OnItemPressed);
+            return cell;
+        }
+    }
+}

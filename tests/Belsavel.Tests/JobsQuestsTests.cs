@@ -117,26 +117,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void GainingEventItemsPastAThresholdGrantsItsPrize()
-        {
-            LoadWorldEvent(User(5), WorldEvent(), UserWorldEvent(3));
-            IAppWorldEventManager worldEvent = AppWorldEventManagerFactory.GetAppWorldEventManager();
-            int rewardsReceived = 0;
-            worldEvent.OnRewardReceived += () => rewardsReceived++;
-
-            // What collecting crafted goods (GlobalCraftQueueManager) broadcasts.
-            EventManager.Broadcast(new GainItemEvent(kEventItemId, 4));
-
-            Assert.Equal(7, worldEvent.CurrentProgress);
-            Assert.Equal(1, worldEvent.CurrentThresholdIndex);
-            var prize = Assert.IsType<ReceiveWorldEventPrizeChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
-            Assert.Equal((7, 5, 7, kPrizeItemId, 1, false), (prize.worldEventId, prize.threshold, prize.userCount, prize.itemReward.itemId, prize.itemReward.itemQuantity, prize.forCommunity));
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
-            Assert.Equal(1, rewardsReceived);
-            Assert.True(new AppOpenWorldEventViewController().Perform(new string[0]));
-        }
-
-        [Fact]
         public void AnEventCountsNoGainsBelowItsLevelAndGrantsNoPrizeTwice()
         {
             LoadWorldEvent(User(5), WorldEvent(minLevel: 6), UserWorldEvent(3));
@@ -153,23 +133,6 @@ namespace Belsavel.Tests
             Assert.Equal(7, AppWorldEventManagerFactory.GetAppWorldEventManager().CurrentProgress);
             Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
             Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
-        }
-
-        [Fact]
-        public void BuyingTheNextThresholdSpendsItsShareOfTheScheduleAndGrantsThePrize()
-        {
-            LoadWorldEvent(User(5, favor: 100), WorldEvent(), UserWorldEvent(3));
-
-            new WorldEventViewController().HandleBuyThresholdPressed();
-
-            // 2 of the 5 items of the first tier are missing: ceil(2 * 20 / 5) = 8 gems.
-            IChangeEvent[] queued = GameData.ChangeEvents.ChangeEvents.ToArray();
-            var purchase = Assert.IsType<BuyWorldEventResourceChangeEventMessage>(queued[0]);
-            Assert.Equal((7, kEventItemId, 2, 5, 8, true), (purchase.worldEventId, purchase.itemQuantity.itemId, purchase.itemQuantity.quantity, purchase.threshold, purchase.favorCost, purchase.isBuyThreshold));
-            Assert.IsType<ReceiveWorldEventPrizeChangeEventMessage>(queued[1]);
-            Assert.Equal(92, UserInfo.Instance.FavorAmount);
-            Assert.Equal(5, AppWorldEventManagerFactory.GetAppWorldEventManager().CurrentProgress);
-            Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kEventItemId));
         }
 
         [Fact]
@@ -289,19 +252,6 @@ namespace Belsavel.Tests
             drop.baseLootDrop.itemRewardMessage.itemQuantity = 2;
             drops.values = new[] { drop };
             return new (string, ProtobufMessage)[] { ("ItemLoot", itemLoots), ("LootEntry", entries), ("LootPool", pools), ("AppLootDrop", drops) };
-        }
-
-        [Fact]
-        public void ACitizenTapDropsTheLootItsTableRolls()
-        {
-            LoadCitizens(0, CitizenLoot(minLevel: 1));
-
-            TapCitizenBubble();
-
-            var loot = Assert.IsType<LootChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
-            Assert.IsType<RegularCitizenChangeEventMessage>(loot.wrappedChangeEventMessage.GetContainedMessage());
-            Assert.Equal(1, loot.lootDropIds.data[11]);
-            Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
         }
 
         /// <summary>

@@ -231,6 +231,7 @@ namespace Belsavel.Game.WorldEvent
         protected override void HandleGainCompletedReward(int completedRewardIndex)
         {
             OnRewardReceived();
+            WorldEventRewardViewController.Present(new WorldEventRewardViewController(completedRewardIndex, this), UI.ViewPresentation.Background);
         }
 
         private BaseWorldEvent ActiveEvent

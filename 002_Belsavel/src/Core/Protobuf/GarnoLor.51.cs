@@ -188,15 +188,15 @@ namespace Belsavel.Core.Protobuf
             // The header is written before the switch. An unmapped enum value therefore throws
             // only after the header is already in dest, which leaves the output unusable.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, global::ProtoBuf.WireType.Variant, dest);
-            // The enum is mapped explicitly to the wire numbers 0 to 3, not cast. Renumbering
+            // The enum is mapped explicitly to the wire numbers 1 to 4, not cast. Renumbering
             // AssetQuality in code does not change the wire value, and any value outside these
             // four cases throws.
             switch(tmp104)
             {
-                case global::Belsavel.Core.AssetQuality.Low: global::ProtoBuf.ProtoWriter.WriteInt32((int) 0, dest); break;
-                case global::Belsavel.Core.AssetQuality.Medium: global::ProtoBuf.ProtoWriter.WriteInt32((int) 1, dest); break;
-                case global::Belsavel.Core.AssetQuality.High: global::ProtoBuf.ProtoWriter.WriteInt32((int) 2, dest); break;
-                case global::Belsavel.Core.AssetQuality.Ultra: global::ProtoBuf.ProtoWriter.WriteInt32((int) 3, dest); break;
+                case global::Belsavel.Core.AssetQuality.Low: global::ProtoBuf.ProtoWriter.WriteInt32((int) 1, dest); break;
+                case global::Belsavel.Core.AssetQuality.Medium: global::ProtoBuf.ProtoWriter.WriteInt32((int) 2, dest); break;
+                case global::Belsavel.Core.AssetQuality.High: global::ProtoBuf.ProtoWriter.WriteInt32((int) 3, dest); break;
+                case global::Belsavel.Core.AssetQuality.Ultra: global::ProtoBuf.ProtoWriter.WriteInt32((int) 4, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, tmp104); break;
             }
             int tmp107 = instance.targetFrameRate;

@@ -1,0 +1,305 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using Belsavel.Core;
+using Belsavel.Game;
+using Belsavel.Game.WorldEvent;
+using Belsavel.UI;
+
+namespace Belsavel.Player
+{
+    /// <summary>
+    /// Trade and the world event: the side shop's animator states; the trading dialog with its sale slots and the
+    /// trading post's offers, the picker of the goods to sell with a cell for each, the tooltip a listing is withdrawn
+    /// from, the locked side shop's dialog and the dialog shown while the server is asked; the world event's HUD
+    /// button, its dialog with a cell for each prize threshold, its info and reward dialogs (no art).
+    /// </summary>
+    public static partial class Scenes
+    {
+        // Loaded by this name by the side shop's cell behaviour.
+        const string kTradingStateMachine = "TradingStateMachine";
+        // Cells of the collection views: enough for the dialogs to be opened and their lists reloaded a few times.
+        const int kPooledCells = 12;
+
+        static partial void RegisterTrade()
+        {
+            // The side shop's animator controller: locked below its city hall level, ready to collect while a listing
+            // is sold, else idle; a tap opens the trading dialog (locked: the locked dialog).
+            EngineResources.Register(kTradingStateMachine, () =>
+            {
+                var trading = new RuntimeAnimatorController();
+                trading.AddParameter("Locked", AnimatorControllerParameterType.Bool);
+                trading.AddParameter("ReadyToCollect", AnimatorControllerParameterType.Bool);
+                trading.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<TradingIdleStateMachineBehaviour>());
+                trading.AddPath("Base Layer.Locked", ScriptableObject.CreateInstance<TradingLockedStateMachineBehaviour>());
+                trading.AddPath("Base Layer.ReadyToCollect", ScriptableObject.CreateInstance<TradingReadyToCollectStateMachineBehaviour>());
+                trading.AddTransition("Base Layer.Idle", "Base Layer.Locked", "Locked");
+                trading.AddTransition("Base Layer.Locked", "Base Layer.Idle", "Locked", 0f);
+                trading.AddTransition("Base Layer.Idle", "Base Layer.ReadyToCollect", "ReadyToCollect");
+                trading.AddTransition("Base Layer.ReadyToCollect", "Base Layer.Idle", "ReadyToCollect", 0f);
+                return trading;
+            });
+        }
+
+        static partial void PoolTrade(Transform pooled)
+        {
+            foreach (GameObject view in new[] { TradingDialog(), SellItemSelectionDialog(), TradingSaleItemTooltip(), TradingLockedDialog(),
+                                                ProcessingViewDialog(), TouchEatingView(), EventHUDButton(), EventDialog(), EventInfoDialog(), EventRewardDialog() })
+            {
+                view.transform.SetParent(pooled, false);
+            }
+            for (int i = 0; i < kPooledCells; i++)
+            {
+                foreach (GameObject cell in new[] { SellProductCell(), BuyProductCell(), StorageItemCell(), EventProgressRewardCell() })
+                {
+                    cell.transform.SetParent(pooled, false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The trading dialog: its tabs, the refresh of the trading post and the close button; the sale slots and
+        /// the post's offers are collection views laid out on a grid.
+        /// </summary>
+        static GameObject TradingDialog()
+        {
+            TradingView view = TradeView<TradingView>("TradingDialog", typeof(Dialog));
+            SetAllChildFields(view, "_sellCollectionView", "_buyCollectionView");
+            SetField(view, "_sellCollectionView", TradeCollectionView<TradingSellCollectionView>(view, "_sellCollectionView"));
+            SetField(view, "_buyCollectionView", TradeCollectionView<TradingBuyCollectionView>(view, "_buyCollectionView"));
+            AddButton(view, "OnSellTabPressed", view.OnSellTabPressed);
+            AddButton(view, "OnBuyTabPressed", view.OnBuyTabPressed);
+            AddButton(view, "OnRefreshPressed", view.OnRefreshPressed);
+            AddButton(view, "OnClosePressed", view.OnClosePressed);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// A sale slot: its containers for each mode and labels (no art); the cell is the button that acts on the
+        /// slot.
+        /// </summary>
+        static GameObject SellProductCell()
+        {
+            TradingSellCellView cell = TradeView<TradingSellCellView>("SellProductCell");
+            SetAllChildFields(cell);
+            cell.gameObject.AddComponent<Button>().onClick.AddPersistentListener(cell.OnCellSelected);
+            return cell.gameObject;
+        }
+
+        /// <summary>
+        /// An offer of the trading post: its labels and badges (no art); the cell is the button that buys it.
+        /// </summary>
+        static GameObject BuyProductCell()
+        {
+            TradingBuyCellView cell = TradeView<TradingBuyCellView>("BuyProductCell", typeof(Button));
+            SetAllChildFields(cell);
+            cell.GetComponent<Button>().onClick.AddPersistentListener(cell.OnCellSelected);
+            return cell.gameObject;
+        }
+
+        /// <summary>
+        /// The picker of the goods to sell: the goods in storage as a collection view, the price and quantity
+        /// steppers, the advert toggles and the confirm button.
+        /// </summary>
+        static GameObject SellItemSelectionDialog()
+        {
+            TradingItemSelectionView view = TradeView<TradingItemSelectionView>("SellItemSelectionDialog", typeof(ReusableDialog));
+            SetAllChildFields(view, "_collectionView", "_priceSelectionView");
+            SetField(view, "_collectionView", TradeCollectionView<TradingItemSelectionCollectionView>(view, "_collectionView"));
+            var price = new GameObject("_priceSelectionView", typeof(RectTransform)).AddComponent<TradingItemPriceSelectionView>();
+            price.transform.SetParent(view.transform, false);
+            SetField(view, "_priceSelectionView", price);
+            SetAllChildFields(price);
+            foreach (string stepper in new[] { "_priceStepper", "_quantityStepper" })
+            {
+                ValueStepper valueStepper = price.transform.Find(stepper).GetComponent<ValueStepper>();
+                SetAllChildFields(valueStepper);
+                valueStepper.OnValueChanged = new ValueStepper.OnValueChangedEvent();
+                valueStepper.OnValueChanged.AddPersistentListener(price.OnStepperValueChanged);
+            }
+            price.transform.Find("_freePromotionToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(price.OnPromotionToggleValueChanged);
+            AddButton(price, "OnConfirmPressed", price.OnConfirmPressed);
+            AddButton(view, "OnClosePressed", view.OnClosePressed);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// Goods in storage, as the picker lists them: the image and count (no art); tapping it selects the goods.
+        /// </summary>
+        static GameObject StorageItemCell()
+        {
+            StorageCollectionItemView cell = TradeView<StorageCollectionItemView>("StorageItemCell");
+            SetAllChildFields(cell);
+            cell.gameObject.AddComponent<Button>().onClick.AddPersistentListener(cell.OnItemTapped);
+            return cell.gameObject;
+        }
+
+        /// <summary>
+        /// The tooltip over a listing on sale, with its withdraw button.
+        /// </summary>
+        static GameObject TradingSaleItemTooltip()
+        {
+            TradingSaleItemTooltipView view = TradeView<TradingSaleItemTooltipView>("TradingSaleItemTooltip", typeof(Tooltip));
+            AddButton(view, "OnWithdrawPressed", view.OnWithdrawPressed);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// The side shop while it is locked: the item's locked view (no art).
+        /// </summary>
+        static GameObject TradingLockedDialog()
+        {
+            ItemLockedView view = TradeView<ItemLockedView>("TradingLockedDialog", typeof(ReusableDialog), typeof(ViewShowHideHelper));
+            SetAllChildFields(view);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// The dialog shown while a request of the trading post or a side shop is answered (no art).
+        /// </summary>
+        static GameObject ProcessingViewDialog()
+        {
+            return TradeView<Dialog>("ProcessingViewDialog").gameObject;
+        }
+
+        /// <summary>
+        /// The blocker the world event's dialog puts over the UI while its progress moves (no art).
+        /// </summary>
+        static GameObject TouchEatingView()
+        {
+            return TradeView<ReusableView>("TouchEatingView").gameObject;
+        }
+
+        /// <summary>
+        /// The world event's HUD button: its progress toward the next threshold and that threshold's prize (no art);
+        /// pressing it opens the event's dialog.
+        /// </summary>
+        static GameObject EventHUDButton()
+        {
+            WorldEventHUDView view = TradeView<WorldEventHUDView>("EventHUDButton");
+            SetAllChildFields(view);
+            AddPictureParts(view.transform.Find("_rewardImage"));
+            view.gameObject.AddComponent<Button>().onClick.AddPersistentListener(view.OnButtonPressed);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// The world event's dialog: its header, the progress slider, the prize thresholds' container, the extra
+        /// event items and the grand prize with their buy buttons (no art).
+        /// </summary>
+        static GameObject EventDialog()
+        {
+            WorldEventView view = TradeView<WorldEventView>("EventDialog", typeof(ReusableDialog));
+            SetAllChildFields(view);
+            AddPictureParts(view.transform.Find("_grandPrizeImage"));
+            AddButton(view, "OnClosePressed", view.OnClosePressed);
+            AddButton(view, "OnBuyResourcePressed", view.OnBuyResourcePressed);
+            AddButton(view, "OnBuyGrandPrizePressed", view.OnBuyGrandPrizePressed);
+            AddButton(view, "OnInfoButtonPressed", view.OnInfoButtonPressed);
+            AddButton(view, "OnGrandPrizeInfoPressed", view.OnGrandPrizeInfoPressed);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// A prize threshold of the world event's dialog: its prize, threshold and gem price (no art), the buy and
+        /// info buttons.
+        /// </summary>
+        static GameObject EventProgressRewardCell()
+        {
+            WorldEventItemView cell = TradeView<WorldEventItemView>("EventProgressRewardCell");
+            SetAllChildFields(cell);
+            AddPictureParts(cell.transform.Find("_rewardImage"));
+            AddButton(cell, "OnBuyButtonPressed", cell.OnBuyButtonPressed);
+            AddButton(cell, "OnInfoButtonPressed", cell.OnInfoButtonPressed);
+            return cell.gameObject;
+        }
+
+        /// <summary>
+        /// The world event's rules: header and body (no art).
+        /// </summary>
+        static GameObject EventInfoDialog()
+        {
+            WorldEventInfoView view = TradeView<WorldEventInfoView>("EventInfoDialog", typeof(Dialog));
+            SetAllChildFields(view);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// The prize of a threshold reached: the prize, the progress and the grand prize (no art, no progress
+        /// nodes).
+        /// </summary>
+        static GameObject EventRewardDialog()
+        {
+            WorldEventRewardView view = TradeView<WorldEventRewardView>("EventRewardDialog", typeof(Dialog));
+            SetAllChildFields(view);
+            AddPictureParts(view.transform.Find("_rewardImage"));
+            AddPictureParts(view.transform.Find("_grandPrizeImage"));
+            foreach (string nodes in new[] { "_nodeContainers", "_nodeFullContainers", "_nodeEmptyContainers" })
+            {
+                SetField(view, nodes, new GameObject[0]);
+            }
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// A view under the name the game loads it by, with the wrapper its controller asks for; it stays inactive
+        /// while it is built, so that its parts wake with their fields set.
+        /// </summary>
+        static T TradeView<T>(string name, params Type[] wrappers) where T : Component
+        {
+            var root = new GameObject(name, typeof(RectTransform));
+            root.SetActive(false);
+            foreach (Type wrapper in wrappers)
+            {
+                root.AddComponent(wrapper);
+            }
+            return root.GetComponent<T>() ?? root.AddComponent<T>();
+        }
+
+        /// <summary>
+        /// A collection view of a view: the collection, its grid and the view that configures it on one child.
+        /// </summary>
+        static T TradeCollectionView<T>(Component view, string name) where T : Component
+        {
+            var child = new GameObject(name, typeof(RectTransform), typeof(GridLayoutGroup), typeof(CollectionView));
+            child.transform.SetParent(view.transform, false);
+            var collection = child.AddComponent<T>();
+            SetField(collection, "_layout", child.GetComponent<GridLayoutGroup>());
+            return collection;
+        }
+
+        /// <summary>
+        /// Points every serialized field of a view that holds a component or an object (but those named) at a bare
+        /// child, as SetChildFields does.
+        /// </summary>
+        static void SetAllChildFields(Component view, params string[] except)
+        {
+            SetChildFields(view, view.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                .Where(field => field.IsDefined(typeof(SerializeField), false) && !except.Contains(field.Name)
+                    && (field.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(field.FieldType)))
+                .Select(field => field.Name).ToArray());
+        }
+
+        /// <summary>
+        /// A picture of an item's model: the loader of the model, the image the model is drawn to and the image shown
+        /// instead.
+        /// </summary>
+        static void AddPictureParts(Transform picture)
+        {
+            SetChildFields(picture.GetComponent<UI3DImage>(), "_prefabLoader", "_rawImage", "_fallbackImage");
+        }
+
+        /// <summary>
+        /// A button child named after the handler it calls.
+        /// </summary>
+        static void AddButton(Component view, string handler, UnityAction call)
+        {
+            var button = new GameObject(handler, typeof(RectTransform), typeof(Button));
+            button.transform.SetParent(view.transform, false);
+            button.GetComponent<Button>().onClick.AddPersistentListener(call);
+        }
+    }
+}

@@ -13,9 +13,8 @@ namespace Belsavel.Player
 {
     /// <summary>
     /// Trade and the world event: the side shop's animator states; the trading dialog with its sale slots and the
-    /// trading post's offers, the picker of the goods to sell with a cell for each, the tooltip a listing is withdrawn
-    /// from, the locked side shop's dialog and the dialog shown while the server is asked; the world event's HUD
-    /// button, its dialog with a cell for each prize threshold, its info and reward dialogs (no art).
+    /// trading post's offers, the picker of the goods to sell (its cells are the storage's), the tooltip a listing is
+    /// withdrawn from, the locked side shop's dialog; the world event's HUD button, its dialog with a cell for each prize threshold, its info and reward dialogs (no art).
     /// </summary>
     public static partial class Scenes
     {
@@ -47,13 +46,13 @@ namespace Belsavel.Player
         static partial void PoolTrade(Transform pooled)
         {
             foreach (GameObject view in new[] { TradingDialog(), SellItemSelectionDialog(), TradingSaleItemTooltip(), TradingLockedDialog(),
-                                                ProcessingViewDialog(), TouchEatingView(), EventHUDButton(), EventDialog(), EventInfoDialog(), EventRewardDialog() })
+                                                EventHUDButton(), EventDialog(), EventInfoDialog(), EventRewardDialog() })
             {
                 view.transform.SetParent(pooled, false);
             }
             for (int i = 0; i < kPooledCells; i++)
             {
-                foreach (GameObject cell in new[] { SellProductCell(), BuyProductCell(), StorageItemCell(), EventProgressRewardCell() })
+                foreach (GameObject cell in new[] { SellProductCell(), BuyProductCell(), EventProgressRewardCell() })
                 {
                     cell.transform.SetParent(pooled, false);
                 }
@@ -127,17 +126,6 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// Goods in storage, as the picker lists them: the image and count (no art); tapping it selects the goods.
-        /// </summary>
-        static GameObject StorageItemCell()
-        {
-            StorageCollectionItemView cell = TradeView<StorageCollectionItemView>("StorageItemCell");
-            SetAllChildFields(cell);
-            cell.gameObject.AddComponent<Button>().onClick.AddPersistentListener(cell.OnItemTapped);
-            return cell.gameObject;
-        }
-
-        /// <summary>
         /// The tooltip over a listing on sale, with its withdraw button.
         /// </summary>
         static GameObject TradingSaleItemTooltip()
@@ -155,22 +143,6 @@ namespace Belsavel.Player
             ItemLockedView view = TradeView<ItemLockedView>("TradingLockedDialog", typeof(ReusableDialog), typeof(ViewShowHideHelper));
             SetAllChildFields(view);
             return view.gameObject;
-        }
-
-        /// <summary>
-        /// The dialog shown while a request of the trading post or a side shop is answered (no art).
-        /// </summary>
-        static GameObject ProcessingViewDialog()
-        {
-            return TradeView<Dialog>("ProcessingViewDialog").gameObject;
-        }
-
-        /// <summary>
-        /// The blocker the world event's dialog puts over the UI while its progress moves (no art).
-        /// </summary>
-        static GameObject TouchEatingView()
-        {
-            return TradeView<ReusableView>("TouchEatingView").gameObject;
         }
 
         /// <summary>

@@ -375,22 +375,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void TheQuestButtonOpensTheLogAtTheNewQuestAndClearsItsBadge()
-        {
-            LoadQuests(User(5), new SharedQuestProgressMapMessage(), QuestTests.GainItemQuest(7, kEventItemId, 2));
-            PresentedViews presented = PresentedViews.Listen();
-            var hud = new HUDViewController();
-            // What the HUD's quest listener did when the quest started.
-            hud.QuestStatusIndicatorModel.OnQuestStarted(QuestManager.Instance.LoadQuestById(7));
-            Assert.Equal(QuestStatusIndicatorModel.QuestStatus.HasNew, hud.QuestStatus);
-
-            hud.OpenQuestDialog();
-
-            Assert.IsType<QuestViewController>(presented.Last);
-            Assert.Equal(QuestStatusIndicatorModel.QuestStatus.None, hud.QuestStatus);
-        }
-
-        [Fact]
         public void TheQuestButtonWithNoQuestShowsAMessage()
         {
             LoadQuests(User(5), new SharedQuestProgressMapMessage());
@@ -399,27 +383,6 @@ namespace Belsavel.Tests
             new HUDViewController().OpenQuestDialog();
 
             Assert.IsType<MessageViewController>(presented.Last);
-        }
-
-        [Fact]
-        public void SkippingAQuestTaskPaysItsShareOfTheSkipCostAndCompletesIt()
-        {
-            QuestMessage quest = QuestTests.GainItemQuest(7, kEventItemId, 4);
-            quest.tasks[0].skipCost = 10;
-            LoadQuests(User(5), new SharedQuestProgressMapMessage(), quest);
-            UserInfo.Instance.Cash = 50;
-            EventManager.Broadcast(new GainItemEvent(kEventItemId, 1));
-            IQuestTask task = QuestManager.Instance.LoadQuestById(7).Tasks[0];
-
-            // 3 of 4 still missing: ceil(10 * 3 / 4) = 8 coins.
-            Assert.True(task.Skip());
-            EngineLoop.RunFrames(2, 0.1f);
-
-            var skip = GameData.ChangeEvents.ChangeEvents.OfType<SkipQuestTaskChangeEventMessage>().Single();
-            Assert.Equal((7, 0, 8), (skip.questId, skip.taskIndex, skip.skipCost));
-            Assert.Equal(42, UserInfo.Instance.Cash);
-            Assert.True(task.IsComplete());
-            Assert.True(QuestManager.Instance.IsQuestIdCompleted(7));
         }
 
         [Fact]
@@ -438,25 +401,6 @@ namespace Belsavel.Tests
             Assert.Equal(9, UserInfo.Instance.Cash);
             Assert.False(started.Tasks[0].IsComplete());
             Assert.Empty(GameData.ChangeEvents.ChangeEvents.OfType<SkipQuestTaskChangeEventMessage>());
-        }
-
-        [Fact]
-        public void AQuestTasksGoButtonPerformsItsAction()
-        {
-            QuestMessage quest = QuestTests.GainItemQuest(7, kEventItemId, 4);
-            quest.tasks[0].action = "openWorldEventViewController";
-            var questList = new QuestDictionaryMessage();
-            questList.data[7] = quest;
-            LoadWorldEvent(User(5), WorldEvent(), UserWorldEvent(0), ("QuestProgress", new SharedQuestProgressMapMessage()), ("Quests", questList));
-            // A PreLoginInit object, as the boot scene initializes it.
-            QuestActionManager.Instance.InitializeBeforeLogin();
-            IQuest started = QuestManager.Instance.LoadQuestById(7);
-            PresentedViews presented = PresentedViews.Listen();
-
-            new QuestTaskItemViewController(new QuestViewController(started), null, started.Tasks[0]).PerformAction();
-
-            Assert.IsType<WorldEventViewController>(presented.Last);
-            Assert.False(QuestActionManager.Instance.IsValidAction("noSuchAction:1"));
         }
 
         [Fact]
@@ -533,24 +477,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void GettingTheTimedOrderItemPlaysItsTutorialToTheEnd()
-        {
-            LoadTutorial(("UserTutorialProgress", new UserTutorialProgressDictionaryMessage()));
-
-            BoardStorageManager.Instance.StoreBoardItem(kEventItemId, 1);
-            Assert.True(TutorialManager.Instance.IsUserInTutorial());
-            Assert.Equal(ChangeEventController.OfflineCacheUpdateMode.NeverUpdate, GameData.ChangeEvents.offlineCacheUpdateMode);
-            EngineLoop.RunFrames(3, 0.1f);
-
-            Assert.False(TutorialManager.Instance.IsUserInTutorial());
-            IChangeEvent[] queued = GameData.ChangeEvents.ChangeEvents.ToArray();
-            var checkpoint = Assert.IsType<TutorialProgressUpdatedChangeEventMessage>(queued[0]);
-            Assert.Equal((3, 31), (checkpoint.progressMessage.tutorialId, checkpoint.progressMessage.stepId));
-            Assert.Equal(3, Assert.IsType<TutorialCompletedChangeEventMessage>(queued[1]).tutorialId);
-            Assert.Equal(ChangeEventController.OfflineCacheUpdateMode.UpdateOnAdd, GameData.ChangeEvents.offlineCacheUpdateMode);
-        }
-
-        [Fact]
         public void ACompletedTutorialDoesNotPlayAgain()
         {
             var progress = new UserTutorialProgressDictionaryMessage();
@@ -564,44 +490,6 @@ namespace Belsavel.Tests
 
             Assert.False(TutorialManager.Instance.IsUserInTutorial());
             Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
-        }
-
-        static ProgressionHintMessage Hint(int id, int priority, string stringKey, string action)
-        {
-            var hint = new ProgressionHintMessage();
-            hint.id = id;
-            hint.priority = priority;
-            hint.stringKey = stringKey;
-            hint.action = action;
-            return hint;
-        }
-
-        [Fact]
-        public void TheHintOfHighestPriorityThePlayerQualifiesForSlidesInAndItsGoButtonActs()
-        {
-            var constants = new AppConstantsMessage();
-            constants.homeFavorButtonMinLevel = 1;
-            constants.progressionHintCountDailyMax = 2;
-            var strings = new AppStringsMessage();
-            strings.data["HINT_EVENT"] = "The pumpkin fair is on!";
-            strings.data["HINT_CITY_HALL"] = "Upgrade your city hall";
-            // The city hall hint ranks higher but asks for city hall level 3.
-            ProgressionHintMessage cityHallHint = Hint(1, 2, "HINT_CITY_HALL", null);
-            cityHallHint.minCityHallLevel = 3;
-            var hints = new ProgressionHintListMessage();
-            hints.values = new[] { cityHallHint, Hint(2, 1, "HINT_EVENT", "openWorldEventViewController") };
-            LoadWorldEvent(User(5), WorldEvent(), UserWorldEvent(0), ("AppConstants", constants), ("AppStrings", strings), ("ProgressionHints", hints));
-            QuestActionManager.Instance.InitializeBeforeLogin();
-            PresentedViews presented = PresentedViews.Listen();
-
-            // Hints start once a login has succeeded.
-            LoginController.Instance.OnAPIRequestSuccess(new LoginMessage(), GameData.Response(1));
-            EngineLoop.RunFrames(2, 0.1f);
-
-            var slider = Assert.IsType<GuideSliderViewController>(Assert.Single(presented.Controllers));
-            Assert.Equal("The pumpkin fair is on!", slider.MessageString);
-            slider.ExecuteAction();
-            Assert.IsType<WorldEventViewController>(presented.Last);
         }
 
         [Fact]

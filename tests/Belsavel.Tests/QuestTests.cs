@@ -40,25 +40,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void GainingTheItemsCompletesTheQuestTaskAndTheQuest()
-        {
-            GameData.Load(("UserInfo", GameData.User(1, 1)), ("QuestProgress", new SharedQuestProgressMapMessage()), ("Quests", Quests(GainItemQuest(7, 42, 2))));
-            Assert.True(QuestManager.Instance.IsActiveQuest(7));
-            Assert.Contains(GameData.ChangeEvents.ChangeEvents.OfType<StartQuestChangeEventMessage>(), changeEvent => changeEvent.questId == 7);
-
-            EventManager.Broadcast(new GainItemEvent(41, 2));
-            EventManager.Broadcast(new GainItemEvent(42, 1));
-            IQuestTask task = QuestManager.Instance.LoadQuestById(7).Tasks[0];
-            Assert.Equal(1, task.GetProgress());
-            EventManager.Broadcast(new GainItemEvent(42, 1));
-            EngineLoop.RunFrames(2, 0.1f);
-
-            Assert.True(task.IsComplete());
-            Assert.True(QuestManager.Instance.IsQuestIdCompleted(7));
-            Assert.Contains(GameData.ChangeEvents.ChangeEvents.OfType<QuestCompleteChangeEventMessage>(), changeEvent => changeEvent.questId == 7);
-        }
-
-        [Fact]
         public void AQuestUpToALevelStaysOpenAboveItOnlyOnceStarted()
         {
             QuestMessage notStarted = GainItemQuest(7, 42, 2);

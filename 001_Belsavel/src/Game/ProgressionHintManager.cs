@@ -172,7 +172,7 @@ namespace Belsavel.Game
             // No hint is shown until a login has succeeded in this session and the session-start
             // delay has passed.
             if (_lastLoginTime == 0 || 
-                TimeUtils.Now < _lastLoginTime + AppConstants.Instance.ProgressionHintDelayFromSessionStart)
+                TimeUtils.Now < _lastLoginTime + (long)AppConstants.Instance.ProgressionHintDelayFromSessionStart)
             {
                 return false;
             }
@@ -180,7 +180,7 @@ namespace Belsavel.Game
 
             // The gap is measured from the last hint seen by any id, not per hint. Per-hint
             // spacing comes from each hint's own criteria.
-            if (TimeUtils.Now < _lastSeenTime + AppConstants.Instance.ProgressionHintDelayFromLastSeen)
+            if (TimeUtils.Now < _lastSeenTime + (long)AppConstants.Instance.ProgressionHintDelayFromLastSeen)
             {
                 return false;
             }

@@ -1,0 +1,183 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using Belsavel.Core;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Game;
+using Belsavel.Tutorials;
+using Belsavel.UI;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Belsavel.Tests
+{
+    /// <summary>
+    /// Jobs 53-59 from the start, on the content's intro quest (build a cottage, make a plank), its first-time
+    /// tutorial and its progression hint.
+    /// </summary>
+    [Collection("Unity engine")]
+    public class StartQuestsTests
+    {
+        const int kQuestId = 1;
+        const int kNextQuestId = 24001;
+        const int kTutorialId = 24001;
+        const int kCottageItemId = 102;
+
+        /// <summary>
+        /// Runs frames, as the player does, until done or the seconds have passed.
+        /// </summary>
+        static void RunUntil(Func<bool> done, int seconds = 20)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            while (!done() && clock.Elapsed.TotalSeconds < seconds)
+            {
+                EngineLoop.RunFrame(0.1f);
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        static T Shown<T>() where T : Component
+        {
+            return ViewManagerRegistry.MainViewManager.GetComponentsInChildren<T>().FirstOrDefault();
+        }
+
+        static string Text(Component view, string label)
+        {
+            return view.transform.Find(label).GetComponent<FontController>().text;
+        }
+
+        static void Press(Component view, string button)
+        {
+            Views.Click(view.transform.Find(button).GetComponent<Button>());
+            EngineLoop.RunFrames(10, 0.1f);
+        }
+
+        /// <summary>
+        /// Job 53: the HUD's quest button opens the log.
+        /// </summary>
+        static QuestView OpenQuestLog()
+        {
+            Press(Shown<HUDView>(), "QuestButton");
+            return Shown<QuestView>();
+        }
+
+        [Fact]
+        public void TheQuestButtonOpensTheLogOnTheIntroQuestAndItsTasks()
+        {
+            PlayerStart.Run(player =>
+            {
+                QuestView log = OpenQuestLog();
+
+                Assert.Equal("Welcome to Town", Text(log, "_questNameLabel"));
+                Assert.Single(log.GetComponentsInChildren<QuestListItemView>());
+                Assert.Equal(new[] { "Build a Cottage", "Make a Plank", "Donate 50 Coins" }, log.GetComponentsInChildren<QuestTaskItemView>().Select(task => Text(task, "_titleLabel")));
+                Press(log, "CloseButton");
+                Assert.Null(Shown<QuestView>());
+            });
+        }
+
+        [Fact]
+        public void SkippingATaskPaysItsCostAndSendsTheSkip()
+        {
+            PlayerStart.Run(player =>
+            {
+                QuestTaskItemView plank = OpenQuestLog().GetComponentsInChildren<QuestTaskItemView>()[1];
+
+                Press(plank, "_skipButton");
+
+                RunUntil(() => player.Server.ReceivedChangeEvents.OfType<SkipQuestTaskChangeEventMessage>().Any());
+                var skip = player.Server.ReceivedChangeEvents.OfType<SkipQuestTaskChangeEventMessage>().Single();
+                Assert.Equal((kQuestId, 1, 2), (skip.questId, skip.taskIndex, skip.skipCost));
+                Assert.Equal(1998, UserInfo.Instance.Cash);
+                Assert.True(plank.transform.Find("_taskCompleteContainer").gameObject.activeSelf);
+                Shown<QuestView>().OnCloseButtonTapped();
+            });
+        }
+
+        [Fact]
+        public void ATasksGoButtonDoesItsActionTheShopOpenedOnTheItemToBuildOrTheCoinsDonated()
+        {
+            PlayerStart.Run(player =>
+            {
+                Press(OpenQuestLog().GetComponentsInChildren<QuestTaskItemView>()[0], "_actionButton");
+
+                Assert.Null(Shown<QuestView>());
+                Assert.Equal(kCottageItemId, ShopViewController.Instance.HighlightItemId);
+                Shown<ShopView>().OnClosePressed();
+
+                Press(OpenQuestLog().GetComponentsInChildren<QuestTaskItemView>()[2], "_actionButton");
+
+                RunUntil(() => player.Server.ReceivedChangeEvents.OfType<QuestTaskChangeEventMessage>().Any());
+                var donation = player.Server.ReceivedChangeEvents.OfType<QuestTaskChangeEventMessage>().Single();
+                Assert.Equal((kQuestId, 2, 50.0), (donation.questId, donation.taskIndex, donation.value));
+                Assert.Equal(1950, UserInfo.Instance.Cash);
+            });
+        }
+
+        [Fact]
+        public void BuildingTheCottageCompletesTheQuestStartsTheNextAndShowsTheCompletion()
+        {
+            PlayerStart.Run(player =>
+            {
+                // Through the cottage task's go button, the cottage is bought from the shop.
+                Press(OpenQuestLog().GetComponentsInChildren<QuestTaskItemView>()[0], "_actionButton");
+                ShopItemView cottage = Shown<ShopView>().ItemCollectionView.GetComponentsInChildren<ShopItemView>().Single(item => Text(item, "_nameLabel") == "Cottage");
+                Views.Click(cottage.GetComponentInChildren<Toggle>());
+                EngineLoop.RunFrames(10, 0.1f);
+                Press(Shown<ItemMoveView>(), "_buyButton");
+
+                RunUntil(() => player.Server.ReceivedChangeEvents.OfType<StartQuestChangeEventMessage>().Any(start => start.questId == kNextQuestId));
+                IChangeEvent[] received = player.Server.ReceivedChangeEvents;
+                Assert.Equal(kQuestId, received.OfType<QuestCompleteChangeEventMessage>().Single().questId);
+                Shown<ShopView>().OnClosePressed();
+                RunUntil(() => Shown<QuestCompleteView>() != null);
+                EngineLoop.RunFrames(2, 0.1f);
+                Assert.Equal("Welcome to Town", Text(Shown<QuestCompleteView>(), "_questTitleLabel"));
+                Press(Shown<QuestCompleteView>(), "CollectButton");
+                Assert.Null(Shown<QuestCompleteView>());
+            }, content =>
+            {
+                // The plank is made and the coins donated already.
+                var progress = content.Get<SharedQuestProgressMapMessage>("QuestProgress");
+                progress.data[kQuestId].taskProgress = new double[] { 0, 1, 50 };
+                content.Set("QuestProgress", progress);
+            });
+        }
+
+        [Fact]
+        public void TheFirstTimeTutorialPlaysAtTheStartAndSendsItsProgress()
+        {
+            PlayerStart.Run(player =>
+            {
+                RunUntil(() => player.Server.ReceivedChangeEvents.OfType<TutorialCompletedChangeEventMessage>().Any());
+
+                IChangeEvent[] received = player.Server.ReceivedChangeEvents;
+                UserTutorialProgressMessage checkpoint = received.OfType<TutorialProgressUpdatedChangeEventMessage>().Single().progressMessage;
+                Assert.Equal((kTutorialId, kTutorialId * 10 + 1), (checkpoint.tutorialId, checkpoint.stepId));
+                Assert.Equal(kTutorialId, received.OfType<TutorialCompletedChangeEventMessage>().Single().tutorialId);
+                Assert.False(TutorialManager.Instance.IsUserInTutorial());
+            });
+        }
+
+        [Fact]
+        public void TheCottageHintSlidesInAWhileAfterTheLoginAndItsButtonOpensTheShopOnIt()
+        {
+            PlayerStart.Run(player =>
+            {
+                RunUntil(() => Shown<GuideSliderView>() != null, 40);
+                GuideSliderView slider = Shown<GuideSliderView>();
+                Assert.Equal("More townsfolk are on their way: build them a cottage!", Text(slider, "_messageText"));
+
+                Press(slider, "_actionButton");
+
+                Assert.Null(Shown<GuideSliderView>());
+                Assert.Equal(kCottageItemId, ShopViewController.Instance.HighlightItemId);
+                Shown<ShopView>().OnClosePressed();
+            });
+        }
+    }
+}

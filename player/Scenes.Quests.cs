@@ -25,21 +25,22 @@ namespace Belsavel.Player
             questButton.AddComponent<Button>().onClick.AddPersistentListener(hud.OnQuestButtonPressed);
 
             // The quest log, with a cell for each quest of the content in its list, a cell for each task and reward of
-            // the quest it shows; the dialog of a completed quest with a cell for each of its rewards.
+            // the quest it shows; the dialog of a completed quest (destroyed once hidden: one for each quest) with a
+            // cell for each of its rewards.
             QuestMessage[] quests = GameContextModel<QuestDictionaryMessage, Quests.Quests>.Instance.HasData() ?
                 GameContextModel<QuestDictionaryMessage, Quests.Quests>.Instance.Data.data.Values.ToArray() : new QuestMessage[0];
             int tasks = quests.Select(quest => quest.tasks == null ? 0 : quest.tasks.Length).DefaultIfEmpty(0).Max();
             int rewards = quests.Select(RewardCount).DefaultIfEmpty(0).Max();
             QuestDialog().transform.SetParent(pooled, false);
-            for (int i = 0; i < quests.Length; i++)
-            {
-                QuestItemCell().transform.SetParent(pooled, false);
-            }
             for (int i = 0; i < tasks; i++)
             {
                 QuestTaskCell().transform.SetParent(pooled, false);
             }
-            QuestCompleteDialog().transform.SetParent(pooled, false);
+            for (int i = 0; i < quests.Length; i++)
+            {
+                QuestItemCell().transform.SetParent(pooled, false);
+                QuestCompleteDialog().transform.SetParent(pooled, false);
+            }
             for (int i = 0; i < rewards; i++)
             {
                 RewardView("QuestRewardView").transform.SetParent(pooled, false);

@@ -375,17 +375,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void TheQuestButtonWithNoQuestShowsAMessage()
-        {
-            LoadQuests(User(5), new SharedQuestProgressMapMessage());
-            PresentedViews presented = PresentedViews.Listen();
-
-            new HUDViewController().OpenQuestDialog();
-
-            Assert.IsType<MessageViewController>(presented.Last);
-        }
-
-        [Fact]
         public void ATaskSkipThePlayerCannotPayOffersGems()
         {
             QuestMessage quest = QuestTests.GainItemQuest(7, kEventItemId, 4);

@@ -81,6 +81,23 @@ namespace Belsavel.Tests
         }
 
         [Fact]
+        public void TheQuestButtonWithNoQuestShowsAMessage()
+        {
+            PlayerStart.Run(player =>
+            {
+                Press(Shown<HUDView>(), "QuestButton");
+
+                Assert.Null(Shown<QuestView>());
+                Press(Shown<MessageView>(), "_positiveButton");
+                Assert.Null(Shown<MessageView>());
+            }, content =>
+            {
+                content.Set("Quests", new QuestDictionaryMessage());
+                content.Set("QuestProgress", new SharedQuestProgressMapMessage());
+            });
+        }
+
+        [Fact]
         public void SkippingATaskPaysItsCostAndSendsTheSkip()
         {
             PlayerStart.Run(player =>

@@ -15,8 +15,8 @@ using Xunit;
 namespace Belsavel.Tests
 {
     /// <summary>
-    /// Jobs 53-59 from the start, on the content's intro quest (build a cottage, make a plank), its first-time
-    /// tutorial and its progression hint.
+    /// Jobs 53-56, 58 and 59 from the start, on the content's intro quest (build a cottage, make a plank, donate coins),
+    /// its first-time tutorial and its progression hint.
     /// </summary>
     [Collection("Unity engine")]
     public class StartQuestsTests

@@ -126,6 +126,7 @@ namespace UnityEngine
             Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = _fixedTime = 0f;
             Time.frameCount = 0;
             Time.timeScale = 1f;
+            Time.RestartClock();
             _lastRealtime = -1f;
             quitRequested = false;
             SceneManager.Reset();

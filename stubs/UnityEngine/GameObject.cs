@@ -286,6 +286,8 @@ namespace UnityEngine
             for (Type b = t; b != null && b != typeof(object) && b != typeof(ValueType); b = b.BaseType)
                 foreach (FieldInfo f in b.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (!f.IsDefined(typeof(NonSerializedAttribute), false)) f.SetValue(result, CopyValue(f.GetValue(v), map, depth + 1));
+            var unityEvent = v as Events.UnityEventBase;
+            if (unityEvent != null) unityEvent.CopyPersistentTo((Events.UnityEventBase)result, target => target is Object ? CopyValue(target, map, depth + 1) : target);
             return result;
         }
 

@@ -16,6 +16,9 @@ namespace UnityEngine
         public static int frameCount { get; internal set; }
         public static float realtimeSinceStartup { get { return (float)Clock.Elapsed.TotalSeconds; } }
 
+        // A new start of the player (EngineLoop.Reset) starts the real time clock again.
+        internal static void RestartClock() { Clock.Restart(); }
+
         public static float timeScale
         {
             get { return _timeScale; }

@@ -11,18 +11,6 @@ namespace Belsavel.Tests
     [Collection("Unity engine")]
     public class GameContextLoadingTests
     {
-        [Fact]
-        public void TheModelsOfAReplyReachTheModelsTheAppLoaderRegisters()
-        {
-            var strings = new AppStringsMessage();
-            strings.data["WELCOME"] = "Welcome to {0}";
-
-            GameData.Load(("AppStrings", strings), ("UserInfo", GameData.User(42, 7)));
-
-            Assert.Equal("Welcome to Belsavel", AppStrings.Instance.StringForKey("WELCOME", "Belsavel"));
-            Assert.Equal(42, UserInfo.Instance.Id);
-            Assert.Equal(7, AppUserInfo.Instance.Data.UserInfo.level);
-        }
 
         [Fact]
         public void AnErrorReplyPutsTheSentChangeEventsBackBeforeTheOnesAddedSince()

@@ -37,23 +37,6 @@ namespace Belsavel.Tests
             return new LimitedTimeEvent(new LimitedTimeEventMessage { eventId = kCarnival, startTime = (int)TimeUtils.Now - 60, endTime = (int)TimeUtils.Now + 3600, minLevel = 3 });
         }
 
-        // Job 86: the complete dialog seen is added to the dialogs the server knows were seen, and
-        // all of them are sent together.
-        [Fact]
-        public void SeenEventDialogIsSentWithThoseSeenBefore()
-        {
-            LimitedTimeEvent carnival = StartWithCarnival();
-
-            LimitedTimeEventManager.Instance.OnEventCompleteDialogSeen(carnival);
-
-            LimitedTimeEventProgress progress = LimitedTimeEventProgressDictionary.Instance.GetEventProgressById(kCarnival);
-            Assert.True(progress.HasSeenIntroDialog());
-            Assert.True(progress.HasSeenCompleteDialog());
-            var seen = Assert.IsType<EventStateFinishedChangeEventMessage>(Assert.Single(Queued()));
-            Assert.Equal(kCarnival, seen.eventId);
-            Assert.Equal((int)(LimitedTimeEventDialogSeenState.DialogSeenStateIntro | LimitedTimeEventDialogSeenState.DialogSeenStateComplete), seen.eventState);
-        }
-
         // The task finished is the current one: the server is told its index and the event moves on
         // to the next.
         [Fact]
@@ -93,23 +76,6 @@ namespace Belsavel.Tests
             GameBoard.FinishStart();
             ReplayEventManager.Instance.ReplayLevelProgress = new Dictionary<int, ReplayEventManager.PassFailCount>();
             ReplayEventManager.Instance.CurrentReplayLevels = new List<int> { kReplayLevel };
-        }
-
-        // Job 87: a replay level won earns the running event's tokens, and the server is told the
-        // progress with the reward thresholds crossed.
-        [Fact]
-        public void WonReplayLevelEarnsTheEventsTokens()
-        {
-            StartWithReplayEvent();
-            ReplayEventManager manager = ReplayEventManager.Instance;
-
-            manager.CompleteReplayLevel(kReplayLevel);
-
-            Assert.Equal(55, manager.GetCachedReplayEventProgress(manager.GetCurrentReplayEvent()));
-            Assert.Equal(1, manager.ReplayLevelProgress[kReplayLevel].passCount);
-            var change = Assert.IsType<ReplayEventProgressChangeEventMessage>(Assert.Single(Queued()));
-            Assert.Equal((kReplayLevel, kReplayEvent, 15, 5), (change.level, change.eventId, change.progressGained, change.userLevel));
-            Assert.Equal(new[] { "50" }, change.rewardThresholds);
         }
 
         // A level outside the replay set is counted, lost or won, but earns nothing and tells the

@@ -45,26 +45,6 @@ namespace Belsavel.Tests
             GameBoard.FinishStart();
         }
 
-        // Job 88: the next gate is reached (the server is told once) and passed with its gems; the
-        // gate after it is the next one then.
-        [Fact]
-        public void NextGateIsReachedAndPassedWithItsGems()
-        {
-            StartWithGates(30);
-            GateManager gates = GateManager.Instance;
-
-            Assert.True(gates.CanReachCurrentGate());
-            Assert.True(gates.PassCurrentGate(new GatePassOptions { canPassWithGems = true }));
-
-            Assert.Equal(10, Gems());
-            Assert.Equal(kSecondGate, gates.NextLockedGate().SourceId);
-            IChangeEvent[] queued = Queued();
-            Assert.Equal(2, queued.Length);
-            Assert.Equal(kFirstGate, Assert.IsType<ReachGateChangeEventMessage>(queued[0]).sourceId);
-            var passed = Assert.IsType<PassGateChangeEventMessage>(queued[1]);
-            Assert.Equal((kFirstGate, 20, true), (passed.sourceId, passed.favorCost, passed.optionsMessage.passWithGems));
-        }
-
         // Short of the gate's gems, the gate is not passed and nothing is spent or sent.
         [Fact]
         public void GateIsNotPassedWithoutItsGems()
@@ -75,28 +55,6 @@ namespace Belsavel.Tests
 
             Assert.Equal(19, Gems());
             Assert.Empty(Queued());
-        }
-
-        // Job 88: energy granted as a reward, once the infinite energy has run out, comes on top of
-        // the energy refilled when it ended; the server is told the infinite energy stopped.
-        [Fact]
-        public void EnergyRewardAfterInfiniteEnergyEndsComesOnTopOfTheRefill()
-        {
-            AppUserInfoMessage user = GameData.User(42, 5);
-            user._baseUserInfoMessage.energy = 1;
-            user._baseUserInfoMessage.maxEnergy = 5;
-            var puzzle = new PuzzleUserInfoMessage { timeForInfiniteEnergy = 600, infiniteEnergyLastCheckPoint = (int)TimeUtils.Now - 900 };
-            GameData.Load(("UserInfo", user), ("PuzzleUserInfo", puzzle));
-
-            foreach (IReward reward in new RewardFactory().MakeRewardsWithDescriptor(new RewardDescriptor { Energy = 2 }))
-            {
-                reward.Apply();
-            }
-
-            Assert.Equal(7, EnergyManager.Instance.Energy());
-            Assert.False(EnergyManager.Instance.IsInfiniteEnergyActive());
-            var stopped = Assert.IsType<InfiniteEnergyChangeEventMessage>(Assert.Single(Queued()));
-            Assert.Equal((0, 0), (stopped.timeForInfiniteEnergy, stopped.infiniteEnergyLastCheckPoint));
         }
     }
 }

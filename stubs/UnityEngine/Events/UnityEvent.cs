@@ -19,8 +19,8 @@ namespace UnityEngine.Events
 	[Serializable]
 	public abstract class UnityEventBase
 	{
-		// A copy of the event (a cloned object's) starts without listeners: a delegate cannot be
-		// pointed at the clone.
+		// A copy of the event (a cloned object's) starts without the listeners added at runtime; it
+		// takes the persistent ones through CopyPersistentTo.
 		[NonSerialized] private readonly List<Delegate> _persistent = new List<Delegate>();
 		[NonSerialized] private readonly List<UnityEventCallState> _states = new List<UnityEventCallState>();
 		[NonSerialized] private readonly List<Delegate> _runtime = new List<Delegate>();
@@ -39,6 +39,19 @@ namespace UnityEngine.Events
 		{
 			_persistent.Add(call);
 			_states.Add(UnityEventCallState.RuntimeOnly);
+		}
+
+		// Each persistent listener, pointed at the clone of its target where its target was cloned
+		// with the event, as a prefab's references are.
+		internal void CopyPersistentTo(UnityEventBase copy, Func<object, object> clonedTarget)
+		{
+			for (int i = 0; i < _persistent.Count; i++)
+			{
+				Delegate call = _persistent[i];
+				object target = clonedTarget(call.Target);
+				copy._persistent.Add(target == call.Target ? call : Delegate.CreateDelegate(call.GetType(), target, call.Method));
+				copy._states.Add(_states[i]);
+			}
 		}
 
 		protected void AddCall(Delegate call)

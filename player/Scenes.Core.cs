@@ -1,0 +1,200 @@
+using System;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using StatsMonitoring;
+using Belsavel.Audio;
+using Belsavel.Core;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Initialization;
+using Belsavel.Game;
+using Belsavel.UI;
+
+namespace Belsavel.Player
+{
+    /// <summary>
+    /// The start's own parts (issue 26): the sync error handler of the boot scene, the connection error scene and its
+    /// dialog, the environment picker's scene, the stats overlay, the limited-time space's background, and the debug
+    /// tools' views: the settings dialog's debug part, the testing-actions dialog and the processing dialog.
+    /// </summary>
+    public static partial class Scenes
+    {
+        public const string kConnectionErrorDialog = "Prefabs/Dialogs/ConnectionErrorDialog";
+        // Loaded additively by SharedInit in a debug build that has no app config saved.
+        public const string kSelectEnvironment = "SelectEnvironment";
+        // Loaded by StatsMonitorLoader once shared init has finished, in a debug build or for a testing user.
+        const string kStatsMonitor = "StatsMonitor";
+        const string kButtonSound = "button_tap";
+
+        static partial void AddBootParts(GameObject root)
+        {
+            // Reloads the game scene when the server answers a sync error that clears the local data.
+            root.AddComponent<SyncErrorHandler>();
+            // The background the limited-time space shows while it runs (no art), laid out at login, before the game scene
+            // pools its views: handed to the object pool from here.
+            var background = new GameObject("CarnivalBackground");
+            background.SetActive(false);
+            ObjectPoolFactory.GetObjectPool().AddObject(background, background.name, 1);
+        }
+
+        static partial void RegisterCore()
+        {
+            // The scene ConnectionErrorHandler loads on a connection error: the dialog with the error, whose retry
+            // goes back to the login scene.
+            EngineScenes.Register(ConnectionErrorHandler.connectionErrorScene, () =>
+            {
+                var presenter = new GameObject("ConnectionErrorPresenter");
+                presenter.SetActive(false);
+                ConnectionErrorPresenter errorPresenter = presenter.AddComponent<ConnectionErrorPresenter>();
+                errorPresenter.canvas = new GameObject("Canvas", typeof(RectTransform)).AddComponent<Canvas>();
+                errorPresenter.dialogPrefab = Resources.Load<GameObject>(kConnectionErrorDialog);
+                errorPresenter.loginScene = kLoginScene;
+                presenter.SetActive(true);
+            });
+            EngineResources.RegisterPrefab(kConnectionErrorDialog, () =>
+            {
+                var dialog = new GameObject("ConnectionErrorDialog", typeof(RectTransform));
+                var view = dialog.AddComponent<ConnectionErrorView>();
+                SetChildFields(view, "errorMsgText");
+                AddButton(dialog, "RetryButton", view.HandleRetryButtonPressed);
+                return dialog;
+            });
+
+            // The environment picker: the current environment, and the only environment the player may pick, this
+            // machine's (the others name the maker's hosts); back closes it.
+            EngineScenes.Register(kSelectEnvironment, () =>
+            {
+                var picker = new GameObject("SelectEnvironment", typeof(RectTransform));
+                picker.SetActive(false);
+                var selector = picker.AddComponent<EnvironmentSelector>();
+                SetField(selector, "_startupSceneName", kLoginScene);
+                SetChildFields(selector, "_currentEnvLabel");
+                AddButton(picker, "Local", selector.OnClickLocal);
+                AddButton(picker, "Back", selector.OnClickBack);
+                picker.SetActive(true);
+            });
+
+            // The stats overlay, with the build info line and its frame rate counter.
+            EngineResources.RegisterPrefab(kStatsMonitor, () =>
+            {
+                var stats = new GameObject("StatsMonitor", typeof(RectTransform));
+                stats.AddComponent<StatsMonitor>();
+                var buildInfo = new GameObject("DebugBuildInfo", typeof(RectTransform));
+                buildInfo.SetActive(false);
+                buildInfo.transform.SetParent(stats.transform, false);
+                SetChildFields(buildInfo.AddComponent<DebugBuildInfo>(), "_buildInfoLabel", "_fpsInfoLabel");
+                buildInfo.SetActive(true);
+                return stats;
+            });
+        }
+
+        static partial void PoolCore(Transform pooled)
+        {
+            // The settings dialog's debug part, on the settings dialog pooled before this one, or on one of its own.
+            SettingsView settings = pooled.GetComponentInChildren<SettingsView>(true);
+            if (settings == null)
+            {
+                settings = SettingsDialog().GetComponent<SettingsView>();
+                settings.transform.SetParent(pooled, false);
+            }
+            AddSettingsDebugPart(settings.gameObject);
+            TestingActionsDialog().transform.SetParent(pooled, false);
+            GameObject processing = View("ProcessingViewDialog", typeof(Dialog));
+            processing.SetActive(true);
+            processing.transform.SetParent(pooled, false);
+        }
+
+        /// <summary>
+        /// The settings dialog: the sound, music and notification toggles and the close button (no art).
+        /// </summary>
+        static GameObject SettingsDialog()
+        {
+            GameObject root = View("SettingsDialog", typeof(Dialog));
+            var view = root.AddComponent<SettingsView>();
+            SetChildFields(view, "_effectsSoundToggle", "_musicSoundToggle", "_notificationsToggle");
+            root.transform.Find("_effectsSoundToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnEffectsSoundToggled);
+            root.transform.Find("_musicSoundToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnMusicSoundToggled);
+            root.transform.Find("_notificationsToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnNotificationsToggled);
+            AddButton(root, "CloseButton", view.OnClosePressed);
+            root.SetActive(true);
+            return root;
+        }
+
+        /// <summary>
+        /// The settings dialog's debug part (it removes itself outside a debug build): the user's id, and a button for
+        /// each debug action: reset the user, add experience, sync with the server, the testing actions, the
+        /// performance tests.
+        /// </summary>
+        public static void AddSettingsDebugPart(GameObject settingsDialog)
+        {
+            var part = new GameObject("Debug", typeof(RectTransform));
+            part.SetActive(false);
+            part.transform.SetParent(settingsDialog.transform, false);
+            var debug = part.AddComponent<DebugActions>();
+            debug.xpToAdd = 100;
+            SetChildFields(debug, "_userIdLabel");
+            var appDebug = part.AddComponent<AppDebugActions>();
+            AddButton(part, "ResetUser", debug.ResetUser);
+            AddButton(part, "AddExperience", debug.AddExperience);
+            AddButton(part, "SyncUserDataWithServer", debug.SyncUserDataWithServer);
+            AddButton(part, "TestingActions", appDebug.PresentTestingActionsDialog);
+            AddButton(part, "PerformanceTests", appDebug.StartPerformanceTests);
+            part.SetActive(true);
+        }
+
+        /// <summary>
+        /// The testing-actions dialog: the amount stepper, a button for each action, the notification speed-up's
+        /// label (no art); it plays its sound when shown.
+        /// </summary>
+        static GameObject TestingActionsDialog()
+        {
+            GameObject root = View("TestingActionsDialog", typeof(Dialog));
+            root.AddComponent<AudioOnShow>().AudioFilename = "dialog_open";
+            var view = root.AddComponent<AppTestingActionsView>();
+            SetChildFields(view, "_valueStepper", "_speedupNotificationLabel", "_speedupNotificationButton");
+            var stepper = root.GetComponentInChildren<ValueStepper>(true);
+            SetChildFields(stepper, "_minusButton", "_plusButton");
+            stepper.OnValueChanged = new ValueStepper.OnValueChangedEvent();
+            root.transform.Find("_speedupNotificationButton").GetComponent<Button>().onClick.AddPersistentListener(view.OnSpeedupNotifications);
+            AddButton(root, "CloseButton", view.OnClosePressed);
+            AddButton(root, "UnlockExpansions", view.OnUnlockExpansionsPressed);
+            AddButton(root, "GrantPermits", view.OnGrantPermitsPressed);
+            AddButton(root, "GrantMasteryStars", view.OnGrantMasteryStarsPressed);
+            AddButton(root, "CreateStressTestBoard", view.OnCreateStressTestBoardPressed);
+            AddButton(root, "ToggleCitizens", view.OnToggleCitizensPressed);
+            AddButton(root, "ToggleCars", view.OnToggleCarsPressed);
+            AddButton(root, "UnloadUnusedAssets", view.OnUnloadUnusedAssetsPressed);
+            AddButton(root, "UnloadAssetBundles", view.OnUnloadAssetBundlesPressed);
+            root.SetActive(true);
+            return root;
+        }
+
+        /// <summary>
+        /// A view's root with the game's wrapper components, inactive until its fields are set.
+        /// </summary>
+        static GameObject View(string name, params Type[] components)
+        {
+            var root = new GameObject(name, typeof(RectTransform));
+            root.SetActive(false);
+            foreach (Type component in components)
+            {
+                root.AddComponent(component);
+            }
+            return root;
+        }
+
+        /// <summary>
+        /// A child button calling the handler, with its click sound.
+        /// </summary>
+        static Button AddButton(GameObject parent, string name, UnityAction handler)
+        {
+            var child = new GameObject(name, typeof(RectTransform));
+            child.transform.SetParent(parent.transform, false);
+            var button = child.AddComponent<Button>();
+            button.onClick.AddPersistentListener(handler);
+            child.AddComponent<AudioButtonClick>().AudioFileName = kButtonSound;
+            return button;
+        }
+    }
+}

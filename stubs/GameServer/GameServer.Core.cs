@@ -1,0 +1,66 @@
+// The server stand-in's answers to the start's own requests (issue 26). A change event naming a quest the content
+// does not hold (the debug tools' sync with the server sends one) cannot be applied: the answer is a sync error, a data
+// error with the user's data as the server keeps it (the content at the version the user's events reached), which
+// clears the client's. A reset of the user drops the change events kept for the user. A request the game's model
+// reads only into a message already made (the level leaderboard's) is read into a new one of its type.
+using System;
+using System.IO;
+using System.Linq;
+using Belsavel.Core;
+using Belsavel.Core.API;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
+using Belsavel.Core.Protobuf;
+
+namespace Belsavel.GameServer
+{
+    public partial class GameServer
+    {
+        partial void AnswerCore(IAPIRequest request, ResponseMessage response)
+        {
+            if (request is ResetUserMessage)
+            {
+                File.Delete(Path.Combine(_dataFolder, Uri.EscapeDataString(_user) + ".changeEvents.pb"));
+                Log("reset of '" + _user + "'");
+                return;
+            }
+            SelfDescribingProtobufMessage[] changeEvents = request.RequestMessage.changeEvents ?? new SelfDescribingProtobufMessage[0];
+            if (response.patchGameContext == null || !changeEvents.Any(holder => NamesNoQuest(holder.GetContainedMessage())))
+            {
+                return;
+            }
+            response.callResult.errorMessage = new ErrorMessage("Change event out of sync", 409);
+            response.callResult.errorMessage.errorType = ErrorMessage.ErrorType.DATA;
+            response.callResult.clearLocalData = true;
+            response.gameContext = response.patchGameContext;
+            response.patchGameContext = null;
+            response.modelKeys = _content.modelKeys;
+            response.modelValues = _content.modelValues;
+            Log("sync error of '" + _user + "'");
+        }
+
+        static ProtobufMessage ReadIntoNew(SelfDescribingProtobufMessage holder)
+        {
+            Type type = holder.messageType == null ? null : typeof(SelfDescribingProtobufMessage).Assembly.GetType(holder.messageType);
+            if (type == null || !typeof(ProtobufMessage).IsAssignableFrom(type))
+            {
+                return null;
+            }
+            var message = (ProtobufMessage)Activator.CreateInstance(type);
+            message.Deserialize(holder.messageData ?? new byte[0]);
+            return message;
+        }
+
+        bool NamesNoQuest(object changeEvent)
+        {
+            var skip = changeEvent as SkipQuestTaskChangeEventMessage;
+            if (skip == null)
+            {
+                return false;
+            }
+            int i = Array.IndexOf(_content.modelKeys, "Quests");
+            var quests = (QuestDictionaryMessage)ProtobufMessage.Deserialize<SelfDescribingProtobufMessage>(_content.modelValues[i]).GetContainedMessage();
+            return !quests.data.ContainsKey(skip.questId);
+        }
+    }
+}

@@ -1,0 +1,344 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Belsavel.Audio;
+using Belsavel.Core;
+using Belsavel.Core.API;
+using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.Initialization;
+using Belsavel.Game;
+using Belsavel.ReplayEvent;
+using Belsavel.UI;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Belsavel.Tests
+{
+    /// <summary>
+    /// The start's own jobs of notes/JOBS.md (79-81, 83, 84, 86-88) and the debug tools (D1-D4, D6, D7), from the
+    /// player's start: login and sync, the connection error, sound, telemetry, the content's events and gates, and the
+    /// settings dialog's debug part (a debug build's).
+    /// </summary>
+    [Collection("Unity engine")]
+    public class StartCoreTests
+    {
+        /// <summary>
+        /// The HUD's settings button's handler opens the settings dialog; the named button of its debug part.
+        /// </summary>
+        static Button DebugButton(string name)
+        {
+            SettingsView settings = ViewManagerRegistry.MainViewManager.GetComponentInChildren<SettingsView>();
+            if (settings == null)
+            {
+                ViewManagerRegistry.MainViewManager.GetComponentInChildren<HUDView>().OnSettingsButtonPressed();
+                EngineLoop.RunFrames(10, 0.1f);
+                settings = ViewManagerRegistry.MainViewManager.GetComponentInChildren<SettingsView>();
+            }
+            return settings.transform.Find("Debug/" + name).GetComponent<Button>();
+        }
+
+        /// <summary>
+        /// Frames past the change event controller's 20 s timer, which sends what is queued.
+        /// </summary>
+        static void RunPastTheFlush()
+        {
+            EngineLoop.RunFrames(220, 0.1f);
+            GameServer.RunFramesUntil(() => ChangeEventController.Instance.ChangeEvents.IsEmpty && ChangeEventController.Instance.PendingChangeEvents.IsEmpty);
+        }
+
+        // Job 79 and D3: the login's events and a change made since (the debug part's experience) reach the server;
+        // the debug part's sync with the server sends a change the server cannot apply, its sync error clears the
+        // local data, and the game scene reloads at the next update of the game context.
+        [Fact]
+        public void ChangesAreSyncedAndASyncErrorReloadsTheGameScene()
+        {
+            int gameScenes = 0;
+            Action<Scene, LoadSceneMode> onLoaded = (scene, mode) => gameScenes += scene.name == "GameScene" ? 1 : 0;
+            SceneManager.sceneLoaded += onLoaded;
+            try
+            {
+                PlayerStart.Run(player =>
+                {
+                    Assert.Contains(player.Server.ReceivedChangeEvents, e => e is LoginSuccessChangeEventMessage);
+                    Views.Click(DebugButton("AddExperience"));
+                    RunPastTheFlush();
+                    Assert.Equal(100, Assert.IsType<AddExperienceChangeEventMessage>(player.Server.ReceivedChangeEvents.Last()).experience);
+
+                    Views.Click(DebugButton("SyncUserDataWithServer"));
+                    GameServer.RunFramesUntil(() => ChangeEventController.Instance.PendingChangeEvents.IsEmpty);
+                    Assert.IsType<SkipQuestTaskChangeEventMessage>(player.Server.ReceivedChangeEvents.Last());
+                    Views.Click(DebugButton("AddExperience"));
+                    RunPastTheFlush();
+                    EngineLoop.RunFrames(5, 0.1f);
+
+                    Assert.Equal(2, gameScenes);
+                    Assert.IsType<AddExperienceChangeEventMessage>(player.Server.ReceivedChangeEvents.Last());
+                });
+            }
+            finally
+            {
+                SceneManager.sceneLoaded -= onLoaded;
+            }
+        }
+
+        // D3: the debug part's reset asks the server to reset the user and quits once it answers.
+        [Fact]
+        public void ResetUserAsksTheServerAndQuits()
+        {
+            PlayerStart.Run(player =>
+            {
+                Views.Click(DebugButton("ResetUser"));
+                GameServer.RunFramesUntil(() => EngineLoop.quitRequested);
+
+                Assert.IsType<ResetUserMessage>(player.Server.ReceivedRequests.Last());
+            });
+        }
+
+        // Job 80: with the server stopped, the next flush fails: the connection error scene shows the error, and
+        // its retry, once the server is back, logs in again.
+        [Fact]
+        public void AConnectionErrorShowsTheErrorSceneWhoseRetryLogsInAgain()
+        {
+            PlayerStart.Run(player =>
+            {
+                player.Server.Dispose();
+                Views.Click(DebugButton("AddExperience"));
+                EngineLoop.RunFrames(220, 0.1f);
+                GameServer.RunFramesUntil(() => SceneManager.GetActiveScene().name == ConnectionErrorHandler.connectionErrorScene);
+                EngineLoop.RunFrames(2, 0.1f);
+                ConnectionErrorView error = UnityEngine.Object.FindObjectOfType<ConnectionErrorView>();
+                Assert.StartsWith(ConnectionErrorHandler.lastErrorMessage.code + ": ", error.GetComponentInChildren<Text>().text);
+
+                string folder = Path.GetDirectoryName(EngineLoop.DataFolder);
+                using (var server = new Belsavel.GameServer.GameServer(new Uri(AppConfig.Instance.ApiConnectUrl).Port,
+                    Path.Combine(EngineResources.Folder, Player.Player.kContentResource + ".bytes"), Path.Combine(folder, "server")))
+                {
+                    server.Start();
+                    Views.Click(error.transform.Find("RetryButton").GetComponent<Button>());
+                    GameServer.RunFramesUntil(() => server.ReceivedRequests.OfType<LoginMessage>().Any() && SceneManager.GetActiveScene().name == "GameScene");
+                    EngineLoop.RunFrames(10, 0.1f);
+                }
+            });
+        }
+
+        // Job 83: a button's click sound is asked of the audio controller; once the settings dialog's effects toggle
+        // turns the effects off, no click sounds.
+        [Fact]
+        public void ClicksSoundUntilTheSettingsMuteTheEffects()
+        {
+            PlayerStart.Run(player =>
+            {
+                // The nodes the controller plays each file on, until the file (none is built) has finished.
+                Func<string, int> playing = name => AudioController.Instance.GetComponentsInChildren<AudioNode>().Count(node => node.FileName == name);
+                Views.Click(DebugButton("AddExperience"));
+                Assert.Equal(1, playing("button_tap"));
+                Toggle effects = ViewManagerRegistry.MainViewManager.GetComponentInChildren<SettingsView>().transform.Find("_effectsSoundToggle").GetComponent<Toggle>();
+                Assert.True(effects.isOn);
+                Views.Click(effects);
+                int taps = playing("button_tap");
+                Views.Click(DebugButton("AddExperience"));
+
+                Assert.Equal(0f, AudioController.Instance.MasterVolumeSFX);
+                Assert.Equal(taps, playing("button_tap"));
+            });
+        }
+
+        // Job 84: the start's telemetry: the prefabs that failed to load (no art is built) reach the server as a
+        // TrackerChangeEvent; S8Logger, without its native library, holds the track id it would send with each log:
+        // the Android device, the user and the user's level.
+        [Fact]
+        public void TheStartsTelemetryReachesTheServer()
+        {
+            // As PlayerStart leaves it after each test: a load failing while the last test's player quit counts too.
+            typeof(FailureTracker).GetField("_prefabLoaderFailIsUntracked", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
+            PlayerStart.Run(player =>
+            {
+                RunPastTheFlush();
+                Assert.Contains(player.Server.ReceivedChangeEvents, e => e is TrackerChangeEventMessage && ((TrackerChangeEventMessage)e).key == "prefabLoaderFailure");
+                var trackId = (string)typeof(JalneLio.S8Logger).GetField("_standardTrackId", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(JalneLio.S8Logger.Instance);
+                Assert.Equal(new[] { "2", UserInfo.Instance.Id.ToString(), UserInfo.Instance.Level.ToString() }, trackId.Split('|')[4..7]);
+            });
+        }
+
+        // Job 86: the content's limited-time space is the current one until it ends, and tells the cells it ended; the event dialog seen is sent with those seen before.
+        [Fact]
+        public void TheLimitedTimeSpaceRunsUntilItEndsAndTheEventsDialogsSeenAreSent()
+        {
+            PlayerStart.Run(player =>
+            {
+                int expired = 0;
+                Action<int> onExpired = id => expired = id;
+                LimitedTimeSpaces.LimitedTimeSpaceManager.OnCurrentLimitedTimeSpaceExpired += onExpired;
+                try
+                {
+                    Assert.Equal(26001, LimitedTimeSpaces.LimitedTimeSpaceManager.Instance.GetCurrentLimitedTimeSpace().Id);
+                    var clock = System.Diagnostics.Stopwatch.StartNew();
+                    while (expired == 0 && clock.Elapsed < TimeSpan.FromSeconds(30))
+                    {
+                        EngineLoop.RunFrame(0.1f);
+                        System.Threading.Thread.Sleep(20);
+                    }
+                    Assert.Equal(26001, expired);
+                }
+                finally
+                {
+                    LimitedTimeSpaces.LimitedTimeSpaceManager.OnCurrentLimitedTimeSpaceExpired -= onExpired;
+                }
+
+                LimitedTimeEvents.LimitedTimeEventManager.Instance.OnEventCompleteDialogSeen(new LimitedTimeEvents.LimitedTimeEvent(
+                    new LimitedTimeEvents.LimitedTimeEventMessage { eventId = 26001, startTime = (int)TimeUtils.Now - 60, endTime = (int)TimeUtils.Now + 3600, minLevel = 1 }));
+                RunPastTheFlush();
+                var seen = Assert.IsType<LimitedTimeEvents.EventStateFinishedChangeEventMessage>(player.Server.ReceivedChangeEvents.Last());
+                Assert.Equal((26001, (int)(LimitedTimeEvents.LimitedTimeEventDialogSeenState.DialogSeenStateIntro | LimitedTimeEvents.LimitedTimeEventDialogSeenState.DialogSeenStateComplete)),
+                             (seen.eventId, seen.eventState));
+            }, content =>
+            {
+                var spaces = content.Get<LimitedTimeSpaces.LimitedTimeSpaceListMessage>("LimitedTimeSpaces");
+                spaces.values[0].endTime = TimeUtils.Now + 15;
+                content.Set("LimitedTimeSpaces", spaces);
+            });
+        }
+
+        // Job 87: a replay level won earns the content's replay event's tokens; the server is told the progress and
+        // the reward threshold crossed.
+        [Fact]
+        public void AWonReplayLevelSendsTheReplayEventsProgress()
+        {
+            PlayerStart.Run(player =>
+            {
+                ReplayEventManager manager = ReplayEventManager.Instance;
+                manager.CurrentReplayLevels = new System.Collections.Generic.List<int> { 12 };
+
+                manager.CompleteReplayLevel(12);
+                RunPastTheFlush();
+
+                Assert.Equal(25, manager.GetCachedReplayEventProgress(manager.GetCurrentReplayEvent()));
+                var progress = Assert.IsType<ReplayEventProgressChangeEventMessage>(player.Server.ReceivedChangeEvents.Last());
+                Assert.Equal((12, 26001, 15), (progress.level, progress.eventId, progress.progressGained));
+                Assert.Equal(new[] { "20" }, progress.rewardThresholds);
+            });
+        }
+
+        // Job 88: the content's first gate is reached and passed with its gems; energy granted once the infinite
+        // energy has run out ends it; a Facebook login linked by the server asks for the level leaderboard.
+        [Fact]
+        public void GatesEnergyAndTheLeaderboardReachTheServer()
+        {
+            PlayerStart.Run(player =>
+            {
+                Gate.GateManager gates = Gate.GateManager.Instance;
+                Assert.True(gates.CanReachCurrentGate());
+                Assert.True(gates.PassCurrentGate(new Gate.GatePassOptions { canPassWithGems = true }));
+                Assert.Equal(26002, gates.NextLockedGate().SourceId);
+                foreach (Rewards.IReward reward in new Rewards.RewardFactory().MakeRewardsWithDescriptor(new Rewards.RewardDescriptor { Energy = 2 }))
+                {
+                    reward.Apply();
+                }
+                Assert.NotNull(Levels.LevelsLeaderboard.Instance);
+                Soomla.Profile.SoomlaProfile.SetAccount(new Soomla.Profile.UserProfile { Provider = Soomla.Profile.Provider.FACEBOOK, ProfileId = "1001", OriginalJSON = "{\"id\":\"1001\"}" });
+                try
+                {
+                    Soomla.Profile.SoomlaProfile.Login(Soomla.Profile.Provider.FACEBOOK, null);
+                    RunPastTheFlush();
+                    GameServer.RunFramesUntil(() => player.Server.ReceivedRequests.OfType<GetLeaderboardMessage>().Any());
+                }
+                finally
+                {
+                    Assert.NotNull(Levels.LevelsLeaderboard.Instance);
+                Soomla.Profile.SoomlaProfile.SetAccount(null);
+                }
+
+                IChangeEvent[] received = player.Server.ReceivedChangeEvents;
+                Assert.Equal(26001, received.OfType<ReachGateChangeEventMessage>().Single().sourceId);
+                var passed = received.OfType<PassGateChangeEventMessage>().Single();
+                Assert.Equal((26001, 20, true), (passed.sourceId, passed.favorCost, passed.optionsMessage.passWithGems));
+                Assert.Equal(7, Energy.EnergyManager.Instance.Energy());
+                Assert.Contains(received, e => e is InfiniteEnergyChangeEventMessage);
+                Assert.Contains(player.Server.ReceivedRequests, r => r is GetLeaderboardMessage);
+            }, content =>
+            {
+                var user = content.Get<AppUserInfoMessage>("UserInfo");
+                user._baseUserInfoMessage.energy = 1;
+                user._baseUserInfoMessage.maxEnergy = 5;
+                content.Set("UserInfo", user);
+                content.Set("PuzzleUserInfo", new Core.GameContext.PuzzleUserInfoMessage { timeForInfiniteEnergy = 600, infiniteEnergyLastCheckPoint = (int)TimeUtils.Now - 900 });
+            });
+        }
+
+        // D2: a testing action from the testing-actions dialog goes to the server as a change event at once, followed
+        // by a fresh login.
+        [Fact]
+        public void ATestingActionIsSentThenTheGameLogsInAgain()
+        {
+            PlayerStart.Run(player =>
+            {
+                Views.Click(DebugButton("TestingActions"));
+                EngineLoop.RunFrames(10, 0.1f);
+                int logins = player.Server.ReceivedRequests.OfType<LoginMessage>().Count();
+                Views.Click(ViewManagerRegistry.MainViewManager.GetComponentInChildren<AppTestingActionsView>().transform.Find("GrantPermits").GetComponent<Button>());
+                GameServer.RunFramesUntil(() => player.Server.ReceivedRequests.OfType<LoginMessage>().Count() > logins);
+
+                var action = Assert.IsType<Game.ChangeEvents.AppTestingActionsChangeEventMessage>(player.Server.ReceivedChangeEvents.Last());
+                Assert.Equal(("grantPermits", 10), (action.actionType, action.numberOfPermitsToGrant));
+                Assert.IsType<LoginMessage>(player.Server.ReceivedRequests.Last());
+                EngineLoop.RunFrames(20, 0.1f);
+            });
+        }
+
+        // D4: the environment picker, the debug scene SharedInit loads over the login scene when no environment is
+        // saved: this machine's picked is saved for the next login, and the game quits.
+        [Fact]
+        public void TheEnvironmentPickerSavesLocalhostAndQuits()
+        {
+            PlayerStart.Run(player =>
+            {
+                SceneManager.LoadScene(Player.Scenes.kSelectEnvironment, LoadSceneMode.Additive);
+                EngineLoop.RunFrames(2, 0.1f);
+                var picker = UnityEngine.Object.FindObjectOfType<EnvironmentSelector>();
+                Assert.Equal("Localhost", picker.GetComponentInChildren<Text>().text);
+
+                Views.Click(picker.transform.Find("Local").GetComponent<Button>());
+
+                Assert.Equal(BuildEnvironment.Localhost, PlayerPrefsX.GetProtobufMessage<AppConfigFieldsMessage>("appconfig").environment);
+                Assert.True(EngineLoop.quitRequested);
+            });
+        }
+
+        // D6: the auto-play bot mutes the game for its trial and counts the games it plays.
+        [Fact]
+        public void TheAutoPlayBotMutesItsTrialAndCountsItsGames()
+        {
+            PlayerStart.Run(player =>
+            {
+                var bot = new AutoPlay.AutoPlayBot();
+                bot.StartTrial(2);
+                bot.CompleteOneGameIteration(30);
+                Assert.True(bot.ShouldContinueTrial());
+                bot.CompleteOneGameIteration(50);
+
+                Assert.False(bot.ShouldContinueTrial());
+                Assert.Equal(80, bot.TotalMoveAmount);
+                Assert.Equal((0f, 0f), (AudioController.Instance.MasterVolumeSFX, AudioController.Instance.MasterVolumeMusic));
+            });
+        }
+
+        // D7: in a debug build the stats monitor is loaded once shared init has finished, and its build info line
+        // shows the frame rate its counter averages.
+        [Fact]
+        public void TheStatsMonitorShowsTheFrameRate()
+        {
+            PlayerStart.Run(player =>
+            {
+                Assert.NotNull(UnityEngine.Object.FindObjectOfType<StatsMonitoring.StatsMonitor>());
+                EngineLoop.RunFrames(10, 0.1f);
+
+                var counter = UnityEngine.Object.FindObjectOfType<FPSCounter>();
+                Assert.Equal("10.00 FPS", counter.FpsInfo);
+                Assert.StartsWith("10.00 FPS ", counter.transform.Find("_fpsInfoLabel").GetComponent<Text>().text);
+            });
+        }
+    }
+}

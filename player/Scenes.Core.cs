@@ -91,34 +91,12 @@ namespace Belsavel.Player
 
         static partial void PoolCore(Transform pooled)
         {
-            // The settings dialog's debug part, on the settings dialog pooled before this one, or on one of its own.
-            SettingsView settings = pooled.GetComponentInChildren<SettingsView>(true);
-            if (settings == null)
+            // The settings dialogs' debug part, on each settings dialog pooled before (Scenes.Currency).
+            foreach (SettingsView settings in pooled.GetComponentsInChildren<SettingsView>(true))
             {
-                settings = SettingsDialog().GetComponent<SettingsView>();
-                settings.transform.SetParent(pooled, false);
+                AddSettingsDebugPart(settings.gameObject);
             }
-            AddSettingsDebugPart(settings.gameObject);
             TestingActionsDialog().transform.SetParent(pooled, false);
-            GameObject processing = View("ProcessingViewDialog", typeof(Dialog));
-            processing.SetActive(true);
-            processing.transform.SetParent(pooled, false);
-        }
-
-        /// <summary>
-        /// The settings dialog: the sound, music and notification toggles and the close button (no art).
-        /// </summary>
-        static GameObject SettingsDialog()
-        {
-            GameObject root = View("SettingsDialog", typeof(Dialog));
-            var view = root.AddComponent<SettingsView>();
-            SetChildFields(view, "_effectsSoundToggle", "_musicSoundToggle", "_notificationsToggle");
-            root.transform.Find("_effectsSoundToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnEffectsSoundToggled);
-            root.transform.Find("_musicSoundToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnMusicSoundToggled);
-            root.transform.Find("_notificationsToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnNotificationsToggled);
-            AddButton(root, "CloseButton", view.OnClosePressed);
-            root.SetActive(true);
-            return root;
         }
 
         /// <summary>

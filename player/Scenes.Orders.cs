@@ -77,7 +77,6 @@ namespace Belsavel.Player
                 OrdersButton(discard, "CloseButton", discard.GetComponent<Dialog>().Hide);
                 discard.transform.SetParent(pooled, false);
             }
-            new GameObject("TouchEatingView", typeof(RectTransform), typeof(ReusableView)).transform.SetParent(pooled, false);
             // A landmark's repair, with a cell for each part it takes.
             for (int i = 0; i < 2; i++)
             {

@@ -33,6 +33,10 @@ namespace Belsavel.Player
             ground.AddComponent<BoxCollider>().size = new Vector3(10000f, 0f, 10000f);
             ground.AddComponent<CameraInputHandler>()._cameraController = camera.GetComponent<CameraController>();
             ground.AddComponent<DeselectionTrigger>();
+            // The plane an item lifted into edit mode is dragged along.
+            var dragPlane = new GameObject("ItemDragPlane");
+            dragPlane.layer = LayerMask.NameToLayer("Pathfinder");
+            dragPlane.AddComponent<BoxCollider>().size = new Vector3(10000f, 0f, 10000f);
 
             // Turns the touches into the game's touch events (the camera's moves), through the platform's touch handler.
             eventSystem.AddComponent<TouchInput>();

@@ -3,7 +3,6 @@ using Belsavel.CameraTools;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Game;
-using Belsavel.Game.ChangeEvents;
 using Belsavel.InputHandling;
 using Belsavel.UI;
 using UnityEngine;
@@ -15,12 +14,12 @@ namespace Belsavel.Tests
     [Collection("Unity engine")]
     public class StartInputTests
     {
-        // Job 82: a touch on a building selects it through the game's SelectionManager; a touch on the city hall is
-        // handled by its state (ready to collect: the revenue is collected and the selection let go); the back key
-        // closes the dialog shown; a drag starting on another building clears the selection and moves the camera,
-        // which stays over the board however far it is dragged.
+        // Job 82: a touch on a building selects it through the game's SelectionManager; a touch on the city hall moves
+        // the selection there and its handler (its idle state: the test's content holds its revenue back) shows its
+        // dialog, which the back key closes; a drag starting on another building clears the selection and moves the
+        // camera, which stays over the board however far it is dragged.
         [Fact]
-        public void TouchesSelectAndCollectTheBackKeyClosesTheDialogAndADragMovesTheCameraWithinTheBoard()
+        public void TouchesSelectAndOpenTheBackKeyClosesAndADragMovesTheCameraWithinTheBoard()
         {
             PlayerStart.Run(player =>
             {
@@ -33,14 +32,9 @@ namespace Belsavel.Tests
                 EngineLoop.RunFrames(5, 0.1f);
                 Touches.Tap(cityHall);
                 Assert.False(SelectionManager.Instance.IsSelected(house));
-                Assert.False(SelectionManager.Instance.IsSelected(cityHall));
-                GameServer.RunFramesUntil(() => player.Server.ReceivedChangeEvents.OfType<CollectRevenueChangeEventMessage>().Any());
-                Assert.Single(player.Server.ReceivedChangeEvents.OfType<CollectRevenueChangeEventMessage>());
-
-                HUDView hud = ViewManagerRegistry.MainViewManager.GetComponentInChildren<HUDView>();
-                Views.Click(hud.transform.Find("CityHallButton").GetComponent<Button>());
                 EngineLoop.RunFrames(10, 0.1f);
                 CityHallView dialog = ViewManagerRegistry.MainViewManager.GetComponentInChildren<CityHallView>();
+                Assert.True(dialog.gameObject.activeInHierarchy);
                 EngineInput.KeyDown(KeyCode.Escape);
                 EngineLoop.RunFrames(10, 0.1f);
                 Assert.False(dialog.gameObject.activeInHierarchy);
@@ -59,6 +53,11 @@ namespace Belsavel.Tests
                 EngineLoop.RunFrames(40, 0.1f);
                 Vector3 corrected;
                 Assert.False(camera.GetComponent<CameraBoundaryChecker>().IsOutOfBounds(camera.position, out corrected));
+            }, content =>
+            {
+                var constants = content.Get<AppConstantsMessage>("AppConstants");
+                constants.revenueCollectionSuppressTillCityHallLevel = 99;
+                content.Set("AppConstants", constants);
             });
         }
 

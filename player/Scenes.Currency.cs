@@ -21,6 +21,8 @@ namespace Belsavel.Player
         const int kCoinShopSlots = 2;
         const int kGemShopSlots = 3;
         const int kBundlePackItems = 3;
+        // The most rewards that fly at once: four for each slot of the gem tab up to the bought pack's.
+        const int kFlyingRewards = 12;
 
         static partial void PoolCurrency(Transform pooled)
         {
@@ -32,6 +34,9 @@ namespace Belsavel.Player
             PoolCurrencyViews(pooled, 2, () => CurrencyShopCell("CurrencyShopCoinCell"));
             PoolCurrencyViews(pooled, kRepeatedDialogs, ProcessingViewDialog);
             PoolCurrencyViews(pooled, 1, TouchEatingView);
+            // The rewards flying to the HUD's balances (the daily bonus's, a gift's) and from the currency shop's packs.
+            PoolCurrencyViews(pooled, kFlyingRewards, () => FlyingReward("HUDFlyingObject"));
+            PoolCurrencyViews(pooled, kFlyingRewards, () => FlyingReward("CurrencyShopFlyingReward"));
 
             // The HUD's currency, settings and social buttons.
             HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
@@ -62,8 +67,12 @@ namespace Belsavel.Player
             PoolCurrencyViews(pooled, kRepeatedDialogs, PreAuthorizationSettingDialog);
             PoolCurrencyViews(pooled, 1, WatchToEarnComingSoonDialog);
             // The spot on the board where ads would be watched to earn, which tells that this is coming soon.
+            // It stands off the board, by its left edge, where a touch selects it.
             var watchToEarn = new GameObject("WatchToEarn");
+            watchToEarn.layer = LayerMask.NameToLayer("OffboardItems");
+            watchToEarn.transform.position = new Vector3(-2f, 0f, 4f);
             watchToEarn.AddComponent<BoxCollider>();
+            watchToEarn.AddComponent<InputHandling.SelectableObject>();
             watchToEarn.AddComponent<WatchToEarnComingSoonBehaviour>();
 
             // The notices the server sends.
@@ -170,6 +179,17 @@ namespace Belsavel.Player
             return root;
         }
     
+        /// <summary>
+        /// A reward flying to the HUD: its view makes its own image and tweens (no art).
+        /// </summary>
+        static GameObject FlyingReward(string name)
+        {
+            var root = new GameObject(name, typeof(RectTransform));
+            root.AddComponent<ReusableView>();
+            root.AddComponent<FlyingUIObjectView>();
+            return root;
+        }
+
         /// <summary>
         /// The blocker over the UI while a purchase's reward flies in; it has nothing to press.
         /// </summary>

@@ -267,7 +267,7 @@ namespace Belsavel.Tests
             });
         }
 
-        // Job 85: the watch-to-earn spot selected shows that watching ads is coming soon, and lets go of the
+        // Job 85: the watch-to-earn spot tapped shows that watching ads is coming soon, and lets go of the
         // selection.
         [Fact]
         public void WatchingAdsToEarnIsComingSoon()
@@ -275,7 +275,7 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 WatchToEarnComingSoonBehaviour spot = Object.FindObjectOfType<WatchToEarnComingSoonBehaviour>();
-                InputHandling.SelectionManager.Instance.SelectObject(spot.gameObject);
+                Touches.Tap(spot.gameObject);
                 EngineLoop.RunFrames(10, 0.1f);
 
                 Assert.NotNull(Shown<ReusableDialog>());
@@ -295,6 +295,100 @@ namespace Belsavel.Tests
                 Assert.NotNull(Shown<MessageView>());
                 Assert.False(Social.FacebookManager.Instance.IsConnected());
             });
+        }
+
+        /// <summary>
+        /// The content's notices of type T alone.
+        /// </summary>
+        static void OnlyTheNotice<T>(TestContent content)
+        {
+            var notices = content.Get<DisplayNotice.DisplayNoticesMessage>("DisplayNotices");
+            notices.displayNotices = notices.displayNotices.Where(notice => notice is T).ToList();
+            content.Set("DisplayNotices", notices);
+        }
+
+        /// <summary>
+        /// Runs frames until a view of type T is shown (the notices come after the login, one at a time).
+        /// </summary>
+        static T Presented<T>() where T : Component
+        {
+            for (int frame = 0; frame < 300 && Shown<T>() == null; frame++)
+            {
+                EngineLoop.RunFrame(0.1f);
+            }
+            return Shown<T>();
+        }
+
+        // Job 66: the daily bonus shown at login, collected, flies its coins to the HUD's balance and closes.
+        [Fact]
+        public void TheDailyBonusIsCollected()
+        {
+            PlayerStart.Run(player =>
+            {
+                DailyBonus.DailyBonusNoticeView bonus = Presented<DailyBonus.DailyBonusNoticeView>();
+                Assert.Equal(1900, DisplayValueManager.GetDisplayValue<int>(DisplayValueManager.kCashKey));
+                Press(bonus, "CollectButton");
+                EngineLoop.RunFrames(30, 0.1f);
+
+                Assert.Equal(2000, DisplayValueManager.GetDisplayValue<int>(DisplayValueManager.kCashKey));
+                Assert.Null(Shown<DailyBonus.DailyBonusNoticeView>());
+            }, OnlyTheNotice<DisplayNotice.DailyBonusNoticeMessage>);
+        }
+
+        // Job 67: the gift shown at login, collected, reaches the server and grants its wood.
+        [Fact]
+        public void TheGiftIsCollected()
+        {
+            PlayerStart.Run(player =>
+            {
+                Press(Presented<Game.DisplayNotice.AppDynamicSingleGiftNoticeView>(), "ActionButton");
+
+                Assert.Equal(25001, Received<DynamicNoticeGiftChangeEventMessage>(player).giftId);
+                Assert.Null(Shown<Game.DisplayNotice.AppDynamicSingleGiftNoticeView>());
+            }, OnlyTheNotice<Game.DisplayNotice.AppDynamicSingleGiftNoticeMessage>);
+        }
+
+        // Job 68: the announcement shown at login with the content's text closes by its button; the mandatory
+        // notice then shown opens the game's page by its button and stays.
+        [Fact]
+        public void TheAnnouncementClosesAndTheMandatoryNoticeOpensItsPage()
+        {
+            PlayerStart.Run(player =>
+            {
+                DisplayNotice.UI.AnnouncementNoticeView announcement = Presented<DisplayNotice.UI.AnnouncementNoticeView>();
+                Assert.Equal("The harbour district opens soon.", announcement.transform.Find("_bodyLabel").GetComponent<FontController>().text);
+                Press(announcement, "MainActionButton");
+                DisplayNotice.UI.MandatoryNoticeView mandatory = Presented<DisplayNotice.UI.MandatoryNoticeView>();
+                var opened = new System.Collections.Generic.List<string>();
+                Application.LogCallback log = (text, stack, type) => { if (text.StartsWith("OpenURL: ")) opened.Add(text.Substring(9)); };
+                Application.logMessageReceived += log;
+                Press(mandatory, "mainButton");
+                Application.logMessageReceived -= log;
+
+                Assert.Equal(new[] { "market://details" }, opened);
+                Assert.NotNull(Shown<DisplayNotice.UI.MandatoryNoticeView>());
+                Press(mandatory, "exitButton");
+            }, content =>
+            {
+                var notices = content.Get<DisplayNotice.DisplayNoticesMessage>("DisplayNotices");
+                notices.displayNotices = notices.displayNotices.Where(notice => notice is DisplayNotice.AnnouncementNoticeMessage || notice is DisplayNotice.MandatoryNoticeMessage).ToList();
+                content.Set("DisplayNotices", notices);
+            });
+        }
+
+        // Job 69: the rate request shown at login, declined, reaches the server and the customer service's notice
+        // follows.
+        [Fact]
+        public void TheRateRequestIsDeclined()
+        {
+            PlayerStart.Run(player =>
+            {
+                Press(Presented<DisplayNotice.UI.RateThisGameNoticeView>(), "DeclineButton");
+
+                Assert.NotNull(Received<DisplayNotice.RateThisGameDeclinedChangeEventMessage>(player));
+                Assert.Null(Shown<DisplayNotice.UI.RateThisGameNoticeView>());
+                Press(Shown<CustomerServiceInfoView>(), "CloseButton");
+            }, OnlyTheNotice<DisplayNotice.RateThisGameNoticeMessage>);
         }
     }
 }

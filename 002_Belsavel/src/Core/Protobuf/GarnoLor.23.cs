@@ -498,11 +498,6 @@ public sealed partial class GarnoLor : TypeModel
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(giftId, dest);
         }
-        /// <summary>
-        /// Unlike the other readers, this one cannot create its own object. The caller must pass an
-        /// existing instance. With a null instance, any field, and even an empty message, leads to
-        /// ThrowCannotCreateInstance.
-        /// </summary>
         static Belsavel.Core.ChangeEvents.DynamicNoticeGiftChangeEventMessage Read(Belsavel.Core.ChangeEvents.DynamicNoticeGiftChangeEventMessage instance, ProtoReader source)
         {
             int num;
@@ -514,8 +509,8 @@ public sealed partial class GarnoLor : TypeModel
                     {
                         if(instance == null)
                         {
-                            TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Core.ChangeEvents.DynamicNoticeGiftChangeEventMessage));
-                            instance = null;
+                            instance = new Belsavel.Core.ChangeEvents.DynamicNoticeGiftChangeEventMessage();
+                            ProtoReader.NoteObject(instance, source);
                         }
                         // The change event already on the instance is passed in so the nested read
                         // merges into it.
@@ -532,8 +527,8 @@ public sealed partial class GarnoLor : TypeModel
                     {
                         if(instance == null)
                         {
-                            TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Core.ChangeEvents.DynamicNoticeGiftChangeEventMessage));
-                            instance = null;
+                            instance = new Belsavel.Core.ChangeEvents.DynamicNoticeGiftChangeEventMessage();
+                            ProtoReader.NoteObject(instance, source);
                         }
                         int fieldValue = source.ReadInt32();
                         instance.giftId = fieldValue;
@@ -543,8 +538,8 @@ public sealed partial class GarnoLor : TypeModel
                     {
                         if(instance == null)
                         {
-                            TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Core.ChangeEvents.DynamicNoticeGiftChangeEventMessage));
-                            instance = null;
+                            instance = new Belsavel.Core.ChangeEvents.DynamicNoticeGiftChangeEventMessage();
+                            ProtoReader.NoteObject(instance, source);
                         }
                         source.SkipField();
                         break;
@@ -553,8 +548,8 @@ public sealed partial class GarnoLor : TypeModel
             }
             if(instance == null)
             {
-                TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Core.ChangeEvents.DynamicNoticeGiftChangeEventMessage));
-                instance = null;
+                instance = new Belsavel.Core.ChangeEvents.DynamicNoticeGiftChangeEventMessage();
+                ProtoReader.NoteObject(instance, source);
             }
             return instance;
         }

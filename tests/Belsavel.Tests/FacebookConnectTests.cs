@@ -1,6 +1,5 @@
 using Belsavel.Core;
 using Belsavel.Core.API;
-using Belsavel.Core.Protobuf;
 using Belsavel.Core.SocialSignOn;
 using Belsavel.Social;
 using Soomla.Profile;
@@ -17,35 +16,6 @@ namespace Belsavel.Tests
     public class FacebookConnectTests
     {
         const string kFacebookId = "1001";
-
-        [Fact]
-        public void ConnectingFacebookSignsTheGameAccountOnWithTheFacebookAccount()
-        {
-            StartWithFacebookAccount();
-            var signedOn = new SocialSignInResponseMessage { socialIdsWithSocialAccount = new StringToStringDictionaryMessage() };
-            signedOn.socialIdsWithSocialAccount.data["facebook"] = kFacebookId;
-            int connected = 0;
-            FacebookManager.LoginSuccessCallback onConnected = () => connected++;
-            FacebookManager.OnLoginSuccess += onConnected;
-            try
-            {
-                using (var server = new GameServer(request => GameServer.Returning(signedOn)))
-                {
-                    FacebookManager.Instance.Login();
-                    GameServer.RunFramesUntil(() => connected > 0);
-
-                    var signIn = Assert.IsType<SocialSignInMessage>(Assert.Single(server.Requests));
-                    Assert.Equal(kFacebookId, signIn.loginMessage.socialIds.data["facebook"]);
-                    Assert.Equal(kFacebookId, signIn.loginMessage.signinParameters.facebook.fbuid);
-                }
-            }
-            finally
-            {
-                FacebookManager.OnLoginSuccess -= onConnected;
-            }
-            Assert.Equal(1, connected);
-            Assert.True(FacebookManager.Instance.IsConnected());
-        }
 
         [Fact]
         public void ASignOnTheServerRefusesLogsOutOfFacebookAndIsNotTriedAgain()

@@ -284,16 +284,30 @@ namespace Belsavel.Tests
         }
 
         // Job 70: the HUD's Facebook button logs in to Facebook, which fails with no account: the failure is shown.
+        // With an account, the game's account is signed on with it at the server.
         [Fact]
-        public void FacebooksLoginFailsWithoutAnAccount()
+        public void FacebooksLoginFailsWithoutAnAccountAndSignsOnWithOne()
         {
             PlayerStart.Run(player =>
             {
                 Soomla.Profile.SoomlaProfile.SetAccount(null);
                 PressHUD("FBButton");
-
-                Assert.NotNull(Shown<MessageView>());
+                Press(Shown<MessageView>(), "_positiveButton");
                 Assert.False(Social.FacebookManager.Instance.IsConnected());
+
+                Soomla.Profile.SoomlaProfile.SetAccount(new Soomla.Profile.UserProfile { Provider = Soomla.Profile.Provider.FACEBOOK,
+                    ProfileId = "25001", OriginalJSON = "{\"id\":\"25001\"}" });
+                try
+                {
+                    PressHUD("FBButton");
+                    Assert.Equal("25001", Received<Core.SocialSignOn.SocialSignInMessage>(player).loginMessage.socialIds.data["facebook"]);
+                    EngineLoop.RunFrames(10, 0.1f);
+                    Assert.True(Social.FacebookManager.Instance.IsConnected());
+                }
+                finally
+                {
+                    Soomla.Profile.SoomlaProfile.SetAccount(null);
+                }
             });
         }
 

@@ -21,6 +21,8 @@ namespace Belsavel.Player
         const int kCoinShopSlots = 2;
         const int kGemShopSlots = 3;
         const int kBundlePackItems = 3;
+        // The requests or gifts the social dialog lists at once.
+        const int kSocialCells = 5;
         // The most rewards that fly at once: four for each slot of the gem tab up to the bought pack's.
         const int kFlyingRewards = 12;
 
@@ -74,6 +76,14 @@ namespace Belsavel.Player
             watchToEarn.AddComponent<BoxCollider>();
             watchToEarn.AddComponent<InputHandling.SelectableObject>();
             watchToEarn.AddComponent<WatchToEarnComingSoonBehaviour>();
+
+            // The social dialog with a cell for each request and gift it lists, the invitation of friends and the
+            // neighbours.
+            PoolCurrencyViews(pooled, kRepeatedDialogs, SocialDialog);
+            PoolCurrencyViews(pooled, kSocialCells, () => SocialCell<Social.SocialCurrencyRequestItemView>("SocialCurrencyRequestCell"));
+            PoolCurrencyViews(pooled, kSocialCells, () => SocialCell<Social.SocialCurrencyGiftItemView>("SocialCurrencyGiftCell"));
+            PoolCurrencyViews(pooled, kRepeatedDialogs, NeighborAddDialog);
+            PoolCurrencyViews(pooled, 1, NeighborSlider);
 
             // The notices the server sends.
             PoolCurrencyViews(pooled, 1, DailyBonusNoticeDialog);
@@ -466,6 +476,82 @@ namespace Belsavel.Player
             SetChildFields(view, "headerText", "bodyText", "buttonText", "characterImage", "backgroundImage");
             CurrencyButton(view, "RateButton", view.Rate);
             CurrencyButton(view, "DeclineButton", view.Decline);
+            return root;
+        }
+    
+        /// <summary>
+        /// The social dialog: the list of friends' requests or gifts, the label and button that accept the selected
+        /// ones, the toggle that selects them all, and the close button.
+        /// </summary>
+        static GameObject SocialDialog()
+        {
+            var root = new GameObject("SocialDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<Social.SocialView>();
+            SetChildFields(view, "_collectionView", "_executeButtonLabel", "_executeButton", "_selectAllToggle");
+            root.transform.Find("_collectionView").gameObject.AddComponent<CollectionView>();
+            CurrencyButton(view, "_executeButton", view.OnExecuteButtonPressed);
+            // On, as every row is when a section opens.
+            Toggle selectAll = root.transform.Find("_selectAllToggle").GetComponent<Toggle>();
+            selectAll.isOn = true;
+            selectAll.onValueChanged.AddPersistentListener(view.OnToggle);
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            return root;
+        }
+
+        /// <summary>
+        /// A friend's request or gift in the social dialog: the toggle that selects it, the friend's name and level
+        /// (no art).
+        /// </summary>
+        static GameObject SocialCell<T>(string name) where T : MonoBehaviour
+        {
+            var cell = new GameObject(name, typeof(RectTransform));
+            T view = cell.AddComponent<T>();
+            SetChildFields(view, "_selection", "_friendImage", "_friendName", "_defaultFriendImage", "_senderLevel");
+            var gift = view as Social.SocialCurrencyGiftItemView;
+            if (gift != null)
+            {
+                SetChildFields(gift, "_giftImage", "_giftText");
+                cell.transform.Find("_selection").GetComponent<Toggle>().onValueChanged.AddPersistentListener(gift.OnToggled);
+            }
+            else
+            {
+                var request = (Social.SocialCurrencyRequestItemView)(object)view;
+                cell.transform.Find("_selection").GetComponent<Toggle>().onValueChanged.AddPersistentListener(request.OnToggled);
+            }
+            return cell;
+        }
+
+        /// <summary>
+        /// The invitation of Facebook friends: the toggle that selects them all, the search field, the texts (no
+        /// art), the list of friends, the view shown when they cannot be had, the invite and close buttons.
+        /// </summary>
+        static GameObject NeighborAddDialog()
+        {
+            var root = new GameObject("NeighborAddDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<NeighborAddFriendsView>();
+            SetChildFields(view, "_selectAllToggle", "_searchField", "_headerText", "_buttonText", "_collectionContainer",
+                "_friendsCollectionView", "_connectionFailedView");
+            root.transform.Find("_collectionContainer").gameObject.AddComponent<CollectionView>();
+            root.transform.Find("_selectAllToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnToggle);
+            CurrencyButton(view, "ActionButton", view.OnActionButtonTapped);
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            return root;
+        }
+
+        /// <summary>
+        /// The neighbours: their list, the view shown when they cannot be had (no art), the add-friends and close
+        /// buttons.
+        /// </summary>
+        static GameObject NeighborSlider()
+        {
+            var root = new GameObject("NeighborSlider", typeof(RectTransform));
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<NeighborView>();
+            SetChildFields(view, "_collectionContainer", "_connectionFailedView");
+            CurrencyButton(view, "AddFriendsButton", view.OnAddFriendsPressed);
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
             return root;
         }
     }

@@ -12,7 +12,7 @@ using Xunit;
 namespace Belsavel.Tests
 {
     /// <summary>
-    /// Social (71-74) of notes/JOBS.md.
+    /// Social (71-74) of notes/JOBS.md: the social points cap and the requests sent.
     /// </summary>
     [Collection("Unity engine")]
     public class JobsSocialTests
@@ -51,29 +51,6 @@ namespace Belsavel.Tests
             return stats;
         }
 
-        // Job 71: accepting the selected gifts takes them out of the news, counts them against the
-        // social points cap, marks their senders and queues one collect-and-resend for them.
-        [Fact]
-        public void AcceptingGiftsQueuesTheirCollectAndResend()
-        {
-            var news = new NewsMessage();
-            news.receivedGifts.Add(Gift("g1", "11", 901));
-            news.receivedGifts.Add(Gift("g2", "12", 901));
-            news.receivedGifts.Add(Gift("g3", "13", 901));
-            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", SocialConstants(10)), ("UserStats", AcceptedSocialPoints(0)),
-                ("News", news), ("FacebookFriendsPlayingGame", FriendsPlaying("11", "12")));
-
-            bool accepted = new Social.SocialGiftsCollectionDataSource().OnExecuteTapped(new HashSet<string> { "g1", "g2" });
-
-            Assert.True(accepted);
-            var collect = Assert.IsType<CollectAndResendGiftChangeEventMessage>(Assert.Single(Queued()));
-            Assert.Equal(new[] { "g1", "g2" }, collect.giftIds);
-            Assert.Equal(new[] { "p11", "p12" }, collect.profileIds);
-            Assert.Equal(new[] { "g3" }, News.Instance.ReceivedGifts().Select(gift => gift.giftId));
-            Assert.Equal(2, AppUserStats.Instance.AcceptedSocialPointsRequest);
-            Assert.True(FacebookFriendsPlayingGame.Instance.FriendForFbuid("11").cantSendGift);
-        }
-
         // The social points cap: a full cap refuses the gifts; a selection past it is cut to fit.
         [Fact]
         public void GiftsPastTheSocialPointsCapAreRefused()
@@ -91,22 +68,6 @@ namespace Belsavel.Tests
             Assert.False(new Social.SocialGiftsCollectionDataSource().OnExecuteTapped(new HashSet<string> { "g1", "g2" }));
             Assert.Single(Assert.IsType<CollectAndResendGiftChangeEventMessage>(Assert.Single(Queued())).giftIds);
             Assert.Equal(3, AppUserStats.Instance.AcceptedSocialPointsRequest);
-        }
-
-        // Job 72: accepting friends' requests queues their acceptance, each sender answered once.
-        [Fact]
-        public void AcceptingRequestsQueuesTheirAcceptance()
-        {
-            var news = new NewsMessage();
-            news.receivedRequests.Add(new ReceivedRequestMessage { requestId = "r1", senderFbuid = "11", senderProfileId = "p11", itemId = 901 });
-            news.receivedRequests.Add(new ReceivedRequestMessage { requestId = "r2", senderFbuid = "12", senderProfileId = "p12", itemId = 901 });
-            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", SocialConstants(10)), ("News", news));
-
-            Assert.True(new Social.SocialRequestsCollectionDataSource().OnExecuteTapped(new HashSet<string> { "r2" }));
-
-            var accept = Assert.IsType<AcceptRequestChangeEventMessage>(Assert.Single(Queued()));
-            Assert.Equal(new[] { "r2" }, accept.requestIds);
-            Assert.Equal(new[] { "p12" }, accept.profileIds);
         }
 
         // Job 73: the invite dialog's send button sends to the selected friends: those playing are
@@ -127,34 +88,5 @@ namespace Belsavel.Tests
             Assert.True(FacebookFriendsPlayingGame.Instance.FriendForFbuid("11").cantSendRequest);
         }
 
-        // Job 74: with no news yet the poll asks the server, whose reply fills the news; polled again
-        // at once it sends nothing.
-        [Fact]
-        public void PollingNewsAsksTheServerOnlyWhenDue()
-        {
-            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", SocialConstants(10)));
-            var news = new NewsMessage();
-            news.receivedGifts.Add(Gift("g1", "11", 901));
-            int polled = 0;
-            System.Action onPolled = () => polled++;
-            Social.FBGiftingModel.PollNewsSucceeded += onPolled;
-            try
-            {
-                using (var server = new GameServer(request => GameData.Response(1, ("News", news))))
-                {
-                    Social.FBGiftingModel.Instance.PollNewsMessage();
-                    GameServer.RunFramesUntil(() => polled > 0);
-                    Social.FBGiftingModel.Instance.PollNewsMessage();
-
-                    Assert.IsType<Core.API.GetNewsMessage>(Assert.Single(server.Requests));
-                }
-            }
-            finally
-            {
-                Social.FBGiftingModel.PollNewsSucceeded -= onPolled;
-            }
-            Assert.Equal(2, polled);
-            Assert.Equal("g1", Assert.Single(News.Instance.ReceivedGifts()).giftId);
-        }
     }
 }

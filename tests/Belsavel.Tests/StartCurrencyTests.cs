@@ -404,5 +404,48 @@ namespace Belsavel.Tests
                 Press(Shown<CustomerServiceInfoView>(), "CloseButton");
             }, OnlyTheNotice<DisplayNotice.RateThisGameNoticeMessage>);
         }
+
+        // Jobs 74, 72 and 71: logged in to Facebook, the HUD's social button asks the server for the news, which
+        // list a friend's request and a friend's gift; the request accepted, then the gift accepted and sent back,
+        // reach the server, and the invitation of friends follows.
+        [Fact]
+        public void TheSocialDialogAcceptsTheNewsRequestsAndGifts()
+        {
+            PlayerStart.Run(player =>
+            {
+                Soomla.Profile.SoomlaProfile.SetAccount(new Soomla.Profile.UserProfile { Provider = Soomla.Profile.Provider.FACEBOOK,
+                    ProfileId = "25001", OriginalJSON = "{\"id\":\"25001\"}" });
+                try
+                {
+                    PressHUD("FBButton");
+                    Received<Core.SocialSignOn.SocialSignInMessage>(player);
+                    EngineLoop.RunFrames(10, 0.1f);
+                    PressHUD("SocialGiftButton");
+                    Assert.NotNull(Received<Core.API.GetNewsMessage>(player));
+
+                    // Each section opens with all its rows selected.
+                    Press(Presented<Social.SocialView>(), "_executeButton");
+                    Assert.Equal(new[] { "r1" }, Received<Social.ChangeEvents.AcceptRequestChangeEventMessage>(player).requestIds);
+
+                    Press(Presented<Social.SocialView>(), "_executeButton");
+                    Assert.Equal(new[] { "g1" }, Received<Social.ChangeEvents.CollectAndResendGiftChangeEventMessage>(player).giftIds);
+                    Press(Presented<NeighborAddFriendsView>(), "CloseButton");
+                }
+                finally
+                {
+                    Soomla.Profile.SoomlaProfile.SetAccount(null);
+                }
+            }, content =>
+            {
+                var constants = content.Get<AppConstantsMessage>("AppConstants");
+                constants.isFacebookSupported = true;
+                constants.socialPointsCap = 10;
+                content.Set("AppConstants", constants);
+                var news = new NewsMessage();
+                news.receivedRequests.Add(new ReceivedRequestMessage { requestId = "r1", senderFbuid = "11", senderProfileId = "p11", itemId = 200 });
+                news.receivedGifts.Add(new GiftMessage { giftId = "g1", senderFbuid = "12", senderProfileId = "p12", itemId = 200, itemQuantity = 1 });
+                content.Set("News", news);
+            });
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace Belsavel.Player
 
             foreach (GameObject view in new[] { PermitSpendConfirmDialog(), PermitNeededDialog(), ItemEditView(), ConfirmStoreDialog(),
                                                 ConfirmSellDialog(), FloatingText(), OnBoardItemTooltip(), ItemInfoTooltip(),
-                                                BuildingProgressSlider(), ContainerDialog(), POILockedDialog(), DiscoverableLocationLockedDialog(),
+                                                BuildingProgressSlider(), ContainerDialog(), ContainerInfoView(), POILockedDialog(), DiscoverableLocationLockedDialog(),
                                                 DisconnectedRoadsDialog(), RoadConnectionInfoDialog(), ConfirmExitEditModeDialog() })
             {
                 view.transform.SetParent(pooled, false);
@@ -181,12 +181,25 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject ContainerDialog()
         {
-            var view = View<ContainerView>("ContainerDialog", typeof(ReusableView));
+            var view = View<ContainerView>("ContainerDialog", typeof(ReusableView), "_canvasGroup", "_upgradeView", "_buyMissingPartsView",
+                "_partsContainer", "_arrowsView", "_buyMissingPartsCostText");
+            // The slots scroll, back to the top for each container and to a slot once it is unlocked.
+            var slots = new GameObject("_collectionView", typeof(RectTransform), typeof(ScrollRect), typeof(ScrollSpatialHandler), typeof(CollectionView));
+            slots.transform.SetParent(view.transform, false);
+            SetField(view, "_collectionView", slots.GetComponent<CollectionView>());
             Wire(view, "UnlockSlotButton", view.OnUnlockSlotTapped);
             Wire(view, "BuyAllButton", view.OnBuyAllTapped);
             Wire(view, "PreviousButton", view.OnPreviousTapped);
             Wire(view, "NextButton", view.OnNextTapped);
             return view.gameObject;
+        }
+
+        /// <summary>
+        /// The name, capacity, population and mastery of a container tapped on the board.
+        /// </summary>
+        static GameObject ContainerInfoView()
+        {
+            return View<ContainerTooltipView>("ContainerInfoView", typeof(ReusableView)).gameObject;
         }
 
         /// <summary>

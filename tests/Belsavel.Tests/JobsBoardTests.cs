@@ -252,53 +252,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job10_AHouseMovesIntoAnApartmentBlockAndAnotherMovesOut()
-        {
-            HousingContainerCellBehaviour block = LoadCityWithAnApartmentBlock(GameBoard.Board(10, 10, GameBoard.Cell(7, kHouse, 6, 6)));
-            var blockView = new ContainerViewController();
-            blockView.Configure(block);
-
-            // Add: the block's mode, then a tap on the house.
-            blockView.AddItems();
-            Assert.Equal(typeof(HouseContainerEditMode), GameModeManager.Instance.CurrentGameModeType);
-            Cell.GetCellWithCellId(7).SendMessage("HouseContainerEditModeOnObjectTapEnded", (object)null);
-            GameModeManager.Instance.DisableCurrentGameMode();
-            Assert.Equal(2, block.ContainerItemCount);
-            Assert.True(block.IsFull);
-            Assert.Null(Cell.GetCellWithCellId(7));
-
-            // Take out: a tap on the first house, placed where the board puts it.
-            blockView.ItemTapped(0);
-            AppCell movedOut = UnityEngine.Object.FindObjectsOfType<AppCell>().Single(cell => cell.FromContainer);
-            new ItemUnstoreViewController(movedOut).ConfirmTapped();
-            Assert.True(movedOut.IsPlacedInWorld());
-            Assert.Equal(1, block.ContainerItemCount);
-
-            object[] sent = SentChangeEvents();
-            var added = Assert.IsType<ContainerAddCellToSlotChangeEventMessage>(sent[0]);
-            Assert.Equal(new[] { 20ul, 7ul }, new[] { added.cellChangeEventMessage.cellId, added.addedCellId });
-            var removed = Assert.IsType<ContainerRemoveItemFromSlotsChangeEventMessage>(sent[1]);
-            Assert.Equal(kHouse, removed.removedItemId);
-            Assert.IsType<UnstoreCellChangeEventMessage>(sent[2]);
-        }
-
-        [Fact]
-        public void Job11_ASlotOfAnApartmentBlockOpensForItsBricks()
-        {
-            HousingContainerCellBehaviour block = LoadCityWithAnApartmentBlock(GameBoard.Board(10, 10).Storing(kBrick, 3));
-
-            Assert.True(block.UnlockSlot());
-
-            Assert.Equal(3, block.UnlockedSlotsCount);
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBrick));
-            var unlocked = Assert.IsType<ContainerUnlockSlotChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(20ul, unlocked.cellChangeEventMessage.cellId);
-            // Every slot is open now.
-            Assert.False(block.HasLockedSlots);
-            Assert.False(block.UnlockSlot());
-        }
-
-        [Fact]
         public void Job12_AUserPickedDecorationIsKeptAndShown()
         {
             var trees = new DecorationNodeTypeMessage();

@@ -24,6 +24,7 @@ namespace Belsavel.Tests
         const int kFlowerShop = 20002;
         const int kOakTree = 108;
         const int kCottage = 102;
+        const int kBrick = 20005;
 
         static HUDView HUD
         {
@@ -234,6 +235,58 @@ namespace Belsavel.Tests
                 Tap(cottage.GetComponentInChildren<CTATapResponder>().GetComponent<Collider>().bounds.center);
                 Assert.Equal(cottage.CellId, Received<TapOnConstructedCellChangeEventMessage>(player).cellChangeEventMessage.cellId);
                 Assert.False(cottage.IsInBuildState);
+            });
+        }
+
+        [Fact]
+        public void Job10_TheCottageMovesIntoTheApartments()
+        {
+            PlayerStart.Run(player =>
+            {
+                Cell apartments = Cell.GetCellWithCellId(28);
+                Tap(apartments.GetComponent<Collider>().bounds.center);
+                Press(Shown<ContainerItemView>(), "_addHouseView");
+                Tap(Cell.GetCellWithCellId(22).GetComponent<Collider>().bounds.center);
+                ContainerAddCellToSlotChangeEventMessage added = Received<ContainerAddCellToSlotChangeEventMessage>(player);
+                Assert.Equal(new[] { 28ul, 22ul }, new[] { added.cellChangeEventMessage.cellId, added.addedCellId });
+                Assert.Null(Cell.GetCellWithCellId(22));
+                Press(HUD, "ContainerModeConfirmButton");
+            });
+        }
+
+        [Fact]
+        public void Job10_ACottageHeldByTheApartmentsIsTakenOutAndPlaced()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
+                Press(Shown<ContainerItemView>(), "_filledView");
+                Press(Shown<ItemEditView>(), "_confirmButton");
+                Assert.Equal(kCottage, Received<ContainerRemoveItemFromSlotsChangeEventMessage>(player).removedItemId);
+            }, content =>
+            {
+                BoardMessage board = content.Get<BoardMessage>("Board");
+                AppCellMessage apartments = board.cells.Cast<AppCellMessage>().Single(cell => cell.BaseCell.cellId == 28);
+                apartments.itemsInSlots = new System.Collections.Generic.List<int> { kCottage };
+                content.Set("Board", board);
+            });
+        }
+
+        [Fact]
+        public void Job11_ASlotOfTheApartmentsOpensForItsBricksAndTheNextForThePartsBought()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
+                Press(Shown<ContainerView>(), "UnlockSlotButton");
+                Assert.Equal(28ul, Received<ContainerUnlockSlotChangeEventMessage>(player).cellChangeEventMessage.cellId);
+                Assert.False(BoardStorageManager.Instance.HasItem(kBrick));
+
+                // The parts are bought as the container's model buys them, for coins.
+                int coins = Coins;
+                Press(Shown<ContainerView>(), "BuyAllButton");
+                Assert.Equal(new[] { kBrick }, Received<BuyAllItemsChangeEventMessage>(player).itemIds);
+                Assert.Equal(coins - 4, Coins);
             });
         }
     }

@@ -4,8 +4,11 @@ using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
+using Belsavel.GlobalCraftQueue;
+using Belsavel.InputHandling;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -22,6 +25,12 @@ namespace Belsavel.Tests
         const int kNails = 21001;
         const int kBigBarn = 21002;
         const ulong kBarnCell = 27;
+        const int kSawmill = 104;
+        const int kSawmillQueue = 1;
+        const int kPlank = 300;
+        const int kFirstTrack = 2;
+        const int kWoodTrain = 310;
+        const int kLockedTrack = 21012;
 
         static T Shown<T>() where T : Component
         {
@@ -50,6 +59,119 @@ namespace Belsavel.Tests
                 EngineLoop.RunFrames(10, 0.1f);
             }
             return player.Server.ReceivedChangeEvents.OfType<T>().ToArray();
+        }
+
+        static RawGoodsProducerEntityBehaviour Track(int queue)
+        {
+            return Object.FindObjectsOfType<RawGoodsProducerEntityBehaviour>().Single(track => track.Model.CraftQueueId == queue);
+        }
+
+        /// <summary>
+        /// The host's drag of a view's draggable part (as Views.Click presses a button): pressed where it is, moved to the
+        /// target's point and let go there.
+        /// </summary>
+        static void Drag(DragUIObject dragged, Transform target)
+        {
+            var at = new PointerEventData(EventSystem.current) { position = dragged.transform.position };
+            dragged.OnPointerDown(at);
+            dragged.OnBeginDrag(at);
+            var to = new PointerEventData(EventSystem.current) { position = target.position };
+            dragged.OnDrag(to);
+            dragged.OnEndDrag(to);
+            dragged.OnPointerUp(to);
+            EngineLoop.RunFrames(10, 0.1f);
+        }
+
+        static void Tap(GameObject target)
+        {
+            Touches.Tap(target);
+            EngineLoop.RunFrames(10, 0.1f);
+        }
+
+        /// <summary>
+        /// The selection let go, as a tap beside it does: the dialog it showed closes and lets go of the game's static
+        /// events before the next test.
+        /// </summary>
+        static void Deselect()
+        {
+            SelectionManager.Instance.Deselect();
+            EngineLoop.RunFrames(10, 0.1f);
+        }
+
+        static GameObject Sawmill
+        {
+            get { return Object.FindObjectsOfType<AppCell>().Single(cell => cell.ItemId == kSawmill).gameObject; }
+        }
+
+        // Job 18: the sawmill tapped opens its crafts; a plank dragged onto the queue starts, from two of the wood.
+        [Fact]
+        public void Job18_APlankIsDraggedOntoTheQueueOfTheTappedSawmill()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Sawmill);
+                CraftingView crafts = Shown<CraftingView>();
+                Drag(crafts.GetComponentInChildren<CraftingItemView>().GetComponentInChildren<DragUIObject>(), crafts.transform.Find("_craftQueueView"));
+
+                EnqueueGlobalCraftChangeEventMessage enqueued = Received<EnqueueGlobalCraftChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kSawmillQueue, kPlank, 0 }, new[] { enqueued.craftQueueId, enqueued.craftId, enqueued.slotIndex });
+                Deselect();
+            });
+        }
+
+        // Job 25: the station's first track tapped opens its trains; a train of wood dragged onto the track is ordered.
+        [Fact]
+        public void Job25_ATrainOfWoodIsDraggedOntoATappedTrack()
+        {
+            PlayerStart.Run(player =>
+            {
+                Touches.Tap(Track(kFirstTrack).gameObject);
+                EngineLoop.RunFrames(10, 0.1f);
+                RawGoodsView trains = Shown<RawGoodsView>();
+                Drag(trains.GetComponentInChildren<RawGoodsPackageView>().GetComponentInChildren<DragUIObject>(), trains.transform.Find("_dropTargetView"));
+
+                EnqueueGlobalCraftChangeEventMessage enqueued = Received<EnqueueGlobalCraftChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kFirstTrack, kWoodTrain, 0 }, new[] { enqueued.craftQueueId, enqueued.craftId, enqueued.slotIndex });
+                Deselect();
+            });
+        }
+
+        // Job 26: a track with a train of wood on its way (its 30 seconds just begun) tapped shows the train's
+        // slider; its speed-up pays gems for the time left.
+        [Fact]
+        public void Job26_ATrainOnItsWayIsSpedUpInTheSliderOfItsTappedTrack()
+        {
+            PlayerStart.Run(player =>
+            {
+                Touches.Tap(Track(kFirstTrack).gameObject);
+                EngineLoop.RunFrames(10, 0.1f);
+                Press(Shown<RawGoodsActiveSliderView>(), "SpeedUpButton");
+
+                FertilizeGlobalCraftChangeEventMessage fertilized = Received<FertilizeGlobalCraftChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kFirstTrack, kWoodTrain, 0 }, new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex });
+                Assert.True(fertilized.favorCost > 0);
+                Deselect();
+            }, content =>
+            {
+                var queues = content.Get<UserGlobalCraftQueueDictionaryMessage>("UserGlobalCraftQueues");
+                UserGlobalCraftQueueMessage track = queues.data[kFirstTrack];
+                track.queueCrafts.Add(new UserGlobalCraftStateMessage(kWoodTrain));
+                track.startTime = TimeUtils.Now;
+                content.Set("UserGlobalCraftQueues", queues);
+            });
+        }
+
+        // Job 27: the bubble over the station's locked third track tapped opens it for its gems.
+        [Fact]
+        public void Job27_TheLockedTracksBubbleTappedUnlocksIt()
+        {
+            PlayerStart.Run(player =>
+            {
+                Touches.Tap(Track(kLockedTrack).transform.Find("CTARawGoodsUnlock").gameObject);
+
+                UnlockGlobalCraftSlotChangeEventMessage unlocked = Received<UnlockGlobalCraftSlotChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kLockedTrack, 0, 5 }, new[] { unlocked.craftQueueId, unlocked.slotIndex, unlocked.clientFavorCost });
+            });
         }
 
         // Job 28: the HUD's storage button opens the barn, full with 49 shovels and a permit; a good's discard asks

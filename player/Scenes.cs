@@ -248,6 +248,7 @@ namespace Belsavel.Player
                 var overlay = new GameObject("ExpansionOverlay").AddComponent<AppExpansionOverlayBehaviour>();
                 var wrapper = new GameObject("ExpansionWrapper");
                 wrapper.AddComponent<BoxCollider>();
+                wrapper.AddComponent<Belsavel.InputHandling.TappableObject>();
                 SetField(wrapper.AddComponent<AppExpansionBehaviour>(), "_expansionOverlayWrapperPrefab", overlay);
                 var sign = new GameObject("ExpansionSign");
                 sign.transform.SetParent(wrapper.transform, false);

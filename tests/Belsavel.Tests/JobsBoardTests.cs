@@ -382,16 +382,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job17_TappingLockedLandWithALandmarkShowsTheLandmark()
-        {
-            AppExpansionSignBehaviour beach = LoadCityWithABeach(GameBoard.Board(10, 10));
-
-            beach.transform.parent.SendMessage("OnObjectTapEnded", (object)null);
-
-            Assert.Contains(typeof(POILockedViewController).FullName, ViewPresentationManager.Instance.ToString());
-        }
-
-        [Fact]
         public void Rules_NeitherAnOverlapNorAnEmptyPurseIsBought()
         {
             LoadCity(GameBoard.Board(10, 10));

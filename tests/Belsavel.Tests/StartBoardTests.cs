@@ -289,5 +289,18 @@ namespace Belsavel.Tests
                 Assert.Equal(coins - 4, Coins);
             });
         }
+
+        [Fact]
+        public void Job17_TheLockedLandTappedShowsThePointOfInterestItHoldsRepaired()
+        {
+            PlayerStart.Run(player =>
+            {
+                var land = Object.FindObjectsOfType<AppExpansionBehaviour>().Single();
+                Tap(land.GetComponent<Collider>().bounds.center);
+                POILockedView poi = Shown<POILockedView>();
+                Assert.Equal(new[] { "Old Mill", "+10" }, new[] { "_headerText", "_populationRewardText" }
+                    .Select(label => poi.transform.Find(label).GetComponent<FontController>().text));
+            });
+        }
     }
 }

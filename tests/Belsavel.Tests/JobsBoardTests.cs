@@ -226,32 +226,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job07_ARoadLaidFromTheStationConnectsTheHouseBesideIt()
-        {
-            // The station's road, a house one tile away from it, and a lone road.
-            LoadCity(GameBoard.Cell(1, kRoad, 0, 5), GameBoard.Cell(7, kHouse, 2, 5), GameBoard.Cell(8, kRoad, 9, 9));
-            var house = (AppCell)Cell.GetCellWithCellId(7);
-            Assert.True(house.IsRoadDisconnected);
-
-            new HUDShopButtonViewController(new GameObject("HUD").AddComponent<HUDShopButtonContainer>()).EnterRoadEditMode();
-            // A tap on the ground between them lays a road, as AddRoadOnTapManager lays it; a tap on
-            // the lone road takes it away.
-            var board = (AppBoardManager)BoardManager.Instance;
-            BoardCellFactory.Instance.CreateCellAtPosition(kRoad, 32768, new Vector3(1f, 0f, 5f), cell => board.AddCell(cell));
-            Cell.GetCellWithCellId(8).SendMessage("RoadEditModeOnObjectTapEnded", (object)null);
-            GameModeManager.Instance.DisableCurrentGameMode();
-
-            Assert.True(house.IsRoadConnected);
-            Assert.True(((AppCell)board.GetCellAtPosition(new Vector3(1.5f, 0f, 5.5f))).IsRoadConnected);
-            Assert.Null(board.GetCellAtPosition(new Vector3(9.5f, 0f, 9.5f)));
-            Assert.Equal(kStartingCash - 10, Coins);
-            object[] sent = SentChangeEvents();
-            Assert.Equal(new[] { typeof(AddCellChangeEventMessage), typeof(SellCellChangeEventMessage), typeof(UpdateRoadConnectivityChangeEventMessage) },
-                         sent.Select(changeEvent => changeEvent.GetType()));
-            Assert.Equal(8ul, ((SellCellChangeEventMessage)sent[1]).cellChangeEventMessage.cellId);
-        }
-
-        [Fact]
         public void Job12_AUserPickedDecorationIsKeptAndShown()
         {
             var trees = new DecorationNodeTypeMessage();

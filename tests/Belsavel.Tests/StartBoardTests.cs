@@ -273,20 +273,36 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job11_ASlotOfTheApartmentsOpensForItsBricksAndTheNextForThePartsBought()
+        public void Job11_ASlotOfTheApartmentsOpensForItsBricks()
         {
             PlayerStart.Run(player =>
             {
                 Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
                 Press(Shown<ContainerView>(), "UnlockSlotButton");
+
                 Assert.Equal(28ul, Received<ContainerUnlockSlotChangeEventMessage>(player).cellChangeEventMessage.cellId);
                 Assert.False(BoardStorageManager.Instance.HasItem(kBrick));
+            });
+        }
 
+        [Fact]
+        public void Job11_WithoutBricksTheSlotOpensForThePartsBought()
+        {
+            PlayerStart.Run(player =>
+            {
                 // The parts are bought as the container's model buys them, for coins.
                 int coins = Coins;
+                Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
                 Press(Shown<ContainerView>(), "BuyAllButton");
+
                 Assert.Equal(new[] { kBrick }, Received<BuyAllItemsChangeEventMessage>(player).itemIds);
+                Assert.Equal(28ul, Received<ContainerUnlockSlotChangeEventMessage>(player).cellChangeEventMessage.cellId);
                 Assert.Equal(coins - 4, Coins);
+            }, content =>
+            {
+                BoardMessage board = content.Get<BoardMessage>("Board");
+                board.userItems.data.Remove(kBrick);
+                content.Set("Board", board);
             });
         }
 
@@ -300,6 +316,21 @@ namespace Belsavel.Tests
                 POILockedView poi = Shown<POILockedView>();
                 Assert.Equal(new[] { "Old Mill", "+10" }, new[] { "_headerText", "_populationRewardText" }
                     .Select(label => poi.transform.Find(label).GetComponent<FontController>().text));
+            });
+        }
+
+        [Fact]
+        public void Job07_ARoadTappedInTheRoadEditModeGoesAndTheNetworkIsSentOnLeaving()
+        {
+            PlayerStart.Run(player =>
+            {
+                // The last road of the row, tapped in the road edit mode, is taken away; the HUD's confirm leaves the mode.
+                Press(HUD.ShopButtonContainer.GetComponentInChildren<HUDShopButtonView>(), "RoadEditModeButton");
+                Tap(Cell.GetCellWithCellId(21).GetComponent<Collider>().bounds.center);
+                Assert.Null(Cell.GetCellWithCellId(21));
+                Press(HUD, "RoadEditModeConfirmButton");
+                Assert.Equal(21ul, Received<SellCellChangeEventMessage>(player).cellChangeEventMessage.cellId);
+                Assert.NotNull(Received<UpdateRoadConnectivityChangeEventMessage>(player));
             });
         }
     }

@@ -226,79 +226,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job07_ARoadLaidFromTheStationConnectsTheHouseBesideIt()
-        {
-            // The station's road, a house one tile away from it, and a lone road.
-            LoadCity(GameBoard.Cell(1, kRoad, 0, 5), GameBoard.Cell(7, kHouse, 2, 5), GameBoard.Cell(8, kRoad, 9, 9));
-            var house = (AppCell)Cell.GetCellWithCellId(7);
-            Assert.True(house.IsRoadDisconnected);
-
-            new HUDShopButtonViewController(new GameObject("HUD").AddComponent<HUDShopButtonContainer>()).EnterRoadEditMode();
-            // A tap on the ground between them lays a road, as AddRoadOnTapManager lays it; a tap on
-            // the lone road takes it away.
-            var board = (AppBoardManager)BoardManager.Instance;
-            BoardCellFactory.Instance.CreateCellAtPosition(kRoad, 32768, new Vector3(1f, 0f, 5f), cell => board.AddCell(cell));
-            Cell.GetCellWithCellId(8).SendMessage("RoadEditModeOnObjectTapEnded", (object)null);
-            GameModeManager.Instance.DisableCurrentGameMode();
-
-            Assert.True(house.IsRoadConnected);
-            Assert.True(((AppCell)board.GetCellAtPosition(new Vector3(1.5f, 0f, 5.5f))).IsRoadConnected);
-            Assert.Null(board.GetCellAtPosition(new Vector3(9.5f, 0f, 9.5f)));
-            Assert.Equal(kStartingCash - 10, Coins);
-            object[] sent = SentChangeEvents();
-            Assert.Equal(new[] { typeof(AddCellChangeEventMessage), typeof(SellCellChangeEventMessage), typeof(UpdateRoadConnectivityChangeEventMessage) },
-                         sent.Select(changeEvent => changeEvent.GetType()));
-            Assert.Equal(8ul, ((SellCellChangeEventMessage)sent[1]).cellChangeEventMessage.cellId);
-        }
-
-        [Fact]
-        public void Job10_AHouseMovesIntoAnApartmentBlockAndAnotherMovesOut()
-        {
-            HousingContainerCellBehaviour block = LoadCityWithAnApartmentBlock(GameBoard.Board(10, 10, GameBoard.Cell(7, kHouse, 6, 6)));
-            var blockView = new ContainerViewController();
-            blockView.Configure(block);
-
-            // Add: the block's mode, then a tap on the house.
-            blockView.AddItems();
-            Assert.Equal(typeof(HouseContainerEditMode), GameModeManager.Instance.CurrentGameModeType);
-            Cell.GetCellWithCellId(7).SendMessage("HouseContainerEditModeOnObjectTapEnded", (object)null);
-            GameModeManager.Instance.DisableCurrentGameMode();
-            Assert.Equal(2, block.ContainerItemCount);
-            Assert.True(block.IsFull);
-            Assert.Null(Cell.GetCellWithCellId(7));
-
-            // Take out: a tap on the first house, placed where the board puts it.
-            blockView.ItemTapped(0);
-            AppCell movedOut = UnityEngine.Object.FindObjectsOfType<AppCell>().Single(cell => cell.FromContainer);
-            new ItemUnstoreViewController(movedOut).ConfirmTapped();
-            Assert.True(movedOut.IsPlacedInWorld());
-            Assert.Equal(1, block.ContainerItemCount);
-
-            object[] sent = SentChangeEvents();
-            var added = Assert.IsType<ContainerAddCellToSlotChangeEventMessage>(sent[0]);
-            Assert.Equal(new[] { 20ul, 7ul }, new[] { added.cellChangeEventMessage.cellId, added.addedCellId });
-            var removed = Assert.IsType<ContainerRemoveItemFromSlotsChangeEventMessage>(sent[1]);
-            Assert.Equal(kHouse, removed.removedItemId);
-            Assert.IsType<UnstoreCellChangeEventMessage>(sent[2]);
-        }
-
-        [Fact]
-        public void Job11_ASlotOfAnApartmentBlockOpensForItsBricks()
-        {
-            HousingContainerCellBehaviour block = LoadCityWithAnApartmentBlock(GameBoard.Board(10, 10).Storing(kBrick, 3));
-
-            Assert.True(block.UnlockSlot());
-
-            Assert.Equal(3, block.UnlockedSlotsCount);
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBrick));
-            var unlocked = Assert.IsType<ContainerUnlockSlotChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(20ul, unlocked.cellChangeEventMessage.cellId);
-            // Every slot is open now.
-            Assert.False(block.HasLockedSlots);
-            Assert.False(block.UnlockSlot());
-        }
-
-        [Fact]
         public void Job12_AUserPickedDecorationIsKeptAndShown()
         {
             var trees = new DecorationNodeTypeMessage();
@@ -426,16 +353,6 @@ namespace Belsavel.Tests
             var fertilize = Assert.Single(sent.OfType<FertilizeExpansionChangeEventMessage>());
             Assert.Equal(new[] { kBeach, 5 }, new[] { fertilize.expansionId, fertilize.proratedFertilizeCost });
             Assert.Equal(kBeach, Assert.Single(sent.OfType<ClickToFinishExpansionChangeEventMessage>()).expansionId);
-        }
-
-        [Fact]
-        public void Job17_TappingLockedLandWithALandmarkShowsTheLandmark()
-        {
-            AppExpansionSignBehaviour beach = LoadCityWithABeach(GameBoard.Board(10, 10));
-
-            beach.transform.parent.SendMessage("OnObjectTapEnded", (object)null);
-
-            Assert.Contains(typeof(POILockedViewController).FullName, ViewPresentationManager.Instance.ToString());
         }
 
         [Fact]

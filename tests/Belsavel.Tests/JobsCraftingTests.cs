@@ -324,37 +324,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job20_SpeedingUpTheRunningBreadPaysGemsForTheTimeLeft()
-        {
-            LoadCity(Bread());
-
-            // What the running slot's speed-up button does (CraftingQueueSlotViewController.OnSpeedUpTapped).
-            Assert.True(Queues.FertilizeGlobalCraft(kBakeryQueue, 0));
-
-            // 30 of 60 seconds are left: half of the 12 gems.
-            FertilizeGlobalCraftChangeEventMessage fertilized = Queued<FertilizeGlobalCraftChangeEventMessage>().Single();
-            Assert.Equal(new[] { kBakeryQueue, kBreadCraft, 0, 6 },
-                         new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex, fertilized.favorCost });
-            Assert.Equal(14, UserInfo.Instance.FavorAmount);
-            Assert.Equal(UserGlobalCraftState.Fertilized, BakeryQueue.queueCrafts[0].state);
-            Assert.Equal(0, Queues.TimeRemainingUntilSlotFinishes(kBakeryQueue, 0, TimeUtils.Now));
-        }
-
-        [Fact]
-        public void Job21_UnlockingTheThirdQueueSlotCostsItsGems()
-        {
-            LoadCity();
-
-            // What the purchasable slot's button does (CraftingQueueSlotViewController.OnPurchaseTapped).
-            Assert.True(Queues.UnlockNextSlot(kBakeryQueue));
-
-            UnlockGlobalCraftSlotChangeEventMessage unlocked = Queued<UnlockGlobalCraftSlotChangeEventMessage>().Single();
-            Assert.Equal(new[] { kBakeryQueue, 2, 8 }, new[] { unlocked.craftQueueId, unlocked.slotIndex, unlocked.clientFavorCost });
-            Assert.Equal(12, UserInfo.Instance.FavorAmount);
-            Assert.Equal(3, BakeryQueue.unlockedSlots);
-        }
-
-        [Fact]
         public void Job22_CollectingTheFinishedBreadStoresIt()
         {
             LoadCity(Bread());

@@ -119,6 +119,55 @@ namespace Belsavel.Tests
             });
         }
 
+        /// <summary>
+        /// The slots of the shown crafting dialog's queue, in their order.
+        /// </summary>
+        static CraftingQueueSlotView[] QueueSlots
+        {
+            get { return Shown<CraftingView>().QueueSlotViews.Select(slot => slot.GetComponentInChildren<CraftingQueueSlotView>()).ToArray(); }
+        }
+
+        // Job 20: a plank begun in the sawmill's queue is sped up by its slot's speed-up in the sawmill's dialog.
+        [Fact]
+        public void Job20_TheRunningPlankIsSpedUpInItsSlot()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Sawmill);
+                Press(QueueSlots[0], "_activeView/SpeedUpButton");
+
+                FertilizeGlobalCraftChangeEventMessage fertilized = Received<FertilizeGlobalCraftChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kSawmillQueue, kPlank, 0, 1 }, new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex, fertilized.favorCost });
+                Deselect();
+            }, content => Queue(content, kSawmillQueue, kPlank));
+        }
+
+        // Job 21: the sawmill's third slot, for sale, is bought for its 15 gems.
+        [Fact]
+        public void Job21_TheSawmillsThirdSlotIsBought()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Sawmill);
+                Press(QueueSlots[2], "_purchaseView/PurchaseButton");
+
+                UnlockGlobalCraftSlotChangeEventMessage unlocked = Received<UnlockGlobalCraftSlotChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kSawmillQueue, 2, 15 }, new[] { unlocked.craftQueueId, unlocked.slotIndex, unlocked.clientFavorCost });
+                Deselect();
+            });
+        }
+
+        /// <summary>
+        /// The test's content: a craft in the user's queue, begun now.
+        /// </summary>
+        static void Queue(TestContent content, int queue, int craft)
+        {
+            var queues = content.Get<UserGlobalCraftQueueDictionaryMessage>("UserGlobalCraftQueues");
+            queues.data[queue].queueCrafts.Add(new UserGlobalCraftStateMessage(craft));
+            queues.data[queue].startTime = TimeUtils.Now;
+            content.Set("UserGlobalCraftQueues", queues);
+        }
+
         // Job 25: the station's first track tapped opens its trains; a train of wood dragged onto the track is ordered.
         [Fact]
         public void Job25_ATrainOfWoodIsDraggedOntoATappedTrack()
@@ -151,14 +200,7 @@ namespace Belsavel.Tests
                 Assert.Equal(new[] { kFirstTrack, kWoodTrain, 0 }, new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex });
                 Assert.True(fertilized.favorCost > 0);
                 Deselect();
-            }, content =>
-            {
-                var queues = content.Get<UserGlobalCraftQueueDictionaryMessage>("UserGlobalCraftQueues");
-                UserGlobalCraftQueueMessage track = queues.data[kFirstTrack];
-                track.queueCrafts.Add(new UserGlobalCraftStateMessage(kWoodTrain));
-                track.startTime = TimeUtils.Now;
-                content.Set("UserGlobalCraftQueues", queues);
-            });
+            }, content => Queue(content, kFirstTrack, kWoodTrain));
         }
 
         // Job 27: the bubble over the station's locked third track tapped opens it for its gems.

@@ -134,6 +134,8 @@ namespace Belsavel.Player
                     CraftQueueCell().transform.SetParent(pooled, false);
                 }
                 CraftTooltip().transform.SetParent(pooled, false);
+                NeedPartsDialog().transform.SetParent(pooled, false);
+                PartsNeededItemCell("PartsNeededItemCell").transform.SetParent(pooled, false);
                 PointingArrow().transform.SetParent(pooled, false);
                 RawGoodsTooltip().transform.SetParent(pooled, false);
                 StorageDialog().transform.SetParent(pooled, false);
@@ -211,6 +213,21 @@ namespace Belsavel.Player
             Press(Child(cell.transform.Find("_activeView").gameObject, "SpeedUpButton"), view.OnSpeedUpTapped);
             Press(Child(cell.transform.Find("_purchaseView").gameObject, "PurchaseButton"), view.OnPurchaseTapped);
             return cell;
+        }
+
+        /// <summary>
+        /// The parts a craft is short of: their cells, the cost of buying them all, and the buttons that buy them and
+        /// close it (no art).
+        /// </summary>
+        static GameObject NeedPartsDialog()
+        {
+            GameObject root = Inactive("NeedPartsDialog");
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<NeedPartsView>();
+            SetChildFields(view, "_buyAllButtonText", "_buyAllCostText", "_partsContainer");
+            Press(Child(root, "BuyAllButton"), view.OnBuyAllTapped);
+            Press(Child(root, "CloseButton"), view.OnCloseTapped);
+            return root;
         }
 
         /// <summary>

@@ -291,39 +291,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job19_BuyingTheMissingFlourWithGemsStartsTheBread()
-        {
-            LoadCity();
-            BoardStorageManager.Instance.UnstoreItem(kFlour, 4);
-            Views.MainCanvas();
-            GameObject prefab = Views.Prefab("NeedPartsDialog", typeof(Dialog), typeof(NeedPartsView));
-            var view = prefab.GetComponent<NeedPartsView>();
-            Views.Set(view, "_buyAllButtonText", Views.Child<FontController>(prefab, "Title"));
-            Views.Set(view, "_buyAllCostText", Views.Child<FontController>(prefab, "Cost"));
-            Views.Set(view, "_partsContainer", Views.Child<FontController>(prefab, "Parts").transform);
-
-            // The parts list as the crafting dialog makes it when the flour is short.
-            var parts = new System.Collections.Generic.List<ConstructablePart> { ConstructablePartFactory.GetFactory().MakeConstructablePart(kFlour, 2) };
-            NeedPartsViewController.Present(new NeedPartsViewController(parts, kBreadCraft, BuyAllItemsChangeEventSource.CRAFTING,
-                () => Queues.EnqueueGlobalCraft(kBakeryQueue, kBreadCraft), "Start"), ViewPresentation.Immediate);
-            EngineLoop.RunFrames(10, 0.1f);
-            Assert.True(prefab.activeInHierarchy);
-
-            view.OnBuyAllTapped();
-            EngineLoop.RunFrames(10, 0.1f);
-
-            BuyAllItemsChangeEventMessage bought = Queued<BuyAllItemsChangeEventMessage>().Single();
-            Assert.Equal(BuyAllItemsChangeEventSource.CRAFTING, bought.trackingSource);
-            Assert.Equal(kBreadCraft, bought.targetItemId);
-            Assert.Equal(new[] { kFlour }, bought.itemIds);
-            Assert.Equal(new[] { 1 }, bought.quantities);
-            Assert.Equal(17, UserInfo.Instance.FavorAmount);
-            Assert.Single(Queued<EnqueueGlobalCraftChangeEventMessage>());
-            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
-            Assert.False(prefab.activeInHierarchy);
-        }
-
-        [Fact]
         public void Job22_CollectingTheFinishedBreadStoresIt()
         {
             LoadCity(Bread());

@@ -119,6 +119,31 @@ namespace Belsavel.Tests
             });
         }
 
+        // Job 19: with one wood of the two a plank needs, the plank dragged onto the sawmill's queue asks for the other;
+        // its buy all buys it and starts the plank.
+        [Fact]
+        public void Job19_TheWoodAPlankIsShortOfIsBoughtAndThePlankStarts()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Sawmill);
+                CraftingView crafts = Shown<CraftingView>();
+                Drag(crafts.GetComponentInChildren<CraftingItemView>().GetComponentInChildren<DragUIObject>(), crafts.transform.Find("_craftQueueView"));
+                Press(Shown<NeedPartsView>(), "BuyAllButton");
+
+                BuyAllItemsChangeEventMessage bought = Received<BuyAllItemsChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kWood }, bought.itemIds);
+                Assert.Equal(new[] { 1 }, bought.quantities);
+                Assert.Equal(kPlank, Received<EnqueueGlobalCraftChangeEventMessage>(player).Single().craftId);
+                Deselect();
+            }, content =>
+            {
+                var board = content.Get<BoardMessage>("Board");
+                board.userItems.data[kWood].count = 1;
+                content.Set("Board", board);
+            });
+        }
+
         /// <summary>
         /// The slots of the shown crafting dialog's queue, in their order.
         /// </summary>

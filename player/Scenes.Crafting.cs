@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Belsavel.CellBoard;
+using Belsavel.Core;
 using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.InputHandling;
@@ -105,6 +106,13 @@ namespace Belsavel.Player
                 Department().transform.SetParent(pooled, false);
             }
             CraftingDialog().transform.SetParent(pooled, false);
+            // What a finished craft or train leaves over its department or track, tapped to collect it, on the carousel
+            // that lines them up.
+            for (int i = 0; i < 2 + kTracks.Length; i++)
+            {
+                DooberCarousel().transform.SetParent(pooled, false);
+                CraftDoober().transform.SetParent(pooled, false);
+            }
             for (int i = 0; i < kOddCrafts + kEvenCrafts; i++)
             {
                 CraftCell().transform.SetParent(pooled, false);
@@ -160,6 +168,31 @@ namespace Belsavel.Player
             department.SetActive(false);
             SetField(department.AddComponent<DepartmentEntityBehaviour>(), "_cta", department.AddComponent<CTATappableBehaviour>());
             return department;
+        }
+
+        /// <summary>
+        /// The pickups' carousel: the circle they stand on.
+        /// </summary>
+        static GameObject DooberCarousel()
+        {
+            var carousel = new GameObject("DooberCarousel");
+            carousel.SetActive(false);
+            SetField(carousel.AddComponent<DooberCarouselView>(), "_curve", carousel.AddComponent<CircleCurve>());
+            return carousel;
+        }
+
+        /// <summary>
+        /// A finished craft's pickup: its picture and the box it is tapped on, over its building (no art).
+        /// </summary>
+        static GameObject CraftDoober()
+        {
+            var doober = new GameObject("CraftDoober");
+            doober.SetActive(false);
+            doober.layer = LayerMask.NameToLayer("Doobers");
+            doober.AddComponent<BoxCollider>().center = Vector3.up * 1.5f;
+            doober.AddComponent<TappableObject>();
+            SetChildFields(doober.AddComponent<CraftDooberView>(), "_craftImage");
+            return doober;
         }
 
         /// <summary>

@@ -291,22 +291,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job22_CollectingTheFinishedBreadStoresIt()
-        {
-            LoadCity(Bread());
-            BakeryQueue.startTime = TimeUtils.Now - 90;
-
-            // What the loaf's pickup and the dialog's collect do (CraftDooberViewController.Collect, CraftingViewController.ReceiveCraft).
-            Assert.True(Queues.StoreGlobalCraft(kBakeryQueue, 0));
-
-            StoreGlobalCraftChangeEventMessage stored = Queued<StoreGlobalCraftChangeEventMessage>().Single();
-            Assert.Equal(new[] { kBakeryQueue, kBreadCraft, kBread, 1, 0 },
-                         new[] { stored.craftQueueId, stored.craftId, stored.productItemId, stored.productItemQuantity, stored.slotIndex });
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
-            Assert.Empty(BakeryQueue.queueCrafts);
-        }
-
-        [Fact]
         public void ALoafWaitsInTheQueueWhileTheSiloIsFullUnlessItWasSpedUp()
         {
             UserGlobalCraftStateMessage spedUp = Bread();

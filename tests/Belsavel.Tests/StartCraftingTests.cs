@@ -28,6 +28,7 @@ namespace Belsavel.Tests
         const int kSawmill = 104;
         const int kSawmillQueue = 1;
         const int kPlank = 300;
+        const int kPlankItem = 210;
         const int kFirstTrack = 2;
         const int kWoodTrain = 310;
         const int kLockedTrack = 21012;
@@ -182,14 +183,28 @@ namespace Belsavel.Tests
             });
         }
 
+        // Job 22: a plank finished in the sawmill's queue stands over the sawmill; tapped, it goes to storage.
+        [Fact]
+        public void Job22_TheFinishedPlanksPickupTappedStoresIt()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Object.FindObjectOfType<CraftDooberView>().gameObject);
+
+                StoreGlobalCraftChangeEventMessage stored = Received<StoreGlobalCraftChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kSawmillQueue, kPlank, kPlankItem, 1, 0 },
+                             new[] { stored.craftQueueId, stored.craftId, stored.productItemId, stored.productItemQuantity, stored.slotIndex });
+            }, content => Queue(content, kSawmillQueue, kPlank, -1000));
+        }
+
         /// <summary>
-        /// The test's content: a craft in the user's queue, begun now.
+        /// The test's content: a craft in the user's queue, begun now or the given seconds from now.
         /// </summary>
-        static void Queue(TestContent content, int queue, int craft)
+        static void Queue(TestContent content, int queue, int craft, int begun = 0)
         {
             var queues = content.Get<UserGlobalCraftQueueDictionaryMessage>("UserGlobalCraftQueues");
             queues.data[queue].queueCrafts.Add(new UserGlobalCraftStateMessage(craft));
-            queues.data[queue].startTime = TimeUtils.Now;
+            queues.data[queue].startTime = TimeUtils.Now + begun;
             content.Set("UserGlobalCraftQueues", queues);
         }
 

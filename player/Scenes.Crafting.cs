@@ -104,6 +104,8 @@ namespace Belsavel.Player
             for (int i = 0; i < 2; i++)
             {
                 Department().transform.SetParent(pooled, false);
+                // The bubble over a factory that can be upgraded.
+                Bubble("CTAIndustryUpgrade").transform.SetParent(pooled, false);
             }
             CraftingDialog().transform.SetParent(pooled, false);
             // What a finished craft or train leaves over its department or track, tapped to collect it, on the carousel
@@ -143,6 +145,7 @@ namespace Belsavel.Player
                 }
                 CraftTooltip().transform.SetParent(pooled, false);
                 NeedPartsDialog().transform.SetParent(pooled, false);
+                UpgradeBuildingDialog().transform.SetParent(pooled, false);
                 PartsNeededItemCell("PartsNeededItemCell").transform.SetParent(pooled, false);
                 PointingArrow().transform.SetParent(pooled, false);
                 RawGoodsTooltip().transform.SetParent(pooled, false);
@@ -160,14 +163,32 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A factory's department: where its art and pickups go, its bubble; a tap on the factory selects it.
+        /// A factory's department: where its art and pickups go, its bubble, and the part that offers the factory's
+        /// upgrade; a tap on the factory selects it.
         /// </summary>
         static GameObject Department()
         {
             var department = new GameObject(kDepartment);
             department.SetActive(false);
             SetField(department.AddComponent<DepartmentEntityBehaviour>(), "_cta", department.AddComponent<CTATappableBehaviour>());
+            Child(department, "Upgrade").AddComponent<IndustryUpgradeEntityBehaviour>();
             return department;
+        }
+
+        /// <summary>
+        /// A building's next level: its name, text, what it needs (city hall level, coins) and its picture, and the
+        /// buttons that upgrade it and close it (no art).
+        /// </summary>
+        static GameObject UpgradeBuildingDialog()
+        {
+            GameObject root = Inactive("UpgradeBuildingDialog");
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<UpgradeBuildingView>();
+            SetChildFields(view, "_buildingNameText", "_infoText", "_cityHallLevelNeededText", "_coinsNeededText", "_enoughCityHallLevelView",
+                "_enoughCoinsView", "_upgradeButton", "_buildingImage");
+            Press(root.transform.Find("_upgradeButton").gameObject, view.OnUpgradeTapped);
+            Press(Child(root, "CloseButton"), view.OnCloseTapped);
+            return root;
         }
 
         /// <summary>

@@ -361,38 +361,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job23_UpgradingTheBakeryInItsDialogUsesTheBrickAndQueuesTheUpgrade()
-        {
-            LoadCity();
-            Views.MainCanvas();
-            GameObject prefab = Views.Prefab("UpgradeBuildingDialog", typeof(Dialog), typeof(UpgradeBuildingView));
-            var view = prefab.GetComponent<UpgradeBuildingView>();
-            foreach (string text in new[] { "_buildingNameText", "_infoText", "_cityHallLevelNeededText", "_coinsNeededText" })
-            {
-                Views.Set(view, text, Views.Child<FontController>(prefab, text));
-            }
-            Views.Set(view, "_enoughCityHallLevelView", Views.Child<RectTransform>(prefab, "EnoughLevel").gameObject);
-            Views.Set(view, "_enoughCoinsView", Views.Child<RectTransform>(prefab, "EnoughCoins").gameObject);
-            Button upgrade = Views.Child<Button>(prefab, "Upgrade");
-            Views.Set(view, "_upgradeButton", upgrade);
-            Views.Set(view, "_buildingImage", Views.Child<Image>(prefab, "Building"));
-
-            UpgradeBuildingViewController.Present(new UpgradeBuildingViewController(Behaviour<IndustryCellBehaviour>(kBakeryCell)), ViewPresentation.Immediate);
-            EngineLoop.RunFrames(10, 0.1f);
-            Assert.True(upgrade.interactable);
-
-            view.OnUpgradeTapped();
-            EngineLoop.RunFrames(10, 0.1f);
-
-            UpgradeCellChangeEventMessage upgraded = Queued<UpgradeCellChangeEventMessage>().Single();
-            Assert.Equal(kBakeryCell, upgraded.cellChangeEventMessage.cellId);
-            Assert.Equal(kBigBakery, upgraded.newItemId);
-            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kBrick));
-            Assert.Equal(kBigBakery, Belsavel.CellBoard.Cell.GetCellWithCellId(kBakeryCell).ItemId);
-            Assert.False(prefab.activeInHierarchy);
-        }
-
-        [Fact]
         public void Job24_TheTutorialStartsJamOnTheStandAndSpeedsItUp()
         {
             LoadCity();

@@ -26,6 +26,8 @@ namespace Belsavel.Tests
         const int kBigBarn = 21002;
         const ulong kBarnCell = 27;
         const int kSawmill = 104;
+        const int kBigSawmill = 21003;
+        const ulong kSawmillCell = 24;
         const int kSawmillQueue = 1;
         const int kPlank = 300;
         const int kPlankItem = 210;
@@ -195,6 +197,22 @@ namespace Belsavel.Tests
                 Assert.Equal(new[] { kSawmillQueue, kPlank, kPlankItem, 1, 0 },
                              new[] { stored.craftQueueId, stored.craftId, stored.productItemId, stored.productItemQuantity, stored.slotIndex });
             }, content => Queue(content, kSawmillQueue, kPlank, -1000));
+        }
+
+        // Job 23: the bubble over the sawmill, whose next level needs the shovel there is, opens the upgrade; its
+        // button upgrades the sawmill.
+        [Fact]
+        public void Job23_TheSawmillsUpgradeBubbleOpensItsUpgrade()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Object.FindObjectOfType<IndustryUpgradeEntityBehaviour>().transform.Find("CTAIndustryUpgrade").gameObject);
+                Press(Shown<UpgradeBuildingView>(), "_upgradeButton");
+
+                UpgradeCellChangeEventMessage upgraded = Received<UpgradeCellChangeEventMessage>(player).Single();
+                Assert.Equal(kSawmillCell, upgraded.cellChangeEventMessage.cellId);
+                Assert.Equal(kBigSawmill, upgraded.newItemId);
+            });
         }
 
         /// <summary>

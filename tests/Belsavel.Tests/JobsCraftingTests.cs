@@ -291,86 +291,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job19_BuyingTheMissingFlourWithGemsStartsTheBread()
-        {
-            LoadCity();
-            BoardStorageManager.Instance.UnstoreItem(kFlour, 4);
-            Views.MainCanvas();
-            GameObject prefab = Views.Prefab("NeedPartsDialog", typeof(Dialog), typeof(NeedPartsView));
-            var view = prefab.GetComponent<NeedPartsView>();
-            Views.Set(view, "_buyAllButtonText", Views.Child<FontController>(prefab, "Title"));
-            Views.Set(view, "_buyAllCostText", Views.Child<FontController>(prefab, "Cost"));
-            Views.Set(view, "_partsContainer", Views.Child<FontController>(prefab, "Parts").transform);
-
-            // The parts list as the crafting dialog makes it when the flour is short.
-            var parts = new System.Collections.Generic.List<ConstructablePart> { ConstructablePartFactory.GetFactory().MakeConstructablePart(kFlour, 2) };
-            NeedPartsViewController.Present(new NeedPartsViewController(parts, kBreadCraft, BuyAllItemsChangeEventSource.CRAFTING,
-                () => Queues.EnqueueGlobalCraft(kBakeryQueue, kBreadCraft), "Start"), ViewPresentation.Immediate);
-            EngineLoop.RunFrames(10, 0.1f);
-            Assert.True(prefab.activeInHierarchy);
-
-            view.OnBuyAllTapped();
-            EngineLoop.RunFrames(10, 0.1f);
-
-            BuyAllItemsChangeEventMessage bought = Queued<BuyAllItemsChangeEventMessage>().Single();
-            Assert.Equal(BuyAllItemsChangeEventSource.CRAFTING, bought.trackingSource);
-            Assert.Equal(kBreadCraft, bought.targetItemId);
-            Assert.Equal(new[] { kFlour }, bought.itemIds);
-            Assert.Equal(new[] { 1 }, bought.quantities);
-            Assert.Equal(17, UserInfo.Instance.FavorAmount);
-            Assert.Single(Queued<EnqueueGlobalCraftChangeEventMessage>());
-            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
-            Assert.False(prefab.activeInHierarchy);
-        }
-
-        [Fact]
-        public void Job20_SpeedingUpTheRunningBreadPaysGemsForTheTimeLeft()
-        {
-            LoadCity(Bread());
-
-            // What the running slot's speed-up button does (CraftingQueueSlotViewController.OnSpeedUpTapped).
-            Assert.True(Queues.FertilizeGlobalCraft(kBakeryQueue, 0));
-
-            // 30 of 60 seconds are left: half of the 12 gems.
-            FertilizeGlobalCraftChangeEventMessage fertilized = Queued<FertilizeGlobalCraftChangeEventMessage>().Single();
-            Assert.Equal(new[] { kBakeryQueue, kBreadCraft, 0, 6 },
-                         new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex, fertilized.favorCost });
-            Assert.Equal(14, UserInfo.Instance.FavorAmount);
-            Assert.Equal(UserGlobalCraftState.Fertilized, BakeryQueue.queueCrafts[0].state);
-            Assert.Equal(0, Queues.TimeRemainingUntilSlotFinishes(kBakeryQueue, 0, TimeUtils.Now));
-        }
-
-        [Fact]
-        public void Job21_UnlockingTheThirdQueueSlotCostsItsGems()
-        {
-            LoadCity();
-
-            // What the purchasable slot's button does (CraftingQueueSlotViewController.OnPurchaseTapped).
-            Assert.True(Queues.UnlockNextSlot(kBakeryQueue));
-
-            UnlockGlobalCraftSlotChangeEventMessage unlocked = Queued<UnlockGlobalCraftSlotChangeEventMessage>().Single();
-            Assert.Equal(new[] { kBakeryQueue, 2, 8 }, new[] { unlocked.craftQueueId, unlocked.slotIndex, unlocked.clientFavorCost });
-            Assert.Equal(12, UserInfo.Instance.FavorAmount);
-            Assert.Equal(3, BakeryQueue.unlockedSlots);
-        }
-
-        [Fact]
-        public void Job22_CollectingTheFinishedBreadStoresIt()
-        {
-            LoadCity(Bread());
-            BakeryQueue.startTime = TimeUtils.Now - 90;
-
-            // What the loaf's pickup and the dialog's collect do (CraftDooberViewController.Collect, CraftingViewController.ReceiveCraft).
-            Assert.True(Queues.StoreGlobalCraft(kBakeryQueue, 0));
-
-            StoreGlobalCraftChangeEventMessage stored = Queued<StoreGlobalCraftChangeEventMessage>().Single();
-            Assert.Equal(new[] { kBakeryQueue, kBreadCraft, kBread, 1, 0 },
-                         new[] { stored.craftQueueId, stored.craftId, stored.productItemId, stored.productItemQuantity, stored.slotIndex });
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
-            Assert.Empty(BakeryQueue.queueCrafts);
-        }
-
-        [Fact]
         public void ALoafWaitsInTheQueueWhileTheSiloIsFullUnlessItWasSpedUp()
         {
             UserGlobalCraftStateMessage spedUp = Bread();
@@ -438,38 +358,6 @@ namespace Belsavel.Tests
 
             Assert.Empty(GameData.ChangeEvents.ChangeEvents);
             Assert.Equal(20, UserInfo.Instance.FavorAmount);
-        }
-
-        [Fact]
-        public void Job23_UpgradingTheBakeryInItsDialogUsesTheBrickAndQueuesTheUpgrade()
-        {
-            LoadCity();
-            Views.MainCanvas();
-            GameObject prefab = Views.Prefab("UpgradeBuildingDialog", typeof(Dialog), typeof(UpgradeBuildingView));
-            var view = prefab.GetComponent<UpgradeBuildingView>();
-            foreach (string text in new[] { "_buildingNameText", "_infoText", "_cityHallLevelNeededText", "_coinsNeededText" })
-            {
-                Views.Set(view, text, Views.Child<FontController>(prefab, text));
-            }
-            Views.Set(view, "_enoughCityHallLevelView", Views.Child<RectTransform>(prefab, "EnoughLevel").gameObject);
-            Views.Set(view, "_enoughCoinsView", Views.Child<RectTransform>(prefab, "EnoughCoins").gameObject);
-            Button upgrade = Views.Child<Button>(prefab, "Upgrade");
-            Views.Set(view, "_upgradeButton", upgrade);
-            Views.Set(view, "_buildingImage", Views.Child<Image>(prefab, "Building"));
-
-            UpgradeBuildingViewController.Present(new UpgradeBuildingViewController(Behaviour<IndustryCellBehaviour>(kBakeryCell)), ViewPresentation.Immediate);
-            EngineLoop.RunFrames(10, 0.1f);
-            Assert.True(upgrade.interactable);
-
-            view.OnUpgradeTapped();
-            EngineLoop.RunFrames(10, 0.1f);
-
-            UpgradeCellChangeEventMessage upgraded = Queued<UpgradeCellChangeEventMessage>().Single();
-            Assert.Equal(kBakeryCell, upgraded.cellChangeEventMessage.cellId);
-            Assert.Equal(kBigBakery, upgraded.newItemId);
-            Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kBrick));
-            Assert.Equal(kBigBakery, Belsavel.CellBoard.Cell.GetCellWithCellId(kBakeryCell).ItemId);
-            Assert.False(prefab.activeInHierarchy);
         }
 
         [Fact]

@@ -26,8 +26,11 @@ namespace Belsavel.Tests
         const int kBigBarn = 21002;
         const ulong kBarnCell = 27;
         const int kSawmill = 104;
+        const int kBigSawmill = 21003;
+        const ulong kSawmillCell = 24;
         const int kSawmillQueue = 1;
         const int kPlank = 300;
+        const int kPlankItem = 210;
         const int kFirstTrack = 2;
         const int kWoodTrain = 310;
         const int kLockedTrack = 21012;
@@ -119,6 +122,110 @@ namespace Belsavel.Tests
             });
         }
 
+        // Job 19: with one wood of the two a plank needs, the plank dragged onto the sawmill's queue asks for the other;
+        // its buy all buys it and starts the plank.
+        [Fact]
+        public void Job19_TheWoodAPlankIsShortOfIsBoughtAndThePlankStarts()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Sawmill);
+                CraftingView crafts = Shown<CraftingView>();
+                Drag(crafts.GetComponentInChildren<CraftingItemView>().GetComponentInChildren<DragUIObject>(), crafts.transform.Find("_craftQueueView"));
+                Press(Shown<NeedPartsView>(), "BuyAllButton");
+
+                BuyAllItemsChangeEventMessage bought = Received<BuyAllItemsChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kWood }, bought.itemIds);
+                Assert.Equal(new[] { 1 }, bought.quantities);
+                Assert.Equal(kPlank, Received<EnqueueGlobalCraftChangeEventMessage>(player).Single().craftId);
+                Deselect();
+            }, content =>
+            {
+                var board = content.Get<BoardMessage>("Board");
+                board.userItems.data[kWood].count = 1;
+                content.Set("Board", board);
+            });
+        }
+
+        /// <summary>
+        /// The slots of the shown crafting dialog's queue, in their order.
+        /// </summary>
+        static CraftingQueueSlotView[] QueueSlots
+        {
+            get { return Shown<CraftingView>().QueueSlotViews.Select(slot => slot.GetComponentInChildren<CraftingQueueSlotView>()).ToArray(); }
+        }
+
+        // Job 20: a plank begun in the sawmill's queue is sped up by its slot's speed-up in the sawmill's dialog.
+        [Fact]
+        public void Job20_TheRunningPlankIsSpedUpInItsSlot()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Sawmill);
+                Press(QueueSlots[0], "_activeView/SpeedUpButton");
+
+                FertilizeGlobalCraftChangeEventMessage fertilized = Received<FertilizeGlobalCraftChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kSawmillQueue, kPlank, 0, 1 }, new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex, fertilized.favorCost });
+                Deselect();
+            }, content => Queue(content, kSawmillQueue, kPlank));
+        }
+
+        // Job 21: the sawmill's third slot, for sale, is bought for its 15 gems.
+        [Fact]
+        public void Job21_TheSawmillsThirdSlotIsBought()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Sawmill);
+                Press(QueueSlots[2], "_purchaseView/PurchaseButton");
+
+                UnlockGlobalCraftSlotChangeEventMessage unlocked = Received<UnlockGlobalCraftSlotChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kSawmillQueue, 2, 15 }, new[] { unlocked.craftQueueId, unlocked.slotIndex, unlocked.clientFavorCost });
+                Deselect();
+            });
+        }
+
+        // Job 22: a plank finished in the sawmill's queue stands over the sawmill; tapped, it goes to storage.
+        [Fact]
+        public void Job22_TheFinishedPlanksPickupTappedStoresIt()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Object.FindObjectOfType<CraftDooberView>().gameObject);
+
+                StoreGlobalCraftChangeEventMessage stored = Received<StoreGlobalCraftChangeEventMessage>(player).Single();
+                Assert.Equal(new[] { kSawmillQueue, kPlank, kPlankItem, 1, 0 },
+                             new[] { stored.craftQueueId, stored.craftId, stored.productItemId, stored.productItemQuantity, stored.slotIndex });
+            }, content => Queue(content, kSawmillQueue, kPlank, -1000));
+        }
+
+        // Job 23: the bubble over the sawmill, whose next level needs the shovel there is, opens the upgrade; its
+        // button upgrades the sawmill.
+        [Fact]
+        public void Job23_TheSawmillsUpgradeBubbleOpensItsUpgrade()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Object.FindObjectOfType<IndustryUpgradeEntityBehaviour>().transform.Find("CTAIndustryUpgrade").gameObject);
+                Press(Shown<UpgradeBuildingView>(), "_upgradeButton");
+
+                UpgradeCellChangeEventMessage upgraded = Received<UpgradeCellChangeEventMessage>(player).Single();
+                Assert.Equal(kSawmillCell, upgraded.cellChangeEventMessage.cellId);
+                Assert.Equal(kBigSawmill, upgraded.newItemId);
+            });
+        }
+
+        /// <summary>
+        /// The test's content: a craft in the user's queue, begun now or the given seconds from now.
+        /// </summary>
+        static void Queue(TestContent content, int queue, int craft, int begun = 0)
+        {
+            var queues = content.Get<UserGlobalCraftQueueDictionaryMessage>("UserGlobalCraftQueues");
+            queues.data[queue].queueCrafts.Add(new UserGlobalCraftStateMessage(craft));
+            queues.data[queue].startTime = TimeUtils.Now + begun;
+            content.Set("UserGlobalCraftQueues", queues);
+        }
+
         // Job 25: the station's first track tapped opens its trains; a train of wood dragged onto the track is ordered.
         [Fact]
         public void Job25_ATrainOfWoodIsDraggedOntoATappedTrack()
@@ -151,14 +258,7 @@ namespace Belsavel.Tests
                 Assert.Equal(new[] { kFirstTrack, kWoodTrain, 0 }, new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex });
                 Assert.True(fertilized.favorCost > 0);
                 Deselect();
-            }, content =>
-            {
-                var queues = content.Get<UserGlobalCraftQueueDictionaryMessage>("UserGlobalCraftQueues");
-                UserGlobalCraftQueueMessage track = queues.data[kFirstTrack];
-                track.queueCrafts.Add(new UserGlobalCraftStateMessage(kWoodTrain));
-                track.startTime = TimeUtils.Now;
-                content.Set("UserGlobalCraftQueues", queues);
-            });
+            }, content => Queue(content, kFirstTrack, kWoodTrain));
         }
 
         // Job 27: the bubble over the station's locked third track tapped opens it for its gems.

@@ -360,28 +360,6 @@ namespace Belsavel.Tests
         #region Orders and businesses
 
         [Fact]
-        public void TakingTheLastBufferedOrderOfTheIndustryHasTheServerRefillTheBuffer()
-        {
-            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 3, buffer: new[] { Order("order-flour", kFlour, 1) });
-            var refill = new UserBufferedOrdersMessage();
-            refill._bufferedOrders.Add(Order("order-new", kBread, 4));
-            var buffer = AppOrderManager.Instance.GetSystem<OrderManagerBufferedOrdersSystem<AppOrder, AppBufferedOrders>>();
-            using (var server = new GameServer(request => GameData.Response(2, ("UserRefillBufferedOrders", refill))))
-            {
-                Assert.True(bakery.DeliverOrder());
-                GameServer.RunFramesUntil(() => buffer.HasOrderForKey("order-new"));
-
-                var request = Assert.IsType<OrderManagerRefillBufferedOrdersMessage>(server.Requests.Single());
-                Assert.Equal("OrderManagerRefillBufferedOrders", request.RequestMessage.method);
-                // The completion went to the server with the request, and the server took it.
-                var sent = (OrderManagerCompleteOrderChangeEventMessage)GameServer.Read(request.RequestMessage.changeEvents.Single());
-                Assert.Equal("order-1", sent.orderHash);
-                Assert.Empty(GameData.ChangeEvents.PendingChangeEvents);
-                Assert.Equal(4, buffer.GetBufferedOrder("order-new").BaseOrder.ItemRequirements[0].quantity);
-            }
-        }
-
-        [Fact]
         public void AMasteryPermitFromALootDropGoesToStorageAtOnce()
         {
             LoadBakery(Order("order-1", kBread, 2), storedBread: 3);

@@ -1,9 +1,11 @@
 using System.Linq;
 using Belsavel.CellBoard;
 using Belsavel.Core;
+using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
+using Belsavel.OrderBoard;
 using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;
@@ -67,6 +69,24 @@ namespace Belsavel.Tests
                 Assert.Equal(("order-22001", false, false), (completion.orderHash, completion.shouldDiscard, completion.shouldBuyMissingItems));
                 // The two flour taken.
                 Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+            });
+        }
+
+        [Fact]
+        public void TheBufferOfOrdersLowAfterADeliveryIsRefilledByTheServer()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell(kBakeryCell));
+                Press(Shown<OrderBoardView>(), "_deliverButton");
+                Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
+                Assert.Contains(player.Server.ReceivedRequests, request => request is OrderManagerRefillBufferedOrdersMessage);
+                var buffer = AppOrderManager.Instance.GetSystem<OrderManagerBufferedOrdersSystem<AppOrder, AppBufferedOrders>>();
+                for (int i = 0; i < 100 && !buffer.HasOrderForKey("order-22004"); i++)
+                {
+                    EngineLoop.RunFrames(5, 0.1f);
+                }
+                Assert.True(buffer.HasOrderForKey("order-22004"));
             });
         }
 

@@ -43,7 +43,15 @@ namespace Belsavel
         {
           return null;
         }
-        return Deserialize(_messageData ?? new byte[0], type);
+        ProtobufMessage message = Deserialize(_messageData ?? new byte[0], type);
+        if (message == null && typeof(ProtobufMessage).IsAssignableFrom(type) && !type.IsAbstract)
+        {
+          // The model reads some messages (the requests) only into one it is given.
+          message = (ProtobufMessage)global::System.Activator.CreateInstance(type);
+          try { message.Deserialize(_messageData ?? new byte[0]); }
+          catch (global::ProtoBuf.ProtoException) { return null; }
+        }
+        return message;
       }
 
     }

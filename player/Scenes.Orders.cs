@@ -15,8 +15,9 @@ namespace Belsavel.Player
     /// </summary>
     public static partial class Scenes
     {
-        // Loaded by this name by the city hall's cell behaviour.
+        // Loaded by these names by the city hall's and the boardwalk's cell behaviours.
         const string kCityHallStateMachine = "CityHallStateMachine";
+        const string kTimedOrderSetStateMachine = "TimedOrderSetStateMachine";
         static readonly string[] kOrdersCTAStates = { "BusinessOrderReadyToDeliver", "CityHallReadyToCollectStateMachineBehaviour",
             "CityHallUpgradeReadyStateMachineBehaviour", "CityHallUpgradeCompleteStateMachineBehaviour", "RawGoodsUpgradeAvailable",
             "RepairOrderSetIdle", "RepairOrderSetReadyToDeliver", "RepairOrderSetReadyToDeliverPartial" };
@@ -43,6 +44,14 @@ namespace Belsavel.Player
                     cityHall.AddTransition("Base Layer." + state.Name, "Base Layer.Idle", state.Name, 0f);
                 }
                 return cityHall;
+            });
+
+            // The boardwalk's animator controller: one state, whose behaviour tells the boardwalk it is entered.
+            EngineResources.Register(kTimedOrderSetStateMachine, () =>
+            {
+                var boardwalk = new RuntimeAnimatorController();
+                boardwalk.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<AppTimedOrderSetStateMachineBehaviour>());
+                return boardwalk;
             });
         }
 
@@ -78,6 +87,33 @@ namespace Belsavel.Player
                 discard.transform.SetParent(pooled, false);
             }
             new GameObject("TouchEatingView", typeof(RectTransform), typeof(ReusableView)).transform.SetParent(pooled, false);
+            // The boardwalk's timed order set, with a cell for each order and each order waiting out the cooldown; the
+            // dialogs of an order set sent, of a fresh set asked for, and the reminder of a set about to end.
+            BoardwalkDialog().transform.SetParent(pooled, false);
+            for (int i = 0; i < 4; i++)
+            {
+                var order = OrdersView<TimedOrderSetItemView>("BoardwalkOrderCell");
+                OrdersButton(order, "_makeButton", order.OnMakePressed);
+                OrdersButton(order, "_collectButton", order.OnCollectPressed);
+                OrdersButton(order, "BuyButton", order.OnBuyPressed);
+                OrdersButton(order, "DeliverButton", order.OnDeliverPressed);
+                order.transform.SetParent(pooled, false);
+                OrdersView<TimedOrderSetCooldownItemView>("BoardwalkCooldownCell").transform.SetParent(pooled, false);
+            }
+            for (int i = 0; i < 2; i++)
+            {
+                var sent = OrdersView<TimedOrderSetOrderCompleteView>("BoardwalkOrderCompleteDialog", typeof(Dialog));
+                OrdersButton(sent, "ContinueButton", sent.OnContinuePressed);
+                sent.transform.SetParent(pooled, false);
+                var refresh = OrdersView<TimedOrderSetRefreshConfirmView>("BoardwalkRefreshConfirmDialog", typeof(Dialog));
+                OrdersButton(refresh, "ConfirmButton", refresh.OnConfirmPressed);
+                OrdersButton(refresh, "CancelButton", refresh.OnCancelPressed);
+                refresh.transform.SetParent(pooled, false);
+                var reminder = OrdersView<TimedOrderSetReminderView>("BoardwalkReminderToaster", typeof(Dialog));
+                OrdersButton(reminder, "ActionButton", reminder.OnActionPressed);
+                OrdersButton(reminder, "CloseButton", reminder.OnClosePressed);
+                reminder.transform.SetParent(pooled, false);
+            }
             // A landmark's repair, with a cell for each part it takes.
             for (int i = 0; i < 2; i++)
             {
@@ -119,6 +155,28 @@ namespace Belsavel.Player
             // The next level's items: a list that scrolls to its first.
             SetChildFields(view.UnlockedItemsView, "_collectionView");
             view.UnlockedItemsView.transform.Find("_collectionView").gameObject.AddComponent<ScrollSpatialHandler>();
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// The boardwalk: its order and cooldown lists (each a collection view), its timers and buttons.
+        /// </summary>
+        static GameObject BoardwalkDialog()
+        {
+            var view = OrdersView<TimedOrderSetView>("BoardwalkDialog", typeof(ReusableDialog));
+            foreach (string list in new[] { "_itemCollectionView", "_cooldownItemCollectionView" })
+            {
+                var orders = view.transform.Find(list).GetComponent<TimedOrderSetItemCollectionView>();
+                SetChildFields(orders, "_layout");
+                SetField(orders, "_collectionView", orders.gameObject.AddComponent<CollectionView>());
+            }
+            OrdersButton(view, "_deliverButton", view.OnSendOrdersPressed);
+            OrdersButton(view, "_buyAllButton", view.OnBuyAllPressed);
+            OrdersButton(view, "_refreshButton", view.OnRefreshOrdersPressed);
+            OrdersButton(view, "_speedUpCooldown", view.OnSpeedUpCooldownPressed);
+            OrdersButton(view, "CloseButton", view.OnClosePressed);
+            OrdersButton(view, "InfoButton", view.OnInfoPressed);
+            OrdersButton(view, "PrizesButton", view.OnSeePrizesPressed);
             return view.gameObject;
         }
 

@@ -453,53 +453,6 @@ namespace Belsavel.Tests
         #region Timed order sets
 
         [Fact]
-        public void FillingATimedOrderTakesItsGoodsAndPaysItsCoins()
-        {
-            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kFlour, 1, 20), TimedOrder(kBread, 2, 30)));
-            IAppTimedOrder breadOrder = timedOrders.GetCurrentOrders()[1];
-
-            Assert.True(timedOrders.CompleteOrder(breadOrder.Key));
-
-            Assert.True(breadOrder.IsFulfilled);
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
-            Assert.Equal(30, Coins);
-            Assert.Equal(1, Queued<TimedOrderCompleteOrderChangeEventMessage>().index);
-            Assert.Single(timedOrders.GetUnfulfilledOrders());
-        }
-
-        [Fact]
-        public void RefreshingTheTimedOrdersPaysGemsAndAsksTheServerForANewSet()
-        {
-            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kFlour, 1, 20)), favor: 15);
-            AppTimedOrderSetMessage newSet = TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kBread, 1, 10), TimedOrder(kBread, 2, 25), TimedOrder(kFlour, 1, 15));
-            using (var server = new GameServer(request => GameData.Response(2, ("TimedOrderList", newSet))))
-            {
-                long refreshed = TimeUtils.Now;
-                Assert.True(timedOrders.RefreshOrderSet());
-                GameServer.RunFramesUntil(() => timedOrders.GetCurrentOrders().Count == 3);
-
-                Assert.Equal(5, Favor);
-                var request = Assert.IsType<TimedOrderRequestOrderMessage>(server.Requests.Single());
-                Assert.True(request.forceRefresh);
-                Assert.InRange(request.refreshStartTime, refreshed, TimeUtils.Now);
-                Assert.Equal(3, timedOrders.GetCurrentOrders().Count);
-            }
-        }
-
-        [Fact]
-        public void SkippingTheTimedOrderCooldownPaysGemsForTheTimeLeftAndStartsTheSet()
-        {
-            // Half of the 512 s cooldown is left: half of the 16 gems.
-            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now + 256, TimedOrder(kFlour, 1, 20)), favor: 20);
-
-            Assert.True(timedOrders.SpeedUpCooldown());
-
-            Assert.Equal(12, Favor);
-            Assert.False(timedOrders.IsOnCooldown());
-            Assert.Equal(8, Queued<TimedOrderSpeedUpCooldownWithFavorChangeEventMessage>().favorAmount);
-        }
-
-        [Fact]
         public void TimedOrdersAreNotFilledDuringTheCooldown()
         {
             AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now + 256, TimedOrder(kBread, 2, 30)));

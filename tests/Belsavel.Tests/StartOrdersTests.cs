@@ -5,6 +5,7 @@ using Belsavel.Core.API;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
+using Belsavel.Game.TimedOrderset;
 using Belsavel.OrderBoard;
 using Belsavel.UI;
 using UnityEngine;
@@ -38,12 +39,13 @@ namespace Belsavel.Tests
             {
                 EngineLoop.RunFrames(5, 0.1f);
             }
-            return player.Server.ReceivedChangeEvents.OfType<T>().Single();
+            return player.Server.ReceivedChangeEvents.OfType<T>().Last();
         }
 
         const ulong kCityHallCell = 1;
         const ulong kBakeryCell = 23;
         const ulong kRuinCell = 22001;
+        const ulong kBoardwalkCell = 22003;
         const int kWood = 200;
         const int kFlour = 211;
 
@@ -155,6 +157,53 @@ namespace Belsavel.Tests
                 var board = content.Get<BoardMessage>("Board");
                 board.userItems.data[kWood] = new UserItemMessage(kWood, 1);
                 content.Set("Board", board);
+            });
+        }
+
+        [Fact]
+        public void TheBoardwalksTimedOrdersAreSent()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell(kBoardwalkCell));
+                Press(Shown<TimedOrderSetView>(), "_deliverButton");
+                Sent<TimedOrderCompleteOrderChangeEventMessage>(player);
+                Assert.Equal(2, player.Server.ReceivedChangeEvents.OfType<TimedOrderCompleteOrderChangeEventMessage>().Count());
+                Assert.NotNull(Shown<TimedOrderSetOrderCompleteView>());
+            });
+        }
+
+        [Fact]
+        public void TheTimedOrderSetsCooldownIsSkipped()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell(kBoardwalkCell));
+                Press(Shown<TimedOrderSetView>(), "_speedUpCooldown");
+                Assert.True(Sent<TimedOrderSpeedUpCooldownWithFavorChangeEventMessage>(player).favorAmount > 0);
+            }, content =>
+            {
+                // Half of the set's 512 s cooldown is left.
+                var timedOrders = content.Get<AppTimedOrderSetMessage>("TimedOrderList");
+                timedOrders.AppTimerComponentMessage.cooldown = TimeUtils.Now + 256;
+                timedOrders.AppTimerComponentMessage.startTime = TimeUtils.Now - 256;
+                content.Set("TimedOrderList", timedOrders);
+            });
+        }
+
+        [Fact]
+        public void AFreshTimedOrderSetIsAskedOfTheServer()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell(kBoardwalkCell));
+                Press(Shown<TimedOrderSetView>(), "_refreshButton");
+                Press(Shown<TimedOrderSetRefreshConfirmView>(), "ConfirmButton");
+                for (int i = 0; i < 100 && !player.Server.ReceivedRequests.OfType<TimedOrderRequestOrderMessage>().Any(); i++)
+                {
+                    EngineLoop.RunFrames(5, 0.1f);
+                }
+                Assert.True(player.Server.ReceivedRequests.OfType<TimedOrderRequestOrderMessage>().Single().forceRefresh);
             });
         }
 

@@ -288,6 +288,11 @@ public class AppTimedOrderSetBehaviour : MonoBehaviour,
     void OnObjectTapEnded()
     {
         TimedOrderSetWasTapped();
+        // The repaired boardwalk tapped opens its timed order set.
+        if (_model.IsRepaired)
+        {
+            TimedOrderSetViewController.Present(new TimedOrderSetViewController(), ViewPresentation.Immediate);
+        }
     }
 
     public void SimulateTap()

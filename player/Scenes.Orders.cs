@@ -65,7 +65,7 @@ namespace Belsavel.Player
             // The slider that tells of the city hall's revenue collected.
             OrdersView<RevenueCollectionView>("RevenueCollectionSlider", typeof(ReusableView)).transform.SetParent(pooled, false);
             // A business's order board, with the cells of its goods and rewards, the tooltip of a good, the dialog
-            // that discards the order, and what flies from it once delivered; the input blocker while they fly.
+            // that discards the order, and what flies from it once delivered.
             OrderBoardDialog().transform.SetParent(pooled, false);
             for (int i = 0; i < 3; i++)
             {
@@ -86,7 +86,6 @@ namespace Belsavel.Player
                 OrdersButton(discard, "CloseButton", discard.GetComponent<Dialog>().Hide);
                 discard.transform.SetParent(pooled, false);
             }
-            new GameObject("TouchEatingView", typeof(RectTransform), typeof(ReusableView)).transform.SetParent(pooled, false);
             // The boardwalk's timed order set, with a cell for each order and each order waiting out the cooldown; the
             // dialogs of an order set sent, of a fresh set asked for, and the reminder of a set about to end.
             BoardwalkDialog().transform.SetParent(pooled, false);

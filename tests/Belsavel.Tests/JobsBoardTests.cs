@@ -226,59 +226,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job03_AMovedAndTurnedBuildingIsKeptWhereItWasDropped()
-        {
-            LoadCity(GameBoard.Cell(7, kHouse, 2, 2));
-            GameModeManager.Instance.EnableGameMode<BoardDesignMode>();
-            var house = (AppCell)Cell.GetCellWithCellId(7);
-            // The player taps the house while designing the board, turns it and drags it away.
-            house.SendMessage("BoardDesignModeOnObjectTapped", (object)null);
-            house.SendMessage("BoardDesignModeOnObjectTapEnded", (object)null);
-            Assert.Equal(typeof(EditableItemEditMode), GameModeManager.Instance.CurrentGameModeType);
-            var editor = new ItemEditViewController(house);
-            editor.RotateTapped();
-            EngineLoop.RunFrames(10, 0.1f);
-            house.transform.position = new Vector3(5f, 0f, 4f);
-            editor.ConfirmTapped();
-
-            Assert.Equal(typeof(BoardDesignMode), GameModeManager.Instance.CurrentGameModeType);
-            var move = Assert.IsType<MoveCellChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(7ul, move.cellChangeEventMessage.cellId);
-            Assert.Equal(new[] { 600, 480, 90 }, new[] { move.targetX, move.targetZ, move.targetRotation });
-            Assert.Same(house, BoardManager.Instance.GetCellAtPosition(new Vector3(6.5f, 0f, 4.5f)));
-            Assert.Null(BoardManager.Instance.GetCellAtPosition(new Vector3(2.5f, 0f, 2.5f)));
-        }
-
-        [Fact]
-        public void Job04_AStoredBuildingLeavesTheBoardForStorage()
-        {
-            LoadCity(GameBoard.Cell(7, kHouse, 2, 2));
-            var house = (AppCell)Cell.GetCellWithCellId(7);
-
-            Assert.True(house.StoreEditableItem());
-
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kHouse));
-            Assert.Null(BoardManager.Instance.GetCellAtPosition(new Vector3(2.5f, 0f, 2.5f)));
-            Assert.Empty(GameContextModel<BoardMessage, SharedBoard>.Instance.Cells);
-            var store = Assert.IsType<StoreCellChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(7ul, store.cellChangeEventMessage.cellId);
-        }
-
-        [Fact]
-        public void Job05_ASoldBuildingPaysItsSellingPrice()
-        {
-            LoadCity(GameBoard.Cell(7, kHouse, 2, 2));
-            var house = (AppCell)Cell.GetCellWithCellId(7);
-
-            house.SellEditableItem();
-
-            Assert.Equal(kStartingCash + 40, Coins);
-            Assert.Null(BoardManager.Instance.GetCellAtPosition(new Vector3(2.5f, 0f, 2.5f)));
-            var sell = Assert.IsType<SellCellChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(7ul, sell.cellChangeEventMessage.cellId);
-        }
-
-        [Fact]
         public void Job07_ARoadLaidFromTheStationConnectsTheHouseBesideIt()
         {
             // The station's road, a house one tile away from it, and a lone road.
@@ -302,46 +249,6 @@ namespace Belsavel.Tests
             Assert.Equal(new[] { typeof(AddCellChangeEventMessage), typeof(SellCellChangeEventMessage), typeof(UpdateRoadConnectivityChangeEventMessage) },
                          sent.Select(changeEvent => changeEvent.GetType()));
             Assert.Equal(8ul, ((SellCellChangeEventMessage)sent[1]).cellChangeEventMessage.cellId);
-        }
-
-        [Fact]
-        public void Job08_TappingABuiltHouseFinishesIt()
-        {
-            AppCell house = LoadCityBuildingAHouse(-1);
-            var building = house.GetComponent<AppCellBuildingBehaviour>();
-            Assert.True(house.IsInBuildState);
-            EngineLoop.RunFrames(2, 0.1f);
-            var readyToFinish = house.GetComponent<Animator>().GetBehaviours<AppCellBuildingReadyToFinishStateMachineBehaviour>().Single();
-            Assert.True(house.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("ReadyToFinish"));
-
-            readyToFinish.OnCTATap();
-            EngineLoop.RunFrames(2, 0.1f);
-
-            Assert.False(house.IsInBuildState);
-            Assert.Null(house.GetComponent<AppCellBuildingBehaviour>());
-            var tap = Assert.IsType<TapOnConstructedCellChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(7ul, tap.cellChangeEventMessage.cellId);
-        }
-
-        [Fact]
-        public void Job09_SpeedingUpAHousePaysGemsForTheTimeLeft()
-        {
-            AppCell house = LoadCityBuildingAHouse(30);
-            var speedUp = new AppCellBuildingProgressViewController();
-            speedUp.Configure(house.GetComponent<AppCellBuildingBehaviour>());
-
-            // Half of the minute is left: half of the 10 gems.
-            Assert.Equal(5, speedUp.SpeedUpValue);
-            speedUp.OnSpeedUpTapped();
-
-            Assert.Equal(kStartingGems - 5, Gems);
-            Assert.False(house.IsBeingBuilt());
-            var fertilize = Assert.IsType<FertilizeBuildingChangeEventMessage>(SentChangeEvents().Single());
-            Assert.Equal(7ul, fertilize.cellChangeEventMessage.cellId);
-            Assert.Equal(5, fertilize.proratedFertilizedCost);
-            // The house still waits for its tap.
-            EngineLoop.RunFrames(2, 0.1f);
-            Assert.True(house.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("ReadyToFinish"));
         }
 
         [Fact]

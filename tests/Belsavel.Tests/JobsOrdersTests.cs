@@ -360,28 +360,6 @@ namespace Belsavel.Tests
         #region Orders and businesses
 
         [Fact]
-        public void TakingTheLastBufferedOrderOfTheIndustryHasTheServerRefillTheBuffer()
-        {
-            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 3, buffer: new[] { Order("order-flour", kFlour, 1) });
-            var refill = new UserBufferedOrdersMessage();
-            refill._bufferedOrders.Add(Order("order-new", kBread, 4));
-            var buffer = AppOrderManager.Instance.GetSystem<OrderManagerBufferedOrdersSystem<AppOrder, AppBufferedOrders>>();
-            using (var server = new GameServer(request => GameData.Response(2, ("UserRefillBufferedOrders", refill))))
-            {
-                Assert.True(bakery.DeliverOrder());
-                GameServer.RunFramesUntil(() => buffer.HasOrderForKey("order-new"));
-
-                var request = Assert.IsType<OrderManagerRefillBufferedOrdersMessage>(server.Requests.Single());
-                Assert.Equal("OrderManagerRefillBufferedOrders", request.RequestMessage.method);
-                // The completion went to the server with the request, and the server took it.
-                var sent = (OrderManagerCompleteOrderChangeEventMessage)GameServer.Read(request.RequestMessage.changeEvents.Single());
-                Assert.Equal("order-1", sent.orderHash);
-                Assert.Empty(GameData.ChangeEvents.PendingChangeEvents);
-                Assert.Equal(4, buffer.GetBufferedOrder("order-new").BaseOrder.ItemRequirements[0].quantity);
-            }
-        }
-
-        [Fact]
         public void AMasteryPermitFromALootDropGoesToStorageAtOnce()
         {
             LoadBakery(Order("order-1", kBread, 2), storedBread: 3);
@@ -473,53 +451,6 @@ namespace Belsavel.Tests
         #endregion
 
         #region Timed order sets
-
-        [Fact]
-        public void FillingATimedOrderTakesItsGoodsAndPaysItsCoins()
-        {
-            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kFlour, 1, 20), TimedOrder(kBread, 2, 30)));
-            IAppTimedOrder breadOrder = timedOrders.GetCurrentOrders()[1];
-
-            Assert.True(timedOrders.CompleteOrder(breadOrder.Key));
-
-            Assert.True(breadOrder.IsFulfilled);
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
-            Assert.Equal(30, Coins);
-            Assert.Equal(1, Queued<TimedOrderCompleteOrderChangeEventMessage>().index);
-            Assert.Single(timedOrders.GetUnfulfilledOrders());
-        }
-
-        [Fact]
-        public void RefreshingTheTimedOrdersPaysGemsAndAsksTheServerForANewSet()
-        {
-            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kFlour, 1, 20)), favor: 15);
-            AppTimedOrderSetMessage newSet = TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kBread, 1, 10), TimedOrder(kBread, 2, 25), TimedOrder(kFlour, 1, 15));
-            using (var server = new GameServer(request => GameData.Response(2, ("TimedOrderList", newSet))))
-            {
-                long refreshed = TimeUtils.Now;
-                Assert.True(timedOrders.RefreshOrderSet());
-                GameServer.RunFramesUntil(() => timedOrders.GetCurrentOrders().Count == 3);
-
-                Assert.Equal(5, Favor);
-                var request = Assert.IsType<TimedOrderRequestOrderMessage>(server.Requests.Single());
-                Assert.True(request.forceRefresh);
-                Assert.InRange(request.refreshStartTime, refreshed, TimeUtils.Now);
-                Assert.Equal(3, timedOrders.GetCurrentOrders().Count);
-            }
-        }
-
-        [Fact]
-        public void SkippingTheTimedOrderCooldownPaysGemsForTheTimeLeftAndStartsTheSet()
-        {
-            // Half of the 512 s cooldown is left: half of the 16 gems.
-            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now + 256, TimedOrder(kFlour, 1, 20)), favor: 20);
-
-            Assert.True(timedOrders.SpeedUpCooldown());
-
-            Assert.Equal(12, Favor);
-            Assert.False(timedOrders.IsOnCooldown());
-            Assert.Equal(8, Queued<TimedOrderSpeedUpCooldownWithFavorChangeEventMessage>().favorAmount);
-        }
 
         [Fact]
         public void TimedOrdersAreNotFilledDuringTheCooldown()

@@ -79,6 +79,7 @@ namespace Belsavel.Player
             SetChildFields(view, "_itemImage", "_amountLabel", "_removeButton", "_questBadge", "_orderBadge", "_timedOrderBadge",
                 "_worldEventBadge", "_badgeContainer", "_worldEventBadgeImage");
             Press(cell.transform.Find("_removeButton").gameObject, view.OnRemoveItemTapped);
+            Press(cell, view.OnItemTapped);
             return cell;
         }
 

@@ -1,10 +1,13 @@
 using System;
 using System.Linq;
 using Belsavel.CellBoard;
+using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
-using Belsavel.Loot;
 using Belsavel.Game;
+using Belsavel.Game.Trade;
+using Belsavel.Game.Trade.ChangeEvents;
 using Belsavel.Game.WorldEvent;
+using Belsavel.Loot;
 using Belsavel.UI;
 using Belsavel.WorldEvent;
 using Belsavel.WorldEvent.ChangeEvents;
@@ -15,12 +18,15 @@ using Xunit;
 namespace Belsavel.Tests
 {
     /// <summary>
-    /// Jobs 43-52 from the player's start, on the content it ships: the side shop and the trading post, the world
-    /// event, loot drops and scheduled grants.
+    /// Jobs 43-51 from the player's start, on the content it ships: the side shop and the trading post, the world
+    /// event, loot drops.
     /// </summary>
     [Collection("Unity engine")]
     public class StartTradeTests : IDisposable
     {
+        // The content's side shop.
+        const ulong kSideShopCell = 30;
+
         /// <summary>
         /// The world event manager of a login listens to item gains for as long as the process runs; the one a test
         /// started stops listening when the test ends.
@@ -30,15 +36,137 @@ namespace Belsavel.Tests
             ((WorldEventManager)WorldEventManagerFactory.GetWorldEventManager()).DetachFromEvents();
         }
 
+        /// <summary>
+        /// A button of a view pressed, by its name (none: the view's own), and the frames run.
+        /// </summary>
         static void Press(Component view, string button)
         {
-            Views.Click(view.transform.Find(button).GetComponent<Button>());
+            Views.Click((button == null ? view.transform : view.transform.Find(button)).GetComponent<Button>());
             EngineLoop.RunFrames(10, 0.1f);
         }
 
         static T Shown<T>() where T : Component
         {
             return ViewManagerRegistry.MainViewManager.GetComponentsInChildren<T>().Single();
+        }
+
+        /// <summary>
+        /// The side shop tapped on the board: the trading dialog, on the player's sale slots.
+        /// </summary>
+        static TradingView OpenTheSideShop()
+        {
+            Touches.Tap(Cell.GetCellWithCellId(kSideShopCell).gameObject);
+            EngineLoop.RunFrames(30, 0.1f);
+            return Shown<TradingView>();
+        }
+
+        static TradingSellCellView SaleSlot(TradingView trading, int index)
+        {
+            return trading.SellCollectionView.transform.Find(index.ToString()).GetComponent<TradingSellCellView>();
+        }
+
+        static T Received<T>(Player.Player player)
+        {
+            return player.Server.ReceivedChangeEvents.OfType<T>().Single();
+        }
+
+        /// <summary>
+        /// The frames until the change events queued are sent and answered.
+        /// </summary>
+        static void Flush()
+        {
+            EngineLoop.RunFrames(300, 0.1f);
+        }
+
+        // Job 43: the side shop tapped, its empty slot pressed, goods picked from storage and their sale confirmed:
+        // listed and, the first advert of the hour being free, advertised.
+        [Fact]
+        public void GoodsPickedForAnEmptySlotOfTheSideShopAreListedAndAdvertised()
+        {
+            PlayerStart.Run(player =>
+            {
+                Press(SaleSlot(OpenTheSideShop(), 2), null);
+                TradingItemSelectionView picker = Shown<TradingItemSelectionView>();
+                Views.Click(picker.TradingItemSelectionCollectionView.GetComponentInChildren<StorageCollectionItemView>().GetComponent<Button>());
+                EngineLoop.RunFrames(10, 0.1f);
+                Press(picker.GetComponentInChildren<TradingItemPriceSelectionView>(), "OnConfirmPressed");
+                Flush();
+                Press(Shown<TradingView>(), "OnClosePressed");
+
+                var listing = Received<AddSaleItemChangeEventMessage>(player);
+                Assert.Equal(2, listing.slotIndex);
+                Assert.Equal((2, 0), (Received<AdvertiseSaleItemChangeEventMessage>(player).slotIndex, Received<AdvertiseSaleItemChangeEventMessage>(player).cost));
+            });
+        }
+
+        // Job 44: the sold slot pressed collects its coins.
+        [Fact]
+        public void TheSoldSlotOfTheSideShopPressedCollectsItsCoins()
+        {
+            PlayerStart.Run(player =>
+            {
+                int coins = AppUserInfo.Instance.UserInfo.cash;
+                TradingView trading = OpenTheSideShop();
+                Press(SaleSlot(trading, 0), null);
+                Flush();
+                Press(trading, "OnClosePressed");
+
+                Assert.Equal(0, Received<CollectProfitForSaleItemChangeEventMessage>(player).slotIndex);
+                Assert.Equal(coins + 10, AppUserInfo.Instance.UserInfo.cash);
+            });
+        }
+
+        // Job 45: the trading post's tab asks the server for the post; an offer of the post it sends pressed buys it.
+        [Fact]
+        public void AnOfferOfTheTradingPostTheServerSentIsBought()
+        {
+            PlayerStart.Run(player =>
+            {
+                TradingView trading = OpenTheSideShop();
+                Press(trading, "OnBuyTabPressed");
+                Assert.Contains(player.Server.ReceivedRequests, request => request is GetTradingPostMessage);
+                Press(trading.BuyCollectionView.GetComponentsInChildren<TradingBuyCellView>()[0], null);
+                Flush();
+                Press(trading, "OnClosePressed");
+
+                var purchase = Received<BuySaleItemChangeEventMessage>(player);
+                Assert.Equal(("neighbour", 200, 3, 10), (purchase.userProfileId, purchase.itemQuantity.itemId, purchase.itemQuantity.quantity, purchase.price));
+            });
+        }
+
+        // Job 46: the slot for sale pressed is unlocked for its gems; the listing on sale pressed shows the tooltip it is
+        // withdrawn from.
+        [Fact]
+        public void TheSlotForSaleIsUnlockedAndTheListingOnSaleWithdrawn()
+        {
+            PlayerStart.Run(player =>
+            {
+                TradingView trading = OpenTheSideShop();
+                Press(SaleSlot(trading, 3), null);
+                Press(SaleSlot(trading, 1), null);
+                Press(Shown<TradingSaleItemTooltipView>(), "OnWithdrawPressed");
+                Flush();
+                Press(trading, "OnClosePressed");
+
+                var unlock = Received<UnlockSideShopSlotChangeEventMessage>(player);
+                Assert.Equal((5, 4), (unlock.cost, unlock.slotQuantity));
+                Assert.Equal(1, Received<DiscardSaleItemChangeEventMessage>(player).slotIndex);
+            });
+        }
+
+        // Job 47: the side shop opened with a listing due asks the server for the shop again, and reads its answer.
+        [Fact]
+        public void TheSideShopOpenedWithAListingDueIsAskedForAgain()
+        {
+            PlayerStart.Run(player =>
+            {
+                Press(OpenTheSideShop(), "OnClosePressed");
+
+                var request = player.Server.ReceivedRequests.OfType<GetSideShopMessage>().Single();
+                Assert.Equal(("shop-23", "me"), (request.sideShopDigest, request.profileId));
+                Assert.True(UserSideShop.Instance.LastSideShopPollTime > 0);
+                Assert.Equal(3, UserSideShop.Instance.SlotQuantity);
+            });
         }
 
         static void OpenTheWorldEvent()

@@ -223,8 +223,7 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// Unlike the other readers, this type is never constructed here. The caller must supply an
-		/// instance, otherwise any field, and even an empty payload, throws.
+		/// Decodes a side-shop request, into a new instance when none is given.
 		/// </summary>
 		private static global::Belsavel.Game.Trade.GetSideShopMessage Read(global::Belsavel.Game.Trade.GetSideShopMessage instance, ProtoBuf.ProtoReader source)
 		{
@@ -237,9 +236,7 @@ namespace Belsavel.Core.Protobuf
 				case 1:
 					if (instance == null)
 					{
-						// The throw ends the read, so the assignment after it is never reached.
-						global::ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.Trade.GetSideShopMessage));
-						instance = null;
+						instance = new global::Belsavel.Game.Trade.GetSideShopMessage();
 					}
 					token = ProtoBuf.ProtoReader.StartSubItem(source);
 					global::Belsavel.Core.API.RequestMessage requestMessage = Read(instance.RequestMessage, source);
@@ -253,8 +250,7 @@ namespace Belsavel.Core.Protobuf
 				{
 					if (instance == null)
 					{
-						global::ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.Trade.GetSideShopMessage));
-						instance = null;
+						instance = new global::Belsavel.Game.Trade.GetSideShopMessage();
 					}
 					// ReadString results replace the stored value only when non-null, so a field
 					// that is absent keeps the previous digest.
@@ -269,8 +265,7 @@ namespace Belsavel.Core.Protobuf
 				{
 					if (instance == null)
 					{
-						global::ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.Trade.GetSideShopMessage));
-						instance = null;
+						instance = new global::Belsavel.Game.Trade.GetSideShopMessage();
 					}
 					string text2 = source.ReadString();
 					if (text2 != null)
@@ -280,20 +275,16 @@ namespace Belsavel.Core.Protobuf
 					continue;
 				}
 				}
-				// Unknown fields are skipped, but only after the same instance requirement is
-				// enforced.
+				// Unknown fields are skipped.
 				if (instance == null)
 				{
-					global::ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.Trade.GetSideShopMessage));
-					instance = null;
+					instance = new global::Belsavel.Game.Trade.GetSideShopMessage();
 				}
 				source.SkipField();
 			}
-			// An empty payload with a null instance throws rather than returning null.
 			if (instance == null)
 			{
-				global::ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.Trade.GetSideShopMessage));
-				instance = null;
+				instance = new global::Belsavel.Game.Trade.GetSideShopMessage();
 			}
 			return instance;
 		}
@@ -328,8 +319,7 @@ namespace Belsavel.Core.Protobuf
 		}
 
 		/// <summary>
-		/// Decodes a trading-post request into a caller-supplied instance. It throws when no
-		/// instance is given, for the same reason as the side-shop reader.
+		/// Decodes a trading-post request, into a new instance when none is given.
 		/// </summary>
 		private static global::Belsavel.Game.Trade.GetTradingPostMessage Read(global::Belsavel.Game.Trade.GetTradingPostMessage instance, ProtoBuf.ProtoReader source)
 		{
@@ -342,8 +332,7 @@ namespace Belsavel.Core.Protobuf
 				case 1:
 					if (instance == null)
 					{
-						global::ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.Trade.GetTradingPostMessage));
-						instance = null;
+						instance = new global::Belsavel.Game.Trade.GetTradingPostMessage();
 					}
 					token = ProtoBuf.ProtoReader.StartSubItem(source);
 					global::Belsavel.Core.API.RequestMessage requestMessage = Read(instance.RequestMessage, source);
@@ -357,8 +346,7 @@ namespace Belsavel.Core.Protobuf
 				{
 					if (instance == null)
 					{
-						global::ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.Trade.GetTradingPostMessage));
-						instance = null;
+						instance = new global::Belsavel.Game.Trade.GetTradingPostMessage();
 					}
 					string text2 = source.ReadString();
 					if (text2 != null)
@@ -371,8 +359,7 @@ namespace Belsavel.Core.Protobuf
 				{
 					if (instance == null)
 					{
-						global::ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.Trade.GetTradingPostMessage));
-						instance = null;
+						instance = new global::Belsavel.Game.Trade.GetTradingPostMessage();
 					}
 					// Any non-zero varint reads as true.
 					bool forcedRefresh = source.ReadBoolean();
@@ -382,15 +369,13 @@ namespace Belsavel.Core.Protobuf
 				}
 				if (instance == null)
 				{
-					global::ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.Trade.GetTradingPostMessage));
-					instance = null;
+					instance = new global::Belsavel.Game.Trade.GetTradingPostMessage();
 				}
 				source.SkipField();
 			}
 			if (instance == null)
 			{
-				global::ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(global::Belsavel.Game.Trade.GetTradingPostMessage));
-				instance = null;
+				instance = new global::Belsavel.Game.Trade.GetTradingPostMessage();
 			}
 			return instance;
 		}

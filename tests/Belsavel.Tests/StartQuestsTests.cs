@@ -5,6 +5,7 @@ using System.Threading;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
+using Belsavel.DisplayNotice;
 using Belsavel.Game;
 using Belsavel.Tutorials;
 using Belsavel.UI;
@@ -54,6 +55,15 @@ namespace Belsavel.Tests
         {
             Views.Click(view.transform.Find(button).GetComponent<Button>());
             EngineLoop.RunFrames(10, 0.1f);
+        }
+
+        /// <summary>
+        /// The notices the content sends at the login (the daily bonus, a gift ...) come before the views queued behind
+        /// them (the completed quest's dialog, the hint): a test of those starts without them.
+        /// </summary>
+        static void NoNotices(TestContent content)
+        {
+            content.Set("DisplayNotices", new DisplayNoticesMessage());
         }
 
         /// <summary>
@@ -158,6 +168,7 @@ namespace Belsavel.Tests
                 Assert.Null(Shown<QuestCompleteView>());
             }, content =>
             {
+                NoNotices(content);
                 // The plank is made and the coins donated already.
                 var progress = content.Get<SharedQuestProgressMapMessage>("QuestProgress");
                 progress.data[kQuestId].taskProgress = new double[] { 0, 1, 50 };
@@ -194,7 +205,7 @@ namespace Belsavel.Tests
                 Assert.Null(Shown<GuideSliderView>());
                 Assert.Equal(kCottageItemId, ShopViewController.Instance.HighlightItemId);
                 Shown<ShopView>().OnClosePressed();
-            });
+            }, NoNotices);
         }
     }
 }

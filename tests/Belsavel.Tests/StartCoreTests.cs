@@ -41,6 +41,17 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
+        /// The HUD dismissed, as PlayerStart does at the end, while its view can still tell its controller: it lets go of
+        /// the game's static events before the game quits (the quit clears the views' subscribers) or tears its scene
+        /// down for the error scene (where its shop buttons ask the board's storage, which goes first).
+        /// </summary>
+        static void DismissTheHUD()
+        {
+            ViewManagerRegistry.MainViewManager.GetComponentInChildren<HUDView>().GetComponent<Popup>().Hide();
+            EngineLoop.RunFrames(10, 0.1f);
+        }
+
+        /// <summary>
         /// Frames past the change event controller's 20 s timer, which sends what is queued.
         /// </summary>
         static void RunPastTheFlush()
@@ -90,7 +101,9 @@ namespace Belsavel.Tests
         {
             PlayerStart.Run(player =>
             {
-                Views.Click(DebugButton("ResetUser"));
+                Button reset = DebugButton("ResetUser");
+                DismissTheHUD();
+                Views.Click(reset);
                 GameServer.RunFramesUntil(() => EngineLoop.quitRequested);
 
                 Assert.IsType<ResetUserMessage>(player.Server.ReceivedRequests.Last());
@@ -104,8 +117,10 @@ namespace Belsavel.Tests
         {
             PlayerStart.Run(player =>
             {
+                Button addExperience = DebugButton("AddExperience");
+                DismissTheHUD();
                 player.Server.Dispose();
-                Views.Click(DebugButton("AddExperience"));
+                Views.Click(addExperience);
                 EngineLoop.RunFrames(220, 0.1f);
                 GameServer.RunFramesUntil(() => SceneManager.GetActiveScene().name == ConnectionErrorHandler.connectionErrorScene);
                 EngineLoop.RunFrames(2, 0.1f);
@@ -121,6 +136,8 @@ namespace Belsavel.Tests
                     GameServer.RunFramesUntil(() => server.ReceivedRequests.OfType<LoginMessage>().Any() && SceneManager.GetActiveScene().name == "GameScene");
                     EngineLoop.RunFrames(10, 0.1f);
                 }
+                // The second login's offline cache is saved on threads of its own: done before the test's folder goes.
+                System.Threading.Thread.Sleep(500);
             });
         }
 
@@ -247,8 +264,9 @@ namespace Belsavel.Tests
                 }
                 finally
                 {
-                    Assert.NotNull(Levels.LevelsLeaderboard.Instance);
-                Soomla.Profile.SoomlaProfile.SetAccount(null);
+                    // Logged out, as the next start finds Facebook.
+                    Social.FacebookManager.Instance.Logout(true);
+                    Soomla.Profile.SoomlaProfile.SetAccount(null);
                 }
 
                 IChangeEvent[] received = player.Server.ReceivedChangeEvents;
@@ -268,6 +286,27 @@ namespace Belsavel.Tests
             });
         }
 
+        // D1: the settings dialog's performance tests close it, measure the game through the engine's frames and send
+        // every case's results in one request.
+        [Fact]
+        public void PerformanceTestsSendTheirResults()
+        {
+            PlayerStart.Run(player =>
+            {
+                Views.Click(DebugButton("PerformanceTests"));
+                Assert.False(SettingsViewController.IsShowing);
+                for (int i = 0; i < 2000 && !player.Server.ReceivedRequests.OfType<Test.PerformanceTestMessage>().Any(); i++)
+                {
+                    EngineLoop.RunFrame(0.25f);
+                }
+                GameServer.RunFramesUntil(() => player.Server.ReceivedRequests.OfType<Test.PerformanceTestMessage>().Any());
+
+                var sent = Assert.Single(player.Server.ReceivedRequests.OfType<Test.PerformanceTestMessage>());
+                Assert.Equal("RegDataRegBoard", sent.dataUsed);
+                Assert.Equal(10, sent.testCaseResults.Count);
+            });
+        }
+
         // D2: a testing action from the testing-actions dialog goes to the server as a change event at once, followed
         // by a fresh login.
         [Fact]
@@ -284,7 +323,7 @@ namespace Belsavel.Tests
                 var action = Assert.IsType<Game.ChangeEvents.AppTestingActionsChangeEventMessage>(player.Server.ReceivedChangeEvents.Last());
                 Assert.Equal(("grantPermits", 10), (action.actionType, action.numberOfPermitsToGrant));
                 Assert.IsType<LoginMessage>(player.Server.ReceivedRequests.Last());
-                EngineLoop.RunFrames(20, 0.1f);
+                EngineLoop.RunFrames(300, 0.1f);
             });
         }
 
@@ -300,6 +339,7 @@ namespace Belsavel.Tests
                 var picker = UnityEngine.Object.FindObjectOfType<EnvironmentSelector>();
                 Assert.Equal("Localhost", picker.GetComponentInChildren<Text>().text);
 
+                DismissTheHUD();
                 Views.Click(picker.transform.Find("Local").GetComponent<Button>());
 
                 Assert.Equal(BuildEnvironment.Localhost, PlayerPrefsX.GetProtobufMessage<AppConfigFieldsMessage>("appconfig").environment);

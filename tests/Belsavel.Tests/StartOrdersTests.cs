@@ -1,4 +1,5 @@
 using System.Linq;
+using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Game;
@@ -36,6 +37,105 @@ namespace Belsavel.Tests
                 EngineLoop.RunFrames(5, 0.1f);
             }
             return player.Server.ReceivedChangeEvents.OfType<T>().Single();
+        }
+
+        const ulong kCityHallCell = 1;
+        const ulong kBakeryCell = 23;
+        const ulong kRuinCell = 22001;
+        const int kWood = 200;
+        const int kFlour = 211;
+
+        static GameObject Cell(ulong cellId)
+        {
+            return Belsavel.CellBoard.Cell.GetCellWithCellId(cellId).gameObject;
+        }
+
+        static void Tap(GameObject target)
+        {
+            Touches.Tap(target);
+            EngineLoop.RunFrames(10, 0.1f);
+        }
+
+        [Fact]
+        public void TheBakerysOrderIsDeliveredFromItsOrderBoard()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell(kBakeryCell));
+                Press(Shown<OrderBoardView>(), "_deliverButton");
+                var completion = Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
+                Assert.Equal(("order-22001", false, false), (completion.orderHash, completion.shouldDiscard, completion.shouldBuyMissingItems));
+                // The two flour taken.
+                Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+            });
+        }
+
+        [Fact]
+        public void DeliveringNowBuysTheMissingFlourWithGems()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell(kBakeryCell));
+                Press(Shown<OrderBoardView>(), "_missingIngredientsButton");
+                var completion = Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
+                Assert.Equal(("order-22001", true), (completion.orderHash, completion.shouldBuyMissingItems));
+                Assert.Equal(3, completion.missingItemsClientFavorCost);
+                Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+            }, content =>
+            {
+                var board = content.Get<BoardMessage>("Board");
+                board.userItems.data[kFlour] = new UserItemMessage(kFlour, 1);
+                content.Set("Board", board);
+            });
+        }
+
+        [Fact]
+        public void ADiscardedOrdersCooldownIsSpedUp()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell(kBakeryCell));
+                Press(Shown<OrderBoardView>(), "_refreshButton");
+                Press(Shown<OrderBoardDeleteConfirmView>(), "DeleteButton");
+                var discard = Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
+                Assert.Equal(("order-22001", true), (discard.orderHash, discard.shouldDiscard));
+
+                // The next order waits out the discard's cooldown, which the board's speed-up skips.
+                Press(Shown<OrderBoardView>(), "_speedUpButton");
+                Assert.True(Sent<OrderManagerFertilizeCooldownOnOrderChangeEventMessage>(player).clientFavorCost > 0);
+            });
+        }
+
+        [Fact]
+        public void TheCityHallsRevenueIsCollectedByTappingItsBubble()
+        {
+            PlayerStart.Run(player =>
+            {
+                int coins = AppUserInfo.Instance.UserInfo.cash;
+                Tap(Cell(kCityHallCell).GetComponentInChildren<CTATapResponder>().gameObject);
+                Assert.NotNull(Shown<RevenueCollectionView>());
+                Assert.Equal(100, Sent<CollectRevenueChangeEventMessage>(player).totalRevenue);
+                Assert.Equal(coins + 100, AppUserInfo.Instance.UserInfo.cash);
+            });
+        }
+
+        [Fact]
+        public void TheRuinIsRepairedFromItsDialogWithTheWoodBoughtWhereItIsShort()
+        {
+            PlayerStart.Run(player =>
+            {
+                // The wood bought, the repair starts.
+                Tap(Cell(kRuinCell));
+                Press(Shown<LocationConstructionView>(), "BuyAllButton");
+                Sent<BuyAllItemsChangeEventMessage>(player);
+                var upgrade = Sent<UpgradeCellChangeEventMessage>(player);
+                Assert.Equal((kRuinCell, 22002), (upgrade.cellChangeEventMessage.cellId, upgrade.newItemId));
+            }, content =>
+            {
+                var board = content.Get<BoardMessage>("Board");
+                board.userItems.data[kWood] = new UserItemMessage(kWood, 1);
+                content.Set("Board", board);
+            });
         }
 
         [Fact]

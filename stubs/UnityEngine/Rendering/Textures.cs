@@ -27,8 +27,14 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		// Row by row from the bottom left.
-		internal Color[] pixels;
+		Color[] _pixels;
+
+		// Row by row from the bottom left; made when first drawn to or read, so a render target that nothing
+		// clears or reads holds none.
+		internal Color[] pixels
+		{
+			get { return _pixels ?? (_pixels = new Color[width * height]); }
+		}
 
 		public virtual int width { get; protected set; }
 		public virtual int height { get; protected set; }
@@ -37,7 +43,6 @@ namespace UnityEngine
 		{
 			this.width = width;
 			this.height = height;
-			pixels = new Color[width * height];
 		}
 	}
 

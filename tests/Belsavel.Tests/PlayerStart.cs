@@ -5,6 +5,7 @@ using System.Reflection;
 using Belsavel.Core;
 using Belsavel.Core.API;
 using Belsavel.Core.Protobuf;
+using Belsavel.Game;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;
@@ -39,25 +40,33 @@ namespace Belsavel.Tests
                 {
                     Assert.True(player.Run(1500), "the game scene was not reached");
                     play(player);
-                    // The HUD, dismissed, lets go of the game's static events before the next test. FailureTracker counts
-                    // the loads that failed (the art is not built) and reports once a process, with no call to undo it:
-                    // the process's other tests start from none.
-                    Popup hud = ViewManagerRegistry.MainViewManager.GetComponentInChildren<Popup>();
+                    // The HUD, dismissed, lets go of the game's static events before the next test.
+                    HUDView hud = ViewManagerRegistry.MainViewManager == null ? null : ViewManagerRegistry.MainViewManager.GetComponentInChildren<HUDView>();
                     if (hud != null)
                     {
-                        hud.Hide();
+                        hud.GetComponent<Popup>().Hide();
                     }
                     EngineLoop.RunFrames(10, 0.1f);
-                    typeof(FailureTracker).GetField("_prefabLoaderFailIsUntracked", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
-                    typeof(FailureTracker).GetField("_numPrefabLoaderErrors", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
                 }
+                // FailureTracker counts the loads that failed (the art is not built) and reports once a process, with no
+                // call to undo it: the process's other tests start from none.
+                typeof(FailureTracker).GetField("_prefabLoaderFailIsUntracked", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
+                typeof(FailureTracker).GetField("_numPrefabLoaderErrors", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
             }
             finally
             {
                 EngineResources.Folder = resources;
-                if (Directory.Exists(folder))
+                // The game saves its offline cache on a thread of its own, which may still be writing there.
+                for (int attempt = 0; Directory.Exists(folder); attempt++)
                 {
-                    Directory.Delete(folder, true);
+                    try
+                    {
+                        Directory.Delete(folder, true);
+                    }
+                    catch (IOException) when (attempt < 10)
+                    {
+                        System.Threading.Thread.Sleep(100);
+                    }
                 }
             }
         }

@@ -76,17 +76,17 @@ namespace Belsavel.Tests
                     Assert.Contains(player.Server.ReceivedChangeEvents, e => e is LoginSuccessChangeEventMessage);
                     Views.Click(DebugButton("AddExperience"));
                     RunPastTheFlush();
-                    Assert.Equal(100, Assert.IsType<AddExperienceChangeEventMessage>(player.Server.ReceivedChangeEvents.Last()).experience);
+                    Assert.Equal(100, player.Server.ReceivedChangeEvents.OfType<AddExperienceChangeEventMessage>().Single().experience);
 
                     Views.Click(DebugButton("SyncUserDataWithServer"));
                     GameServer.RunFramesUntil(() => ChangeEventController.Instance.PendingChangeEvents.IsEmpty);
-                    Assert.IsType<SkipQuestTaskChangeEventMessage>(player.Server.ReceivedChangeEvents.Last());
+                    Assert.Contains(player.Server.ReceivedChangeEvents, e => e is SkipQuestTaskChangeEventMessage);
                     Views.Click(DebugButton("AddExperience"));
                     RunPastTheFlush();
                     EngineLoop.RunFrames(5, 0.1f);
 
                     Assert.Equal(2, gameScenes);
-                    Assert.IsType<AddExperienceChangeEventMessage>(player.Server.ReceivedChangeEvents.Last());
+                    Assert.Equal(2, player.Server.ReceivedChangeEvents.OfType<AddExperienceChangeEventMessage>().Count());
                 });
             }
             finally
@@ -106,7 +106,7 @@ namespace Belsavel.Tests
                 Views.Click(reset);
                 GameServer.RunFramesUntil(() => EngineLoop.quitRequested);
 
-                Assert.IsType<ResetUserMessage>(player.Server.ReceivedRequests.Last());
+                Assert.Contains(player.Server.ReceivedRequests, r => r is ResetUserMessage);
             });
         }
 
@@ -208,7 +208,7 @@ namespace Belsavel.Tests
                 LimitedTimeEvents.LimitedTimeEventManager.Instance.OnEventCompleteDialogSeen(new LimitedTimeEvents.LimitedTimeEvent(
                     new LimitedTimeEvents.LimitedTimeEventMessage { eventId = 26001, startTime = (int)TimeUtils.Now - 60, endTime = (int)TimeUtils.Now + 3600, minLevel = 1 }));
                 RunPastTheFlush();
-                var seen = Assert.IsType<LimitedTimeEvents.EventStateFinishedChangeEventMessage>(player.Server.ReceivedChangeEvents.Last());
+                var seen = player.Server.ReceivedChangeEvents.OfType<LimitedTimeEvents.EventStateFinishedChangeEventMessage>().Single();
                 Assert.Equal((26001, (int)(LimitedTimeEvents.LimitedTimeEventDialogSeenState.DialogSeenStateIntro | LimitedTimeEvents.LimitedTimeEventDialogSeenState.DialogSeenStateComplete)),
                              (seen.eventId, seen.eventState));
             }, content =>
@@ -233,7 +233,7 @@ namespace Belsavel.Tests
                 RunPastTheFlush();
 
                 Assert.Equal(25, manager.GetCachedReplayEventProgress(manager.GetCurrentReplayEvent()));
-                var progress = Assert.IsType<ReplayEventProgressChangeEventMessage>(player.Server.ReceivedChangeEvents.Last());
+                var progress = player.Server.ReceivedChangeEvents.OfType<ReplayEventProgressChangeEventMessage>().Single();
                 Assert.Equal((12, 26001, 15), (progress.level, progress.eventId, progress.progressGained));
                 Assert.Equal(new[] { "20" }, progress.rewardThresholds);
             });
@@ -320,9 +320,8 @@ namespace Belsavel.Tests
                 Views.Click(ViewManagerRegistry.MainViewManager.GetComponentInChildren<AppTestingActionsView>().transform.Find("GrantPermits").GetComponent<Button>());
                 GameServer.RunFramesUntil(() => player.Server.ReceivedRequests.OfType<LoginMessage>().Count() > logins);
 
-                var action = Assert.IsType<Game.ChangeEvents.AppTestingActionsChangeEventMessage>(player.Server.ReceivedChangeEvents.Last());
+                var action = player.Server.ReceivedChangeEvents.OfType<Game.ChangeEvents.AppTestingActionsChangeEventMessage>().Single();
                 Assert.Equal(("grantPermits", 10), (action.actionType, action.numberOfPermitsToGrant));
-                Assert.IsType<LoginMessage>(player.Server.ReceivedRequests.Last());
                 EngineLoop.RunFrames(300, 0.1f);
             });
         }

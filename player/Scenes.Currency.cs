@@ -21,6 +21,10 @@ namespace Belsavel.Player
         const int kCoinShopSlots = 2;
         const int kGemShopSlots = 3;
         const int kBundlePackItems = 3;
+        // The requests or gifts the social dialog lists at once.
+        const int kSocialCells = 5;
+        // The most rewards that fly at once: four for each slot of the gem tab up to the bought pack's.
+        const int kFlyingRewards = 12;
 
         static partial void PoolCurrency(Transform pooled)
         {
@@ -32,6 +36,9 @@ namespace Belsavel.Player
             PoolCurrencyViews(pooled, 2, () => CurrencyShopCell("CurrencyShopCoinCell"));
             PoolCurrencyViews(pooled, kRepeatedDialogs, ProcessingViewDialog);
             PoolCurrencyViews(pooled, 1, TouchEatingView);
+            // The rewards flying to the HUD's balances (the daily bonus's, a gift's) and from the currency shop's packs.
+            PoolCurrencyViews(pooled, kFlyingRewards, () => FlyingReward("HUDFlyingObject"));
+            PoolCurrencyViews(pooled, kFlyingRewards, () => FlyingReward("CurrencyShopFlyingReward"));
 
             // The HUD's currency, settings and social buttons.
             HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
@@ -62,9 +69,21 @@ namespace Belsavel.Player
             PoolCurrencyViews(pooled, kRepeatedDialogs, PreAuthorizationSettingDialog);
             PoolCurrencyViews(pooled, 1, WatchToEarnComingSoonDialog);
             // The spot on the board where ads would be watched to earn, which tells that this is coming soon.
+            // It stands off the board, by its left edge, where a touch selects it.
             var watchToEarn = new GameObject("WatchToEarn");
+            watchToEarn.layer = LayerMask.NameToLayer("OffboardItems");
+            watchToEarn.transform.position = new Vector3(-2f, 0f, 4f);
             watchToEarn.AddComponent<BoxCollider>();
+            watchToEarn.AddComponent<InputHandling.SelectableObject>();
             watchToEarn.AddComponent<WatchToEarnComingSoonBehaviour>();
+
+            // The social dialog with a cell for each request and gift it lists, the invitation of friends and the
+            // neighbours.
+            PoolCurrencyViews(pooled, kRepeatedDialogs, SocialDialog);
+            PoolCurrencyViews(pooled, kSocialCells, () => SocialCell<Social.SocialCurrencyRequestItemView>("SocialCurrencyRequestCell"));
+            PoolCurrencyViews(pooled, kSocialCells, () => SocialCell<Social.SocialCurrencyGiftItemView>("SocialCurrencyGiftCell"));
+            PoolCurrencyViews(pooled, kRepeatedDialogs, NeighborAddDialog);
+            PoolCurrencyViews(pooled, 1, NeighborSlider);
 
             // The notices the server sends.
             PoolCurrencyViews(pooled, 1, DailyBonusNoticeDialog);
@@ -170,6 +189,17 @@ namespace Belsavel.Player
             return root;
         }
     
+        /// <summary>
+        /// A reward flying to the HUD: its view makes its own image and tweens (no art).
+        /// </summary>
+        static GameObject FlyingReward(string name)
+        {
+            var root = new GameObject(name, typeof(RectTransform));
+            root.AddComponent<ReusableView>();
+            root.AddComponent<FlyingUIObjectView>();
+            return root;
+        }
+
         /// <summary>
         /// The blocker over the UI while a purchase's reward flies in; it has nothing to press.
         /// </summary>
@@ -446,6 +476,82 @@ namespace Belsavel.Player
             SetChildFields(view, "headerText", "bodyText", "buttonText", "characterImage", "backgroundImage");
             CurrencyButton(view, "RateButton", view.Rate);
             CurrencyButton(view, "DeclineButton", view.Decline);
+            return root;
+        }
+    
+        /// <summary>
+        /// The social dialog: the list of friends' requests or gifts, the label and button that accept the selected
+        /// ones, the toggle that selects them all, and the close button.
+        /// </summary>
+        static GameObject SocialDialog()
+        {
+            var root = new GameObject("SocialDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<Social.SocialView>();
+            SetChildFields(view, "_collectionView", "_executeButtonLabel", "_executeButton", "_selectAllToggle");
+            root.transform.Find("_collectionView").gameObject.AddComponent<CollectionView>();
+            CurrencyButton(view, "_executeButton", view.OnExecuteButtonPressed);
+            // On, as every row is when a section opens.
+            Toggle selectAll = root.transform.Find("_selectAllToggle").GetComponent<Toggle>();
+            selectAll.isOn = true;
+            selectAll.onValueChanged.AddPersistentListener(view.OnToggle);
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            return root;
+        }
+
+        /// <summary>
+        /// A friend's request or gift in the social dialog: the toggle that selects it, the friend's name and level
+        /// (no art).
+        /// </summary>
+        static GameObject SocialCell<T>(string name) where T : MonoBehaviour
+        {
+            var cell = new GameObject(name, typeof(RectTransform));
+            T view = cell.AddComponent<T>();
+            SetChildFields(view, "_selection", "_friendImage", "_friendName", "_defaultFriendImage", "_senderLevel");
+            var gift = view as Social.SocialCurrencyGiftItemView;
+            if (gift != null)
+            {
+                SetChildFields(gift, "_giftImage", "_giftText");
+                cell.transform.Find("_selection").GetComponent<Toggle>().onValueChanged.AddPersistentListener(gift.OnToggled);
+            }
+            else
+            {
+                var request = (Social.SocialCurrencyRequestItemView)(object)view;
+                cell.transform.Find("_selection").GetComponent<Toggle>().onValueChanged.AddPersistentListener(request.OnToggled);
+            }
+            return cell;
+        }
+
+        /// <summary>
+        /// The invitation of Facebook friends: the toggle that selects them all, the search field, the texts (no
+        /// art), the list of friends, the view shown when they cannot be had, the invite and close buttons.
+        /// </summary>
+        static GameObject NeighborAddDialog()
+        {
+            var root = new GameObject("NeighborAddDialog", typeof(RectTransform));
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<NeighborAddFriendsView>();
+            SetChildFields(view, "_selectAllToggle", "_searchField", "_headerText", "_buttonText", "_collectionContainer",
+                "_friendsCollectionView", "_connectionFailedView");
+            root.transform.Find("_collectionContainer").gameObject.AddComponent<CollectionView>();
+            root.transform.Find("_selectAllToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnToggle);
+            CurrencyButton(view, "ActionButton", view.OnActionButtonTapped);
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            return root;
+        }
+
+        /// <summary>
+        /// The neighbours: their list, the view shown when they cannot be had (no art), the add-friends and close
+        /// buttons.
+        /// </summary>
+        static GameObject NeighborSlider()
+        {
+            var root = new GameObject("NeighborSlider", typeof(RectTransform));
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<NeighborView>();
+            SetChildFields(view, "_collectionContainer", "_connectionFailedView");
+            CurrencyButton(view, "AddFriendsButton", view.OnAddFriendsPressed);
+            CurrencyButton(view, "CloseButton", view.OnClosePressed);
             return root;
         }
     }

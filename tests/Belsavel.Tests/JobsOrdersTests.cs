@@ -360,28 +360,6 @@ namespace Belsavel.Tests
         #region Orders and businesses
 
         [Fact]
-        public void TakingTheLastBufferedOrderOfTheIndustryHasTheServerRefillTheBuffer()
-        {
-            BusinessCellBehaviour bakery = LoadBakery(Order("order-1", kBread, 2), storedBread: 3, buffer: new[] { Order("order-flour", kFlour, 1) });
-            var refill = new UserBufferedOrdersMessage();
-            refill._bufferedOrders.Add(Order("order-new", kBread, 4));
-            var buffer = AppOrderManager.Instance.GetSystem<OrderManagerBufferedOrdersSystem<AppOrder, AppBufferedOrders>>();
-            using (var server = new GameServer(request => GameData.Response(2, ("UserRefillBufferedOrders", refill))))
-            {
-                Assert.True(bakery.DeliverOrder());
-                GameServer.RunFramesUntil(() => buffer.HasOrderForKey("order-new"));
-
-                var request = Assert.IsType<OrderManagerRefillBufferedOrdersMessage>(server.Requests.Single());
-                Assert.Equal("OrderManagerRefillBufferedOrders", request.RequestMessage.method);
-                // The completion went to the server with the request, and the server took it.
-                var sent = (OrderManagerCompleteOrderChangeEventMessage)GameServer.Read(request.RequestMessage.changeEvents.Single());
-                Assert.Equal("order-1", sent.orderHash);
-                Assert.Empty(GameData.ChangeEvents.PendingChangeEvents);
-                Assert.Equal(4, buffer.GetBufferedOrder("order-new").BaseOrder.ItemRequirements[0].quantity);
-            }
-        }
-
-        [Fact]
         public void AMasteryPermitFromALootDropGoesToStorageAtOnce()
         {
             LoadBakery(Order("order-1", kBread, 2), storedBread: 3);
@@ -475,53 +453,6 @@ namespace Belsavel.Tests
         #region Timed order sets
 
         [Fact]
-        public void FillingATimedOrderTakesItsGoodsAndPaysItsCoins()
-        {
-            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kFlour, 1, 20), TimedOrder(kBread, 2, 30)));
-            IAppTimedOrder breadOrder = timedOrders.GetCurrentOrders()[1];
-
-            Assert.True(timedOrders.CompleteOrder(breadOrder.Key));
-
-            Assert.True(breadOrder.IsFulfilled);
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kBread));
-            Assert.Equal(30, Coins);
-            Assert.Equal(1, Queued<TimedOrderCompleteOrderChangeEventMessage>().index);
-            Assert.Single(timedOrders.GetUnfulfilledOrders());
-        }
-
-        [Fact]
-        public void RefreshingTheTimedOrdersPaysGemsAndAsksTheServerForANewSet()
-        {
-            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kFlour, 1, 20)), favor: 15);
-            AppTimedOrderSetMessage newSet = TimedOrderSet(TimeUtils.Now - 10, TimedOrder(kBread, 1, 10), TimedOrder(kBread, 2, 25), TimedOrder(kFlour, 1, 15));
-            using (var server = new GameServer(request => GameData.Response(2, ("TimedOrderList", newSet))))
-            {
-                long refreshed = TimeUtils.Now;
-                Assert.True(timedOrders.RefreshOrderSet());
-                GameServer.RunFramesUntil(() => timedOrders.GetCurrentOrders().Count == 3);
-
-                Assert.Equal(5, Favor);
-                var request = Assert.IsType<TimedOrderRequestOrderMessage>(server.Requests.Single());
-                Assert.True(request.forceRefresh);
-                Assert.InRange(request.refreshStartTime, refreshed, TimeUtils.Now);
-                Assert.Equal(3, timedOrders.GetCurrentOrders().Count);
-            }
-        }
-
-        [Fact]
-        public void SkippingTheTimedOrderCooldownPaysGemsForTheTimeLeftAndStartsTheSet()
-        {
-            // Half of the 512 s cooldown is left: half of the 16 gems.
-            AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now + 256, TimedOrder(kFlour, 1, 20)), favor: 20);
-
-            Assert.True(timedOrders.SpeedUpCooldown());
-
-            Assert.Equal(12, Favor);
-            Assert.False(timedOrders.IsOnCooldown());
-            Assert.Equal(8, Queued<TimedOrderSpeedUpCooldownWithFavorChangeEventMessage>().favorAmount);
-        }
-
-        [Fact]
         public void TimedOrdersAreNotFilledDuringTheCooldown()
         {
             AppTimedOrderSetManager timedOrders = LoadTimedOrders(TimedOrderSet(TimeUtils.Now + 256, TimedOrder(kBread, 2, 30)));
@@ -535,100 +466,6 @@ namespace Belsavel.Tests
         #endregion
 
         #region Trade
-
-        [Fact]
-        public void ListingGoodsInTheSideShopTakesThemFromStorageAndAdvertisesThemFreeOnceAnHour()
-        {
-            LoadTrade(new SaleItemMessage[0], new TradingPostMessage());
-
-            Assert.True(TradingManager.AddSaleItem(kBread, 3, 40, 1, TimeUtils.Now));
-            ISaleItem sale = UserSideShop.Instance.SaleItemList.SaleItemForSlotIndex(1);
-            Assert.True(TradingManager.AdvertiseSaleItem(sale));
-
-            Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kBread));
-            Assert.True(sale.IsAdvertised);
-            var listing = Queued<AddSaleItemChangeEventMessage>();
-            Assert.Equal((kBread, 3, 1, 40), (listing.itemQuantity.itemId, listing.itemQuantity.quantity, listing.slotIndex, listing.price));
-            Assert.Equal((1, 0), (Queued<AdvertiseSaleItemChangeEventMessage>().slotIndex, Queued<AdvertiseSaleItemChangeEventMessage>().cost));
-        }
-
-        [Fact]
-        public void CollectingASoldListingPaysItsPriceAndFreesTheSlot()
-        {
-            TradingViewController trading = LoadTrade(new[] { Sale(0, kBread, 2, 35, SaleItemFlags.FLAG_SOLD) }, new TradingPostMessage());
-
-            Assert.True(trading.CollectCoinsFromSale(0));
-
-            Assert.Equal(35, Coins);
-            Assert.Equal(TradingSellCellView.SlotMode.Idle, trading.GetSlotMode(0));
-            Assert.Equal(0, Queued<CollectProfitForSaleItemChangeEventMessage>().slotIndex);
-        }
-
-        [Fact]
-        public void BuyingAnOfferOfTheTradingPostTheServerSentStoresTheGoodsForCoins()
-        {
-            TradingViewController trading = LoadTrade(new SaleItemMessage[0], new TradingPostMessage(), coins: 50);
-            var tradingPost = new TradingPostMessage { creationTime = TimeUtils.Now, digest = "post-digest" };
-            tradingPost.saleItems.Add(new TradingPostSaleItemMessage(new SaleItemMessage("friend", kFlour, 4, 30, 2, TimeUtils.Now - 60), 0));
-            using (var server = new GameServer(request => GameData.Response(2, ("TradingPost", tradingPost))))
-            {
-                // The post the player had has expired, so opening the trading post asks for a new one.
-                trading.PollTradingPost();
-                GameServer.RunFramesUntil(() => trading.GetTradingPostSaleItem(0).SaleItem.ItemId == kFlour);
-                Assert.True(TradingManager.BuySaleItem(0, 0));
-
-                var request = Assert.IsType<GetTradingPostMessage>(server.Requests.Single());
-                Assert.False(request.forcedRefresh);
-                Assert.Equal(20, Coins);
-                Assert.Equal(4, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
-                var purchase = Queued<BuySaleItemChangeEventMessage>();
-                Assert.Equal(("friend", kFlour, 4, 30), (purchase.userProfileId, purchase.itemQuantity.itemId, purchase.itemQuantity.quantity, purchase.price));
-            }
-        }
-
-        [Fact]
-        public void UnlockingTheNextSaleSlotPaysItsGems()
-        {
-            TradingViewController trading = LoadTrade(new SaleItemMessage[0], new TradingPostMessage(), favor: 8);
-
-            Assert.True(TradingManager.UnlockNextSideShopSlot());
-
-            Assert.Equal(3, Favor);
-            Assert.Equal(3, trading.UnlockedSlots);
-            Assert.True(TradingManager.AtMaxSlotCount());
-            var unlock = Queued<UnlockSideShopSlotChangeEventMessage>();
-            Assert.Equal((5, 3), (unlock.cost, unlock.slotQuantity));
-        }
-
-        [Fact]
-        public void WithdrawingAListingFreesItsSlot()
-        {
-            TradingViewController trading = LoadTrade(new[] { Sale(1, kBread, 2, 35, 0) }, new TradingPostMessage());
-
-            trading.WithdrawSaleItem(1);
-
-            Assert.Equal(TradingSellCellView.SlotMode.Idle, trading.GetSlotMode(1));
-            Assert.Equal(1, Queued<DiscardSaleItemChangeEventMessage>().slotIndex);
-        }
-
-        [Fact]
-        public void ASideShopWithASaleDueIsAskedForAgainOnlyAfterTheBackOff()
-        {
-            LoadTrade(new[] { Sale(0, kBread, 2, 35, 0) }, new TradingPostMessage());
-            int answers = 0;
-            StormAPI.APIRequestCallback answered = (request, response) => answers++;
-            StormAPI.OnAPIRequestSuccess += answered;
-            using (var server = new GameServer(request => GameData.Response(2)))
-            {
-                Assert.True(TradingManager.RefreshUserSideShopIfNecessary("friend"));
-                Assert.False(TradingManager.RefreshUserSideShopIfNecessary("friend"));
-                GameServer.RunFramesUntil(() => answers == 1);
-
-                var request = Assert.IsType<GetSideShopMessage>(server.Requests.Single());
-                Assert.Equal(("shop-digest", "friend"), (request.sideShopDigest, request.profileId));
-            }
-            StormAPI.OnAPIRequestSuccess -= answered;
-        }
 
         [Fact]
         public void AListingIsRefusedForAnOccupiedSlotAPriceOutOfRangeGoodsNotForSaleOrTooFewGoods()

@@ -15,9 +15,10 @@ namespace Belsavel.Player
     /// </summary>
     public static partial class Scenes
     {
-        // Loaded by these names by the city hall's and the boardwalk's cell behaviours.
+        // Loaded by these names by the city hall's, the boardwalk's and a repair order set's cell behaviours.
         const string kCityHallStateMachine = "CityHallStateMachine";
         const string kTimedOrderSetStateMachine = "TimedOrderSetStateMachine";
+        const string kRepairOrderSetStateMachine = "RepairOrderSetStateMachine";
         static readonly string[] kOrdersCTAStates = { "BusinessOrderReadyToDeliver", "CityHallReadyToCollectStateMachineBehaviour",
             "CityHallUpgradeReadyStateMachineBehaviour", "CityHallUpgradeCompleteStateMachineBehaviour", "RawGoodsUpgradeAvailable",
             "RepairOrderSetIdle", "RepairOrderSetReadyToDeliver", "RepairOrderSetReadyToDeliverPartial" };
@@ -44,6 +45,31 @@ namespace Belsavel.Player
                     cityHall.AddTransition("Base Layer." + state.Name, "Base Layer.Idle", state.Name, 0f);
                 }
                 return cityHall;
+            });
+
+            // A repair order set's animator controller: configured, it is idle, and from there locked or ready to deliver
+            // (in full or in part) while the state's flag is set.
+            EngineResources.Register(kRepairOrderSetStateMachine, () =>
+            {
+                var repair = new RuntimeAnimatorController();
+                repair.AddPath("Base Layer.Unconfigured");
+                repair.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<RepairOrderSetIdleStateMachineBehaviour>());
+                repair.AddParameter("Configured", AnimatorControllerParameterType.Bool);
+                repair.AddTransition("Base Layer.Unconfigured", "Base Layer.Idle", "Configured");
+                var states = new[]
+                {
+                    new { Name = "IsLocked", Behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance<RepairOrderSetLockedStateMachineBehaviour>() },
+                    new { Name = "ReadyToDeliver", Behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance<RepairOrderSetReadyToDeliverStateMachineBehaviour>() },
+                    new { Name = "ReadyToDeliverPartial", Behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance<RepairOrderSetReadyToDeliverPartialStateMachineBehaviour>() },
+                };
+                foreach (var state in states)
+                {
+                    repair.AddParameter(state.Name, AnimatorControllerParameterType.Bool);
+                    repair.AddPath("Base Layer." + state.Name, state.Behaviour);
+                    repair.AddTransition("Base Layer.Idle", "Base Layer." + state.Name, state.Name);
+                    repair.AddTransition("Base Layer." + state.Name, "Base Layer.Idle", state.Name, 0f);
+                }
+                return repair;
             });
 
             // The boardwalk's animator controller: one state, whose behaviour tells the boardwalk it is entered.
@@ -112,6 +138,39 @@ namespace Belsavel.Player
                 OrdersButton(reminder, "ActionButton", reminder.OnActionPressed);
                 OrdersButton(reminder, "CloseButton", reminder.OnClosePressed);
                 reminder.transform.SetParent(pooled, false);
+            }
+            // A repair order set (the bridge's): its stages and orders, the slider of the goods it repeats, the info and
+            // stage-complete dialogs.
+            var orderSet = OrdersView<RepairOrderSetView>("RepairOrderSetDialog", typeof(ReusableDialog));
+            OrdersButton(orderSet, "_completeStageButton", orderSet.OnCompleteStageButtonPressed);
+            OrdersButton(orderSet, "_completeStageGemButton", orderSet.OnCompleteStageGemButtonPressed);
+            OrdersButton(orderSet, "_repeatableItemGemButton", orderSet.OnRepeatableItemGemButtonPressed);
+            OrdersButton(orderSet, "InfoButton", orderSet.OnInfoButtonPressd);
+            OrdersButton(orderSet, "CloseButton", orderSet.OnCloseButtonPressed);
+            orderSet.transform.SetParent(pooled, false);
+            for (int i = 0; i < 3; i++)
+            {
+                foreach (string cell in new[] { "RepairOrderSetLargeOrderCell", "RepairOrderSetSmallOrderCell" })
+                {
+                    var order = OrdersView<RepairOrderSetOrderView>(cell);
+                    OrdersButton(order, "DeliverButton", order.OnDeliverButtonPressed);
+                    OrdersButton(order, "GemButton", order.OnGemButtonPressed);
+                    OrdersButton(order, "MakeButton", order.OnMakeButtonPressed);
+                    OrdersButton(order, "CollectButton", order.OnCollectButtonPressed);
+                    order.transform.SetParent(pooled, false);
+                }
+                var stage = OrdersView<RepairOrderSetStageView>("RepairOrderSetStageCell");
+                OrdersButton(stage, "TooltipButton", stage.OnTooltipButtonPressed);
+                stage.GetComponentInChildren<Toggle>(true).onValueChanged.AddPersistentListener(stage.OnToggleValueChanged);
+                stage.transform.SetParent(pooled, false);
+            }
+            var slider = OrdersView<RepairOrderSetRepeatableItemSliderView>("RepairOrderSetSlider", typeof(ReusableView));
+            OrdersButton(slider, "SliderButton", slider.OnSliderPressed);
+            slider.transform.SetParent(pooled, false);
+            OrdersView<RepairOrderSetInfoView>("RepairOrderSetInfoDialog", typeof(ReusableDialog)).transform.SetParent(pooled, false);
+            for (int i = 0; i < 2; i++)
+            {
+                OrdersView<RepairOrderSetStageCompleteView>("RepairOrderSetStageCompleteDialog", typeof(Dialog)).transform.SetParent(pooled, false);
             }
             // A landmark's repair, with a cell for each part it takes.
             for (int i = 0; i < 2; i++)
@@ -247,7 +306,9 @@ namespace Belsavel.Player
         /// </summary>
         static T OrdersView<T>(string name, params Type[] parts) where T : Component
         {
+            // Inactive until its fields are set, so that its Awake finds them, as a prefab's does.
             var root = new GameObject(name, typeof(RectTransform));
+            root.SetActive(false);
             foreach (Type part in parts)
             {
                 root.AddComponent(part);
@@ -257,6 +318,7 @@ namespace Belsavel.Player
                 .Where(field => field.IsDefined(typeof(SerializeField), false) &&
                                 (field.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(field.FieldType) && !field.FieldType.IsAbstract))
                 .Select(field => field.Name).ToArray());
+            root.SetActive(true);
             return view;
         }
 

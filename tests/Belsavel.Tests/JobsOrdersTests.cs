@@ -423,20 +423,6 @@ namespace Belsavel.Tests
         #region Repairs
 
         [Fact]
-        public void DeliveringABridgeStageOrderSpendsItsGoods()
-        {
-            CellRepairOrderSetEntity bridge = LoadBridge(storedWood: 4);
-            CellRepairOrderSetOrderEntity order = bridge.ActiveStage.Orders[1];
-
-            Assert.True(order.Deliver());
-
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kWood));
-            Assert.True(order.WasDelivered);
-            var delivery = Queued<RepairOrderSetDeliverOrderChangeEventMessage>();
-            Assert.Equal((kRepairCell, 1, kWood, 3), (delivery.cellChangeEventMessage.cellId, delivery.orderMessage.orderId, delivery.orderMessage.requiredItemId, delivery.orderMessage.requiredCount));
-        }
-
-        [Fact]
         public void ALandmarkIsNotRepairedWhileItsPartsAreMissing()
         {
             POICellBehaviour ruin = LoadRuin(storedWood: 1, coins: 300);

@@ -45,6 +45,7 @@ namespace Belsavel.Tests
         const ulong kCityHallCell = 1;
         const ulong kBakeryCell = 23;
         const ulong kRuinCell = 22001;
+        const ulong kBridgeCell = 22002;
         const ulong kBoardwalkCell = 22003;
         const int kWood = 200;
         const int kFlour = 211;
@@ -204,6 +205,19 @@ namespace Belsavel.Tests
                     EngineLoop.RunFrames(5, 0.1f);
                 }
                 Assert.True(player.Server.ReceivedRequests.OfType<TimedOrderRequestOrderMessage>().Single().forceRefresh);
+            });
+        }
+
+        [Fact]
+        public void TheBridgesFirstStageOrderIsDeliveredFromItsRepairOrderSet()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell(kBridgeCell));
+                RepairOrderSetView orderSet = Shown<RepairOrderSetView>();
+                Press(orderSet.OrderContainer.GetComponentInChildren<RepairOrderSetOrderView>(), "DeliverButton");
+                var delivery = Sent<RepairOrderSetDeliverOrderChangeEventMessage>(player);
+                Assert.Equal((kBridgeCell, kWood, 3), (delivery.cellChangeEventMessage.cellId, delivery.orderMessage.requiredItemId, delivery.orderMessage.requiredCount));
             });
         }
 

@@ -39,8 +39,6 @@ namespace Belsavel.Tests
         const int kRuin = 600;
         const int kMonument = 601;
         const int kWood = 700;
-        const int kBridge = 800;
-        const int kPlank = 801;
         const ulong kBakeryCell = 1;
         const ulong kRoadCell = 2;
         const ulong kCityHallCell = 3;
@@ -254,29 +252,6 @@ namespace Belsavel.Tests
                      new[] { Item(kRuin, AppItem.ItemCategory.Civic, AppItem.ITEM_SUBCATEGORY_POI, typeof(POICellBehaviour).FullName), monument, Goods(kWood, 5) },
                      new[] { (kWood, storedWood) }, new[] { GameBoard.Cell(kRepairCell, kRuin, 1, 0) });
             return Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell).GetComponent<POICellBehaviour>();
-        }
-
-        /// <summary>
-        /// A town with a broken bridge, repaired in stages; its first stage, started, asks for 3
-        /// wood.
-        /// </summary>
-        static CellRepairOrderSetEntity LoadBridge(int storedWood)
-        {
-            EngineResources.Register("RepairOrderSetStateMachine", () => new RuntimeAnimatorController());
-            var stage = new AppRepairOrderSetStageEntityMessage { orderSetId = 1, stageId = 1, repeatableItemCount = 2 };
-            stage.orders.Add(new AppRepairOrderSetOrderEntityMessage { orderId = 1, itemId = kWood, fixedCount = 3 });
-            var orderSet = new AppRepairOrderSetEntityMessage { orderSetId = 1, repairableItemId = kBridge, repeatableItemId = kPlank };
-            orderSet.stages.Add(stage);
-            var orderSets = new AppRepairOrderSetEntityListMessage();
-            orderSets.values = new[] { orderSet };
-            AppCellMessage bridge = GameBoard.Cell(kRepairCell, kBridge, 1, 0);
-            bridge.userRepairOrderSetStageMessage = new UserRepairOrderSetStageMessage { orderSetId = 1, stageId = 1 };
-            bridge.userRepairOrderSetStageMessage.orderMessages = new List<UserRepairOrderSetOrderMessage> { new UserRepairOrderSetOrderMessage(1, kWood, 3, 0) };
-
-            LoadTown(GameData.User(1, 5), Constants(),
-                     new[] { Item(kBridge, AppItem.ItemCategory.Landmark, 0), Goods(kWood, 5), Goods(kPlank, 4) },
-                     new[] { (kWood, storedWood) }, new[] { bridge }, ("RepairOrderSetList", orderSets));
-            return ((AppCell)Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell)).RepairOrderSetEntity;
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Belsavel.CellBoard;
+using Belsavel.Core;
 using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.InputHandling;
@@ -103,8 +104,17 @@ namespace Belsavel.Player
             for (int i = 0; i < 2; i++)
             {
                 Department().transform.SetParent(pooled, false);
+                // The bubble over a factory that can be upgraded.
+                Bubble("CTAIndustryUpgrade").transform.SetParent(pooled, false);
             }
             CraftingDialog().transform.SetParent(pooled, false);
+            // What a finished craft or train leaves over its department or track, tapped to collect it, on the carousel
+            // that lines them up.
+            for (int i = 0; i < 2 + kTracks.Length; i++)
+            {
+                DooberCarousel().transform.SetParent(pooled, false);
+                CraftDoober().transform.SetParent(pooled, false);
+            }
             for (int i = 0; i < kOddCrafts + kEvenCrafts; i++)
             {
                 CraftCell().transform.SetParent(pooled, false);
@@ -134,6 +144,9 @@ namespace Belsavel.Player
                     CraftQueueCell().transform.SetParent(pooled, false);
                 }
                 CraftTooltip().transform.SetParent(pooled, false);
+                NeedPartsDialog().transform.SetParent(pooled, false);
+                UpgradeBuildingDialog().transform.SetParent(pooled, false);
+                PartsNeededItemCell("PartsNeededItemCell").transform.SetParent(pooled, false);
                 PointingArrow().transform.SetParent(pooled, false);
                 RawGoodsTooltip().transform.SetParent(pooled, false);
                 StorageDialog().transform.SetParent(pooled, false);
@@ -150,14 +163,57 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A factory's department: where its art and pickups go, its bubble; a tap on the factory selects it.
+        /// A factory's department: where its art and pickups go, its bubble, and the part that offers the factory's
+        /// upgrade; a tap on the factory selects it.
         /// </summary>
         static GameObject Department()
         {
             var department = new GameObject(kDepartment);
             department.SetActive(false);
             SetField(department.AddComponent<DepartmentEntityBehaviour>(), "_cta", department.AddComponent<CTATappableBehaviour>());
+            Child(department, "Upgrade").AddComponent<IndustryUpgradeEntityBehaviour>();
             return department;
+        }
+
+        /// <summary>
+        /// A building's next level: its name, text, what it needs (city hall level, coins) and its picture, and the
+        /// buttons that upgrade it and close it (no art).
+        /// </summary>
+        static GameObject UpgradeBuildingDialog()
+        {
+            GameObject root = Inactive("UpgradeBuildingDialog");
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<UpgradeBuildingView>();
+            SetChildFields(view, "_buildingNameText", "_infoText", "_cityHallLevelNeededText", "_coinsNeededText", "_enoughCityHallLevelView",
+                "_enoughCoinsView", "_upgradeButton", "_buildingImage");
+            Press(root.transform.Find("_upgradeButton").gameObject, view.OnUpgradeTapped);
+            Press(Child(root, "CloseButton"), view.OnCloseTapped);
+            return root;
+        }
+
+        /// <summary>
+        /// The pickups' carousel: the circle they stand on.
+        /// </summary>
+        static GameObject DooberCarousel()
+        {
+            var carousel = new GameObject("DooberCarousel");
+            carousel.SetActive(false);
+            SetField(carousel.AddComponent<DooberCarouselView>(), "_curve", carousel.AddComponent<CircleCurve>());
+            return carousel;
+        }
+
+        /// <summary>
+        /// A finished craft's pickup: its picture and the box it is tapped on, over its building (no art).
+        /// </summary>
+        static GameObject CraftDoober()
+        {
+            var doober = new GameObject("CraftDoober");
+            doober.SetActive(false);
+            doober.layer = LayerMask.NameToLayer("Doobers");
+            doober.AddComponent<BoxCollider>().center = Vector3.up * 1.5f;
+            doober.AddComponent<TappableObject>();
+            SetChildFields(doober.AddComponent<CraftDooberView>(), "_craftImage");
+            return doober;
         }
 
         /// <summary>
@@ -211,6 +267,21 @@ namespace Belsavel.Player
             Press(Child(cell.transform.Find("_activeView").gameObject, "SpeedUpButton"), view.OnSpeedUpTapped);
             Press(Child(cell.transform.Find("_purchaseView").gameObject, "PurchaseButton"), view.OnPurchaseTapped);
             return cell;
+        }
+
+        /// <summary>
+        /// The parts a craft is short of: their cells, the cost of buying them all, and the buttons that buy them and
+        /// close it (no art).
+        /// </summary>
+        static GameObject NeedPartsDialog()
+        {
+            GameObject root = Inactive("NeedPartsDialog");
+            root.AddComponent<Dialog>();
+            var view = root.AddComponent<NeedPartsView>();
+            SetChildFields(view, "_buyAllButtonText", "_buyAllCostText", "_partsContainer");
+            Press(Child(root, "BuyAllButton"), view.OnBuyAllTapped);
+            Press(Child(root, "CloseButton"), view.OnCloseTapped);
+            return root;
         }
 
         /// <summary>
@@ -383,6 +454,7 @@ namespace Belsavel.Player
             SetChildFields(view, "_itemImage", "_amountLabel", "_removeButton", "_questBadge", "_orderBadge", "_timedOrderBadge",
                 "_worldEventBadge", "_badgeContainer", "_worldEventBadgeImage");
             Press(cell.transform.Find("_removeButton").gameObject, view.OnRemoveItemTapped);
+            Press(cell, view.OnItemTapped);
             return cell;
         }
 

@@ -39,18 +39,6 @@ namespace Belsavel.GameServer
             Log("sync error of '" + _user + "'");
         }
 
-        static ProtobufMessage ReadIntoNew(SelfDescribingProtobufMessage holder)
-        {
-            Type type = holder.messageType == null ? null : typeof(SelfDescribingProtobufMessage).Assembly.GetType(holder.messageType);
-            if (type == null || !typeof(ProtobufMessage).IsAssignableFrom(type))
-            {
-                return null;
-            }
-            var message = (ProtobufMessage)Activator.CreateInstance(type);
-            message.Deserialize(holder.messageData ?? new byte[0]);
-            return message;
-        }
-
         bool NamesNoQuest(object changeEvent)
         {
             var skip = changeEvent as SkipQuestTaskChangeEventMessage;

@@ -106,7 +106,7 @@ namespace Belsavel.GameServer
         ResponseMessage Answer(byte[] body)
         {
             var holder = ProtobufMessage.Deserialize<SelfDescribingProtobufMessage>(body);
-            var request = holder == null ? null : (holder.GetContainedMessage() ?? ReadIntoNew(holder)) as IAPIRequest;
+            var request = holder == null ? null : holder.GetContainedMessage() as IAPIRequest;
             if (request == null || request.RequestMessage == null)
             {
                 return Error("Unreadable request");

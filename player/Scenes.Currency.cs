@@ -68,6 +68,8 @@ namespace Belsavel.Player
             PoolCurrencyViews(pooled, kRepeatedDialogs, PreAuthorizationDialog);
             PoolCurrencyViews(pooled, kRepeatedDialogs, PreAuthorizationSettingDialog);
             PoolCurrencyViews(pooled, 1, WatchToEarnComingSoonDialog);
+            // The promotions menu, which the performance tests open (no art).
+            PoolCurrencyViews(pooled, 1, () => ClosableDialog<PromotionAdMenuView>("S8NetworkDialog", view => view.OnClosePressed));
             // The spot on the board where ads would be watched to earn, which tells that this is coming soon.
             // It stands off the board, by its left edge, where a touch selects it.
             var watchToEarn = new GameObject("WatchToEarn");

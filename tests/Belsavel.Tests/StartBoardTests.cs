@@ -24,6 +24,7 @@ namespace Belsavel.Tests
         const int kFlowerShop = 20002;
         const int kOakTree = 108;
         const int kCottage = 102;
+        const int kBrick = 20005;
 
         static HUDView HUD
         {
@@ -234,6 +235,102 @@ namespace Belsavel.Tests
                 Tap(cottage.GetComponentInChildren<CTATapResponder>().GetComponent<Collider>().bounds.center);
                 Assert.Equal(cottage.CellId, Received<TapOnConstructedCellChangeEventMessage>(player).cellChangeEventMessage.cellId);
                 Assert.False(cottage.IsInBuildState);
+            });
+        }
+
+        [Fact]
+        public void Job10_TheCottageMovesIntoTheApartments()
+        {
+            PlayerStart.Run(player =>
+            {
+                Cell apartments = Cell.GetCellWithCellId(28);
+                Tap(apartments.GetComponent<Collider>().bounds.center);
+                Press(Shown<ContainerItemView>(), "_addHouseView");
+                Tap(Cell.GetCellWithCellId(22).GetComponent<Collider>().bounds.center);
+                ContainerAddCellToSlotChangeEventMessage added = Received<ContainerAddCellToSlotChangeEventMessage>(player);
+                Assert.Equal(new[] { 28ul, 22ul }, new[] { added.cellChangeEventMessage.cellId, added.addedCellId });
+                Assert.Null(Cell.GetCellWithCellId(22));
+                Press(HUD, "ContainerModeConfirmButton");
+            });
+        }
+
+        [Fact]
+        public void Job10_ACottageHeldByTheApartmentsIsTakenOutAndPlaced()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
+                Press(Shown<ContainerItemView>(), "_filledView");
+                Press(Shown<ItemEditView>(), "_confirmButton");
+                Assert.Equal(kCottage, Received<ContainerRemoveItemFromSlotsChangeEventMessage>(player).removedItemId);
+            }, content =>
+            {
+                BoardMessage board = content.Get<BoardMessage>("Board");
+                AppCellMessage apartments = board.cells.Cast<AppCellMessage>().Single(cell => cell.BaseCell.cellId == 28);
+                apartments.itemsInSlots = new System.Collections.Generic.List<int> { kCottage };
+                content.Set("Board", board);
+            });
+        }
+
+        [Fact]
+        public void Job11_ASlotOfTheApartmentsOpensForItsBricks()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
+                Press(Shown<ContainerView>(), "UnlockSlotButton");
+
+                Assert.Equal(28ul, Received<ContainerUnlockSlotChangeEventMessage>(player).cellChangeEventMessage.cellId);
+                Assert.False(BoardStorageManager.Instance.HasItem(kBrick));
+            });
+        }
+
+        [Fact]
+        public void Job11_WithoutBricksTheSlotOpensForThePartsBought()
+        {
+            PlayerStart.Run(player =>
+            {
+                // The parts are bought as the container's model buys them, for coins.
+                int coins = Coins;
+                Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
+                Press(Shown<ContainerView>(), "BuyAllButton");
+
+                Assert.Equal(new[] { kBrick }, Received<BuyAllItemsChangeEventMessage>(player).itemIds);
+                Assert.Equal(28ul, Received<ContainerUnlockSlotChangeEventMessage>(player).cellChangeEventMessage.cellId);
+                Assert.Equal(coins - 4, Coins);
+            }, content =>
+            {
+                BoardMessage board = content.Get<BoardMessage>("Board");
+                board.userItems.data.Remove(kBrick);
+                content.Set("Board", board);
+            });
+        }
+
+        [Fact]
+        public void Job17_TheLockedLandTappedShowsThePointOfInterestItHoldsRepaired()
+        {
+            PlayerStart.Run(player =>
+            {
+                var land = Object.FindObjectsOfType<AppExpansionBehaviour>().Single();
+                Tap(land.GetComponent<Collider>().bounds.center);
+                POILockedView poi = Shown<POILockedView>();
+                Assert.Equal(new[] { "Old Mill", "+10" }, new[] { "_headerText", "_populationRewardText" }
+                    .Select(label => poi.transform.Find(label).GetComponent<FontController>().text));
+            });
+        }
+
+        [Fact]
+        public void Job07_ARoadTappedInTheRoadEditModeGoesAndTheNetworkIsSentOnLeaving()
+        {
+            PlayerStart.Run(player =>
+            {
+                // The last road of the row, tapped in the road edit mode, is taken away; the HUD's confirm leaves the mode.
+                Press(HUD.ShopButtonContainer.GetComponentInChildren<HUDShopButtonView>(), "RoadEditModeButton");
+                Tap(Cell.GetCellWithCellId(21).GetComponent<Collider>().bounds.center);
+                Assert.Null(Cell.GetCellWithCellId(21));
+                Press(HUD, "RoadEditModeConfirmButton");
+                Assert.Equal(21ul, Received<SellCellChangeEventMessage>(player).cellChangeEventMessage.cellId);
+                Assert.NotNull(Received<UpdateRoadConnectivityChangeEventMessage>(player));
             });
         }
     }

@@ -440,7 +440,6 @@ namespace Belsavel.Tests
                 var constants = content.Get<AppConstantsMessage>("AppConstants");
                 constants.isFacebookSupported = true;
                 constants.socialPointsCap = 10;
-                constants.sharedConstants.deviceTier = AssetQuality.LOW;
                 content.Set("AppConstants", constants);
                 var news = new NewsMessage();
                 news.receivedRequests.Add(new ReceivedRequestMessage { requestId = "r1", senderFbuid = "11", senderProfileId = "p11", itemId = 200 });

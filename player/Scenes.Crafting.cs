@@ -156,6 +156,7 @@ namespace Belsavel.Player
                     StorageItemCell().transform.SetParent(pooled, false);
                 }
             }
+            StorageFullSlider().transform.SetParent(pooled, false);
             for (int i = 0; i < 2; i++)
             {
                 PartsNeededItemCell("PartsNeededItemNoButtonsCell").transform.SetParent(pooled, false);
@@ -441,6 +442,26 @@ namespace Belsavel.Player
             Press(root.transform.Find("_upgradeButton").gameObject, view.OnUpgradeStorageTapped);
             Press(root.transform.Find("_partsInfoView").gameObject, view.OnPartInfoClicked);
             Press(Child(root, "CloseButton"), view.OnCloseTapped);
+            return root;
+        }
+
+        /// <summary>
+        /// The slider that tells a storage is full: the good that found no room (its picture: the loader of its model,
+        /// the image it is drawn to, the image shown instead), the text, and the buttons that open the storage's upgrade
+        /// and close it (no art).
+        /// </summary>
+        static GameObject StorageFullSlider()
+        {
+            GameObject root = Inactive("StorageFullSlider");
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<StorageFullView>();
+            SetChildFields(view, "_itemImage", "_fullText");
+            foreach (Type part in new[] { typeof(PrefabLoader), typeof(RawImage), typeof(Image) })
+            {
+                new GameObject(part.Name, typeof(RectTransform), part).transform.SetParent(root.transform.Find("_itemImage"), false);
+            }
+            Press(Child(root, "UpgradeButton"), view.OnUpgradeTapped);
+            Press(Child(root, "CloseButton"), view.OnCloseSlider);
             return root;
         }
 

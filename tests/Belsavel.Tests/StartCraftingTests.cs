@@ -274,6 +274,13 @@ namespace Belsavel.Tests
             });
         }
 
+        static void FullBarn(TestContent content)
+        {
+            var board = content.Get<BoardMessage>("Board");
+            board.userItems.data[kShovel].count = 49;
+            content.Set("Board", board);
+        }
+
         // Job 28: the HUD's storage button opens the barn, full with 49 shovels and a permit; a good's discard asks
         // first, then throws the good away.
         [Fact]
@@ -290,12 +297,7 @@ namespace Belsavel.Tests
                 DiscardStoredItemChangeEventMessage discarded = Received<DiscardStoredItemChangeEventMessage>(player).Single();
                 Assert.Equal(new[] { kShovel, 49 }, new[] { discarded.itemId, discarded.quantity });
                 Assert.Null(Shown<StorageDiscardView>());
-            }, content =>
-            {
-                var board = content.Get<BoardMessage>("Board");
-                board.userItems.data[kShovel].count = 49;
-                content.Set("Board", board);
-            });
+            }, FullBarn);
         }
 
         // Job 29: the barn's next level needs two nails; its buy all buys them with gems and upgrades it.

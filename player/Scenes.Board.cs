@@ -45,7 +45,7 @@ namespace Belsavel.Player
                 new GameObject("CTAAppCellBuildingReadyToFinishStateMachineBehaviour", typeof(BoxCollider)).transform.SetParent(pooled, false);
             }
             // A cell of the container dialog for each slot the content's largest container has.
-            int slots = ItemFactory.GetItems<IAppItem>().Max(item => item.TotalContainerSlots);
+            int slots = ItemFactory.GetItems<IAppItem>().Select(item => item.TotalContainerSlots).DefaultIfEmpty().Max();
             for (int i = 0; i < slots; i++)
             {
                 ContainerCell().transform.SetParent(pooled, false);

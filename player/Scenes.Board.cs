@@ -13,8 +13,9 @@ using Belsavel.UI;
 namespace Belsavel.Player
 {
     /// <summary>
-    /// The views of the items on the board (no art): permits, the edit bar of a placed item and its store and sell
-    /// dialogs, the HUD's storage, permit and road buttons.
+    /// The views of the items on the board (no art): the permit dialogs, the edit bar of a placed item and its store and
+    /// sell dialogs, the tooltips, a building's progress slider and its bubble once built, the container dialog and its
+    /// cells, the locked land's dialogs, the road dialogs, and the HUD's storage, permit, road and container buttons.
     /// </summary>
     public static partial class Scenes
     {

@@ -329,6 +329,8 @@ namespace Belsavel.Tests
                 Tap(Cell.GetCellWithCellId(21).GetComponent<Collider>().bounds.center);
                 Assert.Null(Cell.GetCellWithCellId(21));
                 Press(HUD, "RoadEditModeConfirmButton");
+                // A building the road reached is cut off: leaving the mode is confirmed.
+                Press(Shown<ConfirmEditView>(), "ConfirmButton");
                 Assert.Equal(21ul, Received<SellCellChangeEventMessage>(player).cellChangeEventMessage.cellId);
                 Assert.NotNull(Received<UpdateRoadConnectivityChangeEventMessage>(player));
             });

@@ -15,7 +15,7 @@ namespace Belsavel.Tests
     public class StartInputTests
     {
         // Job 82: a touch on a building selects it through the game's SelectionManager; a touch on the city hall moves
-        // the selection there and its handler (its idle state: the test's content holds its revenue back) shows its
+        // the selection there and its handler (its idle state: the test's user has just collected its revenue) shows its
         // dialog, which the back key closes; a drag starting on another building clears the selection and moves the
         // camera, which stays over the board however far it is dragged.
         [Fact]
@@ -55,9 +55,9 @@ namespace Belsavel.Tests
                 Assert.False(camera.GetComponent<CameraBoundaryChecker>().IsOutOfBounds(camera.position, out corrected));
             }, content =>
             {
-                var constants = content.Get<AppConstantsMessage>("AppConstants");
-                constants.revenueCollectionSuppressTillCityHallLevel = 99;
-                content.Set("AppConstants", constants);
+                var user = content.Get<AppUserInfoMessage>("UserInfo");
+                user.userGlobalCityHallInfo.lastRevenueCollectionTime = TimeUtils.Now;
+                content.Set("UserInfo", user);
             });
         }
 

@@ -257,7 +257,7 @@ namespace Belsavel.Tests
         /// <summary>
         /// The city hall schedule: 3 prize items at city hall level 2, 1 more at level 4.
         /// </summary>
-        internal static void LoadGrants(int cityHallLevel, int alreadyGranted, bool startManager = true)
+        internal static void LoadGrants(int cityHallLevel, int alreadyGranted)
         {
             var schedule = new ItemGrantScheduleMessage();
             var atLevel2 = new ItemGrantsAtThresholdMessage();
@@ -281,26 +281,7 @@ namespace Belsavel.Tests
             }
             GameData.Load(("UserInfo", User(5, cityHallLevel: cityHallLevel)), ("Items", GameBoard.Items(Item(kPrizeItemId, "Scarecrow"))), ("Board", Board()),
                 ("ItemGrantSchedules", schedules), ("UserScheduledItemGrant", granted));
-            if (startManager)
-            {
-                new GameObject("ScheduledItemGrants").AddComponent<AppScheduledItemGrantsManager>();
-            }
-        }
-
-        [Fact]
-        public void ACityHallLevelUpGrantsTheItemsItsScheduleListsUpToTheLevel()
-        {
-            // The program's PostLoginInit managers bring in the grants manager.
-            LoadGrants(cityHallLevel: 3, alreadyGranted: 0, startManager: false);
-            Player.Scenes.Register();
-            Core.Initialization.InitializableObjectManager.InstantiateAndInitializeObjects(Player.Scenes.kPostLoginInit, true, null, () => { });
-
-            EventManager.Broadcast(new CityHallLevelUpEvent());
-
-            var grant = Assert.IsType<GrantScheduledItemChangeEventMessage>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
-            Assert.Equal(("CityHallLevel", 1, kPrizeItemId, 3), (grant.scheduleKey, grant.thresholdId, grant.itemId, grant.quantity));
-            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kPrizeItemId));
-            Assert.Equal(3, UserScheduledItemGrantList.Instance.GetGrantedItemsForScheduleAtThreshold("CityHallLevel", 1)[kPrizeItemId]);
+            new GameObject("ScheduledItemGrants").AddComponent<AppScheduledItemGrantsManager>();
         }
 
         [Fact]

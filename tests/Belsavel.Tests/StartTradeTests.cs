@@ -7,6 +7,7 @@ using Belsavel.Game;
 using Belsavel.Game.Trade;
 using Belsavel.Game.Trade.ChangeEvents;
 using Belsavel.Game.WorldEvent;
+using Belsavel.Items.ChangeEvents;
 using Belsavel.Loot;
 using Belsavel.UI;
 using Belsavel.WorldEvent;
@@ -251,5 +252,30 @@ namespace Belsavel.Tests
                 Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(23001));
             });
         }
-    }
+    
+        // Job 52: the city hall upgraded to level 2 from the HUD's button, sped up and its completion tapped reaches
+        // the grant the content schedules at that level.
+        [Fact]
+        public void TheCityHallUpgradedToLevel2GrantsTheItemsScheduledAtIt()
+        {
+            PlayerStart.Run(player =>
+            {
+                HUDView hud = Shown<HUDView>();
+                Press(hud, "CityHallButton");
+                Press(Shown<CityHallView>(), "_buyUpgradeButton");
+                Press(hud, "CityHallButton");
+                Press(Shown<CityHallView>(), "SpeedupButton");
+                Touches.Tap(Cell.GetCellWithCellId(1).GetComponentInChildren<CTATapResponder>().gameObject);
+                Flush();
+
+                var grant = player.Server.ReceivedChangeEvents.OfType<GrantScheduledItemChangeEventMessage>().Single();
+                Assert.Equal((23001, 23002, 1), (grant.thresholdId, grant.itemId, grant.quantity));
+            }, content =>
+            {
+                var levels = content.Get<CityHallLevelDictionaryMessage>("CityHallLevelList");
+                ((CityHallLevelMessage)levels.data[2]).requiredPopulation = 0;
+                content.Set("CityHallLevelList", levels);
+            });
+        }
+}
 }

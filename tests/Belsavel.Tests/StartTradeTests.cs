@@ -217,6 +217,12 @@ namespace Belsavel.Tests
                 var prize = player.Server.ReceivedChangeEvents.OfType<ReceiveWorldEventPrizeChangeEventMessage>().Single();
                 Assert.Equal((23001, 5, 6, 23002, 1), (prize.worldEventId, prize.threshold, prize.userCount, prize.itemReward.itemId, prize.itemReward.itemQuantity));
                 Assert.NotNull(Shown<WorldEventRewardView>());
+            }, content =>
+            {
+                // No notice of the login queued before the reward dialog.
+                var notices = content.Get<DisplayNotice.DisplayNoticesMessage>("DisplayNotices");
+                notices.displayNotices.Clear();
+                content.Set("DisplayNotices", notices);
             });
         }
 

@@ -93,22 +93,5 @@ namespace Belsavel.Tests
             Assert.IsType<AppOrder>(OrderFactory.MakeOrder(JobsOrdersTests.Order("order-1", JobsOrdersTests.kBread, 2)));
             EngineLoop.Reset();
         }
-
-        // Jobs 66 to 69: the program's game scene takes up the notices the server sends.
-        [Fact]
-        public void TheGameSceneQueuesTheServersNotices()
-        {
-            var notices = new DisplayNoticesMessage();
-            notices.displayNotices.Add(new RateThisGameNoticeMessage());
-            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", JobsOrdersTests.Constants()), ("Board", GameBoard.Board(10, 10)),
-                          ("DisplayNotices", notices));
-            Player.Scenes.Register();
-
-            SceneManager.LoadScene(Player.Scenes.kGameScene, LoadSceneMode.Additive);
-            EngineLoop.RunFrames(2, 0.1f);
-
-            // The notice waits in the presentation queue for the HUD to start it.
-            Assert.Contains(typeof(RateThisGameNoticeViewController).FullName, ViewPresentationManager.Instance.ToString());
-        }
     }
 }

@@ -329,11 +329,11 @@ namespace Belsavel.Tests
                 Tap(Cell.GetCellWithCellId(21).GetComponent<Collider>().bounds.center);
                 Assert.Null(Cell.GetCellWithCellId(21));
                 Press(HUD, "RoadEditModeConfirmButton");
-                // A building the road reached is cut off: leaving the mode is confirmed.
+                // A building the road reached is cut off: leaving the mode is confirmed (no notice of the login over it).
                 Press(Shown<ConfirmEditView>(), "ConfirmButton");
                 Assert.Equal(21ul, Received<SellCellChangeEventMessage>(player).cellChangeEventMessage.cellId);
                 Assert.NotNull(Received<UpdateRoadConnectivityChangeEventMessage>(player));
-            });
+            }, content => content.Set("DisplayNotices", new DisplayNotice.DisplayNoticesMessage()));
         }
     }
 }

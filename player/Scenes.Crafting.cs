@@ -5,6 +5,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using Belsavel.CellBoard;
 using Belsavel.Core;
+using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.InputHandling;
@@ -157,6 +158,9 @@ namespace Belsavel.Player
                 }
             }
             StorageFullSlider().transform.SetParent(pooled, false);
+            // The sliders of a tapped expansion sign: what it needs, and the timer of one expanding.
+            ExpansionSlider().transform.SetParent(pooled, false);
+            ExpansionProgressSlider().transform.SetParent(pooled, false);
             for (int i = 0; i < 2; i++)
             {
                 PartsNeededItemCell("PartsNeededItemNoButtonsCell").transform.SetParent(pooled, false);
@@ -392,6 +396,42 @@ namespace Belsavel.Player
             var view = root.AddComponent<RawGoodsActiveSliderView>();
             SetChildFields(view, "_nameText", "_speedUpCostText", "_quantityText", "_image", "_progressBar", "_progressTimer");
             Press(Child(root, "SpeedUpButton"), view.OnSpeedUpPressed);
+            return root;
+        }
+
+        /// <summary>
+        /// An expansion's slider: locked (its requirements) or what it needs, with the buttons that buy what is missing
+        /// and expand (no art).
+        /// </summary>
+        static GameObject ExpansionSlider()
+        {
+            GameObject root = Inactive("ExpansionSlider");
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<AppExpansionView>();
+            SetChildFields(view, "_unlockedView", "_lockedView", "_buyAllView", "_expandNowView", "_partsInfoView",
+                "_populationRequirementView", "_cityHallRequirementView", "_meetsRequiredCityHallLevelView", "_meetsRequiredPopulationView",
+                "_partContainer", "_cityHallUpgradeButtonContainer", "_requiredCityHallLevelText", "_requiredPopulationText", "_buyAllCostText",
+                "_headerText", "_buyAllButton");
+            Press(root.transform.Find("_buyAllButton").gameObject, view.OnBuyAllTapped).AddComponent<TweenController>();
+            Press(Child(root, "ExpandButton"), view.OnExpandTapped);
+            Press(Child(root, "InfoButton"), view.OnInfoTapped);
+            Press(Child(root, "CityHallUpgradeButton"), view.OnCityHallUpgradeTapped);
+            return root;
+        }
+
+        /// <summary>
+        /// An expanding expansion's slider: its name, pictures, progress and timer, and the buttons that serve it quickly
+        /// and speed it up (no art).
+        /// </summary>
+        static GameObject ExpansionProgressSlider()
+        {
+            GameObject root = Inactive("ExpansionProgressSlider");
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<AppExpansionProgressView>();
+            SetChildFields(view, "_expansionName", "_expansionImage", "_expansionBackgroundImage", "_quickServeButton", "_speedUpButton",
+                "_quickServeButtonText", "_speedUpButtonText", "_progressBar", "_progressTimer");
+            Press(root.transform.Find("_quickServeButton").gameObject, view.OnQuickServeTapped);
+            Press(root.transform.Find("_speedUpButton").gameObject, view.OnSpeedUpTapped);
             return root;
         }
 

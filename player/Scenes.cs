@@ -252,6 +252,8 @@ namespace Belsavel.Player
                 SetField(wrapper.AddComponent<AppExpansionBehaviour>(), "_expansionOverlayWrapperPrefab", overlay);
                 var sign = new GameObject("ExpansionSign");
                 sign.transform.SetParent(wrapper.transform, false);
+                sign.AddComponent<BoxCollider>();
+                sign.AddComponent<Belsavel.InputHandling.SelectableObject>();
                 sign.AddComponent<AppExpansionSignBehaviour>();
                 return wrapper;
             });
@@ -314,6 +316,8 @@ namespace Belsavel.Player
                 "_messageCenterNotificationText", "_containerCapcaityText", "_housingContainerIconGroup", "_businessContainerIconGroup",
                 "_shopButtonContainer", "_worldEventHUDContainer", "_contextualCellBounds", "_storageFlyingObjectTarget",
                 "_repairOrderSetFlyingObjectTarget", "_hudViewMananger");
+            root.transform.Find("_hudViewMananger").name = "HUDViewManager";
+            ViewManagerRegistry.Register(root.transform.Find("HUDViewManager").GetComponent<ViewManager>());
             foreach (HUDProgressBarAnimation bar in root.GetComponentsInChildren<HUDProgressBarAnimation>(true))
             {
                 SetField(bar, "_adapter", bar.gameObject.AddComponent<AnimatorStateMachineAdapter>());

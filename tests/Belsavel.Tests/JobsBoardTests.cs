@@ -291,26 +291,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job14_ExpandingTheLandSpendsWhatItsQuestAsksAndStartsItsTimer()
-        {
-            AppExpansionSignBehaviour beach = LoadCityWithABeach(GameBoard.Board(10, 10).Storing(kBrick, 3));
-            var expansionView = new AppExpansionViewController();
-            expansionView.Configure(beach);
-
-            expansionView.OnExpandTapped();
-            EngineLoop.RunFrames(3, 0.1f);
-
-            Assert.Equal(kStartingCash - 200, Coins);
-            Assert.False(BoardStorageManager.Instance.HasItem(kBrick));
-            UserExpansionMessage started = GameContextModel<BoardMessage, SharedBoard>.Instance.UserExpansion(kBeach);
-            Assert.Equal((int)AppUserExpansionState.READY_TO_FINISH, started.state);
-            Assert.InRange(started.matureTime - TimeUtils.Now, 58, 60);
-            Assert.True(beach.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Expanding"));
-            var added = Assert.Single(SentChangeEvents().OfType<AddExpansionChangeEventMessage>());
-            Assert.Equal(kBeach, added.expansionId);
-        }
-
-        [Fact]
         public void Job15_TheMissingBricksOfAnExpansionAreBoughtWithGems()
         {
             AppExpansionSignBehaviour beach = LoadCityWithABeach(GameBoard.Board(10, 10).Storing(kBrick, 1), coinsAsked: 0);

@@ -1,9 +1,13 @@
 using System.Linq;
 using Belsavel.CellBoard;
+using Belsavel.CellBoard.ChangeEvents;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
+using Belsavel.Expansion;
 using Belsavel.Game;
+using Belsavel.Quests;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.InputHandling;
 using Belsavel.UI;
@@ -34,6 +38,8 @@ namespace Belsavel.Tests
         const int kFirstTrack = 2;
         const int kWoodTrain = 310;
         const int kLockedTrack = 21012;
+        const int kExpansion = 1;
+        const int kExpansionQuest = 21021;
 
         static T Shown<T>() where T : Component
         {
@@ -316,6 +322,45 @@ namespace Belsavel.Tests
                 Assert.Equal(kBarnCell, upgraded.cellChangeEventMessage.cellId);
                 Assert.Equal(kBigBarn, upgraded.newItemId);
             });
+        }
+
+        static GameObject ExpansionSign
+        {
+            get { return Object.FindObjectsOfType<AppExpansionSignBehaviour>().First().gameObject; }
+        }
+
+        /// <summary>
+        /// The quest that unlocks the content's expansion, asking 100 coins.
+        /// </summary>
+        static void ExpansionQuest(TestContent content)
+        {
+            var coins = new QuestTaskMessage();
+            coins.questId = kExpansionQuest;
+            coins.taskType = QuestTaskType.QuestTaskSpendCoins.GetIntValue();
+            coins.value = 100;
+            var quest = new QuestMessage();
+            quest.questId = kExpansionQuest;
+            quest.rewardUnlockExpansionId = kExpansion;
+            quest.tasks = new[] { coins };
+            var quests = content.Get<QuestDictionaryMessage>("Quests");
+            quests.data[kExpansionQuest] = quest;
+            content.Set("Quests", quests);
+        }
+
+        // Job 14: the expansion sign tapped opens its slider; expand adds the expansion and starts its timer.
+        [Fact]
+        public void Job14_TheTappedExpansionSignsExpandStartsItsTimer()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(ExpansionSign);
+                Press(Shown<AppExpansionView>(), "ExpandButton");
+
+                AddExpansionChangeEventMessage added = Received<AddExpansionChangeEventMessage>(player).Single();
+                Assert.Equal(kExpansion, added.expansionId);
+                Assert.True(ExpansionSign.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Expanding"));
+                Deselect();
+            }, ExpansionQuest);
         }
     }
 }

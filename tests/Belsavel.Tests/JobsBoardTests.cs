@@ -291,22 +291,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job15_TheMissingBricksOfAnExpansionAreBoughtWithGems()
-        {
-            AppExpansionSignBehaviour beach = LoadCityWithABeach(GameBoard.Board(10, 10).Storing(kBrick, 1), coinsAsked: 0);
-            Assert.Equal(6, beach.BuyAllMissingPartsFavorCost);
-
-            Assert.True(beach.BuyMissingParts());
-
-            Assert.Equal(kStartingGems - 6, Gems);
-            Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(kBrick));
-            var bought = Assert.Single(SentChangeEvents().OfType<BuyAllItemsChangeEventMessage>());
-            Assert.Equal(kBeach, bought.targetItemId);
-            Assert.Equal(new[] { kBrick }, bought.itemIds);
-            Assert.Equal(new[] { 2 }, bought.quantities);
-        }
-
-        [Fact]
         public void Job16_ASpedUpExpansionFinishesAndTheBoardTakesItsLand()
         {
             var board = GameBoard.Board(10, 10);

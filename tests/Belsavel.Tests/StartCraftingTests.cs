@@ -338,10 +338,29 @@ namespace Belsavel.Tests
             coins.questId = kExpansionQuest;
             coins.taskType = QuestTaskType.QuestTaskSpendCoins.GetIntValue();
             coins.value = 100;
+            ExpansionQuest(content, coins);
+        }
+
+        /// <summary>
+        /// The quest that unlocks the content's expansion, asking two nails (which the player has none of).
+        /// </summary>
+        static void ExpansionQuestOfNails(TestContent content)
+        {
+            var nails = new QuestTaskMessage();
+            nails.questId = kExpansionQuest;
+            nails.taskType = QuestTaskType.QuestTaskSpendInventoryItems.GetIntValue();
+            nails.value = 2;
+            nails.criteria = new[] { new QuestCriterionMessage() };
+            nails.criteria[0].itemId = kNails;
+            ExpansionQuest(content, nails);
+        }
+
+        static void ExpansionQuest(TestContent content, QuestTaskMessage task)
+        {
             var quest = new QuestMessage();
             quest.questId = kExpansionQuest;
             quest.rewardUnlockExpansionId = kExpansion;
-            quest.tasks = new[] { coins };
+            quest.tasks = new[] { task };
             var quests = content.Get<QuestDictionaryMessage>("Quests");
             quests.data[kExpansionQuest] = quest;
             content.Set("Quests", quests);
@@ -361,6 +380,23 @@ namespace Belsavel.Tests
                 Assert.True(ExpansionSign.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Expanding"));
                 Deselect();
             }, ExpansionQuest);
+        }
+
+        // Job 15: the expansion sign tapped opens its slider; buy all buys the two nails it is short of with gems.
+        [Fact]
+        public void Job15_TheTappedExpansionSignsBuyAllBuysItsNails()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(ExpansionSign);
+                Press(Shown<AppExpansionView>(), "_buyAllButton");
+
+                BuyAllItemsChangeEventMessage bought = Received<BuyAllItemsChangeEventMessage>(player).Single();
+                Assert.Equal(kExpansion, bought.targetItemId);
+                Assert.Equal(new[] { kNails }, bought.itemIds);
+                Assert.Equal(new[] { 2 }, bought.quantities);
+                Deselect();
+            }, ExpansionQuestOfNails);
         }
     }
 }

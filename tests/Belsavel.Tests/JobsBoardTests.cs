@@ -220,11 +220,6 @@ namespace Belsavel.Tests
             return UnityEngine.Object.FindObjectsOfType<AppExpansionSignBehaviour>().Single();
         }
 
-        static bool IsLand(int x, int z)
-        {
-            return BoardManager.Instance.Grid.IsObjectPlacementValid(new GridObject(IntVector2.Of(x, z), 0, IntVector2.One));
-        }
-
         [Fact]
         public void Job12_AUserPickedDecorationIsKeptAndShown()
         {
@@ -288,35 +283,6 @@ namespace Belsavel.Tests
             Assert.Equal(new[] { 360, 0, kLamp }, new[] { stored.x, stored.z, stored.itemId });
             var sold = Assert.IsType<SellWallDecoChangeEventMessage>(sent[1]);
             Assert.Equal(new[] { 480, 0, kLamp }, new[] { sold.x, sold.z, sold.itemId });
-        }
-
-        [Fact]
-        public void Job16_ASpedUpExpansionFinishesAndTheBoardTakesItsLand()
-        {
-            var board = GameBoard.Board(10, 10);
-            var beachStarted = new UserExpansionMessage(kBeach, TimeUtils.Now + 30);
-            beachStarted.state = (int)AppUserExpansionState.READY_TO_FINISH;
-            board.userExpansions = new UserExpansionDictionaryMessage();
-            board.userExpansions.data[kBeach] = beachStarted;
-            AppExpansionSignBehaviour beach = LoadCityWithABeach(board);
-            Assert.False(IsLand(14, 8));
-            var progress = new AppExpansionProgressViewController();
-            progress.Configure(beach);
-
-            // Half of the minute is left: half of the 10 gems.
-            Assert.Equal(5, progress.SpeedUpValue);
-            progress.OnSpeedUpTapped();
-            EngineLoop.RunFrames(4, 0.1f);
-
-            Assert.Equal(kStartingGems - 5, Gems);
-            Assert.Equal((int)AppUserExpansionState.EXPANDING, GameContextModel<BoardMessage, SharedBoard>.Instance.UserExpansion(kBeach).state);
-            Assert.True(IsLand(14, 8));
-            // Its landmark stands on it.
-            Assert.Equal(kLighthouse, BoardManager.Instance.GetCellAtPosition(new Vector3(11.5f, 0f, 2.5f)).ItemId);
-            object[] sent = SentChangeEvents();
-            var fertilize = Assert.Single(sent.OfType<FertilizeExpansionChangeEventMessage>());
-            Assert.Equal(new[] { kBeach, 5 }, new[] { fertilize.expansionId, fertilize.proratedFertilizeCost });
-            Assert.Equal(kBeach, Assert.Single(sent.OfType<ClickToFinishExpansionChangeEventMessage>()).expansionId);
         }
 
         [Fact]

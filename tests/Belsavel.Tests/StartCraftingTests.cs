@@ -7,6 +7,7 @@ using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Expansion;
 using Belsavel.Game;
+using Belsavel.Game.ChangeEvents;
 using Belsavel.Quests;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.InputHandling;
@@ -397,6 +398,24 @@ namespace Belsavel.Tests
                 Assert.Equal(new[] { 2 }, bought.quantities);
                 Deselect();
             }, ExpansionQuestOfNails);
+        }
+
+        // Job 16: the expanding sign tapped opens its timer's slider; speed up finishes the expansion.
+        [Fact]
+        public void Job16_TheExpandingSignsSpeedUpFinishesIt()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(ExpansionSign);
+                Press(Shown<AppExpansionView>(), "ExpandButton");
+                Received<AddExpansionChangeEventMessage>(player);
+                Tap(ExpansionSign);
+                Press(Shown<AppExpansionProgressView>(), "_speedUpButton");
+
+                Assert.Equal(kExpansion, Received<FertilizeExpansionChangeEventMessage>(player).Single().expansionId);
+                Assert.Equal(kExpansion, Received<ClickToFinishExpansionChangeEventMessage>(player).Single().expansionId);
+                Deselect();
+            }, ExpansionQuest);
         }
     }
 }

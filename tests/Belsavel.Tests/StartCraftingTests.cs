@@ -1,9 +1,14 @@
 using System.Linq;
 using Belsavel.CellBoard;
+using Belsavel.CellBoard.ChangeEvents;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
+using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
+using Belsavel.Expansion;
 using Belsavel.Game;
+using Belsavel.Game.ChangeEvents;
+using Belsavel.Quests;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.InputHandling;
 using Belsavel.UI;
@@ -34,6 +39,8 @@ namespace Belsavel.Tests
         const int kFirstTrack = 2;
         const int kWoodTrain = 310;
         const int kLockedTrack = 21012;
+        const int kExpansion = 1;
+        const int kExpansionQuest = 21021;
 
         static T Shown<T>() where T : Component
         {
@@ -316,6 +323,99 @@ namespace Belsavel.Tests
                 Assert.Equal(kBarnCell, upgraded.cellChangeEventMessage.cellId);
                 Assert.Equal(kBigBarn, upgraded.newItemId);
             });
+        }
+
+        static GameObject ExpansionSign
+        {
+            get { return Object.FindObjectsOfType<AppExpansionSignBehaviour>().First().gameObject; }
+        }
+
+        /// <summary>
+        /// The quest that unlocks the content's expansion, asking 100 coins.
+        /// </summary>
+        static void ExpansionQuest(TestContent content)
+        {
+            var coins = new QuestTaskMessage();
+            coins.questId = kExpansionQuest;
+            coins.taskType = QuestTaskType.QuestTaskSpendCoins.GetIntValue();
+            coins.value = 100;
+            ExpansionQuest(content, coins);
+        }
+
+        /// <summary>
+        /// The quest that unlocks the content's expansion, asking two nails (which the player has none of).
+        /// </summary>
+        static void ExpansionQuestOfNails(TestContent content)
+        {
+            var nails = new QuestTaskMessage();
+            nails.questId = kExpansionQuest;
+            nails.taskType = QuestTaskType.QuestTaskSpendInventoryItems.GetIntValue();
+            nails.value = 2;
+            nails.criteria = new[] { new QuestCriterionMessage() };
+            nails.criteria[0].itemId = kNails;
+            ExpansionQuest(content, nails);
+        }
+
+        static void ExpansionQuest(TestContent content, QuestTaskMessage task)
+        {
+            var quest = new QuestMessage();
+            quest.questId = kExpansionQuest;
+            quest.rewardUnlockExpansionId = kExpansion;
+            quest.tasks = new[] { task };
+            var quests = content.Get<QuestDictionaryMessage>("Quests");
+            quests.data[kExpansionQuest] = quest;
+            content.Set("Quests", quests);
+        }
+
+        // Job 14: the expansion sign tapped opens its slider; expand adds the expansion and starts its timer.
+        [Fact]
+        public void Job14_TheTappedExpansionSignsExpandStartsItsTimer()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(ExpansionSign);
+                Press(Shown<AppExpansionView>(), "ExpandButton");
+
+                AddExpansionChangeEventMessage added = Received<AddExpansionChangeEventMessage>(player).Single();
+                Assert.Equal(kExpansion, added.expansionId);
+                Assert.True(ExpansionSign.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Expanding"));
+                Deselect();
+            }, ExpansionQuest);
+        }
+
+        // Job 15: the expansion sign tapped opens its slider; buy all buys the two nails it is short of with gems.
+        [Fact]
+        public void Job15_TheTappedExpansionSignsBuyAllBuysItsNails()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(ExpansionSign);
+                Press(Shown<AppExpansionView>(), "_buyAllButton");
+
+                BuyAllItemsChangeEventMessage bought = Received<BuyAllItemsChangeEventMessage>(player).Single();
+                Assert.Equal(kExpansion, bought.targetItemId);
+                Assert.Equal(new[] { kNails }, bought.itemIds);
+                Assert.Equal(new[] { 2 }, bought.quantities);
+                Deselect();
+            }, ExpansionQuestOfNails);
+        }
+
+        // Job 16: the expanding sign tapped opens its timer's slider; speed up finishes the expansion.
+        [Fact]
+        public void Job16_TheExpandingSignsSpeedUpFinishesIt()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(ExpansionSign);
+                Press(Shown<AppExpansionView>(), "ExpandButton");
+                Received<AddExpansionChangeEventMessage>(player);
+                Tap(ExpansionSign);
+                Press(Shown<AppExpansionProgressView>(), "_speedUpButton");
+
+                Assert.Equal(kExpansion, Received<FertilizeExpansionChangeEventMessage>(player).Single().expansionId);
+                Assert.Equal(kExpansion, Received<ClickToFinishExpansionChangeEventMessage>(player).Single().expansionId);
+                Deselect();
+            }, ExpansionQuest);
         }
     }
 }

@@ -38,7 +38,6 @@ namespace Belsavel.Player
         static partial void AddInput(GameObject camera, GameObject eventSystem);
         static partial void AddBootInput(GameObject root);
         static partial void AddBootParts(GameObject root);
-        static partial void RegisterBoard();
         static partial void PoolBoard(Transform pooled);
         static partial void RegisterCrafting();
         static partial void PoolCrafting(Transform pooled);
@@ -46,9 +45,7 @@ namespace Belsavel.Player
         static partial void PoolOrders(Transform pooled);
         static partial void RegisterTrade();
         static partial void PoolTrade(Transform pooled);
-        static partial void RegisterQuests();
         static partial void PoolQuests(Transform pooled);
-        static partial void RegisterCurrency();
         static partial void PoolCurrency(Transform pooled);
         static partial void RegisterCore();
         static partial void PoolCore(Transform pooled);
@@ -290,12 +287,9 @@ namespace Belsavel.Player
                 return sign;
             });
 
-            RegisterBoard();
             RegisterCrafting();
             RegisterOrders();
             RegisterTrade();
-            RegisterQuests();
-            RegisterCurrency();
             RegisterCore();
         }
 

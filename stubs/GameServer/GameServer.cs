@@ -30,7 +30,6 @@ namespace Belsavel.GameServer
         // (GameServer.<Part>.cs): each fills the response of the requests it knows.
         partial void AnswerOrders(IAPIRequest request, ResponseMessage response);
         partial void AnswerTrade(IAPIRequest request, ResponseMessage response);
-        partial void AnswerQuests(IAPIRequest request, ResponseMessage response);
         partial void AnswerCurrency(IAPIRequest request, ResponseMessage response);
         partial void AnswerCore(IAPIRequest request, ResponseMessage response);
 
@@ -142,7 +141,6 @@ namespace Belsavel.GameServer
             }
             AnswerOrders(request, response);
             AnswerTrade(request, response);
-            AnswerQuests(request, response);
             AnswerCurrency(request, response);
             AnswerCore(request, response);
             Log(string.Format("{0} of '{1}': {2} models, change event version {3}", request.RequestMessage.method, _user,

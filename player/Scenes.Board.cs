@@ -15,7 +15,8 @@ namespace Belsavel.Player
     /// <summary>
     /// The views of the items on the board (no art): the permit dialogs, the edit bar of a placed item and its store and
     /// sell dialogs, the tooltips, a building's progress slider and its bubble once built, the container dialog and its
-    /// cells, the locked land's dialogs, the road dialogs, and the HUD's storage, permit, road and container buttons.
+    /// cells, the locked land's dialogs, the road dialogs, the HUD's storage, permit, road and container buttons, and the
+    /// ground that roads are laid on.
     /// </summary>
     public static partial class Scenes
     {
@@ -31,6 +32,12 @@ namespace Belsavel.Player
             Wire(hud, "RoadEditModeInfoButton", hud.OnRoadEditModeInfoButtonPressed);
             Wire(hud, "RoadEditModeConfirmButton", hud.OnRoadEditModeConfirmButtonPressed);
             Wire(hud, "ContainerModeConfirmButton", hud.OnContainerModeConfirmButtonPressed);
+            // The land's ground, where a tap in the road edit mode lays a road; just under the camera's plane, which the
+            // presses on empty land reach first.
+            var ground = new GameObject("Ground");
+            ground.layer = LayerMask.NameToLayer("Ground");
+            ground.transform.position = new Vector3(0f, -0.01f, 0f);
+            ground.AddComponent<BoxCollider>().size = new Vector3(10000f, 0f, 10000f);
 
             foreach (GameObject view in new[] { PermitSpendConfirmDialog(), PermitNeededDialog(), ItemEditView(), ConfirmStoreDialog(),
                                                 ConfirmSellDialog(), FloatingText(), OnBoardItemTooltip(), ItemInfoTooltip(),

@@ -320,7 +320,25 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void Job07_ARoadTappedInTheRoadEditModeGoesAndTheNetworkIsSentOnLeaving()
+        public void Job07_TheGroundTappedInTheRoadEditModeGetsARoadAndTheNetworkIsSentOnLeaving()
+        {
+            PlayerStart.Run(player =>
+            {
+                // Empty land south of the road row, tapped in the road edit mode, gets a road; the HUD's confirm leaves the mode.
+                Press(HUD.ShopButtonContainer.GetComponentInChildren<HUDShopButtonView>(), "RoadEditModeButton");
+                Tap(new Vector3(3.5f, 0f, 3.5f));
+                Press(HUD, "RoadEditModeConfirmButton");
+                // The new road reaches nothing: leaving the mode is confirmed.
+                Press(Shown<ConfirmEditView>(), "ConfirmButton");
+                AddCellChangeEventMessage road = Received<AddCellChangeEventMessage>(player);
+                // A road on the tapped tile (3, 3), 120 units a tile.
+                Assert.Equal(new[] { 101, 360, 360 }, new[] { road.itemId, road.targetX, road.targetZ });
+                Assert.NotNull(Received<UpdateRoadConnectivityChangeEventMessage>(player));
+            }, content => content.Set("DisplayNotices", new DisplayNotice.DisplayNoticesMessage()));
+        }
+
+        [Fact]
+        public void Job07_ARoadTappedInTheRoadEditModeGoes()
         {
             PlayerStart.Run(player =>
             {

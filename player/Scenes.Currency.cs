@@ -85,6 +85,7 @@ namespace Belsavel.Player
             PoolCurrencyViews(pooled, kSocialCells, () => SocialCell<Social.SocialCurrencyRequestItemView>("SocialCurrencyRequestCell"));
             PoolCurrencyViews(pooled, kSocialCells, () => SocialCell<Social.SocialCurrencyGiftItemView>("SocialCurrencyGiftCell"));
             PoolCurrencyViews(pooled, kRepeatedDialogs, NeighborAddDialog);
+            PoolCurrencyViews(pooled, kSocialCells, NeighborAddFacebookFriendCell);
             PoolCurrencyViews(pooled, 1, NeighborSlider);
 
             // The notices the server sends.
@@ -540,6 +541,18 @@ namespace Belsavel.Player
             CurrencyButton(view, "ActionButton", view.OnActionButtonTapped);
             CurrencyButton(view, "CloseButton", view.OnClosePressed);
             return root;
+        }
+
+        /// <summary>
+        /// A friend in the invitation of friends: the toggle that selects them, their name and level (no art).
+        /// </summary>
+        static GameObject NeighborAddFacebookFriendCell()
+        {
+            var cell = new GameObject("NeighborAddFacebookFriendCell", typeof(RectTransform));
+            var view = cell.AddComponent<NeighborAddFacebookFriendItemView>();
+            SetChildFields(view, "_selection", "_friendImage", "_friendName", "_friendLevel", "_friendLevelContainer");
+            cell.transform.Find("_selection").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnToggled);
+            return cell;
         }
 
         /// <summary>

@@ -85,10 +85,8 @@ namespace Belsavel.Player
                 root.AddComponent<LoginController>();
                 root.AddComponent<ConnectionErrorHandler>();
                 root.AddComponent<AppOrderFactoryInitalizer>();
-                // From the start on: the Facebook login's sign-in with the server and the friends sent after it, the
-                // prefabs that fail to load, the sounds and music.
-                root.AddComponent<FBLoginLinker>();
-                root.AddComponent<FBFriendUpdater>();
+                // From the start on: the prefabs that fail to load, the sounds and music. (AppInit's AppFacebookHandler
+                // adds the Facebook login's sign-in with the server and the friends sent after it.)
                 root.AddComponent<FailureTracker>();
                 root.AddComponent<AudioController>();
                 // On its own object, which it turns off while tracking is off; the downloads report to it.

@@ -12,7 +12,7 @@ using Xunit;
 namespace Belsavel.Tests
 {
     /// <summary>
-    /// Social (71-74) of notes/JOBS.md: the social points cap and the requests sent.
+    /// Social (71-74) of notes/JOBS.md: the social points cap.
     /// </summary>
     [Collection("Unity engine")]
     public class JobsSocialTests
@@ -25,16 +25,6 @@ namespace Belsavel.Tests
         static GiftMessage Gift(string giftId, string senderFbuid, int itemId)
         {
             return new GiftMessage { giftId = giftId, senderFbuid = senderFbuid, senderProfileId = "p" + senderFbuid, itemId = itemId, itemQuantity = 1 };
-        }
-
-        static FacebookFriendPlayingGameDictionaryMessage FriendsPlaying(params string[] fbuids)
-        {
-            var friends = new FacebookFriendPlayingGameDictionaryMessage();
-            foreach (string fbuid in fbuids)
-            {
-                friends.data[fbuid] = new FacebookFriendPlayingGameMessage { fbuid = fbuid, profileId = "p" + fbuid };
-            }
-            return friends;
         }
 
         static AppConstantsMessage SocialConstants(int socialPointsCap)
@@ -68,24 +58,6 @@ namespace Belsavel.Tests
             Assert.False(new Social.SocialGiftsCollectionDataSource().OnExecuteTapped(new HashSet<string> { "g1", "g2" }));
             Assert.Single(Assert.IsType<CollectAndResendGiftChangeEventMessage>(Assert.Single(Queued())).giftIds);
             Assert.Equal(3, AppUserStats.Instance.AcceptedSocialPointsRequest);
-        }
-
-        // Job 73: the invite dialog's send button sends to the selected friends: those playing are
-        // queued by profile id and cannot be asked again; every one waits out the request cooldown.
-        [Fact]
-        public void SendingRequestsQueuesTheFriendsPlaying()
-        {
-            GameData.Load(("UserInfo", GameData.User(42, 5)), ("AppConstants", SocialConstants(10)), ("FacebookFriendsPlayingGame", FriendsPlaying("11")));
-            int sent = 0;
-
-            Social.FBGiftingModel.Instance.SendRequests(new[] { "11", "99" }, AppConstants.Instance.FbTimeLimitPerRequest, AppConstants.Instance.SocialPointsItemId,
-                null, "Send", null, count => sent = count);
-
-            Assert.Equal(2, sent);
-            var send = Assert.IsType<SendRequestChangeEventMessage>(Assert.Single(Queued()));
-            Assert.Equal(new[] { "p11" }, send.toProfileIds);
-            Assert.Equal(900, send.requestItemId);
-            Assert.True(FacebookFriendsPlayingGame.Instance.FriendForFbuid("11").cantSendRequest);
         }
 
     }

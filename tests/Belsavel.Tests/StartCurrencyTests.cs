@@ -447,5 +447,50 @@ namespace Belsavel.Tests
                 content.Set("News", news);
             });
         }
+
+        // Job 73: logged in to Facebook, whose contacts are a friend who plays and one who can be invited, the game
+        // sends the server the friends who play; the HUD's social button with no news opens the invitation of
+        // friends, both selected; its button sends the request to the one who plays.
+        [Fact]
+        public void TheSocialDialogSendsRequestsToFriends()
+        {
+            PlayerStart.Run(player =>
+            {
+                Soomla.Profile.SoomlaProfile.SetAccount(new Soomla.Profile.UserProfile { Provider = Soomla.Profile.Provider.FACEBOOK,
+                    ProfileId = "25001", OriginalJSON = "{\"id\":\"25001\"}" });
+                Soomla.Profile.SoomlaProfile.SetContacts(
+                    new System.Collections.Generic.List<Soomla.Profile.UserProfile> { new Soomla.Profile.UserProfile { ProfileId = "11", Username = "Ann" } },
+                    new System.Collections.Generic.List<Soomla.Profile.UserProfile> { new Soomla.Profile.UserProfile { ProfileId = "99", Username = "Bo" } });
+                try
+                {
+                    PressHUD("FBButton");
+                    Assert.NotNull(Received<Core.API.FacebookUpdateGameFriendsMessage>(player));
+                    EngineLoop.RunFrames(10, 0.1f);
+                    PressHUD("SocialGiftButton");
+
+                    NeighborAddFriendsView invite = Presented<NeighborAddFriendsView>();
+                    Assert.Equal(2, invite.GetComponentsInChildren<NeighborAddFacebookFriendItemView>().Length);
+                    Press(invite, "ActionButton");
+                    Assert.Equal(new[] { "p11" }, Received<Social.ChangeEvents.SendRequestChangeEventMessage>(player).toProfileIds);
+                    Press(invite, "CloseButton");
+                }
+                finally
+                {
+                    Soomla.Profile.SoomlaProfile.SetAccount(null);
+                    Soomla.Profile.SoomlaProfile.SetContacts(null, null);
+                }
+            }, content =>
+            {
+                var constants = content.Get<AppConstantsMessage>("AppConstants");
+                constants.isFacebookSupported = true;
+                constants.facebookMaximumRequests = 50;
+                content.Set("AppConstants", constants);
+                // The server's list of the account's friends who play, and no news.
+                var friends = new FacebookFriendPlayingGameDictionaryMessage();
+                friends.data["11"] = new FacebookFriendPlayingGameMessage { fbuid = "11", fbName = "Ann", profileId = "p11" };
+                content.Set("FacebookFriendsPlayingGame", friends);
+                content.Set("News", new NewsMessage());
+            });
+        }
     }
 }

@@ -1,7 +1,8 @@
 // Stands in for the Soomla Profile SDK (Soomla.Profile): sign-in to social networks. No network
 // is reached. Login signs in only an account that a test has set with SetAccount; without one it
-// fails, and the user stays logged out. Calls that would need the network fail through their
-// events. Initialization is reported a frame later, as the SDK reports it once it is ready.
+// fails, and the user stays logged out. The contacts are those a test has set with SetContacts;
+// without them, and for the logged-out user, they fail. Other calls that would need the network
+// fail through their events. Initialization is reported a frame later, as the SDK reports it once it is ready.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -15,6 +16,8 @@ namespace Soomla.Profile
 
         static UserProfile _account;
         static bool _loggedIn;
+        static List<UserProfile> _contacts;
+        static List<UserProfile> _invitableContacts;
         static readonly HashSet<string> _readPermissions = new HashSet<string>();
 
         /// <summary>
@@ -25,6 +28,16 @@ namespace Soomla.Profile
             _account = account;
             _loggedIn = false;
             _readPermissions.Clear();
+        }
+
+        /// <summary>
+        /// For tests only: the account's friends who play the game (GetContacts) and those who can be
+        /// invited to it (GetInvitableContacts); null takes them away.
+        /// </summary>
+        public static void SetContacts(List<UserProfile> contacts, List<UserProfile> invitableContacts)
+        {
+            _contacts = contacts;
+            _invitableContacts = invitableContacts;
         }
 
         public static void Initialize()
@@ -79,14 +92,27 @@ namespace Soomla.Profile
             ProfileEvents.OnRequestNewReadPermissonFinished(provider, permission);
         }
 
+        /// <summary>
+        /// The whole list comes as one page.
+        /// </summary>
         public static void GetContacts(Provider provider, bool fromStart, string payload)
         {
-            ProfileEvents.OnGetContactsFailed(provider, FailureMessage(), fromStart, payload);
+            if (!_loggedIn || _contacts == null)
+            {
+                ProfileEvents.OnGetContactsFailed(provider, FailureMessage(), fromStart, payload);
+                return;
+            }
+            ProfileEvents.OnGetContactsFinished(provider, new SocialPageData<UserProfile> { PageData = new List<UserProfile>(_contacts) }, payload);
         }
 
         public static void GetInvitableContacts(Provider provider, bool fromStart, string payload)
         {
-            ProfileEvents.OnGetInvitableContactsFailed(provider, FailureMessage(), fromStart, payload);
+            if (!_loggedIn || _invitableContacts == null)
+            {
+                ProfileEvents.OnGetInvitableContactsFailed(provider, FailureMessage(), fromStart, payload);
+                return;
+            }
+            ProfileEvents.OnGetInvitableContactsFinished(provider, new SocialPageData<UserProfile> { PageData = new List<UserProfile>(_invitableContacts) }, payload);
         }
 
         public static void AddAppRequest(Provider provider, int internalRequestId, string message, string[] requestees, string extraData, string dialogTitle)

@@ -16,8 +16,8 @@ using Xunit;
 namespace Belsavel.Tests
 {
     /// <summary>
-    /// Jobs 53-56, 58 and 59 from the start, on the content's intro quest (build a cottage, make a plank, donate coins),
-    /// its first-time tutorial and its progression hint.
+    /// Jobs 53-56 and 58-60 from the start, on the content's intro quest (build a cottage, make a plank, donate coins),
+    /// its first-time tutorial and its progression hint, and the bakery's order.
     /// </summary>
     [Collection("Unity engine")]
     public class StartQuestsTests
@@ -26,6 +26,8 @@ namespace Belsavel.Tests
         const int kNextQuestId = 24001;
         const int kTutorialId = 24001;
         const int kCottageItemId = 102;
+        const int kFlourItemId = 211;
+        const ulong kBakeryCell = 23;
 
         /// <summary>
         /// Runs frames, as the player does, until done or the seconds have passed.
@@ -205,6 +207,25 @@ namespace Belsavel.Tests
                 Assert.Null(Shown<GuideSliderView>());
                 Assert.Equal(kCottageItemId, ShopViewController.Instance.HighlightItemId);
                 Shown<ShopView>().OnClosePressed();
+            }, NoNotices);
+        }
+
+        /// <summary>
+        /// Job 60: an order's "get more" of its flour (the bakery tapped, its order board) goes to the building that
+        /// makes flour and opens its crafting on it.
+        /// </summary>
+        [Fact]
+        public void GettingMoreOfAnOrdersItemOpensTheCraftingOfTheBuildingThatMakesIt()
+        {
+            PlayerStart.Run(player =>
+            {
+                Touches.Tap(Belsavel.CellBoard.Cell.GetCellWithCellId(kBakeryCell).gameObject);
+                EngineLoop.RunFrames(10, 0.1f);
+
+                Press(Shown<OrderBoardView>().GetComponentInChildren<OrderBoardRequiredItemView>(), "GetMoreButton");
+
+                Assert.NotNull(Shown<CraftingView>());
+                Assert.Contains(UnityEngine.Object.FindObjectsOfType<DepartmentEntityBehaviour>(), department => department.HighlightedItemId == kFlourItemId);
             }, NoNotices);
         }
     }

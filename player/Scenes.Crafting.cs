@@ -5,6 +5,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using Belsavel.CellBoard;
 using Belsavel.Core;
+using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.InputHandling;
@@ -156,6 +157,10 @@ namespace Belsavel.Player
                     StorageItemCell().transform.SetParent(pooled, false);
                 }
             }
+            StorageFullSlider().transform.SetParent(pooled, false);
+            // The sliders of a tapped expansion sign: what it needs, and the timer of one expanding.
+            ExpansionSlider().transform.SetParent(pooled, false);
+            ExpansionProgressSlider().transform.SetParent(pooled, false);
             for (int i = 0; i < 2; i++)
             {
                 PartsNeededItemCell("PartsNeededItemNoButtonsCell").transform.SetParent(pooled, false);
@@ -395,6 +400,42 @@ namespace Belsavel.Player
         }
 
         /// <summary>
+        /// An expansion's slider: locked (its requirements) or what it needs, with the buttons that buy what is missing
+        /// and expand (no art).
+        /// </summary>
+        static GameObject ExpansionSlider()
+        {
+            GameObject root = Inactive("ExpansionSlider");
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<AppExpansionView>();
+            SetChildFields(view, "_unlockedView", "_lockedView", "_buyAllView", "_expandNowView", "_partsInfoView",
+                "_populationRequirementView", "_cityHallRequirementView", "_meetsRequiredCityHallLevelView", "_meetsRequiredPopulationView",
+                "_partContainer", "_cityHallUpgradeButtonContainer", "_requiredCityHallLevelText", "_requiredPopulationText", "_buyAllCostText",
+                "_headerText", "_buyAllButton");
+            Press(root.transform.Find("_buyAllButton").gameObject, view.OnBuyAllTapped).AddComponent<TweenController>();
+            Press(Child(root, "ExpandButton"), view.OnExpandTapped);
+            Press(Child(root, "InfoButton"), view.OnInfoTapped);
+            Press(Child(root, "CityHallUpgradeButton"), view.OnCityHallUpgradeTapped);
+            return root;
+        }
+
+        /// <summary>
+        /// An expanding expansion's slider: its name, pictures, progress and timer, and the buttons that serve it quickly
+        /// and speed it up (no art).
+        /// </summary>
+        static GameObject ExpansionProgressSlider()
+        {
+            GameObject root = Inactive("ExpansionProgressSlider");
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<AppExpansionProgressView>();
+            SetChildFields(view, "_expansionName", "_expansionImage", "_expansionBackgroundImage", "_quickServeButton", "_speedUpButton",
+                "_quickServeButtonText", "_speedUpButtonText", "_progressBar", "_progressTimer");
+            Press(root.transform.Find("_quickServeButton").gameObject, view.OnQuickServeTapped);
+            Press(root.transform.Find("_speedUpButton").gameObject, view.OnSpeedUpTapped);
+            return root;
+        }
+
+        /// <summary>
         /// A bubble (CTA) over a cell: the collider it is tapped on (no art).
         /// </summary>
         static GameObject Bubble(string name)
@@ -441,6 +482,26 @@ namespace Belsavel.Player
             Press(root.transform.Find("_upgradeButton").gameObject, view.OnUpgradeStorageTapped);
             Press(root.transform.Find("_partsInfoView").gameObject, view.OnPartInfoClicked);
             Press(Child(root, "CloseButton"), view.OnCloseTapped);
+            return root;
+        }
+
+        /// <summary>
+        /// The slider that tells a storage is full: the good that found no room (its picture: the loader of its model,
+        /// the image it is drawn to, the image shown instead), the text, and the buttons that open the storage's upgrade
+        /// and close it (no art).
+        /// </summary>
+        static GameObject StorageFullSlider()
+        {
+            GameObject root = Inactive("StorageFullSlider");
+            root.AddComponent<ReusableView>();
+            var view = root.AddComponent<StorageFullView>();
+            SetChildFields(view, "_itemImage", "_fullText");
+            foreach (Type part in new[] { typeof(PrefabLoader), typeof(RawImage), typeof(Image) })
+            {
+                new GameObject(part.Name, typeof(RectTransform), part).transform.SetParent(root.transform.Find("_itemImage"), false);
+            }
+            Press(Child(root, "UpgradeButton"), view.OnUpgradeTapped);
+            Press(Child(root, "CloseButton"), view.OnCloseSlider);
             return root;
         }
 

@@ -38,7 +38,6 @@ namespace Belsavel.Player
         static partial void AddInput(GameObject camera, GameObject eventSystem);
         static partial void AddBootInput(GameObject root);
         static partial void AddBootParts(GameObject root);
-        static partial void RegisterBoard();
         static partial void PoolBoard(Transform pooled);
         static partial void RegisterCrafting();
         static partial void PoolCrafting(Transform pooled);
@@ -46,9 +45,7 @@ namespace Belsavel.Player
         static partial void PoolOrders(Transform pooled);
         static partial void RegisterTrade();
         static partial void PoolTrade(Transform pooled);
-        static partial void RegisterQuests();
         static partial void PoolQuests(Transform pooled);
-        static partial void RegisterCurrency();
         static partial void PoolCurrency(Transform pooled);
         static partial void RegisterCore();
         static partial void PoolCore(Transform pooled);
@@ -252,6 +249,8 @@ namespace Belsavel.Player
                 SetField(wrapper.AddComponent<AppExpansionBehaviour>(), "_expansionOverlayWrapperPrefab", overlay);
                 var sign = new GameObject("ExpansionSign");
                 sign.transform.SetParent(wrapper.transform, false);
+                sign.AddComponent<BoxCollider>();
+                sign.AddComponent<Belsavel.InputHandling.SelectableObject>();
                 sign.AddComponent<AppExpansionSignBehaviour>();
                 return wrapper;
             });
@@ -288,12 +287,9 @@ namespace Belsavel.Player
                 return sign;
             });
 
-            RegisterBoard();
             RegisterCrafting();
             RegisterOrders();
             RegisterTrade();
-            RegisterQuests();
-            RegisterCurrency();
             RegisterCore();
         }
 
@@ -314,6 +310,8 @@ namespace Belsavel.Player
                 "_messageCenterNotificationText", "_containerCapcaityText", "_housingContainerIconGroup", "_businessContainerIconGroup",
                 "_shopButtonContainer", "_worldEventHUDContainer", "_contextualCellBounds", "_storageFlyingObjectTarget",
                 "_repairOrderSetFlyingObjectTarget", "_hudViewMananger");
+            root.transform.Find("_hudViewMananger").name = "HUDViewManager";
+            ViewManagerRegistry.Register(root.transform.Find("HUDViewManager").GetComponent<ViewManager>());
             foreach (HUDProgressBarAnimation bar in root.GetComponentsInChildren<HUDProgressBarAnimation>(true))
             {
                 SetField(bar, "_adapter", bar.gameObject.AddComponent<AnimatorStateMachineAdapter>());

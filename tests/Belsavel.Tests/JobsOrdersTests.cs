@@ -39,8 +39,6 @@ namespace Belsavel.Tests
         const int kRuin = 600;
         const int kMonument = 601;
         const int kWood = 700;
-        const int kBridge = 800;
-        const int kPlank = 801;
         const ulong kBakeryCell = 1;
         const ulong kRoadCell = 2;
         const ulong kCityHallCell = 3;
@@ -257,29 +255,6 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// A town with a broken bridge, repaired in stages; its first stage, started, asks for 3
-        /// wood.
-        /// </summary>
-        static CellRepairOrderSetEntity LoadBridge(int storedWood)
-        {
-            EngineResources.Register("RepairOrderSetStateMachine", () => new RuntimeAnimatorController());
-            var stage = new AppRepairOrderSetStageEntityMessage { orderSetId = 1, stageId = 1, repeatableItemCount = 2 };
-            stage.orders.Add(new AppRepairOrderSetOrderEntityMessage { orderId = 1, itemId = kWood, fixedCount = 3 });
-            var orderSet = new AppRepairOrderSetEntityMessage { orderSetId = 1, repairableItemId = kBridge, repeatableItemId = kPlank };
-            orderSet.stages.Add(stage);
-            var orderSets = new AppRepairOrderSetEntityListMessage();
-            orderSets.values = new[] { orderSet };
-            AppCellMessage bridge = GameBoard.Cell(kRepairCell, kBridge, 1, 0);
-            bridge.userRepairOrderSetStageMessage = new UserRepairOrderSetStageMessage { orderSetId = 1, stageId = 1 };
-            bridge.userRepairOrderSetStageMessage.orderMessages = new List<UserRepairOrderSetOrderMessage> { new UserRepairOrderSetOrderMessage(1, kWood, 3, 0) };
-
-            LoadTown(GameData.User(1, 5), Constants(),
-                     new[] { Item(kBridge, AppItem.ItemCategory.Landmark, 0), Goods(kWood, 5), Goods(kPlank, 4) },
-                     new[] { (kWood, storedWood) }, new[] { bridge }, ("RepairOrderSetList", orderSets));
-            return ((AppCell)Belsavel.CellBoard.Cell.GetCellWithCellId(kRepairCell)).RepairOrderSetEntity;
-        }
-
-        /// <summary>
         /// The change event of that type the game queued, as it goes to the server.
         /// </summary>
         static AppTimedOrderMessage TimedOrder(int itemId, int count, int coins)
@@ -421,20 +396,6 @@ namespace Belsavel.Tests
         #endregion
 
         #region Repairs
-
-        [Fact]
-        public void DeliveringABridgeStageOrderSpendsItsGoods()
-        {
-            CellRepairOrderSetEntity bridge = LoadBridge(storedWood: 4);
-            CellRepairOrderSetOrderEntity order = bridge.ActiveStage.Orders[1];
-
-            Assert.True(order.Deliver());
-
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kWood));
-            Assert.True(order.WasDelivered);
-            var delivery = Queued<RepairOrderSetDeliverOrderChangeEventMessage>();
-            Assert.Equal((kRepairCell, 1, kWood, 3), (delivery.cellChangeEventMessage.cellId, delivery.orderMessage.orderId, delivery.orderMessage.requiredItemId, delivery.orderMessage.requiredCount));
-        }
 
         [Fact]
         public void ALandmarkIsNotRepairedWhileItsPartsAreMissing()

@@ -7,6 +7,7 @@ using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.DisplayNotice;
 using Belsavel.Game;
+using Belsavel.InputHandling;
 using Belsavel.Tutorials;
 using Belsavel.UI;
 using UnityEngine;
@@ -226,6 +227,8 @@ namespace Belsavel.Tests
 
                 Assert.NotNull(Shown<CraftingView>());
                 Assert.Contains(UnityEngine.Object.FindObjectsOfType<DepartmentEntityBehaviour>(), department => department.HighlightedItemId == kFlourItemId);
+                // The selection let go closes the crafting, whose controller else stays on the craft queue's static events.
+                SelectionManager.Instance.Deselect();
             }, NoNotices);
         }
     }

@@ -26,11 +26,16 @@ namespace Belsavel.Player
         // Loaded by StatsMonitorLoader once shared init has finished, in a debug build or for a testing user.
         const string kStatsMonitor = "StatsMonitor";
         const string kButtonSound = "button_tap";
+        // Where the download manager fetches the server's asset manifests and the content packages' bundles: the
+        // content address of the Localhost environment's form, on this machine (the server stand-in serves it).
+        const string kContentUrl = "http://127.0.0.1:8888/images/citynext/Android";
 
         static partial void AddBootParts(GameObject root)
         {
             // Reloads the game scene when the server answers a sync error that clears the local data.
             root.AddComponent<SyncErrorHandler>();
+            // The downloads' manager, found in the scene by its singleton, with its serialized base address.
+            SetField(root.AddComponent<DownloadManager>(), "_baseUrl", kContentUrl);
             // The background the limited-time space shows while it runs (no art), laid out at login, before the game scene
             // pools its views: handed to the object pool from here.
             var background = new GameObject("CarnivalBackground");

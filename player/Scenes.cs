@@ -101,8 +101,8 @@ namespace Belsavel.Player
             EngineResources.RegisterPrefab(kPreLoginInit, () =>
             {
                 var managers = new GameObject("PreLoginInit");
-                // Every asset is in Resources: the manifests are not downloaded again when the system data changes.
-                managers.AddComponent<AssetManager>().disableOnGameContextUpdated = true;
+                // Once the login brings the system data, it downloads the server's manifests (and the packages follow).
+                managers.AddComponent<AssetManager>();
                 // The quest "go" actions, read from their resource.
                 managers.AddComponent<QuestActionManager>();
                 return managers;

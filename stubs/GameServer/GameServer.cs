@@ -32,6 +32,8 @@ namespace Belsavel.GameServer
         partial void AnswerTrade(IAPIRequest request, ResponseMessage response);
         partial void AnswerCurrency(IAPIRequest request, ResponseMessage response);
         partial void AnswerCore(IAPIRequest request, ResponseMessage response);
+        // A GET is for a file of the content server (GameServer.Core.cs).
+        private partial Task SendContentFile(HttpContext context);
 
         readonly int _port;
         readonly string _dataFolder;
@@ -91,6 +93,11 @@ namespace Belsavel.GameServer
 
         async Task Serve(HttpContext context)
         {
+            if (HttpMethods.IsGet(context.Request.Method))
+            {
+                await SendContentFile(context);
+                return;
+            }
             var body = new MemoryStream();
             await context.Request.Body.CopyToAsync(body);
             byte[] answer;

@@ -33,7 +33,8 @@ namespace UnityEngine
     }
 
     // Downloaded bundles kept by the file name the URL ends in and version, in memory: the callers ask by the
-    // bundle's name or path, or by the downloaded URL's file name, for what they downloaded by its full URL.
+    // bundle's name or path, or by the downloaded URL's file name, for what they downloaded by its full URL. A new
+    // start of the engine (EngineLoop.Reset) begins with none.
     public static class Caching
     {
         static readonly Dictionary<string, byte[]> Cache = new Dictionary<string, byte[]>();
@@ -65,6 +66,15 @@ namespace UnityEngine
             {
                 Cache[Key(url, hash)] = bytes;
                 Used[Key(url, hash)] = DateTime.UtcNow;
+            }
+        }
+
+        internal static void Clear()
+        {
+            lock (Cache)
+            {
+                Cache.Clear();
+                Used.Clear();
             }
         }
 

@@ -133,6 +133,7 @@ namespace UnityEngine
             quitRequested = false;
             EngineInput.Reset();
             SceneManager.Reset();
+            Caching.Clear();
         }
 
         static List<T> Drain<T>(List<T> list)

@@ -51,20 +51,6 @@ namespace Belsavel.Tests
             Directory.Delete(_source, true);
         }
 
-        // Job 81: the package the server lists is downloaded once the server's manifest is in, kept in
-        // memory, and reported.
-        [Fact]
-        public void ThePackagesTheServerListsAreDownloadedAndReported()
-        {
-            AssetManager assets = Start(("houses", "houses"));
-
-            GameServer.RunFramesUntil(() => _reported.Count > 0);
-
-            Assert.Equal(new[] { "houses" }, _reported);
-            Assert.True(PackageManager.Instance.IsDownloaded("houses"));
-            Assert.NotNull(assets.GetCachedLoader("houses"));
-        }
-
         // A package whose bundle fails to download is still reported, but stays not downloaded, so the next run
         // fetches it.
         [Fact]

@@ -141,6 +141,31 @@ namespace Belsavel.Tests
             });
         }
 
+        // Job 81: once the login brings the system data, the server's manifests for the content version are downloaded
+        // from the server stand-in, then the bundle of the content's package, which is kept and reported.
+        [Fact]
+        public void TheContentsPackageIsDownloadedFromTheServerAndReported()
+        {
+            var reported = new System.Collections.Generic.List<string>();
+            PackageManager.PackageDownloadCompleted += reported.Add;
+            try
+            {
+                PlayerStart.Run(player =>
+                {
+                    GameServer.RunFramesUntil(() => reported.Count > 0);
+
+                    Assert.Equal(new[] { "Android", "assetBundleManifest_pb", "starter" }, player.Server.SentFiles.Select(Path.GetFileName));
+                    Assert.Equal(new[] { "starter" }, reported);
+                    Assert.True(PackageManager.Instance.IsDownloaded("starter"));
+                    Assert.NotNull(AssetManager.Instance.GetCachedLoader("starter"));
+                });
+            }
+            finally
+            {
+                PackageManager.PackageDownloadCompleted -= reported.Add;
+            }
+        }
+
         // Job 83: a button's click sound is asked of the audio controller; once the settings dialog's effects toggle
         // turns the effects off, no click sounds.
         [Fact]

@@ -106,8 +106,8 @@ namespace Belsavel.Player
 
         /// <summary>
         /// The settings dialog's debug part (it removes itself outside a debug build): the user's id, and a button for
-        /// each debug action: reset the user, add experience, sync with the server, the testing actions, the
-        /// performance tests.
+        /// each debug action: reset the user, add experience, sync with the server, the environment picker, the testing
+        /// actions, the performance tests.
         /// </summary>
         public static void AddSettingsDebugPart(GameObject settingsDialog)
         {
@@ -121,6 +121,7 @@ namespace Belsavel.Player
             AddButton(part, "ResetUser", debug.ResetUser);
             AddButton(part, "AddExperience", debug.AddExperience);
             AddButton(part, "SyncUserDataWithServer", debug.SyncUserDataWithServer);
+            AddButton(part, "ChangeEnvironment", debug.ChangeEnvironment);
             AddButton(part, "TestingActions", appDebug.PresentTestingActionsDialog);
             AddButton(part, "PerformanceTests", appDebug.StartPerformanceTests);
             part.SetActive(true);

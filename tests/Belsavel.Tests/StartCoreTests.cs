@@ -351,14 +351,14 @@ namespace Belsavel.Tests
             });
         }
 
-        // D4: the environment picker, the debug scene SharedInit loads over the login scene when no environment is
-        // saved: this machine's picked is saved for the next login, and the game quits.
+        // D4: the environment picker, from the settings dialog's debug part: this machine's picked is saved for the
+        // next login, and the game quits.
         [Fact]
         public void TheEnvironmentPickerSavesLocalhostAndQuits()
         {
             PlayerStart.Run(player =>
             {
-                SceneManager.LoadScene(Player.Scenes.kSelectEnvironment, LoadSceneMode.Additive);
+                Views.Click(DebugButton("ChangeEnvironment"));
                 EngineLoop.RunFrames(2, 0.1f);
                 var picker = UnityEngine.Object.FindObjectOfType<EnvironmentSelector>();
                 Assert.Equal("Localhost", picker.GetComponentInChildren<Text>().text);

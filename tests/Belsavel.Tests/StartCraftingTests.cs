@@ -331,19 +331,8 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// The quest that unlocks the content's expansion, asking 100 coins.
-        /// </summary>
-        static void ExpansionQuest(TestContent content)
-        {
-            var coins = new QuestTaskMessage();
-            coins.questId = kExpansionQuest;
-            coins.taskType = QuestTaskType.QuestTaskSpendCoins.GetIntValue();
-            coins.value = 100;
-            ExpansionQuest(content, coins);
-        }
-
-        /// <summary>
-        /// The quest that unlocks the content's expansion, asking two nails (which the player has none of).
+        /// The quest that unlocks the content's expansion (complete in the content), not yet begun and asking two nails
+        /// (which the player has none of).
         /// </summary>
         static void ExpansionQuestOfNails(TestContent content)
         {
@@ -353,21 +342,20 @@ namespace Belsavel.Tests
             nails.value = 2;
             nails.criteria = new[] { new QuestCriterionMessage() };
             nails.criteria[0].itemId = kNails;
-            ExpansionQuest(content, nails);
-        }
-
-        static void ExpansionQuest(TestContent content, QuestTaskMessage task)
-        {
             var quest = new QuestMessage();
             quest.questId = kExpansionQuest;
             quest.rewardUnlockExpansionId = kExpansion;
-            quest.tasks = new[] { task };
+            quest.tasks = new[] { nails };
             var quests = content.Get<QuestDictionaryMessage>("Quests");
             quests.data[kExpansionQuest] = quest;
             content.Set("Quests", quests);
+            var progress = content.Get<SharedQuestProgressMapMessage>("QuestProgress");
+            progress.data.Remove(kExpansionQuest);
+            content.Set("QuestProgress", progress);
         }
 
-        // Job 14: the expansion sign tapped opens its slider; expand adds the expansion and starts its timer.
+        // Job 14: the expansion sign tapped opens its slider; expand (its quest complete) adds the expansion and starts its
+        // timer.
         [Fact]
         public void Job14_TheTappedExpansionSignsExpandStartsItsTimer()
         {
@@ -380,7 +368,7 @@ namespace Belsavel.Tests
                 Assert.Equal(kExpansion, added.expansionId);
                 Assert.True(ExpansionSign.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Expanding"));
                 Deselect();
-            }, ExpansionQuest);
+            });
         }
 
         // Job 15: the expansion sign tapped opens its slider; buy all buys the two nails it is short of with gems.
@@ -415,7 +403,7 @@ namespace Belsavel.Tests
                 Assert.Equal(kExpansion, Received<FertilizeExpansionChangeEventMessage>(player).Single().expansionId);
                 Assert.Equal(kExpansion, Received<ClickToFinishExpansionChangeEventMessage>(player).Single().expansionId);
                 Deselect();
-            }, ExpansionQuest);
+            });
         }
     }
 }

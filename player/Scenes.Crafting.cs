@@ -5,6 +5,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using Belsavel.CellBoard;
 using Belsavel.Core;
+using Belsavel.Crafting;
 using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.Game.Items;
@@ -91,6 +92,27 @@ namespace Belsavel.Player
                 track.AddTransition("Base Layer.Queued", "Base Layer.Idle", "Queued", 0f);
                 track.AddTransition("Base Layer.ReadyToCollect", "Base Layer.Idle", "ReadyToCollect", 0f);
                 return track;
+            });
+
+            // The animator controller of a cell that crafts on itself (CraftCellBehaviour): idle, crafting once it has a
+            // craft, ready to harvest once the craft has matured, ready to collect while it holds the product.
+            EngineResources.Register("CraftStateMachine", () =>
+            {
+                var cell = new RuntimeAnimatorController();
+                cell.AddParameter("CraftId", AnimatorControllerParameterType.Int);
+                cell.AddParameter("SecondaryItemId", AnimatorControllerParameterType.Int);
+                cell.AddParameter("CraftMaturityReached", AnimatorControllerParameterType.Bool);
+                cell.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<CraftIdleState>());
+                cell.AddPath("Base Layer.Crafting", ScriptableObject.CreateInstance<CraftCraftingState>());
+                cell.AddPath("Base Layer.ReadyToHarvest", ScriptableObject.CreateInstance<CraftReadyToHarvestState>());
+                cell.AddPath("Base Layer.ReadyToCollect", ScriptableObject.CreateInstance<CraftReadyToCollectState>());
+                cell.AddTransition("Base Layer.Idle", "Base Layer.Crafting", "CraftId", 0f, true);
+                cell.AddTransition("Base Layer.Idle", "Base Layer.ReadyToCollect", "SecondaryItemId", 0f, true);
+                cell.AddTransition("Base Layer.Crafting", "Base Layer.ReadyToHarvest", "CraftMaturityReached");
+                cell.AddTransition("Base Layer.ReadyToHarvest", "Base Layer.ReadyToCollect", "SecondaryItemId", 0f, true);
+                cell.AddTransition("Base Layer.ReadyToHarvest", "Base Layer.Idle", "CraftId", 0f);
+                cell.AddTransition("Base Layer.ReadyToCollect", "Base Layer.Idle", "SecondaryItemId", 0f);
+                return cell;
             });
         }
 

@@ -10,8 +10,6 @@ using Belsavel.Game;
 using Belsavel.Game.Items;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
-using Belsavel.Tutorials;
-using Belsavel.Tutorials.Actions;
 using Belsavel.UserStat;
 using Belsavel.UI;
 using UnityEngine;
@@ -31,18 +29,15 @@ namespace Belsavel.Tests
         const int kNails = 102;
         const int kBrick = 103;
         const int kBread = 201;
-        const int kJam = 202;
         const int kSilo = 301;
         const int kBigSilo = 302;
         const int kBarn = 311;
         const int kBakery = 601;
         const int kBigBakery = 602;
-        const int kJamStand = 701;
         const int kStation = 801;
         const int kRawGoodsCategory = 20;
         // Crafts, their queues, the station's tracks (entity and queue ids alike)
         const int kBreadCraft = 11;
-        const int kJamCraft = 12;
         const int kFlourTrain = 21;
         const int kBakeryQueue = 5;
         const int kFirstTrack = 61;
@@ -51,7 +46,6 @@ namespace Belsavel.Tests
         const ulong kSiloCell = 1;
         const ulong kBarnCell = 2;
         const ulong kBakeryCell = 3;
-        const ulong kJamStandCell = 4;
         const ulong kStationCell = 5;
 
         static AppItemMessage Item(int itemId, int category = 0, int subCategory = 0, params System.Type[] behaviours)
@@ -91,8 +85,8 @@ namespace Belsavel.Tests
         /// 100 coins of its player, five flour in the barn and a brick in the silo, and a bakery
         /// whose queue (two of three slots open) bakes a loaf from two flour in a minute, with the
         /// crafts given running for 30 seconds. The silo grows to 20 with two nails, the bakery to
-        /// its next level with a brick. A jam stand makes jam on its own cell. A train station
-        /// brings flour on two open tracks. The city board is open.
+        /// its next level with a brick. A train station brings flour on two open tracks. The city
+        /// board is open.
         /// </summary>
         static void LoadCity(params UserGlobalCraftStateMessage[] queued)
         {
@@ -117,7 +111,7 @@ namespace Belsavel.Tests
             var items = new AppItemListMessage();
             items.values = new[] { flour, nails, Item(kBrick), Item(kBread), silo, Upgrade(silo, 2, twoNails),
                                    Storage(kBarn, AppItem.ITEM_SUBCATEGORY_STORAGE_BASEGOODS, 10, typeof(RawGoodsStorageCellBehaviour)),
-                                   bakery, Upgrade(bakery, 2, brick), Item(kJam), Item(kJamStand, 0, 0, typeof(CraftCellBehaviour)),
+                                   bakery, Upgrade(bakery, 2, brick),
                                    Item(kStation, (int)AppItem.ItemCategory.BaseGoodsProducer, 1, typeof(MultiEntityItem), typeof(RawGoodsProducerCellBehaviour)) };
             // The train station's three tracks, each a queue of one slot for trains of flour; the
             // third opens for five gems.
@@ -154,15 +148,6 @@ namespace Belsavel.Tests
             twoFlour.itemId = kFlour;
             twoFlour.quantity = 2;
             bread._baseCraft.parts.Add(twoFlour);
-            // The jam stand, of the older crafting on the cell itself, makes jam in five minutes.
-            var jam = new AppCraftMessage();
-            jam._baseCraft = new CraftMessage();
-            jam._baseCraft.craftId = kJamCraft;
-            jam._baseCraft.name = "Jam";
-            jam._baseCraft.maturity = 300;
-            jam._baseCraft.product = new CraftProductMessage();
-            jam._baseCraft.product.itemId = kJam;
-            jam._baseCraft.product.quantity = 1;
             // A train brings three flour for ten coins in two minutes.
             var train = new AppCraftMessage();
             train._baseCraft = new CraftMessage();
@@ -177,7 +162,6 @@ namespace Belsavel.Tests
             train._baseCraft.product.quantity = 3;
             var crafts = new CraftDictionaryMessage();
             crafts.data[kBreadCraft] = bread;
-            crafts.data[kJamCraft] = jam;
             crafts.data[kFlourTrain] = train;
 
             var queue = new AppGlobalCraftQueueMessage();
@@ -215,7 +199,7 @@ namespace Belsavel.Tests
             userQueues.data[kBakeryQueue] = userQueue;
 
             BoardMessage board = GameBoard.Board(10, 10, GameBoard.Cell(kSiloCell, kSilo, 0, 0), GameBoard.Cell(kBarnCell, kBarn, 3, 0),
-                                                 GameBoard.Cell(kBakeryCell, kBakery, 6, 0), GameBoard.Cell(kJamStandCell, kJamStand, 0, 3),
+                                                 GameBoard.Cell(kBakeryCell, kBakery, 6, 0),
                                                  GameBoard.Cell(kStationCell, kStation, 3, 3));
             board.userItems = new UserItemDictionaryMessage();
             board.userItems.data[kFlour] = new UserItemMessage(kFlour, 5);
@@ -237,7 +221,6 @@ namespace Belsavel.Tests
                           ("ItemLoot", new AppItemLootDictionaryMessage()), ("UserStats", new SharedUserStatDictionaryMessage()), ("Entities", entities),
                           ("Board", board));
             // The assets the station's art and its tracks load.
-            EngineResources.Register("CraftStateMachine", () => new RuntimeAnimatorController());
             EngineResources.Register("RawGoodsEntityStateMachine", () => new RuntimeAnimatorController());
             Views.Prefab("item_" + kStation);
             for (int i = 0; i < 3; i++)
@@ -358,30 +341,6 @@ namespace Belsavel.Tests
 
             Assert.Empty(GameData.ChangeEvents.ChangeEvents);
             Assert.Equal(20, UserInfo.Instance.FavorAmount);
-        }
-
-        [Fact]
-        public void Job24_TheTutorialStartsJamOnTheStandAndSpeedsItUp()
-        {
-            LoadCity();
-            var message = new TutorialActionMessage();
-            message.cellInfo = new TutorialActionCellInfoMessage();
-            message.cellInfo.cellId = kJamStandCell;
-            message.craftInfo = new TutorialActionCraftInfoMessage();
-            message.craftInfo.craftId = kJamCraft;
-            message.craftInfo.fertilize = true;
-            var action = new TutorialActionStartCraft();
-            action.LoadFromMessage(message);
-
-            action.OnActionStarted();
-
-            StartCraftChangeEventMessage started = Queued<StartCraftChangeEventMessage>().Single();
-            Assert.Equal(kJamStandCell, started.cellChangeEventMessage.cellId);
-            Assert.Equal(kJamCraft, started.craftId);
-            Assert.Equal(kJamStandCell, Queued<FertilizeCraftChangeEventMessage>().Single().cellChangeEventMessage.cellId);
-            CellMessage stand = GameContextModel<BoardMessage, SharedBoard>.Instance.GetCellById(kJamStandCell).BaseCell;
-            Assert.Equal(kJamCraft, stand.craftId);
-            Assert.True(stand.IsFertilized());
         }
 
         [Fact]

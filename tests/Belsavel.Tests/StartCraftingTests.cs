@@ -5,12 +5,15 @@ using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
+using Belsavel.Crafting;
 using Belsavel.Expansion;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
+using Belsavel.Game.Items;
 using Belsavel.Quests;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.InputHandling;
+using Belsavel.Tutorials;
 using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -41,6 +44,10 @@ namespace Belsavel.Tests
         const int kLockedTrack = 21012;
         const int kExpansion = 1;
         const int kExpansionQuest = 21021;
+        const int kOakTree = 108;
+        const ulong kOakTreeCell = 29;
+        const int kLogs = 21031;
+        const int kFirstTimeTutorial = 21031;
 
         static T Shown<T>() where T : Component
         {
@@ -231,6 +238,71 @@ namespace Belsavel.Tests
             queues.data[queue].queueCrafts.Add(new UserGlobalCraftStateMessage(craft));
             queues.data[queue].startTime = TimeUtils.Now + begun;
             content.Set("UserGlobalCraftQueues", queues);
+        }
+
+        /// <summary>
+        /// The test's content: the oak tree grows logs (wood, in a minute, sped up for nothing) on its own cell, and the
+        /// first-time tutorial starts them there, speeds them up and harvests them.
+        /// </summary>
+        static void OakTreeTutorial(TestContent content)
+        {
+            var items = content.Get<AppItemListMessage>("Items");
+            items.values.Single(item => item.baseItem.itemId == kOakTree).cellboardItem.behaviours = new[] { typeof(CraftCellBehaviour).FullName };
+            content.Set("Items", items);
+            var logs = new AppCraftMessage();
+            logs._baseCraft = new CraftMessage();
+            logs._baseCraft.craftId = kLogs;
+            logs._baseCraft.name = "Logs";
+            logs._baseCraft.minLevel = 1;
+            logs._baseCraft.maturity = 60;
+            logs._baseCraft.product = new CraftProductMessage();
+            logs._baseCraft.product.itemId = kWood;
+            logs._baseCraft.product.quantity = 1;
+            var crafts = content.Get<CraftDictionaryMessage>("Crafts");
+            crafts.data[kLogs] = logs;
+            content.Set("Crafts", crafts);
+
+            var start = new TutorialActionMessage();
+            start.type = typeof(Tutorials.Actions.TutorialActionStartCraft).Name;
+            start.order = 1;
+            start.craftInfo = new TutorialActionCraftInfoMessage();
+            start.craftInfo.craftId = kLogs;
+            start.craftInfo.fertilize = true;
+            var harvest = new TutorialActionMessage();
+            harvest.type = typeof(Tutorials.Actions.TutorialActionHarvestCraft).Name;
+            harvest.order = 2;
+            foreach (TutorialActionMessage action in new[] { start, harvest })
+            {
+                action.cellInfo = new TutorialActionCellInfoMessage();
+                action.cellInfo.cellId = kOakTreeCell;
+            }
+            var step = new TutorialStepMessage();
+            step.stepId = 1;
+            step.actions = new[] { start, harvest };
+            var tutorial = new TutorialMessage();
+            tutorial.tutorialId = kFirstTimeTutorial;
+            tutorial.steps = new[] { step };
+            var tutorials = content.Get<TutorialListMessage>("Tutorials");
+            tutorials.values = tutorials.values.Concat(new[] { tutorial }).ToArray();
+            content.Set("Tutorials", tutorials);
+            var constants = content.Get<AppConstantsMessage>("AppConstants");
+            constants.ftueTutorialId = kFirstTimeTutorial;
+            content.Set("AppConstants", constants);
+        }
+
+        // Job 24: the first-time tutorial, played once the HUD is up, starts logs on the oak tree's cell, speeds them up
+        // and harvests the wood.
+        [Fact]
+        public void Job24_TheFirstTimeTutorialStartsSpeedsUpAndHarvestsACraftOnItsCell()
+        {
+            PlayerStart.Run(player =>
+            {
+                HarvestCraftChangeEventMessage harvested = Received<HarvestCraftChangeEventMessage>(player).Single();
+                Assert.Equal((kOakTreeCell, kWood), (harvested.cellChangeEventMessage.cellId, harvested.productItemId));
+                StartCraftChangeEventMessage started = Received<StartCraftChangeEventMessage>(player).Single();
+                Assert.Equal((kOakTreeCell, kLogs), (started.cellChangeEventMessage.cellId, started.craftId));
+                Assert.Equal(kOakTreeCell, Received<FertilizeCraftChangeEventMessage>(player).Single().cellChangeEventMessage.cellId);
+            }, OakTreeTutorial);
         }
 
         // Job 25: the station's first track tapped opens its trains; a train of wood dragged onto the track is ordered.

@@ -114,12 +114,11 @@ namespace Belsavel.Crafting
 		}
 
 		/// <summary>
-		/// Reads CraftId, which HarvestCraft has already set to 0, so the lookup uses id 0.
+		/// Reads the product from the cell's secondary item, where HarvestCraft has just put it.
 		/// </summary>
 		protected virtual void StoreProductIfNecessary()
 		{
-			ICraftMessage craftMessage = GameContextModel<CraftDictionaryMessage, CraftList>.Instance[CraftId];
-			int productItemId = craftMessage.BaseCraft.product.itemId;
+			int productItemId = _cellMessage.BaseCell.secondaryItemId;
 
 			ICellBoardItem item = ItemFactory.LoadById<ICellBoardItem>(productItemId);
 			if (!item.IsValid())

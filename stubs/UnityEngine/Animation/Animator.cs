@@ -186,7 +186,7 @@ namespace UnityEngine
 					continue;
 				}
 				var transition = _controller.transitions.FirstOrDefault(t => (t.from == null ? _controller.LayerOf(t.to) == layer : t.from == state)
-					&& GetValue(StringToHash(t.parameter)) == t.value);
+					&& (GetValue(StringToHash(t.parameter)) == t.value) != t.otherThan);
 				if (transition == null)
 					continue;
 				var parameter = _controller.parameters.FirstOrDefault(p => p.name == transition.parameter);
@@ -261,6 +261,7 @@ namespace UnityEngine
 			public string to;
 			public string parameter;
 			public float value;
+			public bool otherThan;
 		}
 
 		internal readonly List<AnimatorControllerParameter> parameters = new List<AnimatorControllerParameter>();
@@ -282,10 +283,11 @@ namespace UnityEngine
 		}
 
 		// From a state (or from any state of the target's layer when from is null) to a state, when
-		// the parameter's value is the given one (1 for a true bool or a set trigger).
-		public void AddTransition(string from, string to, string parameter, float value = 1f)
+		// the parameter's value is the given one (1 for a true bool or a set trigger), or, with
+		// otherThan, any other.
+		public void AddTransition(string from, string to, string parameter, float value = 1f, bool otherThan = false)
 		{
-			transitions.Add(new Transition { from = from, to = to, parameter = parameter, value = value });
+			transitions.Add(new Transition { from = from, to = to, parameter = parameter, value = value, otherThan = otherThan });
 		}
 
 		internal int LayerOf(string fullPath)

@@ -88,6 +88,24 @@ namespace Belsavel.Player
             OrdersButton(hud, "CityHallButton", hud.OnCityHallButtonPressed);
 
             CityHallDialog().transform.SetParent(pooled, false);
+            // The city hall's next level: what it asks for, the tooltip of a requirement, and the level reached with
+            // a cell for each item it unlocks or grants.
+            var upgradeInfo = OrdersView<CityHallUpgradeInfoView>("CityHallUpgradeInfoDialog", typeof(ReusableDialog));
+            OrdersButton(upgradeInfo, "GetHousesButton", upgradeInfo.OnGetHousesPressed);
+            OrdersButton(upgradeInfo, "CompleteOrdersButton", upgradeInfo.OnCompleteOrdersPressed);
+            OrdersButton(upgradeInfo, "CloseButton", upgradeInfo.OnClosePressed);
+            upgradeInfo.transform.SetParent(pooled, false);
+            OrdersView<CityHallInfoTooltipView>("CityHallTooltip", typeof(Tooltip)).transform.SetParent(pooled, false);
+            var levelUp = OrdersView<CityHallLevelUpView>("CityHallUpgradeCompleteDialog", typeof(Popup));
+            OrdersButton(levelUp, "CloseButton", levelUp.OnClosePressed);
+            levelUp.transform.SetParent(pooled, false);
+            for (int i = 0; i < 4; i++)
+            {
+                var unlocked = OrdersView<CityHallLevelUpItemView>("CityHallLevelUpItemCell");
+                OrdersPicture(unlocked.ItemImageTransform.GetComponent<UI3DImage>());
+                OrdersButton(unlocked, "_goButton", unlocked.OnCellTapped);
+                unlocked.transform.SetParent(pooled, false);
+            }
             // The slider that tells of the city hall's revenue collected.
             OrdersView<RevenueCollectionView>("RevenueCollectionSlider", typeof(ReusableView)).transform.SetParent(pooled, false);
             // A business's order board, with the cells of its goods and rewards, the tooltip of a good, the dialog
@@ -210,6 +228,9 @@ namespace Belsavel.Player
             OrdersButton(view, "_upgradeUnavailableButton", view.OnUpgradeInfoPressed);
             OrdersButton(view, "SpeedupButton", view.OnSpeedupPressed);
             OrdersButton(view, "CloseButton", view.OnClosePressed);
+            // The requirements' bars, tapped for their tooltips.
+            OrdersButton(view, "PopulationProgressButton", view.OnPopulationProgressPressed);
+            OrdersButton(view, "MasteryProgressButton", view.OnMasteryProgressPressed);
             // The next level's items: a list that scrolls to its first.
             SetChildFields(view.UnlockedItemsView, "_collectionView");
             view.UnlockedItemsView.transform.Find("_collectionView").gameObject.AddComponent<ScrollSpatialHandler>();

@@ -222,7 +222,23 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void TheCityHallUpgradeIsBoughtFromTheHUDsButtonAndSpedUp()
+        public void TheCityHallsNextLevelShowsWhatItAsksFor()
+        {
+            PlayerStart.Run(player =>
+            {
+                // The population is short of the next level's.
+                Press(Shown<HUDView>(), "CityHallButton");
+                CityHallView cityHall = Shown<CityHallView>();
+                Press(cityHall, "PopulationProgressButton");
+                Assert.True(Shown<CityHallInfoTooltipView>().transform.Find("_populationView").gameObject.activeSelf);
+                Press(cityHall, "_upgradeUnavailableButton");
+                Press(Shown<CityHallUpgradeInfoView>(), "CloseButton");
+                Assert.Null(Shown<CityHallUpgradeInfoView>());
+            });
+        }
+
+        [Fact]
+        public void TheCityHallUpgradeIsBoughtFromTheHUDsButtonSpedUpAndCompleted()
         {
             PlayerStart.Run(player =>
             {
@@ -236,6 +252,12 @@ namespace Belsavel.Tests
                 Press(hud, "CityHallButton");
                 Press(Shown<CityHallView>(), "SpeedupButton");
                 Sent<CityHallUpgradeSpeedUpChangeEventMessage>(player);
+
+                // The finished upgrade's bubble tapped: the camera flies to the city hall, the level reached is shown.
+                Tap(Cell(kCityHallCell).GetComponentInChildren<CTATapResponder>().gameObject);
+                Sent<CityHallUpgradeCompleteChangeEventMessage>(player);
+                Press(Shown<CityHallLevelUpView>(), "CloseButton");
+                Assert.Equal(2, AppUserInfo.Instance.CityHallLevel);
             }, content =>
             {
                 // The next level asks for no population.

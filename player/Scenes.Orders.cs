@@ -123,6 +123,17 @@ namespace Belsavel.Player
                 }
             }
             OrdersView<OrderBoardItemTooltipView>("OrderBoardRequiredItemTooltip", typeof(Tooltip)).transform.SetParent(pooled, false);
+            // The rewards of a business's mastery: the permit it earned (or its crates), and the permit flying to the
+            // HUD's.
+            var mastery = OrdersView<MasteredBusinessRewardView>("MasteredBusinessRewardDialog", typeof(Dialog), typeof(AnimatorStateMachineAdapter));
+            OrdersButton(mastery, "CollectButton", mastery.OnPermitCollectButtonTapped);
+            OrdersButton(mastery, "CloseButton", mastery.OnCloseButtonTapped);
+            OrdersButton(mastery, "CrateCollectButton", mastery.OnCrateCollectButtonTapped);
+            mastery.transform.SetParent(pooled, false);
+            for (int i = 0; i < 2; i++)
+            {
+                new GameObject("PermitEarnedFlyingObject", typeof(RectTransform), typeof(ReusableView), typeof(FlyingUIObjectView)).transform.SetParent(pooled, false);
+            }
             for (int i = 0; i < 2; i++)
             {
                 var discard = OrdersView<OrderBoardDeleteConfirmView>("OrderBoardDeleteConfirmDialog", typeof(Dialog));

@@ -15,7 +15,6 @@ using Belsavel.Game.Trade.ChangeEvents;
 using Belsavel.GlobalCraftQueue;
 using Belsavel.Items;
 using Belsavel.OrderBoard;
-using Belsavel.Rewards;
 using Belsavel.UI;
 using UnityEngine;
 using Xunit;
@@ -333,17 +332,6 @@ namespace Belsavel.Tests
         #endregion
 
         #region Orders and businesses
-
-        [Fact]
-        public void AMasteryPermitFromALootDropGoesToStorageAtOnce()
-        {
-            LoadBakery(Order("order-1", kBread, 2), storedBread: 3);
-            var permit = new RewardDescriptor { ItemId = kPermit, ItemQuantity = 1 };
-
-            new PermitLootDropHandler().ApplyReward(new List<IRewardDescriptor> { permit }, Vector3.zero);
-
-            Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kPermit));
-        }
 
         [Fact]
         public void AnOrderIsNotFilledWhileItsGoodsAreShortOrItsCooldownRuns()

@@ -6,6 +6,7 @@ using Belsavel.Core.ChangeEvents;
 using Belsavel.Game;
 using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.TimedOrderset;
+using Belsavel.Loot;
 using Belsavel.OrderBoard;
 using Belsavel.UI;
 using UnityEngine;
@@ -49,6 +50,7 @@ namespace Belsavel.Tests
         const ulong kBoardwalkCell = 22003;
         const int kWood = 200;
         const int kFlour = 211;
+        const int kPermit = 230;
 
         static GameObject Cell(ulong cellId)
         {
@@ -90,6 +92,35 @@ namespace Belsavel.Tests
                     EngineLoop.RunFrames(5, 0.1f);
                 }
                 Assert.True(buffer.HasOrderForKey("order-22004"));
+            });
+        }
+
+        [Fact]
+        public void TheBakerysFirstMasteryStarGivesItsPermit()
+        {
+            PlayerStart.Run(player =>
+            {
+                int permits = BoardStorageManager.Instance.GetNumberInStorage(kPermit);
+                Tap(Cell(kBakeryCell));
+                Press(Shown<OrderBoardView>(), "_deliverButton");
+                // The order goes to the server with the mastery's loot.
+                var loot = Sent<LootChangeEventMessage>(player);
+                Assert.IsType<OrderManagerCompleteOrderChangeEventMessage>(loot.wrappedChangeEventMessage.GetContainedMessage());
+                Assert.Equal(1, loot.lootDropIds.data[22001]);
+                // The order's permit and the mastery's.
+                Assert.Equal(permits + 2, BoardStorageManager.Instance.GetNumberInStorage(kPermit));
+                for (int i = 0; i < 10 && Shown<MasteredBusinessRewardView>() == null; i++)
+                {
+                    EngineLoop.RunFrames(10, 0.1f);
+                }
+                Press(Shown<MasteredBusinessRewardView>(), "CloseButton");
+                Assert.Null(Shown<MasteredBusinessRewardView>());
+            }, content =>
+            {
+                // The bakery has filled one order: the next gives its first mastery star.
+                var board = content.Get<BoardMessage>("Board");
+                board.cells.OfType<AppCellMessage>().Single(cell => cell.BaseCell.cellId == kBakeryCell).completedOrders = 1;
+                content.Set("Board", board);
             });
         }
 

@@ -123,12 +123,10 @@ namespace Belsavel.Player
                 }
             }
             OrdersView<OrderBoardItemTooltipView>("OrderBoardRequiredItemTooltip", typeof(Tooltip)).transform.SetParent(pooled, false);
-            // The rewards of a business's mastery: the permit it earned (or its crates), and the permit flying to the
-            // HUD's.
+            // The reward of a business's mastery star: the permit it earned, flying to the HUD's.
             var mastery = OrdersView<MasteredBusinessRewardView>("MasteredBusinessRewardDialog", typeof(Dialog), typeof(AnimatorStateMachineAdapter));
             OrdersButton(mastery, "CollectButton", mastery.OnPermitCollectButtonTapped);
             OrdersButton(mastery, "CloseButton", mastery.OnCloseButtonTapped);
-            OrdersButton(mastery, "CrateCollectButton", mastery.OnCrateCollectButtonTapped);
             mastery.transform.SetParent(pooled, false);
             for (int i = 0; i < 2; i++)
             {

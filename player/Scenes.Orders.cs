@@ -88,6 +88,24 @@ namespace Belsavel.Player
             OrdersButton(hud, "CityHallButton", hud.OnCityHallButtonPressed);
 
             CityHallDialog().transform.SetParent(pooled, false);
+            // The city hall's next level: what it asks for, the tooltip of a requirement, and the level reached with
+            // a cell for each item it unlocks or grants.
+            var upgradeInfo = OrdersView<CityHallUpgradeInfoView>("CityHallUpgradeInfoDialog", typeof(ReusableDialog));
+            OrdersButton(upgradeInfo, "GetHousesButton", upgradeInfo.OnGetHousesPressed);
+            OrdersButton(upgradeInfo, "CompleteOrdersButton", upgradeInfo.OnCompleteOrdersPressed);
+            OrdersButton(upgradeInfo, "CloseButton", upgradeInfo.OnClosePressed);
+            upgradeInfo.transform.SetParent(pooled, false);
+            OrdersView<CityHallInfoTooltipView>("CityHallTooltip", typeof(Tooltip)).transform.SetParent(pooled, false);
+            var levelUp = OrdersView<CityHallLevelUpView>("CityHallUpgradeCompleteDialog", typeof(Popup));
+            OrdersButton(levelUp, "CloseButton", levelUp.OnClosePressed);
+            levelUp.transform.SetParent(pooled, false);
+            for (int i = 0; i < 4; i++)
+            {
+                var unlocked = OrdersView<CityHallLevelUpItemView>("CityHallLevelUpItemCell");
+                OrdersPicture(unlocked.ItemImageTransform.GetComponent<UI3DImage>());
+                OrdersButton(unlocked, "_goButton", unlocked.OnCellTapped);
+                unlocked.transform.SetParent(pooled, false);
+            }
             // The slider that tells of the city hall's revenue collected.
             OrdersView<RevenueCollectionView>("RevenueCollectionSlider", typeof(ReusableView)).transform.SetParent(pooled, false);
             // A business's order board, with the cells of its goods and rewards, the tooltip of a good, the dialog
@@ -105,6 +123,15 @@ namespace Belsavel.Player
                 }
             }
             OrdersView<OrderBoardItemTooltipView>("OrderBoardRequiredItemTooltip", typeof(Tooltip)).transform.SetParent(pooled, false);
+            // The reward of a business's mastery star: the permit it earned, flying to the HUD's.
+            var mastery = OrdersView<MasteredBusinessRewardView>("MasteredBusinessRewardDialog", typeof(Dialog), typeof(AnimatorStateMachineAdapter));
+            OrdersButton(mastery, "CollectButton", mastery.OnPermitCollectButtonTapped);
+            OrdersButton(mastery, "CloseButton", mastery.OnCloseButtonTapped);
+            mastery.transform.SetParent(pooled, false);
+            for (int i = 0; i < 2; i++)
+            {
+                new GameObject("PermitEarnedFlyingObject", typeof(RectTransform), typeof(ReusableView), typeof(FlyingUIObjectView)).transform.SetParent(pooled, false);
+            }
             for (int i = 0; i < 2; i++)
             {
                 var discard = OrdersView<OrderBoardDeleteConfirmView>("OrderBoardDeleteConfirmDialog", typeof(Dialog));
@@ -210,6 +237,9 @@ namespace Belsavel.Player
             OrdersButton(view, "_upgradeUnavailableButton", view.OnUpgradeInfoPressed);
             OrdersButton(view, "SpeedupButton", view.OnSpeedupPressed);
             OrdersButton(view, "CloseButton", view.OnClosePressed);
+            // The requirements' bars, tapped for their tooltips.
+            OrdersButton(view, "PopulationProgressButton", view.OnPopulationProgressPressed);
+            OrdersButton(view, "MasteryProgressButton", view.OnMasteryProgressPressed);
             // The next level's items: a list that scrolls to its first.
             SetChildFields(view.UnlockedItemsView, "_collectionView");
             view.UnlockedItemsView.transform.Find("_collectionView").gameObject.AddComponent<ScrollSpatialHandler>();

@@ -22,6 +22,11 @@ namespace Belsavel.Player
         const string kTradingStateMachine = "TradingStateMachine";
         // Cells of the collection views: enough for the dialogs to be opened and their lists reloaded a few times.
         const int kPooledCells = 12;
+        // Loaded by this name by the citizen manager; its bubble by the name the content gives the citizen's state.
+        const string kRegularCitizenWrapper = "RegularCitizenWrapperPrefab";
+        const string kCitizenCTAState = "RegularCitizenShowingCTA";
+        const string kCitizenBubble = "CTARegularCitizen";
+        const int kPooledCitizens = 3;
 
         static partial void RegisterTrade()
         {
@@ -57,6 +62,87 @@ namespace Belsavel.Player
                     cell.transform.SetParent(pooled, false);
                 }
             }
+            // The bubbles citizens show, and what one says once its bubble is tapped; the citizens that walk the roads (as
+            // many as the content's spawn schedule lets out at once) are in the pool their manager's loader takes them
+            // from.
+            var citizens = new GameObject("NonDisablingObjectPool").AddComponent<NonDisablingObjectPool>();
+            for (int i = 0; i < kPooledCitizens; i++)
+            {
+                CitizenBubble().transform.SetParent(pooled, false);
+                CitizenText().transform.SetParent(pooled, false);
+                citizens.AddObject(RegularCitizenWrapper(), kRegularCitizenWrapper, kPooledCitizens);
+            }
+        }
+
+        /// <summary>
+        /// A citizen (its art is loaded by the name the content gives): walking the roads, showing the bubble the
+        /// content names for its state when the citizen manager asks, speaking once it is tapped. It wakes when the
+        /// citizen manager lets it out.
+        /// </summary>
+        static GameObject RegularCitizenWrapper()
+        {
+            var wrapper = new GameObject(kRegularCitizenWrapper);
+            wrapper.SetActive(false);
+            wrapper.layer = LayerMask.NameToLayer("Traffic");
+            wrapper.AddComponent<Animator>().runtimeAnimatorController = CitizenStateMachine();
+            wrapper.AddComponent<CitizenMovementHandler>();
+            wrapper.AddComponent<PathfindingAgent>();
+            wrapper.AddComponent<RegularCitizenBehaviour>().scale = 1f;
+            return wrapper;
+        }
+
+        /// <summary>
+        /// A citizen's animator controller: walking, showing its bubble, speaking, each while its flag is set.
+        /// </summary>
+        static RuntimeAnimatorController CitizenStateMachine()
+        {
+            var citizen = new RuntimeAnimatorController();
+            var showingCTA = ScriptableObject.CreateInstance<CitizenShowingCTAStateMachineBehaviour>();
+            SetField(showingCTA, "_ctaStateName", kCitizenCTAState);
+            var states = new[]
+            {
+                new { Name = "isWalking", Behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance<CitizenWalkingStateMachineBehaviour>() },
+                new { Name = "isShowingCTA", Behaviour = (StateMachineBehaviour)showingCTA },
+                new { Name = "isSpeaking", Behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance<CitizenSpeakingStateMachineBehaviour>() },
+            };
+            foreach (var state in states)
+            {
+                citizen.AddParameter(state.Name, AnimatorControllerParameterType.Bool);
+                citizen.AddPath("Base Layer." + state.Name, state.Behaviour);
+            }
+            foreach (var from in states)
+            {
+                foreach (var to in states.Where(to => to != from))
+                {
+                    citizen.AddTransition("Base Layer." + from.Name, "Base Layer." + to.Name, to.Name);
+                }
+            }
+            return citizen;
+        }
+
+        /// <summary>
+        /// A citizen's bubble (no art): the collider it is tapped by, over the citizen's head.
+        /// </summary>
+        static GameObject CitizenBubble()
+        {
+            var bubble = new GameObject(kCitizenBubble);
+            bubble.SetActive(false);
+            bubble.layer = LayerMask.NameToLayer("CTAs");
+            BoxCollider box = bubble.AddComponent<BoxCollider>();
+            box.size = Vector3.one * 0.4f;
+            box.center = Vector3.up * 1.4f;
+            return bubble;
+        }
+
+        /// <summary>
+        /// What a citizen says: its text following the citizen (no art); a tap on it ends the speech.
+        /// </summary>
+        static GameObject CitizenText()
+        {
+            SpeechBubbleView view = TradeView<SpeechBubbleView>("CitizenText", typeof(ReusableView), typeof(Button));
+            SetAllChildFields(view);
+            view.GetComponent<Button>().onClick.AddPersistentListener(view.OnTap);
+            return view.gameObject;
         }
 
         /// <summary>

@@ -200,6 +200,7 @@ namespace Belsavel.Player
                 PoolCurrency(pooled.transform);
                 PoolCore(pooled.transform);
                 new GameObject("CitizenCTAManager").AddComponent<CitizenCTAManager>();
+                new GameObject("CitizenManager").AddComponent<CitizenManager>();
                 new GameObject("TutorialInitiator").AddComponent<TutorialInitiator>();
                 var unlocks = new GameObject("UnlockManagers");
                 unlocks.AddComponent<AppIndustryUnlockManager>();

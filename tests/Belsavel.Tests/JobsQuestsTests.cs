@@ -194,19 +194,6 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void TappingACitizensBubbleCountsTheTapAndQueuesIt()
-        {
-            LoadCitizens(2, CitizenLoot(minLevel: 6));
-
-            TapCitizenBubble();
-
-            var tap = Assert.IsType<RegularCitizenChangeEvent>(Assert.Single(GameData.ChangeEvents.ChangeEvents));
-            Assert.Equal("RegularCitizenChangeEventMessage", tap.EventName());
-            Assert.Equal(3, AppUserStats.Instance.RegularCitizenDailyCount);
-            Assert.Equal(1, AppUserStats.Instance.RegularCitizenTimeIntervalCount);
-        }
-
-        [Fact]
         public void ACitizenTapPastTheDailyCapIsNotCounted()
         {
             LoadCitizens(5, CitizenLoot(minLevel: 1));

@@ -4,6 +4,7 @@ using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Game;
+using Belsavel.Game.ChangeEvents;
 using Belsavel.Game.Trade;
 using Belsavel.Game.Trade.ChangeEvents;
 using Belsavel.Game.WorldEvent;
@@ -19,8 +20,8 @@ using Xunit;
 namespace Belsavel.Tests
 {
     /// <summary>
-    /// Jobs 43-51 from the player's start, on the content it ships: the side shop and the trading post, the world
-    /// event, loot drops.
+    /// Jobs 43-52 from the player's start, on the content it ships: the side shop and the trading post, the world
+    /// event, the citizens' bubbles, loot drops, scheduled grants.
     /// </summary>
     [Collection("Unity engine")]
     public class StartTradeTests : IDisposable
@@ -258,7 +259,30 @@ namespace Belsavel.Tests
                 Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(23001));
             });
         }
-    
+
+        // Job 50: a citizen walking the content's roads shows its bubble; the bubble tapped goes to the server wrapped
+        // in the loot it dropped, and the wood is in storage.
+        [Fact]
+        public void ACitizensBubbleTappedDropsTheWoodOfItsLootTable()
+        {
+            PlayerStart.Run(player =>
+            {
+                CTATapResponder bubble = null;
+                for (int frame = 0; frame < 3000 && bubble == null; frame++)
+                {
+                    EngineLoop.RunFrame(0.1f);
+                    bubble = UnityEngine.Object.FindObjectsOfType<CTATapResponder>().FirstOrDefault(cta => cta.OnTapDelegate is CitizenShowingCTAStateMachineBehaviour);
+                }
+                int wood = BoardStorageManager.Instance.GetNumberInStorage(200);
+                Touches.Tap(bubble.gameObject);
+                Flush();
+
+                var loot = player.Server.ReceivedChangeEvents.OfType<LootChangeEventMessage>().Single();
+                Assert.IsType<RegularCitizenChangeEventMessage>(loot.wrappedChangeEventMessage.GetContainedMessage());
+                Assert.Equal(wood + 2, BoardStorageManager.Instance.GetNumberInStorage(200));
+            });
+        }
+
         // Job 52: the city hall upgraded to level 2 from the HUD's button, sped up and its completion tapped reaches
         // the grant the content schedules at that level.
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Belsavel.Core
@@ -9,7 +10,8 @@ namespace Belsavel.Core
     /// Finds paths over the walkable tiles of the board: the one-unit squares that a collider on a
     /// walkable layer covers (the road cells). Steps go between tiles sharing an edge, or also
     /// corner to corner when diagonals are allowed. A path runs through the middles of its tiles,
-    /// shifted by the agent's path offset, and ends on the target itself.
+    /// shifted by the agent's path offset, and ends on the target itself; a requested path leads to
+    /// the walkable tile nearest to the target.
     /// </summary>
     public class PathfindingAgent : MonoBehaviour
     {
@@ -51,7 +53,8 @@ namespace Belsavel.Core
             _requestingPath = true;
             yield return null;
 
-            List<IntVector2> tiles = FindTilePath(WalkableTiles(), Tile(transform.position - pathOffset), Tile(position), false);
+            HashSet<IntVector2> walkable = WalkableTiles();
+            List<IntVector2> tiles = FindTilePath(walkable, Tile(transform.position - pathOffset), NearestTile(walkable, position), false);
             _requestingPath = false;
 
             if (tiles == null)
@@ -72,6 +75,20 @@ namespace Belsavel.Core
         private static IntVector2 Tile(Vector3 position)
         {
             return IntVector2.Of(Mathf.FloorToInt(position.x), Mathf.FloorToInt(position.z));
+        }
+
+        /// <summary>
+        /// The tile holding the position when it is walkable, else the walkable tile nearest to it (as a road's
+        /// waypoints, at its corner, lie off its tile).
+        /// </summary>
+        private static IntVector2 NearestTile(HashSet<IntVector2> walkable, Vector3 position)
+        {
+            IntVector2 tile = Tile(position);
+            if (walkable.Contains(tile) || walkable.Count == 0)
+            {
+                return tile;
+            }
+            return walkable.OrderBy(t => (new Vector3(t.x + 0.5f, position.y, t.y + 0.5f) - position).sqrMagnitude).First();
         }
 
         private static HashSet<IntVector2> WalkableTiles()

@@ -7,6 +7,7 @@ using Belsavel.Core.ChangeEvents;
 using Belsavel.Core.GameContext;
 using Belsavel.DisplayNotice;
 using Belsavel.Game;
+using Belsavel.InputHandling;
 using Belsavel.Tutorials;
 using Belsavel.UI;
 using UnityEngine;
@@ -16,8 +17,8 @@ using Xunit;
 namespace Belsavel.Tests
 {
     /// <summary>
-    /// Jobs 53-56, 58 and 59 from the start, on the content's intro quest (build a cottage, make a plank, donate coins),
-    /// its first-time tutorial and its progression hint.
+    /// Jobs 53-56 and 58-60 from the start, on the content's intro quest (build a cottage, make a plank, donate coins),
+    /// its first-time tutorial and its progression hint, and the bakery's order.
     /// </summary>
     [Collection("Unity engine")]
     public class StartQuestsTests
@@ -26,6 +27,8 @@ namespace Belsavel.Tests
         const int kNextQuestId = 24001;
         const int kTutorialId = 24001;
         const int kCottageItemId = 102;
+        const int kFlourItemId = 211;
+        const ulong kBakeryCell = 23;
 
         /// <summary>
         /// Runs frames, as the player does, until done or the seconds have passed.
@@ -205,6 +208,27 @@ namespace Belsavel.Tests
                 Assert.Null(Shown<GuideSliderView>());
                 Assert.Equal(kCottageItemId, ShopViewController.Instance.HighlightItemId);
                 Shown<ShopView>().OnClosePressed();
+            }, NoNotices);
+        }
+
+        /// <summary>
+        /// Job 60: an order's "get more" of its flour (the bakery tapped, its order board) goes to the building that
+        /// makes flour and opens its crafting on it.
+        /// </summary>
+        [Fact]
+        public void GettingMoreOfAnOrdersItemOpensTheCraftingOfTheBuildingThatMakesIt()
+        {
+            PlayerStart.Run(player =>
+            {
+                Touches.Tap(Belsavel.CellBoard.Cell.GetCellWithCellId(kBakeryCell).gameObject);
+                EngineLoop.RunFrames(10, 0.1f);
+
+                Press(Shown<OrderBoardView>().GetComponentInChildren<OrderBoardRequiredItemView>(), "GetMoreButton");
+
+                Assert.NotNull(Shown<CraftingView>());
+                Assert.Contains(UnityEngine.Object.FindObjectsOfType<DepartmentEntityBehaviour>(), department => department.HighlightedItemId == kFlourItemId);
+                // The selection let go closes the crafting, whose controller else stays on the craft queue's static events.
+                SelectionManager.Instance.Deselect();
             }, NoNotices);
         }
     }

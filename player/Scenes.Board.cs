@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 using Belsavel.Core;
 using Belsavel.Game;
@@ -26,12 +24,12 @@ namespace Belsavel.Player
             HUDShopButtonView hudShop = pooled.GetComponentInChildren<HUDShopButtonView>(true);
             hudShop.transform.Find("_storageButton").gameObject.AddComponent<Button>().onClick.AddPersistentListener(hudShop.OnStorageButtonPressed);
             hudShop.transform.Find("_permitButton").gameObject.AddComponent<Button>().onClick.AddPersistentListener(hudShop.OnPermitButtonPressed);
-            Wire(hudShop, "RoadEditModeButton", hudShop.OnRoadEditModeButtonPressed);
+            Button(hudShop, "RoadEditModeButton", hudShop.OnRoadEditModeButtonPressed);
             // The HUD's buttons of the road and container edit modes: the road info, and the confirm that leaves the mode.
             HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
-            Wire(hud, "RoadEditModeInfoButton", hud.OnRoadEditModeInfoButtonPressed);
-            Wire(hud, "RoadEditModeConfirmButton", hud.OnRoadEditModeConfirmButtonPressed);
-            Wire(hud, "ContainerModeConfirmButton", hud.OnContainerModeConfirmButtonPressed);
+            Button(hud, "RoadEditModeInfoButton", hud.OnRoadEditModeInfoButtonPressed);
+            Button(hud, "RoadEditModeConfirmButton", hud.OnRoadEditModeConfirmButtonPressed);
+            Button(hud, "ContainerModeConfirmButton", hud.OnContainerModeConfirmButtonPressed);
             // The land's ground, where a tap in the road edit mode lays a road; just under the camera's plane, which the
             // presses on empty land reach first.
             var ground = new GameObject("Ground");
@@ -61,49 +59,12 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A view of the given wrapper and view component, its fields on bare children (every object field it serializes
-        /// unless named), its item pictures with their parts.
-        /// </summary>
-        static T View<T>(string name, Type wrapper, params string[] fields) where T : Component
-        {
-            var root = new GameObject(name, typeof(RectTransform));
-            if (wrapper != null)
-            {
-                root.AddComponent(wrapper);
-            }
-            var view = root.AddComponent<T>();
-            SetChildFields(view, fields.Length > 0 ? fields : typeof(T).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                .Where(field => field.IsDefined(typeof(SerializeField), false)
-                                && (field.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(field.FieldType)))
-                .Select(field => field.Name).ToArray());
-            foreach (UI3DImage picture in root.GetComponentsInChildren<UI3DImage>(true))
-            {
-                SetChildFields(picture, "_prefabLoader", "_rawImage", "_fallbackImage");
-            }
-            return view;
-        }
-
-        /// <summary>
-        /// The view's button of that name (a new child unless a field made it) calls the handler.
-        /// </summary>
-        static void Wire(Component view, string button, UnityAction handler)
-        {
-            Transform child = view.transform.Find(button);
-            if (child == null)
-            {
-                child = new GameObject(button, typeof(RectTransform)).transform;
-                child.SetParent(view.transform, false);
-            }
-            (child.GetComponent<Button>() ?? child.gameObject.AddComponent<Button>()).onClick.AddPersistentListener(handler);
-        }
-
-        /// <summary>
         /// Asks before a business is bought with an all-purpose permit.
         /// </summary>
         static GameObject PermitSpendConfirmDialog()
         {
-            var view = View<PermitSpendConfirmView>("PermitSpendConfirmDialog", typeof(Dialog), "_bodyLabel");
-            Wire(view, "ConfirmButton", view.OnConfirmButtonPressed);
+            var view = View<PermitSpendConfirmView>("PermitSpendConfirmDialog", typeof(Dialog));
+            Button(view, "ConfirmButton", view.OnConfirmButtonPressed);
             return view.gameObject;
         }
 
@@ -112,8 +73,8 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject PermitNeededDialog()
         {
-            var view = View<PermitNeededView>("PermitNeededDialog", typeof(Dialog), "_permitImage", "_headerLabel", "_bodyLabel");
-            Wire(view, "FillOrderButton", view.OnFillOrderButtonPressed);
+            var view = View<PermitNeededView>("PermitNeededDialog", typeof(Dialog));
+            Button(view, "FillOrderButton", view.OnFillOrderButtonPressed);
             return view.gameObject;
         }
 
@@ -122,30 +83,30 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject ItemEditView()
         {
-            var view = View<ItemEditView>("ItemEditView", typeof(ReusableView), "_storeButton", "_rotateButton", "_sellButton",
-                "_infoButton", "_confirmButton");
-            Wire(view, "_storeButton", view.StoreTapped);
-            Wire(view, "_rotateButton", view.RotateTapped);
-            Wire(view, "_sellButton", view.SellTapped);
-            Wire(view, "_infoButton", view.InfoTapped);
-            Wire(view, "_confirmButton", view.ConfirmTapped);
-            Wire(view, "CancelButton", view.CancelTapped);
+            var view = View<ItemEditView>("ItemEditView", typeof(ReusableView));
+            Button(view, "_storeButton", view.StoreTapped);
+            Button(view, "_rotateButton", view.RotateTapped);
+            Button(view, "_sellButton", view.SellTapped);
+            Button(view, "_infoButton", view.InfoTapped);
+            Button(view, "_confirmButton", view.ConfirmTapped);
+            Button(view, "CancelButton", view.CancelTapped);
             return view.gameObject;
         }
 
         static GameObject ConfirmStoreDialog()
         {
-            var view = View<ConfirmStoreView>("ConfirmStoreDialog", typeof(Dialog), "_iconImage", "_amountText", "_infoText", "_headerText");
-            Wire(view, "ConfirmButton", view.OnConfirmPressed);
-            Wire(view, "CloseButton", view.OnClosePressed);
+            var view = View<ConfirmStoreView>("ConfirmStoreDialog", typeof(Dialog));
+            Button(view, "ConfirmButton", view.OnConfirmPressed);
+            Button(view, "CloseButton", view.OnClosePressed);
             return view.gameObject;
         }
 
         static GameObject ConfirmSellDialog()
         {
-            var view = View<ConfirmSellView>("ConfirmSellDialog", typeof(Dialog), "_itemImage", "_nameText", "_sellAmountText");
-            Wire(view, "ConfirmButton", view.OnConfirmPressed);
-            Wire(view, "CloseButton", view.OnClosePressed);
+            var view = View<ConfirmSellView>("ConfirmSellDialog", typeof(Dialog));
+            Picture(view.GetComponentInChildren<UI3DImage>(true));
+            Button(view, "ConfirmButton", view.OnConfirmPressed);
+            Button(view, "CloseButton", view.OnClosePressed);
             return view.gameObject;
         }
 
@@ -154,7 +115,7 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject FloatingText()
         {
-            return View<FloatingTextView>("FloatingText", typeof(ReusableView), "_floatingText", "_floatingCurrencyImage", "_tweenController").gameObject;
+            return View<FloatingTextView>("FloatingText", typeof(ReusableView)).gameObject;
         }
 
         /// <summary>
@@ -179,8 +140,9 @@ namespace Belsavel.Player
         static GameObject BuildingProgressSlider()
         {
             var view = View<AppCellBuildingProgressView>("BuildingProgressSlider", typeof(ReusableView));
-            Wire(view, "_speedUpButton", view.OnSpeedUpTapped);
-            Wire(view, "_quickServeButton", view.OnQuickServeTapped);
+            Picture(view.GetComponentInChildren<UI3DImage>(true));
+            Button(view, "_speedUpButton", view.OnSpeedUpTapped);
+            Button(view, "_quickServeButton", view.OnQuickServeTapped);
             return view.gameObject;
         }
 
@@ -189,16 +151,17 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject ContainerDialog()
         {
-            var view = View<ContainerView>("ContainerDialog", typeof(ReusableView), "_canvasGroup", "_upgradeView", "_buyMissingPartsView",
-                "_partsContainer", "_arrowsView", "_buyMissingPartsCostText");
+            var view = ViewRoot<ContainerView>("ContainerDialog", typeof(ReusableView));
+            view.gameObject.SetActive(true);
+            SetChildFields(view, "_canvasGroup", "_upgradeView", "_buyMissingPartsView", "_partsContainer", "_arrowsView", "_buyMissingPartsCostText");
             // The slots scroll, back to the top for each container and to a slot once it is unlocked.
             var slots = new GameObject("_collectionView", typeof(RectTransform), typeof(ScrollRect), typeof(ScrollSpatialHandler), typeof(CollectionView));
             slots.transform.SetParent(view.transform, false);
             SetField(view, "_collectionView", slots.GetComponent<CollectionView>());
-            Wire(view, "UnlockSlotButton", view.OnUnlockSlotTapped);
-            Wire(view, "BuyAllButton", view.OnBuyAllTapped);
-            Wire(view, "PreviousButton", view.OnPreviousTapped);
-            Wire(view, "NextButton", view.OnNextTapped);
+            Button(view, "UnlockSlotButton", view.OnUnlockSlotTapped);
+            Button(view, "BuyAllButton", view.OnBuyAllTapped);
+            Button(view, "PreviousButton", view.OnPreviousTapped);
+            Button(view, "NextButton", view.OnNextTapped);
             return view.gameObject;
         }
 
@@ -215,10 +178,11 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject ContainerCell()
         {
-            var view = View<ContainerItemView>("ContainerCell", null);
-            Wire(view, "_filledView", view.FilledViewTapped);
-            Wire(view, "_addHouseView", view.AddItemsTapped);
-            Wire(view, "_addBusinessView", view.AddItemsTapped);
+            var view = View<ContainerItemView>("ContainerCell");
+            Picture(view.GetComponentInChildren<UI3DImage>(true));
+            Button(view, "_filledView", view.FilledViewTapped);
+            Button(view, "_addHouseView", view.AddItemsTapped);
+            Button(view, "_addBusinessView", view.AddItemsTapped);
             return view.gameObject;
         }
 
@@ -227,12 +191,16 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject POILockedDialog()
         {
-            return View<POILockedView>("POILockedDialog", typeof(ReusableDialog)).gameObject;
+            var view = View<POILockedView>("POILockedDialog", typeof(ReusableDialog));
+            Picture(view.GetComponentInChildren<UI3DImage>(true));
+            return view.gameObject;
         }
 
         static GameObject DiscoverableLocationLockedDialog()
         {
-            return View<DiscoverableLocationLockedView>("DiscoverableLocationLockedDialog", typeof(ReusableDialog)).gameObject;
+            var view = View<DiscoverableLocationLockedView>("DiscoverableLocationLockedDialog", typeof(ReusableDialog));
+            Picture(view.GetComponentInChildren<UI3DImage>(true));
+            return view.gameObject;
         }
 
         /// <summary>
@@ -241,25 +209,25 @@ namespace Belsavel.Player
         static GameObject DisconnectedRoadsDialog()
         {
             var view = View<DisconnectedRoadsView>("DisconnectedRoadsDialog", typeof(Dialog));
-            Wire(view, "_editConfirmButton", view.OnConfirmEditTapped);
-            Wire(view, "_editCancelButton", view.OnCancelEditTapped);
-            Wire(view, "_beginEditButton", view.OnBeginEditTapped);
+            Button(view, "_editConfirmButton", view.OnConfirmEditTapped);
+            Button(view, "_editCancelButton", view.OnCancelEditTapped);
+            Button(view, "_beginEditButton", view.OnBeginEditTapped);
             return view.gameObject;
         }
 
         static GameObject RoadConnectionInfoDialog()
         {
             var view = View<RoadEditInfoView>("RoadConnectionInfoDialog", typeof(Dialog));
-            Wire(view, "ConfirmButton", view.OnConfirmPressed);
-            Wire(view, "CloseButton", view.OnClosePressed);
+            Button(view, "ConfirmButton", view.OnConfirmPressed);
+            Button(view, "CloseButton", view.OnClosePressed);
             return view.gameObject;
         }
 
         static GameObject ConfirmExitEditModeDialog()
         {
             var view = View<ConfirmEditView>("ConfirmExitEditModeDialog", typeof(Dialog));
-            Wire(view, "ConfirmButton", view.OnConfirmPressed);
-            Wire(view, "CloseButton", view.OnClosePressed);
+            Button(view, "ConfirmButton", view.OnConfirmPressed);
+            Button(view, "CloseButton", view.OnClosePressed);
             return view.gameObject;
         }
     }

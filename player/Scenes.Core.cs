@@ -62,7 +62,7 @@ namespace Belsavel.Player
                 var dialog = new GameObject("ConnectionErrorDialog", typeof(RectTransform));
                 var view = dialog.AddComponent<ConnectionErrorView>();
                 SetChildFields(view, "errorMsgText");
-                AddButton(dialog, "RetryButton", view.HandleRetryButtonPressed);
+                SoundButton(view, "RetryButton", view.HandleRetryButtonPressed);
                 return dialog;
             });
 
@@ -75,8 +75,8 @@ namespace Belsavel.Player
                 var selector = picker.AddComponent<EnvironmentSelector>();
                 SetField(selector, "_startupSceneName", kLoginScene);
                 SetChildFields(selector, "_currentEnvLabel");
-                AddButton(picker, "Local", selector.OnClickLocal);
-                AddButton(picker, "Back", selector.OnClickBack);
+                SoundButton(selector, "Local", selector.OnClickLocal);
+                SoundButton(selector, "Back", selector.OnClickBack);
                 picker.SetActive(true);
             });
 
@@ -118,12 +118,12 @@ namespace Belsavel.Player
             debug.xpToAdd = 100;
             SetChildFields(debug, "_userIdLabel");
             var appDebug = part.AddComponent<AppDebugActions>();
-            AddButton(part, "ResetUser", debug.ResetUser);
-            AddButton(part, "AddExperience", debug.AddExperience);
-            AddButton(part, "SyncUserDataWithServer", debug.SyncUserDataWithServer);
-            AddButton(part, "ChangeEnvironment", debug.ChangeEnvironment);
-            AddButton(part, "TestingActions", appDebug.PresentTestingActionsDialog);
-            AddButton(part, "PerformanceTests", appDebug.StartPerformanceTests);
+            SoundButton(debug, "ResetUser", debug.ResetUser);
+            SoundButton(debug, "AddExperience", debug.AddExperience);
+            SoundButton(debug, "SyncUserDataWithServer", debug.SyncUserDataWithServer);
+            SoundButton(debug, "ChangeEnvironment", debug.ChangeEnvironment);
+            SoundButton(debug, "TestingActions", appDebug.PresentTestingActionsDialog);
+            SoundButton(debug, "PerformanceTests", appDebug.StartPerformanceTests);
             part.SetActive(true);
         }
 
@@ -133,51 +133,33 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject TestingActionsDialog()
         {
-            GameObject root = View("TestingActionsDialog", typeof(Dialog));
-            root.AddComponent<AudioOnShow>().AudioFilename = "dialog_open";
-            var view = root.AddComponent<AppTestingActionsView>();
+            var view = ViewRoot<AppTestingActionsView>("TestingActionsDialog", typeof(Dialog), typeof(AudioOnShow));
+            view.GetComponent<AudioOnShow>().AudioFilename = "dialog_open";
             SetChildFields(view, "_valueStepper", "_speedupNotificationLabel", "_speedupNotificationButton");
-            var stepper = root.GetComponentInChildren<ValueStepper>(true);
+            var stepper = view.GetComponentInChildren<ValueStepper>(true);
             SetChildFields(stepper, "_minusButton", "_plusButton");
             stepper.OnValueChanged = new ValueStepper.OnValueChangedEvent();
-            root.transform.Find("_speedupNotificationButton").GetComponent<Button>().onClick.AddPersistentListener(view.OnSpeedupNotifications);
-            AddButton(root, "CloseButton", view.OnClosePressed);
-            AddButton(root, "UnlockExpansions", view.OnUnlockExpansionsPressed);
-            AddButton(root, "GrantPermits", view.OnGrantPermitsPressed);
-            AddButton(root, "GrantMasteryStars", view.OnGrantMasteryStarsPressed);
-            AddButton(root, "CreateStressTestBoard", view.OnCreateStressTestBoardPressed);
-            AddButton(root, "ToggleCitizens", view.OnToggleCitizensPressed);
-            AddButton(root, "ToggleCars", view.OnToggleCarsPressed);
-            AddButton(root, "UnloadUnusedAssets", view.OnUnloadUnusedAssetsPressed);
-            AddButton(root, "UnloadAssetBundles", view.OnUnloadAssetBundlesPressed);
-            root.SetActive(true);
-            return root;
+            Button(view, "_speedupNotificationButton", view.OnSpeedupNotifications);
+            SoundButton(view, "CloseButton", view.OnClosePressed);
+            SoundButton(view, "UnlockExpansions", view.OnUnlockExpansionsPressed);
+            SoundButton(view, "GrantPermits", view.OnGrantPermitsPressed);
+            SoundButton(view, "GrantMasteryStars", view.OnGrantMasteryStarsPressed);
+            SoundButton(view, "CreateStressTestBoard", view.OnCreateStressTestBoardPressed);
+            SoundButton(view, "ToggleCitizens", view.OnToggleCitizensPressed);
+            SoundButton(view, "ToggleCars", view.OnToggleCarsPressed);
+            SoundButton(view, "UnloadUnusedAssets", view.OnUnloadUnusedAssetsPressed);
+            SoundButton(view, "UnloadAssetBundles", view.OnUnloadAssetBundlesPressed);
+            view.gameObject.SetActive(true);
+            return view.gameObject;
         }
 
         /// <summary>
-        /// A view's root with the game's wrapper components, inactive until its fields are set.
+        /// The view's button of that name (Button) calling the handler, with its click sound.
         /// </summary>
-        static GameObject View(string name, params Type[] components)
+        static Button SoundButton(Component view, string name, UnityAction handler)
         {
-            var root = new GameObject(name, typeof(RectTransform));
-            root.SetActive(false);
-            foreach (Type component in components)
-            {
-                root.AddComponent(component);
-            }
-            return root;
-        }
-
-        /// <summary>
-        /// A child button calling the handler, with its click sound.
-        /// </summary>
-        static Button AddButton(GameObject parent, string name, UnityAction handler)
-        {
-            var child = new GameObject(name, typeof(RectTransform));
-            child.transform.SetParent(parent.transform, false);
-            var button = child.AddComponent<Button>();
-            button.onClick.AddPersistentListener(handler);
-            child.AddComponent<AudioButtonClick>().AudioFileName = kButtonSound;
+            Button button = Button(view, name, handler);
+            button.gameObject.AddComponent<AudioButtonClick>().AudioFileName = kButtonSound;
             return button;
         }
     }

@@ -42,12 +42,12 @@ namespace Belsavel.Player
 
             // The HUD's currency, settings and social buttons.
             HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
-            CurrencyButton(hud, "GemButton", hud.OnGemButtonPressed);
-            CurrencyButton(hud, "CoinButton", hud.OnCoinButtonPressed);
-            CurrencyButton(hud, "SettingsButton", hud.OnSettingsButtonPressed);
-            CurrencyButton(hud, "FBButton", hud.OnFBButtonPressed);
-            CurrencyButton(hud, "SocialGiftButton", hud.OnSocialGiftButtonPressed);
-            CurrencyButton(hud, "NeighborButton", hud.OnNeighborButtonPressed);
+            Button(hud, "GemButton", hud.OnGemButtonPressed);
+            Button(hud, "CoinButton", hud.OnCoinButtonPressed);
+            Button(hud, "SettingsButton", hud.OnSettingsButtonPressed);
+            Button(hud, "FBButton", hud.OnFBButtonPressed);
+            Button(hud, "SocialGiftButton", hud.OnSocialGiftButtonPressed);
+            Button(hud, "NeighborButton", hud.OnNeighborButtonPressed);
 
             // The currency shop, its cells (the last of a tab is its special cell, or the bundle pack's) and the
             // purchase's confirmation; the bundle pack with a cell for each of its items.
@@ -106,25 +106,6 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A button child of the view that calls each of the handlers when pressed, as its persistent listeners.
-        /// </summary>
-        static Button CurrencyButton(Component view, string name, params UnityAction[] handlers)
-        {
-            Transform child = view.transform.Find(name);
-            if (child == null)
-            {
-                child = new GameObject(name, typeof(RectTransform)).transform;
-                child.SetParent(view.transform, false);
-            }
-            Button button = child.GetComponent<Button>() ?? child.gameObject.AddComponent<Button>();
-            foreach (UnityAction handler in handlers)
-            {
-                button.onClick.AddPersistentListener(handler);
-            }
-            return button;
-        }
-
-        /// <summary>
         /// The message dialog: header, message and button labels (no art); the positive and negative buttons
         /// confirm and close it, the close button closes it.
         /// </summary>
@@ -135,9 +116,9 @@ namespace Belsavel.Player
             var view = root.AddComponent<MessageView>();
             SetChildFields(view, "_headerText", "_messageText", "_positiveButtonText", "_negativeButtonText", "_closeButton",
                 "_positiveButton", "_negativeButton");
-            CurrencyButton(view, "_positiveButton", view.ConfirmPositiveButtonPressed, dialog.Hide);
-            CurrencyButton(view, "_negativeButton", view.ConfirmNegativeButtonPressed, dialog.Hide);
-            CurrencyButton(view, "_closeButton", dialog.Hide);
+            Button(view, "_positiveButton", view.ConfirmPositiveButtonPressed, dialog.Hide);
+            Button(view, "_negativeButton", view.ConfirmNegativeButtonPressed, dialog.Hide);
+            Button(view, "_closeButton", dialog.Hide);
             return root;
         }
 
@@ -151,7 +132,7 @@ namespace Belsavel.Player
             var view = root.AddComponent<MessageSliderView>();
             SetChildFields(view, "_messageLabel", "_imageView");
             SetField(view, "_dismissDelay", 3f);
-            CurrencyButton(view, "CloseButton", view.OnCloseClicked);
+            Button(view, "CloseButton", view.OnCloseClicked);
             return root;
         }
 
@@ -165,7 +146,7 @@ namespace Belsavel.Player
             root.AddComponent<Dialog>();
             var view = root.AddComponent<NotEnoughCurrencyView>();
             SetChildFields(view, "_headerLabel", "_requiredActionLabel", "_partsContainer");
-            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            Button(view, "CloseButton", view.OnClosePressed);
             return root;
         }
 
@@ -178,7 +159,7 @@ namespace Belsavel.Player
             var cell = new GameObject(name, typeof(RectTransform));
             var view = cell.AddComponent<CurrencyShopItemView>();
             SetChildFields(view, "_bonusView", "_itemImage", "_nameText", "_amountText", "_bonusAmountText", "_costText");
-            CurrencyButton(view, "BuyButton", view.OnBuyButtonPressed);
+            Button(view, "BuyButton", view.OnBuyButtonPressed);
             return cell;
         }
 
@@ -225,10 +206,10 @@ namespace Belsavel.Player
             SetChildFields(view, "_coinShopView", "_gemShopView", "_errorView", "_containerView");
             SetField(view, "_coinItemViews", CurrencyShopSlots(view.transform.Find("_coinShopView"), kCoinShopSlots));
             SetField(view, "_gemItemViews", CurrencyShopSlots(view.transform.Find("_gemShopView"), kGemShopSlots));
-            CurrencyButton(view, "CoinTabButton", view.ShowCoinShop);
-            CurrencyButton(view, "GemTabButton", view.ShowGemShop);
-            CurrencyButton(view, "ReloadButton", view.ReloadGemShop);
-            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            Button(view, "CoinTabButton", view.ShowCoinShop);
+            Button(view, "GemTabButton", view.ShowGemShop);
+            Button(view, "ReloadButton", view.ReloadGemShop);
+            Button(view, "CloseButton", view.OnClosePressed);
             return root;
         }
 
@@ -252,7 +233,7 @@ namespace Belsavel.Player
             var cell = new GameObject("CurrencyShopBundlePackCell", typeof(RectTransform));
             var view = cell.AddComponent<CurrencyShopBundlePackView>();
             SetChildFields(view, "_bundlePackTitle", "_bundlePackTimer", "_bundlePackImage", "_discountLabel");
-            CurrencyButton(view, "BundlePackButton", view.OnBundlePackButtonPressed);
+            Button(view, "BundlePackButton", view.OnBundlePackButtonPressed);
             return cell;
         }
 
@@ -264,7 +245,7 @@ namespace Belsavel.Player
             var root = new GameObject("CurrencyShopConfirmationDialog", typeof(RectTransform));
             var dialog = root.AddComponent<Dialog>();
             SetChildFields(root.AddComponent<CurrencyShopConfirmationView>(), "_itemImage", "_itemPurchased");
-            CurrencyButton(dialog, "OkButton", dialog.Hide);
+            Button(dialog, "OkButton", dialog.Hide);
             return root;
         }
 
@@ -279,8 +260,8 @@ namespace Belsavel.Player
             var view = root.AddComponent<BundlePackView>();
             SetChildFields(view, "_titleLabel", "_discountLabel", "_priceLabel", "_basePriceLabel", "_timer", "_labelInPlaceOfTimer",
                 "_itemContainer");
-            CurrencyButton(view, "PurchaseButton", view.OnPurchasePressed);
-            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            Button(view, "PurchaseButton", view.OnPurchasePressed);
+            Button(view, "CloseButton", view.OnClosePressed);
             return root;
         }
 
@@ -292,7 +273,7 @@ namespace Belsavel.Player
             var cell = new GameObject(name, typeof(RectTransform));
             var view = cell.AddComponent<BundlePackItemView>();
             SetChildFields(view, "_image", "_nameLabel", "_quantityLabel");
-            CurrencyButton(view, "ItemButton", view.OnItemPressed);
+            Button(view, "ItemButton", view.OnItemPressed);
             return cell;
         }
     
@@ -308,7 +289,7 @@ namespace Belsavel.Player
             view.transform.Find("_effectsSoundToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnEffectsSoundToggled);
             view.transform.Find("_musicSoundToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnMusicSoundToggled);
             view.transform.Find("_notificationsToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnNotificationsToggled);
-            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            Button(view, "CloseButton", view.OnClosePressed);
             return root;
         }
 
@@ -320,7 +301,7 @@ namespace Belsavel.Player
             var root = new GameObject(name, typeof(RectTransform));
             root.AddComponent<Dialog>();
             T view = root.AddComponent<T>();
-            CurrencyButton(view, "CloseButton", close(view));
+            Button(view, "CloseButton", close(view));
             return root;
         }
 
@@ -333,8 +314,8 @@ namespace Belsavel.Player
             root.AddComponent<Dialog>();
             var view = root.AddComponent<FBLoginView>();
             SetChildFields(view, "_rewardText", "_rewardView");
-            CurrencyButton(view, "LoginButton", view.OnLoginPressed);
-            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            Button(view, "LoginButton", view.OnLoginPressed);
+            Button(view, "CloseButton", view.OnClosePressed);
             return root;
         }
 
@@ -346,8 +327,8 @@ namespace Belsavel.Player
             var root = new GameObject("PreAuthorizationDialog", typeof(RectTransform));
             root.AddComponent<Dialog>();
             var view = root.AddComponent<PreAuthorizationView>();
-            CurrencyButton(view, "AcceptButton", view.AcceptNotifications);
-            CurrencyButton(view, "CloseButton", view.CloseNotifications);
+            Button(view, "AcceptButton", view.AcceptNotifications);
+            Button(view, "CloseButton", view.CloseNotifications);
             return root;
         }
 
@@ -360,7 +341,7 @@ namespace Belsavel.Player
             root.AddComponent<Dialog>();
             var view = root.AddComponent<PreAuthorizationSettingView>();
             SetChildFields(view, "_automaticallyOpenDeviceSettingsLabel", "_manuallyOpenDeviceSettingsLabel");
-            CurrencyButton(view, "ConfirmButton", view.OnConfirmTapped);
+            Button(view, "ConfirmButton", view.OnConfirmTapped);
             return root;
         }
 
@@ -371,7 +352,7 @@ namespace Belsavel.Player
         {
             var root = new GameObject("WatchToEarnComingSoonDialog", typeof(RectTransform));
             var dialog = root.AddComponent<ReusableDialog>();
-            CurrencyButton(dialog, "CloseButton", dialog.Hide);
+            Button(dialog, "CloseButton", dialog.Hide);
             return root;
         }
 
@@ -397,7 +378,7 @@ namespace Belsavel.Player
             SetField(view, "_dayLabels", days);
             SetField(view, "_dayBonusLabels", bonuses);
             SetField(view, "_dayHighlights", highlights);
-            CurrencyButton(view, "CollectButton", view.OnCollectPressed);
+            Button(view, "CollectButton", view.OnCollectPressed);
             return root;
         }
 
@@ -422,8 +403,8 @@ namespace Belsavel.Player
             SetField(reward, "_rawImage", NoticeChild("RawImage", reward.transform).AddComponent<RawImage>());
             SetField(reward, "_fallbackImage", NoticeChild("Image", reward.transform).AddComponent<Image>());
             SetField(reward, "_prefabLoader", NoticeChild("PrefabLoader", reward.transform).AddComponent<PrefabLoader>());
-            CurrencyButton(view, "ActionButton", view.OnActionButtonTriggered);
-            CurrencyButton(view, "CloseButton", view.OnCloseButtonTriggered);
+            Button(view, "ActionButton", view.OnActionButtonTriggered);
+            Button(view, "CloseButton", view.OnCloseButtonTriggered);
             return root;
         }
 
@@ -436,7 +417,7 @@ namespace Belsavel.Player
             root.AddComponent<Dialog>();
             var view = root.AddComponent<DisplayNotice.UI.DynamicItemNoticeView>();
             SetChildFields(view, "headerText", "bodyText", "buttonText", "headerImage", "backgroundImage");
-            CurrencyButton(view, "Button", view.ButtonPressed);
+            Button(view, "Button", view.ButtonPressed);
             return root;
         }
 
@@ -449,7 +430,7 @@ namespace Belsavel.Player
             root.AddComponent<Dialog>();
             var view = root.AddComponent<DisplayNotice.UI.AnnouncementNoticeView>();
             SetChildFields(view, "_bodyLabel", "_backgroundImage");
-            CurrencyButton(view, "MainActionButton", view.OnMainActionPressed);
+            Button(view, "MainActionButton", view.OnMainActionPressed);
             return root;
         }
 
@@ -463,8 +444,8 @@ namespace Belsavel.Player
             var view = root.AddComponent<DisplayNotice.UI.MandatoryNoticeView>();
             SetChildFields(view, "headerText", "bodyText", "buttonText", "headerImage", "backgroundImage", "buttonImage", "mainButton",
                 "exitButton");
-            CurrencyButton(view, "mainButton", view.ButtonPressed);
-            CurrencyButton(view, "exitButton", dialog.Hide);
+            Button(view, "mainButton", view.ButtonPressed);
+            Button(view, "exitButton", dialog.Hide);
             return root;
         }
 
@@ -477,8 +458,8 @@ namespace Belsavel.Player
             root.AddComponent<Dialog>();
             var view = root.AddComponent<DisplayNotice.UI.RateThisGameNoticeView>();
             SetChildFields(view, "headerText", "bodyText", "buttonText", "characterImage", "backgroundImage");
-            CurrencyButton(view, "RateButton", view.Rate);
-            CurrencyButton(view, "DeclineButton", view.Decline);
+            Button(view, "RateButton", view.Rate);
+            Button(view, "DeclineButton", view.Decline);
             return root;
         }
     
@@ -493,12 +474,12 @@ namespace Belsavel.Player
             var view = root.AddComponent<Social.SocialView>();
             SetChildFields(view, "_collectionView", "_executeButtonLabel", "_executeButton", "_selectAllToggle");
             root.transform.Find("_collectionView").gameObject.AddComponent<CollectionView>();
-            CurrencyButton(view, "_executeButton", view.OnExecuteButtonPressed);
+            Button(view, "_executeButton", view.OnExecuteButtonPressed);
             // On, as every row is when a section opens.
             Toggle selectAll = root.transform.Find("_selectAllToggle").GetComponent<Toggle>();
             selectAll.isOn = true;
             selectAll.onValueChanged.AddPersistentListener(view.OnToggle);
-            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            Button(view, "CloseButton", view.OnClosePressed);
             return root;
         }
 
@@ -538,8 +519,8 @@ namespace Belsavel.Player
                 "_friendsCollectionView", "_connectionFailedView");
             root.transform.Find("_collectionContainer").gameObject.AddComponent<CollectionView>();
             root.transform.Find("_selectAllToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnToggle);
-            CurrencyButton(view, "ActionButton", view.OnActionButtonTapped);
-            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            Button(view, "ActionButton", view.OnActionButtonTapped);
+            Button(view, "CloseButton", view.OnClosePressed);
             return root;
         }
 
@@ -565,8 +546,8 @@ namespace Belsavel.Player
             root.AddComponent<ReusableView>();
             var view = root.AddComponent<NeighborView>();
             SetChildFields(view, "_collectionContainer", "_connectionFailedView");
-            CurrencyButton(view, "AddFriendsButton", view.OnAddFriendsPressed);
-            CurrencyButton(view, "CloseButton", view.OnClosePressed);
+            Button(view, "AddFriendsButton", view.OnAddFriendsPressed);
+            Button(view, "CloseButton", view.OnClosePressed);
             return root;
         }
     }

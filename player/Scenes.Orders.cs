@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 using Belsavel.Game;
 using Belsavel.UI;
@@ -85,29 +84,29 @@ namespace Belsavel.Player
         {
             // The HUD's city hall button.
             HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
-            OrdersButton(hud, "CityHallButton", hud.OnCityHallButtonPressed);
+            Button(hud, "CityHallButton", hud.OnCityHallButtonPressed);
 
             CityHallDialog().transform.SetParent(pooled, false);
             // The city hall's next level: what it asks for, the tooltip of a requirement, and the level reached with
             // a cell for each item it unlocks or grants.
-            var upgradeInfo = OrdersView<CityHallUpgradeInfoView>("CityHallUpgradeInfoDialog", typeof(ReusableDialog));
-            OrdersButton(upgradeInfo, "GetHousesButton", upgradeInfo.OnGetHousesPressed);
-            OrdersButton(upgradeInfo, "CompleteOrdersButton", upgradeInfo.OnCompleteOrdersPressed);
-            OrdersButton(upgradeInfo, "CloseButton", upgradeInfo.OnClosePressed);
+            var upgradeInfo = View<CityHallUpgradeInfoView>("CityHallUpgradeInfoDialog", typeof(ReusableDialog));
+            Button(upgradeInfo, "GetHousesButton", upgradeInfo.OnGetHousesPressed);
+            Button(upgradeInfo, "CompleteOrdersButton", upgradeInfo.OnCompleteOrdersPressed);
+            Button(upgradeInfo, "CloseButton", upgradeInfo.OnClosePressed);
             upgradeInfo.transform.SetParent(pooled, false);
-            OrdersView<CityHallInfoTooltipView>("CityHallTooltip", typeof(Tooltip)).transform.SetParent(pooled, false);
-            var levelUp = OrdersView<CityHallLevelUpView>("CityHallUpgradeCompleteDialog", typeof(Popup));
-            OrdersButton(levelUp, "CloseButton", levelUp.OnClosePressed);
+            View<CityHallInfoTooltipView>("CityHallTooltip", typeof(Tooltip)).transform.SetParent(pooled, false);
+            var levelUp = View<CityHallLevelUpView>("CityHallUpgradeCompleteDialog", typeof(Popup));
+            Button(levelUp, "CloseButton", levelUp.OnClosePressed);
             levelUp.transform.SetParent(pooled, false);
             for (int i = 0; i < 4; i++)
             {
-                var unlocked = OrdersView<CityHallLevelUpItemView>("CityHallLevelUpItemCell");
-                OrdersPicture(unlocked.ItemImageTransform.GetComponent<UI3DImage>());
-                OrdersButton(unlocked, "_goButton", unlocked.OnCellTapped);
+                var unlocked = View<CityHallLevelUpItemView>("CityHallLevelUpItemCell");
+                Picture(unlocked.ItemImageTransform.GetComponent<UI3DImage>());
+                Button(unlocked, "_goButton", unlocked.OnCellTapped);
                 unlocked.transform.SetParent(pooled, false);
             }
             // The slider that tells of the city hall's revenue collected.
-            OrdersView<RevenueCollectionView>("RevenueCollectionSlider", typeof(ReusableView)).transform.SetParent(pooled, false);
+            View<RevenueCollectionView>("RevenueCollectionSlider", typeof(ReusableView)).transform.SetParent(pooled, false);
             // A business's order board, with the cells of its goods and rewards, the tooltip of a good, the dialog
             // that discards the order, and what flies from it once delivered.
             OrderBoardDialog().transform.SetParent(pooled, false);
@@ -122,11 +121,11 @@ namespace Belsavel.Player
                     new GameObject(flying, typeof(RectTransform), typeof(ReusableView), typeof(FlyingUIObjectView)).transform.SetParent(pooled, false);
                 }
             }
-            OrdersView<OrderBoardItemTooltipView>("OrderBoardRequiredItemTooltip", typeof(Tooltip)).transform.SetParent(pooled, false);
+            View<OrderBoardItemTooltipView>("OrderBoardRequiredItemTooltip", typeof(Tooltip)).transform.SetParent(pooled, false);
             // The reward of a business's mastery star: the permit it earned, flying to the HUD's.
-            var mastery = OrdersView<MasteredBusinessRewardView>("MasteredBusinessRewardDialog", typeof(Dialog), typeof(AnimatorStateMachineAdapter));
-            OrdersButton(mastery, "CollectButton", mastery.OnPermitCollectButtonTapped);
-            OrdersButton(mastery, "CloseButton", mastery.OnCloseButtonTapped);
+            var mastery = View<MasteredBusinessRewardView>("MasteredBusinessRewardDialog", typeof(Dialog), typeof(AnimatorStateMachineAdapter));
+            Button(mastery, "CollectButton", mastery.OnPermitCollectButtonTapped);
+            Button(mastery, "CloseButton", mastery.OnCloseButtonTapped);
             mastery.transform.SetParent(pooled, false);
             for (int i = 0; i < 2; i++)
             {
@@ -134,9 +133,9 @@ namespace Belsavel.Player
             }
             for (int i = 0; i < 2; i++)
             {
-                var discard = OrdersView<OrderBoardDeleteConfirmView>("OrderBoardDeleteConfirmDialog", typeof(Dialog));
-                OrdersButton(discard, "DeleteButton", discard.OnDeleteOrderButtonPressed);
-                OrdersButton(discard, "CloseButton", discard.GetComponent<Dialog>().Hide);
+                var discard = View<OrderBoardDeleteConfirmView>("OrderBoardDeleteConfirmDialog", typeof(Dialog));
+                Button(discard, "DeleteButton", discard.OnDeleteOrderButtonPressed);
+                Button(discard, "CloseButton", discard.GetComponent<Dialog>().Hide);
                 discard.transform.SetParent(pooled, false);
             }
             // The boardwalk's timed order set, with a cell for each order and each order waiting out the cooldown; the
@@ -144,74 +143,74 @@ namespace Belsavel.Player
             BoardwalkDialog().transform.SetParent(pooled, false);
             for (int i = 0; i < 4; i++)
             {
-                var order = OrdersView<TimedOrderSetItemView>("BoardwalkOrderCell");
-                OrdersButton(order, "_makeButton", order.OnMakePressed);
-                OrdersButton(order, "_collectButton", order.OnCollectPressed);
-                OrdersButton(order, "BuyButton", order.OnBuyPressed);
-                OrdersButton(order, "DeliverButton", order.OnDeliverPressed);
+                var order = View<TimedOrderSetItemView>("BoardwalkOrderCell");
+                Button(order, "_makeButton", order.OnMakePressed);
+                Button(order, "_collectButton", order.OnCollectPressed);
+                Button(order, "BuyButton", order.OnBuyPressed);
+                Button(order, "DeliverButton", order.OnDeliverPressed);
                 order.transform.SetParent(pooled, false);
-                OrdersView<TimedOrderSetCooldownItemView>("BoardwalkCooldownCell").transform.SetParent(pooled, false);
+                View<TimedOrderSetCooldownItemView>("BoardwalkCooldownCell").transform.SetParent(pooled, false);
             }
             for (int i = 0; i < 2; i++)
             {
-                var sent = OrdersView<TimedOrderSetOrderCompleteView>("BoardwalkOrderCompleteDialog", typeof(Dialog));
-                OrdersButton(sent, "ContinueButton", sent.OnContinuePressed);
+                var sent = View<TimedOrderSetOrderCompleteView>("BoardwalkOrderCompleteDialog", typeof(Dialog));
+                Button(sent, "ContinueButton", sent.OnContinuePressed);
                 sent.transform.SetParent(pooled, false);
-                var refresh = OrdersView<TimedOrderSetRefreshConfirmView>("BoardwalkRefreshConfirmDialog", typeof(Dialog));
-                OrdersButton(refresh, "ConfirmButton", refresh.OnConfirmPressed);
-                OrdersButton(refresh, "CancelButton", refresh.OnCancelPressed);
+                var refresh = View<TimedOrderSetRefreshConfirmView>("BoardwalkRefreshConfirmDialog", typeof(Dialog));
+                Button(refresh, "ConfirmButton", refresh.OnConfirmPressed);
+                Button(refresh, "CancelButton", refresh.OnCancelPressed);
                 refresh.transform.SetParent(pooled, false);
-                var reminder = OrdersView<TimedOrderSetReminderView>("BoardwalkReminderToaster", typeof(Dialog));
-                OrdersButton(reminder, "ActionButton", reminder.OnActionPressed);
-                OrdersButton(reminder, "CloseButton", reminder.OnClosePressed);
+                var reminder = View<TimedOrderSetReminderView>("BoardwalkReminderToaster", typeof(Dialog));
+                Button(reminder, "ActionButton", reminder.OnActionPressed);
+                Button(reminder, "CloseButton", reminder.OnClosePressed);
                 reminder.transform.SetParent(pooled, false);
             }
             // A repair order set (the bridge's): its stages and orders, the slider of the goods it repeats, the info and
             // stage-complete dialogs.
-            var orderSet = OrdersView<RepairOrderSetView>("RepairOrderSetDialog", typeof(ReusableDialog));
-            OrdersButton(orderSet, "_completeStageButton", orderSet.OnCompleteStageButtonPressed);
-            OrdersButton(orderSet, "_completeStageGemButton", orderSet.OnCompleteStageGemButtonPressed);
-            OrdersButton(orderSet, "_repeatableItemGemButton", orderSet.OnRepeatableItemGemButtonPressed);
-            OrdersButton(orderSet, "InfoButton", orderSet.OnInfoButtonPressd);
-            OrdersButton(orderSet, "CloseButton", orderSet.OnCloseButtonPressed);
+            var orderSet = View<RepairOrderSetView>("RepairOrderSetDialog", typeof(ReusableDialog));
+            Button(orderSet, "_completeStageButton", orderSet.OnCompleteStageButtonPressed);
+            Button(orderSet, "_completeStageGemButton", orderSet.OnCompleteStageGemButtonPressed);
+            Button(orderSet, "_repeatableItemGemButton", orderSet.OnRepeatableItemGemButtonPressed);
+            Button(orderSet, "InfoButton", orderSet.OnInfoButtonPressd);
+            Button(orderSet, "CloseButton", orderSet.OnCloseButtonPressed);
             orderSet.transform.SetParent(pooled, false);
             for (int i = 0; i < 3; i++)
             {
                 foreach (string cell in new[] { "RepairOrderSetLargeOrderCell", "RepairOrderSetSmallOrderCell" })
                 {
-                    var order = OrdersView<RepairOrderSetOrderView>(cell);
-                    OrdersButton(order, "DeliverButton", order.OnDeliverButtonPressed);
-                    OrdersButton(order, "GemButton", order.OnGemButtonPressed);
-                    OrdersButton(order, "MakeButton", order.OnMakeButtonPressed);
-                    OrdersButton(order, "CollectButton", order.OnCollectButtonPressed);
+                    var order = View<RepairOrderSetOrderView>(cell);
+                    Button(order, "DeliverButton", order.OnDeliverButtonPressed);
+                    Button(order, "GemButton", order.OnGemButtonPressed);
+                    Button(order, "MakeButton", order.OnMakeButtonPressed);
+                    Button(order, "CollectButton", order.OnCollectButtonPressed);
                     order.transform.SetParent(pooled, false);
                 }
-                var stage = OrdersView<RepairOrderSetStageView>("RepairOrderSetStageCell");
-                OrdersButton(stage, "TooltipButton", stage.OnTooltipButtonPressed);
+                var stage = View<RepairOrderSetStageView>("RepairOrderSetStageCell");
+                Button(stage, "TooltipButton", stage.OnTooltipButtonPressed);
                 stage.GetComponentInChildren<Toggle>(true).onValueChanged.AddPersistentListener(stage.OnToggleValueChanged);
                 stage.transform.SetParent(pooled, false);
             }
-            var slider = OrdersView<RepairOrderSetRepeatableItemSliderView>("RepairOrderSetSlider", typeof(ReusableView));
-            OrdersButton(slider, "SliderButton", slider.OnSliderPressed);
+            var slider = View<RepairOrderSetRepeatableItemSliderView>("RepairOrderSetSlider", typeof(ReusableView));
+            Button(slider, "SliderButton", slider.OnSliderPressed);
             slider.transform.SetParent(pooled, false);
-            OrdersView<RepairOrderSetInfoView>("RepairOrderSetInfoDialog", typeof(ReusableDialog)).transform.SetParent(pooled, false);
+            View<RepairOrderSetInfoView>("RepairOrderSetInfoDialog", typeof(ReusableDialog)).transform.SetParent(pooled, false);
             for (int i = 0; i < 2; i++)
             {
-                OrdersView<RepairOrderSetStageCompleteView>("RepairOrderSetStageCompleteDialog", typeof(Dialog)).transform.SetParent(pooled, false);
+                View<RepairOrderSetStageCompleteView>("RepairOrderSetStageCompleteDialog", typeof(Dialog)).transform.SetParent(pooled, false);
             }
             // A landmark's repair, with a cell for each part it takes.
             for (int i = 0; i < 2; i++)
             {
-                var repair = OrdersView<LocationConstructionView>("UpgradePOIDialog", typeof(Dialog));
-                OrdersPicture(repair.GetComponentInChildren<UI3DImage>(true));
-                OrdersButton(repair, "RepairButton", repair.OnRepairTapped);
-                OrdersButton(repair, "BuyAllButton", repair.OnBuyAllTapped);
-                OrdersButton(repair, "CloseButton", repair.GetComponent<Dialog>().Hide);
+                var repair = View<LocationConstructionView>("UpgradePOIDialog", typeof(Dialog));
+                Picture(repair.GetComponentInChildren<UI3DImage>(true));
+                Button(repair, "RepairButton", repair.OnRepairTapped);
+                Button(repair, "BuyAllButton", repair.OnBuyAllTapped);
+                Button(repair, "CloseButton", repair.GetComponent<Dialog>().Hide);
                 repair.transform.SetParent(pooled, false);
             }
             for (int i = 0; i < 3; i++)
             {
-                OrdersView<PartsNeededItemView>("PartsNeededItemNoButtonsCell").transform.SetParent(pooled, false);
+                View<PartsNeededItemView>("PartsNeededItemNoButtonsCell").transform.SetParent(pooled, false);
             }
             // The bubbles over the businesses, the city hall and the repairs, by the names the content gives their
             // states (no art): the collider it is tapped by, floating over the cell's first tile; each shown bubble is
@@ -232,14 +231,14 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject CityHallDialog()
         {
-            var view = OrdersView<CityHallView>("CityHallDialog", typeof(ReusableDialog));
-            OrdersButton(view, "_buyUpgradeButton", view.OnBuyUpgradePressed);
-            OrdersButton(view, "_upgradeUnavailableButton", view.OnUpgradeInfoPressed);
-            OrdersButton(view, "SpeedupButton", view.OnSpeedupPressed);
-            OrdersButton(view, "CloseButton", view.OnClosePressed);
+            var view = View<CityHallView>("CityHallDialog", typeof(ReusableDialog));
+            Button(view, "_buyUpgradeButton", view.OnBuyUpgradePressed);
+            Button(view, "_upgradeUnavailableButton", view.OnUpgradeInfoPressed);
+            Button(view, "SpeedupButton", view.OnSpeedupPressed);
+            Button(view, "CloseButton", view.OnClosePressed);
             // The requirements' bars, tapped for their tooltips.
-            OrdersButton(view, "PopulationProgressButton", view.OnPopulationProgressPressed);
-            OrdersButton(view, "MasteryProgressButton", view.OnMasteryProgressPressed);
+            Button(view, "PopulationProgressButton", view.OnPopulationProgressPressed);
+            Button(view, "MasteryProgressButton", view.OnMasteryProgressPressed);
             // The next level's items: a list that scrolls to its first.
             SetChildFields(view.UnlockedItemsView, "_collectionView");
             view.UnlockedItemsView.transform.Find("_collectionView").gameObject.AddComponent<ScrollSpatialHandler>();
@@ -251,20 +250,20 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject BoardwalkDialog()
         {
-            var view = OrdersView<TimedOrderSetView>("BoardwalkDialog", typeof(ReusableDialog));
+            var view = View<TimedOrderSetView>("BoardwalkDialog", typeof(ReusableDialog));
             foreach (string list in new[] { "_itemCollectionView", "_cooldownItemCollectionView" })
             {
                 var orders = view.transform.Find(list).GetComponent<TimedOrderSetItemCollectionView>();
                 SetChildFields(orders, "_layout");
                 SetField(orders, "_collectionView", orders.gameObject.AddComponent<CollectionView>());
             }
-            OrdersButton(view, "_deliverButton", view.OnSendOrdersPressed);
-            OrdersButton(view, "_buyAllButton", view.OnBuyAllPressed);
-            OrdersButton(view, "_refreshButton", view.OnRefreshOrdersPressed);
-            OrdersButton(view, "_speedUpCooldown", view.OnSpeedUpCooldownPressed);
-            OrdersButton(view, "CloseButton", view.OnClosePressed);
-            OrdersButton(view, "InfoButton", view.OnInfoPressed);
-            OrdersButton(view, "PrizesButton", view.OnSeePrizesPressed);
+            Button(view, "_deliverButton", view.OnSendOrdersPressed);
+            Button(view, "_buyAllButton", view.OnBuyAllPressed);
+            Button(view, "_refreshButton", view.OnRefreshOrdersPressed);
+            Button(view, "_speedUpCooldown", view.OnSpeedUpCooldownPressed);
+            Button(view, "CloseButton", view.OnClosePressed);
+            Button(view, "InfoButton", view.OnInfoPressed);
+            Button(view, "PrizesButton", view.OnSeePrizesPressed);
             return view.gameObject;
         }
 
@@ -283,19 +282,19 @@ namespace Belsavel.Player
                 board.AddTransition("Base Layer.Idle", "Base Layer." + state, state);
                 board.AddTransition("Base Layer." + state, "Base Layer.Idle", state, 0f);
             }
-            var view = OrdersView<OrderBoardView>("OrderBoardDialog", typeof(ReusableView), typeof(Animator));
+            var view = View<OrderBoardView>("OrderBoardDialog", typeof(ReusableView), typeof(Animator));
             view.GetComponent<Animator>().runtimeAnimatorController = board;
             SetField(view, "_masteryStars", Enumerable.Range(0, 3).Select(i => new GameObject("Star", typeof(RectTransform), typeof(Image)).GetComponent<Image>()).ToArray());
             foreach (Image star in (Image[])typeof(OrderBoardView).GetField("_masteryStars", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))
             {
                 star.transform.SetParent(view.transform, false);
             }
-            OrdersButton(view, "_deliverButton", view.OnDeliverOrderButtonPressed);
-            OrdersButton(view, "_missingIngredientsButton", view.OnDeliverNowButtonPressed);
-            OrdersButton(view, "_refreshButton", view.OnDeleteOrderButtonPressed);
-            OrdersButton(view, "_speedUpButton", view.OnSpeedUpOrderButtonPressed);
-            OrdersButton(view, "_nextButton", view.OnNextButtonPressed);
-            OrdersButton(view, "_prevButton", view.OnPrevButtonPressed);
+            Button(view, "_deliverButton", view.OnDeliverOrderButtonPressed);
+            Button(view, "_missingIngredientsButton", view.OnDeliverNowButtonPressed);
+            Button(view, "_refreshButton", view.OnDeleteOrderButtonPressed);
+            Button(view, "_speedUpButton", view.OnSpeedUpOrderButtonPressed);
+            Button(view, "_nextButton", view.OnNextButtonPressed);
+            Button(view, "_prevButton", view.OnPrevButtonPressed);
             return view.gameObject;
         }
 
@@ -304,10 +303,10 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject OrderBoardRequiredItem()
         {
-            var view = OrdersView<OrderBoardRequiredItemView>("OrderBoardRequiredItem");
-            OrdersButton(view, "_tooltipButton", view.OnButtonPressed);
-            OrdersButton(view, "GetMoreButton", view.OnGetMorePressed);
-            OrdersButton(view, "_collectButton", view.OnCollectPressed);
+            var view = View<OrderBoardRequiredItemView>("OrderBoardRequiredItem");
+            Button(view, "_tooltipButton", view.OnButtonPressed);
+            Button(view, "GetMoreButton", view.OnGetMorePressed);
+            Button(view, "_collectButton", view.OnCollectPressed);
             return view.gameObject;
         }
 
@@ -316,56 +315,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject OrderBoardRewardView()
         {
-            var view = OrdersView<RewardView>("OrderBoardRewardView");
-            OrdersPicture(view.GetComponentInChildren<UI3DImage>(true));
+            var view = View<RewardView>("OrderBoardRewardView");
+            Picture(view.GetComponentInChildren<UI3DImage>(true));
             return view.gameObject;
-        }
-
-        /// <summary>
-        /// The parts of a UI3DImage: the loader of the item's model, the image it is drawn to and the image shown
-        /// instead.
-        /// </summary>
-        static void OrdersPicture(UI3DImage picture)
-        {
-            SetChildFields(picture, "_prefabLoader", "_rawImage", "_fallbackImage");
-        }
-
-        /// <summary>
-        /// A view of this part: its wrapper and other parts, and each serialized field of the view that holds an object pointing at a
-        /// bare child of the field's type.
-        /// </summary>
-        static T OrdersView<T>(string name, params Type[] parts) where T : Component
-        {
-            // Inactive until its fields are set, so that its Awake finds them, as a prefab's does.
-            var root = new GameObject(name, typeof(RectTransform));
-            root.SetActive(false);
-            foreach (Type part in parts)
-            {
-                root.AddComponent(part);
-            }
-            var view = root.GetComponent<T>() ?? root.AddComponent<T>();
-            SetChildFields(view, typeof(T).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                .Where(field => field.IsDefined(typeof(SerializeField), false) &&
-                                (field.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(field.FieldType) && !field.FieldType.IsAbstract))
-                .Select(field => field.Name).ToArray());
-            root.SetActive(true);
-            return view;
-        }
-
-        /// <summary>
-        /// The view's button of that name (a bare child, made if the view has none), pressed into the handler.
-        /// </summary>
-        static Button OrdersButton(Component view, string name, UnityAction handler)
-        {
-            Transform child = view.transform.Find(name);
-            if (child == null)
-            {
-                child = new GameObject(name, typeof(RectTransform)).transform;
-                child.SetParent(view.transform, false);
-            }
-            Button button = child.GetComponent<Button>() ?? child.gameObject.AddComponent<Button>();
-            button.onClick.AddPersistentListener(handler);
-            return button;
         }
     }
 }

@@ -20,9 +20,7 @@ namespace Belsavel.Player
         {
             // The HUD's quest button opens the quest log.
             HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
-            var questButton = new GameObject("QuestButton", typeof(RectTransform));
-            questButton.transform.SetParent(hud.transform, false);
-            questButton.AddComponent<Button>().onClick.AddPersistentListener(hud.OnQuestButtonPressed);
+            Button(hud, "QuestButton", hud.OnQuestButtonPressed);
 
             // The quest log, with a cell for each quest of the content in its list, a cell for each task and reward of
             // the quest it shows; the dialog of a completed quest (destroyed once hidden: one for each quest) with a
@@ -74,7 +72,7 @@ namespace Belsavel.Player
             var list = new GameObject("_listCollectionView", typeof(RectTransform), typeof(ElementSelector), typeof(CollectionView));
             list.transform.SetParent(root.transform, false);
             SetField(view, "_listCollectionView", list.AddComponent<QuestListCollectionView>());
-            Button(root, "CloseButton", view.OnCloseButtonTapped);
+            Button(view, "CloseButton", view.OnCloseButtonTapped);
             return root;
         }
 
@@ -83,12 +81,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject QuestItemCell()
         {
-            var cell = new GameObject("QuestItemCell", typeof(RectTransform));
-            var view = cell.AddComponent<QuestListItemView>();
-            SetChildFields(view, "_toggle", "_questImage", "_limitedTimer", "_newContainer", "_limitedTimeContainer",
-                "_featuredContainer", "_dailyContainer");
-            cell.GetComponentInChildren<Toggle>(true).onValueChanged.AddPersistentListener(view.OnToggleValueChanged);
-            return cell;
+            var view = View<QuestListItemView>("QuestItemCell");
+            view.GetComponentInChildren<Toggle>(true).onValueChanged.AddPersistentListener(view.OnToggleValueChanged);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -97,14 +92,11 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject QuestTaskCell()
         {
-            var cell = new GameObject("QuestTaskCell", typeof(RectTransform));
-            var view = cell.AddComponent<QuestTaskItemView>();
-            SetChildFields(view, "_titleLabel", "_hintLabel", "_progressLabel", "_actionButton", "_actionButtonLabel", "_skipButton",
-                "_skipPriceLabel", "_taskCompleteContainer", "_taskActiveContainer", "_taskImage", "_invalidTaskContainer");
-            cell.transform.Find("_actionButton").GetComponent<Button>().onClick.AddPersistentListener(view.OnActionButtonPressed);
-            cell.transform.Find("_skipButton").GetComponent<Button>().onClick.AddPersistentListener(view.OnSkipButtonPressed);
-            Picture(cell);
-            return cell;
+            var view = View<QuestTaskItemView>("QuestTaskCell");
+            Button(view, "_actionButton", view.OnActionButtonPressed);
+            Button(view, "_skipButton", view.OnSkipButtonPressed);
+            Picture(view.GetComponentInChildren<UI3DImage>(true));
+            return view.gameObject;
         }
 
         /// <summary>
@@ -112,10 +104,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject RewardView(string name)
         {
-            var cell = new GameObject(name, typeof(RectTransform));
-            SetChildFields(cell.AddComponent<RewardView>(), "_amountLabel", "_itemImage");
-            Picture(cell);
-            return cell;
+            var view = View<RewardView>(name);
+            Picture(view.GetComponentInChildren<UI3DImage>(true));
+            return view.gameObject;
         }
 
         /// <summary>
@@ -124,12 +115,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject QuestCompleteDialog()
         {
-            var root = new GameObject("QuestCompleteDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<QuestCompleteView>();
-            SetChildFields(view, "_rewardImage", "_questTitleLabel", "_rewardTextLabel", "_rewardContainer");
-            Button(root, "CollectButton", view.OnCollectPressed);
-            return root;
+            var view = View<QuestCompleteView>("QuestCompleteDialog", typeof(Dialog));
+            Button(view, "CollectButton", view.OnCollectPressed);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -137,33 +125,10 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject GuideSlider()
         {
-            var root = new GameObject("GuideSlider", typeof(RectTransform));
-            root.AddComponent<ReusableView>();
-            root.AddComponent<ViewShowHideHelper>();
-            var view = root.AddComponent<GuideSliderView>();
-            SetChildFields(view, "_messageText", "_actionButton");
-            root.transform.Find("_actionButton").gameObject.AddComponent<Button>().onClick.AddPersistentListener(view.OnActionButtonTapped);
-            Button(root, "CloseButton", view.OnCloseSlider);
-            return root;
-        }
-
-        static void Button(GameObject view, string name, UnityEngine.Events.UnityAction handler)
-        {
-            var button = new GameObject(name, typeof(RectTransform));
-            button.transform.SetParent(view.transform, false);
-            button.AddComponent<Button>().onClick.AddPersistentListener(handler);
-        }
-
-        /// <summary>
-        /// The parts of each picture of a view, on its serialized fields: the loader of its model, the image the model
-        /// is drawn to, and the image shown instead.
-        /// </summary>
-        static void Picture(GameObject view)
-        {
-            foreach (UI3DImage picture in view.GetComponentsInChildren<UI3DImage>(true))
-            {
-                SetChildFields(picture, "_prefabLoader", "_rawImage", "_fallbackImage");
-            }
+            var view = View<GuideSliderView>("GuideSlider", typeof(ReusableView), typeof(ViewShowHideHelper));
+            Button(view, "_actionButton", view.OnActionButtonTapped);
+            Button(view, "CloseButton", view.OnCloseSlider);
+            return view.gameObject;
         }
     }
 }

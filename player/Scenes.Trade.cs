@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 using Belsavel.Core;
 using Belsavel.Game;
@@ -139,7 +137,7 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject CitizenText()
         {
-            SpeechBubbleView view = TradeView<SpeechBubbleView>("CitizenText", typeof(ReusableView), typeof(Button));
+            SpeechBubbleView view = ViewRoot<SpeechBubbleView>("CitizenText", typeof(ReusableView), typeof(Button));
             SetAllChildFields(view);
             view.GetComponent<Button>().onClick.AddPersistentListener(view.OnTap);
             return view.gameObject;
@@ -151,14 +149,14 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject TradingDialog()
         {
-            TradingView view = TradeView<TradingView>("TradingDialog", typeof(Dialog));
+            TradingView view = ViewRoot<TradingView>("TradingDialog", typeof(Dialog));
             SetAllChildFields(view, "_sellCollectionView", "_buyCollectionView");
             SetField(view, "_sellCollectionView", TradeCollectionView<TradingSellCollectionView>(view, "_sellCollectionView"));
             SetField(view, "_buyCollectionView", TradeCollectionView<TradingBuyCollectionView>(view, "_buyCollectionView"));
-            AddButton(view, "OnSellTabPressed", view.OnSellTabPressed);
-            AddButton(view, "OnBuyTabPressed", view.OnBuyTabPressed);
-            AddButton(view, "OnRefreshPressed", view.OnRefreshPressed);
-            AddButton(view, "OnClosePressed", view.OnClosePressed);
+            Button(view, "OnSellTabPressed", view.OnSellTabPressed);
+            Button(view, "OnBuyTabPressed", view.OnBuyTabPressed);
+            Button(view, "OnRefreshPressed", view.OnRefreshPressed);
+            Button(view, "OnClosePressed", view.OnClosePressed);
             return view.gameObject;
         }
 
@@ -168,7 +166,7 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject SellProductCell()
         {
-            TradingSellCellView cell = TradeView<TradingSellCellView>("SellProductCell");
+            TradingSellCellView cell = ViewRoot<TradingSellCellView>("SellProductCell");
             SetAllChildFields(cell);
             cell.gameObject.AddComponent<Button>().onClick.AddPersistentListener(cell.OnCellSelected);
             return cell.gameObject;
@@ -179,7 +177,7 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject BuyProductCell()
         {
-            TradingBuyCellView cell = TradeView<TradingBuyCellView>("BuyProductCell", typeof(Button));
+            TradingBuyCellView cell = ViewRoot<TradingBuyCellView>("BuyProductCell", typeof(Button));
             SetAllChildFields(cell);
             cell.GetComponent<Button>().onClick.AddPersistentListener(cell.OnCellSelected);
             return cell.gameObject;
@@ -191,7 +189,7 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject SellItemSelectionDialog()
         {
-            TradingItemSelectionView view = TradeView<TradingItemSelectionView>("SellItemSelectionDialog", typeof(ReusableDialog));
+            TradingItemSelectionView view = ViewRoot<TradingItemSelectionView>("SellItemSelectionDialog", typeof(ReusableDialog));
             SetAllChildFields(view, "_collectionView", "_priceSelectionView");
             SetField(view, "_collectionView", TradeCollectionView<TradingItemSelectionCollectionView>(view, "_collectionView"));
             var price = new GameObject("_priceSelectionView", typeof(RectTransform)).AddComponent<TradingItemPriceSelectionView>();
@@ -206,8 +204,8 @@ namespace Belsavel.Player
                 valueStepper.OnValueChanged.AddPersistentListener(price.OnStepperValueChanged);
             }
             price.transform.Find("_freePromotionToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(price.OnPromotionToggleValueChanged);
-            AddButton(price, "OnConfirmPressed", price.OnConfirmPressed);
-            AddButton(view, "OnClosePressed", view.OnClosePressed);
+            Button(price, "OnConfirmPressed", price.OnConfirmPressed);
+            Button(view, "OnClosePressed", view.OnClosePressed);
             return view.gameObject;
         }
 
@@ -216,8 +214,8 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject TradingSaleItemTooltip()
         {
-            TradingSaleItemTooltipView view = TradeView<TradingSaleItemTooltipView>("TradingSaleItemTooltip", typeof(Tooltip));
-            AddButton(view, "OnWithdrawPressed", view.OnWithdrawPressed);
+            TradingSaleItemTooltipView view = ViewRoot<TradingSaleItemTooltipView>("TradingSaleItemTooltip", typeof(Tooltip));
+            Button(view, "OnWithdrawPressed", view.OnWithdrawPressed);
             return view.gameObject;
         }
 
@@ -226,7 +224,7 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject TradingLockedDialog()
         {
-            ItemLockedView view = TradeView<ItemLockedView>("TradingLockedDialog", typeof(ReusableDialog), typeof(ViewShowHideHelper));
+            ItemLockedView view = ViewRoot<ItemLockedView>("TradingLockedDialog", typeof(ReusableDialog), typeof(ViewShowHideHelper));
             SetAllChildFields(view);
             return view.gameObject;
         }
@@ -237,9 +235,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject EventHUDButton()
         {
-            WorldEventHUDView view = TradeView<WorldEventHUDView>("EventHUDButton");
+            WorldEventHUDView view = ViewRoot<WorldEventHUDView>("EventHUDButton");
             SetAllChildFields(view);
-            AddPictureParts(view.transform.Find("_rewardImage"));
+            Picture(view.transform.Find("_rewardImage").GetComponent<UI3DImage>());
             view.gameObject.AddComponent<Button>().onClick.AddPersistentListener(view.OnButtonPressed);
             return view.gameObject;
         }
@@ -250,14 +248,14 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject EventDialog()
         {
-            WorldEventView view = TradeView<WorldEventView>("EventDialog", typeof(ReusableDialog));
+            WorldEventView view = ViewRoot<WorldEventView>("EventDialog", typeof(ReusableDialog));
             SetAllChildFields(view);
-            AddPictureParts(view.transform.Find("_grandPrizeImage"));
-            AddButton(view, "OnClosePressed", view.OnClosePressed);
-            AddButton(view, "OnBuyResourcePressed", view.OnBuyResourcePressed);
-            AddButton(view, "OnBuyGrandPrizePressed", view.OnBuyGrandPrizePressed);
-            AddButton(view, "OnInfoButtonPressed", view.OnInfoButtonPressed);
-            AddButton(view, "OnGrandPrizeInfoPressed", view.OnGrandPrizeInfoPressed);
+            Picture(view.transform.Find("_grandPrizeImage").GetComponent<UI3DImage>());
+            Button(view, "OnClosePressed", view.OnClosePressed);
+            Button(view, "OnBuyResourcePressed", view.OnBuyResourcePressed);
+            Button(view, "OnBuyGrandPrizePressed", view.OnBuyGrandPrizePressed);
+            Button(view, "OnInfoButtonPressed", view.OnInfoButtonPressed);
+            Button(view, "OnGrandPrizeInfoPressed", view.OnGrandPrizeInfoPressed);
             return view.gameObject;
         }
 
@@ -267,11 +265,11 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject EventProgressRewardCell()
         {
-            WorldEventItemView cell = TradeView<WorldEventItemView>("EventProgressRewardCell");
+            WorldEventItemView cell = ViewRoot<WorldEventItemView>("EventProgressRewardCell");
             SetAllChildFields(cell);
-            AddPictureParts(cell.transform.Find("_rewardImage"));
-            AddButton(cell, "OnBuyButtonPressed", cell.OnBuyButtonPressed);
-            AddButton(cell, "OnInfoButtonPressed", cell.OnInfoButtonPressed);
+            Picture(cell.transform.Find("_rewardImage").GetComponent<UI3DImage>());
+            Button(cell, "OnBuyButtonPressed", cell.OnBuyButtonPressed);
+            Button(cell, "OnInfoButtonPressed", cell.OnInfoButtonPressed);
             return cell.gameObject;
         }
 
@@ -280,7 +278,7 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject EventInfoDialog()
         {
-            WorldEventInfoView view = TradeView<WorldEventInfoView>("EventInfoDialog", typeof(Dialog));
+            WorldEventInfoView view = ViewRoot<WorldEventInfoView>("EventInfoDialog", typeof(Dialog));
             SetAllChildFields(view);
             return view.gameObject;
         }
@@ -291,30 +289,15 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject EventRewardDialog()
         {
-            WorldEventRewardView view = TradeView<WorldEventRewardView>("EventRewardDialog", typeof(Dialog));
+            WorldEventRewardView view = ViewRoot<WorldEventRewardView>("EventRewardDialog", typeof(Dialog));
             SetAllChildFields(view);
-            AddPictureParts(view.transform.Find("_rewardImage"));
-            AddPictureParts(view.transform.Find("_grandPrizeImage"));
+            Picture(view.transform.Find("_rewardImage").GetComponent<UI3DImage>());
+            Picture(view.transform.Find("_grandPrizeImage").GetComponent<UI3DImage>());
             foreach (string nodes in new[] { "_nodeContainers", "_nodeFullContainers", "_nodeEmptyContainers" })
             {
                 SetField(view, nodes, new GameObject[0]);
             }
             return view.gameObject;
-        }
-
-        /// <summary>
-        /// A view under the name the game loads it by, with the wrapper its controller asks for; it stays inactive
-        /// while it is built, so that its parts wake with their fields set.
-        /// </summary>
-        static T TradeView<T>(string name, params Type[] wrappers) where T : Component
-        {
-            var root = new GameObject(name, typeof(RectTransform));
-            root.SetActive(false);
-            foreach (Type wrapper in wrappers)
-            {
-                root.AddComponent(wrapper);
-            }
-            return root.GetComponent<T>() ?? root.AddComponent<T>();
         }
 
         /// <summary>
@@ -327,37 +310,6 @@ namespace Belsavel.Player
             var collection = child.AddComponent<T>();
             SetField(collection, "_layout", child.GetComponent<GridLayoutGroup>());
             return collection;
-        }
-
-        /// <summary>
-        /// Points every serialized field of a view that holds a component or an object (but those named) at a bare
-        /// child, as SetChildFields does.
-        /// </summary>
-        static void SetAllChildFields(Component view, params string[] except)
-        {
-            SetChildFields(view, view.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                .Where(field => field.IsDefined(typeof(SerializeField), false) && !except.Contains(field.Name)
-                    && (field.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(field.FieldType)))
-                .Select(field => field.Name).ToArray());
-        }
-
-        /// <summary>
-        /// A picture of an item's model: the loader of the model, the image the model is drawn to and the image shown
-        /// instead.
-        /// </summary>
-        static void AddPictureParts(Transform picture)
-        {
-            SetChildFields(picture.GetComponent<UI3DImage>(), "_prefabLoader", "_rawImage", "_fallbackImage");
-        }
-
-        /// <summary>
-        /// A button child named after the handler it calls.
-        /// </summary>
-        static void AddButton(Component view, string handler, UnityAction call)
-        {
-            var button = new GameObject(handler, typeof(RectTransform), typeof(Button));
-            button.transform.SetParent(view.transform, false);
-            button.GetComponent<Button>().onClick.AddPersistentListener(call);
         }
     }
 }

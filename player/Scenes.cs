@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -438,6 +439,75 @@ namespace Belsavel.Player
                 child.transform.SetParent(view.transform, false);
                 field.SetValue(view, field.FieldType == typeof(GameObject) ? child : child.GetComponent(field.FieldType) ?? child.AddComponent(field.FieldType));
             }
+        }
+
+        /// <summary>
+        /// A view's root under the name the game loads it by, with the wrapper components its controller asks for and
+        /// the view (which may be one of them); inactive while its fields are set, so that its parts wake with them (the
+        /// caller activates it, or the pool as it hands it out).
+        /// </summary>
+        static T ViewRoot<T>(string name, params Type[] wrappers) where T : Component
+        {
+            var root = new GameObject(name, typeof(RectTransform));
+            root.SetActive(false);
+            foreach (Type wrapper in wrappers)
+            {
+                root.AddComponent(wrapper);
+            }
+            return root.GetComponent<T>() ?? root.AddComponent<T>();
+        }
+
+        /// <summary>
+        /// A view of the given wrappers (ViewRoot), each serialized field of it that holds an object on a bare child of
+        /// the field's type, made active once they are set.
+        /// </summary>
+        static T View<T>(string name, params Type[] wrappers) where T : Component
+        {
+            T view = ViewRoot<T>(name, wrappers);
+            SetAllChildFields(view);
+            view.gameObject.SetActive(true);
+            return view;
+        }
+
+        /// <summary>
+        /// Points every serialized field of a view that holds a component or an object (but those named) at a bare
+        /// child, as SetChildFields does.
+        /// </summary>
+        static void SetAllChildFields(Component view, params string[] except)
+        {
+            SetChildFields(view, view.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                .Where(field => field.IsDefined(typeof(SerializeField), false) && !except.Contains(field.Name)
+                    && (field.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(field.FieldType)))
+                .Select(field => field.Name).ToArray());
+        }
+
+        /// <summary>
+        /// The view's button of that name (a bare child, made unless a field made it), calling each of the handlers as
+        /// its persistent listeners.
+        /// </summary>
+        static Button Button(Component view, string name, params UnityAction[] handlers)
+        {
+            Transform child = view.transform.Find(name);
+            if (child == null)
+            {
+                child = new GameObject(name, typeof(RectTransform)).transform;
+                child.SetParent(view.transform, false);
+            }
+            Button button = child.GetComponent<Button>() ?? child.gameObject.AddComponent<Button>();
+            foreach (UnityAction handler in handlers)
+            {
+                button.onClick.AddPersistentListener(handler);
+            }
+            return button;
+        }
+
+        /// <summary>
+        /// The parts of a picture of an item's model, on its serialized fields: the loader of the model, the image the
+        /// model is drawn to and the image shown instead.
+        /// </summary>
+        static void Picture(UI3DImage picture)
+        {
+            SetChildFields(picture, "_prefabLoader", "_rawImage", "_fallbackImage");
         }
 
         static GameObject CellWrapper(string name)

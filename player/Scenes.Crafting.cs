@@ -120,8 +120,8 @@ namespace Belsavel.Player
         {
             // The HUD's buttons of the crafting storage and of the raw goods (the best train slot).
             HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
-            Press(new GameObject("CraftingStorageButton", typeof(RectTransform)), hud.OnCraftingStorageButtonPressed).transform.SetParent(hud.transform, false);
-            Press(new GameObject("BaseGoodsButton", typeof(RectTransform)), hud.OnBaseGoodsButtonPressed).transform.SetParent(hud.transform, false);
+            Button(hud, "CraftingStorageButton", hud.OnCraftingStorageButtonPressed);
+            Button(hud, "BaseGoodsButton", hud.OnBaseGoodsButtonPressed);
 
             // The factory's department, and its dialog: the list of crafts, the queue's slots, a craft's tooltip.
             for (int i = 0; i < 2; i++)
@@ -208,14 +208,12 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject UpgradeBuildingDialog()
         {
-            GameObject root = Inactive("UpgradeBuildingDialog");
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<UpgradeBuildingView>();
+            var view = ViewRoot<UpgradeBuildingView>("UpgradeBuildingDialog", typeof(Dialog));
             SetChildFields(view, "_buildingNameText", "_infoText", "_cityHallLevelNeededText", "_coinsNeededText", "_enoughCityHallLevelView",
                 "_enoughCoinsView", "_upgradeButton", "_buildingImage");
-            Press(root.transform.Find("_upgradeButton").gameObject, view.OnUpgradeTapped);
-            Press(Child(root, "CloseButton"), view.OnCloseTapped);
-            return root;
+            Button(view, "_upgradeButton", view.OnUpgradeTapped);
+            Button(view, "CloseButton", view.OnCloseTapped);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -249,19 +247,17 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject CraftingDialog()
         {
-            GameObject root = Inactive("CraftingDialog");
-            root.AddComponent<ReusableView>();
-            var view = root.AddComponent<CraftingView>();
+            var view = ViewRoot<CraftingView>("CraftingDialog", typeof(ReusableView));
             SetChildFields(view, "_headerImage", "_firstSlotEmptyView", "_craftListEven", "_craftListOdd", "_navigationArrowView",
                 "_craftQueueView", "_buildingTargetView", "_infoText");
-            GameObject queue = root.transform.Find("_craftQueueView").gameObject;
+            GameObject queue = view.transform.Find("_craftQueueView").gameObject;
             ((RectTransform)queue.transform).sizeDelta = new Vector2(400f, 200f);
             SetField(view, "_craftQueueSlots", new System.Collections.Generic.List<GameObject>(Cells(queue, kQueueSlots)));
-            SetField(view, "_craftEvenItemViews", new System.Collections.Generic.List<GameObject>(Cells(root.transform.Find("_craftListEven").gameObject, kEvenCrafts)));
-            SetField(view, "_craftOddItemViews", new System.Collections.Generic.List<GameObject>(Cells(root.transform.Find("_craftListOdd").gameObject, kOddCrafts)));
-            Press(Child(root, "NextButton"), view.OnNextButtonTapped);
-            Press(Child(root, "PreviousButton"), view.OnPreviousButtonTapped);
-            return root;
+            SetField(view, "_craftEvenItemViews", new System.Collections.Generic.List<GameObject>(Cells(view.transform.Find("_craftListEven").gameObject, kEvenCrafts)));
+            SetField(view, "_craftOddItemViews", new System.Collections.Generic.List<GameObject>(Cells(view.transform.Find("_craftListOdd").gameObject, kOddCrafts)));
+            Button(view, "NextButton", view.OnNextButtonTapped);
+            Button(view, "PreviousButton", view.OnPreviousButtonTapped);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -270,14 +266,13 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject CraftCell()
         {
-            GameObject cell = Inactive("CraftCell");
-            var view = cell.AddComponent<CraftingItemView>();
+            var view = ViewRoot<CraftingItemView>("CraftCell");
             SetChildFields(view, "_backgrImage", "_ingredientsReadyBackgrImage", "_ingredientsReadyImage", "_lockedImage", "_craftImage",
                 "_lockedView", "_highlightedView", "_inTimedOrderView", "_inRepairOrderSetView", "_inOrderView", "_inQuestView",
                 "_inWorldEventView", "_badgeContainer", "_inWorldEventImage", "_dragView", "_canvasGroup", "_craftTweenController",
                 "_scalingTweenController", "_translationTweenController", "_tweenRectTranslationPoints", "_tweenScale");
-            cell.transform.Find("_craftImage").gameObject.AddComponent<CanvasGroup>();
-            return cell;
+            view.transform.Find("_craftImage").gameObject.AddComponent<CanvasGroup>();
+            return view.gameObject;
         }
 
         /// <summary>
@@ -286,14 +281,12 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject CraftQueueCell()
         {
-            GameObject cell = Inactive("CraftQueueCell");
-            cell.AddComponent<Animator>();
-            var view = cell.AddComponent<CraftingQueueSlotView>();
+            var view = ViewRoot<CraftingQueueSlotView>("CraftQueueCell", typeof(Animator));
             SetChildFields(view, "_backgrImage", "_craftImage", "_activeCraftImage", "_activeView", "_purchaseView", "_queuedView",
                 "_emptyView", "_progressTimer", "_speedupCostText", "_purchaseCostText", "_progressSlider");
-            Press(Child(cell.transform.Find("_activeView").gameObject, "SpeedUpButton"), view.OnSpeedUpTapped);
-            Press(Child(cell.transform.Find("_purchaseView").gameObject, "PurchaseButton"), view.OnPurchaseTapped);
-            return cell;
+            Button(view.transform.Find("_activeView"), "SpeedUpButton", view.OnSpeedUpTapped);
+            Button(view.transform.Find("_purchaseView"), "PurchaseButton", view.OnPurchaseTapped);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -302,13 +295,11 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject NeedPartsDialog()
         {
-            GameObject root = Inactive("NeedPartsDialog");
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<NeedPartsView>();
+            var view = ViewRoot<NeedPartsView>("NeedPartsDialog", typeof(Dialog));
             SetChildFields(view, "_buyAllButtonText", "_buyAllCostText", "_partsContainer");
-            Press(Child(root, "BuyAllButton"), view.OnBuyAllTapped);
-            Press(Child(root, "CloseButton"), view.OnCloseTapped);
-            return root;
+            Button(view, "BuyAllButton", view.OnBuyAllTapped);
+            Button(view, "CloseButton", view.OnCloseTapped);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -316,9 +307,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject PointingArrow()
         {
-            GameObject arrow = Inactive(PointingArrowViewController.kPrefabName);
-            SetChildFields(arrow.AddComponent<PointingArrowView>(), "_rotator", "_alphaController", "_pulsingController");
-            return arrow;
+            var view = ViewRoot<PointingArrowView>(PointingArrowViewController.kPrefabName);
+            SetChildFields(view, "_rotator", "_alphaController", "_pulsingController");
+            return view.gameObject;
         }
 
         /// <summary>
@@ -326,15 +317,13 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject CraftTooltip()
         {
-            GameObject root = Inactive("CraftTooltip");
-            root.AddComponent<Tooltip>();
-            var view = root.AddComponent<CraftingTooltipView>();
+            var view = ViewRoot<CraftingTooltipView>("CraftTooltip", typeof(Tooltip));
             SetChildFields(view, "_activeView", "_lockedView", "_itemName", "_timeText", "_lockedText", "_storageCountText");
             var images = new System.Collections.Generic.List<Image>();
             var amounts = new System.Collections.Generic.List<FontController>();
             var readyTexts = new System.Collections.Generic.List<FontController>();
             var readyViews = new System.Collections.Generic.List<GameObject>();
-            var parts = new System.Collections.Generic.List<GameObject>(Cells(root, 3));
+            var parts = new System.Collections.Generic.List<GameObject>(Cells(view.gameObject, 3));
             foreach (GameObject part in parts)
             {
                 images.Add(Child(part, "Image").AddComponent<Image>());
@@ -347,7 +336,7 @@ namespace Belsavel.Player
             SetField(view, "_ingredientReadyTexts", readyTexts);
             SetField(view, "_ingredientReadyViews", readyViews);
             SetField(view, "_ingredientViews", parts);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -374,14 +363,12 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject RawGoodsDialog()
         {
-            GameObject root = Inactive("RawGoodsDialog");
-            root.AddComponent<ReusableView>();
-            var view = root.AddComponent<RawGoodsView>();
+            var view = ViewRoot<RawGoodsView>("RawGoodsDialog", typeof(ReusableView));
             SetChildFields(view, "_oddPackagesParent", "_evenPackagesParent", "_dropTargetView", "_handDropTarget", "_nameText");
-            SetField(view, "_oddPackages", Cells(root.transform.Find("_oddPackagesParent").gameObject, 5));
-            SetField(view, "_evenPackages", Cells(root.transform.Find("_evenPackagesParent").gameObject, 4));
-            ((RectTransform)root.transform.Find("_dropTargetView")).sizeDelta = new Vector2(400f, 200f);
-            return root;
+            SetField(view, "_oddPackages", Cells(view.transform.Find("_oddPackagesParent").gameObject, 5));
+            SetField(view, "_evenPackages", Cells(view.transform.Find("_evenPackagesParent").gameObject, 4));
+            ((RectTransform)view.transform.Find("_dropTargetView")).sizeDelta = new Vector2(400f, 200f);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -389,12 +376,11 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject RawGoodsCell()
         {
-            GameObject cell = Inactive("RawGoodsCell");
-            cell.AddComponent<Animator>();
-            SetChildFields(cell.AddComponent<RawGoodsPackageView>(), "_packageImage", "_normalBackgroundImage", "_lockedBackgroundImage",
+            var view = ViewRoot<RawGoodsPackageView>("RawGoodsCell", typeof(Animator));
+            SetChildFields(view, "_packageImage", "_normalBackgroundImage", "_lockedBackgroundImage",
                 "_dragView", "_infoView", "_amountText", "_timeText", "_packageTweenController", "_scalingTweenController",
                 "_translationTweenController", "_tweenRectTranslationPoints", "_tweenScale");
-            return cell;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -402,10 +388,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject RawGoodsTooltip()
         {
-            GameObject root = Inactive("RawGoodsTooltip");
-            root.AddComponent<Tooltip>();
-            SetChildFields(root.AddComponent<RawGoodsTooltipView>(), "_itemName", "_lockedText");
-            return root;
+            var view = ViewRoot<RawGoodsTooltipView>("RawGoodsTooltip", typeof(Tooltip));
+            SetChildFields(view, "_itemName", "_lockedText");
+            return view.gameObject;
         }
 
         /// <summary>
@@ -413,12 +398,10 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject RawGoodsActiveSlider()
         {
-            GameObject root = Inactive("RawGoodsActiveSlider");
-            root.AddComponent<ReusableView>();
-            var view = root.AddComponent<RawGoodsActiveSliderView>();
+            var view = ViewRoot<RawGoodsActiveSliderView>("RawGoodsActiveSlider", typeof(ReusableView));
             SetChildFields(view, "_nameText", "_speedUpCostText", "_quantityText", "_image", "_progressBar", "_progressTimer");
-            Press(Child(root, "SpeedUpButton"), view.OnSpeedUpPressed);
-            return root;
+            Button(view, "SpeedUpButton", view.OnSpeedUpPressed);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -427,18 +410,16 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject ExpansionSlider()
         {
-            GameObject root = Inactive("ExpansionSlider");
-            root.AddComponent<ReusableView>();
-            var view = root.AddComponent<AppExpansionView>();
+            var view = ViewRoot<AppExpansionView>("ExpansionSlider", typeof(ReusableView));
             SetChildFields(view, "_unlockedView", "_lockedView", "_buyAllView", "_expandNowView", "_partsInfoView",
                 "_populationRequirementView", "_cityHallRequirementView", "_meetsRequiredCityHallLevelView", "_meetsRequiredPopulationView",
                 "_partContainer", "_cityHallUpgradeButtonContainer", "_requiredCityHallLevelText", "_requiredPopulationText", "_buyAllCostText",
                 "_headerText", "_buyAllButton");
-            Press(root.transform.Find("_buyAllButton").gameObject, view.OnBuyAllTapped).AddComponent<TweenController>();
-            Press(Child(root, "ExpandButton"), view.OnExpandTapped);
-            Press(Child(root, "InfoButton"), view.OnInfoTapped);
-            Press(Child(root, "CityHallUpgradeButton"), view.OnCityHallUpgradeTapped);
-            return root;
+            Button(view, "_buyAllButton", view.OnBuyAllTapped).gameObject.AddComponent<TweenController>();
+            Button(view, "ExpandButton", view.OnExpandTapped);
+            Button(view, "InfoButton", view.OnInfoTapped);
+            Button(view, "CityHallUpgradeButton", view.OnCityHallUpgradeTapped);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -447,14 +428,12 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject ExpansionProgressSlider()
         {
-            GameObject root = Inactive("ExpansionProgressSlider");
-            root.AddComponent<ReusableView>();
-            var view = root.AddComponent<AppExpansionProgressView>();
+            var view = ViewRoot<AppExpansionProgressView>("ExpansionProgressSlider", typeof(ReusableView));
             SetChildFields(view, "_expansionName", "_expansionImage", "_expansionBackgroundImage", "_quickServeButton", "_speedUpButton",
                 "_quickServeButtonText", "_speedUpButtonText", "_progressBar", "_progressTimer");
-            Press(root.transform.Find("_quickServeButton").gameObject, view.OnQuickServeTapped);
-            Press(root.transform.Find("_speedUpButton").gameObject, view.OnSpeedUpTapped);
-            return root;
+            Button(view, "_quickServeButton", view.OnQuickServeTapped);
+            Button(view, "_speedUpButton", view.OnSpeedUpTapped);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -490,7 +469,8 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject StorageDialog()
         {
-            GameObject root = Inactive("StorageDialog");
+            var root = new GameObject("StorageDialog", typeof(RectTransform));
+            root.SetActive(false);
             root.AddComponent<Dialog>();
             var adapter = ShowHideAnimator(root, "AnimateUpgrade");
             var view = root.AddComponent<StorageView>();
@@ -500,10 +480,10 @@ namespace Belsavel.Player
             Transform list = root.transform.Find("_collectionView");
             list.gameObject.AddComponent<CollectionView>();
             SetChildFields(list.GetComponent<StorageCollectionView>(), "_layout");
-            Press(root.transform.Find("_buyAllButton").gameObject, view.OnBuyAllTapped);
-            Press(root.transform.Find("_upgradeButton").gameObject, view.OnUpgradeStorageTapped);
-            Press(root.transform.Find("_partsInfoView").gameObject, view.OnPartInfoClicked);
-            Press(Child(root, "CloseButton"), view.OnCloseTapped);
+            Button(view, "_buyAllButton", view.OnBuyAllTapped);
+            Button(view, "_upgradeButton", view.OnUpgradeStorageTapped);
+            Button(view, "_partsInfoView", view.OnPartInfoClicked);
+            Button(view, "CloseButton", view.OnCloseTapped);
             return root;
         }
 
@@ -514,17 +494,15 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject StorageFullSlider()
         {
-            GameObject root = Inactive("StorageFullSlider");
-            root.AddComponent<ReusableView>();
-            var view = root.AddComponent<StorageFullView>();
+            var view = ViewRoot<StorageFullView>("StorageFullSlider", typeof(ReusableView));
             SetChildFields(view, "_itemImage", "_fullText");
             foreach (Type part in new[] { typeof(PrefabLoader), typeof(RawImage), typeof(Image) })
             {
-                new GameObject(part.Name, typeof(RectTransform), part).transform.SetParent(root.transform.Find("_itemImage"), false);
+                new GameObject(part.Name, typeof(RectTransform), part).transform.SetParent(view.transform.Find("_itemImage"), false);
             }
-            Press(Child(root, "UpgradeButton"), view.OnUpgradeTapped);
-            Press(Child(root, "CloseButton"), view.OnCloseSlider);
-            return root;
+            Button(view, "UpgradeButton", view.OnUpgradeTapped);
+            Button(view, "CloseButton", view.OnCloseSlider);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -532,13 +510,12 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject StorageItemCell()
         {
-            GameObject cell = Inactive("StorageItemCell");
-            var view = cell.AddComponent<StorageCollectionItemView>();
+            var view = ViewRoot<StorageCollectionItemView>("StorageItemCell");
             SetChildFields(view, "_itemImage", "_amountLabel", "_removeButton", "_questBadge", "_orderBadge", "_timedOrderBadge",
                 "_worldEventBadge", "_badgeContainer", "_worldEventBadgeImage");
-            Press(cell.transform.Find("_removeButton").gameObject, view.OnRemoveItemTapped);
-            Press(cell, view.OnItemTapped);
-            return cell;
+            Button(view, "_removeButton", view.OnRemoveItemTapped);
+            view.gameObject.AddComponent<Button>().onClick.AddPersistentListener(view.OnItemTapped);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -546,13 +523,11 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject StorageConfirmDiscardDialog()
         {
-            GameObject root = Inactive("StorageConfirmDiscardDialog");
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<StorageDiscardView>();
+            var view = ViewRoot<StorageDiscardView>("StorageConfirmDiscardDialog", typeof(Dialog));
             SetChildFields(view, "_itemImage", "_titeLabel", "_amountLabel");
-            Press(Child(root, "DiscardButton"), view.OnDiscardTapped);
-            Press(Child(root, "CloseButton"), view.OnClosedTapped);
-            return root;
+            Button(view, "DiscardButton", view.OnDiscardTapped);
+            Button(view, "CloseButton", view.OnClosedTapped);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -560,21 +535,11 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject PartsNeededItemCell(string name)
         {
-            GameObject cell = Inactive(name);
-            SetChildFields(cell.AddComponent<PartsNeededItemView>(), "_itemImage", "_quantityLabel", "_lockedLabel", "_completedImage",
+            var view = ViewRoot<PartsNeededItemView>(name);
+            SetChildFields(view, "_itemImage", "_quantityLabel", "_lockedLabel", "_completedImage",
                 "_getMoreView", "_craftView", "_lockedContainer", "_normalContainer", "_timeLabel", "_hasIngredientBackground",
                 "_needsIngredientBackground", "_timeContainer");
-            return cell;
-        }
-
-        /// <summary>
-        /// A view's root, kept inactive while its fields are set: its components wake once the pool hands it out.
-        /// </summary>
-        static GameObject Inactive(string name)
-        {
-            var root = new GameObject(name, typeof(RectTransform));
-            root.SetActive(false);
-            return root;
+            return view.gameObject;
         }
 
         static GameObject Child(GameObject parent, string name)
@@ -582,15 +547,6 @@ namespace Belsavel.Player
             var child = new GameObject(name, typeof(RectTransform));
             child.transform.SetParent(parent.transform, false);
             return child;
-        }
-
-        /// <summary>
-        /// A button on the object, calling the handler its view names.
-        /// </summary>
-        static GameObject Press(GameObject target, UnityAction handler)
-        {
-            (target.GetComponent<Button>() ?? target.AddComponent<Button>()).onClick.AddPersistentListener(handler);
-            return target;
         }
 
         /// <summary>

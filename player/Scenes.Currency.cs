@@ -111,15 +111,12 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject MessageDialog()
         {
-            var root = new GameObject("MessageDialog", typeof(RectTransform));
-            var dialog = root.AddComponent<Dialog>();
-            var view = root.AddComponent<MessageView>();
-            SetChildFields(view, "_headerText", "_messageText", "_positiveButtonText", "_negativeButtonText", "_closeButton",
-                "_positiveButton", "_negativeButton");
+            var view = View<MessageView>("MessageDialog", typeof(Dialog));
+            var dialog = view.GetComponent<Dialog>();
             Button(view, "_positiveButton", view.ConfirmPositiveButtonPressed, dialog.Hide);
             Button(view, "_negativeButton", view.ConfirmNegativeButtonPressed, dialog.Hide);
             Button(view, "_closeButton", dialog.Hide);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -127,13 +124,10 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject MessageSlider()
         {
-            var root = new GameObject("MessageSlider", typeof(RectTransform));
-            root.AddComponent<ReusableView>();
-            var view = root.AddComponent<MessageSliderView>();
-            SetChildFields(view, "_messageLabel", "_imageView");
+            var view = View<MessageSliderView>("MessageSlider", typeof(ReusableView));
             SetField(view, "_dismissDelay", 3f);
             Button(view, "CloseButton", view.OnCloseClicked);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -142,12 +136,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject NotEnoughCurrencyDialog()
         {
-            var root = new GameObject("NotEnoughCurrencyDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<NotEnoughCurrencyView>();
-            SetChildFields(view, "_headerLabel", "_requiredActionLabel", "_partsContainer");
+            var view = View<NotEnoughCurrencyView>("NotEnoughCurrencyDialog", typeof(Dialog));
             Button(view, "CloseButton", view.OnClosePressed);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -156,11 +147,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject CurrencyShopCell(string name)
         {
-            var cell = new GameObject(name, typeof(RectTransform));
-            var view = cell.AddComponent<CurrencyShopItemView>();
-            SetChildFields(view, "_bonusView", "_itemImage", "_nameText", "_amountText", "_bonusAmountText", "_costText");
+            var view = View<CurrencyShopItemView>(name);
             Button(view, "BuyButton", view.OnBuyButtonPressed);
-            return cell;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -200,17 +189,14 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject CurrencyShopDialog()
         {
-            var root = new GameObject("CurrencyShopDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<CurrencyShopView>();
-            SetChildFields(view, "_coinShopView", "_gemShopView", "_errorView", "_containerView");
+            var view = View<CurrencyShopView>("CurrencyShopDialog", typeof(Dialog));
             SetField(view, "_coinItemViews", CurrencyShopSlots(view.transform.Find("_coinShopView"), kCoinShopSlots));
             SetField(view, "_gemItemViews", CurrencyShopSlots(view.transform.Find("_gemShopView"), kGemShopSlots));
             Button(view, "CoinTabButton", view.ShowCoinShop);
             Button(view, "GemTabButton", view.ShowGemShop);
             Button(view, "ReloadButton", view.ReloadGemShop);
             Button(view, "CloseButton", view.OnClosePressed);
-            return root;
+            return view.gameObject;
         }
 
         static System.Collections.Generic.List<GameObject> CurrencyShopSlots(Transform tab, int count)
@@ -230,11 +216,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject CurrencyShopBundlePackCell()
         {
-            var cell = new GameObject("CurrencyShopBundlePackCell", typeof(RectTransform));
-            var view = cell.AddComponent<CurrencyShopBundlePackView>();
-            SetChildFields(view, "_bundlePackTitle", "_bundlePackTimer", "_bundlePackImage", "_discountLabel");
+            var view = View<CurrencyShopBundlePackView>("CurrencyShopBundlePackCell");
             Button(view, "BundlePackButton", view.OnBundlePackButtonPressed);
-            return cell;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -255,14 +239,10 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject BundlePackDialog()
         {
-            var root = new GameObject("BundlePackDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<BundlePackView>();
-            SetChildFields(view, "_titleLabel", "_discountLabel", "_priceLabel", "_basePriceLabel", "_timer", "_labelInPlaceOfTimer",
-                "_itemContainer");
+            var view = View<BundlePackView>("BundlePackDialog", typeof(Dialog));
             Button(view, "PurchaseButton", view.OnPurchasePressed);
             Button(view, "CloseButton", view.OnClosePressed);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -270,11 +250,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject BundlePackItemCell(string name)
         {
-            var cell = new GameObject(name, typeof(RectTransform));
-            var view = cell.AddComponent<BundlePackItemView>();
-            SetChildFields(view, "_image", "_nameLabel", "_quantityLabel");
+            var view = View<BundlePackItemView>(name);
             Button(view, "ItemButton", view.OnItemPressed);
-            return cell;
+            return view.gameObject;
         }
     
         /// <summary>
@@ -282,15 +260,12 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject SettingsDialog()
         {
-            var root = new GameObject("SettingsDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<SettingsView>();
-            SetChildFields(view, "_effectsSoundToggle", "_musicSoundToggle", "_notificationsToggle");
+            var view = View<SettingsView>("SettingsDialog", typeof(Dialog));
             view.transform.Find("_effectsSoundToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnEffectsSoundToggled);
             view.transform.Find("_musicSoundToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnMusicSoundToggled);
             view.transform.Find("_notificationsToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnNotificationsToggled);
             Button(view, "CloseButton", view.OnClosePressed);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -298,11 +273,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject ClosableDialog<T>(string name, System.Func<T, UnityAction> close) where T : MonoBehaviour
         {
-            var root = new GameObject(name, typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            T view = root.AddComponent<T>();
+            var view = View<T>(name, typeof(Dialog));
             Button(view, "CloseButton", close(view));
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -310,13 +283,10 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject FBLoginDialog()
         {
-            var root = new GameObject("FBLoginDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<FBLoginView>();
-            SetChildFields(view, "_rewardText", "_rewardView");
+            var view = View<FBLoginView>("FBLoginDialog", typeof(Dialog));
             Button(view, "LoginButton", view.OnLoginPressed);
             Button(view, "CloseButton", view.OnClosePressed);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -324,12 +294,10 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject PreAuthorizationDialog()
         {
-            var root = new GameObject("PreAuthorizationDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<PreAuthorizationView>();
+            var view = View<PreAuthorizationView>("PreAuthorizationDialog", typeof(Dialog));
             Button(view, "AcceptButton", view.AcceptNotifications);
             Button(view, "CloseButton", view.CloseNotifications);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -337,12 +305,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject PreAuthorizationSettingDialog()
         {
-            var root = new GameObject("PreAuthorizationSettingDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<PreAuthorizationSettingView>();
-            SetChildFields(view, "_automaticallyOpenDeviceSettingsLabel", "_manuallyOpenDeviceSettingsLabel");
+            var view = View<PreAuthorizationSettingView>("PreAuthorizationSettingDialog", typeof(Dialog));
             Button(view, "ConfirmButton", view.OnConfirmTapped);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -362,24 +327,21 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject DailyBonusNoticeDialog()
         {
-            var root = new GameObject("DailyBonusNoticeDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<DailyBonus.DailyBonusNoticeView>();
-            SetChildFields(view, "_bonusAmountLabel", "_bonusIcon");
+            var view = View<DailyBonus.DailyBonusNoticeView>("DailyBonusNoticeDialog", typeof(Dialog));
             var days = new FontController[7];
             var bonuses = new FontController[7];
             var highlights = new GameObject[7];
             for (int i = 0; i < days.Length; i++)
             {
-                days[i] = NoticeChild("Day" + i, root.transform).AddComponent<FontController>();
-                bonuses[i] = NoticeChild("Bonus" + i, root.transform).AddComponent<FontController>();
-                highlights[i] = NoticeChild("Highlight" + i, root.transform);
+                days[i] = NoticeChild("Day" + i, view.transform).AddComponent<FontController>();
+                bonuses[i] = NoticeChild("Bonus" + i, view.transform).AddComponent<FontController>();
+                highlights[i] = NoticeChild("Highlight" + i, view.transform);
             }
             SetField(view, "_dayLabels", days);
             SetField(view, "_dayBonusLabels", bonuses);
             SetField(view, "_dayHighlights", highlights);
             Button(view, "CollectButton", view.OnCollectPressed);
-            return root;
+            return view.gameObject;
         }
 
         static GameObject NoticeChild(string name, Transform parent)
@@ -395,17 +357,14 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject GiftNoticeDialog()
         {
-            var root = new GameObject("GiftNoticeDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<Game.DisplayNotice.AppDynamicSingleGiftNoticeView>();
-            SetChildFields(view, "_rewardImage", "_headerLabel", "_bodyLabel", "_actionLabel", "_quantityLabel", "_populationLabel");
-            UI3DImage reward = root.GetComponentInChildren<UI3DImage>(true);
+            var view = View<Game.DisplayNotice.AppDynamicSingleGiftNoticeView>("GiftNoticeDialog", typeof(Dialog));
+            UI3DImage reward = view.GetComponentInChildren<UI3DImage>(true);
             SetField(reward, "_rawImage", NoticeChild("RawImage", reward.transform).AddComponent<RawImage>());
             SetField(reward, "_fallbackImage", NoticeChild("Image", reward.transform).AddComponent<Image>());
             SetField(reward, "_prefabLoader", NoticeChild("PrefabLoader", reward.transform).AddComponent<PrefabLoader>());
             Button(view, "ActionButton", view.OnActionButtonTriggered);
             Button(view, "CloseButton", view.OnCloseButtonTriggered);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -413,12 +372,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject DynamicItemNoticeDialog()
         {
-            var root = new GameObject("DynamicItemNoticeDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<DisplayNotice.UI.DynamicItemNoticeView>();
-            SetChildFields(view, "headerText", "bodyText", "buttonText", "headerImage", "backgroundImage");
+            var view = View<DisplayNotice.UI.DynamicItemNoticeView>("DynamicItemNoticeDialog", typeof(Dialog));
             Button(view, "Button", view.ButtonPressed);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -426,12 +382,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject AnnouncementNoticeDialog()
         {
-            var root = new GameObject("AnnouncementNoticeDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<DisplayNotice.UI.AnnouncementNoticeView>();
-            SetChildFields(view, "_bodyLabel", "_backgroundImage");
+            var view = View<DisplayNotice.UI.AnnouncementNoticeView>("AnnouncementNoticeDialog", typeof(Dialog));
             Button(view, "MainActionButton", view.OnMainActionPressed);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -439,14 +392,11 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject MandatoryNoticeDialog()
         {
-            var root = new GameObject("MandatoryNoticeDialog", typeof(RectTransform));
-            var dialog = root.AddComponent<Dialog>();
-            var view = root.AddComponent<DisplayNotice.UI.MandatoryNoticeView>();
-            SetChildFields(view, "headerText", "bodyText", "buttonText", "headerImage", "backgroundImage", "buttonImage", "mainButton",
-                "exitButton");
+            var view = View<DisplayNotice.UI.MandatoryNoticeView>("MandatoryNoticeDialog", typeof(Dialog));
+            var dialog = view.GetComponent<Dialog>();
             Button(view, "mainButton", view.ButtonPressed);
             Button(view, "exitButton", dialog.Hide);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -454,13 +404,10 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject RateThisGameDialog()
         {
-            var root = new GameObject("RateThisGameDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<DisplayNotice.UI.RateThisGameNoticeView>();
-            SetChildFields(view, "headerText", "bodyText", "buttonText", "characterImage", "backgroundImage");
+            var view = View<DisplayNotice.UI.RateThisGameNoticeView>("RateThisGameDialog", typeof(Dialog));
             Button(view, "RateButton", view.Rate);
             Button(view, "DeclineButton", view.Decline);
-            return root;
+            return view.gameObject;
         }
     
         /// <summary>
@@ -469,18 +416,15 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject SocialDialog()
         {
-            var root = new GameObject("SocialDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<Social.SocialView>();
-            SetChildFields(view, "_collectionView", "_executeButtonLabel", "_executeButton", "_selectAllToggle");
-            root.transform.Find("_collectionView").gameObject.AddComponent<CollectionView>();
+            var view = View<Social.SocialView>("SocialDialog", typeof(Dialog));
+            view.transform.Find("_collectionView").gameObject.AddComponent<CollectionView>();
             Button(view, "_executeButton", view.OnExecuteButtonPressed);
             // On, as every row is when a section opens.
-            Toggle selectAll = root.transform.Find("_selectAllToggle").GetComponent<Toggle>();
+            Toggle selectAll = view.transform.Find("_selectAllToggle").GetComponent<Toggle>();
             selectAll.isOn = true;
             selectAll.onValueChanged.AddPersistentListener(view.OnToggle);
             Button(view, "CloseButton", view.OnClosePressed);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -512,16 +456,12 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject NeighborAddDialog()
         {
-            var root = new GameObject("NeighborAddDialog", typeof(RectTransform));
-            root.AddComponent<Dialog>();
-            var view = root.AddComponent<NeighborAddFriendsView>();
-            SetChildFields(view, "_selectAllToggle", "_searchField", "_headerText", "_buttonText", "_collectionContainer",
-                "_friendsCollectionView", "_connectionFailedView");
-            root.transform.Find("_collectionContainer").gameObject.AddComponent<CollectionView>();
-            root.transform.Find("_selectAllToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnToggle);
+            var view = View<NeighborAddFriendsView>("NeighborAddDialog", typeof(Dialog));
+            view.transform.Find("_collectionContainer").gameObject.AddComponent<CollectionView>();
+            view.transform.Find("_selectAllToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnToggle);
             Button(view, "ActionButton", view.OnActionButtonTapped);
             Button(view, "CloseButton", view.OnClosePressed);
-            return root;
+            return view.gameObject;
         }
 
         /// <summary>
@@ -529,11 +469,9 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject NeighborAddFacebookFriendCell()
         {
-            var cell = new GameObject("NeighborAddFacebookFriendCell", typeof(RectTransform));
-            var view = cell.AddComponent<NeighborAddFacebookFriendItemView>();
-            SetChildFields(view, "_selection", "_friendImage", "_friendName", "_friendLevel", "_friendLevelContainer");
-            cell.transform.Find("_selection").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnToggled);
-            return cell;
+            var view = View<NeighborAddFacebookFriendItemView>("NeighborAddFacebookFriendCell");
+            view.transform.Find("_selection").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnToggled);
+            return view.gameObject;
         }
 
         /// <summary>
@@ -542,13 +480,10 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject NeighborSlider()
         {
-            var root = new GameObject("NeighborSlider", typeof(RectTransform));
-            root.AddComponent<ReusableView>();
-            var view = root.AddComponent<NeighborView>();
-            SetChildFields(view, "_collectionContainer", "_connectionFailedView");
+            var view = View<NeighborView>("NeighborSlider", typeof(ReusableView));
             Button(view, "AddFriendsButton", view.OnAddFriendsPressed);
             Button(view, "CloseButton", view.OnClosePressed);
-            return root;
+            return view.gameObject;
         }
     }
 }

@@ -437,20 +437,6 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A bubble (CTA) over a cell: the collider it is tapped on (no art).
-        /// </summary>
-        static GameObject Bubble(string name)
-        {
-            var bubble = new GameObject(name);
-            bubble.SetActive(false);
-            bubble.layer = LayerMask.NameToLayer("CTAs");
-            BoxCollider box = bubble.AddComponent<BoxCollider>();
-            box.size = Vector3.one * 0.4f;
-            box.center = Vector3.up * 1.4f;
-            return bubble;
-        }
-
-        /// <summary>
         /// The given number of places for a list's cells, under the list's object.
         /// </summary>
         static GameObject[] Cells(GameObject list, int count)

@@ -30,19 +30,9 @@ namespace Belsavel.Player
             {
                 var cityHall = new RuntimeAnimatorController();
                 cityHall.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<CityHallIdleStateMachineBehaviour>());
-                var states = new[]
-                {
-                    new { Name = "ReadyToCollect", Behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance<CityHallReadyToCollectStateMachineBehaviour>() },
-                    new { Name = "UpgradeReady", Behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance<CityHallUpgradeReadyStateMachineBehaviour>() },
-                    new { Name = "UpgradeComplete", Behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance<CityHallUpgradeCompleteStateMachineBehaviour>() },
-                };
-                foreach (var state in states)
-                {
-                    cityHall.AddParameter(state.Name, AnimatorControllerParameterType.Bool);
-                    cityHall.AddPath("Base Layer." + state.Name, state.Behaviour);
-                    cityHall.AddTransition("Base Layer.Idle", "Base Layer." + state.Name, state.Name);
-                    cityHall.AddTransition("Base Layer." + state.Name, "Base Layer.Idle", state.Name, 0f);
-                }
+                FlagState(cityHall, "ReadyToCollect", ScriptableObject.CreateInstance<CityHallReadyToCollectStateMachineBehaviour>());
+                FlagState(cityHall, "UpgradeReady", ScriptableObject.CreateInstance<CityHallUpgradeReadyStateMachineBehaviour>());
+                FlagState(cityHall, "UpgradeComplete", ScriptableObject.CreateInstance<CityHallUpgradeCompleteStateMachineBehaviour>());
                 return cityHall;
             });
 
@@ -55,19 +45,9 @@ namespace Belsavel.Player
                 repair.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<RepairOrderSetIdleStateMachineBehaviour>());
                 repair.AddParameter("Configured", AnimatorControllerParameterType.Bool);
                 repair.AddTransition("Base Layer.Unconfigured", "Base Layer.Idle", "Configured");
-                var states = new[]
-                {
-                    new { Name = "IsLocked", Behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance<RepairOrderSetLockedStateMachineBehaviour>() },
-                    new { Name = "ReadyToDeliver", Behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance<RepairOrderSetReadyToDeliverStateMachineBehaviour>() },
-                    new { Name = "ReadyToDeliverPartial", Behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance<RepairOrderSetReadyToDeliverPartialStateMachineBehaviour>() },
-                };
-                foreach (var state in states)
-                {
-                    repair.AddParameter(state.Name, AnimatorControllerParameterType.Bool);
-                    repair.AddPath("Base Layer." + state.Name, state.Behaviour);
-                    repair.AddTransition("Base Layer.Idle", "Base Layer." + state.Name, state.Name);
-                    repair.AddTransition("Base Layer." + state.Name, "Base Layer.Idle", state.Name, 0f);
-                }
+                FlagState(repair, "IsLocked", ScriptableObject.CreateInstance<RepairOrderSetLockedStateMachineBehaviour>());
+                FlagState(repair, "ReadyToDeliver", ScriptableObject.CreateInstance<RepairOrderSetReadyToDeliverStateMachineBehaviour>());
+                FlagState(repair, "ReadyToDeliverPartial", ScriptableObject.CreateInstance<RepairOrderSetReadyToDeliverPartialStateMachineBehaviour>());
                 return repair;
             });
 
@@ -78,6 +58,18 @@ namespace Belsavel.Player
                 boardwalk.AddPath("Base Layer.Idle", ScriptableObject.CreateInstance<AppTimedOrderSetStateMachineBehaviour>());
                 return boardwalk;
             });
+        }
+
+        /// <summary>
+        /// A state of an animator controller entered from idle while its flag (of the state's name) is set, and left for
+        /// idle once it is not.
+        /// </summary>
+        static void FlagState(RuntimeAnimatorController controller, string flag, StateMachineBehaviour behaviour)
+        {
+            controller.AddParameter(flag, AnimatorControllerParameterType.Bool);
+            controller.AddPath("Base Layer." + flag, behaviour);
+            controller.AddTransition("Base Layer.Idle", "Base Layer." + flag, flag);
+            controller.AddTransition("Base Layer." + flag, "Base Layer.Idle", flag, 0f);
         }
 
         static partial void PoolOrders(Transform pooled)

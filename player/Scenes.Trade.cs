@@ -66,7 +66,7 @@ namespace Belsavel.Player
             var citizens = new GameObject("NonDisablingObjectPool").AddComponent<NonDisablingObjectPool>();
             for (int i = 0; i < kPooledCitizens; i++)
             {
-                CitizenBubble().transform.SetParent(pooled, false);
+                Bubble(kCitizenBubble).transform.SetParent(pooled, false);
                 CitizenText().transform.SetParent(pooled, false);
                 citizens.AddObject(RegularCitizenWrapper(), kRegularCitizenWrapper, kPooledCitizens);
             }
@@ -116,20 +116,6 @@ namespace Belsavel.Player
                 }
             }
             return citizen;
-        }
-
-        /// <summary>
-        /// A citizen's bubble (no art): the collider it is tapped by, over the citizen's head.
-        /// </summary>
-        static GameObject CitizenBubble()
-        {
-            var bubble = new GameObject(kCitizenBubble);
-            bubble.SetActive(false);
-            bubble.layer = LayerMask.NameToLayer("CTAs");
-            BoxCollider box = bubble.AddComponent<BoxCollider>();
-            box.size = Vector3.one * 0.4f;
-            box.center = Vector3.up * 1.4f;
-            return bubble;
         }
 
         /// <summary>

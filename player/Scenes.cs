@@ -510,6 +510,20 @@ namespace Belsavel.Player
             SetChildFields(picture, "_prefabLoader", "_rawImage", "_fallbackImage");
         }
 
+        /// <summary>
+        /// A bubble (CTA) over a cell or a citizen: the collider it is tapped on, over its head (no art).
+        /// </summary>
+        static GameObject Bubble(string name)
+        {
+            var bubble = new GameObject(name);
+            bubble.SetActive(false);
+            bubble.layer = LayerMask.NameToLayer("CTAs");
+            BoxCollider box = bubble.AddComponent<BoxCollider>();
+            box.size = Vector3.one * 0.4f;
+            box.center = Vector3.up * 1.4f;
+            return bubble;
+        }
+
         static GameObject CellWrapper(string name)
         {
             var wrapper = new GameObject(name);

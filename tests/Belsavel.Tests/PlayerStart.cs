@@ -8,6 +8,7 @@ using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.UI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Belsavel.Tests
@@ -69,6 +70,15 @@ namespace Belsavel.Tests
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// A button of a shown view pressed, by its name, as the host presses it (Views.Click), and the frames run.
+        /// </summary>
+        public static void Press(Component view, string button)
+        {
+            Views.Click(view.transform.Find(button).GetComponent<Button>());
+            EngineLoop.RunFrames(10, 0.1f);
         }
 
         static void CopyFolder(string from, string to)

@@ -19,6 +19,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Belsavel.Tests.PlayerStart;
 
 namespace Belsavel.Tests
 {
@@ -52,12 +53,6 @@ namespace Belsavel.Tests
         static T Shown<T>() where T : Component
         {
             return ViewManagerRegistry.MainViewManager.GetComponentsInChildren<T>().FirstOrDefault();
-        }
-
-        static void Press(Component view, string button)
-        {
-            Views.Click(view.transform.Find(button).GetComponent<Button>());
-            EngineLoop.RunFrames(10, 0.1f);
         }
 
         static void PressHUD(string button)

@@ -12,6 +12,7 @@ using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Belsavel.Tests.PlayerStart;
 
 namespace Belsavel.Tests
 {
@@ -25,12 +26,6 @@ namespace Belsavel.Tests
         static T Shown<T>() where T : Component
         {
             return ViewManagerRegistry.MainViewManager.GetComponentsInChildren<T>().SingleOrDefault();
-        }
-
-        static void Press(Component view, string button)
-        {
-            Views.Click(view.transform.Find(button).GetComponent<Button>());
-            EngineLoop.RunFrames(10, 0.1f);
         }
 
         static T Sent<T>(Player.Player player)

@@ -13,6 +13,7 @@ using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Belsavel.Tests.PlayerStart;
 
 namespace Belsavel.Tests
 {
@@ -52,12 +53,6 @@ namespace Belsavel.Tests
         static string Text(Component view, string label)
         {
             return view.transform.Find(label).GetComponent<FontController>().text;
-        }
-
-        static void Press(Component view, string button)
-        {
-            Views.Click(view.transform.Find(button).GetComponent<Button>());
-            EngineLoop.RunFrames(10, 0.1f);
         }
 
         /// <summary>

@@ -25,6 +25,10 @@ namespace Belsavel.Player
         const string kCitizenCTAState = "RegularCitizenShowingCTA";
         const string kCitizenBubble = "CTARegularCitizen";
         const int kPooledCitizens = 3;
+        // Loaded by this name by the transient citizens' factory (a loot drop's citizen); its bubble likewise.
+        const string kTransientCitizenWrapper = "TransientCitizenWrapperPrefab";
+        const string kTransientCitizenCTAState = "TransientCitizenShowingCTA";
+        const string kTransientCitizenBubble = "CTATransientCitizen";
 
         static partial void RegisterTrade()
         {
@@ -61,14 +65,16 @@ namespace Belsavel.Player
                 }
             }
             // The bubbles citizens show, and what one says once its bubble is tapped; the citizens that walk the roads (as
-            // many as the content's spawn schedule lets out at once) are in the pool their manager's loader takes them
-            // from.
+            // many as the content's spawn schedule lets out at once) and those a loot drop brings are in the pool their
+            // manager's loader takes them from.
             var citizens = new GameObject("NonDisablingObjectPool").AddComponent<NonDisablingObjectPool>();
             for (int i = 0; i < kPooledCitizens; i++)
             {
                 Bubble(kCitizenBubble).transform.SetParent(pooled, false);
+                Bubble(kTransientCitizenBubble).transform.SetParent(pooled, false);
                 CitizenText().transform.SetParent(pooled, false);
                 citizens.AddObject(RegularCitizenWrapper(), kRegularCitizenWrapper, kPooledCitizens);
+                citizens.AddObject(TransientCitizenWrapper(), kTransientCitizenWrapper, kPooledCitizens);
             }
         }
 
@@ -82,7 +88,7 @@ namespace Belsavel.Player
             var wrapper = new GameObject(kRegularCitizenWrapper);
             wrapper.SetActive(false);
             wrapper.layer = LayerMask.NameToLayer("Traffic");
-            wrapper.AddComponent<Animator>().runtimeAnimatorController = CitizenStateMachine();
+            wrapper.AddComponent<Animator>().runtimeAnimatorController = CitizenStateMachine(kCitizenCTAState);
             wrapper.AddComponent<CitizenMovementHandler>();
             wrapper.AddComponent<PathfindingAgent>();
             wrapper.AddComponent<RegularCitizenBehaviour>().scale = 1f;
@@ -90,13 +96,29 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A citizen's animator controller: walking, showing its bubble, speaking, each while its flag is set.
+        /// A citizen a loot drop brings (its art is loaded by the name the content gives): standing by the cell that
+        /// dropped the loot, showing its bubble until the content's time is up or it is tapped, then speaking and
+        /// leaving. Its factory takes it from the pool as it is, so it is awake there.
         /// </summary>
-        static RuntimeAnimatorController CitizenStateMachine()
+        static GameObject TransientCitizenWrapper()
+        {
+            var wrapper = new GameObject(kTransientCitizenWrapper);
+            wrapper.layer = LayerMask.NameToLayer("Traffic");
+            wrapper.AddComponent<Animator>().runtimeAnimatorController = CitizenStateMachine(kTransientCitizenCTAState);
+            wrapper.AddComponent<TransientCitizenMovementHandler>();
+            wrapper.AddComponent<TransientCitizenBehaviour>().scale = 1f;
+            return wrapper;
+        }
+
+        /// <summary>
+        /// A citizen's animator controller: walking, showing the bubble of the state named, speaking, each while its
+        /// flag is set.
+        /// </summary>
+        static RuntimeAnimatorController CitizenStateMachine(string ctaState)
         {
             var citizen = new RuntimeAnimatorController();
             var showingCTA = ScriptableObject.CreateInstance<CitizenShowingCTAStateMachineBehaviour>();
-            SetField(showingCTA, "_ctaStateName", kCitizenCTAState);
+            SetField(showingCTA, "_ctaStateName", ctaState);
             var states = new[]
             {
                 new { Name = "isWalking", Behaviour = (StateMachineBehaviour)ScriptableObject.CreateInstance<CitizenWalkingStateMachineBehaviour>() },

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Belsavel.CellBoard;
+using Belsavel.CellBoard.NPCs;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Game;
@@ -245,17 +247,23 @@ namespace Belsavel.Tests
         }
 
         // Job 51: apartments bought drop the loot of their table: the purchase goes to the server wrapped in the loot
-        // it dropped, and the lanterns are in storage.
+        // it dropped; a citizen brings the lanterns by the apartments, into storage, and leaves once its bubble and
+        // speech are over.
         [Fact]
         public void ApartmentsBoughtDropTheLanternsOfTheirLootTable()
         {
             PlayerStart.Run(player =>
             {
+                var left = new List<NPC>();
+                NPC.NPCCallback leaving = left.Add;
+                NPC.GameObjectDestroyedEvent += leaving;
                 BuyApartments();
+                NPC.GameObjectDestroyedEvent -= leaving;
 
                 var loot = player.Server.ReceivedChangeEvents.OfType<LootChangeEventMessage>().Single();
                 Assert.IsType<AddCellChangeEventMessage>(loot.wrappedChangeEventMessage.GetContainedMessage());
                 Assert.Equal(1, loot.lootDropIds.data[23001]);
+                Assert.Single(left.OfType<TransientCitizenBehaviour>().Distinct());
                 Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(23001));
             });
         }

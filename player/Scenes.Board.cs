@@ -22,8 +22,8 @@ namespace Belsavel.Player
         {
             // The HUD's shop button panel: its storage and permit buttons, and the button that enters the road edit mode.
             HUDShopButtonView hudShop = pooled.GetComponentInChildren<HUDShopButtonView>(true);
-            hudShop.transform.Find("_storageButton").gameObject.AddComponent<Button>().onClick.AddPersistentListener(hudShop.OnStorageButtonPressed);
-            hudShop.transform.Find("_permitButton").gameObject.AddComponent<Button>().onClick.AddPersistentListener(hudShop.OnPermitButtonPressed);
+            Button(hudShop, "_storageButton", hudShop.OnStorageButtonPressed);
+            Button(hudShop, "_permitButton", hudShop.OnPermitButtonPressed);
             Button(hudShop, "RoadEditModeButton", hudShop.OnRoadEditModeButtonPressed);
             // The HUD's buttons of the road and container edit modes: the road info, and the confirm that leaves the mode.
             HUDView hud = pooled.GetComponentInChildren<HUDView>(true);

@@ -401,7 +401,7 @@ namespace Belsavel.Player
             root.AddComponent<ReusableView>();
             var view = root.AddComponent<ItemMoveView>();
             SetChildFields(view, "_buyButton", "_rotateButton", "_infoButton");
-            root.transform.Find("_buyButton").GetComponent<Button>().onClick.AddPersistentListener(view.BuyTapped);
+            Button(view, "_buyButton", view.BuyTapped);
             return root;
         }
 

@@ -18,44 +18,48 @@ namespace Belsavel.Player
     /// </summary>
     public static partial class Scenes
     {
-        static partial void PoolBoard(Transform pooled)
+        static partial void AddBoardHUD(HUDView hud)
         {
-            // The HUD's shop button panel: its storage and permit buttons, and the button that enters the road edit mode.
-            HUDShopButtonView hudShop = pooled.GetComponentInChildren<HUDShopButtonView>(true);
-            Button(hudShop, "_storageButton", hudShop.OnStorageButtonPressed);
-            Button(hudShop, "_permitButton", hudShop.OnPermitButtonPressed);
-            Button(hudShop, "RoadEditModeButton", hudShop.OnRoadEditModeButtonPressed);
             // The HUD's buttons of the road and container edit modes: the road info, and the confirm that leaves the mode.
-            HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
             Button(hud, "RoadEditModeInfoButton", hud.OnRoadEditModeInfoButtonPressed);
             Button(hud, "RoadEditModeConfirmButton", hud.OnRoadEditModeConfirmButtonPressed);
             Button(hud, "ContainerModeConfirmButton", hud.OnContainerModeConfirmButtonPressed);
+        }
+
+        static partial void AddBoard()
+        {
             // The land's ground, where a tap in the road edit mode lays a road; just under the camera's plane, which the
             // presses on empty land reach first.
             var ground = new GameObject("Ground");
             ground.layer = LayerMask.NameToLayer("Ground");
             ground.transform.position = new Vector3(0f, -0.01f, 0f);
             ground.AddComponent<BoxCollider>().size = new Vector3(10000f, 0f, 10000f);
+        }
 
-            foreach (GameObject view in new[] { PermitSpendConfirmDialog(), PermitNeededDialog(), ItemEditView(), ConfirmStoreDialog(),
-                                                ConfirmSellDialog(), FloatingText(), OnBoardItemTooltip(), ItemInfoTooltip(),
-                                                BuildingProgressSlider(), ContainerDialog(), ContainerInfoView(), POILockedDialog(), DiscoverableLocationLockedDialog(),
-                                                DisconnectedRoadsDialog(), RoadConnectionInfoDialog(), ConfirmExitEditModeDialog() })
-            {
-                view.transform.SetParent(pooled, false);
-            }
+        static partial void RegisterBoard()
+        {
+            Prefab("PermitSpendConfirmDialog", PermitSpendConfirmDialog);
+            Prefab("PermitNeededDialog", PermitNeededDialog);
+            Prefab("ItemEditView", ItemEditView);
+            Prefab("ConfirmStoreDialog", ConfirmStoreDialog);
+            Prefab("ConfirmSellDialog", ConfirmSellDialog);
+            Prefab("FloatingText", FloatingText);
+            Prefab("OnBoardItemTooltip", OnBoardItemTooltip);
+            Prefab("ItemInfoTooltip", ItemInfoTooltip);
+            Prefab("BuildingProgressSlider", BuildingProgressSlider);
+            Prefab("ContainerDialog", ContainerDialog);
+            Prefab("ContainerInfoView", ContainerInfoView);
+            Prefab("POILockedDialog", POILockedDialog);
+            Prefab("DiscoverableLocationLockedDialog", DiscoverableLocationLockedDialog);
+            Prefab("DisconnectedRoadsDialog", DisconnectedRoadsDialog);
+            Prefab("RoadConnectionInfoDialog", RoadConnectionInfoDialog);
+            Prefab("ConfirmExitEditModeDialog", ConfirmExitEditModeDialog);
             // The bubble over a building whose construction is done, by the name the content gives its state (no art), with
-            // the collider it is tapped by: each shown bubble is taken from the pool and goes once hidden.
-            for (int i = 0; i < 3; i++)
-            {
-                new GameObject("CTAAppCellBuildingReadyToFinishStateMachineBehaviour", typeof(BoxCollider)).transform.SetParent(pooled, false);
-            }
-            // A cell of the container dialog for each slot the content's largest container has.
-            int slots = ItemFactory.GetItems<IAppItem>().Select(item => item.TotalContainerSlots).DefaultIfEmpty().Max();
-            for (int i = 0; i < slots; i++)
-            {
-                ContainerCell().transform.SetParent(pooled, false);
-            }
+            // the collider it is tapped by.
+            Prefab("CTAAppCellBuildingReadyToFinishStateMachineBehaviour",
+                () => new GameObject("CTAAppCellBuildingReadyToFinishStateMachineBehaviour", typeof(BoxCollider)));
+            // A cell of the container dialog, one for each slot it shows.
+            Prefab("ContainerCell", ContainerCell);
         }
 
         /// <summary>

@@ -36,15 +36,14 @@ namespace Belsavel.Player
             root.AddComponent<SyncErrorHandler>();
             // The downloads' manager, found in the scene by its singleton, with its serialized base address.
             SetField(root.AddComponent<DownloadManager>(), "_baseUrl", kContentUrl);
-            // The background the limited-time space shows while it runs (no art), laid out at login, before the game scene
-            // pools its views: handed to the object pool from here.
-            var background = new GameObject("CarnivalBackground");
-            background.SetActive(false);
-            ObjectPoolFactory.GetObjectPool().AddObject(background, background.name, 1);
         }
 
         static partial void RegisterCore()
         {
+            // The background the limited-time space shows while it runs (no art), and the testing-actions dialog.
+            Prefab("CarnivalBackground", () => new GameObject("CarnivalBackground"));
+            Prefab("TestingActionsDialog", TestingActionsDialog);
+
             // The scene ConnectionErrorHandler loads on a connection error: the dialog with the error, whose retry
             // goes back to the login scene.
             EngineScenes.Register(ConnectionErrorHandler.connectionErrorScene, () =>
@@ -92,16 +91,6 @@ namespace Belsavel.Player
                 buildInfo.SetActive(true);
                 return stats;
             });
-        }
-
-        static partial void PoolCore(Transform pooled)
-        {
-            // The settings dialogs' debug part, on each settings dialog pooled before (Scenes.Currency).
-            foreach (SettingsView settings in pooled.GetComponentsInChildren<SettingsView>(true))
-            {
-                AddSettingsDebugPart(settings.gameObject);
-            }
-            TestingActionsDialog().transform.SetParent(pooled, false);
         }
 
         /// <summary>

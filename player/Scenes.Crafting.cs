@@ -21,10 +21,6 @@ namespace Belsavel.Player
     /// </summary>
     public static partial class Scenes
     {
-        // A dialog made with Create is destroyed when it closes, and a list cell when its list reloads: the pool holds
-        // this many of each for every time one is shown.
-        const int kCraftingCopies = 5;
-
         // The content's factory department (the sawmill's), by the name the factory loads it by.
         const string kDepartment = "entity_1";
         // The slots a factory's queue shows, and the places of its list of crafts (an odd and an even row).
@@ -38,6 +34,7 @@ namespace Belsavel.Player
 
         static partial void RegisterCrafting()
         {
+            RegisterCraftingViews();
             // A factory department's animator controller: set up once its state is first known (before then its queue
             // is not), then building, waiting for the tap that finishes it, crafting or idle.
             EngineResources.Register("IndustryDepartmentStateMachine", () =>
@@ -116,77 +113,56 @@ namespace Belsavel.Player
             });
         }
 
-        static partial void PoolCrafting(Transform pooled)
+        static partial void AddCraftingHUD(HUDView hud)
         {
             // The HUD's buttons of the crafting storage and of the raw goods (the best train slot).
-            HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
             Button(hud, "CraftingStorageButton", hud.OnCraftingStorageButtonPressed);
             Button(hud, "BaseGoodsButton", hud.OnBaseGoodsButtonPressed);
+        }
 
-            // The factory's department, and its dialog: the list of crafts, the queue's slots, a craft's tooltip.
-            for (int i = 0; i < 2; i++)
-            {
-                Department().transform.SetParent(pooled, false);
-                // The bubble over a factory that can be upgraded.
-                Bubble("CTAIndustryUpgrade").transform.SetParent(pooled, false);
-            }
-            CraftingDialog().transform.SetParent(pooled, false);
+        static void RegisterCraftingViews()
+        {
+            // The factory's department, with the bubble over a factory that can be upgraded, and its dialog: the list of
+            // crafts, the queue's slots, a craft's tooltip.
+            Prefab(kDepartment, Department);
+            Prefab("CTAIndustryUpgrade", () => Bubble("CTAIndustryUpgrade"));
+            Prefab("CraftingDialog", CraftingDialog);
+            Prefab("CraftCell", CraftCell);
+            Prefab("CraftQueueCell", CraftQueueCell);
+            Prefab("CraftTooltip", CraftTooltip);
+            Prefab("NeedPartsDialog", NeedPartsDialog);
+            Prefab("UpgradeBuildingDialog", UpgradeBuildingDialog);
+            Prefab("PartsNeededItemCell", () => PartsNeededItemCell("PartsNeededItemCell"));
+            Prefab(PointingArrowViewController.kPrefabName, PointingArrow);
             // What a finished craft or train leaves over its department or track, tapped to collect it, on the carousel
             // that lines them up.
-            for (int i = 0; i < 2 + kTracks.Length; i++)
-            {
-                DooberCarousel().transform.SetParent(pooled, false);
-                CraftDoober().transform.SetParent(pooled, false);
-            }
-            for (int i = 0; i < kOddCrafts + kEvenCrafts; i++)
-            {
-                CraftCell().transform.SetParent(pooled, false);
-            }
+            Prefab("DooberCarousel", DooberCarousel);
+            Prefab("CraftDoober", CraftDoober);
 
-            // The station's tracks, and what choosing raw goods for one opens: its list of trains, their cells and
-            // tooltip, the slider of a train on its way.
+            // The station's tracks with their bubbles (ready to unlock, waiting for a train), tapped on their colliders,
+            // and what choosing raw goods for one opens: its list of trains, their cells and tooltip, the slider of a
+            // train on its way.
             for (int i = 0; i < kTracks.Length; i++)
             {
-                Track(kTracks[i], i).transform.SetParent(pooled, false);
-                // A track's bubbles (ready to unlock, waiting for a train), tapped on their colliders.
-                Bubble("CTARawGoodsUnlock").transform.SetParent(pooled, false);
-                Bubble("CTARawGoodsEmpty").transform.SetParent(pooled, false);
+                int place = i;
+                Prefab(kTracks[place], () => Track(kTracks[place], place));
             }
-            RawGoodsDialog().transform.SetParent(pooled, false);
-            RawGoodsActiveSlider().transform.SetParent(pooled, false);
-            for (int i = 0; i < 5; i++)
-            {
-                RawGoodsCell().transform.SetParent(pooled, false);
-            }
+            Prefab("CTARawGoodsUnlock", () => Bubble("CTARawGoodsUnlock"));
+            Prefab("CTARawGoodsEmpty", () => Bubble("CTARawGoodsEmpty"));
+            Prefab("RawGoodsDialog", RawGoodsDialog);
+            Prefab("RawGoodsActiveSlider", RawGoodsActiveSlider);
+            Prefab("RawGoodsCell", RawGoodsCell);
+            Prefab("RawGoodsTooltip", RawGoodsTooltip);
 
-            int items = ItemFactory.GetItems<IAppItem>().Count;
-            for (int i = 0; i < kCraftingCopies; i++)
-            {
-                for (int slot = 0; slot < kQueueSlots; slot++)
-                {
-                    CraftQueueCell().transform.SetParent(pooled, false);
-                }
-                CraftTooltip().transform.SetParent(pooled, false);
-                NeedPartsDialog().transform.SetParent(pooled, false);
-                UpgradeBuildingDialog().transform.SetParent(pooled, false);
-                PartsNeededItemCell("PartsNeededItemCell").transform.SetParent(pooled, false);
-                PointingArrow().transform.SetParent(pooled, false);
-                RawGoodsTooltip().transform.SetParent(pooled, false);
-                StorageDialog().transform.SetParent(pooled, false);
-                StorageConfirmDiscardDialog().transform.SetParent(pooled, false);
-                for (int item = 0; item < items; item++)
-                {
-                    StorageItemCell().transform.SetParent(pooled, false);
-                }
-            }
-            StorageFullSlider().transform.SetParent(pooled, false);
+            // The storage, its cells, the discard's confirmation, and the slider of a full storage.
+            Prefab("StorageDialog", StorageDialog);
+            Prefab("StorageConfirmDiscardDialog", StorageConfirmDiscardDialog);
+            Prefab("StorageItemCell", StorageItemCell);
+            Prefab("StorageFullSlider", StorageFullSlider);
             // The sliders of a tapped expansion sign: what it needs, and the timer of one expanding.
-            ExpansionSlider().transform.SetParent(pooled, false);
-            ExpansionProgressSlider().transform.SetParent(pooled, false);
-            for (int i = 0; i < 2; i++)
-            {
-                PartsNeededItemCell("PartsNeededItemNoButtonsCell").transform.SetParent(pooled, false);
-            }
+            Prefab("ExpansionSlider", ExpansionSlider);
+            Prefab("ExpansionProgressSlider", ExpansionProgressSlider);
+            Prefab("PartsNeededItemNoButtonsCell", () => PartsNeededItemCell("PartsNeededItemNoButtonsCell"));
         }
 
         /// <summary>

@@ -10,66 +10,88 @@ namespace Belsavel.Player
     /// <summary>
     /// The currency part's views: the common message dialog and banner and the dialog offering currency when the
     /// player is short of it (which every part's jobs open), the currency shop, the notices, the social and
-    /// settings dialogs. Dialogs are destroyed when hidden, so the pool holds one for each time a run opens them.
+    /// settings dialogs.
     /// </summary>
     public static partial class Scenes
     {
-        // A dialog opened again and again (a message, a refusal): as many as a session opens of it.
-        const int kRepeatedDialogs = 5;
-        // The slots of the currency shop's tabs, as many as the content's coin packages and gem packs, and the cells
-        // of a bundle pack's items.
+        // The slots of the currency shop's tabs, as many as the content's coin packages and gem packs.
         const int kCoinShopSlots = 2;
         const int kGemShopSlots = 3;
-        const int kBundlePackItems = 3;
-        // The requests or gifts the social dialog lists at once.
-        const int kSocialCells = 5;
-        // The most rewards that fly at once: four for each slot of the gem tab up to the bought pack's.
-        const int kFlyingRewards = 12;
 
-        static partial void PoolCurrency(Transform pooled)
+        static partial void AddCurrencyHUD(HUDView hud)
         {
-            PoolCurrencyViews(pooled, kRepeatedDialogs, MessageDialog);
-            PoolCurrencyViews(pooled, 1, MessageSlider);
-            PoolCurrencyViews(pooled, kRepeatedDialogs, NotEnoughCurrencyDialog);
-            // The packs the short-of-currency dialog offers: two of each.
-            PoolCurrencyViews(pooled, 2, () => CurrencyShopCell("CurrencyShopGemCell"));
-            PoolCurrencyViews(pooled, 2, () => CurrencyShopCell("CurrencyShopCoinCell"));
-            PoolCurrencyViews(pooled, kRepeatedDialogs, ProcessingViewDialog);
-            PoolCurrencyViews(pooled, 1, TouchEatingView);
-            // The rewards flying to the HUD's balances (the daily bonus's, a gift's) and from the currency shop's packs.
-            PoolCurrencyViews(pooled, kFlyingRewards, () => FlyingReward("HUDFlyingObject"));
-            PoolCurrencyViews(pooled, kFlyingRewards, () => FlyingReward("CurrencyShopFlyingReward"));
-
             // The HUD's currency, settings and social buttons.
-            HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
             Button(hud, "GemButton", hud.OnGemButtonPressed);
             Button(hud, "CoinButton", hud.OnCoinButtonPressed);
             Button(hud, "SettingsButton", hud.OnSettingsButtonPressed);
             Button(hud, "FBButton", hud.OnFBButtonPressed);
             Button(hud, "SocialGiftButton", hud.OnSocialGiftButtonPressed);
             Button(hud, "NeighborButton", hud.OnNeighborButtonPressed);
+        }
+
+        static partial void RegisterCurrency()
+        {
+            Prefab("MessageDialog", MessageDialog);
+            Prefab("MessageSlider", MessageSlider);
+            Prefab("NotEnoughCurrencyDialog", NotEnoughCurrencyDialog);
+            // The packs the short-of-currency dialog offers.
+            Prefab("CurrencyShopGemCell", () => CurrencyShopCell("CurrencyShopGemCell"));
+            Prefab("CurrencyShopCoinCell", () => CurrencyShopCell("CurrencyShopCoinCell"));
+            Prefab("ProcessingViewDialog", ProcessingViewDialog);
+            Prefab("TouchEatingView", TouchEatingView);
+            // The rewards flying to the HUD's balances (the daily bonus's, a gift's, an order's) and from the currency
+            // shop's packs.
+            Prefab("HUDFlyingObject", () => FlyingReward("HUDFlyingObject"));
+            Prefab("CurrencyShopFlyingReward", () => FlyingReward("CurrencyShopFlyingReward"));
 
             // The currency shop, its cells (the last of a tab is its special cell, or the bundle pack's) and the
             // purchase's confirmation; the bundle pack with a cell for each of its items.
-            PoolCurrencyViews(pooled, kRepeatedDialogs, CurrencyShopDialog);
-            PoolCurrencyViews(pooled, 1, () => CurrencyShopCell("CurrencyShopGemSpecialCell"));
-            PoolCurrencyViews(pooled, 1, () => CurrencyShopCell("CurrencyShopCoinSpecialCell"));
-            PoolCurrencyViews(pooled, 1, CurrencyShopBundlePackCell);
-            PoolCurrencyViews(pooled, kRepeatedDialogs, CurrencyShopConfirmationDialog);
-            PoolCurrencyViews(pooled, kRepeatedDialogs, BundlePackDialog);
-            PoolCurrencyViews(pooled, kBundlePackItems, () => BundlePackItemCell("BundlePackItem"));
-            PoolCurrencyViews(pooled, 1, () => BundlePackItemCell("BundlePackFeaturedItem"));
+            Prefab("CurrencyShopDialog", CurrencyShopDialog);
+            Prefab("CurrencyShopGemSpecialCell", () => CurrencyShopCell("CurrencyShopGemSpecialCell"));
+            Prefab("CurrencyShopCoinSpecialCell", () => CurrencyShopCell("CurrencyShopCoinSpecialCell"));
+            Prefab("CurrencyShopBundlePackCell", CurrencyShopBundlePackCell);
+            Prefab("CurrencyShopConfirmationDialog", CurrencyShopConfirmationDialog);
+            Prefab("BundlePackDialog", BundlePackDialog);
+            Prefab("BundlePackItem", () => BundlePackItemCell("BundlePackItem"));
+            Prefab("BundlePackFeaturedItem", () => BundlePackItemCell("BundlePackFeaturedItem"));
 
-            // The settings, the push notifications' prompts, Facebook's login and what is coming soon.
-            PoolCurrencyViews(pooled, kRepeatedDialogs, SettingsDialog);
-            PoolCurrencyViews(pooled, kRepeatedDialogs, () => ClosableDialog<CustomerServiceInfoView>("CustomerServiceInfoDialog", view => view.OnClosePressed));
-            PoolCurrencyViews(pooled, kRepeatedDialogs, () => ClosableDialog<SocialComingSoonView>("SocialComingSoonDialog", view => view.OnClosePressed));
-            PoolCurrencyViews(pooled, kRepeatedDialogs, FBLoginDialog);
-            PoolCurrencyViews(pooled, kRepeatedDialogs, PreAuthorizationDialog);
-            PoolCurrencyViews(pooled, kRepeatedDialogs, PreAuthorizationSettingDialog);
-            PoolCurrencyViews(pooled, 1, WatchToEarnComingSoonDialog);
+            // The settings (with their debug part, Scenes.Core), the push notifications' prompts, Facebook's login and
+            // what is coming soon.
+            Prefab("SettingsDialog", () =>
+            {
+                GameObject settings = SettingsDialog();
+                AddSettingsDebugPart(settings);
+                return settings;
+            });
+            Prefab("CustomerServiceInfoDialog", () => ClosableDialog<CustomerServiceInfoView>("CustomerServiceInfoDialog", view => view.OnClosePressed));
+            Prefab("SocialComingSoonDialog", () => ClosableDialog<SocialComingSoonView>("SocialComingSoonDialog", view => view.OnClosePressed));
+            Prefab("FBLoginDialog", FBLoginDialog);
+            Prefab("PreAuthorizationDialog", PreAuthorizationDialog);
+            Prefab("PreAuthorizationSettingDialog", PreAuthorizationSettingDialog);
+            Prefab("WatchToEarnComingSoonDialog", WatchToEarnComingSoonDialog);
             // The promotions menu, which the performance tests open (no art).
-            PoolCurrencyViews(pooled, 1, () => ClosableDialog<PromotionAdMenuView>("S8NetworkDialog", view => view.OnClosePressed));
+            Prefab("S8NetworkDialog", () => ClosableDialog<PromotionAdMenuView>("S8NetworkDialog", view => view.OnClosePressed));
+
+            // The social dialog with a cell for each request and gift it lists, the invitation of friends and the
+            // neighbours.
+            Prefab("SocialDialog", SocialDialog);
+            Prefab("SocialCurrencyRequestCell", () => SocialCell<Social.SocialCurrencyRequestItemView>("SocialCurrencyRequestCell"));
+            Prefab("SocialCurrencyGiftCell", () => SocialCell<Social.SocialCurrencyGiftItemView>("SocialCurrencyGiftCell"));
+            Prefab("NeighborAddDialog", NeighborAddDialog);
+            Prefab("NeighborAddFacebookFriendCell", NeighborAddFacebookFriendCell);
+            Prefab("NeighborSlider", NeighborSlider);
+
+            // The notices the server sends.
+            Prefab("DailyBonusNoticeDialog", DailyBonusNoticeDialog);
+            Prefab("GiftNoticeDialog", GiftNoticeDialog);
+            Prefab("DynamicItemNoticeDialog", DynamicItemNoticeDialog);
+            Prefab("AnnouncementNoticeDialog", AnnouncementNoticeDialog);
+            Prefab("MandatoryNoticeDialog", MandatoryNoticeDialog);
+            Prefab("RateThisGameDialog", RateThisGameDialog);
+        }
+
+        static partial void AddCurrency()
+        {
             // The spot on the board where ads would be watched to earn, which tells that this is coming soon.
             // It stands off the board, by its left edge, where a touch selects it.
             var watchToEarn = new GameObject("WatchToEarn");
@@ -78,31 +100,6 @@ namespace Belsavel.Player
             watchToEarn.AddComponent<BoxCollider>();
             watchToEarn.AddComponent<InputHandling.SelectableObject>();
             watchToEarn.AddComponent<WatchToEarnComingSoonBehaviour>();
-
-            // The social dialog with a cell for each request and gift it lists, the invitation of friends and the
-            // neighbours.
-            PoolCurrencyViews(pooled, kRepeatedDialogs, SocialDialog);
-            PoolCurrencyViews(pooled, kSocialCells, () => SocialCell<Social.SocialCurrencyRequestItemView>("SocialCurrencyRequestCell"));
-            PoolCurrencyViews(pooled, kSocialCells, () => SocialCell<Social.SocialCurrencyGiftItemView>("SocialCurrencyGiftCell"));
-            PoolCurrencyViews(pooled, kRepeatedDialogs, NeighborAddDialog);
-            PoolCurrencyViews(pooled, kSocialCells, NeighborAddFacebookFriendCell);
-            PoolCurrencyViews(pooled, 1, NeighborSlider);
-
-            // The notices the server sends.
-            PoolCurrencyViews(pooled, 1, DailyBonusNoticeDialog);
-            PoolCurrencyViews(pooled, 1, GiftNoticeDialog);
-            PoolCurrencyViews(pooled, 1, DynamicItemNoticeDialog);
-            PoolCurrencyViews(pooled, 1, AnnouncementNoticeDialog);
-            PoolCurrencyViews(pooled, 1, MandatoryNoticeDialog);
-            PoolCurrencyViews(pooled, 1, RateThisGameDialog);
-        }
-
-        static void PoolCurrencyViews(Transform pooled, int copies, System.Func<GameObject> view)
-        {
-            for (int i = 0; i < copies; i++)
-            {
-                view().transform.SetParent(pooled, false);
-            }
         }
 
         /// <summary>

@@ -24,6 +24,7 @@ namespace Belsavel.Player
 
         static partial void RegisterOrders()
         {
+            RegisterOrdersViews();
             // The city hall's animator controller: idle, and from there ready to collect its revenue, ready to upgrade
             // or its upgrade complete while the state's flag is set.
             EngineResources.Register(kCityHallStateMachine, () =>
@@ -72,149 +73,160 @@ namespace Belsavel.Player
             controller.AddTransition("Base Layer." + flag, "Base Layer.Idle", flag, 0f);
         }
 
-        static partial void PoolOrders(Transform pooled)
+        static partial void AddOrdersHUD(HUDView hud)
         {
             // The HUD's city hall button.
-            HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
             Button(hud, "CityHallButton", hud.OnCityHallButtonPressed);
+        }
 
-            CityHallDialog().transform.SetParent(pooled, false);
+        static void RegisterOrdersViews()
+        {
+            Prefab("CityHallDialog", CityHallDialog);
             // The city hall's next level: what it asks for, the tooltip of a requirement, and the level reached with
             // a cell for each item it unlocks or grants.
-            var upgradeInfo = View<CityHallUpgradeInfoView>("CityHallUpgradeInfoDialog", typeof(ReusableDialog));
-            Button(upgradeInfo, "GetHousesButton", upgradeInfo.OnGetHousesPressed);
-            Button(upgradeInfo, "CompleteOrdersButton", upgradeInfo.OnCompleteOrdersPressed);
-            Button(upgradeInfo, "CloseButton", upgradeInfo.OnClosePressed);
-            upgradeInfo.transform.SetParent(pooled, false);
-            View<CityHallInfoTooltipView>("CityHallTooltip", typeof(Tooltip)).transform.SetParent(pooled, false);
-            var levelUp = View<CityHallLevelUpView>("CityHallUpgradeCompleteDialog", typeof(Popup));
-            Button(levelUp, "CloseButton", levelUp.OnClosePressed);
-            levelUp.transform.SetParent(pooled, false);
-            for (int i = 0; i < 4; i++)
+            Prefab("CityHallUpgradeInfoDialog", () =>
+            {
+                var upgradeInfo = View<CityHallUpgradeInfoView>("CityHallUpgradeInfoDialog", typeof(ReusableDialog));
+                Button(upgradeInfo, "GetHousesButton", upgradeInfo.OnGetHousesPressed);
+                Button(upgradeInfo, "CompleteOrdersButton", upgradeInfo.OnCompleteOrdersPressed);
+                Button(upgradeInfo, "CloseButton", upgradeInfo.OnClosePressed);
+                return upgradeInfo.gameObject;
+            });
+            Prefab("CityHallTooltip", () => View<CityHallInfoTooltipView>("CityHallTooltip", typeof(Tooltip)).gameObject);
+            Prefab("CityHallUpgradeCompleteDialog", () =>
+            {
+                var levelUp = View<CityHallLevelUpView>("CityHallUpgradeCompleteDialog", typeof(Popup));
+                Button(levelUp, "CloseButton", levelUp.OnClosePressed);
+                return levelUp.gameObject;
+            });
+            Prefab("CityHallLevelUpItemCell", () =>
             {
                 var unlocked = View<CityHallLevelUpItemView>("CityHallLevelUpItemCell");
                 Picture(unlocked.ItemImageTransform.GetComponent<UI3DImage>());
                 Button(unlocked, "_goButton", unlocked.OnCellTapped);
-                unlocked.transform.SetParent(pooled, false);
-            }
+                return unlocked.gameObject;
+            });
             // The slider that tells of the city hall's revenue collected.
-            View<RevenueCollectionView>("RevenueCollectionSlider", typeof(ReusableView)).transform.SetParent(pooled, false);
+            Prefab("RevenueCollectionSlider", () => View<RevenueCollectionView>("RevenueCollectionSlider", typeof(ReusableView)).gameObject);
             // A business's order board, with the cells of its goods and rewards, the tooltip of a good, the dialog
-            // that discards the order, and what flies from it once delivered.
-            OrderBoardDialog().transform.SetParent(pooled, false);
-            for (int i = 0; i < 3; i++)
+            // that discards the order, and what flies from it once delivered (its image, tweens and canvas group are
+            // the ones it adds itself).
+            Prefab("OrderBoardDialog", OrderBoardDialog);
+            Prefab("OrderBoardRequiredItem", OrderBoardRequiredItem);
+            Prefab("OrderBoardRewardView", OrderBoardRewardView);
+            foreach (string flying in new[] { "OrderBoardRequiredItemFlyingObject", "OrderBoardMasteryStarFlyingObject",
+                                              "FloatingTextHUDFlyingObject", "PermitEarnedFlyingObject" })
             {
-                OrderBoardRequiredItem().transform.SetParent(pooled, false);
-                OrderBoardRewardView().transform.SetParent(pooled, false);
-                foreach (string flying in new[] { "OrderBoardRequiredItemFlyingObject", "OrderBoardMasteryStarFlyingObject",
-                                                  "FloatingTextHUDFlyingObject", "HUDFlyingObject" })
-                {
-                    // Its image, tweens and canvas group are the ones it adds itself.
-                    new GameObject(flying, typeof(RectTransform), typeof(ReusableView), typeof(FlyingUIObjectView)).transform.SetParent(pooled, false);
-                }
+                Prefab(flying, () => new GameObject(flying, typeof(RectTransform), typeof(ReusableView), typeof(FlyingUIObjectView)));
             }
-            View<OrderBoardItemTooltipView>("OrderBoardRequiredItemTooltip", typeof(Tooltip)).transform.SetParent(pooled, false);
+            Prefab("OrderBoardRequiredItemTooltip", () => View<OrderBoardItemTooltipView>("OrderBoardRequiredItemTooltip", typeof(Tooltip)).gameObject);
             // The reward of a business's mastery star: the permit it earned, flying to the HUD's.
-            var mastery = View<MasteredBusinessRewardView>("MasteredBusinessRewardDialog", typeof(Dialog), typeof(AnimatorStateMachineAdapter));
-            Button(mastery, "CollectButton", mastery.OnPermitCollectButtonTapped);
-            Button(mastery, "CloseButton", mastery.OnCloseButtonTapped);
-            mastery.transform.SetParent(pooled, false);
-            for (int i = 0; i < 2; i++)
+            Prefab("MasteredBusinessRewardDialog", () =>
             {
-                new GameObject("PermitEarnedFlyingObject", typeof(RectTransform), typeof(ReusableView), typeof(FlyingUIObjectView)).transform.SetParent(pooled, false);
-            }
-            for (int i = 0; i < 2; i++)
+                var mastery = View<MasteredBusinessRewardView>("MasteredBusinessRewardDialog", typeof(Dialog), typeof(AnimatorStateMachineAdapter));
+                Button(mastery, "CollectButton", mastery.OnPermitCollectButtonTapped);
+                Button(mastery, "CloseButton", mastery.OnCloseButtonTapped);
+                return mastery.gameObject;
+            });
+            Prefab("OrderBoardDeleteConfirmDialog", () =>
             {
                 var discard = View<OrderBoardDeleteConfirmView>("OrderBoardDeleteConfirmDialog", typeof(Dialog));
                 Button(discard, "DeleteButton", discard.OnDeleteOrderButtonPressed);
                 Button(discard, "CloseButton", discard.GetComponent<Dialog>().Hide);
-                discard.transform.SetParent(pooled, false);
-            }
+                return discard.gameObject;
+            });
             // The boardwalk's timed order set, with a cell for each order and each order waiting out the cooldown; the
             // dialogs of an order set sent, of a fresh set asked for, and the reminder of a set about to end.
-            BoardwalkDialog().transform.SetParent(pooled, false);
-            for (int i = 0; i < 4; i++)
+            Prefab("BoardwalkDialog", BoardwalkDialog);
+            Prefab("BoardwalkOrderCell", () =>
             {
                 var order = View<TimedOrderSetItemView>("BoardwalkOrderCell");
                 Button(order, "_makeButton", order.OnMakePressed);
                 Button(order, "_collectButton", order.OnCollectPressed);
                 Button(order, "BuyButton", order.OnBuyPressed);
                 Button(order, "DeliverButton", order.OnDeliverPressed);
-                order.transform.SetParent(pooled, false);
-                View<TimedOrderSetCooldownItemView>("BoardwalkCooldownCell").transform.SetParent(pooled, false);
-            }
-            for (int i = 0; i < 2; i++)
+                return order.gameObject;
+            });
+            Prefab("BoardwalkCooldownCell", () => View<TimedOrderSetCooldownItemView>("BoardwalkCooldownCell").gameObject);
+            Prefab("BoardwalkOrderCompleteDialog", () =>
             {
                 var sent = View<TimedOrderSetOrderCompleteView>("BoardwalkOrderCompleteDialog", typeof(Dialog));
                 Button(sent, "ContinueButton", sent.OnContinuePressed);
-                sent.transform.SetParent(pooled, false);
+                return sent.gameObject;
+            });
+            Prefab("BoardwalkRefreshConfirmDialog", () =>
+            {
                 var refresh = View<TimedOrderSetRefreshConfirmView>("BoardwalkRefreshConfirmDialog", typeof(Dialog));
                 Button(refresh, "ConfirmButton", refresh.OnConfirmPressed);
                 Button(refresh, "CancelButton", refresh.OnCancelPressed);
-                refresh.transform.SetParent(pooled, false);
+                return refresh.gameObject;
+            });
+            Prefab("BoardwalkReminderToaster", () =>
+            {
                 var reminder = View<TimedOrderSetReminderView>("BoardwalkReminderToaster", typeof(Dialog));
                 Button(reminder, "ActionButton", reminder.OnActionPressed);
                 Button(reminder, "CloseButton", reminder.OnClosePressed);
-                reminder.transform.SetParent(pooled, false);
-            }
+                return reminder.gameObject;
+            });
             // A repair order set (the bridge's): its stages and orders, the slider of the goods it repeats, the info and
             // stage-complete dialogs.
-            var orderSet = View<RepairOrderSetView>("RepairOrderSetDialog", typeof(ReusableDialog));
-            Button(orderSet, "_completeStageButton", orderSet.OnCompleteStageButtonPressed);
-            Button(orderSet, "_completeStageGemButton", orderSet.OnCompleteStageGemButtonPressed);
-            Button(orderSet, "_repeatableItemGemButton", orderSet.OnRepeatableItemGemButtonPressed);
-            Button(orderSet, "InfoButton", orderSet.OnInfoButtonPressd);
-            Button(orderSet, "CloseButton", orderSet.OnCloseButtonPressed);
-            orderSet.transform.SetParent(pooled, false);
-            for (int i = 0; i < 3; i++)
+            Prefab("RepairOrderSetDialog", () =>
             {
-                foreach (string cell in new[] { "RepairOrderSetLargeOrderCell", "RepairOrderSetSmallOrderCell" })
+                var orderSet = View<RepairOrderSetView>("RepairOrderSetDialog", typeof(ReusableDialog));
+                Button(orderSet, "_completeStageButton", orderSet.OnCompleteStageButtonPressed);
+                Button(orderSet, "_completeStageGemButton", orderSet.OnCompleteStageGemButtonPressed);
+                Button(orderSet, "_repeatableItemGemButton", orderSet.OnRepeatableItemGemButtonPressed);
+                Button(orderSet, "InfoButton", orderSet.OnInfoButtonPressd);
+                Button(orderSet, "CloseButton", orderSet.OnCloseButtonPressed);
+                return orderSet.gameObject;
+            });
+            foreach (string cell in new[] { "RepairOrderSetLargeOrderCell", "RepairOrderSetSmallOrderCell" })
+            {
+                Prefab(cell, () =>
                 {
                     var order = View<RepairOrderSetOrderView>(cell);
                     Button(order, "DeliverButton", order.OnDeliverButtonPressed);
                     Button(order, "GemButton", order.OnGemButtonPressed);
                     Button(order, "MakeButton", order.OnMakeButtonPressed);
                     Button(order, "CollectButton", order.OnCollectButtonPressed);
-                    order.transform.SetParent(pooled, false);
-                }
+                    return order.gameObject;
+                });
+            }
+            Prefab("RepairOrderSetStageCell", () =>
+            {
                 var stage = View<RepairOrderSetStageView>("RepairOrderSetStageCell");
                 Button(stage, "TooltipButton", stage.OnTooltipButtonPressed);
                 stage.GetComponentInChildren<Toggle>(true).onValueChanged.AddPersistentListener(stage.OnToggleValueChanged);
-                stage.transform.SetParent(pooled, false);
-            }
-            var slider = View<RepairOrderSetRepeatableItemSliderView>("RepairOrderSetSlider", typeof(ReusableView));
-            Button(slider, "SliderButton", slider.OnSliderPressed);
-            slider.transform.SetParent(pooled, false);
-            View<RepairOrderSetInfoView>("RepairOrderSetInfoDialog", typeof(ReusableDialog)).transform.SetParent(pooled, false);
-            for (int i = 0; i < 2; i++)
+                return stage.gameObject;
+            });
+            Prefab("RepairOrderSetSlider", () =>
             {
-                View<RepairOrderSetStageCompleteView>("RepairOrderSetStageCompleteDialog", typeof(Dialog)).transform.SetParent(pooled, false);
-            }
-            // A landmark's repair, with a cell for each part it takes.
-            for (int i = 0; i < 2; i++)
+                var slider = View<RepairOrderSetRepeatableItemSliderView>("RepairOrderSetSlider", typeof(ReusableView));
+                Button(slider, "SliderButton", slider.OnSliderPressed);
+                return slider.gameObject;
+            });
+            Prefab("RepairOrderSetInfoDialog", () => View<RepairOrderSetInfoView>("RepairOrderSetInfoDialog", typeof(ReusableDialog)).gameObject);
+            Prefab("RepairOrderSetStageCompleteDialog", () => View<RepairOrderSetStageCompleteView>("RepairOrderSetStageCompleteDialog", typeof(Dialog)).gameObject);
+            // A landmark's repair, with a cell for each part it takes (PartsNeededItemNoButtonsCell, Scenes.Crafting).
+            Prefab("UpgradePOIDialog", () =>
             {
                 var repair = View<LocationConstructionView>("UpgradePOIDialog", typeof(Dialog));
                 Picture(repair.GetComponentInChildren<UI3DImage>(true));
                 Button(repair, "RepairButton", repair.OnRepairTapped);
                 Button(repair, "BuyAllButton", repair.OnBuyAllTapped);
                 Button(repair, "CloseButton", repair.GetComponent<Dialog>().Hide);
-                repair.transform.SetParent(pooled, false);
-            }
-            for (int i = 0; i < 3; i++)
-            {
-                View<PartsNeededItemView>("PartsNeededItemNoButtonsCell").transform.SetParent(pooled, false);
-            }
+                return repair.gameObject;
+            });
             // The bubbles over the businesses, the city hall and the repairs, by the names the content gives their
-            // states (no art): the collider it is tapped by, floating over the cell's first tile; each shown bubble is
-            // taken from the pool and goes once hidden.
+            // states (no art): the collider it is tapped by, floating over the cell's first tile.
             foreach (string state in kOrdersCTAStates)
             {
-                for (int i = 0; i < 3; i++)
+                Prefab("CTA" + state, () =>
                 {
                     var bubble = new GameObject("CTA" + state, typeof(BoxCollider));
-                    bubble.transform.SetParent(pooled, false);
                     bubble.transform.localPosition = new Vector3(0.5f, 1.5f, 0.5f);
-                }
+                    return bubble;
+                });
             }
         }
 

@@ -16,45 +16,24 @@ namespace Belsavel.Player
     /// </summary>
     public static partial class Scenes
     {
-        static partial void PoolQuests(Transform pooled)
+        static partial void AddQuestsHUD(HUDView hud)
         {
             // The HUD's quest button opens the quest log.
-            HUDView hud = pooled.GetComponentInChildren<HUDView>(true);
             Button(hud, "QuestButton", hud.OnQuestButtonPressed);
-
-            // The quest log, with a cell for each quest of the content in its list, a cell for each task and reward of
-            // the quest it shows; the dialog of a completed quest (destroyed once hidden: one for each quest) with a
-            // cell for each of its rewards.
-            QuestMessage[] quests = GameContextModel<QuestDictionaryMessage, Quests.Quests>.Instance.HasData() ?
-                GameContextModel<QuestDictionaryMessage, Quests.Quests>.Instance.Data.data.Values.ToArray() : new QuestMessage[0];
-            int tasks = quests.Select(quest => quest.tasks == null ? 0 : quest.tasks.Length).DefaultIfEmpty(0).Max();
-            int rewards = quests.Select(RewardCount).DefaultIfEmpty(0).Max();
-            QuestDialog().transform.SetParent(pooled, false);
-            for (int i = 0; i < tasks; i++)
-            {
-                QuestTaskCell().transform.SetParent(pooled, false);
-            }
-            for (int i = 0; i < quests.Length; i++)
-            {
-                QuestItemCell().transform.SetParent(pooled, false);
-                QuestCompleteDialog().transform.SetParent(pooled, false);
-            }
-            for (int i = 0; i < rewards; i++)
-            {
-                RewardView("QuestRewardView").transform.SetParent(pooled, false);
-                RewardView("QuestCompleteRewardView").transform.SetParent(pooled, false);
-            }
-            GuideSlider().transform.SetParent(pooled, false);
-            new GameObject("HighlightArrow").transform.SetParent(pooled, false);
         }
 
-        /// <summary>
-        /// The rewards a quest gives: its currencies, experience and item.
-        /// </summary>
-        static int RewardCount(QuestMessage quest)
+        static partial void RegisterQuests()
         {
-            return new[] { quest.rewardCash, quest.rewardSecondary, quest.rewardExperience, quest.rewardFavorPoints, quest.rewardFood,
-                           quest.rewardStars, quest.rewardEnergy, quest.rewardItemId }.Count(reward => reward > 0);
+            // The quest log, with its list's cells, its task and reward cells; the dialog of a completed quest with its
+            // reward cells; the hints' slider and the arrow.
+            Prefab("QuestDialog", QuestDialog);
+            Prefab("QuestItemCell", QuestItemCell);
+            Prefab("QuestTaskCell", QuestTaskCell);
+            Prefab("QuestRewardView", () => RewardView("QuestRewardView"));
+            Prefab("QuestCompleteDialog", QuestCompleteDialog);
+            Prefab("QuestCompleteRewardView", () => RewardView("QuestCompleteRewardView"));
+            Prefab("GuideSlider", GuideSlider);
+            Prefab("HighlightArrow", () => new GameObject("HighlightArrow"));
         }
 
         /// <summary>

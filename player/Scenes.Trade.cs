@@ -18,13 +18,10 @@ namespace Belsavel.Player
     {
         // Loaded by this name by the side shop's cell behaviour.
         const string kTradingStateMachine = "TradingStateMachine";
-        // Cells of the collection views: enough for the dialogs to be opened and their lists reloaded a few times.
-        const int kPooledCells = 12;
         // Loaded by this name by the citizen manager; its bubble by the name the content gives the citizen's state.
         const string kRegularCitizenWrapper = "RegularCitizenWrapperPrefab";
         const string kCitizenCTAState = "RegularCitizenShowingCTA";
         const string kCitizenBubble = "CTARegularCitizen";
-        const int kPooledCitizens = 3;
         // Loaded by this name by the transient citizens' factory (a loot drop's citizen); its bubble likewise.
         const string kTransientCitizenWrapper = "TransientCitizenWrapperPrefab";
         const string kTransientCitizenCTAState = "TransientCitizenShowingCTA";
@@ -32,6 +29,7 @@ namespace Belsavel.Player
 
         static partial void RegisterTrade()
         {
+            RegisterTradeViews();
             // The side shop's animator controller: locked below its city hall level, ready to collect while a listing
             // is sold, else idle; a tap opens the trading dialog (locked: the locked dialog).
             EngineResources.Register(kTradingStateMachine, () =>
@@ -50,32 +48,32 @@ namespace Belsavel.Player
             });
         }
 
-        static partial void PoolTrade(Transform pooled)
+        static void RegisterTradeViews()
         {
-            foreach (GameObject view in new[] { TradingDialog(), SellItemSelectionDialog(), TradingSaleItemTooltip(), TradingLockedDialog(),
-                                                EventHUDButton(), EventDialog(), EventInfoDialog(), EventRewardDialog() })
-            {
-                view.transform.SetParent(pooled, false);
-            }
-            for (int i = 0; i < kPooledCells; i++)
-            {
-                foreach (GameObject cell in new[] { SellProductCell(), BuyProductCell(), EventProgressRewardCell() })
-                {
-                    cell.transform.SetParent(pooled, false);
-                }
-            }
-            // The bubbles citizens show, and what one says once its bubble is tapped; the citizens that walk the roads (as
-            // many as the content's spawn schedule lets out at once) and those a loot drop brings are in the pool their
-            // manager's loader takes them from.
-            var citizens = new GameObject("NonDisablingObjectPool").AddComponent<NonDisablingObjectPool>();
-            for (int i = 0; i < kPooledCitizens; i++)
-            {
-                Bubble(kCitizenBubble).transform.SetParent(pooled, false);
-                Bubble(kTransientCitizenBubble).transform.SetParent(pooled, false);
-                CitizenText().transform.SetParent(pooled, false);
-                citizens.AddObject(RegularCitizenWrapper(), kRegularCitizenWrapper, kPooledCitizens);
-                citizens.AddObject(TransientCitizenWrapper(), kTransientCitizenWrapper, kPooledCitizens);
-            }
+            Prefab("TradingDialog", TradingDialog);
+            Prefab("SellItemSelectionDialog", SellItemSelectionDialog);
+            Prefab("TradingSaleItemTooltip", TradingSaleItemTooltip);
+            Prefab("TradingLockedDialog", TradingLockedDialog);
+            Prefab("EventHUDButton", EventHUDButton);
+            Prefab("EventDialog", EventDialog);
+            Prefab("EventInfoDialog", EventInfoDialog);
+            Prefab("EventRewardDialog", EventRewardDialog);
+            Prefab("SellProductCell", SellProductCell);
+            Prefab("BuyProductCell", BuyProductCell);
+            Prefab("EventProgressRewardCell", EventProgressRewardCell);
+            // The bubbles citizens show, and what one says once its bubble is tapped; the citizens that walk the roads
+            // and those a loot drop brings, which their manager's loader takes from its pool, else loads.
+            Prefab(kCitizenBubble, () => Bubble(kCitizenBubble));
+            Prefab(kTransientCitizenBubble, () => Bubble(kTransientCitizenBubble));
+            Prefab("CitizenText", CitizenText);
+            Prefab(kRegularCitizenWrapper, RegularCitizenWrapper);
+            Prefab(kTransientCitizenWrapper, TransientCitizenWrapper);
+        }
+
+        static partial void AddTrade()
+        {
+            // The pool the citizens' loader keeps them in.
+            new GameObject("NonDisablingObjectPool").AddComponent<NonDisablingObjectPool>();
         }
 
         /// <summary>

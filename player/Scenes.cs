@@ -35,21 +35,26 @@ namespace Belsavel.Player
     public static partial class Scenes
     {
         // Each part of the game's views and scene objects, in a file of its own (Scenes.<Part>.cs): Register* at
-        // registration, Pool* when the game scene pools its views, Add* where the scene holds that part's objects.
+        // registration (the part's prefabs, by Prefab), Add*HUD on the HUD's prefab, Add* where the game scene holds
+        // that part's objects.
         static partial void AddInput(GameObject camera, GameObject eventSystem);
         static partial void AddBootInput(GameObject root);
         static partial void AddBootParts(GameObject root);
-        static partial void PoolBoard(Transform pooled);
+        static partial void RegisterBoard();
+        static partial void AddBoardHUD(HUDView hud);
+        static partial void AddBoard();
         static partial void RegisterCrafting();
-        static partial void PoolCrafting(Transform pooled);
+        static partial void AddCraftingHUD(HUDView hud);
         static partial void RegisterOrders();
-        static partial void PoolOrders(Transform pooled);
+        static partial void AddOrdersHUD(HUDView hud);
         static partial void RegisterTrade();
-        static partial void PoolTrade(Transform pooled);
-        static partial void PoolQuests(Transform pooled);
-        static partial void PoolCurrency(Transform pooled);
+        static partial void AddTrade();
+        static partial void RegisterQuests();
+        static partial void AddQuestsHUD(HUDView hud);
+        static partial void RegisterCurrency();
+        static partial void AddCurrencyHUD(HUDView hud);
+        static partial void AddCurrency();
         static partial void RegisterCore();
-        static partial void PoolCore(Transform pooled);
 
         public const string kLoginScene = "LoginScene";
         public const string kGameScene = "GameScene";
@@ -59,6 +64,12 @@ namespace Belsavel.Player
         const string kMovableCellWrapper = "Prefabs/Board/MovableCellWrapper";
         const string kGridSlotView = "Prefabs/Board/GridSlotView";
         const string kExpansionWrapper = "Prefabs/Board/ExpansionWrapper";
+        // The views, cells, bubbles and scene parts the game loads by name (PrefabLoader: the pool first, else
+        // AssetManager.LoadAsset(name + ".prefab")): prefabs in this folder of the build's Resources, which the
+        // client's resource manifest (AssetManager reads it at the start) lists under those keys.
+        const string kPrefabFolder = "Prefabs/Views/";
+        const string kResourceManifest = "Manifest/resourceManifest_pb";
+        const string kResourceLoader = "Resources";
         // Loaded by these names by the building and expansion sign behaviours.
         const string kBuildingStateMachine = "AppCellBuildingStateMachine";
         const string kExpansionStateMachine = "AppExpansionStateMachine";
@@ -66,8 +77,11 @@ namespace Belsavel.Player
         static readonly string[] kLayers = { "Grid", "Cells", "Roads", "TrainStation", "ContainableHouses", "ContainableBusinesses",
             "OffboardItems", "Waypoints", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Selection", "Camera", "Pathfinder", "UI3D" };
 
+        static readonly System.Collections.Generic.List<string> _prefabs = new System.Collections.Generic.List<string>();
+
         public static void Register()
         {
+            _prefabs.Clear();
             for (int i = 0; i < kLayers.Length; i++)
             {
                 EngineLayers.Define(8 + i, kLayers[i]);
@@ -166,38 +180,9 @@ namespace Belsavel.Player
                 // Presents the HUD and starts the view presentations; the citizens' bubbles, the tutorials, the unlock
                 // pop-ups.
                 new GameObject("ApplicationController").AddComponent<ApplicationController>();
-                // The views the scene holds, handed to the object pool, where the game looks before loading a prefab.
-                var pooled = new GameObject("MoveToObjectPool");
-                pooled.AddComponent<MoveToObjectPool>();
-                HUDRootView().transform.SetParent(pooled.transform, false);
-                // The HUD's shop button panel, loaded into the HUD's shop button container, and a cell for each of the
-                // shop's top-level categories (none without the shop's data), which the panel's list loads by name.
-                HUDShopButtonView().transform.SetParent(pooled.transform, false);
-                AppCategorySlotList categorySlots = GameContextModel<Market.CategorySlotDictionaryMessage, AppCategorySlotList>.Instance;
-                int categories = categorySlots.HasData() ? categorySlots.TopLevelCategorySlots.Count : 0;
-                for (int i = 0; i < categories; i++)
-                {
-                    HUDShopButtonCategoryCell().transform.SetParent(pooled.transform, false);
-                }
-                // The shop the categories open (no subcategory tabs: the content's categories have none) with, for the
-                // items of the category it shows, a cell for each item there is; and the bar an item taken from the shop
-                // is bought with.
-                ShopSlider().transform.SetParent(pooled.transform, false);
-                foreach (IAppItem item in ItemFactory.GetItems<IAppItem>())
-                {
-                    ShopItemCell().transform.SetParent(pooled.transform, false);
-                }
-                ItemMoveView().transform.SetParent(pooled.transform, false);
-                // The price that rises once an item is bought, and the progress bar over the building it becomes.
-                FloatingTextPurchased().transform.SetParent(pooled.transform, false);
-                ProgressBarView().transform.SetParent(pooled.transform, false);
-                PoolBoard(pooled.transform);
-                PoolCrafting(pooled.transform);
-                PoolOrders(pooled.transform);
-                PoolTrade(pooled.transform);
-                PoolQuests(pooled.transform);
-                PoolCurrency(pooled.transform);
-                PoolCore(pooled.transform);
+                AddBoard();
+                AddTrade();
+                AddCurrency();
                 new GameObject("CitizenCTAManager").AddComponent<CitizenCTAManager>();
                 new GameObject("CitizenManager").AddComponent<CitizenManager>();
                 new GameObject("TutorialInitiator").AddComponent<TutorialInitiator>();
@@ -287,10 +272,57 @@ namespace Belsavel.Player
                 return sign;
             });
 
+            // The HUD and its shop button panel; a cell for each of the shop's top-level categories, which the panel's
+            // list loads by name; the shop the categories open (no subcategory tabs: the content's categories have
+            // none) with a cell for each item of the category it shows; the bar an item taken from the shop is bought
+            // with; the price that rises once an item is bought, and the progress bar over the building it becomes.
+            Prefab("HUDRootView", HUDRootView);
+            Prefab("HUDShopButton", HUDShopButtonView);
+            Prefab("HUDShopButtonCategoryCell", HUDShopButtonCategoryCell);
+            Prefab("ShopSlider", ShopSlider);
+            Prefab("ShopItemCell", ShopItemCell);
+            Prefab("ItemMoveView", ItemMoveView);
+            Prefab("FloatingTextPurchased", FloatingTextPurchased);
+            Prefab("ProgressBarView", ProgressBarView);
+            RegisterBoard();
             RegisterCrafting();
             RegisterOrders();
             RegisterTrade();
+            RegisterQuests();
+            RegisterCurrency();
             RegisterCore();
+
+            // The client's resource manifest, as the build writes it: each prefab above by its key, in the Resources
+            // folder.
+            EngineResources.Register(kResourceManifest, () =>
+            {
+                var manifest = new AssetMetaInfoDictionaryMessage();
+                foreach (string name in _prefabs)
+                {
+                    var info = new AssetMetaInfoMessage();
+                    info.assetName = name + ".prefab";
+                    info.assetPath = kPrefabFolder + name;
+                    info.bundleName = kResourceLoader;
+                    info.bundleLocation = string.Empty;
+                    manifest.data[info.assetName] = info;
+                }
+                return new TextAsset(manifest.Serialize());
+            });
+        }
+
+        /// <summary>
+        /// A prefab the game loads by name, built once on its first load (active, as a prefab is saved); each load is
+        /// a copy of it, which wakes as it is made.
+        /// </summary>
+        static void Prefab(string name, Func<GameObject> build)
+        {
+            _prefabs.Add(name);
+            EngineResources.RegisterPrefab(kPrefabFolder + name, () =>
+            {
+                GameObject prefab = build();
+                prefab.SetActive(true);
+                return prefab;
+            });
         }
 
         /// <summary>
@@ -310,24 +342,36 @@ namespace Belsavel.Player
                 "_messageCenterNotificationText", "_containerCapcaityText", "_housingContainerIconGroup", "_businessContainerIconGroup",
                 "_shopButtonContainer", "_worldEventHUDContainer", "_contextualCellBounds", "_storageFlyingObjectTarget",
                 "_repairOrderSetFlyingObjectTarget", "_hudViewMananger");
+            // Registered under this name as it wakes.
             root.transform.Find("_hudViewMananger").name = "HUDViewManager";
-            ViewManagerRegistry.Register(root.transform.Find("HUDViewManager").GetComponent<ViewManager>());
             foreach (HUDProgressBarAnimation bar in root.GetComponentsInChildren<HUDProgressBarAnimation>(true))
             {
                 SetField(bar, "_adapter", bar.gameObject.AddComponent<AnimatorStateMachineAdapter>());
             }
+            HUDView hud = root.GetComponent<HUDView>();
+            AddBoardHUD(hud);
+            AddCraftingHUD(hud);
+            AddOrdersHUD(hud);
+            AddQuestsHUD(hud);
+            AddCurrencyHUD(hud);
             return root;
         }
 
         /// <summary>
-        /// The HUD's shop button panel: its view's fields each point at a child holding the field's type (no art).
+        /// The HUD's shop button panel: its view's fields each point at a child holding the field's type (no art), its
+        /// buttons.
         /// </summary>
         static GameObject HUDShopButtonView()
         {
             var root = new GameObject("HUDShopButton", typeof(RectTransform));
-            SetChildFields(root.AddComponent<HUDShopButtonView>(), "_newItemBadge", "_newItemLabel", "_permitButton",
+            var view = root.AddComponent<HUDShopButtonView>();
+            SetChildFields(view, "_newItemBadge", "_newItemLabel", "_permitButton",
                 "_storageButton", "_permitImage", "_permitLabel", "_shopButton", "_categoryCollectionView", "_adapter",
                 "_layoutGroup", "_floatingTextContainer");
+            // Its storage and permit buttons, and the button that enters the road edit mode.
+            Button(view, "_storageButton", view.OnStorageButtonPressed);
+            Button(view, "_permitButton", view.OnPermitButtonPressed);
+            Button(view, "RoadEditModeButton", view.OnRoadEditModeButtonPressed);
             return root;
         }
 

@@ -58,7 +58,7 @@ namespace UnityEngine
         readonly byte[] _bytes;
 
         public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text)) { }
-        internal TextAsset(byte[] bytes) { _bytes = bytes; }
+        public TextAsset(byte[] bytes) { _bytes = bytes; }
 
         public byte[] bytes { get { return _bytes; } }
         public string text { get { return Encoding.UTF8.GetString(_bytes); } }

@@ -215,7 +215,7 @@ namespace Belsavel.Tests
         {
             PlayerStart.Run(player =>
             {
-                Tap(Object.FindObjectOfType<IndustryUpgradeEntityBehaviour>().transform.Find("CTAIndustryUpgrade").gameObject);
+                Tap(Object.FindObjectOfType<IndustryUpgradeEntityBehaviour>().transform.Find("CTAIndustryUpgrade(Clone)").gameObject);
                 Press(Shown<UpgradeBuildingView>(), "_upgradeButton");
 
                 UpgradeCellChangeEventMessage upgraded = Received<UpgradeCellChangeEventMessage>(player).Single();
@@ -341,7 +341,7 @@ namespace Belsavel.Tests
         {
             PlayerStart.Run(player =>
             {
-                Touches.Tap(Track(kLockedTrack).transform.Find("CTARawGoodsUnlock").gameObject);
+                Touches.Tap(Track(kLockedTrack).transform.Find("CTARawGoodsUnlock(Clone)").gameObject);
 
                 UnlockGlobalCraftSlotChangeEventMessage unlocked = Received<UnlockGlobalCraftSlotChangeEventMessage>(player).Single();
                 Assert.Equal(new[] { kLockedTrack, 0, 5 }, new[] { unlocked.craftQueueId, unlocked.slotIndex, unlocked.clientFavorCost });

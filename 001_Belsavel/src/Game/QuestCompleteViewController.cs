@@ -54,13 +54,14 @@ namespace Belsavel.Game
 					title = questMessage.title,
 					message = questMessage.rewardView
 				});
-				_rewardViewControllerPool.Refresh();
 
 				dialog.GetOrAddComponent<AndroidBackDefaultHideBehavior>();
 				dialog.GetOrAddComponent<SnapshotRemovalBehavior>();
 
 				dialog.SubscribeToViewEvents(this);
 				dialog.Show();
+				// The rewards load under the shown dialog: a loader on an inactive object can't load.
+				_rewardViewControllerPool.Refresh();
 			});
 		}
 

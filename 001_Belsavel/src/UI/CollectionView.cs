@@ -27,6 +27,9 @@ namespace Belsavel.UI
 		private int[] _loadTokens = new int[0];
 		private int _lastLoadToken;
 		private HashSet<int> _pendingIndices = new HashSet<int>();
+		// Asked for while the collection was inactive, where no element can load (a loader on an
+		// inactive object fails at once): loaded once it is enabled.
+		private List<int> _deferredIndices = new List<int>();
 
 		#endregion
 
@@ -66,6 +69,16 @@ namespace Belsavel.UI
 			}
 
 			SpatialHandler = GetComponent<ICollectionSpatialHandler>();
+		}
+
+		void OnEnable()
+		{
+			List<int> deferred = _deferredIndices;
+			_deferredIndices = new List<int>();
+			foreach(int index in deferred)
+			{
+				LoadElement(index);
+			}
 		}
 
 		#region ICollectionView implementation
@@ -123,6 +136,7 @@ namespace Belsavel.UI
 			_elements = new GameObject[count];
 			_loadTokens = new int[count];
 			_pendingIndices.Clear();
+			_deferredIndices.Clear();
 
 			if(count == 0)
 			{
@@ -170,6 +184,7 @@ namespace Belsavel.UI
 			_elements = new GameObject[0];
 			_loadTokens = new int[0];
 			_pendingIndices.Clear();
+			_deferredIndices.Clear();
 
 			DataProvider = null;
 			ElementCallbackSubscriber = null;
@@ -182,6 +197,13 @@ namespace Belsavel.UI
 
 		private void LoadElement(int index)
 		{
+			if(!isActiveAndEnabled)
+			{
+				_pendingIndices.Add(index);
+				_deferredIndices.Add(index);
+				return;
+			}
+
 			int loadToken = ++_lastLoadToken;
 			_loadTokens[index] = loadToken;
 			_pendingIndices.Add(index);

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
@@ -132,12 +131,15 @@ namespace Belsavel.Player
             Prefab("CraftTooltip", CraftTooltip);
             Prefab("NeedPartsDialog", NeedPartsDialog);
             Prefab("UpgradeBuildingDialog", UpgradeBuildingDialog);
-            Prefab("PartsNeededItemCell", () => PartsNeededItemCell("PartsNeededItemCell"));
+            Prefab("PartsNeededItemCell", () => PartsNeededItemCell("PartsNeededItemCell", true));
             Prefab(PointingArrowViewController.kPrefabName, PointingArrow);
             // What a finished craft or train leaves over its department or track, tapped to collect it, on the carousel
             // that lines them up.
             Prefab("DooberCarousel", DooberCarousel);
             Prefab("CraftDoober", CraftDoober);
+            // A craft collected in the open dialog, flying from its slot (its image and tweens are the ones it adds
+            // itself).
+            Prefab("CraftingFlyingReward", () => new GameObject("CraftingFlyingReward", typeof(RectTransform), typeof(ReusableView), typeof(FlyingUIObjectView)));
 
             // The station's tracks with their bubbles (ready to unlock, waiting for a train), tapped on their colliders,
             // and what choosing raw goods for one opens: its list of trains, their cells and tooltip, the slider of a
@@ -153,16 +155,20 @@ namespace Belsavel.Player
             Prefab("RawGoodsActiveSlider", RawGoodsActiveSlider);
             Prefab("RawGoodsCell", RawGoodsCell);
             Prefab("RawGoodsTooltip", RawGoodsTooltip);
+            // The train that comes to the station while its tracks have trains on their way.
+            Prefab("Train", Train);
 
-            // The storage, its cells, the discard's confirmation, and the slider of a full storage.
+            // The storage, its cells, the discard's confirmation, and the slider of a full storage; the raw goods'
+            // storage (the warehouse's).
             Prefab("StorageDialog", StorageDialog);
+            Prefab("RawGoodsStorageDialog", RawGoodsStorageDialog);
             Prefab("StorageConfirmDiscardDialog", StorageConfirmDiscardDialog);
             Prefab("StorageItemCell", StorageItemCell);
             Prefab("StorageFullSlider", StorageFullSlider);
             // The sliders of a tapped expansion sign: what it needs, and the timer of one expanding.
             Prefab("ExpansionSlider", ExpansionSlider);
             Prefab("ExpansionProgressSlider", ExpansionProgressSlider);
-            Prefab("PartsNeededItemNoButtonsCell", () => PartsNeededItemCell("PartsNeededItemNoButtonsCell"));
+            Prefab("PartsNeededItemNoButtonsCell", () => PartsNeededItemCell("PartsNeededItemNoButtonsCell", false));
         }
 
         /// <summary>
@@ -335,11 +341,14 @@ namespace Belsavel.Player
 
         /// <summary>
         /// The trains a track can take: the rows of their cells (one for an odd, one for an even number of trains), the
-        /// track a train is dropped on and its name (no art).
+        /// track a train is dropped on and its name (no art). It shows and hides through its animator, so a train
+        /// ordered on the last free track plays its start while the dialog hides.
         /// </summary>
         static GameObject RawGoodsDialog()
         {
             var view = ViewRoot<RawGoodsView>("RawGoodsDialog", typeof(ReusableView));
+            ShowHideAnimator(view.gameObject);
+            view.gameObject.AddComponent<AnimatorShowHideDelegate>();
             SetChildFields(view, "_oddPackagesParent", "_evenPackagesParent", "_dropTargetView", "_handDropTarget", "_nameText");
             SetField(view, "_oddPackages", Cells(view.transform.Find("_oddPackagesParent").gameObject, 5));
             SetField(view, "_evenPackages", Cells(view.transform.Find("_evenPackagesParent").gameObject, 4));
@@ -381,6 +390,53 @@ namespace Belsavel.Player
         }
 
         /// <summary>
+        /// The station's train: its animator controller (away, coming in, in the station, leaving), whose states tell
+        /// the train of each action as it starts and ends (no art).
+        /// </summary>
+        static GameObject Train()
+        {
+            var train = new GameObject("Train");
+            train.SetActive(false);
+            var states = new RuntimeAnimatorController();
+            states.AddParameter("Reset", AnimatorControllerParameterType.Trigger);
+            states.AddParameter("AnimateIn", AnimatorControllerParameterType.Bool);
+            states.AddParameter("AnimateOut", AnimatorControllerParameterType.Bool);
+            states.AddPath("Base Layer.Away");
+            states.AddPath("Base Layer.AnimateIn", TrainAction(TrainAnimationAction.ANIMATE_IN));
+            states.AddPath("Base Layer.Idle", TrainAction(TrainAnimationAction.IDLE));
+            states.AddPath("Base Layer.AnimateOut", TrainAction(TrainAnimationAction.ANIMATE_OUT));
+            states.AddTransition(null, "Base Layer.Away", "Reset");
+            states.AddTransition("Base Layer.Away", "Base Layer.AnimateIn", "AnimateIn");
+            states.AddTransition("Base Layer.AnimateIn", "Base Layer.Idle", "AnimateIn");
+            states.AddTransition("Base Layer.Idle", "Base Layer.AnimateOut", "AnimateOut");
+            states.AddTransition("Base Layer.AnimateOut", "Base Layer.Away", "AnimateOut");
+            train.AddComponent<Animator>().runtimeAnimatorController = states;
+            train.AddComponent<TrainAnimationController>();
+            return train;
+        }
+
+        static TrainAnimationStateMachineBehaviour TrainAction(TrainAnimationAction action)
+        {
+            var state = ScriptableObject.CreateInstance<TrainAnimationStateMachineBehaviour>();
+            SetField(state, "_action", action);
+            return state;
+        }
+
+        /// <summary>
+        /// The raw goods' storage: its fill, the next level's requirements (city hall level, coins) and capacity, and
+        /// the buttons that upgrade it (or say why it can't be), upgrade the city hall and close it (no art).
+        /// </summary>
+        static GameObject RawGoodsStorageDialog()
+        {
+            var view = View<RawGoodsStorageView>("RawGoodsStorageDialog", typeof(Dialog), typeof(Animator));
+            Button(view, "_upgradeButton", view.OnUpgradeStorageTapped);
+            Button(view, "_lockedButton", view.OnUpgradeLockedTapped);
+            Button(view.transform.Find("_cityHallUpgradeButtonContainer"), "CityHallUpgradeButton", view.UpgradeCityHallTapped);
+            Button(view, "CloseButton", view.OnCloseTapped);
+            return view.gameObject;
+        }
+
+        /// <summary>
         /// An expansion's slider: locked (its requirements) or what it needs, with the buttons that buy what is missing
         /// and expand (no art).
         /// </summary>
@@ -391,10 +447,13 @@ namespace Belsavel.Player
                 "_populationRequirementView", "_cityHallRequirementView", "_meetsRequiredCityHallLevelView", "_meetsRequiredPopulationView",
                 "_partContainer", "_cityHallUpgradeButtonContainer", "_requiredCityHallLevelText", "_requiredPopulationText", "_buyAllCostText",
                 "_headerText", "_buyAllButton");
-            Button(view, "_buyAllButton", view.OnBuyAllTapped).gameObject.AddComponent<TweenController>();
-            Button(view, "ExpandButton", view.OnExpandTapped);
-            Button(view, "InfoButton", view.OnInfoTapped);
-            Button(view, "CityHallUpgradeButton", view.OnCityHallUpgradeTapped);
+            // Each in its section, which the view shows only while it applies.
+            Transform buyAll = view.transform.Find("_buyAllView");
+            view.transform.Find("_buyAllButton").SetParent(buyAll, false);
+            Button(buyAll, "_buyAllButton", view.OnBuyAllTapped).gameObject.AddComponent<TweenController>();
+            Button(view.transform.Find("_expandNowView"), "ExpandButton", view.OnExpandTapped);
+            Button(view.transform.Find("_partsInfoView"), "InfoButton", view.OnInfoTapped);
+            Button(view.transform.Find("_cityHallUpgradeButtonContainer"), "CityHallUpgradeButton", view.OnCityHallUpgradeTapped);
             return view.gameObject;
         }
 
@@ -458,10 +517,7 @@ namespace Belsavel.Player
         {
             var view = ViewRoot<StorageFullView>("StorageFullSlider", typeof(ReusableView));
             SetChildFields(view, "_itemImage", "_fullText");
-            foreach (Type part in new[] { typeof(PrefabLoader), typeof(RawImage), typeof(Image) })
-            {
-                new GameObject(part.Name, typeof(RectTransform), part).transform.SetParent(view.transform.Find("_itemImage"), false);
-            }
+            Picture(view.transform.Find("_itemImage").GetComponent<UI3DImage>());
             Button(view, "UpgradeButton", view.OnUpgradeTapped);
             Button(view, "CloseButton", view.OnCloseSlider);
             return view.gameObject;
@@ -493,14 +549,20 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A part an upgrade or a craft needs: its picture, count and states (no art).
+        /// A part an upgrade or a craft needs: its picture, count and states (no art); with buttons, its "get more" (a
+        /// base good) and "craft" (a crafted good) views are pressed to go where it is made.
         /// </summary>
-        static GameObject PartsNeededItemCell(string name)
+        static GameObject PartsNeededItemCell(string name, bool buttons)
         {
             var view = ViewRoot<PartsNeededItemView>(name);
             SetChildFields(view, "_itemImage", "_quantityLabel", "_lockedLabel", "_completedImage",
                 "_getMoreView", "_craftView", "_lockedContainer", "_normalContainer", "_timeLabel", "_hasIngredientBackground",
                 "_needsIngredientBackground", "_timeContainer");
+            if (buttons)
+            {
+                Button(view, "_getMoreView", view.GetMoreTapped);
+                Button(view, "_craftView", view.CraftTapped);
+            }
             return view.gameObject;
         }
 

@@ -24,12 +24,14 @@ using static Belsavel.Tests.PlayerStart;
 namespace Belsavel.Tests
 {
     /// <summary>
-    /// Jobs 14-16 and 18-29 from the start: land expansion, crafting and craft queues, raw goods by train, storage.
+    /// Jobs 14-16, 18-29 and 60 from the start: land expansion, crafting and craft queues, raw goods by train, storage,
+    /// where a missing part is made.
     /// </summary>
     [Collection("Unity engine")]
     public class StartCraftingTests
     {
         const int kWood = 200;
+        const int kWheat = 201;
         const int kShovel = 220;
         const int kNails = 21001;
         const int kBigBarn = 21002;
@@ -41,10 +43,13 @@ namespace Belsavel.Tests
         const int kPlank = 300;
         const int kPlankItem = 210;
         const int kFirstTrack = 2;
+        const int kSecondTrack = 21011;
         const int kWoodTrain = 310;
         const int kLockedTrack = 21012;
+        const ulong kWarehouseCell = 26;
+        const int kBigWarehouse = 32001;
         const int kExpansion = 1;
-        const int kExpansionQuest = 21021;
+        const int kNorthExpansion = 32001;
         const int kOakTree = 108;
         const ulong kOakTreeCell = 29;
         const int kLogs = 21031;
@@ -61,12 +66,12 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// The change events of the message type that reached the server stand-in, once the frames that flush them
-        /// have run (at most a minute of game time).
+        /// The change events of the message type that reached the server stand-in, once the frames that flush them (or
+        /// the given number of them) have run (at most a minute of game time).
         /// </summary>
-        static T[] Received<T>(Player.Player player) where T : ProtobufMessage
+        static T[] Received<T>(Player.Player player, int count = 1) where T : ProtobufMessage
         {
-            for (int i = 0; i < 60 && !player.Server.ReceivedChangeEvents.OfType<T>().Any(); i++)
+            for (int i = 0; i < 60 && player.Server.ReceivedChangeEvents.OfType<T>().Count() < count; i++)
             {
                 EngineLoop.RunFrames(10, 0.1f);
             }
@@ -115,7 +120,8 @@ namespace Belsavel.Tests
             get { return Object.FindObjectsOfType<AppCell>().Single(cell => cell.ItemId == kSawmill).gameObject; }
         }
 
-        // Job 18: the sawmill tapped opens its crafts; a plank dragged onto the queue starts, from two of the wood.
+        // Job 18: the sawmill tapped opens its crafts; a plank dragged onto the queue starts, from two of the wood. A
+        // second fills the queue's two slots, and a third dragged onto the full queue only says so.
         [Fact]
         public void Job18_APlankIsDraggedOntoTheQueueOfTheTappedSawmill()
         {
@@ -123,10 +129,15 @@ namespace Belsavel.Tests
             {
                 Tap(Sawmill);
                 CraftingView crafts = Shown<CraftingView>();
-                Drag(crafts.GetComponentInChildren<CraftingItemView>().GetComponentInChildren<DragUIObject>(), crafts.transform.Find("_craftQueueView"));
+                for (int plank = 0; plank < 3; plank++)
+                {
+                    Drag(crafts.GetComponentInChildren<CraftingItemView>().GetComponentInChildren<DragUIObject>(), crafts.transform.Find("_craftQueueView"));
+                }
+                Assert.Equal("The queue is full", Shown<FloatingTextView>().GetComponentInChildren<FontController>().text);
 
-                EnqueueGlobalCraftChangeEventMessage enqueued = Received<EnqueueGlobalCraftChangeEventMessage>(player).Single();
-                Assert.Equal(new[] { kSawmillQueue, kPlank, 0 }, new[] { enqueued.craftQueueId, enqueued.craftId, enqueued.slotIndex });
+                EnqueueGlobalCraftChangeEventMessage[] enqueued = Received<EnqueueGlobalCraftChangeEventMessage>(player);
+                Assert.Equal(new[] { kSawmillQueue, kPlank, 0 }, new[] { enqueued[0].craftQueueId, enqueued[0].craftId, enqueued[0].slotIndex });
+                Assert.Equal(new[] { 0, 1 }, enqueued.Select(craft => craft.slotIndex));
                 Deselect();
             });
         }
@@ -148,12 +159,33 @@ namespace Belsavel.Tests
                 Assert.Equal(new[] { 1 }, bought.quantities);
                 Assert.Equal(kPlank, Received<EnqueueGlobalCraftChangeEventMessage>(player).Single().craftId);
                 Deselect();
-            }, content =>
+            }, OneWood);
+        }
+
+        static void OneWood(TestContent content)
+        {
+            var board = content.Get<BoardMessage>("Board");
+            board.userItems.data[kWood].count = 1;
+            content.Set("Board", board);
+        }
+
+        // Job 60: with one wood of the two a plank needs, the wood's "get more" in the parts the plank asks for opens the
+        // station's idle track, where wood is ordered.
+        [Fact]
+        public void Job60_TheWoodAPlankIsShortOfIsFoundAtTheStation()
+        {
+            PlayerStart.Run(player =>
             {
-                var board = content.Get<BoardMessage>("Board");
-                board.userItems.data[kWood].count = 1;
-                content.Set("Board", board);
-            });
+                Tap(Sawmill);
+                CraftingView crafts = Shown<CraftingView>();
+                Drag(crafts.GetComponentInChildren<CraftingItemView>().GetComponentInChildren<DragUIObject>(), crafts.transform.Find("_craftQueueView"));
+                Press(Shown<NeedPartsView>().GetComponentInChildren<PartsNeededItemView>(), "_getMoreView");
+                EngineLoop.RunFrames(20, 0.1f);
+
+                Assert.Null(Shown<CraftingView>());
+                Assert.Equal("Train Station", Shown<RawGoodsView>().transform.Find("_nameText").GetComponent<FontController>().text);
+                Deselect();
+            }, OneWood);
         }
 
         /// <summary>
@@ -300,19 +332,27 @@ namespace Belsavel.Tests
             }, OakTreeTutorial);
         }
 
-        // Job 25: the station's first track tapped opens its trains; a train of wood dragged onto the track is ordered.
+        // Job 25: the station's first track tapped opens its trains; a train of wood dragged onto the track is ordered and
+        // the dialog goes on to the idle track, the last free one, where a second train is ordered as the dialog closes.
+        // A train comes into the station for them.
         [Fact]
-        public void Job25_ATrainOfWoodIsDraggedOntoATappedTrack()
+        public void Job25_TrainsOfWoodAreDraggedOntoATappedTrackAndTheLastFreeOne()
         {
             PlayerStart.Run(player =>
             {
                 Touches.Tap(Track(kFirstTrack).gameObject);
                 EngineLoop.RunFrames(10, 0.1f);
-                RawGoodsView trains = Shown<RawGoodsView>();
-                Drag(trains.GetComponentInChildren<RawGoodsPackageView>().GetComponentInChildren<DragUIObject>(), trains.transform.Find("_dropTargetView"));
+                for (int train = 0; train < 2; train++)
+                {
+                    RawGoodsView trains = Shown<RawGoodsView>();
+                    Drag(trains.GetComponentInChildren<RawGoodsPackageView>().GetComponentInChildren<DragUIObject>(), trains.transform.Find("_dropTargetView"));
+                }
 
-                EnqueueGlobalCraftChangeEventMessage enqueued = Received<EnqueueGlobalCraftChangeEventMessage>(player).Single();
-                Assert.Equal(new[] { kFirstTrack, kWoodTrain, 0 }, new[] { enqueued.craftQueueId, enqueued.craftId, enqueued.slotIndex });
+                EnqueueGlobalCraftChangeEventMessage[] enqueued = Received<EnqueueGlobalCraftChangeEventMessage>(player, 2);
+                Assert.Equal(new[] { kFirstTrack, kWoodTrain, 0 }, new[] { enqueued[0].craftQueueId, enqueued[0].craftId, enqueued[0].slotIndex });
+                Assert.Equal(kSecondTrack, enqueued[1].craftQueueId);
+                Assert.Null(Shown<RawGoodsView>());
+                Assert.True(Track(kSecondTrack).GetComponentInChildren<RawGoodsEntityAnimationController>().Animator.GetBool("Active"));
                 Deselect();
             });
         }
@@ -348,30 +388,41 @@ namespace Belsavel.Tests
             });
         }
 
-        static void FullBarn(TestContent content)
+        /// <summary>
+        /// The goods' cells of the storage the HUD's storage button opens.
+        /// </summary>
+        static StorageCollectionItemView[] StoredGoods()
         {
-            var board = content.Get<BoardMessage>("Board");
-            board.userItems.data[kShovel].count = 49;
-            content.Set("Board", board);
+            PressHUD("CraftingStorageButton");
+            return Shown<StorageView>().GetComponentsInChildren<StorageCollectionItemView>();
         }
 
-        // Job 28: the HUD's storage button opens the barn, full with 49 shovels and a permit; a good's discard asks
-        // first, then throws the good away.
+        // Job 28: the barn (7 goods of its 10) offers no discard; a plank crafted, sped up and collected in the sawmill
+        // brings it to eight tenths, where its goods can be discarded: the discard of the first (the most held) asks
+        // first, then throws them away.
         [Fact]
-        public void Job28_AGoodIsDiscardedFromTheFullStorageTheHUDOpens()
+        public void Job28_AGoodIsDiscardedFromTheStorageAPlankFilledToItsThreshold()
         {
             PlayerStart.Run(player =>
             {
-                PressHUD("CraftingStorageButton");
-                StorageCollectionItemView shovels = Shown<StorageView>().GetComponentsInChildren<StorageCollectionItemView>()
-                    .Single(cell => cell.GetComponentInChildren<FontController>().text == "49");
-                Press(shovels, "_removeButton");
+                Assert.DoesNotContain(StoredGoods(), cell => cell.transform.Find("_removeButton").gameObject.activeInHierarchy);
+                Press(Shown<StorageView>(), "CloseButton");
+                Tap(Sawmill);
+                CraftingView crafts = Shown<CraftingView>();
+                Drag(crafts.GetComponentInChildren<CraftingItemView>().GetComponentInChildren<DragUIObject>(), crafts.transform.Find("_craftQueueView"));
+                Press(QueueSlots[0], "_activeView/SpeedUpButton");
+                Received<StoreGlobalCraftChangeEventMessage>(player);
+                Deselect();
+
+                StorageCollectionItemView goods = StoredGoods()[0];
+                string held = goods.GetComponentInChildren<FontController>().text;
+                Press(goods, "_removeButton");
                 Press(Shown<StorageDiscardView>(), "DiscardButton");
 
                 DiscardStoredItemChangeEventMessage discarded = Received<DiscardStoredItemChangeEventMessage>(player).Single();
-                Assert.Equal(new[] { kShovel, 49 }, new[] { discarded.itemId, discarded.quantity });
+                Assert.Equal(held, discarded.quantity.ToString());
                 Assert.Null(Shown<StorageDiscardView>());
-            }, FullBarn);
+            });
         }
 
         // Job 29: the barn's next level needs two nails; its buy all buys them with gems and upgrades it.
@@ -392,33 +443,48 @@ namespace Belsavel.Tests
             });
         }
 
-        static GameObject ExpansionSign
+        // Job 29: the barn, full, has no room for the plank finished in the sawmill: its pickup tapped shows the slider
+        // that says so.
+        [Fact]
+        public void Job29_AFullBarnsSliderShowsWhenAPlankIsCollected()
         {
-            get { return Object.FindObjectsOfType<AppExpansionSignBehaviour>().First().gameObject; }
+            PlayerStart.Run(player =>
+            {
+                Tap(Object.FindObjectOfType<CraftDooberView>().gameObject);
+
+                Assert.NotNull(Shown<StorageFullView>());
+                Assert.Empty(player.Server.ReceivedChangeEvents.OfType<StoreGlobalCraftChangeEventMessage>());
+            }, content =>
+            {
+                Queue(content, kSawmillQueue, kPlank, -1000);
+                var board = content.Get<BoardMessage>("Board");
+                board.userItems.data[kShovel].count = 4;
+                content.Set("Board", board);
+            });
         }
 
-        /// <summary>
-        /// The quest that unlocks the content's expansion (complete in the content), not yet begun and asking two nails
-        /// (which the player has none of).
-        /// </summary>
-        static void ExpansionQuestOfNails(TestContent content)
+        // Job 29: the warehouse tapped opens its dialog; its upgrade makes it the big warehouse.
+        [Fact]
+        public void Job29_TheTappedWarehousesUpgradeUpgradesIt()
         {
-            var nails = new QuestTaskMessage();
-            nails.questId = kExpansionQuest;
-            nails.taskType = QuestTaskType.QuestTaskSpendInventoryItems.GetIntValue();
-            nails.value = 2;
-            nails.criteria = new[] { new QuestCriterionMessage() };
-            nails.criteria[0].itemId = kNails;
-            var quest = new QuestMessage();
-            quest.questId = kExpansionQuest;
-            quest.rewardUnlockExpansionId = kExpansion;
-            quest.tasks = new[] { nails };
-            var quests = content.Get<QuestDictionaryMessage>("Quests");
-            quests.data[kExpansionQuest] = quest;
-            content.Set("Quests", quests);
-            var progress = content.Get<SharedQuestProgressMapMessage>("QuestProgress");
-            progress.data.Remove(kExpansionQuest);
-            content.Set("QuestProgress", progress);
+            PlayerStart.Run(player =>
+            {
+                Tap(Object.FindObjectsOfType<AppCell>().Single(cell => cell.CellId == kWarehouseCell).gameObject);
+                Press(Shown<RawGoodsStorageView>(), "_upgradeButton");
+
+                UpgradeCellChangeEventMessage upgraded = Received<UpgradeCellChangeEventMessage>(player).Single();
+                Assert.Equal((kWarehouseCell, kBigWarehouse), (upgraded.cellChangeEventMessage.cellId, upgraded.newItemId));
+            });
+        }
+
+        static GameObject Sign(int expansion)
+        {
+            return Object.FindObjectsOfType<AppExpansionSignBehaviour>().Single(sign => sign.ExpansionId == expansion).gameObject;
+        }
+
+        static GameObject ExpansionSign
+        {
+            get { return Sign(kExpansion); }
         }
 
         // Job 14: the expansion sign tapped opens its slider; expand (its quest complete) adds the expansion and starts its
@@ -429,7 +495,7 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 Tap(ExpansionSign);
-                Press(Shown<AppExpansionView>(), "ExpandButton");
+                Press(Shown<AppExpansionView>(), "_expandNowView/ExpandButton");
 
                 AddExpansionChangeEventMessage added = Received<AddExpansionChangeEventMessage>(player).Single();
                 Assert.Equal(kExpansion, added.expansionId);
@@ -438,21 +504,26 @@ namespace Belsavel.Tests
             });
         }
 
-        // Job 15: the expansion sign tapped opens its slider; buy all buys the two nails it is short of with gems.
+        // Job 15: the north expansion's sign tapped opens its slider; buy all buys the two nails and two wheat its quest
+        // asks beyond what there is, with gems; then nothing is missing (buy all can't be pressed) and expand adds it.
         [Fact]
-        public void Job15_TheTappedExpansionSignsBuyAllBuysItsNails()
+        public void Job15_TheNorthExpansionsMissingPartsAreBoughtAndItExpands()
         {
             PlayerStart.Run(player =>
             {
-                Tap(ExpansionSign);
-                Press(Shown<AppExpansionView>(), "_buyAllButton");
+                Tap(Sign(kNorthExpansion));
+                AppExpansionView slider = Shown<AppExpansionView>();
+                Press(slider, "_buyAllView/_buyAllButton");
+                Press(slider, "_buyAllView/_buyAllButton");
+                Press(slider, "_expandNowView/ExpandButton");
 
+                Assert.Equal(kNorthExpansion, Received<AddExpansionChangeEventMessage>(player).Single().expansionId);
                 BuyAllItemsChangeEventMessage bought = Received<BuyAllItemsChangeEventMessage>(player).Single();
-                Assert.Equal(kExpansion, bought.targetItemId);
-                Assert.Equal(new[] { kNails }, bought.itemIds);
-                Assert.Equal(new[] { 2 }, bought.quantities);
+                Assert.Equal(kNorthExpansion, bought.targetItemId);
+                Assert.Equal(new[] { kNails, kWheat }, bought.itemIds);
+                Assert.Equal(new[] { 2, 2 }, bought.quantities);
                 Deselect();
-            }, ExpansionQuestOfNails);
+            });
         }
 
         // Job 16: the expanding sign tapped opens its timer's slider; speed up finishes the expansion.
@@ -462,7 +533,7 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 Tap(ExpansionSign);
-                Press(Shown<AppExpansionView>(), "ExpandButton");
+                Press(Shown<AppExpansionView>(), "_expandNowView/ExpandButton");
                 Received<AddExpansionChangeEventMessage>(player);
                 Tap(ExpansionSign);
                 Press(Shown<AppExpansionProgressView>(), "_speedUpButton");

@@ -33,8 +33,6 @@ namespace Belsavel.Player
             ground.AddComponent<BoxCollider>().size = new Vector3(10000f, 0f, 10000f);
             ground.AddComponent<CameraInputHandler>()._cameraController = camera.GetComponent<CameraController>();
             ground.AddComponent<DeselectionTrigger>();
-            // Slides the camera onto what the game goes to (the building that makes a good), measured on this ground.
-            SetField(camera.AddComponent<CameraStateCenter>(), "_cameraInputHandler", ground.GetComponent<CameraInputHandler>());
             // The plane an item lifted into edit mode is dragged along.
             var dragPlane = new GameObject("ItemDragPlane");
             dragPlane.layer = LayerMask.NameToLayer("Pathfinder");

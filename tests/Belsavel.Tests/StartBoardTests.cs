@@ -306,7 +306,7 @@ namespace Belsavel.Tests
         {
             PlayerStart.Run(player =>
             {
-                var land = Object.FindObjectsOfType<AppExpansionBehaviour>().Single();
+                var land = Object.FindObjectsOfType<AppExpansionBehaviour>().Single(expansion => expansion.ExpansionMessage.BaseExpansion.expansionId == 1);
                 Tap(land.GetComponent<Collider>().bounds.center);
                 POILockedView poi = Shown<POILockedView>();
                 Assert.Equal(new[] { "Old Mill", "+10" }, new[] { "_headerText", "_populationRewardText" }

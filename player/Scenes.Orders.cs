@@ -18,6 +18,8 @@ namespace Belsavel.Player
         const string kCityHallStateMachine = "CityHallStateMachine";
         const string kTimedOrderSetStateMachine = "TimedOrderSetStateMachine";
         const string kRepairOrderSetStateMachine = "RepairOrderSetStateMachine";
+        // The containers of the boardwalk's reward balloons.
+        const int kBoardwalkBalloons = 3;
         static readonly string[] kOrdersCTAStates = { "BusinessOrderReadyToDeliver", "CityHallReadyToCollectStateMachineBehaviour",
             "CityHallUpgradeReadyStateMachineBehaviour", "CityHallUpgradeCompleteStateMachineBehaviour", "RawGoodsUpgradeAvailable",
             "RepairOrderSetIdle", "RepairOrderSetReadyToDeliver", "RepairOrderSetReadyToDeliverPartial" };
@@ -120,6 +122,14 @@ namespace Belsavel.Player
                 Prefab(flying, () => new GameObject(flying, typeof(RectTransform), typeof(ReusableView), typeof(FlyingUIObjectView)));
             }
             Prefab("OrderBoardRequiredItemTooltip", () => View<OrderBoardItemTooltipView>("OrderBoardRequiredItemTooltip", typeof(Tooltip)).gameObject);
+            // The slider that tells how full a storage is as an order's rewards fly to it.
+            Prefab("StorageSlider", () =>
+            {
+                var slider = View<StorageSliderView>("StorageSlider", typeof(ReusableView));
+                Picture(slider.GetComponentInChildren<UI3DImage>(true));
+                Button(slider, "CloseButton", slider.OnCloseSlider);
+                return slider.gameObject;
+            });
             // The reward of a business's mastery star: the permit it earned, flying to the HUD's.
             Prefab("MasteredBusinessRewardDialog", () =>
             {
@@ -153,6 +163,15 @@ namespace Belsavel.Player
                 var sent = View<TimedOrderSetOrderCompleteView>("BoardwalkOrderCompleteDialog", typeof(Dialog));
                 Button(sent, "ContinueButton", sent.OnContinuePressed);
                 return sent.gameObject;
+            });
+            // The rewards of a set sent: a balloon for each share of its tickets, popped to collect it (the balloons are
+            // loaded before the dialog shows, so from the pool the content's preload map fills).
+            Prefab("BoardwalkRewardDialog", BoardwalkRewardDialog);
+            Prefab("BoardwalkRewardBalloon", () =>
+            {
+                var balloon = View<TimedOrderSetRewardItemView>("BoardwalkRewardBalloon");
+                Button(balloon, "BalloonButton", balloon.OnBalloonPressed);
+                return balloon.gameObject;
             });
             Prefab("BoardwalkRefreshConfirmDialog", () =>
             {
@@ -206,7 +225,13 @@ namespace Belsavel.Player
                 return slider.gameObject;
             });
             Prefab("RepairOrderSetInfoDialog", () => View<RepairOrderSetInfoView>("RepairOrderSetInfoDialog", typeof(ReusableDialog)).gameObject);
-            Prefab("RepairOrderSetStageCompleteDialog", () => View<RepairOrderSetStageCompleteView>("RepairOrderSetStageCompleteDialog", typeof(Dialog)).gameObject);
+            Prefab("RepairOrderSetStageCompleteDialog", () =>
+            {
+                // Its button closes it, and the stage is completed as it is dismissed.
+                var stageComplete = View<RepairOrderSetStageCompleteView>("RepairOrderSetStageCompleteDialog", typeof(Dialog));
+                Button(stageComplete, "ContinueButton", stageComplete.GetComponent<Dialog>().Hide);
+                return stageComplete.gameObject;
+            });
             // A landmark's repair, with a cell for each part it takes (PartsNeededItemNoButtonsCell, Scenes.Crafting).
             Prefab("UpgradePOIDialog", () =>
             {
@@ -272,22 +297,36 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A business's order board: its stars, containers and buttons, and the animator whose Deliver and Mastery
-        /// states it waits on as it delivers (each left on the next frame).
+        /// The boardwalk's rewards: a container for each balloon (as many as the content's balloon schedule gives a
+        /// reward tier), their colours, the states before and after they are collected, its buttons.
+        /// </summary>
+        static GameObject BoardwalkRewardDialog()
+        {
+            var view = View<TimedOrderSetRewardView>("BoardwalkRewardDialog", typeof(Dialog));
+            SetField(view, "_rewardContainers", Enumerable.Range(0, kBoardwalkBalloons).Select(i =>
+            {
+                var container = new GameObject("RewardContainer", typeof(RectTransform));
+                container.transform.SetParent(view.transform.Find("_collectContainer"), false);
+                return container;
+            }).ToArray());
+            SetField(view, "_balloonColors", new[] { Color.red, Color.yellow, Color.blue });
+            Button(view, "CloseButton", view.OnClosePressed);
+            Button(view, "GoToLandmarksButton", view.OnGoToLandmarksPressed);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// A business's order board: its stars, containers and buttons. It shows and hides through its animator
+        /// (AnimatorShowHideDelegate), whose Deliver and Mastery states it waits on as it delivers (each left on the
+        /// next frame): hidden as a delivery ends and again as the business is deselected, it is put away once.
         /// </summary>
         static GameObject OrderBoardDialog()
         {
-            var board = new RuntimeAnimatorController();
-            board.AddPath("Base Layer.Idle");
-            foreach (string state in new[] { "Deliver", "Mastery" })
-            {
-                board.AddParameter(state, AnimatorControllerParameterType.Trigger);
-                board.AddPath("Base Layer." + state);
-                board.AddTransition("Base Layer.Idle", "Base Layer." + state, state);
-                board.AddTransition("Base Layer." + state, "Base Layer.Idle", state, 0f);
-            }
-            var view = View<OrderBoardView>("OrderBoardDialog", typeof(ReusableView), typeof(Animator));
-            view.GetComponent<Animator>().runtimeAnimatorController = board;
+            var view = ViewRoot<OrderBoardView>("OrderBoardDialog", typeof(ReusableView));
+            ShowHideAnimator(view.gameObject, "Deliver", "Mastery");
+            view.gameObject.AddComponent<AnimatorShowHideDelegate>();
+            SetAllChildFields(view);
+            view.gameObject.SetActive(true);
             SetField(view, "_masteryStars", Enumerable.Range(0, 3).Select(i => new GameObject("Star", typeof(RectTransform), typeof(Image)).GetComponent<Image>()).ToArray());
             foreach (Image star in (Image[])typeof(OrderBoardView).GetField("_masteryStars", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))
             {

@@ -7,8 +7,8 @@
 //   EngineLoop.DataFolder            where persistentDataPath, temporaryCachePath and the PlayerPrefs file live
 //   EngineLoop.quitRequested         set once the game calls Application.Quit (the host then stops)
 // A frame: pending scene loads, time, FixedUpdate steps, Start for new behaviours, Update, coroutines,
-// Invoke timers, LateUpdate, end-of-frame coroutines, then the objects Destroy marked go and the host's input
-// of the frame (EngineInput) is cleared.
+// Invoke timers, LateUpdate, the objects Destroy marked go (before rendering, as in Unity), end-of-frame coroutines,
+// then the host's input of the frame (EngineInput) is cleared.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -101,12 +101,12 @@ namespace UnityEngine
                 if (i.Target) i.Target.Message(i.MethodName);
             }
             Call("LateUpdate");
-            Resume(Phase.EndOfFrame);
             foreach (var d in Doomed.Where(d => d.Value <= Time.time).ToList())
             {
                 Doomed.Remove(d);
                 if (d.Key) d.Key.DestroyNow();
             }
+            Resume(Phase.EndOfFrame);
             EngineInput.EndFrame();
         }
 

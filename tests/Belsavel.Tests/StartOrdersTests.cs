@@ -63,12 +63,29 @@ namespace Belsavel.Tests
         {
             PlayerStart.Run(player =>
             {
+                var exceptions = new System.Collections.Generic.List<string>();
+                Application.LogCallback log = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };
+                Application.logMessageReceived += log;
                 Tap(Cell(kBakeryCell));
                 Press(Shown<OrderBoardView>(), "_deliverButton");
                 var completion = Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
                 Assert.Equal(("order-22001", false, false), (completion.orderHash, completion.shouldDiscard, completion.shouldBuyMissingItems));
                 // The two flour taken.
                 Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+
+                // The board reopened by one tap delivers the next order (the plank), which earns the first mastery star.
+                Tap(Cell(kBakeryCell));
+                Press(Shown<OrderBoardView>(), "_deliverButton");
+                var next = (OrderManagerCompleteOrderChangeEventMessage)Sent<LootChangeEventMessage>(player).wrappedChangeEventMessage.GetContainedMessage();
+                Assert.Equal("order-22002", next.orderHash);
+                Application.logMessageReceived -= log;
+                Assert.Empty(exceptions);
+            }, content =>
+            {
+                // The next order is ready at once after a delivery.
+                var constants = content.Get<AppConstantsMessage>("AppConstants");
+                constants.orderSubmitRefreshTimePerCityHallLevelSchedule.data[0] = 0;
+                content.Set("AppConstants", constants);
             });
         }
 
@@ -196,7 +213,18 @@ namespace Belsavel.Tests
                 Press(Shown<TimedOrderSetView>(), "_deliverButton");
                 Sent<TimedOrderCompleteOrderChangeEventMessage>(player);
                 Assert.Equal(2, player.Server.ReceivedChangeEvents.OfType<TimedOrderCompleteOrderChangeEventMessage>().Count());
-                Assert.NotNull(Shown<TimedOrderSetOrderCompleteView>());
+
+                // The set completed: its tickets are shown as balloons, popped to collect them.
+                Press(Shown<TimedOrderSetOrderCompleteView>(), "ContinueButton");
+                Sent<TimedOrderCompleteOrdersetChangeEventMessage>(player);
+                TimedOrderSetRewardView rewards = Shown<TimedOrderSetRewardView>();
+                foreach (TimedOrderSetRewardItemView balloon in rewards.GetComponentsInChildren<TimedOrderSetRewardItemView>())
+                {
+                    Press(balloon, "BalloonButton");
+                }
+                Assert.Equal("50", rewards.transform.Find("_ticketsEarnedLabel").GetComponent<FontController>().text);
+                Press(rewards, "CloseButton");
+                Assert.Null(Shown<TimedOrderSetRewardView>());
             });
         }
 
@@ -244,6 +272,13 @@ namespace Belsavel.Tests
                 Press(orderSet.OrderContainer.GetComponentInChildren<RepairOrderSetOrderView>(), "DeliverButton");
                 var delivery = Sent<RepairOrderSetDeliverOrderChangeEventMessage>(player);
                 Assert.Equal((kBridgeCell, kWood, 3), (delivery.cellChangeEventMessage.cellId, delivery.orderMessage.requiredItemId, delivery.orderMessage.requiredCount));
+
+                // The stage's two planks bought with gems, the stage completed by the button of its dialog.
+                Press(orderSet, "_repeatableItemGemButton");
+                Press(orderSet, "_repeatableItemGemButton");
+                Press(orderSet, "_completeStageButton");
+                Press(Shown<RepairOrderSetStageCompleteView>(), "ContinueButton");
+                Assert.Equal(kBridgeCell, Sent<RepairOrderSetCompleteStageChangeEventMessage>(player).cellChangeEventMessage.cellId);
             });
         }
 
@@ -260,6 +295,17 @@ namespace Belsavel.Tests
                 Press(cityHall, "_upgradeUnavailableButton");
                 Press(Shown<CityHallUpgradeInfoView>(), "CloseButton");
                 Assert.Null(Shown<CityHallUpgradeInfoView>());
+
+                // The city hall button pressed while the dialog is open opens another; both closed, it opens again.
+                Press(Shown<HUDView>(), "CityHallButton");
+                foreach (CityHallView open in ViewManagerRegistry.MainViewManager.GetComponentsInChildren<CityHallView>())
+                {
+                    Press(open, "CloseButton");
+                }
+                Assert.Null(Shown<CityHallView>());
+                Press(Shown<HUDView>(), "CityHallButton");
+                Press(Shown<CityHallView>(), "_upgradeUnavailableButton");
+                Assert.NotNull(Shown<CityHallUpgradeInfoView>());
             });
         }
 

@@ -119,7 +119,15 @@ namespace Belsavel.Tests
                 Assert.Equal((kQuestId, 1, 2), (skip.questId, skip.taskIndex, skip.skipCost));
                 Assert.Equal(1998, UserInfo.Instance.Cash);
                 Assert.True(plank.transform.Find("_taskCompleteContainer").gameObject.activeSelf);
+                int rewards = Shown<QuestView>().GetComponentsInChildren<RewardView>().Length;
                 Shown<QuestView>().OnCloseButtonTapped();
+
+                // Reopened, the log shows the quest, its tasks and its rewards (coins, experience) again.
+                QuestView log = OpenQuestLog();
+                Assert.Single(log.GetComponentsInChildren<QuestListItemView>());
+                Assert.Equal(3, log.GetComponentsInChildren<QuestTaskItemView>().Length);
+                Assert.Equal(new[] { 2, 2 }, new[] { rewards, log.GetComponentsInChildren<RewardView>().Length });
+                log.OnCloseButtonTapped();
             });
         }
 

@@ -44,7 +44,7 @@ namespace UnityEngine
             if (b != null)
             {
                 b.Deactivate();
-                if (b._awoken) b.Message("OnDestroy");
+                b.WillDestroy();
                 EngineLoop.Forget(b);
             }
             if (gameObject != null) gameObject._components.Remove(this);
@@ -75,7 +75,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool _awoken, _live, _started;
+        internal bool _awoken, _live, _started, _destroying;
 
         // Awake once, then OnEnable if enabled; Start waits for the next frame's update.
         internal void Activate()
@@ -92,6 +92,14 @@ namespace UnityEngine
                 Message("OnEnable");
                 EngineLoop.Track(this);
             }
+        }
+
+        // OnDestroy, once, if it woke.
+        internal void WillDestroy()
+        {
+            if (!_awoken || _destroying) return;
+            _destroying = true;
+            Message("OnDestroy");
         }
 
         internal void Deactivate()

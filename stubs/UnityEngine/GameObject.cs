@@ -291,11 +291,15 @@ namespace UnityEngine
             return result;
         }
 
+        // As Unity destroys an object: OnDisable through its tree, then OnDestroy from it down while the tree is whole,
+        // then the tree goes.
         internal override void DestroyNow()
         {
             if (_destroyed) return;
-            foreach (Transform child in _transform.Children.ToList()) child.gameObject.DestroyNow();
             if (activeInHierarchy) OnActiveChanged(false);
+            foreach (GameObject go in SelfAndDescendants(true).ToList())
+                foreach (var b in go._components.OfType<MonoBehaviour>().ToList()) b.WillDestroy();
+            foreach (Transform child in _transform.Children.ToList()) child.gameObject.DestroyNow();
             foreach (Component c in _components.ToList()) c.DestroyNow();
             _transform.SetParentRaw(null);
             base.DestroyNow();

@@ -12,11 +12,13 @@ namespace UnityEngine
 
     public class Object
     {
-        static int _nextId;
+        // As in Unity: an object loaded with a scene or an asset gets the next positive instance id, one made at runtime
+        // the next negative one.
+        static int _nextLoadedId, _nextMadeId;
         // Every live object, in creation order (for FindObjectsOfType).
         internal static readonly List<Object> Live = new List<Object>();
 
-        int _id = ++_nextId;
+        int _id = NextId();
         internal bool _destroyed;
         string _name;
 
@@ -26,6 +28,8 @@ namespace UnityEngine
         public HideFlags hideFlags { get; set; }
 
         public int GetInstanceID() { return _id; }
+
+        static int NextId() { return SceneManagement.SceneManager.Building ? ++_nextLoadedId : --_nextMadeId; }
 
         static bool IsNull(Object o) { return (object)o == null || o._destroyed; }
 
@@ -87,7 +91,7 @@ namespace UnityEngine
         internal object MemberwiseCloneObject()
         {
             var copy = (Object)MemberwiseClone();
-            copy._id = ++_nextId;
+            copy._id = NextId();
             Live.Add(copy);
             return copy;
         }
@@ -125,10 +129,11 @@ namespace UnityEngine
             root.gameObject.MoveToScene(SceneManagement.SceneManager.DontDestroyScene);
         }
 
-        // Only objects on active GameObjects are found, as in Unity.
+        // Only objects on active GameObjects are found, as in Unity, which sorts them by instance id: the newest made at
+        // runtime first.
         public static Object[] FindObjectsOfType(Type type)
         {
-            List<Object> found = Live.Where(o => !o._destroyed && type.IsInstanceOfType(o) && IsFindable(o)).ToList();
+            List<Object> found = Live.Where(o => !o._destroyed && type.IsInstanceOfType(o) && IsFindable(o)).OrderBy(o => o._id).ToList();
             var result = (Object[])Array.CreateInstance(type, found.Count);
             for (int i = 0; i < found.Count; i++) result[i] = found[i];
             return result;

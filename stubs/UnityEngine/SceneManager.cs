@@ -84,6 +84,9 @@ namespace UnityEngine.SceneManagement
             AssetScene = new Scene(new SceneData { Path = "Assets", Dormant = true });
         }
 
+        // Whether a scene or an asset is being built (its objects are loaded, not made at runtime).
+        internal static bool Building { get { return _building.IsValid(); } }
+
         // Where a new GameObject goes: the scene being built, else the active scene.
         internal static Scene SceneForNewObjects { get { return _building.IsValid() ? _building : _active; } }
 

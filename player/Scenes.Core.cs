@@ -6,6 +6,7 @@ using UnityEngine.UI;
 using StatsMonitoring;
 using Belsavel.Audio;
 using Belsavel.Core;
+using Belsavel.Core.API;
 using Belsavel.Core.GameContext;
 using Belsavel.Core.Initialization;
 using Belsavel.Game;
@@ -32,6 +33,8 @@ namespace Belsavel.Player
 
         static partial void AddBootParts(GameObject root)
         {
+            // The server's requests go through Unity's WWW.
+            root.GetComponent<StormAPI>().requestType = APIRequestType.UnityWWW;
             // Reloads the game scene when the server answers a sync error that clears the local data.
             root.AddComponent<SyncErrorHandler>();
             // The downloads' manager, found in the scene by its singleton, with its serialized base address.

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: WWW, real HTTP through HttpClient (file:// URLs read the file);
-// images are decoded by StbImageSharp.
+// images are decoded by StbImageSharp. An HTTP error's error is its status and reason ("404 Not Found"), a connection
+// that fails gets Unity's network error.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -59,6 +60,11 @@ namespace UnityEngine
                     }
                 }
                 if (_error == null && cacheAs.HasValue) Caching.Put(url, cacheAs.Value, _bytes);
+            }
+            catch (HttpRequestException e) when (e.HttpRequestError == HttpRequestError.ConnectionError)
+            {
+                // No response (no status), and Unity's error for it.
+                _error = "Cannot connect to destination host";
             }
             catch (Exception e)
             {

@@ -42,8 +42,7 @@ namespace Belsavel.Tests
 
         /// <summary>
         /// The HUD dismissed, as PlayerStart does at the end, while its view can still tell its controller: it lets go of
-        /// the game's static events before the game quits (the quit clears the views' subscribers) or tears its scene
-        /// down for the error scene (where its shop buttons ask the board's storage, which goes first).
+        /// the game's static events before the game quits (the quit clears the views' subscribers).
         /// </summary>
         static void DismissTheHUD()
         {
@@ -62,12 +61,21 @@ namespace Belsavel.Tests
 
         // Job 79 and D3: the login's events and a change made since (the debug part's experience) reach the server;
         // the debug part's sync with the server sends a change the server cannot apply, its sync error clears the
-        // local data, and the game scene reloads at the next update of the game context.
+        // local data, and the game scene reloads at the next update of the game context, its old scene torn down
+        // with no exception.
         [Fact]
         public void ChangesAreSyncedAndASyncErrorReloadsTheGameScene()
         {
             int gameScenes = 0;
             Action<Scene, LoadSceneMode> onLoaded = (scene, mode) => gameScenes += scene.name == "GameScene" ? 1 : 0;
+            var exceptions = new System.Collections.Generic.List<string>();
+            Application.LogCallback onLog = (text, stackTrace, type) =>
+            {
+                if (type == LogType.Exception)
+                {
+                    exceptions.Add(text + stackTrace);
+                }
+            };
             SceneManager.sceneLoaded += onLoaded;
             try
             {
@@ -81,16 +89,20 @@ namespace Belsavel.Tests
                     Views.Click(DebugButton("SyncUserDataWithServer"));
                     GameServer.RunFramesUntil(() => ChangeEventController.Instance.PendingChangeEvents.IsEmpty);
                     Assert.Contains(player.Server.ReceivedChangeEvents, e => e is SkipQuestTaskChangeEventMessage);
+                    Application.logMessageReceived += onLog;
                     Views.Click(DebugButton("AddExperience"));
                     RunPastTheFlush();
                     EngineLoop.RunFrames(5, 0.1f);
+                    Application.logMessageReceived -= onLog;
 
                     Assert.Equal(2, gameScenes);
+                    Assert.Empty(exceptions);
                     Assert.Equal(2, player.Server.ReceivedChangeEvents.OfType<AddExperienceChangeEventMessage>().Count());
                 });
             }
             finally
             {
+                Application.logMessageReceived -= onLog;
                 SceneManager.sceneLoaded -= onLoaded;
             }
         }
@@ -110,22 +122,22 @@ namespace Belsavel.Tests
             });
         }
 
-        // Job 80: with the server stopped, the next flush fails: the connection error scene shows the error, and
-        // its retry, once the server is back, logs in again.
+        // Job 80: with the server stopped, the next flush fails: the connection error scene shows the failed connection
+        // (no response, so no status code), and its retry, once the server is back, logs in again and sends the change
+        // still queued.
         [Fact]
         public void AConnectionErrorShowsTheErrorSceneWhoseRetryLogsInAgain()
         {
             PlayerStart.Run(player =>
             {
                 Button addExperience = DebugButton("AddExperience");
-                DismissTheHUD();
                 player.Server.Dispose();
                 Views.Click(addExperience);
                 EngineLoop.RunFrames(220, 0.1f);
                 GameServer.RunFramesUntil(() => SceneManager.GetActiveScene().name == ConnectionErrorHandler.connectionErrorScene);
                 EngineLoop.RunFrames(2, 0.1f);
                 ConnectionErrorView error = UnityEngine.Object.FindObjectOfType<ConnectionErrorView>();
-                Assert.StartsWith(ConnectionErrorHandler.lastErrorMessage.code + ": ", error.GetComponentInChildren<Text>().text);
+                Assert.StartsWith("0: Cannot connect to destination host\n", error.GetComponentInChildren<Text>().text);
 
                 string folder = Path.GetDirectoryName(EngineLoop.DataFolder);
                 using (var server = new Belsavel.GameServer.GameServer(new Uri(AppConfig.Instance.ApiConnectUrl).Port,
@@ -135,6 +147,7 @@ namespace Belsavel.Tests
                     Views.Click(error.transform.Find("RetryButton").GetComponent<Button>());
                     GameServer.RunFramesUntil(() => server.ReceivedRequests.OfType<LoginMessage>().Any() && SceneManager.GetActiveScene().name == "GameScene");
                     EngineLoop.RunFrames(10, 0.1f);
+                    Assert.Equal(100, server.ReceivedChangeEvents.OfType<AddExperienceChangeEventMessage>().Single().experience);
                 }
                 // The second login's offline cache is saved on threads of its own: done before the test's folder goes.
                 System.Threading.Thread.Sleep(500);
@@ -205,43 +218,58 @@ namespace Belsavel.Tests
             });
         }
 
-        // Job 86: the content's limited-time space is the current one until it ends, and tells the cells it ended; the event dialog seen is sent with those seen before.
+        // Job 86: the content's limited-time space is the current one until it ends, with its background in the scene and
+        // a cell of the city in it, and tells the cells it ended; the event dialog seen is sent with those seen before.
         [Fact]
         public void TheLimitedTimeSpaceRunsUntilItEndsAndTheEventsDialogsSeenAreSent()
         {
-            PlayerStart.Run(player =>
+            var failedLoads = new System.Collections.Generic.List<string>();
+            PrefabLoaderFailureEventHandler onLoadFailed = (loader, failure) => failedLoads.Add(failure.prefabName);
+            PrefabLoader.LoadFailed += onLoadFailed;
+            try
             {
-                int expired = 0;
-                Action<int> onExpired = id => expired = id;
-                LimitedTimeSpaces.LimitedTimeSpaceManager.OnCurrentLimitedTimeSpaceExpired += onExpired;
-                try
+                PlayerStart.Run(player =>
                 {
-                    Assert.Equal(26001, LimitedTimeSpaces.LimitedTimeSpaceManager.Instance.GetCurrentLimitedTimeSpace().Id);
-                    var clock = System.Diagnostics.Stopwatch.StartNew();
-                    while (expired == 0 && clock.Elapsed < TimeSpan.FromSeconds(30))
+                    Assert.DoesNotContain("CarnivalBackground", failedLoads);
+                    Assert.NotNull(GameObject.Find("CarnivalBackground(Clone)"));
+                    LimitedTimeSpaceCellBehaviour cell = Assert.Single(UnityEngine.Object.FindObjectsOfType<LimitedTimeSpaceCellBehaviour>());
+                    Assert.Equal(26001, cell.GetComponent<AppCell>().CellInfo.BaseCell.limitedTimeSpaceId);
+                    int expired = 0;
+                    Action<int> onExpired = id => expired = id;
+                    LimitedTimeSpaces.LimitedTimeSpaceManager.OnCurrentLimitedTimeSpaceExpired += onExpired;
+                    try
                     {
-                        EngineLoop.RunFrame(0.1f);
-                        System.Threading.Thread.Sleep(20);
+                        Assert.Equal(26001, LimitedTimeSpaces.LimitedTimeSpaceManager.Instance.GetCurrentLimitedTimeSpace().Id);
+                        var clock = System.Diagnostics.Stopwatch.StartNew();
+                        while (expired == 0 && clock.Elapsed < TimeSpan.FromSeconds(30))
+                        {
+                            EngineLoop.RunFrame(0.1f);
+                            System.Threading.Thread.Sleep(20);
+                        }
+                        Assert.Equal(26001, expired);
                     }
-                    Assert.Equal(26001, expired);
-                }
-                finally
-                {
-                    LimitedTimeSpaces.LimitedTimeSpaceManager.OnCurrentLimitedTimeSpaceExpired -= onExpired;
-                }
+                    finally
+                    {
+                        LimitedTimeSpaces.LimitedTimeSpaceManager.OnCurrentLimitedTimeSpaceExpired -= onExpired;
+                    }
 
-                LimitedTimeEvents.LimitedTimeEventManager.Instance.OnEventCompleteDialogSeen(new LimitedTimeEvents.LimitedTimeEvent(
-                    new LimitedTimeEvents.LimitedTimeEventMessage { eventId = 26001, startTime = (int)TimeUtils.Now - 60, endTime = (int)TimeUtils.Now + 3600, minLevel = 1 }));
-                RunPastTheFlush();
-                var seen = player.Server.ReceivedChangeEvents.OfType<LimitedTimeEvents.EventStateFinishedChangeEventMessage>().Single();
-                Assert.Equal((26001, (int)(LimitedTimeEvents.LimitedTimeEventDialogSeenState.DialogSeenStateIntro | LimitedTimeEvents.LimitedTimeEventDialogSeenState.DialogSeenStateComplete)),
-                             (seen.eventId, seen.eventState));
-            }, content =>
+                    LimitedTimeEvents.LimitedTimeEventManager.Instance.OnEventCompleteDialogSeen(new LimitedTimeEvents.LimitedTimeEvent(
+                        new LimitedTimeEvents.LimitedTimeEventMessage { eventId = 26001, startTime = (int)TimeUtils.Now - 60, endTime = (int)TimeUtils.Now + 3600, minLevel = 1 }));
+                    RunPastTheFlush();
+                    var seen = player.Server.ReceivedChangeEvents.OfType<LimitedTimeEvents.EventStateFinishedChangeEventMessage>().Single();
+                    Assert.Equal((26001, (int)(LimitedTimeEvents.LimitedTimeEventDialogSeenState.DialogSeenStateIntro | LimitedTimeEvents.LimitedTimeEventDialogSeenState.DialogSeenStateComplete)),
+                                 (seen.eventId, seen.eventState));
+                }, content =>
+                {
+                    var spaces = content.Get<LimitedTimeSpaces.LimitedTimeSpaceListMessage>("LimitedTimeSpaces");
+                    spaces.values[0].endTime = TimeUtils.Now + 15;
+                    content.Set("LimitedTimeSpaces", spaces);
+                });
+            }
+            finally
             {
-                var spaces = content.Get<LimitedTimeSpaces.LimitedTimeSpaceListMessage>("LimitedTimeSpaces");
-                spaces.values[0].endTime = TimeUtils.Now + 15;
-                content.Set("LimitedTimeSpaces", spaces);
-            });
+                PrefabLoader.LoadFailed -= onLoadFailed;
+            }
         }
 
         // Job 87: a replay level won earns the content's replay event's tokens; the server is told the progress and
@@ -312,12 +340,15 @@ namespace Belsavel.Tests
         }
 
         // D1: the settings dialog's performance tests close it, measure the game through the engine's frames and send
-        // every case's results in one request.
+        // every case's results in one request. The dialog opens after a memory warning (the debug key M), which empties
+        // the pools.
         [Fact]
         public void PerformanceTestsSendTheirResults()
         {
             PlayerStart.Run(player =>
             {
+                EngineInput.KeyDown(KeyCode.M);
+                EngineLoop.RunFrames(2, 0.1f);
                 Views.Click(DebugButton("PerformanceTests"));
                 Assert.False(SettingsViewController.IsShowing);
                 for (int i = 0; i < 2000 && !player.Server.ReceivedRequests.OfType<Test.PerformanceTestMessage>().Any(); i++)
@@ -332,13 +363,16 @@ namespace Belsavel.Tests
             });
         }
 
-        // D2: a testing action from the testing-actions dialog goes to the server as a change event at once, followed
-        // by a fresh login.
+        // D2: a testing action from the testing-actions dialog, opened a second time, goes to the server as a change
+        // event at once, followed by a fresh login.
         [Fact]
         public void ATestingActionIsSentThenTheGameLogsInAgain()
         {
             PlayerStart.Run(player =>
             {
+                Views.Click(DebugButton("TestingActions"));
+                EngineLoop.RunFrames(10, 0.1f);
+                PlayerStart.Press(ViewManagerRegistry.MainViewManager.GetComponentInChildren<AppTestingActionsView>(), "CloseButton");
                 Views.Click(DebugButton("TestingActions"));
                 EngineLoop.RunFrames(10, 0.1f);
                 int logins = player.Server.ReceivedRequests.OfType<LoginMessage>().Count();

@@ -1,8 +1,13 @@
+using System.Globalization;
+using System.IO;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Belsavel.Core;
+using Belsavel.Core.API;
+using Belsavel.Core.Protobuf;
 using Belsavel.Game;
+using Belsavel.Shop;
 using Belsavel.UI;
 
 namespace Belsavel.Player
@@ -20,20 +25,25 @@ namespace Belsavel.Player
 
         static partial void AddCurrencyHUD(HUDView hud)
         {
-            // The HUD's currency, settings and social buttons.
+            // The HUD's currency, settings and social buttons; its own Facebook connect buttons (shown while Facebook
+            // is supported and not connected) and message center (once connected).
             Button(hud, "GemButton", hud.OnGemButtonPressed);
             Button(hud, "CoinButton", hud.OnCoinButtonPressed);
             Button(hud, "SettingsButton", hud.OnSettingsButtonPressed);
-            Button(hud, "FBButton", hud.OnFBButtonPressed);
+            Button(hud, "_socialConnectButton", hud.OnFBButtonPressed);
+            Button(hud, "_socialConnectButtonWithReward", hud.OnFBButtonPressed);
+            Button(hud, "_messageCenterButton", hud.OnSocialGiftButtonPressed);
             Button(hud, "SocialGiftButton", hud.OnSocialGiftButtonPressed);
             Button(hud, "NeighborButton", hud.OnNeighborButtonPressed);
         }
 
         static partial void RegisterCurrency()
         {
+            ListTheStoresProducts();
             Prefab("MessageDialog", MessageDialog);
             Prefab("MessageSlider", MessageSlider);
             Prefab("NotEnoughCurrencyDialog", NotEnoughCurrencyDialog);
+            Prefab("CurrencyNeededDialog", CurrencyNeededDialog);
             // The packs the short-of-currency dialog offers.
             Prefab("CurrencyShopGemCell", () => CurrencyShopCell("CurrencyShopGemCell"));
             Prefab("CurrencyShopCoinCell", () => CurrencyShopCell("CurrencyShopCoinCell"));
@@ -90,6 +100,24 @@ namespace Belsavel.Player
             Prefab("RateThisGameDialog", RateThisGameDialog);
         }
 
+        /// <summary>
+        /// The store's listing of the game's products, as its console is set up for the game: the content's store
+        /// products, each under its name at the price of its tier (tier n costs n dollars less a cent).
+        /// </summary>
+        static void ListTheStoresProducts()
+        {
+            var content = ProtobufMessage.Deserialize<ResponseMessage>(
+                File.ReadAllBytes(Path.Combine(EngineResources.Folder, Player.kContentResource + ".bytes")));
+            int key = System.Array.IndexOf(content.modelKeys, "StoreProductList");
+            var products = (StoreProductListMessage)ProtobufMessage.Deserialize<SelfDescribingProtobufMessage>(content.modelValues[key]).GetContainedMessage();
+            foreach (StoreProductMessage product in products.products)
+            {
+                long priceMicros = product.priceTier * 1000000L - 10000L;
+                GoogleIAB.AddSkuInfo(new GoogleSkuInfo(product.productId, product.displayName, product.displayName,
+                    (priceMicros / 1000000m).ToString("$0.00", CultureInfo.InvariantCulture), "USD", priceMicros));
+            }
+        }
+
         static partial void AddCurrency()
         {
             // The spot on the board where ads would be watched to earn, which tells that this is coming soon.
@@ -135,6 +163,19 @@ namespace Belsavel.Player
         {
             var view = View<NotEnoughCurrencyView>("NotEnoughCurrencyDialog", typeof(Dialog));
             Button(view, "CloseButton", view.OnClosePressed);
+            return view.gameObject;
+        }
+
+        /// <summary>
+        /// Short of a currency of a cost: the texts, the amount, the currency's and the item's pictures (no art), the
+        /// button that goes where the currency is earned, and the close button.
+        /// </summary>
+        static GameObject CurrencyNeededDialog()
+        {
+            var view = View<CurrencyNeededView>("CurrencyNeededDialog", typeof(Dialog));
+            Picture(view.GetComponentInChildren<UI3DImage>(true));
+            Button(view, "ActionButton", view.OnGoToCurrenySourcePressed);
+            Button(view, "CloseButton", view.GetComponent<Dialog>().Hide);
             return view.gameObject;
         }
 

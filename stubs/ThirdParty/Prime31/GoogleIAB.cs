@@ -1,7 +1,8 @@
 // Stands in for Prime31's Google Play billing plugin (GoogleIAB, global namespace). No store is
-// reached and nothing is paid: the store lists no product and holds no purchase, and a purchase
-// fails, unless a test has listed a product with AddSkuInfo or paid for the next purchase of one
-// with SetPurchase. A purchase made is held until it is consumed.
+// reached and nothing is paid: the store lists the products its listing holds (AddSkuInfo: the
+// player lists the content's store products at the start, as the store's console was set up for
+// the game), holds no purchase, and refuses every purchase unless a test has paid for the next
+// purchase of a product with SetPurchase. A purchase made is held until it is consumed.
 using System;
 using System.Collections.Generic;
 
@@ -9,16 +10,16 @@ public static class GoogleIAB
 {
     const string kNoPayment = "No payment can be made here";
 
-    static readonly List<GoogleSkuInfo> _skuInfos = new List<GoogleSkuInfo>();
+    static readonly Dictionary<string, GoogleSkuInfo> _skuInfos = new Dictionary<string, GoogleSkuInfo>();
     static readonly List<GooglePurchase> _purchases = new List<GooglePurchase>();
     static readonly List<GooglePurchase> _paidPurchases = new List<GooglePurchase>();
 
     /// <summary>
-    /// For tests only: the store lists this product, with its price.
+    /// The store lists this product, with its price, in place of its former listing.
     /// </summary>
     public static void AddSkuInfo(GoogleSkuInfo skuInfo)
     {
-        _skuInfos.Add(skuInfo);
+        _skuInfos[skuInfo.productId] = skuInfo;
     }
 
     /// <summary>
@@ -35,8 +36,16 @@ public static class GoogleIAB
     /// </summary>
     public static void querySkuDetails(string[] skus, Action<List<GoogleSkuInfo>> onSuccess)
     {
-        var skuList = new List<string>(skus);
-        onSuccess(_skuInfos.FindAll(skuInfo => skuList.Contains(skuInfo.productId)));
+        var listed = new List<GoogleSkuInfo>();
+        foreach (string sku in skus)
+        {
+            GoogleSkuInfo skuInfo;
+            if (_skuInfos.TryGetValue(sku, out skuInfo))
+            {
+                listed.Add(skuInfo);
+            }
+        }
+        onSuccess(listed);
     }
 
     /// <summary>

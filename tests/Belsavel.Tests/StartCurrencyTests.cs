@@ -50,6 +50,46 @@ namespace Belsavel.Tests
             Press(Shown<HUDView>(), button);
         }
 
+        static string Text(Component view, string label)
+        {
+            return view.transform.Find(label).GetComponent<FontController>().text;
+        }
+
+        /// <summary>
+        /// The names of the dialogs shown (the daily bonus's among them, under the others, until it is collected).
+        /// </summary>
+        static string[] ShownDialogs()
+        {
+            return ViewManagerRegistry.MainViewManager.GetComponentsInChildren<Dialog>().Where(dialog => dialog.gameObject.activeInHierarchy)
+                .Select(dialog => dialog.name).ToArray();
+        }
+
+        // Jobs 60 and 63: the shop's items cost coins (a cost group); a user without coins who taps one is shown what
+        // is short, and the dialog's button (where coins are earned) closes it.
+        [Fact]
+        public void ShortOfCoinsForAShopItemTheCurrencyNeededDialogCloses()
+        {
+            PlayerStart.Run(player =>
+            {
+                HUDView hud = Shown<HUDView>();
+                Views.Click(hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>()[0].GetComponent<Button>());
+                EngineLoop.RunFrames(10, 0.1f);
+                ShopView shop = Shown<ShopView>();
+                Views.Click(shop.ItemCollectionView.GetComponentInChildren<ShopItemView>().GetComponentInChildren<Toggle>());
+                EngineLoop.RunFrames(10, 0.1f);
+
+                Press(Shown<CurrencyNeededView>(), "ActionButton");
+                Assert.Null(Shown<CurrencyNeededView>());
+                Assert.Null(Shown<ItemMoveView>());
+                shop.OnClosePressed();
+            }, content =>
+            {
+                var coins = content.Get<Currency.UserGameCurrencyListMessage>("UserCurrencyList");
+                coins.values.First(amount => amount.currencyId == 1).amount = 0;
+                content.Set("UserCurrencyList", coins);
+            });
+        }
+
         // Job 63: the shop's first item tapped with too few coins offers the coin packages covering the
         // shortfall; the one taken is paid in gems.
         [Fact]
@@ -87,37 +127,30 @@ namespace Belsavel.Tests
             });
         }
 
-        // The store lists the content's gem packs and bundle pack at these prices; a paid purchase is held until
-        // the server confirms its order.
-        static void ListTheStoresProducts()
-        {
-            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("gems_100", "Handful of gems", "100 gems", "$0.99", "USD", 990000));
-            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("gems_550", "Pouch of gems", "550 gems", "$4.99", "USD", 4990000));
-            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("gems_1200", "Chest of gems", "1,200 gems", "$9.99", "USD", 9990000));
-            GoogleIAB.AddSkuInfo(new GoogleSkuInfo("bundle_starter", "Starter pack", "Two chests of coins", "$2.99", "USD", 2990000));
-        }
-
+        // The store's payment of a purchase; a paid purchase is held until the server confirms its order.
         static void Pay(string productId, string orderId)
         {
             GoogleIAB.SetPurchase(new GooglePurchase(productId, orderId,
                 "{\"orderId\":\"" + orderId + "\",\"productId\":\"" + productId + "\"}", "signed-" + orderId));
         }
 
-        // Job 61: the HUD's gem button opens the gem tab on the store's packs; unpaid, the cheapest pack's purchase
-        // shows the store's refusal; paid, it reaches the server, which confirms its order, and the confirmation
-        // tells the gems bought.
+        // Job 61: the HUD's gem button opens the gem tab on the packs the store lists, at their prices; unpaid, the
+        // cheapest pack's purchase shows the store's refusal, which closes with the purchase's dialog; paid, it
+        // reaches the server, which confirms its order, and the confirmation tells the gems bought.
         [Fact]
         public void TheGemShopBuysAPackFromTheStoreOncePaid()
         {
-            ListTheStoresProducts();
             PlayerStart.Run(player =>
             {
                 PressHUD("GemButton");
                 CurrencyShopItemView pack = Shown<CurrencyShopView>().GetComponentsInChildren<CurrencyShopItemView>()[0];
+                Assert.Equal("$0.99", Text(pack, "_costText"));
+                string[] shown = ShownDialogs();
                 Press(pack, "BuyButton");
                 MessageView refusal = Shown<MessageView>();
-                Assert.Equal("No payment can be made here", refusal.transform.Find("_messageText").GetComponent<FontController>().text);
+                Assert.Equal("No payment can be made here", Text(refusal, "_messageText"));
                 Press(refusal, "_positiveButton");
+                Assert.Equal(shown, ShownDialogs());
                 Assert.Empty(player.Server.ReceivedRequests.OfType<GooglePlayTransactionMessage>());
 
                 Pay("gems_100", "GPA.25-100");
@@ -125,23 +158,44 @@ namespace Belsavel.Tests
 
                 Assert.Equal("signed-GPA.25-100", Received<GooglePlayTransactionMessage>(player).signature);
                 EngineLoop.RunFrames(10, 0.1f);
-                Assert.NotNull(Shown<CurrencyShopConfirmationView>());
+                Assert.Equal("You bought 100 gems!", Text(Shown<CurrencyShopConfirmationView>(), "_itemPurchased"));
                 Assert.DoesNotContain(GoogleIAB.getPurchases(), purchase => purchase.orderId == "GPA.25-100");
             });
         }
 
-        // Job 62: the HUD's coin button opens the coin tab; its first package is paid in gems and queued as bought.
+        // Job 62: the HUD's coin button opens the coin tab; its first package is paid in gems and queued as bought,
+        // six times in a row, each with its confirmation; a seventh, short of gems, offers the store's gem packs,
+        // and that dialog closes.
         [Fact]
         public void TheCoinShopBuysCoinsWithGems()
         {
             PlayerStart.Run(player =>
             {
                 PressHUD("CoinButton");
-                Press(Shown<CurrencyShopView>().GetComponentsInChildren<CurrencyShopItemView>()[0], "BuyButton");
+                string[] shown = ShownDialogs();
+                for (int purchase = 1; purchase <= 6; purchase++)
+                {
+                    Press(Shown<CurrencyShopView>().GetComponentsInChildren<CurrencyShopItemView>()[0], "BuyButton");
+                    CurrencyShopConfirmationView confirmation = Shown<CurrencyShopConfirmationView>();
+                    Assert.Equal("You bought 100 coins!", Text(confirmation, "_itemPurchased"));
+                    Press(confirmation, "OkButton");
+                    EngineLoop.RunFrames(20, 0.1f);
+                }
 
-                BuyItemChangeEventMessage bought = Received<BuyItemChangeEventMessage>(player);
-                Assert.Equal(25001, bought.itemId);
-                Assert.Equal(40, UserInfo.Instance.FavorAmount);
+                Received<BuyItemChangeEventMessage>(player, bought => player.Server.ReceivedChangeEvents.OfType<BuyItemChangeEventMessage>().Count() == 6);
+                Assert.Equal(Enumerable.Repeat(25001, 6), player.Server.ReceivedChangeEvents.OfType<BuyItemChangeEventMessage>().Select(bought => bought.itemId));
+                Assert.Equal(0, UserInfo.Instance.FavorAmount);
+                Press(Shown<CurrencyShopView>().GetComponentsInChildren<CurrencyShopItemView>()[0], "BuyButton");
+                NotEnoughCurrencyView upsell = Shown<NotEnoughCurrencyView>();
+                Assert.Equal(new[] { "$0.99", "$4.99" }, upsell.GetComponentsInChildren<CurrencyShopItemView>().Select(pack => Text(pack, "_costText")));
+                Press(upsell, "CloseButton");
+                Assert.Equal(shown, ShownDialogs());
+            }, content =>
+            {
+                // Gems for six packages.
+                var user = content.Get<AppUserInfoMessage>("UserInfo");
+                user._baseUserInfoMessage.favorAmount = 60;
+                content.Set("UserInfo", user);
             });
         }
 
@@ -170,7 +224,6 @@ namespace Belsavel.Tests
         [Fact]
         public void TheBundlePackIsBoughtFromTheStoreOncePaid()
         {
-            ListTheStoresProducts();
             PlayerStart.Run(player =>
             {
                 PressHUD("GemButton");
@@ -220,19 +273,23 @@ namespace Belsavel.Tests
             });
         }
 
-        // Job 77: the push notifications' prompt accepted asks the device for its token, which goes to the server
-        // once the device gives it. (Nothing in the game presents the prompt yet: the test does.)
+        // Job 77: at login the device's token reaches the server; the push notifications' prompt accepted asks the
+        // device for it again, and it goes to the server again. (Nothing in the game presents the prompt: the test
+        // does.)
         [Fact]
-        public void AllowingNotificationsSendsTheDevicesToken()
+        public void TheDevicesTokenReachesTheServerAtLoginAndOnceNotificationsAreAllowed()
         {
             PlayerStart.Run(player =>
             {
+                string token = Received<Core.API.SetDeviceTokenMessage>(player).deviceToken;
+                Assert.False(string.IsNullOrEmpty(token));
+
                 PreAuthorizationViewController.Present(new PreAuthorizationViewController(), ViewPresentation.Immediate);
                 EngineLoop.RunFrames(10, 0.1f);
                 Press(Shown<PreAuthorizationView>(), "AcceptButton");
-                PushNotificationManager.Instance.gameObject.SendMessage("SendTokenToServerWithToken", "device-token-25");
 
-                Assert.Equal("device-token-25", Received<Core.API.SetDeviceTokenMessage>(player).deviceToken);
+                Received<Core.API.SetDeviceTokenMessage>(player, sent => player.Server.ReceivedRequests.OfType<Core.API.SetDeviceTokenMessage>().Count() == 2);
+                Assert.Equal(new[] { token, token }, player.Server.ReceivedRequests.OfType<Core.API.SetDeviceTokenMessage>().Select(sent => sent.deviceToken));
                 Assert.Null(Shown<PreAuthorizationView>());
             });
         }
@@ -278,26 +335,33 @@ namespace Belsavel.Tests
             });
         }
 
-        // Job 70: the HUD's Facebook button logs in to Facebook, which fails with no account: the failure is shown.
-        // With an account, the game's account is signed on with it at the server.
+        // Job 70: the HUD's own Facebook connect button logs in to Facebook, which fails with no account: the
+        // failure is shown with its text. With an account, the game's account is signed on with it at the server,
+        // and the connect button gives way to the message center.
         [Fact]
         public void FacebooksLoginFailsWithoutAnAccountAndSignsOnWithOne()
         {
             PlayerStart.Run(player =>
             {
                 Soomla.Profile.SoomlaProfile.SetAccount(null);
-                PressHUD("FBButton");
-                Press(Shown<MessageView>(), "_positiveButton");
+                GameObject connect = Shown<HUDView>().transform.Find("_socialConnectButton").gameObject;
+                Assert.True(connect.activeSelf);
+                PressHUD("_socialConnectButton");
+                MessageView failure = Shown<MessageView>();
+                Assert.Equal("Facebook could not be reached. Please try again later.", Text(failure, "_messageText"));
+                Press(failure, "_positiveButton");
                 Assert.False(Social.FacebookManager.Instance.IsConnected());
 
                 Soomla.Profile.SoomlaProfile.SetAccount(new Soomla.Profile.UserProfile { Provider = Soomla.Profile.Provider.FACEBOOK,
                     ProfileId = "25001", OriginalJSON = "{\"id\":\"25001\"}" });
                 try
                 {
-                    PressHUD("FBButton");
+                    PressHUD("_socialConnectButton");
                     Assert.Equal("25001", Received<Core.SocialSignOn.SocialSignInMessage>(player).loginMessage.socialIds.data["facebook"]);
                     EngineLoop.RunFrames(10, 0.1f);
                     Assert.True(Social.FacebookManager.Instance.IsConnected());
+                    Assert.False(connect.activeSelf);
+                    Assert.True(Shown<HUDView>().transform.Find("_messageCenterButton").gameObject.activeSelf);
                 }
                 finally
                 {
@@ -328,19 +392,26 @@ namespace Belsavel.Tests
             return Shown<T>();
         }
 
-        // Job 66: the daily bonus shown at login, collected, flies its coins to the HUD's balance and closes.
+        // Job 66: the daily bonus shown at login with its days, collected, flies its coins to the HUD's balance and
+        // closes; the back key then asks whether to close the game.
         [Fact]
         public void TheDailyBonusIsCollected()
         {
             PlayerStart.Run(player =>
             {
                 DailyBonus.DailyBonusNoticeView bonus = Presented<DailyBonus.DailyBonusNoticeView>();
+                Assert.Equal("Day 7", Text(bonus, "Day6"));
                 Assert.Equal(1900, DisplayValueManager.GetDisplayValue<int>(DisplayValueManager.kCashKey));
                 Press(bonus, "CollectButton");
                 EngineLoop.RunFrames(30, 0.1f);
 
                 Assert.Equal(2000, DisplayValueManager.GetDisplayValue<int>(DisplayValueManager.kCashKey));
                 Assert.Null(Shown<DailyBonus.DailyBonusNoticeView>());
+                EngineInput.KeyDown(KeyCode.Escape);
+                EngineLoop.RunFrames(10, 0.1f);
+                MessageView quit = Shown<MessageView>();
+                Assert.Equal("Do you want to close the game?", Text(quit, "_messageText"));
+                Press(quit, "_closeButton");
             }, OnlyTheNotice<DisplayNotice.DailyBonusNoticeMessage>);
         }
 
@@ -400,73 +471,39 @@ namespace Belsavel.Tests
             }, OnlyTheNotice<DisplayNotice.RateThisGameNoticeMessage>);
         }
 
-        // Jobs 74, 72 and 71: logged in to Facebook, the HUD's social button asks the server for the news, which
-        // list a friend's request and a friend's gift; the request accepted, then the gift accepted and sent back,
-        // reach the server, and the invitation of friends follows.
+        // Jobs 74, 72, 71 and 73: logged in to Facebook, whose contacts are the content's friends who play and one who
+        // can be invited, the HUD's message center asks the server for the news, which list the content's request and
+        // gift; the request accepted, then the gift accepted and sent back, reach the server; the invitation of
+        // friends follows, all selected, and its button sends the request to the friends who play.
         [Fact]
-        public void TheSocialDialogAcceptsTheNewsRequestsAndGifts()
-        {
-            PlayerStart.Run(player =>
-            {
-                Soomla.Profile.SoomlaProfile.SetAccount(new Soomla.Profile.UserProfile { Provider = Soomla.Profile.Provider.FACEBOOK,
-                    ProfileId = "25001", OriginalJSON = "{\"id\":\"25001\"}" });
-                try
-                {
-                    PressHUD("FBButton");
-                    Received<Core.SocialSignOn.SocialSignInMessage>(player);
-                    EngineLoop.RunFrames(10, 0.1f);
-                    PressHUD("SocialGiftButton");
-                    Assert.NotNull(Received<Core.API.GetNewsMessage>(player));
-
-                    // Each section opens with all its rows selected.
-                    Press(Presented<Social.SocialView>(), "_executeButton");
-                    Assert.Equal(new[] { "r1" }, Received<Social.ChangeEvents.AcceptRequestChangeEventMessage>(player).requestIds);
-
-                    Press(Presented<Social.SocialView>(), "_executeButton");
-                    Assert.Equal(new[] { "g1" }, Received<Social.ChangeEvents.CollectAndResendGiftChangeEventMessage>(player).giftIds);
-                    Press(Presented<NeighborAddFriendsView>(), "CloseButton");
-                }
-                finally
-                {
-                    Soomla.Profile.SoomlaProfile.SetAccount(null);
-                }
-            }, content =>
-            {
-                var constants = content.Get<AppConstantsMessage>("AppConstants");
-                constants.isFacebookSupported = true;
-                constants.socialPointsCap = 10;
-                content.Set("AppConstants", constants);
-                var news = new NewsMessage();
-                news.receivedRequests.Add(new ReceivedRequestMessage { requestId = "r1", senderFbuid = "11", senderProfileId = "p11", itemId = 200 });
-                news.receivedGifts.Add(new GiftMessage { giftId = "g1", senderFbuid = "12", senderProfileId = "p12", itemId = 200, itemQuantity = 1 });
-                content.Set("News", news);
-            });
-        }
-
-        // Job 73: logged in to Facebook, whose contacts are a friend who plays and one who can be invited, the game
-        // sends the server the friends who play; the HUD's social button with no news opens the invitation of
-        // friends, both selected; its button sends the request to the one who plays.
-        [Fact]
-        public void TheSocialDialogSendsRequestsToFriends()
+        public void TheSocialDialogAcceptsTheNewsAndSendsRequestsToFriends()
         {
             PlayerStart.Run(player =>
             {
                 Soomla.Profile.SoomlaProfile.SetAccount(new Soomla.Profile.UserProfile { Provider = Soomla.Profile.Provider.FACEBOOK,
                     ProfileId = "25001", OriginalJSON = "{\"id\":\"25001\"}" });
                 Soomla.Profile.SoomlaProfile.SetContacts(
-                    new System.Collections.Generic.List<Soomla.Profile.UserProfile> { new Soomla.Profile.UserProfile { ProfileId = "11", Username = "Ann" } },
+                    new System.Collections.Generic.List<Soomla.Profile.UserProfile> { new Soomla.Profile.UserProfile { ProfileId = "11", Username = "Ann" },
+                        new Soomla.Profile.UserProfile { ProfileId = "12", Username = "Ben" } },
                     new System.Collections.Generic.List<Soomla.Profile.UserProfile> { new Soomla.Profile.UserProfile { ProfileId = "99", Username = "Bo" } });
                 try
                 {
-                    PressHUD("FBButton");
+                    PressHUD("_socialConnectButton");
                     Assert.NotNull(Received<Core.API.FacebookUpdateGameFriendsMessage>(player));
-                    EngineLoop.RunFrames(10, 0.1f);
-                    PressHUD("SocialGiftButton");
+                    Press(Presented<MessageView>(), "_positiveButton");
+                    PressHUD("_messageCenterButton");
+                    Assert.NotNull(Received<Core.API.GetNewsMessage>(player));
+
+                    // Each section opens with all its rows selected.
+                    Press(Presented<Social.SocialView>(), "_executeButton");
+                    Assert.Equal(new[] { "r1" }, Received<Social.ChangeEvents.AcceptRequestChangeEventMessage>(player).requestIds);
+                    Press(Presented<Social.SocialView>(), "_executeButton");
+                    Assert.Equal(new[] { "g1" }, Received<Social.ChangeEvents.CollectAndResendGiftChangeEventMessage>(player).giftIds);
 
                     NeighborAddFriendsView invite = Presented<NeighborAddFriendsView>();
-                    Assert.Equal(2, invite.GetComponentsInChildren<NeighborAddFacebookFriendItemView>().Length);
+                    Assert.Equal(3, invite.GetComponentsInChildren<NeighborAddFacebookFriendItemView>().Length);
                     Press(invite, "ActionButton");
-                    Assert.Equal(new[] { "p11" }, Received<Social.ChangeEvents.SendRequestChangeEventMessage>(player).toProfileIds);
+                    Assert.Equal(new[] { "p11", "p12" }, Received<Social.ChangeEvents.SendRequestChangeEventMessage>(player).toProfileIds);
                     Press(invite, "CloseButton");
                 }
                 finally
@@ -474,17 +511,6 @@ namespace Belsavel.Tests
                     Soomla.Profile.SoomlaProfile.SetAccount(null);
                     Soomla.Profile.SoomlaProfile.SetContacts(null, null);
                 }
-            }, content =>
-            {
-                var constants = content.Get<AppConstantsMessage>("AppConstants");
-                constants.isFacebookSupported = true;
-                constants.facebookMaximumRequests = 50;
-                content.Set("AppConstants", constants);
-                // The server's list of the account's friends who play, and no news.
-                var friends = new FacebookFriendPlayingGameDictionaryMessage();
-                friends.data["11"] = new FacebookFriendPlayingGameMessage { fbuid = "11", fbName = "Ann", profileId = "p11" };
-                content.Set("FacebookFriendsPlayingGame", friends);
-                content.Set("News", new NewsMessage());
             });
         }
     }

@@ -36,16 +36,8 @@ public static class GoogleIAB
     /// </summary>
     public static void querySkuDetails(string[] skus, Action<List<GoogleSkuInfo>> onSuccess)
     {
-        var listed = new List<GoogleSkuInfo>();
-        foreach (string sku in skus)
-        {
-            GoogleSkuInfo skuInfo;
-            if (_skuInfos.TryGetValue(sku, out skuInfo))
-            {
-                listed.Add(skuInfo);
-            }
-        }
-        onSuccess(listed);
+        var skuList = new List<string>(skus);
+        onSuccess(new List<GoogleSkuInfo>(_skuInfos.Values).FindAll(skuInfo => skuList.Contains(skuInfo.productId)));
     }
 
     /// <summary>

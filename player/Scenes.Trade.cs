@@ -232,6 +232,7 @@ namespace Belsavel.Player
         {
             ItemLockedView view = ViewRoot<ItemLockedView>("TradingLockedDialog", typeof(ReusableDialog), typeof(ViewShowHideHelper));
             SetAllChildFields(view);
+            Picture(view.transform.Find("_lockedItemImage").GetComponent<UI3DImage>());
             return view.gameObject;
         }
 
@@ -280,18 +281,19 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// The world event's rules: header and body (no art).
+        /// The world event's rules: header and body (no art), the close button.
         /// </summary>
         static GameObject EventInfoDialog()
         {
             WorldEventInfoView view = ViewRoot<WorldEventInfoView>("EventInfoDialog", typeof(Dialog));
             SetAllChildFields(view);
+            Button(view, "OnClosePressed", view.OnClosePressed);
             return view.gameObject;
         }
 
         /// <summary>
         /// The prize of a threshold reached: the prize, the progress and the grand prize (no art, no progress
-        /// nodes).
+        /// nodes), the button that collects it.
         /// </summary>
         static GameObject EventRewardDialog()
         {
@@ -303,6 +305,7 @@ namespace Belsavel.Player
             {
                 SetField(view, nodes, new GameObject[0]);
             }
+            Button(view, "OnCollectPressed", view.OnCollectPressed);
             return view.gameObject;
         }
 

@@ -372,6 +372,13 @@ namespace Belsavel.Player
             Button(view, "_storageButton", view.OnStorageButtonPressed);
             Button(view, "_permitButton", view.OnPermitButtonPressed);
             Button(view, "RoadEditModeButton", view.OnRoadEditModeButtonPressed);
+            // A touch outside the panel collapses it (an item flying into storage expands it, which holds the dialogs
+            // queued in the background until then).
+            var outside = root.AddComponent<DetectTouchOutsideUIObject>();
+            SetField(outside, "_insideRects", new System.Collections.Generic.List<RectTransform> { (RectTransform)root.transform });
+            var touchedOutside = new UnityEvent();
+            touchedOutside.AddPersistentListener(view.OnTouchedOutside);
+            SetField(outside, "_onTouchedOutside", touchedOutside);
             return root;
         }
 

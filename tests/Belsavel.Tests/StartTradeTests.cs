@@ -16,6 +16,7 @@ using Belsavel.UI;
 using Belsavel.WorldEvent;
 using Belsavel.WorldEvent.ChangeEvents;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -28,8 +29,10 @@ namespace Belsavel.Tests
     [Collection("Unity engine")]
     public class StartTradeTests : IDisposable
     {
-        // The content's side shop.
+        // The content's side shop, the world event's building and what a transient citizen says.
         const ulong kSideShopCell = 30;
+        const ulong kEventBuildingCell = 23003;
+        const int kTransientCitizenResponse = 23002;
 
         /// <summary>
         /// The world event manager of a login listens to item gains for as long as the process runs; the one a test
@@ -82,8 +85,10 @@ namespace Belsavel.Tests
             EngineLoop.RunFrames(300, 0.1f);
         }
 
-        // Job 43: the side shop tapped, its empty slot pressed, goods picked from storage and their sale confirmed:
-        // listed and, the first advert of the hour being free, advertised.
+        // Job 43: the side shop tapped, its empty slot pressed, two of the goods picked from storage and their sale
+        // confirmed: listed at the total the dialog shows and, the first advert of the hour being free, advertised.
+        // Once a buyer has bought it (the server's answer, which the stand-in has no buyers for), the slot pressed
+        // collects that total (job 44).
         [Fact]
         public void GoodsPickedForAnEmptySlotOfTheSideShopAreListedAndAdvertised()
         {
@@ -93,13 +98,22 @@ namespace Belsavel.Tests
                 TradingItemSelectionView picker = Shown<TradingItemSelectionView>();
                 Views.Click(picker.TradingItemSelectionCollectionView.GetComponentInChildren<StorageCollectionItemView>().GetComponent<Button>());
                 EngineLoop.RunFrames(10, 0.1f);
-                Press(picker.GetComponentInChildren<TradingItemPriceSelectionView>(), "OnConfirmPressed");
+                var price = picker.GetComponentInChildren<TradingItemPriceSelectionView>();
+                price.transform.Find("_quantityStepper/_plusButton").GetComponent<EventTrigger>().OnPointerClick(new PointerEventData(null));
+                int total = int.Parse(price.transform.Find("_priceLabel").GetComponent<FontController>().text);
+                Press(price, "OnConfirmPressed");
                 Flush();
-                Press(Shown<TradingView>(), "OnClosePressed");
 
                 var listing = Received<AddSaleItemChangeEventMessage>(player);
-                Assert.Equal(2, listing.slotIndex);
+                Assert.Equal((2, 2, total), (listing.slotIndex, listing.itemQuantity.quantity, listing.price));
                 Assert.Equal((2, 0), (Received<AdvertiseSaleItemChangeEventMessage>(player).slotIndex, Received<AdvertiseSaleItemChangeEventMessage>(player).cost));
+
+                ((SaleItem)UserSideShop.Instance.SaleItemList.SaleItemForSlotIndex(2)).SetSold();
+                UserSideShop.Instance.UserSideShopUpdated();
+                int coins = AppUserInfo.Instance.UserInfo.cash;
+                Press(SaleSlot(Shown<TradingView>(), 2), null);
+                Press(Shown<TradingView>(), "OnClosePressed");
+                Assert.Equal(coins + total, AppUserInfo.Instance.UserInfo.cash);
             });
         }
 
@@ -139,12 +153,14 @@ namespace Belsavel.Tests
         }
 
         // Job 46: the slot for sale pressed is unlocked for its gems; the listing on sale pressed shows the tooltip it is
-        // withdrawn from.
+        // withdrawn from, in the side shop opened again after a tooltip was shown.
         [Fact]
         public void TheSlotForSaleIsUnlockedAndTheListingOnSaleWithdrawn()
         {
             PlayerStart.Run(player =>
             {
+                Press(SaleSlot(OpenTheSideShop(), 1), null);
+                Press(Shown<TradingView>(), "OnClosePressed");
                 TradingView trading = OpenTheSideShop();
                 Press(SaleSlot(trading, 3), null);
                 Press(SaleSlot(trading, 1), null);
@@ -171,6 +187,16 @@ namespace Belsavel.Tests
                 Assert.True(UserSideShop.Instance.LastSideShopPollTime > 0);
                 Assert.Equal(3, UserSideShop.Instance.SlotQuantity);
             });
+        }
+
+        /// <summary>
+        /// No notice of the login, queued to show once the first dialog closes, before the dialog a test opens next.
+        /// </summary>
+        static void NoNotices(TestContent content)
+        {
+            var notices = content.Get<DisplayNotice.DisplayNoticesMessage>("DisplayNotices");
+            notices.displayNotices.Clear();
+            content.Set("DisplayNotices", notices);
         }
 
         static void OpenTheWorldEvent()
@@ -206,26 +232,53 @@ namespace Belsavel.Tests
             Assert.Fail("no apartments in the shop");
         }
 
-        // Job 48: the world event's HUD button opens its dialog; lanterns gained past the first threshold (apartments'
-        // loot) reach the first prize, which the reward dialog shows once the event's dialog is closed.
+        // Job 48: the event's building tapped opens the world event's dialog, whose rules are closed by their button;
+        // so does its HUD button; lanterns gained past the first threshold (apartments' loot) reach the first prize,
+        // which the reward dialog shows once the event's dialog is closed and collects by its button.
         [Fact]
         public void TheWorldEventsHUDButtonOpensItsDialogAndItemsGainedPastAThresholdReceiveItsPrize()
         {
             PlayerStart.Run(player =>
             {
+                Touches.Tap(Cell.GetCellWithCellId(kEventBuildingCell).gameObject);
+                EngineLoop.RunFrames(10, 0.1f);
+                Press(Shown<WorldEventView>(), "OnInfoButtonPressed");
+                Assert.NotEmpty(Shown<WorldEventInfoView>().transform.Find("_bodyLabel").GetComponent<FontController>().text);
+                Press(Shown<WorldEventInfoView>(), "OnClosePressed");
+                Assert.Empty(ViewManagerRegistry.MainViewManager.GetComponentsInChildren<WorldEventInfoView>());
+                Press(Shown<WorldEventView>(), "OnClosePressed");
                 OpenTheWorldEvent();
                 Press(Shown<WorldEventView>(), "OnClosePressed");
                 BuyApartments();
 
                 var prize = player.Server.ReceivedChangeEvents.OfType<ReceiveWorldEventPrizeChangeEventMessage>().Single();
                 Assert.Equal((23001, 5, 6, 23002, 1), (prize.worldEventId, prize.threshold, prize.userCount, prize.itemReward.itemId, prize.itemReward.itemQuantity));
-                Assert.NotNull(Shown<WorldEventRewardView>());
+                Press(Shown<WorldEventRewardView>(), "OnCollectPressed");
+                Assert.Empty(ViewManagerRegistry.MainViewManager.GetComponentsInChildren<WorldEventRewardView>());
+            }, NoNotices);
+        }
+
+        // Job 48, the last threshold: lanterns gained past both thresholds bring both prizes; once the first is
+        // collected (the prize flown into storage opens the HUD's shop panel, which a touch on the board closes), the
+        // grand prize's reward dialog shows.
+        [Fact]
+        public void ItemsGainedPastTheLastThresholdShowTheGrandPrize()
+        {
+            PlayerStart.Run(player =>
+            {
+                BuyApartments();
+                Press(Shown<WorldEventRewardView>(), "OnCollectPressed");
+                Touches.Tap(GameObject.Find("CameraInput"));
+                EngineLoop.RunFrames(10, 0.1f);
+
+                Assert.Equal(new[] { 5, 10 }, player.Server.ReceivedChangeEvents.OfType<ReceiveWorldEventPrizeChangeEventMessage>().Select(prize => prize.threshold));
+                Assert.True(Shown<WorldEventRewardView>().transform.Find("_grandPrizeBadgeContainer").gameObject.activeSelf);
             }, content =>
             {
-                // No notice of the login queued before the reward dialog.
-                var notices = content.Get<DisplayNotice.DisplayNoticesMessage>("DisplayNotices");
-                notices.displayNotices.Clear();
-                content.Set("DisplayNotices", notices);
+                NoNotices(content);
+                var user = content.Get<UserWorldEventMessage>("UserWorldEvent");
+                user.userCount = 8;
+                content.Set("UserWorldEvent", user);
             });
         }
 
@@ -248,7 +301,7 @@ namespace Belsavel.Tests
 
         // Job 51: apartments bought drop the loot of their table: the purchase goes to the server wrapped in the loot
         // it dropped; a citizen brings the lanterns by the apartments, into storage, and leaves once its bubble and
-        // speech are over.
+        // speech (the content's words for such a citizen) are over.
         [Fact]
         public void ApartmentsBoughtDropTheLanternsOfTheirLootTable()
         {
@@ -264,6 +317,7 @@ namespace Belsavel.Tests
                 Assert.IsType<AddCellChangeEventMessage>(loot.wrappedChangeEventMessage.GetContainedMessage());
                 Assert.Equal(1, loot.lootDropIds.data[23001]);
                 Assert.Single(left.OfType<TransientCitizenBehaviour>().Distinct());
+                Assert.True(CitizenTextGenerator.Instance.LastSeenTimeForId(kTransientCitizenResponse) > 0, "the citizen said nothing");
                 Assert.Equal(3, BoardStorageManager.Instance.GetNumberInStorage(23001));
             });
         }

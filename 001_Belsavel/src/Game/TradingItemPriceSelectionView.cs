@@ -156,7 +156,7 @@ namespace Belsavel.Game
         /// </summary>
         public void OnConfirmPressed()
         {
-            _delegate.SaleConfirmed((int)_priceStepper.Value,(int)_quantityStepper.Value, _freePromotionToggle.isOn);
+            _delegate.SaleConfirmed(DisplayPrice,(int)_quantityStepper.Value, _freePromotionToggle.isOn);
         }
         
         public void OnItemImagePressed()

@@ -38,9 +38,10 @@ namespace Belsavel.Game.WorldEvent
             }
         }
 
+        // The event's items count toward a threshold still ahead: none once the grand prize is reached.
         public bool CanCollectDoobers
         {
-            get { return IsActive; }
+            get { return IsActive && GetNextThresholdIndex().HasValue; }
         }
 
         public int? CurrentThreshold

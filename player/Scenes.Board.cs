@@ -60,6 +60,10 @@ namespace Belsavel.Player
                 () => new GameObject("CTAAppCellBuildingReadyToFinishStateMachineBehaviour", typeof(BoxCollider)));
             // A cell of the container dialog, one for each slot it shows.
             Prefab("ContainerCell", ContainerCell);
+            // What flies (its tweens are the ones it adds itself, no art): a building into the container it moves into,
+            // over the board; a craft's finished or sped-up item into the crafting dialog's queue.
+            Prefab("BuildingFlyingObject", () => new GameObject("BuildingFlyingObject", typeof(RectTransform), typeof(ReusableView), typeof(FlyingWorldObjectView)));
+            Prefab("CraftingFlyingReward", () => new GameObject("CraftingFlyingReward", typeof(RectTransform), typeof(ReusableView), typeof(FlyingUIObjectView)));
         }
 
         /// <summary>

@@ -16,10 +16,11 @@ namespace Belsavel.Player
     {
         const string kVisualLogPanel = "Prefabs/Debug/VisualLogPanel";
 
-        // The layers a touch can hit: the board's cells, land, decorations, bubbles, doobers and traffic, and the
-        // camera's ground (where a tap deselects; ContextualCellBehaviour lets it through its filter).
+        // The layers a touch can hit: the board's cells, land, decorations, bubbles, doobers and traffic, the item lifted
+        // or taken from the shop (dragged to its place), and the camera's ground (where a tap deselects;
+        // ContextualCellBehaviour lets it through its filter).
         static readonly string[] kPointerLayers = { "Default", "UI", "Cells", "Roads", "TrainStation", "ContainableHouses",
-            "ContainableBusinesses", "OffboardItems", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Camera" };
+            "ContainableBusinesses", "OffboardItems", "Ground", "WallDeco", "CTAs", "Doobers", "Traffic", "Selection", "Camera" };
 
         static partial void AddInput(GameObject camera, GameObject eventSystem)
         {

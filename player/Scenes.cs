@@ -427,11 +427,7 @@ namespace Belsavel.Player
                 "_housingCapacityLabel", "_housingContainerPopulationLabel", "_businessCapacityContainer", "_businessCapacityLabel",
                 "_businessContainerAdditionalRevenueContainer", "_businessContainerAdditionalRevenueLabel", "_businessContainer",
                 "_masteryContainer", "_masteryLabel", "_mysteryCrateContainer", "_mysteryCrateLabel");
-            Transform picture = cell.GetComponentInChildren<UI3DImage>(true).transform;
-            foreach (Type part in new[] { typeof(PrefabLoader), typeof(RawImage), typeof(Image) })
-            {
-                new GameObject(part.Name, typeof(RectTransform), part).transform.SetParent(picture, false);
-            }
+            Picture(cell.GetComponentInChildren<UI3DImage>(true));
             cell.GetComponentInChildren<Toggle>(true).onValueChanged.AddPersistentListener(view.OnItemSelected);
             return cell;
         }
@@ -582,7 +578,9 @@ namespace Belsavel.Player
             AddCellInput(wrapper);
             var cellItem = new GameObject("CellItem");
             cellItem.transform.SetParent(wrapper.transform, false);
-            cellItem.AddComponent<AppCellItem>();
+            // The item (the cell's field, as the prefab sets it), whose art the cell's mesh merge controller takes in.
+            wrapper.GetComponent<AppCell>().item = cellItem.AddComponent<AppCellItem>();
+            wrapper.AddComponent<Belsavel.Core.MeshMerge.MeshMergeControllerCell>();
             return wrapper;
         }
 

@@ -6,7 +6,8 @@
 //   EngineLoop.Pause(bool paused)    sends OnApplicationPause(paused)
 //   EngineLoop.DataFolder            where persistentDataPath, temporaryCachePath and the PlayerPrefs file live
 //   EngineLoop.quitRequested         set once the game calls Application.Quit (the host then stops)
-// A frame: pending scene loads, time, FixedUpdate steps, Start for new behaviours, Update, coroutines,
+// A frame: the objects the host marked with Destroy between frames go (as at the end of the frame its input came
+// in), pending scene loads, time, FixedUpdate steps, Start for new behaviours, Update, coroutines,
 // Invoke timers, LateUpdate, end-of-frame coroutines, then the objects Destroy marked go and the host's input
 // of the frame (EngineInput) is cleared.
 using System;
@@ -72,6 +73,7 @@ namespace UnityEngine
 
         public static void RunFrame(float delta)
         {
+            DestroyDue();
             _lastRealtime = Time.realtimeSinceStartup;
             foreach (Action a in Drain(NextFrame)) a();
             Time.frameCount++;
@@ -102,12 +104,17 @@ namespace UnityEngine
             }
             Call("LateUpdate");
             Resume(Phase.EndOfFrame);
+            DestroyDue();
+            EngineInput.EndFrame();
+        }
+
+        static void DestroyDue()
+        {
             foreach (var d in Doomed.Where(d => d.Value <= Time.time).ToList())
             {
                 Doomed.Remove(d);
                 if (d.Key) d.Key.DestroyNow();
             }
-            EngineInput.EndFrame();
         }
 
         public static void Pause(bool paused)

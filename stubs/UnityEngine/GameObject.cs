@@ -108,6 +108,12 @@ namespace UnityEngine
                 _transform = rt;
                 return rt;
             }
+            // An abstract type (a RequireComponent of Collider on an object without one) is refused, as Unity refuses it.
+            if (type.IsAbstract)
+            {
+                Debug.LogError("AddComponent: " + type.Name + " is abstract; " + name + " gets none");
+                return null;
+            }
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                     if (t != null && GetComponent(t) == null) AddComponent(t);

@@ -62,10 +62,13 @@ namespace Belsavel.Tests
         /// <summary>
         /// The shop's category pressed on the HUD, the item of that name tapped in it.
         /// </summary>
-        static void TapInShop(int category, string name)
+        static void TapInShop(int category, string name, bool pressCategory = true)
         {
-            Views.Click(HUD.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>()[category].GetComponent<Button>());
-            EngineLoop.RunFrames(10, 0.1f);
+            if (pressCategory)
+            {
+                Views.Click(HUD.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>()[category].GetComponent<Button>());
+                EngineLoop.RunFrames(10, 0.1f);
+            }
             ShopItemView cell = Shown<ShopView>().ItemCollectionView.GetComponentsInChildren<ShopItemView>()
                 .Single(item => item.transform.Find("_nameLabel").GetComponent<FontController>().text == name);
             Views.Click(cell.GetComponentInChildren<Toggle>());
@@ -93,11 +96,11 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// Frames run until the server stand-in received a change event of the type; the last one received.
+        /// Frames run until the server stand-in received that many change events of the type; the last one received.
         /// </summary>
-        static T Received<T>(Player.Player player) where T : class
+        static T Received<T>(Player.Player player, int count = 1) where T : class
         {
-            for (int i = 0; i < 600 && !player.Server.ReceivedChangeEvents.OfType<T>().Any(); i++)
+            for (int i = 0; i < 600 && player.Server.ReceivedChangeEvents.OfType<T>().Count() < count; i++)
             {
                 EngineLoop.RunFrame(0.1f);
                 Thread.Sleep(2);
@@ -164,22 +167,26 @@ namespace Belsavel.Tests
         }
     
         [Fact]
-        public void Job03_ALiftedSawmillIsTurnedWhereItStands()
+        public void Job03_ALiftedSawmillIsDraggedToAFreeTileAndTurned()
         {
             PlayerStart.Run(player =>
             {
-                Hold(Cell.GetCellWithCellId(24));
+                Cell sawmill = Cell.GetCellWithCellId(24);
+                Hold(sawmill);
+                // Dragged by a touch from its middle to the ground point its corner goes to: the tile (7, 1), 120 units a tile.
+                Touches.Drag(Camera.main.WorldToScreenPoint(sawmill.GetComponent<Collider>().bounds.center), Camera.main.WorldToScreenPoint(new Vector3(7f, 0f, 1f)));
+                EngineLoop.RunFrames(10, 0.1f);
                 Press(Shown<ItemEditView>(), "_rotateButton");
                 Press(Shown<ItemEditView>(), "_confirmButton");
 
                 MoveCellChangeEventMessage move = Received<MoveCellChangeEventMessage>(player);
-                Assert.Equal(new[] { 24, 90 }, new[] { (int)move.cellChangeEventMessage.cellId, move.targetRotation });
+                Assert.Equal(new[] { 24, 90, 840, 120 }, new[] { (int)move.cellChangeEventMessage.cellId, move.targetRotation, move.targetX, move.targetZ });
                 CloseShop();
             });
         }
 
         [Fact]
-        public void Job04_ALiftedCottageIsStoredOnceConfirmed()
+        public void Job04_ALiftedCottageIsStoredOnceConfirmedAndAgainOncePlacedFromStorage()
         {
             PlayerStart.Run(player =>
             {
@@ -189,12 +196,25 @@ namespace Belsavel.Tests
 
                 Assert.Equal(22ul, Received<StoreCellChangeEventMessage>(player).cellChangeEventMessage.cellId);
                 Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kCottage));
+
+                // The stored cottage placed again from the HUD's storage, lifted and stored a second time.
+                CloseShop();
+                Press(HUD.ShopButtonContainer.GetComponentInChildren<HUDShopButtonView>(), "_storageButton");
+                TapInShop(0, "Cottage", false);
+                AppCell cottage = Taken;
+                Press(Shown<ItemMoveView>(), "_buyButton");
+                CloseShop();
+                Hold(cottage);
+                Press(Shown<ItemEditView>(), "_storeButton");
+                Press(Shown<ConfirmStoreView>(), "ConfirmButton");
+                Assert.Equal(cottage.CellId, Received<StoreCellChangeEventMessage>(player, 2).cellChangeEventMessage.cellId);
+                Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kCottage));
                 CloseShop();
             });
         }
 
         [Fact]
-        public void Job05_ALiftedCottageIsSoldForItsPriceOnceConfirmed()
+        public void Job05_ALiftedCottageThenTheTreeAreSoldOnceConfirmedTheCityHallIsNot()
         {
             PlayerStart.Run(player =>
             {
@@ -205,6 +225,16 @@ namespace Belsavel.Tests
 
                 Assert.Equal(22ul, Received<SellCellChangeEventMessage>(player).cellChangeEventMessage.cellId);
                 Assert.Equal(coins + 50, Coins);
+
+                // Still designing the board, the tree tapped is lifted and sold as well; the city hall lifted offers no sale.
+                Tap(Cell.GetCellWithCellId(29).GetComponent<Collider>().bounds.center);
+                Press(Shown<ItemEditView>(), "_sellButton");
+                Press(Shown<ConfirmSellView>(), "ConfirmButton");
+                Assert.Equal(29ul, Received<SellCellChangeEventMessage>(player, 2).cellChangeEventMessage.cellId);
+                Tap(Cell.GetCellWithCellId(1).GetComponent<Collider>().bounds.center);
+                Press(Shown<ItemEditView>(), "_sellButton");
+                Assert.Null(Shown<ConfirmSellView>());
+                Assert.False(Shown<ItemEditView>().transform.Find("_storeButton").GetComponent<Button>().interactable);
                 CloseShop();
             });
         }
@@ -241,10 +271,19 @@ namespace Belsavel.Tests
                 Cell apartments = Cell.GetCellWithCellId(28);
                 Tap(apartments.GetComponent<Collider>().bounds.center);
                 Press(Shown<ContainerItemView>(), "_addHouseView");
-                Tap(Cell.GetCellWithCellId(22).GetComponent<Collider>().bounds.center);
+                Cell cottage = Cell.GetCellWithCellId(22);
+                var exceptions = new System.Collections.Generic.List<string>();
+                Application.LogCallback log = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };
+                Application.logMessageReceived += log;
+                Tap(cottage.GetComponent<Collider>().bounds.center);
                 ContainerAddCellToSlotChangeEventMessage added = Received<ContainerAddCellToSlotChangeEventMessage>(player);
+                Application.logMessageReceived -= log;
                 Assert.Equal(new[] { 28ul, 22ul }, new[] { added.cellChangeEventMessage.cellId, added.addedCellId });
                 Assert.Null(Cell.GetCellWithCellId(22));
+                // It flew into the apartments (BuildingFlyingObject), out of the board's merged meshes, and is destroyed as
+                // it lands, with no exception.
+                Assert.True(cottage == null);
+                Assert.Empty(exceptions);
                 Press(HUD, "ContainerModeConfirmButton");
             });
         }
@@ -254,7 +293,12 @@ namespace Belsavel.Tests
         {
             PlayerStart.Run(player =>
             {
+                // Opened, closed by a tap on empty land and opened again, the dialog shows its slots.
                 Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
+                Tap(new Vector3(3.5f, 0f, 3.5f));
+                Assert.Null(Shown<ContainerView>());
+                Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
+                Assert.Equal(4, Shown<ContainerView>().GetComponentsInChildren<ContainerItemView>().Length);
                 Press(Shown<ContainerItemView>(), "_filledView");
                 Press(Shown<ItemEditView>(), "_confirmButton");
                 Assert.Equal(kCottage, Received<ContainerRemoveItemFromSlotsChangeEventMessage>(player).removedItemId);

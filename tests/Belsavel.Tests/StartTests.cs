@@ -33,23 +33,66 @@ namespace Belsavel.Tests
                     Assert.True(hud.gameObject.activeInHierarchy);
                     // Job 1: a category of the HUD's shop button panel pressed opens the shop on its items; the first
                     // item tapped is a new cell whose bar buys it, queueing AddCell.
-                    Views.Click(hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>()[0].GetComponent<Button>());
+                    HUDShopButtonCategoryView[] categories = hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>();
+                    Views.Click(categories[0].GetComponent<Button>());
                     EngineLoop.RunFrames(10, 0.1f);
                     ShopView shop = ViewManagerRegistry.MainViewManager.GetComponentInChildren<ShopView>();
-                    Views.Click(shop.ItemCollectionView.GetComponentInChildren<ShopItemView>().GetComponentInChildren<Toggle>());
-                    EngineLoop.RunFrames(10, 0.1f);
-                    AppCell bought = UnityEngine.Object.FindObjectsOfType<AppCell>().Single(cell => !cell.IsPlacedInWorld());
+                    AppCell bought = Take(shop, "Cottage");
                     Views.Click(ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemMoveView>().transform.Find("_buyButton").GetComponent<Button>());
                     Assert.True(bought.IsPlacedInWorld());
                     Assert.Contains(ChangeEventController.Instance.ChangeEvents, e => e is AddCellChangeEvent && ((AddCellChangeEvent)e).ItemId == bought.ItemId);
-                    // Closed as the player closes it, the shop lets go of the game's static events.
+                    // In the same visit a second cottage (its cell's toggle still on), then the sawmill of the category
+                    // pressed next: each is taken, dragged by touches to a free tile off the first one's and bought there
+                    // (120 units a tile).
+                    AppCell second = Take(shop, "Cottage");
+                    DragAndBuy(second, new Vector3(7f, 0f, 2f));
+                    Views.Click(categories[2].GetComponent<Button>());
+                    EngineLoop.RunFrames(10, 0.1f);
+                    AppCell sawmill = Take(shop, "Sawmill");
+                    DragAndBuy(sawmill, new Vector3(4f, 0f, 1f));
+                    GameServer.RunFramesUntil(() => player.Server.ReceivedChangeEvents.OfType<AddCellChangeEventMessage>().Count() == 3);
+                    Assert.Equal(new[] { "102 1080 480", "102 840 240", "104 480 120" }, player.Server.ReceivedChangeEvents
+                        .OfType<AddCellChangeEventMessage>().Select(add => add.itemId + " " + add.targetX + " " + add.targetZ));
+                    // Closed as the player closes it, the shop lets go of the game's static events, with no exception logged.
+                    var exceptions = new System.Collections.Generic.List<string>();
+                    Application.LogCallback log = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };
+                    Application.logMessageReceived += log;
                     shop.OnClosePressed();
+                    EngineLoop.RunFrames(10, 0.1f);
+                    Application.logMessageReceived -= log;
+                    Assert.Empty(exceptions);
                 });
             }
             finally
             {
                 ApplicationController.HUDFinishedLoading -= onHUDLoaded;
             }
+        }
+
+        /// <summary>
+        /// The shop's item of that name tapped: the new cell taken from the shop, not yet placed, with the bar it is bought
+        /// by shown over it.
+        /// </summary>
+        static AppCell Take(ShopView shop, string name)
+        {
+            Views.Click(shop.ItemCollectionView.GetComponentsInChildren<ShopItemView>()
+                .Single(item => item.transform.Find("_nameLabel").GetComponent<FontController>().text == name).GetComponentInChildren<Toggle>());
+            EngineLoop.RunFrames(10, 0.1f);
+            Assert.NotNull(ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemMoveView>());
+            return UnityEngine.Object.FindObjectsOfType<AppCell>().Single(cell => !cell.IsPlacedInWorld());
+        }
+
+        /// <summary>
+        /// The taken cell dragged by a touch from its middle to the ground point its corner goes to, then its bar's buy
+        /// button pressed.
+        /// </summary>
+        static void DragAndBuy(AppCell taken, Vector3 to)
+        {
+            Touches.Drag(Camera.main.WorldToScreenPoint(taken.GetComponent<Collider>().bounds.center), Camera.main.WorldToScreenPoint(to));
+            EngineLoop.RunFrames(10, 0.1f);
+            Views.Click(ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemMoveView>().transform.Find("_buyButton").GetComponent<Button>());
+            EngineLoop.RunFrames(10, 0.1f);
+            Assert.True(taken.IsPlacedInWorld());
         }
     }
 }

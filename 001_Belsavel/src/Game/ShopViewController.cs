@@ -125,8 +125,8 @@ public class ShopViewController : IShopSubCategoryCollectionViewControllerDelega
 
     /// <summary>
     /// Built lazily and cached. Assigning null drops the cache, which ShouldShowLockedItems,
-    /// SelectSubcategory and OnStorageChanged do, and the next read rebuilds it for the current
-    /// selection.
+    /// SelectSubcategory, OnStorageChanged and Setup of a shown shop do, and the next read rebuilds
+    /// it for the current selection.
     /// </summary>
     private List<IAppItem> ShopItemList
     {
@@ -409,6 +409,7 @@ public class ShopViewController : IShopSubCategoryCollectionViewControllerDelega
         // Reload if we already have a view loaded
         if(_shopView != null)
         {
+            this.ShopItemList = null;
             SetupInitialSelection();
         }
     }

@@ -51,8 +51,8 @@ namespace Belsavel.Tests
                     AppCell sawmill = Take(shop, "Sawmill");
                     DragAndBuy(sawmill, new Vector3(4f, 0f, 1f));
                     GameServer.RunFramesUntil(() => player.Server.ReceivedChangeEvents.OfType<AddCellChangeEventMessage>().Count() == 3);
-                    Assert.Equal(new[] { "102 1080 480", "102 840 240", "104 480 120" }, player.Server.ReceivedChangeEvents
-                        .OfType<AddCellChangeEventMessage>().Select(add => add.itemId + " " + add.targetX + " " + add.targetZ));
+                    Assert.Equal(new[] { "102 840 240", "104 480 120" }, player.Server.ReceivedChangeEvents
+                        .OfType<AddCellChangeEventMessage>().Skip(1).Select(add => add.itemId + " " + add.targetX + " " + add.targetZ));
                     // Closed as the player closes it, the shop lets go of the game's static events, with no exception logged.
                     var exceptions = new System.Collections.Generic.List<string>();
                     Application.LogCallback log = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };

@@ -6,10 +6,9 @@
 //   EngineLoop.Pause(bool paused)    sends OnApplicationPause(paused)
 //   EngineLoop.DataFolder            where persistentDataPath, temporaryCachePath and the PlayerPrefs file live
 //   EngineLoop.quitRequested         set once the game calls Application.Quit (the host then stops)
-// A frame: the objects the host marked with Destroy between frames go (as at the end of the frame its input came
-// in), pending scene loads, time, FixedUpdate steps, Start for new behaviours, Update, coroutines,
-// Invoke timers, LateUpdate, end-of-frame coroutines, then the objects Destroy marked go and the host's input
-// of the frame (EngineInput) is cleared.
+// A frame: pending scene loads, time, FixedUpdate steps, Start for new behaviours, Update, coroutines,
+// Invoke timers, LateUpdate, the objects Destroy marked go (before rendering, as in Unity), end-of-frame coroutines,
+// then the host's input of the frame (EngineInput) is cleared.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,7 +72,6 @@ namespace UnityEngine
 
         public static void RunFrame(float delta)
         {
-            DestroyDue();
             _lastRealtime = Time.realtimeSinceStartup;
             foreach (Action a in Drain(NextFrame)) a();
             Time.frameCount++;
@@ -103,18 +101,13 @@ namespace UnityEngine
                 if (i.Target) i.Target.Message(i.MethodName);
             }
             Call("LateUpdate");
-            Resume(Phase.EndOfFrame);
-            DestroyDue();
-            EngineInput.EndFrame();
-        }
-
-        static void DestroyDue()
-        {
             foreach (var d in Doomed.Where(d => d.Value <= Time.time).ToList())
             {
                 Doomed.Remove(d);
                 if (d.Key) d.Key.DestroyNow();
             }
+            Resume(Phase.EndOfFrame);
+            EngineInput.EndFrame();
         }
 
         public static void Pause(bool paused)

@@ -224,7 +224,12 @@ namespace Belsavel.Player
                 Button(slider, "SliderButton", slider.OnSliderPressed);
                 return slider.gameObject;
             });
-            Prefab("RepairOrderSetInfoDialog", () => View<RepairOrderSetInfoView>("RepairOrderSetInfoDialog", typeof(ReusableDialog)).gameObject);
+            Prefab("RepairOrderSetInfoDialog", () =>
+            {
+                var info = View<RepairOrderSetInfoView>("RepairOrderSetInfoDialog", typeof(ReusableDialog));
+                Picture(info.GetComponentInChildren<UI3DImage>(true));
+                return info.gameObject;
+            });
             Prefab("RepairOrderSetStageCompleteDialog", () =>
             {
                 // Its button closes it, and the stage is completed as it is dismissed.

@@ -137,9 +137,6 @@ namespace Belsavel.Player
             // that lines them up.
             Prefab("DooberCarousel", DooberCarousel);
             Prefab("CraftDoober", CraftDoober);
-            // A craft collected in the open dialog, flying from its slot (its image and tweens are the ones it adds
-            // itself).
-            Prefab("CraftingFlyingReward", () => new GameObject("CraftingFlyingReward", typeof(RectTransform), typeof(ReusableView), typeof(FlyingUIObjectView)));
 
             // The station's tracks with their bubbles (ready to unlock, waiting for a train), tapped on their colliders,
             // and what choosing raw goods for one opens: its list of trains, their cells and tooltip, the slider of a

@@ -155,6 +155,10 @@ namespace Belsavel.Player
                 var eventSystem = new GameObject("EventSystem");
                 eventSystem.AddComponent<EventSystem>();
                 AddInput(camera, eventSystem);
+                // Slides the camera onto what the game goes to (a new shop item, the building that makes a good),
+                // measured on the ground the input's camera drags are.
+                SetField(camera.AddComponent<CameraStateCenter>(), "_cameraInputHandler", camera.scene.GetRootGameObjects()
+                    .Select(root => root.GetComponent<CameraInputHandler>()).Single(handler => handler != null));
                 // The main canvas (an overlay), with the snapshot the dialogs pause the cameras behind and the dialog
                 // underlay.
                 var mainCanvas = new GameObject(ViewManagerRegistry.MainViewManagerName, typeof(RectTransform));

@@ -26,6 +26,9 @@ namespace Belsavel.Tests
         const int kOakTree = 108;
         const int kCottage = 102;
         const int kBrick = 20005;
+        // Land no cell holds, where an item taken by the city hall (the first-time tutorial centres the camera on it) is
+        // dragged to be placed.
+        static readonly Vector3 kFreeLand = new Vector3(7f, 0f, 13f);
 
         static HUDView HUD
         {
@@ -133,6 +136,7 @@ namespace Belsavel.Tests
             {
                 TapInShop(1, "Flower Shop");
                 AppCell flowerShop = Taken;
+                Touches.Drag(flowerShop, kFreeLand);
                 Press(Shown<ItemMoveView>(), "_buyButton");
                 Press(Shown<PermitSpendConfirmView>(), "ConfirmButton");
 
@@ -202,6 +206,7 @@ namespace Belsavel.Tests
                 Press(HUD.ShopButtonContainer.GetComponentInChildren<HUDShopButtonView>(), "_storageButton");
                 TapInShop(0, "Cottage", false);
                 AppCell cottage = Taken;
+                Touches.Drag(cottage, kFreeLand);
                 Press(Shown<ItemMoveView>(), "_buyButton");
                 CloseShop();
                 Hold(cottage);
@@ -246,6 +251,7 @@ namespace Belsavel.Tests
             {
                 TapInShop(0, "Cottage");
                 AppCell cottage = Taken;
+                Touches.Drag(cottage, kFreeLand);
                 Press(Shown<ItemMoveView>(), "_buyButton");
                 CloseShop();
                 Assert.True(cottage.IsInBuildState);
@@ -300,6 +306,7 @@ namespace Belsavel.Tests
                 Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
                 Assert.Equal(4, Shown<ContainerView>().GetComponentsInChildren<ContainerItemView>().Length);
                 Press(Shown<ContainerItemView>(), "_filledView");
+                Touches.Drag(Taken, kFreeLand);
                 Press(Shown<ItemEditView>(), "_confirmButton");
                 Assert.Equal(kCottage, Received<ContainerRemoveItemFromSlotsChangeEventMessage>(player).removedItemId);
             }, content =>

@@ -170,10 +170,10 @@ namespace Belsavel.Tests
         }
 
         // Job 60: with one wood of the two a plank needs, the wood's "get more" in the parts the plank asks for leaves the
-        // sawmill for the station (whose idle track the game opens once the camera is centred on it, which the player's
-        // camera can't: see the README).
+        // sawmill for the station, whose idle track (where wood is ordered) the game opens once the camera is centred on
+        // it.
         [Fact]
-        public void Job60_TheWoodAPlankIsShortOfIsLookedForAtTheStation()
+        public void Job60_TheWoodAPlankIsShortOfIsFoundAtTheStation()
         {
             PlayerStart.Run(player =>
             {
@@ -184,6 +184,7 @@ namespace Belsavel.Tests
 
                 Assert.Null(Shown<NeedPartsView>());
                 Assert.Null(Shown<CraftingView>());
+                Assert.Equal("Train Station", Shown<RawGoodsView>().transform.Find("_nameText").GetComponent<FontController>().text);
                 Deselect();
             }, OneWood);
         }

@@ -161,6 +161,8 @@ namespace Belsavel.Tests
                 ShopItemView cottage = Shown<ShopView>().ItemCollectionView.GetComponentsInChildren<ShopItemView>().Single(item => Text(item, "_nameLabel") == "Cottage");
                 Views.Click(cottage.GetComponentInChildren<Toggle>());
                 EngineLoop.RunFrames(10, 0.1f);
+                // Taken by the city hall, which the first-time tutorial centred the camera on, it is dragged onto free land.
+                Touches.Drag(UnityEngine.Object.FindObjectsOfType<AppCell>().Single(cell => !cell.IsPlacedInWorld()), new Vector3(7f, 0f, 13f));
                 Press(Shown<ItemMoveView>(), "_buyButton");
 
                 RunUntil(() => player.Server.ReceivedChangeEvents.OfType<StartQuestChangeEventMessage>().Any(start => start.questId == kNextQuestId));

@@ -32,26 +32,26 @@ namespace Belsavel.Tests
                     HUDView hud = ViewManagerRegistry.MainViewManager.GetComponentInChildren<HUDView>();
                     Assert.True(hud.gameObject.activeInHierarchy);
                     // Job 1: a category of the HUD's shop button panel pressed opens the shop on its items; the first
-                    // item tapped is a new cell whose bar buys it, queueing AddCell.
+                    // item tapped is a new cell, by the city hall the first-time tutorial centred the camera on, whose
+                    // bar buys it once it is dragged onto free land, queueing AddCell.
                     HUDShopButtonCategoryView[] categories = hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>();
                     Views.Click(categories[0].GetComponent<Button>());
                     EngineLoop.RunFrames(10, 0.1f);
                     ShopView shop = ViewManagerRegistry.MainViewManager.GetComponentInChildren<ShopView>();
                     AppCell bought = Take(shop, "Cottage");
-                    Views.Click(ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemMoveView>().transform.Find("_buyButton").GetComponent<Button>());
-                    Assert.True(bought.IsPlacedInWorld());
+                    DragAndBuy(bought, new Vector3(10f, 0f, 13f));
                     Assert.Contains(ChangeEventController.Instance.ChangeEvents, e => e is AddCellChangeEvent && ((AddCellChangeEvent)e).ItemId == bought.ItemId);
                     // In the same visit a second cottage (its cell's toggle still on), then the sawmill of the category
                     // pressed next: each is taken, dragged by touches to a free tile off the first one's and bought there
                     // (120 units a tile).
                     AppCell second = Take(shop, "Cottage");
-                    DragAndBuy(second, new Vector3(7f, 0f, 2f));
+                    DragAndBuy(second, new Vector3(7f, 0f, 13f));
                     Views.Click(categories[2].GetComponent<Button>());
                     EngineLoop.RunFrames(10, 0.1f);
                     AppCell sawmill = Take(shop, "Sawmill");
-                    DragAndBuy(sawmill, new Vector3(4f, 0f, 1f));
+                    DragAndBuy(sawmill, new Vector3(4f, 0f, 13f));
                     GameServer.RunFramesUntil(() => player.Server.ReceivedChangeEvents.OfType<AddCellChangeEventMessage>().Count() == 3);
-                    Assert.Equal(new[] { "102 840 240", "104 480 120" }, player.Server.ReceivedChangeEvents
+                    Assert.Equal(new[] { "102 840 1560", "104 480 1560" }, player.Server.ReceivedChangeEvents
                         .OfType<AddCellChangeEventMessage>().Skip(1).Select(add => add.itemId + " " + add.targetX + " " + add.targetZ));
                     // Closed as the player closes it, the shop lets go of the game's static events, with no exception logged.
                     var exceptions = new System.Collections.Generic.List<string>();
@@ -83,12 +83,11 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// The taken cell dragged by a touch from its middle to the ground point its corner goes to, then its bar's buy
-        /// button pressed.
+        /// The taken cell dragged by a touch to the ground point its corner goes to, then its bar's buy button pressed.
         /// </summary>
         static void DragAndBuy(AppCell taken, Vector3 to)
         {
-            Touches.Drag(Camera.main.WorldToScreenPoint(taken.GetComponent<Collider>().bounds.center), Camera.main.WorldToScreenPoint(to));
+            Touches.Drag(taken, to);
             EngineLoop.RunFrames(10, 0.1f);
             Views.Click(ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemMoveView>().transform.Find("_buyButton").GetComponent<Button>());
             EngineLoop.RunFrames(10, 0.1f);

@@ -221,6 +221,8 @@ namespace Belsavel.Tests
                 {
                     Views.Click(apartments.GetComponentInChildren<Toggle>());
                     EngineLoop.RunFrames(10, 0.1f);
+                    // Taken by the city hall, which the first-time tutorial centred the camera on: dragged onto free land.
+                    Touches.Drag(UnityEngine.Object.FindObjectsOfType<AppCell>().Single(cell => !cell.IsPlacedInWorld()), new Vector3(7f, 0f, 13f));
                     Press(Shown<ItemMoveView>(), "_buyButton");
                     shop.OnClosePressed();
                     EngineLoop.RunFrames(300, 0.1f);

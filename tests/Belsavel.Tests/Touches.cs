@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Belsavel.Tests
@@ -8,6 +10,8 @@ namespace Belsavel.Tests
     ///                                                  middle of its collider where it has one: a cell's position is
     ///                                                  its corner)
     ///   Touches.Drag(new Vector2(600, 300), new Vector2(400, 300))
+    ///   Touches.Drag(taken, new Vector3(7f, 0f, 13f))  an item (taken from the shop, lifted) dragged from where it
+    ///                                                  shows to the ground point its corner goes to
     /// The game refuses a press on the board within DebounceManager's delay (0.3 s) of the last tap: run frames between.
     /// </summary>
     public static class Touches
@@ -31,6 +35,31 @@ namespace Belsavel.Tests
                 Frame(Vector2.Lerp(from, to, (float)step / kDragSteps), TouchPhase.Moved);
             }
             Frame(to, TouchPhase.Ended);
+        }
+
+        public static void Drag(Component item, Vector3 to)
+        {
+            Drag(Shown(item.GetComponent<Collider>()), Camera.main.WorldToScreenPoint(to));
+        }
+
+        /// <summary>
+        /// Where a user puts a finger on the item: its middle, else the top of the first of its tiles that nothing stands
+        /// before (a building or bubble it is taken under).
+        /// </summary>
+        static Vector2 Shown(Collider item)
+        {
+            Bounds bounds = item.bounds;
+            var points = new List<Vector3> { bounds.center };
+            for (float x = bounds.min.x + 0.5f; x < bounds.max.x; x++)
+            {
+                for (float z = bounds.min.z + 0.5f; z < bounds.max.z; z++)
+                {
+                    points.Add(new Vector3(x, bounds.max.y, z));
+                }
+            }
+            RaycastHit hit;
+            return Camera.main.WorldToScreenPoint(points.First(point =>
+                Physics.Raycast(Camera.main.ScreenPointToRay(Camera.main.WorldToScreenPoint(point)), out hit) && hit.collider == item));
         }
 
         static void Frame(Vector2 at, TouchPhase phase)

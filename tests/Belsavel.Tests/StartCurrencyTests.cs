@@ -64,6 +64,20 @@ namespace Belsavel.Tests
                 .Select(dialog => dialog.name).ToArray();
         }
 
+        /// <summary>
+        /// The HUD's first shop category pressed, and the first item of the shop it opens tapped.
+        /// </summary>
+        static ShopView TapTheShopsFirstItem()
+        {
+            HUDView hud = Shown<HUDView>();
+            Views.Click(hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>()[0].GetComponent<Button>());
+            EngineLoop.RunFrames(10, 0.1f);
+            ShopView shop = Shown<ShopView>();
+            Views.Click(shop.ItemCollectionView.GetComponentInChildren<ShopItemView>().GetComponentInChildren<Toggle>());
+            EngineLoop.RunFrames(10, 0.1f);
+            return shop;
+        }
+
         // Jobs 60 and 63: the shop's items cost coins (a cost group); a user without coins who taps one is shown what
         // is short, and the dialog's button (where coins are earned) closes it.
         [Fact]
@@ -71,12 +85,7 @@ namespace Belsavel.Tests
         {
             PlayerStart.Run(player =>
             {
-                HUDView hud = Shown<HUDView>();
-                Views.Click(hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>()[0].GetComponent<Button>());
-                EngineLoop.RunFrames(10, 0.1f);
-                ShopView shop = Shown<ShopView>();
-                Views.Click(shop.ItemCollectionView.GetComponentInChildren<ShopItemView>().GetComponentInChildren<Toggle>());
-                EngineLoop.RunFrames(10, 0.1f);
+                ShopView shop = TapTheShopsFirstItem();
 
                 Press(Shown<CurrencyNeededView>(), "ActionButton");
                 Assert.Null(Shown<CurrencyNeededView>());
@@ -97,12 +106,7 @@ namespace Belsavel.Tests
         {
             PlayerStart.Run(player =>
             {
-                HUDView hud = Shown<HUDView>();
-                Views.Click(hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>()[0].GetComponent<Button>());
-                EngineLoop.RunFrames(10, 0.1f);
-                ShopView shop = Shown<ShopView>();
-                Views.Click(shop.ItemCollectionView.GetComponentInChildren<ShopItemView>().GetComponentInChildren<Toggle>());
-                EngineLoop.RunFrames(10, 0.1f);
+                ShopView shop = TapTheShopsFirstItem();
 
                 NotEnoughCurrencyView upsell = Shown<NotEnoughCurrencyView>();
                 Press(upsell.GetComponentInChildren<CurrencyShopItemView>(), "BuyButton");

@@ -63,6 +63,7 @@ namespace UnityEngine
             {
                 if (_enabled == value) return;
                 _enabled = value;
+                if (!value && gameObject.activeInHierarchy) Disabled();
                 var b = this as MonoBehaviour;
                 if (b == null || !gameObject.activeInHierarchy) return;
                 if (value) b.Activate();
@@ -71,6 +72,9 @@ namespace UnityEngine
         }
 
         public bool isActiveAndEnabled { get { return _enabled && gameObject != null && gameObject.activeInHierarchy; } }
+
+        // What an engine component does as it is disabled or its object deactivated (the animator forgets its state).
+        internal virtual void Disabled() { }
     }
 
     public class MonoBehaviour : Behaviour

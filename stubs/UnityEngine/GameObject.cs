@@ -57,7 +57,10 @@ namespace UnityEngine
         {
             if (active) { ActivateTree(); return; }
             foreach (GameObject go in SwitchedTree())
+            {
                 foreach (var b in go._components.OfType<MonoBehaviour>().ToList()) b.Deactivate();
+                foreach (var b in go._components.OfType<Behaviour>().Where(b => b.enabled).ToList()) b.Disabled();
+            }
         }
 
         // Awake and OnEnable for each component of the active subtree that needs them.

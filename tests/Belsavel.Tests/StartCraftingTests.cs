@@ -358,7 +358,8 @@ namespace Belsavel.Tests
         }
 
         // Job 26: a track with a train of wood on its way (its 30 seconds just begun) tapped shows the train's
-        // slider; its speed-up pays gems for the time left.
+        // slider; its speed-up pays gems for the time left. The train leaves, and the next one ordered (on the idle
+        // track) is the same train back from the pool: it comes in and waits in the station while its goods come.
         [Fact]
         public void Job26_ATrainOnItsWayIsSpedUpInTheSliderOfItsTappedTrack()
         {
@@ -371,6 +372,18 @@ namespace Belsavel.Tests
                 FertilizeGlobalCraftChangeEventMessage fertilized = Received<FertilizeGlobalCraftChangeEventMessage>(player).Single();
                 Assert.Equal(new[] { kFirstTrack, kWoodTrain, 0 }, new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex });
                 Assert.True(fertilized.favorCost > 0);
+                Deselect();
+
+                TrainStationAnimationController station = Object.FindObjectOfType<TrainStationAnimationController>();
+                EngineLoop.RunFrames(100, 0.1f);
+                Assert.Equal(TrainStationAnimationController.TrainAnimationState.ABSENT, station.AnimationState);
+                Tap(Track(kSecondTrack).gameObject);
+                RawGoodsView trains = Shown<RawGoodsView>();
+                Drag(trains.GetComponentInChildren<RawGoodsPackageView>().GetComponentInChildren<DragUIObject>(), trains.transform.Find("_dropTargetView"));
+                EngineLoop.RunFrames(100, 0.1f);
+                Assert.Equal(TrainStationAnimationController.TrainAnimationState.IN_STATION, station.AnimationState);
+                Assert.True(station.CurrentTrain.gameObject.activeInHierarchy);
+                Assert.True(station.CurrentTrain.Animator.GetCurrentAnimatorStateInfo(0).IsName("Idle"));
                 Deselect();
             }, content => Queue(content, kFirstTrack, kWoodTrain));
         }

@@ -4,7 +4,9 @@
 // transition per layer on each Update, and can be put into a state directly with SetCurrentState.
 // Entering or leaving a state calls OnStateEnter/OnStateExit on the behaviours of that state and of
 // the state machines around it, and OnStateMachineEnter/OnStateMachineExit on those of a state
-// machine that is entered or left.
+// machine that is entered or left. As in Unity (keepAnimatorStateOnDisable is false unless set),
+// an animator disabled or deactivated forgets its parameters' values and its states, so once
+// enabled again it starts from the default states with the parameters at their defaults.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -101,6 +103,13 @@ namespace UnityEngine
 					Update();
 			}
 			EngineLoop.NextFrame.Add(Tick);
+		}
+
+		internal override void Disabled()
+		{
+			_values = null;
+			if (_currentStates != null)
+				_currentStates = new string[_currentStates.Length];
 		}
 
 		public static int StringToHash(string name)

@@ -27,21 +27,12 @@ namespace Belsavel.Tests
     /// event, the citizens' bubbles, loot drops, scheduled grants.
     /// </summary>
     [Collection("Unity engine")]
-    public class StartTradeTests : IDisposable
+    public class StartTradeTests
     {
         // The content's side shop, the world event's building and what a transient citizen says.
         const ulong kSideShopCell = 30;
         const ulong kEventBuildingCell = 23003;
         const int kTransientCitizenResponse = 23002;
-
-        /// <summary>
-        /// The world event manager of a login listens to item gains for as long as the process runs; the one a test
-        /// started stops listening when the test ends.
-        /// </summary>
-        public void Dispose()
-        {
-            ((WorldEventManager)WorldEventManagerFactory.GetWorldEventManager()).DetachFromEvents();
-        }
 
         /// <summary>
         /// A button of a view pressed, by its name (none: the view's own), and the frames run.
@@ -282,10 +273,12 @@ namespace Belsavel.Tests
             });
         }
 
-        // Job 49: the next threshold bought in the event's dialog.
+        // Job 49: the next threshold bought in the event's dialog, at the process's second login (each makes a world
+        // event manager): the prize reached, the dialog's slider finishes and the dialog closes.
         [Fact]
         public void TheWorldEventsDialogBuysTheItemsMissingToTheNextThreshold()
         {
+            PlayerStart.Run(player => { });
             PlayerStart.Run(player =>
             {
                 OpenTheWorldEvent();
@@ -296,6 +289,7 @@ namespace Belsavel.Tests
                 var purchase = player.Server.ReceivedChangeEvents.OfType<BuyWorldEventResourceChangeEventMessage>().Single();
                 Assert.Equal((23001, 2, 8, true), (purchase.itemQuantity.itemId, purchase.itemQuantity.quantity, purchase.favorCost, purchase.isBuyThreshold));
                 Assert.Equal(5, player.Server.ReceivedChangeEvents.OfType<ReceiveWorldEventPrizeChangeEventMessage>().Single().threshold);
+                Assert.Empty(ViewManagerRegistry.MainViewManager.GetComponentsInChildren<WorldEventView>());
             });
         }
 

@@ -75,8 +75,8 @@ namespace Belsavel.WorldEvent
         }
 
         /// <summary>
-        /// Listeners are detached only when this object is finalized, so until then the event
-        /// manager and the context controller keep it reachable.
+        /// Listeners are detached when a new game context load replaces this manager
+        /// (AppWorldEventManagerFactory), or when this object is finalized.
         /// </summary>
         ~WorldEventManager()
         {

@@ -16,7 +16,16 @@ namespace Belsavel.Game.WorldEvent
     public class AppWorldEventManager : WorldEventManager, IAppWorldEventManager
     {
         public event Action OnRewardReceived = delegate { };
-        public event Action OnUserCountChanged = delegate { };
+
+        // The event item's display value subscribes once a process (AppDisplayValueManager's static
+        // constructor), and each game context load makes a manager: the subscribers are the class's.
+        private static Action _onUserCountChanged = delegate { };
+
+        public event Action OnUserCountChanged
+        {
+            add { _onUserCountChanged += value; }
+            remove { _onUserCountChanged -= value; }
+        }
 
         public bool IsActive
         {
@@ -226,7 +235,7 @@ namespace Belsavel.Game.WorldEvent
         protected override void IncrementWorldEventUserCount(int increment)
         {
             base.IncrementWorldEventUserCount(increment);
-            OnUserCountChanged();
+            _onUserCountChanged();
         }
 
         protected override void HandleGainCompletedReward(int completedRewardIndex)

@@ -1,3 +1,5 @@
+using Belsavel.WorldEvent;
+
 namespace Belsavel.Game.WorldEvent
 {
     /// <summary>
@@ -19,6 +21,12 @@ namespace Belsavel.Game.WorldEvent
 
         public static void SetAppWorldEventManager(IAppWorldEventManager appWorldEventManager)
         {
+            // Each game context load makes a manager: the one it replaces stops counting the event's items.
+            WorldEventManager replaced = _appWorldEventManagerInstance as WorldEventManager;
+            if (replaced != null)
+            {
+                replaced.DetachFromEvents();
+            }
             _appWorldEventManagerInstance = appWorldEventManager;
         }
     }

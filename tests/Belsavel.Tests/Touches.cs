@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Belsavel.CameraTools;
 using UnityEngine;
 
 namespace Belsavel.Tests
@@ -13,6 +14,8 @@ namespace Belsavel.Tests
     ///   Touches.Drag(taken, new Vector3(7f, 0f, 13f))  an item (taken from the shop, lifted) dragged from where it
     ///                                                  shows to the ground point its corner goes to
     /// The game refuses a press on the board within DebounceManager's delay (0.3 s) of the last tap: run frames between.
+    /// Where the game slides the camera onto a place (a new shop item, a selected building), the touch on a board object
+    /// waits until the camera stops, as a user's finger does.
     /// </summary>
     public static class Touches
     {
@@ -21,6 +24,7 @@ namespace Belsavel.Tests
 
         public static void Tap(GameObject target)
         {
+            Settle();
             Collider collider = target.GetComponent<Collider>();
             Vector2 at = Camera.main.WorldToScreenPoint(collider != null ? collider.bounds.center : target.transform.position);
             Frame(at, TouchPhase.Began);
@@ -39,6 +43,7 @@ namespace Belsavel.Tests
 
         public static void Drag(Component item, Vector3 to)
         {
+            Settle();
             Drag(Shown(item.GetComponent<Collider>()), Camera.main.WorldToScreenPoint(to));
         }
 
@@ -60,6 +65,18 @@ namespace Belsavel.Tests
             RaycastHit hit;
             return Camera.main.WorldToScreenPoint(points.First(point =>
                 Physics.Raycast(Camera.main.ScreenPointToRay(Camera.main.WorldToScreenPoint(point)), out hit) && hit.collider == item));
+        }
+
+        /// <summary>
+        /// Frames run while the camera is being centred (CameraStateCenter gives the camera back its state as it stops).
+        /// </summary>
+        static void Settle()
+        {
+            CameraController camera = Camera.main.GetComponent<CameraController>();
+            for (int i = 0; i < 50 && camera.GetCurrentState() is CameraStateCenter; i++)
+            {
+                EngineLoop.RunFrame(kFrame);
+            }
         }
 
         static void Frame(Vector2 at, TouchPhase phase)

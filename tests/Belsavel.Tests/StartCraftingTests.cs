@@ -518,7 +518,8 @@ namespace Belsavel.Tests
         }
 
         // Job 15: the north expansion's sign tapped opens its slider; buy all buys the two nails and two wheat its quest
-        // asks beyond what there is, with gems; then nothing is missing (buy all can't be pressed) and expand adds it.
+        // asks beyond what there is, with gems; then nothing is missing (buy all can't be pressed) and expand adds it. A
+        // good held many times is not locked: with ten wheat (more than it asks), buy all buys the nails.
         [Fact]
         public void Job15_TheNorthExpansionsMissingPartsAreBoughtAndItExpands()
         {
@@ -536,6 +537,19 @@ namespace Belsavel.Tests
                 Assert.Equal(new[] { kNails, kWheat }, bought.itemIds);
                 Assert.Equal(new[] { 2, 2 }, bought.quantities);
                 Deselect();
+            });
+            PlayerStart.Run(player =>
+            {
+                Tap(Sign(kNorthExpansion));
+                Press(Shown<AppExpansionView>(), "_buyAllView/_buyAllButton");
+
+                Assert.Equal(new[] { kNails }, Received<BuyAllItemsChangeEventMessage>(player).Single().itemIds);
+                Deselect();
+            }, content =>
+            {
+                var board = content.Get<BoardMessage>("Board");
+                board.userItems.data[kWheat].count = 10;
+                content.Set("Board", board);
             });
         }
 

@@ -81,6 +81,31 @@ namespace Belsavel.Tests
             EngineLoop.RunFrames(10, 0.1f);
         }
 
+        /// <summary>
+        /// The exceptions the game logged while the step ran (with the frames it runs).
+        /// </summary>
+        public static string[] Exceptions(Action step)
+        {
+            var exceptions = new System.Collections.Generic.List<string>();
+            Application.LogCallback log = (text, stackTrace, type) =>
+            {
+                if (type == LogType.Exception)
+                {
+                    exceptions.Add(text + stackTrace);
+                }
+            };
+            Application.logMessageReceived += log;
+            try
+            {
+                step();
+            }
+            finally
+            {
+                Application.logMessageReceived -= log;
+            }
+            return exceptions.ToArray();
+        }
+
         static void CopyFolder(string from, string to)
         {
             Directory.CreateDirectory(to);

@@ -272,12 +272,12 @@ namespace Belsavel.Tests
                 Tap(apartments.GetComponent<Collider>().bounds.center);
                 Press(Shown<ContainerItemView>(), "_addHouseView");
                 Cell cottage = Cell.GetCellWithCellId(22);
-                var exceptions = new System.Collections.Generic.List<string>();
-                Application.LogCallback log = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };
-                Application.logMessageReceived += log;
-                Tap(cottage.GetComponent<Collider>().bounds.center);
-                ContainerAddCellToSlotChangeEventMessage added = Received<ContainerAddCellToSlotChangeEventMessage>(player);
-                Application.logMessageReceived -= log;
+                ContainerAddCellToSlotChangeEventMessage added = null;
+                string[] exceptions = Exceptions(() =>
+                {
+                    Tap(cottage.GetComponent<Collider>().bounds.center);
+                    added = Received<ContainerAddCellToSlotChangeEventMessage>(player);
+                });
                 Assert.Equal(new[] { 28ul, 22ul }, new[] { added.cellChangeEventMessage.cellId, added.addedCellId });
                 Assert.Null(Cell.GetCellWithCellId(22));
                 // It flew into the apartments (BuildingFlyingObject), out of the board's merged meshes, and is destroyed as

@@ -68,14 +68,6 @@ namespace Belsavel.Tests
         {
             int gameScenes = 0;
             Action<Scene, LoadSceneMode> onLoaded = (scene, mode) => gameScenes += scene.name == "GameScene" ? 1 : 0;
-            var exceptions = new System.Collections.Generic.List<string>();
-            Application.LogCallback onLog = (text, stackTrace, type) =>
-            {
-                if (type == LogType.Exception)
-                {
-                    exceptions.Add(text + stackTrace);
-                }
-            };
             SceneManager.sceneLoaded += onLoaded;
             try
             {
@@ -89,11 +81,12 @@ namespace Belsavel.Tests
                     Views.Click(DebugButton("SyncUserDataWithServer"));
                     GameServer.RunFramesUntil(() => ChangeEventController.Instance.PendingChangeEvents.IsEmpty);
                     Assert.Contains(player.Server.ReceivedChangeEvents, e => e is SkipQuestTaskChangeEventMessage);
-                    Application.logMessageReceived += onLog;
-                    Views.Click(DebugButton("AddExperience"));
-                    RunPastTheFlush();
-                    EngineLoop.RunFrames(5, 0.1f);
-                    Application.logMessageReceived -= onLog;
+                    string[] exceptions = PlayerStart.Exceptions(() =>
+                    {
+                        Views.Click(DebugButton("AddExperience"));
+                        RunPastTheFlush();
+                        EngineLoop.RunFrames(5, 0.1f);
+                    });
 
                     Assert.Equal(2, gameScenes);
                     Assert.Empty(exceptions);
@@ -102,7 +95,6 @@ namespace Belsavel.Tests
             }
             finally
             {
-                Application.logMessageReceived -= onLog;
                 SceneManager.sceneLoaded -= onLoaded;
             }
         }

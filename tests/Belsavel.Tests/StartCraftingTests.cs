@@ -196,14 +196,15 @@ namespace Belsavel.Tests
             get { return Shown<CraftingView>().QueueSlotViews.Select(slot => slot.GetComponentInChildren<CraftingQueueSlotView>()).ToArray(); }
         }
 
-        // Job 20: a plank begun in the sawmill's queue is sped up by its slot's speed-up in the sawmill's dialog.
+        // Job 20: a plank begun in the sawmill's queue is sped up by its slot's speed-up in the sawmill's dialog; the
+        // plank flies into the queue (CraftingFlyingReward) with no exception.
         [Fact]
         public void Job20_TheRunningPlankIsSpedUpInItsSlot()
         {
             PlayerStart.Run(player =>
             {
                 Tap(Sawmill);
-                Press(QueueSlots[0], "_activeView/SpeedUpButton");
+                Assert.Empty(Exceptions(() => Press(QueueSlots[0], "_activeView/SpeedUpButton")));
 
                 FertilizeGlobalCraftChangeEventMessage fertilized = Received<FertilizeGlobalCraftChangeEventMessage>(player).Single();
                 Assert.Equal(new[] { kSawmillQueue, kPlank, 0, 1 }, new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex, fertilized.favorCost });
@@ -388,7 +389,8 @@ namespace Belsavel.Tests
             }, content => Queue(content, kFirstTrack, kWoodTrain));
         }
 
-        // Job 27: the bubble over the station's locked third track tapped opens it for its gems.
+        // Job 27: the bubble over the station's locked third track tapped opens it for its gems; the track's next bubble,
+        // waiting for a train, tapped opens its trains, with no exception.
         [Fact]
         public void Job27_TheLockedTracksBubbleTappedUnlocksIt()
         {
@@ -398,6 +400,9 @@ namespace Belsavel.Tests
 
                 UnlockGlobalCraftSlotChangeEventMessage unlocked = Received<UnlockGlobalCraftSlotChangeEventMessage>(player).Single();
                 Assert.Equal(new[] { kLockedTrack, 0, 5 }, new[] { unlocked.craftQueueId, unlocked.slotIndex, unlocked.clientFavorCost });
+                Assert.Empty(Exceptions(() => Tap(Track(kLockedTrack).transform.Find("CTARawGoodsEmpty(Clone)").gameObject)));
+                Assert.NotNull(Shown<RawGoodsView>());
+                Deselect();
             });
         }
 

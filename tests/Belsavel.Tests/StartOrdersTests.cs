@@ -63,23 +63,21 @@ namespace Belsavel.Tests
         {
             PlayerStart.Run(player =>
             {
-                var exceptions = new System.Collections.Generic.List<string>();
-                Application.LogCallback log = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };
-                Application.logMessageReceived += log;
-                Tap(Cell(kBakeryCell));
-                Press(Shown<OrderBoardView>(), "_deliverButton");
-                var completion = Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
-                Assert.Equal(("order-22001", false, false), (completion.orderHash, completion.shouldDiscard, completion.shouldBuyMissingItems));
-                // The two flour taken.
-                Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
+                Assert.Empty(Exceptions(() =>
+                {
+                    Tap(Cell(kBakeryCell));
+                    Press(Shown<OrderBoardView>(), "_deliverButton");
+                    var completion = Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
+                    Assert.Equal(("order-22001", false, false), (completion.orderHash, completion.shouldDiscard, completion.shouldBuyMissingItems));
+                    // The two flour taken.
+                    Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
 
-                // The board reopened by one tap delivers the next order (the plank), which earns the first mastery star.
-                Tap(Cell(kBakeryCell));
-                Press(Shown<OrderBoardView>(), "_deliverButton");
-                var next = (OrderManagerCompleteOrderChangeEventMessage)Sent<LootChangeEventMessage>(player).wrappedChangeEventMessage.GetContainedMessage();
-                Assert.Equal("order-22002", next.orderHash);
-                Application.logMessageReceived -= log;
-                Assert.Empty(exceptions);
+                    // The board reopened by one tap delivers the next order (the plank), which earns the first mastery star.
+                    Tap(Cell(kBakeryCell));
+                    Press(Shown<OrderBoardView>(), "_deliverButton");
+                    var next = (OrderManagerCompleteOrderChangeEventMessage)Sent<LootChangeEventMessage>(player).wrappedChangeEventMessage.GetContainedMessage();
+                    Assert.Equal("order-22002", next.orderHash);
+                }));
             }, content =>
             {
                 // The next order is ready at once after a delivery.

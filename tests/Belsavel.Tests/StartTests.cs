@@ -54,13 +54,11 @@ namespace Belsavel.Tests
                     Assert.Equal(new[] { "102 840 240", "104 480 120" }, player.Server.ReceivedChangeEvents
                         .OfType<AddCellChangeEventMessage>().Skip(1).Select(add => add.itemId + " " + add.targetX + " " + add.targetZ));
                     // Closed as the player closes it, the shop lets go of the game's static events, with no exception logged.
-                    var exceptions = new System.Collections.Generic.List<string>();
-                    Application.LogCallback log = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };
-                    Application.logMessageReceived += log;
-                    shop.OnClosePressed();
-                    EngineLoop.RunFrames(10, 0.1f);
-                    Application.logMessageReceived -= log;
-                    Assert.Empty(exceptions);
+                    Assert.Empty(PlayerStart.Exceptions(() =>
+                    {
+                        shop.OnClosePressed();
+                        EngineLoop.RunFrames(10, 0.1f);
+                    }));
                 });
             }
             finally

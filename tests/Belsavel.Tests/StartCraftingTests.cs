@@ -197,14 +197,15 @@ namespace Belsavel.Tests
             get { return Shown<CraftingView>().QueueSlotViews.Select(slot => slot.GetComponentInChildren<CraftingQueueSlotView>()).ToArray(); }
         }
 
-        // Job 20: a plank begun in the sawmill's queue is sped up by its slot's speed-up in the sawmill's dialog.
+        // Job 20: a plank begun in the sawmill's queue is sped up by its slot's speed-up in the sawmill's dialog; the
+        // plank flies into the queue (CraftingFlyingReward) with no exception.
         [Fact]
         public void Job20_TheRunningPlankIsSpedUpInItsSlot()
         {
             PlayerStart.Run(player =>
             {
                 Tap(Sawmill);
-                Press(QueueSlots[0], "_activeView/SpeedUpButton");
+                Assert.Empty(Exceptions(() => Press(QueueSlots[0], "_activeView/SpeedUpButton")));
 
                 FertilizeGlobalCraftChangeEventMessage fertilized = Received<FertilizeGlobalCraftChangeEventMessage>(player).Single();
                 Assert.Equal(new[] { kSawmillQueue, kPlank, 0, 1 }, new[] { fertilized.craftQueueId, fertilized.craftId, fertilized.slotIndex, fertilized.favorCost });
@@ -389,7 +390,8 @@ namespace Belsavel.Tests
             }, content => Queue(content, kFirstTrack, kWoodTrain));
         }
 
-        // Job 27: the bubble over the station's locked third track tapped opens it for its gems.
+        // Job 27: the bubble over the station's locked third track tapped opens it for its gems; the track's next bubble,
+        // waiting for a train, tapped opens its trains, with no exception.
         [Fact]
         public void Job27_TheLockedTracksBubbleTappedUnlocksIt()
         {
@@ -399,6 +401,9 @@ namespace Belsavel.Tests
 
                 UnlockGlobalCraftSlotChangeEventMessage unlocked = Received<UnlockGlobalCraftSlotChangeEventMessage>(player).Single();
                 Assert.Equal(new[] { kLockedTrack, 0, 5 }, new[] { unlocked.craftQueueId, unlocked.slotIndex, unlocked.clientFavorCost });
+                Assert.Empty(Exceptions(() => Tap(Track(kLockedTrack).transform.Find("CTARawGoodsEmpty(Clone)").gameObject)));
+                Assert.NotNull(Shown<RawGoodsView>());
+                Deselect();
             });
         }
 
@@ -519,7 +524,8 @@ namespace Belsavel.Tests
         }
 
         // Job 15: the north expansion's sign tapped opens its slider; buy all buys the two nails and two wheat its quest
-        // asks beyond what there is, with gems; then nothing is missing (buy all can't be pressed) and expand adds it.
+        // asks beyond what there is, with gems; then nothing is missing (buy all can't be pressed) and expand adds it. A
+        // good held many times is not locked: with ten wheat (more than it asks), buy all buys the nails.
         [Fact]
         public void Job15_TheNorthExpansionsMissingPartsAreBoughtAndItExpands()
         {
@@ -537,6 +543,19 @@ namespace Belsavel.Tests
                 Assert.Equal(new[] { kNails, kWheat }, bought.itemIds);
                 Assert.Equal(new[] { 2, 2 }, bought.quantities);
                 Deselect();
+            });
+            PlayerStart.Run(player =>
+            {
+                Tap(Sign(kNorthExpansion));
+                Press(Shown<AppExpansionView>(), "_buyAllView/_buyAllButton");
+
+                Assert.Equal(new[] { kNails }, Received<BuyAllItemsChangeEventMessage>(player).Single().itemIds);
+                Deselect();
+            }, content =>
+            {
+                var board = content.Get<BoardMessage>("Board");
+                board.userItems.data[kWheat].count = 10;
+                content.Set("Board", board);
             });
         }
 

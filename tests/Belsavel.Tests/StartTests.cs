@@ -40,6 +40,7 @@ namespace Belsavel.Tests
                     ShopView shop = ViewManagerRegistry.MainViewManager.GetComponentInChildren<ShopView>();
                     AppCell bought = Take(shop, "Cottage");
                     DragAndBuy(bought, new Vector3(10f, 0f, 13f));
+                    Assert.True(bought.IsPlacedInWorld());
                     Assert.Contains(ChangeEventController.Instance.ChangeEvents, e => e is AddCellChangeEvent && ((AddCellChangeEvent)e).ItemId == bought.ItemId);
                     // In the same visit a second cottage (its cell's toggle still on), then the sawmill of the category
                     // pressed next: each is taken, dragged by touches to a free tile off the first one's and bought there

@@ -156,7 +156,7 @@ namespace Belsavel.Player
                 eventSystem.AddComponent<EventSystem>();
                 AddInput(camera, eventSystem);
                 // Slides the camera onto what the game goes to (a new shop item, the building that makes a good),
-                // measured on the ground the input's camera drags are.
+                // finding the ground points through the input's CameraInputHandler.
                 SetField(camera.AddComponent<CameraStateCenter>(), "_cameraInputHandler", camera.scene.GetRootGameObjects()
                     .Select(root => root.GetComponent<CameraInputHandler>()).Single(handler => handler != null));
                 // The main canvas (an overlay), with the snapshot the dialogs pause the cameras behind and the dialog

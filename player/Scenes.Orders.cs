@@ -164,8 +164,8 @@ namespace Belsavel.Player
                 Button(sent, "ContinueButton", sent.OnContinuePressed);
                 return sent.gameObject;
             });
-            // The rewards of a set sent: a balloon for each share of its tickets, popped to collect it (the balloons are
-            // loaded before the dialog shows, so from the pool the content's preload map fills).
+            // The rewards of a set sent: a balloon for each share of its tickets, popped to collect it (asked for before the
+            // dialog shows: from the pool the content's preload map fills, else loaded as the dialog shows).
             Prefab("BoardwalkRewardDialog", BoardwalkRewardDialog);
             Prefab("BoardwalkRewardBalloon", () =>
             {

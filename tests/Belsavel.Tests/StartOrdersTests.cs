@@ -28,10 +28,10 @@ namespace Belsavel.Tests
             return ViewManagerRegistry.MainViewManager.GetComponentsInChildren<T>().SingleOrDefault();
         }
 
-        static T Sent<T>(Player.Player player)
+        static T Sent<T>(Player.Player player, int count = 1)
         {
-            // The frames that send the queued change events and read the answer.
-            for (int i = 0; i < 100 && !player.Server.ReceivedChangeEvents.OfType<T>().Any(); i++)
+            // The frames that send the queued change events (count of them in all) and read the answer.
+            for (int i = 0; i < 100 && player.Server.ReceivedChangeEvents.OfType<T>().Count() < count; i++)
             {
                 EngineLoop.RunFrames(5, 0.1f);
             }
@@ -209,22 +209,29 @@ namespace Belsavel.Tests
         {
             PlayerStart.Run(player =>
             {
-                Tap(Cell(kBoardwalkCell));
-                Press(Shown<TimedOrderSetView>(), "_deliverButton");
-                Sent<TimedOrderCompleteOrderChangeEventMessage>(player);
-                Assert.Equal(2, player.Server.ReceivedChangeEvents.OfType<TimedOrderCompleteOrderChangeEventMessage>().Count());
-
-                // The set completed: its tickets are shown as balloons, popped to collect them.
-                Press(Shown<TimedOrderSetOrderCompleteView>(), "ContinueButton");
-                Sent<TimedOrderCompleteOrdersetChangeEventMessage>(player);
-                TimedOrderSetRewardView rewards = Shown<TimedOrderSetRewardView>();
-                foreach (TimedOrderSetRewardItemView balloon in rewards.GetComponentsInChildren<TimedOrderSetRewardItemView>())
+                // Twice in the session: once the rewards are closed, the boardwalk tapped again opens the next set the
+                // server sent, whose balloons show too (the first set's come from the pool the content's preload map
+                // fills, the next set's load as its dialog shows).
+                for (int set = 1; set <= 2; set++)
                 {
-                    Press(balloon, "BalloonButton");
+                    Tap(Cell(kBoardwalkCell));
+                    Press(Shown<TimedOrderSetView>(), "_deliverButton");
+                    Sent<TimedOrderCompleteOrderChangeEventMessage>(player, 2 * set);
+                    Assert.Equal(2 * set, player.Server.ReceivedChangeEvents.OfType<TimedOrderCompleteOrderChangeEventMessage>().Count());
+
+                    // The set completed: its tickets are shown as balloons, popped to collect them.
+                    Press(Shown<TimedOrderSetOrderCompleteView>(), "ContinueButton");
+                    Sent<TimedOrderCompleteOrdersetChangeEventMessage>(player, set);
+                    TimedOrderSetRewardView rewards = Shown<TimedOrderSetRewardView>();
+                    Assert.Equal(3, rewards.GetComponentsInChildren<TimedOrderSetRewardItemView>().Length);
+                    foreach (TimedOrderSetRewardItemView balloon in rewards.GetComponentsInChildren<TimedOrderSetRewardItemView>())
+                    {
+                        Press(balloon, "BalloonButton");
+                    }
+                    Assert.Equal("50", rewards.transform.Find("_ticketsEarnedLabel").GetComponent<FontController>().text);
+                    Press(rewards, "CloseButton");
+                    Assert.Null(Shown<TimedOrderSetRewardView>());
                 }
-                Assert.Equal("50", rewards.transform.Find("_ticketsEarnedLabel").GetComponent<FontController>().text);
-                Press(rewards, "CloseButton");
-                Assert.Null(Shown<TimedOrderSetRewardView>());
             });
         }
 

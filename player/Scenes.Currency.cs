@@ -5,6 +5,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using Belsavel.Core;
 using Belsavel.Core.API;
+using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Game;
 using Belsavel.Shop;
@@ -108,8 +109,8 @@ namespace Belsavel.Player
         {
             var content = ProtobufMessage.Deserialize<ResponseMessage>(
                 File.ReadAllBytes(Path.Combine(EngineResources.Folder, Player.kContentResource + ".bytes")));
-            int key = System.Array.IndexOf(content.modelKeys, "StoreProductList");
-            var products = (StoreProductListMessage)ProtobufMessage.Deserialize<SelfDescribingProtobufMessage>(content.modelValues[key]).GetContainedMessage();
+            var products = (StoreProductListMessage)GameContextController.DeserializeProtobufMessages(content.modelKeys,
+                content.modelValues)["StoreProductList"];
             foreach (StoreProductMessage product in products.products)
             {
                 long priceMicros = product.priceTier * 1000000L - 10000L;

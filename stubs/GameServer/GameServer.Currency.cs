@@ -1,14 +1,18 @@
 // The server stand-in's answers to the currency part's requests. A store purchase (GooglePlayTransaction) is
 // answered as processed: its order id, and the product id the purchase's own data (the store's JSON) names. The
 // balances and items a purchase grants are the real server's to compute and are not sent back here. The social news
-// (GetNews) are the content's stored "News" model, where it holds one.
+// (GetNews) are the content's stored "News" model, where it holds one, less the requests and gifts the user's kept
+// change events accepted (AcceptRequest) or collected (CollectAndResendGift).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.Json;
 using Belsavel.Core;
 using Belsavel.Core.API;
+using Belsavel.Core.GameContext;
 using Belsavel.Core.Protobuf;
 using Belsavel.Shop;
+using Belsavel.Social.ChangeEvents;
 
 namespace Belsavel.GameServer
 {
@@ -29,8 +33,13 @@ namespace Belsavel.GameServer
             int news = Array.IndexOf(_content.modelKeys, kNewsKey);
             if (request is GetNewsMessage && news >= 0)
             {
-                response.modelKeys = new[] { kNewsKey };
-                response.modelValues = new[] { _content.modelValues[news] };
+                var newsMessage = StoredModel<NewsMessage>(kNewsKey);
+                var handled = StoredChangeEvents().Select(held => held.GetContainedMessage()).ToList();
+                var accepted = handled.OfType<AcceptRequestChangeEventMessage>().SelectMany(accept => accept.requestIds).ToList();
+                var collected = handled.OfType<CollectAndResendGiftChangeEventMessage>().SelectMany(collect => collect.giftIds).ToList();
+                newsMessage.receivedRequests.RemoveAll(received => accepted.Contains(received.requestId));
+                newsMessage.receivedGifts.RemoveAll(gift => collected.Contains(gift.giftId));
+                AddModel(response, kNewsKey, newsMessage);
             }
         }
 

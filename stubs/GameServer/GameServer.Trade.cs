@@ -1,6 +1,7 @@
 // The server stand-in's answers to the trade part's requests, from the content's stored data, with no game rules: the
 // trading post asked for is the content's (its offers are the real server's to choose), made at the time it is asked
-// for; a side shop asked for is the content's side shop.
+// for; a side shop asked for is the content's side shop, but none while the digest the client names is that shop's:
+// the client holds the shop sent at login, with what the user's change events did to it since.
 using System;
 using System.Linq;
 using Belsavel.Core;
@@ -22,7 +23,11 @@ namespace Belsavel.GameServer
             }
             else if (request is GetSideShopMessage)
             {
-                AddModel(response, "UserSideShop", StoredModel<SideShopMessage>("UserSideShop"));
+                var sideShop = StoredModel<SideShopMessage>("UserSideShop");
+                if (((GetSideShopMessage)request).sideShopDigest != sideShop.digest)
+                {
+                    AddModel(response, "UserSideShop", sideShop);
+                }
             }
         }
 

@@ -160,12 +160,8 @@ namespace Belsavel.GameServer
         /// </summary>
         uint StoreChangeEvents(SelfDescribingProtobufMessage[] changeEvents)
         {
-            string path = Path.Combine(_dataFolder, Uri.EscapeDataString(_user) + ".changeEvents.pb");
-            var stored = new List<SelfDescribingProtobufMessage>();
-            if (File.Exists(path))
-            {
-                stored.AddRange(ProtobufMessage.Deserialize<ChangeEventMessageList>(File.ReadAllBytes(path)).changeEvents ?? new SelfDescribingProtobufMessage[0]);
-            }
+            string path = ChangeEventsPath();
+            List<SelfDescribingProtobufMessage> stored = StoredChangeEvents();
             uint version = stored.Count == 0
                 ? ProtobufMessage.Deserialize<GameContextMessage>(_content.gameContext).ChangeEventVersion
                 : ((IChangeEvent)stored[stored.Count - 1].GetContainedMessage()).ChangeEventMessage.version;
@@ -194,6 +190,24 @@ namespace Belsavel.GameServer
             list.changeEvents = stored.ToArray();
             File.WriteAllBytes(path, list.Serialize());
             return version;
+        }
+
+        /// <summary>
+        /// The change events kept for the user, in the order of their versions.
+        /// </summary>
+        List<SelfDescribingProtobufMessage> StoredChangeEvents()
+        {
+            var stored = new List<SelfDescribingProtobufMessage>();
+            if (File.Exists(ChangeEventsPath()))
+            {
+                stored.AddRange(ProtobufMessage.Deserialize<ChangeEventMessageList>(File.ReadAllBytes(ChangeEventsPath())).changeEvents ?? new SelfDescribingProtobufMessage[0]);
+            }
+            return stored;
+        }
+
+        string ChangeEventsPath()
+        {
+            return Path.Combine(_dataFolder, Uri.EscapeDataString(_user) + ".changeEvents.pb");
         }
 
         static ResponseMessage Error(string message)

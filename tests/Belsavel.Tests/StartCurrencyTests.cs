@@ -478,7 +478,8 @@ namespace Belsavel.Tests
         // Jobs 74, 72, 71 and 73: logged in to Facebook, whose contacts are the content's friends who play and one who
         // can be invited, the HUD's message center asks the server for the news, which list the content's request and
         // gift; the request accepted, then the gift accepted and sent back, reach the server; the invitation of
-        // friends follows, all selected, and its button sends the request to the friends who play.
+        // friends follows, all selected, and its button sends the request to the friends who play. The message center
+        // opened again asks for the news, which list neither: the invitation follows at once.
         [Fact]
         public void TheSocialDialogAcceptsTheNewsAndSendsRequestsToFriends()
         {
@@ -509,6 +510,13 @@ namespace Belsavel.Tests
                     Press(invite, "ActionButton");
                     Assert.Equal(new[] { "p11", "p12" }, Received<Social.ChangeEvents.SendRequestChangeEventMessage>(player).toProfileIds);
                     Press(invite, "CloseButton");
+
+                    var asked = Received<Core.API.GetNewsMessage>(player);
+                    PressHUD("_messageCenterButton");
+                    Assert.NotNull(Received<Core.API.GetNewsMessage>(player, news => news != asked));
+                    NeighborAddFriendsView again = Presented<NeighborAddFriendsView>();
+                    Assert.Null(Shown<Social.SocialView>());
+                    Press(again, "CloseButton");
                 }
                 finally
                 {

@@ -77,9 +77,9 @@ namespace Belsavel.Tests
         }
 
         // Job 43: the side shop tapped, its empty slot pressed, two of the goods picked from storage and their sale
-        // confirmed: listed at the total the dialog shows and, the first advert of the hour being free, advertised.
-        // Once a buyer has bought it (the server's answer, which the stand-in has no buyers for), the slot pressed
-        // collects that total (job 44).
+        // confirmed: listed at the total the dialog shows and, the first advert of the hour being free, advertised; the
+        // side shop asked for again still holds it. Once a buyer has bought it (the server's answer, which the stand-in
+        // has no buyers for), the slot pressed collects that total (job 44).
         [Fact]
         public void GoodsPickedForAnEmptySlotOfTheSideShopAreListedAndAdvertised()
         {
@@ -98,6 +98,8 @@ namespace Belsavel.Tests
                 var listing = Received<AddSaleItemChangeEventMessage>(player);
                 Assert.Equal((2, 2, total), (listing.slotIndex, listing.itemQuantity.quantity, listing.price));
                 Assert.Equal((2, 0), (Received<AdvertiseSaleItemChangeEventMessage>(player).slotIndex, Received<AdvertiseSaleItemChangeEventMessage>(player).cost));
+                ReopenAfterTheBackOff();
+                Assert.Equal(listing.itemQuantity.itemId, UserSideShop.Instance.SaleItemList.SaleItemForSlotIndex(2).ItemId);
 
                 ((SaleItem)UserSideShop.Instance.SaleItemList.SaleItemForSlotIndex(2)).SetSold();
                 UserSideShop.Instance.UserSideShopUpdated();
@@ -108,7 +110,26 @@ namespace Belsavel.Tests
             });
         }
 
-        // Job 44: the sold slot pressed collects its coins.
+        /// <summary>
+        /// The side shop closed, 65 s passed (past its 60 s back-off) and opened again: it asks the server for the shop
+        /// again, and the frames until the answer.
+        /// </summary>
+        static void ReopenAfterTheBackOff()
+        {
+            Press(Shown<TradingView>(), "OnClosePressed");
+            TimeUtils.timeSkew += 65;
+            try
+            {
+                OpenTheSideShop();
+                Flush();
+            }
+            finally
+            {
+                TimeUtils.timeSkew -= 65;
+            }
+        }
+
+        // Job 44: the sold slot pressed collects its coins, once: in the side shop asked for again, it is free.
         [Fact]
         public void TheSoldSlotOfTheSideShopPressedCollectsItsCoins()
         {
@@ -118,8 +139,14 @@ namespace Belsavel.Tests
                 TradingView trading = OpenTheSideShop();
                 Press(SaleSlot(trading, 0), null);
                 Flush();
+                ReopenAfterTheBackOff();
+                trading = Shown<TradingView>();
+                Press(SaleSlot(trading, 0), null);
+                Press(Shown<TradingItemSelectionView>(), "OnClosePressed");
+                Flush();
                 Press(trading, "OnClosePressed");
 
+                Assert.Equal(2, player.Server.ReceivedRequests.OfType<GetSideShopMessage>().Count());
                 Assert.Equal(0, Received<CollectProfitForSaleItemChangeEventMessage>(player).slotIndex);
                 Assert.Equal(coins + 10, AppUserInfo.Instance.UserInfo.cash);
             });

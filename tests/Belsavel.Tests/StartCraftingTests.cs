@@ -574,6 +574,18 @@ namespace Belsavel.Tests
                 Assert.Equal(kExpansion, Received<FertilizeExpansionChangeEventMessage>(player).Single().expansionId);
                 Assert.Equal(kExpansion, Received<ClickToFinishExpansionChangeEventMessage>(player).Single().expansionId);
                 Deselect();
+
+                // The north sign, hidden while the first expanded, tapped and let go leaves the board taking taps: the
+                // north's parts are bought, and it expands and is sped up.
+                Tap(Sign(kNorthExpansion));
+                Deselect();
+                Tap(Sign(kNorthExpansion));
+                Press(Shown<AppExpansionView>(), "_buyAllView/_buyAllButton");
+                Press(Shown<AppExpansionView>(), "_expandNowView/ExpandButton");
+                Tap(Sign(kNorthExpansion));
+                Press(Shown<AppExpansionProgressView>(), "_speedUpButton");
+                Assert.Equal(kNorthExpansion, Received<ClickToFinishExpansionChangeEventMessage>(player, 2)[1].expansionId);
+                Deselect();
             });
         }
     }

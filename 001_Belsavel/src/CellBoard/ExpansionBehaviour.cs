@@ -46,8 +46,11 @@ namespace Belsavel.CellBoard
                 return;
             }
 
+            // A hidden sign stays active, its art and collider off: deactivated, its animator would start again from its
+            // default state and enter that state's behaviours a second time.
             bool showSign = ShouldShowExpansionSign();
-            sign.gameObject.SetActive(showSign);
+            sign.ExpansionSignArtHolder.SetActive(showSign);
+            sign.GetComponent<Collider>().enabled = showSign;
             if (showSign && !_signSetUp)
             {
                 _signSetUp = true;

@@ -62,6 +62,7 @@ namespace Belsavel.Player
         public const string kPostLoginInit = "Prefabs/Initialization/Managers/PostLoginInit";
         const string kCellWrapper = "Prefabs/Board/CellWrapper";
         const string kMovableCellWrapper = "Prefabs/Board/MovableCellWrapper";
+        const string kRoadCellWrapper = "Prefabs/Board/RoadCellWrapper";
         const string kGridSlotView = "Prefabs/Board/GridSlotView";
         const string kExpansionWrapper = "Prefabs/Board/ExpansionWrapper";
         // The views, cells, bubbles and scene parts the game loads by name (PrefabLoader: the pool first, else
@@ -203,7 +204,7 @@ namespace Belsavel.Player
                 SetField(board, "_gridSlotViewPrefab", Resources.Load<GameObject>(kGridSlotView).GetComponent<SpriteGridSlotView>());
                 SetField(board, "_movablePrefab", Resources.Load<GameObject>(kMovableCellWrapper));
                 SetField(board, "_nonMovablePrefab", cellWrapper);
-                SetField(board, "_roadPrefab", cellWrapper);
+                SetField(board, "_roadPrefab", Resources.Load<GameObject>(kRoadCellWrapper));
                 SetField(board, "_bridgePrefab", cellWrapper);
                 board.gameObject.AddComponent<RoadConnectivity>();
                 SetField(board.gameObject.AddComponent<AddRoadOnTapManager>(), "_boardManager", board);
@@ -220,6 +221,14 @@ namespace Belsavel.Player
             {
                 GameObject wrapper = CellWrapper("MovableCellWrapper");
                 wrapper.AddComponent<RotatableCell>();
+                return wrapper;
+            });
+            // A road: its item is flat, its collider as high as the game makes a train station's or an expansion's
+            // (0.3), so that seen from the camera it reaches no further than the edge of the tile north of it.
+            EngineResources.RegisterPrefab(kRoadCellWrapper, () =>
+            {
+                GameObject wrapper = CellWrapper("RoadCellWrapper");
+                wrapper.GetComponent<AppCell>().item.colliderHeight = 0.3f;
                 return wrapper;
             });
             EngineResources.RegisterPrefab(kGridSlotView, () =>

@@ -373,12 +373,16 @@ namespace Belsavel.Tests
                 // Empty land south of the road row, tapped in the road edit mode, gets a road; the HUD's confirm leaves the mode.
                 Press(HUD.ShopButtonContainer.GetComponentInChildren<HUDShopButtonView>(), "RoadEditModeButton");
                 Tap(new Vector3(3.5f, 0f, 3.5f));
+                // So does the middle of the tile just north of the row's road (7, 7), which stays.
+                Tap(new Vector3(7.5f, 0f, 8.5f));
+                Assert.NotNull(Cell.GetCellWithCellId(9));
                 Press(HUD, "RoadEditModeConfirmButton");
                 // The new road reaches nothing: leaving the mode is confirmed.
                 Press(Shown<ConfirmEditView>(), "ConfirmButton");
-                AddCellChangeEventMessage road = Received<AddCellChangeEventMessage>(player);
-                // A road on the tapped tile (3, 3), 120 units a tile.
-                Assert.Equal(new[] { 101, 360, 360 }, new[] { road.itemId, road.targetX, road.targetZ });
+                Received<AddCellChangeEventMessage>(player, 2);
+                // Roads on the tapped tiles (3, 3) and (7, 8), 120 units a tile.
+                Assert.Equal(new[] { 101, 360, 360, 101, 840, 960 }, player.Server.ReceivedChangeEvents.OfType<AddCellChangeEventMessage>()
+                    .SelectMany(road => new[] { road.itemId, road.targetX, road.targetZ }));
                 Assert.NotNull(Received<UpdateRoadConnectivityChangeEventMessage>(player));
             }, content => content.Set("DisplayNotices", new DisplayNotice.DisplayNoticesMessage()));
         }

@@ -20,6 +20,8 @@ namespace Belsavel.Player
         const string kRepairOrderSetStateMachine = "RepairOrderSetStateMachine";
         // The containers of the boardwalk's reward balloons.
         const int kBoardwalkBalloons = 3;
+        // The pages of the boardwalk's recap.
+        static readonly string[] kBoardwalkRecapPages = { "BoardwalkTutorialRecapPage1", "BoardwalkTutorialRecapPage2", "BoardwalkTutorialRecapPage3" };
         static readonly string[] kOrdersCTAStates = { "BusinessOrderReadyToDeliver", "CityHallReadyToCollectStateMachineBehaviour",
             "CityHallUpgradeReadyStateMachineBehaviour", "CityHallUpgradeCompleteStateMachineBehaviour", "RawGoodsUpgradeAvailable",
             "RepairOrderSetIdle", "RepairOrderSetReadyToDeliver", "RepairOrderSetReadyToDeliverPartial" };
@@ -51,6 +53,11 @@ namespace Belsavel.Player
                 FlagState(repair, "IsLocked", ScriptableObject.CreateInstance<RepairOrderSetLockedStateMachineBehaviour>());
                 FlagState(repair, "ReadyToDeliver", ScriptableObject.CreateInstance<RepairOrderSetReadyToDeliverStateMachineBehaviour>());
                 FlagState(repair, "ReadyToDeliverPartial", ScriptableObject.CreateInstance<RepairOrderSetReadyToDeliverPartialStateMachineBehaviour>());
+                // Its last stage completed, its construction is complete: from any state it enters delete, where the
+                // cell is upgraded.
+                repair.AddParameter("constructionComplete", AnimatorControllerParameterType.Bool);
+                repair.AddPath("Base Layer.delete");
+                repair.AddTransition(null, "Base Layer.delete", "constructionComplete");
                 return repair;
             });
 
@@ -187,6 +194,24 @@ namespace Belsavel.Player
                 Button(reminder, "CloseButton", reminder.OnClosePressed);
                 return reminder.gameObject;
             });
+            // The boardwalk's recap (its info button): a slideshow of its pages (bare, no art), the button that closes it
+            // and, where the pages are only gone forward, the full-screen button that turns them.
+            Prefab("BoardwalkTutorialRecapDialog", () =>
+            {
+                var recap = View<TimedOrderSetTutorialView>("BoardwalkTutorialRecapDialog", typeof(ReusableDialog));
+                var slideshow = recap.transform.Find("_slideshow").GetComponent<Slideshow>();
+                SetChildFields(slideshow, "_leftButton", "_rightButton", "_slideContainer");
+                SetField(slideshow, "_slidePrefabs", kBoardwalkRecapPages);
+                slideshow.OnIndexChanged = new Slideshow.OnIndexChangedEvent();
+                slideshow.OnIndexChanged.AddPersistentListener(recap.HandleSlideshowIndexChanged);
+                Button(recap.transform.Find("_buttonContainer"), "CloseButton", recap.GetComponent<ReusableDialog>().Hide);
+                Button(recap, "_fullScreenButton", slideshow.Next);
+                return recap.gameObject;
+            });
+            foreach (string page in kBoardwalkRecapPages)
+            {
+                Prefab(page, () => new GameObject(page, typeof(RectTransform)));
+            }
             // A repair order set (the bridge's): its stages and orders, the slider of the goods it repeats, the info and
             // stage-complete dialogs.
             Prefab("RepairOrderSetDialog", () =>

@@ -82,14 +82,15 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// The exceptions the game logged while the step ran (with the frames it runs).
+        /// The exceptions the game logged while the step ran (with the frames it runs), and the messages of the type
+        /// given.
         /// </summary>
-        public static string[] Exceptions(Action step)
+        public static string[] Exceptions(Action step, LogType logged = LogType.Exception)
         {
             var exceptions = new System.Collections.Generic.List<string>();
             Application.LogCallback log = (text, stackTrace, type) =>
             {
-                if (type == LogType.Exception)
+                if (type == LogType.Exception || type == logged)
                 {
                     exceptions.Add(text + stackTrace);
                 }

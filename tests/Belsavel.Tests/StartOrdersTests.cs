@@ -43,6 +43,7 @@ namespace Belsavel.Tests
         const ulong kRuinCell = 22001;
         const ulong kBridgeCell = 22002;
         const ulong kBoardwalkCell = 22003;
+        const int kRepairedBridge = 22005;
         const int kWood = 200;
         const int kFlour = 211;
         const int kPermit = 230;
@@ -213,9 +214,25 @@ namespace Belsavel.Tests
                 for (int set = 1; set <= 2; set++)
                 {
                     Tap(Cell(kBoardwalkCell));
-                    Press(Shown<TimedOrderSetView>(), "_deliverButton");
-                    Sent<TimedOrderCompleteOrderChangeEventMessage>(player, 2 * set);
-                    Assert.Equal(2 * set, player.Server.ReceivedChangeEvents.OfType<TimedOrderCompleteOrderChangeEventMessage>().Count());
+                    if (set == 1)
+                    {
+                        // The recap of the info button hides the HUD until it is closed.
+                        Press(Shown<TimedOrderSetView>(), "InfoButton");
+                        Assert.Equal(HUDStack.State.Hidden, HUDStack.Instance.GetCurrentState<HUDStack.State>());
+                        Press(Shown<TimedOrderSetTutorialView>(), "_buttonContainer/CloseButton");
+                        Assert.Equal(HUDStack.State.Boardwalk, HUDStack.Instance.GetCurrentState<HUDStack.State>());
+
+                        Press(Shown<TimedOrderSetView>(), "_deliverButton");
+                        Sent<TimedOrderCompleteOrderChangeEventMessage>(player, 2);
+                        Assert.Equal(2, player.Server.ReceivedChangeEvents.OfType<TimedOrderCompleteOrderChangeEventMessage>().Count());
+                    }
+                    else
+                    {
+                        // The first set took the user's four wheat: the next asks for wheat the user lacks, which buy all
+                        // pays for with gems.
+                        Press(Shown<TimedOrderSetView>(), "_buyAllButton");
+                        Assert.Equal(4, Sent<TimedOrderCompleteOrdersetWithFavorChangeEventMessage>(player).favorAmount);
+                    }
 
                     // The set completed: its tickets are shown as balloons, popped to collect them.
                     Press(Shown<TimedOrderSetOrderCompleteView>(), "ContinueButton");
@@ -282,8 +299,15 @@ namespace Belsavel.Tests
                 Press(orderSet, "_repeatableItemGemButton");
                 Press(orderSet, "_repeatableItemGemButton");
                 Press(orderSet, "_completeStageButton");
+                int wood = BoardStorageManager.Instance.GetNumberInStorage(kWood);
                 Press(Shown<RepairOrderSetStageCompleteView>(), "ContinueButton");
                 Assert.Equal(kBridgeCell, Sent<RepairOrderSetCompleteStageChangeEventMessage>(player).cellChangeEventMessage.cellId);
+
+                // It was the set's last stage: the cell is upgraded to the repaired bridge (the set's upgrade sends no
+                // change event of its own) and the set's five wood are given; the repaired bridge, tapped, logs no error.
+                Assert.Equal(kRepairedBridge, Belsavel.CellBoard.Cell.GetCellWithCellId(kBridgeCell).CellInfo.BaseCell.itemId);
+                Assert.Equal(wood + 5, BoardStorageManager.Instance.GetNumberInStorage(kWood));
+                Assert.Empty(Exceptions(() => Tap(Cell(kBridgeCell)), LogType.Error));
             });
         }
 

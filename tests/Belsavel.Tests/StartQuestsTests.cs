@@ -96,6 +96,9 @@ namespace Belsavel.Tests
                 Press(Shown<HUDView>(), "QuestButton");
 
                 Assert.Null(Shown<QuestView>());
+                // The content's texts, not their keys.
+                Assert.Equal(new[] { "No quests", "You have done every quest for now. New ones are on their way!" },
+                    new[] { Text(Shown<MessageView>(), "_headerText"), Text(Shown<MessageView>(), "_messageText") });
                 Press(Shown<MessageView>(), "_positiveButton");
                 Assert.Null(Shown<MessageView>());
             }, content =>

@@ -8,7 +8,9 @@
 //   EngineLoop.quitRequested         set once the game calls Application.Quit (the host then stops)
 // A frame: pending scene loads, time, FixedUpdate steps, Start for new behaviours, Update, coroutines,
 // Invoke timers, LateUpdate, the objects Destroy marked go (before rendering, as in Unity), end-of-frame coroutines,
-// then the host's input of the frame (EngineInput) is cleared.
+// then the host's input of the frame (EngineInput) is cleared. Coroutines and Invoke timers go on in Unity's delayed-call
+// pass, which leaves the calls made during it (a Destroy among them) for its next pass: what they mark goes in the next
+// frame, after the scene load that frame starts with.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,8 +47,10 @@ namespace UnityEngine
         // Callbacks run at the start of the next frame (scene loads, finished async operations).
         internal static readonly List<Action> NextFrame = new List<Action>();
         static readonly List<MonoBehaviour> Behaviours = new List<MonoBehaviour>();
-        static readonly List<KeyValuePair<Object, float>> Doomed = new List<KeyValuePair<Object, float>>();
+        // What Destroy marked: the object, when it is due, and the first frame that may destroy it.
+        static readonly List<(Object Obj, float Due, int Frame)> Doomed = new List<(Object Obj, float Due, int Frame)>();
         static float _fixedTime, _lastRealtime = -1f;
+        static bool _delayedCallPass;
 
         internal static void Track(MonoBehaviour b) { if (!Behaviours.Contains(b)) Behaviours.Add(b); }
 
@@ -56,7 +60,7 @@ namespace UnityEngine
             Invokes.RemoveAll(i => i.Target == b);
         }
 
-        internal static void ScheduleDestroy(Object obj, float delay) { Doomed.Add(new KeyValuePair<Object, float>(obj, Time.time + delay)); }
+        internal static void ScheduleDestroy(Object obj, float delay) { Doomed.Add((obj, Time.time + delay, _delayedCallPass ? Time.frameCount + 1 : Time.frameCount)); }
 
         public static void RunFrame()
         {
@@ -93,6 +97,7 @@ namespace UnityEngine
                     b.Message("Start");
                 }
             Call("Update");
+            _delayedCallPass = true;
             Resume(Phase.Update);
             foreach (Invocation i in Invokes.Where(i => i.Due <= Time.time).ToList())
             {
@@ -100,11 +105,12 @@ namespace UnityEngine
                 else Invokes.Remove(i);
                 if (i.Target) i.Target.Message(i.MethodName);
             }
+            _delayedCallPass = false;
             Call("LateUpdate");
-            foreach (var d in Doomed.Where(d => d.Value <= Time.time).ToList())
+            foreach (var d in Doomed.Where(d => d.Due <= Time.time && d.Frame <= Time.frameCount).ToList())
             {
                 Doomed.Remove(d);
-                if (d.Key) d.Key.DestroyNow();
+                if (d.Obj) d.Obj.DestroyNow();
             }
             Resume(Phase.EndOfFrame);
             EngineInput.EndFrame();

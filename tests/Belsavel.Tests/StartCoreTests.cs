@@ -116,7 +116,7 @@ namespace Belsavel.Tests
 
         // Job 80: with the server stopped, the next flush fails: the connection error scene shows the failed connection
         // (no response, so no status code), and its retry, once the server is back, logs in again and sends the change
-        // still queued.
+        // still queued; neither switch of scenes logs an exception.
         [Fact]
         public void AConnectionErrorShowsTheErrorSceneWhoseRetryLogsInAgain()
         {
@@ -124,10 +124,13 @@ namespace Belsavel.Tests
             {
                 Button addExperience = DebugButton("AddExperience");
                 player.Server.Dispose();
-                Views.Click(addExperience);
-                EngineLoop.RunFrames(220, 0.1f);
-                GameServer.RunFramesUntil(() => SceneManager.GetActiveScene().name == ConnectionErrorHandler.connectionErrorScene);
-                EngineLoop.RunFrames(2, 0.1f);
+                string[] exceptions = PlayerStart.Exceptions(() =>
+                {
+                    Views.Click(addExperience);
+                    EngineLoop.RunFrames(220, 0.1f);
+                    GameServer.RunFramesUntil(() => SceneManager.GetActiveScene().name == ConnectionErrorHandler.connectionErrorScene);
+                    EngineLoop.RunFrames(2, 0.1f);
+                });
                 ConnectionErrorView error = UnityEngine.Object.FindObjectOfType<ConnectionErrorView>();
                 Assert.StartsWith("0: Cannot connect to destination host\n", error.GetComponentInChildren<Text>().text);
 
@@ -136,11 +139,15 @@ namespace Belsavel.Tests
                     Path.Combine(EngineResources.Folder, Player.Player.kContentResource + ".bytes"), Path.Combine(folder, "server")))
                 {
                     server.Start();
-                    Views.Click(error.transform.Find("RetryButton").GetComponent<Button>());
-                    GameServer.RunFramesUntil(() => server.ReceivedRequests.OfType<LoginMessage>().Any() && SceneManager.GetActiveScene().name == "GameScene");
-                    EngineLoop.RunFrames(10, 0.1f);
+                    exceptions = exceptions.Concat(PlayerStart.Exceptions(() =>
+                    {
+                        Views.Click(error.transform.Find("RetryButton").GetComponent<Button>());
+                        GameServer.RunFramesUntil(() => server.ReceivedRequests.OfType<LoginMessage>().Any() && SceneManager.GetActiveScene().name == "GameScene");
+                        EngineLoop.RunFrames(10, 0.1f);
+                    })).ToArray();
                     Assert.Equal(100, server.ReceivedChangeEvents.OfType<AddExperienceChangeEventMessage>().Single().experience);
                 }
+                Assert.Empty(exceptions);
                 // The second login's offline cache is saved on threads of its own: done before the test's folder goes.
                 System.Threading.Thread.Sleep(500);
             });

@@ -78,10 +78,10 @@ namespace Belsavel.Tests
             return shop;
         }
 
-        // Jobs 60 and 63: the shop's items cost coins (a cost group); a user without coins who taps one is shown what
-        // is short, and the dialog's button (where coins are earned) closes it.
+        // Job 60: a shop item priced in tickets (a cost group), tapped by a user with none, shows what is short, and the
+        // dialog's button (to where tickets are earned) closes it.
         [Fact]
-        public void ShortOfCoinsForAShopItemTheCurrencyNeededDialogCloses()
+        public void ShortOfTicketsForAShopItemTheCurrencyNeededDialogCloses()
         {
             PlayerStart.Run(player =>
             {
@@ -93,41 +93,48 @@ namespace Belsavel.Tests
                 shop.OnClosePressed();
             }, content =>
             {
-                var coins = content.Get<Currency.UserGameCurrencyListMessage>("UserCurrencyList");
-                coins.values.First(amount => amount.currencyId == 1).amount = 0;
-                content.Set("UserCurrencyList", coins);
+                var items = content.Get<Game.Items.AppItemListMessage>("Items");
+                int tickets = content.Get<AppConstantsMessage>("AppConstants").timedOrderSetRewardCurrencyId;
+                items.values.First(item => item.baseItem.name == "Cottage").cellboardItem.costCurrencyGroup =
+                    new Currency.GameCurrencyAmountGroupMessage(tickets, 10, true);
+                content.Set("Items", items);
             });
         }
 
-        // Job 63: the shop's first item tapped with too few coins offers the coin packages covering the
-        // shortfall; the one taken is paid in gems.
+        // Job 63 on the shipped content: six sawmills (300 coins) bought from the shop leave the HUD's balance at 200;
+        // the seventh's tap takes nothing and offers the coin packages covering the shortfall; the one taken is paid in
+        // gems, and the sawmill, taken again, is bought with its coins.
         [Fact]
         public void ShortOfCoinsTheShopOffersACoinPackageBoughtWithGems()
         {
             PlayerStart.Run(player =>
             {
-                ShopView shop = TapTheShopsFirstItem();
+                HUDView hud = Shown<HUDView>();
+                Views.Click(hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>()[2].GetComponent<Button>());
+                EngineLoop.RunFrames(10, 0.1f);
+                ShopView shop = Shown<ShopView>();
+                for (int x = 1; x < 19; x += 3)
+                {
+                    StartTests.DragAndBuy(StartTests.Take(shop, "Sawmill"), new Vector3(x, 0f, 13f));
+                }
+                Assert.Equal(200, DisplayValueManager.GetActualValue<int>(DisplayValueManager.kCashKey));
 
+                Views.Click(shop.ItemCollectionView.GetComponentsInChildren<ShopItemView>()
+                    .Single(item => Text(item, "_nameLabel") == "Sawmill").GetComponentInChildren<Toggle>());
+                EngineLoop.RunFrames(10, 0.1f);
+                Assert.Null(Shown<ItemMoveView>());
                 NotEnoughCurrencyView upsell = Shown<NotEnoughCurrencyView>();
                 Press(upsell.GetComponentInChildren<CurrencyShopItemView>(), "BuyButton");
 
                 var bought = Received<BuyAllItemsChangeEventMessage>(player);
                 Assert.Equal(AppBuyAllItemsChangeEventSource.COIN_UPSELL, bought.trackingSource);
                 Assert.Equal(40, UserInfo.Instance.FavorAmount);
+                EngineLoop.RunFrames(10, 0.1f);
+                StartTests.DragAndBuy(Object.FindObjectsOfType<AppCell>().Single(cell => !cell.IsPlacedInWorld()), new Vector3(4f, 0f, 15f));
+                Received<AddCellChangeEventMessage>(player, added => player.Server.ReceivedChangeEvents.OfType<AddCellChangeEventMessage>().Count() == 7);
+                Assert.Equal(0, DisplayValueManager.GetActualValue<int>(DisplayValueManager.kCashKey));
                 // Closed as the player closes it, the shop lets go of the game's static events.
                 shop.OnClosePressed();
-            }, content =>
-            {
-                // The items cost coins alone, and the player has none.
-                var user = content.Get<AppUserInfoMessage>("UserInfo");
-                user._baseUserInfoMessage.cash = 0;
-                content.Set("UserInfo", user);
-                var items = content.Get<Game.Items.AppItemListMessage>("Items");
-                foreach (AppItemMessage item in items.values)
-                {
-                    item.cellboardItem.costCurrencyGroup = null;
-                }
-                content.Set("Items", items);
             });
         }
 
@@ -419,7 +426,7 @@ namespace Belsavel.Tests
             }, OnlyTheNotice<DisplayNotice.DailyBonusNoticeMessage>);
         }
 
-        // Job 67: the gift shown at login, collected, reaches the server and grants its wood.
+        // Job 67: the gift shown at login, collected, reaches the server and flies its tickets to the HUD's balance.
         [Fact]
         public void TheGiftIsCollected()
         {
@@ -429,6 +436,7 @@ namespace Belsavel.Tests
 
                 Assert.Equal(25001, Received<DynamicNoticeGiftChangeEventMessage>(player).giftId);
                 Assert.Null(Shown<Game.DisplayNotice.AppDynamicSingleGiftNoticeView>());
+                Assert.Equal(250, DisplayValueManager.GetDisplayValue<int>(AppDisplayValueManager.kBoardwalkTicketsKey));
             }, OnlyTheNotice<Game.DisplayNotice.AppDynamicSingleGiftNoticeMessage>);
         }
 

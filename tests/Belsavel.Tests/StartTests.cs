@@ -72,7 +72,7 @@ namespace Belsavel.Tests
         /// The shop's item of that name tapped: the new cell taken from the shop, not yet placed, with the bar it is bought
         /// by shown over it.
         /// </summary>
-        static AppCell Take(ShopView shop, string name)
+        internal static AppCell Take(ShopView shop, string name)
         {
             Views.Click(shop.ItemCollectionView.GetComponentsInChildren<ShopItemView>()
                 .Single(item => item.transform.Find("_nameLabel").GetComponent<FontController>().text == name).GetComponentInChildren<Toggle>());
@@ -84,7 +84,7 @@ namespace Belsavel.Tests
         /// <summary>
         /// The taken cell dragged by a touch to the ground point its corner goes to, then its bar's buy button pressed.
         /// </summary>
-        static void DragAndBuy(AppCell taken, Vector3 to)
+        internal static void DragAndBuy(AppCell taken, Vector3 to)
         {
             Touches.Drag(taken, to);
             EngineLoop.RunFrames(10, 0.1f);

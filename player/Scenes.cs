@@ -55,6 +55,7 @@ namespace Belsavel.Player
         static partial void AddCurrencyHUD(HUDView hud);
         static partial void AddCurrency();
         static partial void RegisterCore();
+        static partial void RegisterShop();
 
         public const string kLoginScene = "LoginScene";
         public const string kGameScene = "GameScene";
@@ -304,6 +305,7 @@ namespace Belsavel.Player
             RegisterQuests();
             RegisterCurrency();
             RegisterCore();
+            RegisterShop();
 
             // The client's resource manifest, as the build writes it: each prefab above by its key, in the Resources
             // folder.
@@ -426,6 +428,10 @@ namespace Belsavel.Player
             SetField(items, "_scrollRect", items.GetComponent<ScrollRect>());
             SetChildFields(items, "_collectionView", "_emptyItemListLabel");
             items.transform.Find("_collectionView").gameObject.AddComponent<ElementSelector>();
+            // Its close button and the close overlay (shown while the list is expanded: not while an item is edited)
+            // close it.
+            Button(shop, "CloseButton", shop.OnClosePressed);
+            Button(shop, "_closeMarketOverlay", shop.OnClosePressed);
             return root;
         }
 

@@ -94,7 +94,7 @@ namespace Belsavel.Tests
             ShopView shop = Shown<ShopView>();
             if (shop != null)
             {
-                shop.OnClosePressed();
+                StartTests.CloseShop(shop);
             }
         }
 

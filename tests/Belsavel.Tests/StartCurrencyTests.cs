@@ -90,7 +90,7 @@ namespace Belsavel.Tests
                 Press(Shown<CurrencyNeededView>(), "ActionButton");
                 Assert.Null(Shown<CurrencyNeededView>());
                 Assert.Null(Shown<ItemMoveView>());
-                shop.OnClosePressed();
+                StartTests.CloseShop(shop);
             }, content =>
             {
                 var items = content.Get<Game.Items.AppItemListMessage>("Items");
@@ -134,7 +134,7 @@ namespace Belsavel.Tests
                 Received<AddCellChangeEventMessage>(player, added => player.Server.ReceivedChangeEvents.OfType<AddCellChangeEventMessage>().Count() == 7);
                 Assert.Equal(0, DisplayValueManager.GetActualValue<int>(DisplayValueManager.kCashKey));
                 // Closed as the player closes it, the shop lets go of the game's static events.
-                shop.OnClosePressed();
+                StartTests.CloseShop(shop);
             });
         }
 

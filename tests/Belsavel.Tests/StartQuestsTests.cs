@@ -143,7 +143,7 @@ namespace Belsavel.Tests
 
                 Assert.Null(Shown<QuestView>());
                 Assert.Equal(kCottageItemId, ShopViewController.Instance.HighlightItemId);
-                Shown<ShopView>().OnClosePressed();
+                StartTests.CloseShop(Shown<ShopView>());
 
                 Press(OpenQuestLog().GetComponentsInChildren<QuestTaskItemView>()[2], "_actionButton");
 
@@ -171,7 +171,7 @@ namespace Belsavel.Tests
                 RunUntil(() => player.Server.ReceivedChangeEvents.OfType<StartQuestChangeEventMessage>().Any(start => start.questId == kNextQuestId));
                 IChangeEvent[] received = player.Server.ReceivedChangeEvents;
                 Assert.Equal(kQuestId, received.OfType<QuestCompleteChangeEventMessage>().Single().questId);
-                Shown<ShopView>().OnClosePressed();
+                StartTests.CloseShop(Shown<ShopView>());
                 RunUntil(() => Shown<QuestCompleteView>() != null);
                 EngineLoop.RunFrames(2, 0.1f);
                 Assert.Equal("Welcome to Town", Text(Shown<QuestCompleteView>(), "_questTitleLabel"));
@@ -215,7 +215,7 @@ namespace Belsavel.Tests
 
                 Assert.Null(Shown<GuideSliderView>());
                 Assert.Equal(kCottageItemId, ShopViewController.Instance.HighlightItemId);
-                Shown<ShopView>().OnClosePressed();
+                StartTests.CloseShop(Shown<ShopView>());
             }, NoNotices);
         }
 

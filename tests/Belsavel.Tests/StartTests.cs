@@ -4,6 +4,7 @@ using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.ChangeEvents;
 using Belsavel.Game;
+using Belsavel.Game.Items;
 using Belsavel.UI;
 using UnityEngine;
 using UnityEngine.UI;
@@ -55,11 +56,27 @@ namespace Belsavel.Tests
                     Assert.Equal(new[] { "102 840 1560", "104 480 1560" }, player.Server.ReceivedChangeEvents
                         .OfType<AddCellChangeEventMessage>().Skip(1).Select(add => add.itemId + " " + add.targetX + " " + add.targetZ));
                     // Closed as the player closes it, the shop lets go of the game's static events, with no exception logged.
-                    Assert.Empty(PlayerStart.Exceptions(() =>
-                    {
-                        shop.OnClosePressed();
-                        EngineLoop.RunFrames(10, 0.1f);
-                    }));
+                    Assert.Empty(PlayerStart.Exceptions(() => CloseShop(shop, "_closeMarketOverlay")));
+                    // Opened again, the apartments at their cap (the content's one) tapped show why they are locked; the
+                    // dialog closed gives the shop back, which closes again.
+                    Views.Click(categories[3].GetComponent<Button>());
+                    EngineLoop.RunFrames(10, 0.1f);
+                    shop = ViewManagerRegistry.MainViewManager.GetComponentInChildren<ShopView>();
+                    Views.Click(shop.ItemCollectionView.GetComponentsInChildren<ShopItemView>()
+                        .Single(item => item.transform.Find("_nameLabel").GetComponent<FontController>().text == "Apartments").GetComponentInChildren<Toggle>());
+                    EngineLoop.RunFrames(10, 0.1f);
+                    ItemLockedView locked = ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemLockedView>();
+                    Assert.Equal("ShopItemLockedDialog", locked.name);
+                    Assert.Equal(AppSharedStrings.ItemLockedMaxLevelString, locked.transform.Find("_itemLockedShortText").GetComponent<FontController>().text);
+                    PlayerStart.Press(locked, "CloseButton");
+                    Assert.Null(ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemLockedView>());
+                    Assert.True(shop.gameObject.activeInHierarchy);
+                    Assert.Empty(PlayerStart.Exceptions(() => CloseShop(shop)));
+                }, content =>
+                {
+                    var items = content.Get<AppItemListMessage>("Items");
+                    items.values.Single(item => item.baseItem.name == "Apartments").cellboardItem.maxAllowed = 1;
+                    content.Set("Items", items);
                 });
             }
             finally
@@ -79,6 +96,17 @@ namespace Belsavel.Tests
             EngineLoop.RunFrames(10, 0.1f);
             Assert.NotNull(ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemMoveView>());
             return UnityEngine.Object.FindObjectsOfType<AppCell>().Single(cell => !cell.IsPlacedInWorld());
+        }
+
+        /// <summary>
+        /// The shop closed by its close button (or the close overlay, shown while its list is), as the player closes it,
+        /// and the frames run.
+        /// </summary>
+        internal static void CloseShop(ShopView shop, string button = "CloseButton")
+        {
+            Views.Click(shop.transform.Find(button).GetComponent<Button>());
+            EngineLoop.RunFrames(10, 0.1f);
+            Assert.False(shop.gameObject.activeInHierarchy, "the shop is still shown");
         }
 
         /// <summary>

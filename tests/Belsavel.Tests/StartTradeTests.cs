@@ -242,12 +242,11 @@ namespace Belsavel.Tests
                     // Taken by the city hall, which the first-time tutorial centred the camera on: dragged onto free land.
                     Touches.Drag(UnityEngine.Object.FindObjectsOfType<AppCell>().Single(cell => !cell.IsPlacedInWorld()), new Vector3(7f, 0f, 13f));
                     Press(Shown<ItemMoveView>(), "_buyButton");
-                    shop.OnClosePressed();
+                    StartTests.CloseShop(shop);
                     EngineLoop.RunFrames(300, 0.1f);
                     return;
                 }
-                shop.OnClosePressed();
-                EngineLoop.RunFrames(10, 0.1f);
+                StartTests.CloseShop(shop);
             }
             Assert.Fail("no apartments in the shop");
         }

@@ -181,12 +181,13 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A pack of gems or coins offered in the shop or when short: its name, amount, bonus and price (no art), and
-        /// its buy button.
+        /// A pack of gems or coins offered in the shop or when short: its name, amount, bonus (its text in the bonus
+        /// row, hidden with it) and price (no art), and its buy button.
         /// </summary>
         static GameObject CurrencyShopCell(string name)
         {
             var view = View<CurrencyShopItemView>(name);
+            view.transform.Find("_bonusAmountText").SetParent(view.transform.Find("_bonusView"), false);
             Button(view, "BuyButton", view.OnBuyButtonPressed);
             return view.gameObject;
         }

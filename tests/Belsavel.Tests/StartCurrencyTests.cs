@@ -65,39 +65,38 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
-        /// The HUD's first shop category pressed, and the first item of the shop it opens tapped.
+        /// The HUD's shop category pressed: the shop it opens.
         /// </summary>
-        static ShopView TapTheShopsFirstItem()
+        static ShopView OpenTheShop(int category)
         {
             HUDView hud = Shown<HUDView>();
-            Views.Click(hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>()[0].GetComponent<Button>());
+            Views.Click(hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>()[category].GetComponent<Button>());
             EngineLoop.RunFrames(10, 0.1f);
-            ShopView shop = Shown<ShopView>();
-            Views.Click(shop.ItemCollectionView.GetComponentInChildren<ShopItemView>().GetComponentInChildren<Toggle>());
-            EngineLoop.RunFrames(10, 0.1f);
-            return shop;
+            return Shown<ShopView>();
         }
 
-        // Job 60: a shop item priced in tickets (a cost group), tapped by a user with none, shows what is short, and the
-        // dialog's button (to where tickets are earned) closes it.
+        // Job 60 on the shipped content: the decorations' oak tree is priced in tickets (300, more than the login gift's
+        // 250). The one in storage taken is placed free; the next, tapped by a user with no tickets, is not taken but
+        // shows what is short, and the dialog's button closes it and goes to where tickets are earned, centring the
+        // camera on the boardwalk.
         [Fact]
-        public void ShortOfTicketsForAShopItemTheCurrencyNeededDialogCloses()
+        public void ShortOfTicketsForAShopItemTheCurrencyNeededDialogGoesToTheBoardwalk()
         {
             PlayerStart.Run(player =>
             {
-                ShopView shop = TapTheShopsFirstItem();
+                ShopView shop = OpenTheShop(4);
+                StartTests.DragAndBuy(StartTests.Take(shop, "Oak Tree"), new Vector3(10f, 0f, 13f));
+                Views.Click(shop.ItemCollectionView.GetComponentsInChildren<ShopItemView>()
+                    .Single(item => Text(item, "_nameLabel") == "Oak Tree").GetComponentInChildren<Toggle>());
+                EngineLoop.RunFrames(10, 0.1f);
+                Assert.Null(Shown<ItemMoveView>());
 
                 Press(Shown<CurrencyNeededView>(), "ActionButton");
                 Assert.Null(Shown<CurrencyNeededView>());
-                Assert.Null(Shown<ItemMoveView>());
+                EngineLoop.RunFrames(30, 0.1f);
+                Vector2 boardwalk = Camera.main.WorldToScreenPoint(CellBoard.Cell.GetCellWithBaseItemId(22004).pivot.position);
+                Assert.True(Vector2.Distance(boardwalk, new Vector2(Screen.width, Screen.height) / 2f) < 1f, boardwalk.ToString());
                 shop.OnClosePressed();
-            }, content =>
-            {
-                var items = content.Get<Game.Items.AppItemListMessage>("Items");
-                int tickets = content.Get<AppConstantsMessage>("AppConstants").timedOrderSetRewardCurrencyId;
-                items.values.First(item => item.baseItem.name == "Cottage").cellboardItem.costCurrencyGroup =
-                    new Currency.GameCurrencyAmountGroupMessage(tickets, 10, true);
-                content.Set("Items", items);
             });
         }
 
@@ -145,15 +144,21 @@ namespace Belsavel.Tests
                 "{\"orderId\":\"" + orderId + "\",\"productId\":\"" + productId + "\"}", "signed-" + orderId));
         }
 
-        // Job 61: the HUD's gem button opens the gem tab on the packs the store lists, at their prices; unpaid, the
-        // cheapest pack's purchase shows the store's refusal, which closes with the purchase's dialog; paid, it
-        // reaches the server, which confirms its order, and the confirmation tells the gems bought.
+        // Job 61: the HUD's gem button opens the gem tab on the packs the store lists, at their prices (reopened, a
+        // pack with no bonus shows no bonus text); unpaid, the cheapest pack's purchase shows the store's refusal,
+        // which closes with the purchase's dialog; paid, it reaches the server, which confirms its order, and the
+        // confirmation tells the gems bought.
         [Fact]
         public void TheGemShopBuysAPackFromTheStoreOncePaid()
         {
             PlayerStart.Run(player =>
             {
                 PressHUD("GemButton");
+                Press(Shown<CurrencyShopView>(), "CloseButton");
+                PressHUD("GemButton");
+                CurrencyShopItemView handful = Shown<CurrencyShopView>().GetComponentsInChildren<CurrencyShopItemView>()
+                    .Single(cell => Text(cell, "_nameText") == "Handful of gems");
+                Assert.False(handful.GetComponentsInChildren<FontController>(true).Single(text => text.name == "_bonusAmountText").gameObject.activeInHierarchy);
                 CurrencyShopItemView pack = Shown<CurrencyShopView>().GetComponentsInChildren<CurrencyShopItemView>()[0];
                 Assert.Equal("$0.99", Text(pack, "_costText"));
                 string[] shown = ShownDialogs();

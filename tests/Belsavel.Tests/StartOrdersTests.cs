@@ -295,19 +295,25 @@ namespace Belsavel.Tests
                 var delivery = Sent<RepairOrderSetDeliverOrderChangeEventMessage>(player);
                 Assert.Equal((kBridgeCell, kWood, 3), (delivery.cellChangeEventMessage.cellId, delivery.orderMessage.requiredItemId, delivery.orderMessage.requiredCount));
 
-                // The stage's two planks bought with gems, the stage completed by the button of its dialog.
+                // The stage's two planks bought with gems (3 each, off the HUD's gems), the stage completed by the
+                // button of its dialog.
+                int gems = DisplayValueManager.GetActualValue<int>(DisplayValueManager.kFavorKey);
                 Press(orderSet, "_repeatableItemGemButton");
                 Press(orderSet, "_repeatableItemGemButton");
+                Assert.Equal(gems - 6, DisplayValueManager.GetActualValue<int>(DisplayValueManager.kFavorKey));
                 Press(orderSet, "_completeStageButton");
                 int wood = BoardStorageManager.Instance.GetNumberInStorage(kWood);
                 Press(Shown<RepairOrderSetStageCompleteView>(), "ContinueButton");
                 Assert.Equal(kBridgeCell, Sent<RepairOrderSetCompleteStageChangeEventMessage>(player).cellChangeEventMessage.cellId);
 
                 // It was the set's last stage: the cell is upgraded to the repaired bridge (the set's upgrade sends no
-                // change event of its own) and the set's five wood are given; the repaired bridge, tapped, logs no error.
+                // change event of its own) and the set's five wood are given; the repaired bridge, tapped, needs no road
+                // and logs no error.
                 Assert.Equal(kRepairedBridge, Belsavel.CellBoard.Cell.GetCellWithCellId(kBridgeCell).CellInfo.BaseCell.itemId);
                 Assert.Equal(wood + 5, BoardStorageManager.Instance.GetNumberInStorage(kWood));
                 Assert.Empty(Exceptions(() => Tap(Cell(kBridgeCell)), LogType.Error));
+                Assert.Null(Shown<DisconnectedRoadsView>());
+                Assert.Null(Cell(kBridgeCell).GetComponent<DisconnectedCellBehaviour>());
             });
         }
 

@@ -71,7 +71,7 @@ namespace Belsavel.Game
 		bool IAppRepairOrderSetEntityDelegate.CanDeliverOrderWithFavor(CellRepairOrderSetOrderEntity orderEntity)
 		{
 			// We want to make sure that we can afford to deliver the order before doing anything else, so we bail out immediately if we don't have enough favor.
-			if (!CanSpendRequirements(CurrencyType.Coin, 0, orderEntity.FavorCost, "OnDeliverOrderWithFavor"))
+			if (!CanSpendRequirements(CurrencyType.Favor, 0, orderEntity.FavorCost, "OnDeliverOrderWithFavor"))
 			{
 				return false;
 			}
@@ -99,7 +99,7 @@ namespace Belsavel.Game
 			ChangeEventController.Instance.AddChangeEvent(changeEvent);
 
 			// We want to spend the required favor that the buy out will cost us.
-			SpendRequirements(CurrencyType.Coin, 0, orderEntity.FavorCost);
+			SpendRequirements(CurrencyType.Favor, 0, orderEntity.FavorCost);
 
 			// If the user was not able to deliver the order, we want to store the missing items and spend the remaining packages required.
 			if (!orderEntity.WasDelivered)
@@ -179,7 +179,7 @@ namespace Belsavel.Game
 		bool IAppRepairOrderSetEntityDelegate.CanCompleteStageWithFavor(CellRepairOrderSetStageEntity stageEntity)
 		{
 			var favorCost = stageEntity.FavorCost;
-			if (!CanSpendRequirements(CurrencyType.Coin, 0, favorCost, "OnCompleteStageWithFavor"))
+			if (!CanSpendRequirements(CurrencyType.Favor, 0, favorCost, "OnCompleteStageWithFavor"))
 			{
 				return false;
 			}
@@ -230,7 +230,7 @@ namespace Belsavel.Game
 			ChangeEventController.Instance.AddChangeEvent(changeEvent);
 
 			// Spend the favor required for the stage complete fee.
-			SpendRequirements(CurrencyType.Coin, 0, stageEntity.FavorCost);
+			SpendRequirements(CurrencyType.Favor, 0, stageEntity.FavorCost);
 
 			// We then want to store the extra items that the user was awarded.
 			AwardItems(stageEntity.RepeatableItemId, stageEntity.MissingRepeatableItemCount);
@@ -279,7 +279,7 @@ namespace Belsavel.Game
             // 20; the int product is not checked for overflow.
             int favorCost = stageEntity.RepeatableItemFavorCost * quantity;
 		
-			if (!CanSpendRequirements(CurrencyType.Coin, 0, favorCost, "OnBuyRepeatableItem"))
+			if (!CanSpendRequirements(CurrencyType.Favor, 0, favorCost, "OnBuyRepeatableItem"))
 			{
 				return false;
 			}
@@ -300,7 +300,7 @@ namespace Belsavel.Game
 			var changeEvent = new RepairOrderSetBuyRepeatableItemChangeEventMessage(stageEntity.Cell.CellId, stageEntity.GetProtobufMessage(), repeatableItemId, quantity, favorCost);
 			ChangeEventController.Instance.AddChangeEvent(changeEvent);
 
-			SpendRequirements(CurrencyType.Coin, 0, favorCost);
+			SpendRequirements(CurrencyType.Favor, 0, favorCost);
 			AwardItems(repeatableItemId, quantity);
 		}
 

@@ -138,6 +138,7 @@ namespace Belsavel.Tests
                 AppCell flowerShop = Taken;
                 Touches.Drag(flowerShop, kFreeLand);
                 Press(Shown<ItemMoveView>(), "_buyButton");
+                string confirm = Shown<PermitSpendConfirmView>().transform.Find("_bodyLabel").GetComponent<FontController>().text;
                 Press(Shown<PermitSpendConfirmView>(), "ConfirmButton");
 
                 Assert.True(flowerShop.IsPlacedInWorld());
@@ -146,8 +147,11 @@ namespace Belsavel.Tests
 
                 // With no permit left a second one is not even taken from the shop: the dialog tells which permit it needs.
                 TapInShop(1, "Flower Shop");
-                Assert.NotNull(Shown<PermitNeededView>());
+                PermitNeededView needed = Shown<PermitNeededView>();
                 Assert.Null(Taken);
+                Assert.Equal(new[] { "You have no Flower Shop Permit. Use an all-purpose permit to build the Flower Shop?",
+                    "The Flower Shop needs one Flower Shop Permit. Fill orders to earn one." },
+                    new[] { confirm, needed.transform.Find("_bodyLabel").GetComponent<FontController>().text });
                 CloseShop();
             });
         }

@@ -319,6 +319,7 @@ namespace Belsavel.Tests
                 // The population is short of the next level's.
                 Press(Shown<HUDView>(), "CityHallButton");
                 CityHallView cityHall = Shown<CityHallView>();
+                Assert.Equal("No mastered businesses yet", cityHall.transform.Find("_masteredBusinessesText").GetComponent<FontController>().text);
                 Press(cityHall, "PopulationProgressButton");
                 Assert.True(Shown<CityHallInfoTooltipView>().transform.Find("_populationView").gameObject.activeSelf);
                 Press(cityHall, "_upgradeUnavailableButton");

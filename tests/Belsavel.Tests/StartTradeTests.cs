@@ -273,6 +273,7 @@ namespace Belsavel.Tests
 
                 var prize = player.Server.ReceivedChangeEvents.OfType<ReceiveWorldEventPrizeChangeEventMessage>().Single();
                 Assert.Equal((23001, 5, 6, 23002, 1), (prize.worldEventId, prize.threshold, prize.userCount, prize.itemReward.itemId, prize.itemReward.itemQuantity));
+                Assert.Equal("You earned Festival Statue!", Shown<WorldEventRewardView>().transform.Find("_headerLabel").GetComponent<FontController>().text);
                 Press(Shown<WorldEventRewardView>(), "OnCollectPressed");
                 Assert.Empty(ViewManagerRegistry.MainViewManager.GetComponentsInChildren<WorldEventRewardView>());
             }, NoNotices);

@@ -67,7 +67,7 @@ namespace Belsavel.Tests
                     EngineLoop.RunFrames(10, 0.1f);
                     ItemLockedView locked = ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemLockedView>();
                     Assert.Equal("ShopItemLockedDialog", locked.name);
-                    Assert.Equal(AppSharedStrings.ItemLockedMaxLevelString, locked.transform.Find("_itemLockedShortText").GetComponent<FontController>().text);
+                    Assert.Equal("Limit reached", locked.transform.Find("_itemLockedShortText").GetComponent<FontController>().text);
                     PlayerStart.Press(locked, "CloseButton");
                     Assert.Null(ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemLockedView>());
                     Assert.True(shop.gameObject.activeInHierarchy);

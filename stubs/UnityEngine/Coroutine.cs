@@ -82,18 +82,29 @@ namespace UnityEngine
             return Time.frameCount > _frame;
         }
 
+        // A yielded IEnumerator (a CustomYieldInstruction such as WWW, a request, a nested routine) runs at once up to its
+        // first yield; one already done there lets the routine that yielded it go on in the coroutine pass of a later
+        // frame (Unity queries keepWaiting after Update), never inside StartCoroutine.
         internal void Step()
         {
+            IEnumerator yielded = null;
             while (_stack.Count > 0 && !Done)
             {
                 IEnumerator top = _stack.Peek();
                 bool more;
                 try { more = top.MoveNext(); }
                 catch (Exception e) { Debug.LogException(e); Stop(); return; }
-                if (!more) { _stack.Pop(); continue; }
+                if (!more)
+                {
+                    _stack.Pop();
+                    if (top != yielded) continue;
+                    _waitFor = null;
+                    _frame = Time.frameCount;
+                    return;
+                }
                 object y = top.Current;
                 var nested = y as IEnumerator;
-                if (nested != null) { _stack.Push(nested); continue; }
+                if (nested != null) { _stack.Push(yielded = nested); continue; }
                 _waitFor = y;
                 _frame = Time.frameCount;
                 var seconds = y as WaitForSeconds;

@@ -116,39 +116,49 @@ namespace Belsavel.Tests
 
         // Job 80: with the server stopped, the next flush fails: the connection error scene shows the failed connection
         // (no response, so no status code), and its retry, once the server is back, logs in again and sends the change
-        // still queued; neither switch of scenes logs an exception.
+        // still queued; four such rounds in one session, the later ones after a re-login, and neither switch of scenes
+        // logs an exception, also where the request has already failed when its coroutine first checks it.
         [Fact]
         public void AConnectionErrorShowsTheErrorSceneWhoseRetryLogsInAgain()
         {
             PlayerStart.Run(player =>
             {
-                Button addExperience = DebugButton("AddExperience");
                 player.Server.Dispose();
-                string[] exceptions = PlayerStart.Exceptions(() =>
-                {
-                    Views.Click(addExperience);
-                    EngineLoop.RunFrames(220, 0.1f);
-                    GameServer.RunFramesUntil(() => SceneManager.GetActiveScene().name == ConnectionErrorHandler.connectionErrorScene);
-                    EngineLoop.RunFrames(2, 0.1f);
-                });
-                ConnectionErrorView error = UnityEngine.Object.FindObjectOfType<ConnectionErrorView>();
-                Assert.StartsWith("0: Cannot connect to destination host\n", error.GetComponentInChildren<Text>().text);
-
                 string folder = Path.GetDirectoryName(EngineLoop.DataFolder);
-                using (var server = new Belsavel.GameServer.GameServer(new Uri(AppConfig.Instance.ApiConnectUrl).Port,
-                    Path.Combine(EngineResources.Folder, Player.Player.kContentResource + ".bytes"), Path.Combine(folder, "server")))
+                for (int round = 0; round < 4; round++)
                 {
-                    server.Start();
-                    exceptions = exceptions.Concat(PlayerStart.Exceptions(() =>
+                    Button addExperience = DebugButton("AddExperience");
+                    if (round > 0)
                     {
-                        Views.Click(error.transform.Find("RetryButton").GetComponent<Button>());
-                        GameServer.RunFramesUntil(() => server.ReceivedRequests.OfType<LoginMessage>().Any() && SceneManager.GetActiveScene().name == "GameScene");
-                        EngineLoop.RunFrames(10, 0.1f);
-                    })).ToArray();
-                    Assert.Equal(100, server.ReceivedChangeEvents.OfType<AddExperienceChangeEventMessage>().Single().experience);
+                        // After a re-login, the flush's request has already failed (its timeout passed) when its
+                        // coroutine first checks it.
+                        UnityEngine.Object.FindObjectOfType<StormAPI>().connectionTimeout = -1;
+                    }
+                    string[] exceptions = PlayerStart.Exceptions(() =>
+                    {
+                        Views.Click(addExperience);
+                        EngineLoop.RunFrames(220, 0.1f);
+                        GameServer.RunFramesUntil(() => SceneManager.GetActiveScene().name == ConnectionErrorHandler.connectionErrorScene);
+                        EngineLoop.RunFrames(2, 0.1f);
+                    });
+                    ConnectionErrorView error = UnityEngine.Object.FindObjectOfType<ConnectionErrorView>();
+                    Assert.StartsWith(round > 0 ? "0: No response\n" : "0: Cannot connect to destination host\n", error.GetComponentInChildren<Text>().text);
+
+                    using (var server = new Belsavel.GameServer.GameServer(new Uri(AppConfig.Instance.ApiConnectUrl).Port,
+                        Path.Combine(EngineResources.Folder, Player.Player.kContentResource + ".bytes"), Path.Combine(folder, "server")))
+                    {
+                        server.Start();
+                        exceptions = exceptions.Concat(PlayerStart.Exceptions(() =>
+                        {
+                            Views.Click(error.transform.Find("RetryButton").GetComponent<Button>());
+                            GameServer.RunFramesUntil(() => server.ReceivedRequests.OfType<LoginMessage>().Any() && SceneManager.GetActiveScene().name == "GameScene");
+                            EngineLoop.RunFrames(10, 0.1f);
+                        })).ToArray();
+                        Assert.Equal(100, server.ReceivedChangeEvents.OfType<AddExperienceChangeEventMessage>().Single().experience);
+                    }
+                    Assert.Empty(exceptions);
                 }
-                Assert.Empty(exceptions);
-                // The second login's offline cache is saved on threads of its own: done before the test's folder goes.
+                // The last login's offline cache is saved on threads of its own: done before the test's folder goes.
                 System.Threading.Thread.Sleep(500);
             });
         }

@@ -42,7 +42,10 @@ namespace Soomla.Profile
 
         public static void Initialize()
         {
-            new GameObject("SoomlaProfile").AddComponent<Initializer>();
+            // The SDK's, not a scene's: a scene loaded before the next frame does not take it.
+            var initializer = new GameObject("SoomlaProfile");
+            UnityEngine.Object.DontDestroyOnLoad(initializer);
+            initializer.AddComponent<Initializer>();
         }
 
         public static bool IsLoggedIn(Provider provider)

@@ -20,9 +20,7 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject ShopItemLockedDialog()
         {
-            ItemLockedView view = ViewRoot<ItemLockedView>("ShopItemLockedDialog", typeof(Dialog));
-            SetAllChildFields(view);
-            Picture(view.transform.Find("_lockedItemImage").GetComponent<UI3DImage>());
+            ItemLockedView view = LockedItemView("ShopItemLockedDialog", typeof(Dialog));
             Button(view, "CloseButton", view.OnClosePressed);
             return view.gameObject;
         }

@@ -230,10 +230,18 @@ namespace Belsavel.Player
         /// </summary>
         static GameObject TradingLockedDialog()
         {
-            ItemLockedView view = ViewRoot<ItemLockedView>("TradingLockedDialog", typeof(ReusableDialog), typeof(ViewShowHideHelper));
+            return LockedItemView("TradingLockedDialog", typeof(ReusableDialog), typeof(ViewShowHideHelper)).gameObject;
+        }
+
+        /// <summary>
+        /// An item's locked view in a dialog of the wrappers given: its name, lock reason and picture (no art).
+        /// </summary>
+        static ItemLockedView LockedItemView(string name, params Type[] wrappers)
+        {
+            ItemLockedView view = ViewRoot<ItemLockedView>(name, wrappers);
             SetAllChildFields(view);
             Picture(view.transform.Find("_lockedItemImage").GetComponent<UI3DImage>());
-            return view.gameObject;
+            return view;
         }
 
         /// <summary>

@@ -56,6 +56,7 @@ namespace Belsavel.Player
         static partial void AddCurrency();
         static partial void RegisterCore();
         static partial void RegisterShop();
+        static partial void RegisterInfo();
 
         public const string kLoginScene = "LoginScene";
         public const string kGameScene = "GameScene";
@@ -306,6 +307,7 @@ namespace Belsavel.Player
             RegisterCurrency();
             RegisterCore();
             RegisterShop();
+            RegisterInfo();
 
             // The client's resource manifest, as the build writes it: each prefab above by its key, in the Resources
             // folder.
@@ -436,8 +438,9 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// An item of the shop's list: its labels, badges and containers (no art), the toggle that selects it, and
-        /// the item's picture: the loader of its model, the image the model is drawn to, and the image shown instead.
+        /// An item of the shop's list: its labels, badges and containers (no art), the toggle that selects it, its info
+        /// button, and the item's picture: the loader of its model, the image the model is drawn to, and the image shown
+        /// instead.
         /// </summary>
         static GameObject ShopItemCell()
         {
@@ -455,11 +458,12 @@ namespace Belsavel.Player
                 "_masteryContainer", "_masteryLabel", "_mysteryCrateContainer", "_mysteryCrateLabel");
             Picture(cell.GetComponentInChildren<UI3DImage>(true));
             cell.GetComponentInChildren<Toggle>(true).onValueChanged.AddPersistentListener(view.OnItemSelected);
+            Button(view, "_infoButton", view.OnInfoButtonPressed);
             return cell;
         }
 
         /// <summary>
-        /// The bar over an item taken from the shop: its buy, rotate and info buttons (no art); the buy button buys.
+        /// The bar over an item taken from the shop: its buy, rotate and info buttons (no art).
         /// </summary>
         static GameObject ItemMoveView()
         {
@@ -468,6 +472,8 @@ namespace Belsavel.Player
             var view = root.AddComponent<ItemMoveView>();
             SetChildFields(view, "_buyButton", "_rotateButton", "_infoButton");
             Button(view, "_buyButton", view.BuyTapped);
+            Button(view, "_rotateButton", view.RotateTapped);
+            Button(view, "_infoButton", view.InfoTapped);
             return root;
         }
 

@@ -57,8 +57,8 @@ namespace Belsavel.Tests
                         .OfType<AddCellChangeEventMessage>().Skip(1).Select(add => add.itemId + " " + add.targetX + " " + add.targetZ));
                     // Closed as the player closes it, the shop lets go of the game's static events, with no exception logged.
                     Assert.Empty(PlayerStart.Exceptions(() => CloseShop(shop, "_closeMarketOverlay")));
-                    // Opened again, the apartments at their cap (the content's one) tapped show why they are locked; the
-                    // dialog closed gives the shop back, which closes again.
+                    // Opened again, the apartments at their cap (the content's one) tapped show why they are locked, and
+                    // their flavour text; the dialog closed gives the shop back, which closes again.
                     Views.Click(categories[3].GetComponent<Button>());
                     EngineLoop.RunFrames(10, 0.1f);
                     shop = ViewManagerRegistry.MainViewManager.GetComponentInChildren<ShopView>();
@@ -68,6 +68,7 @@ namespace Belsavel.Tests
                     ItemLockedView locked = ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemLockedView>();
                     Assert.Equal("ShopItemLockedDialog", locked.name);
                     Assert.Equal("Limit reached", locked.transform.Find("_itemLockedShortText").GetComponent<FontController>().text);
+                    Assert.Equal("Room for many families under one roof.", locked.transform.Find("_itemLockedLongText").GetComponent<FontController>().text);
                     PlayerStart.Press(locked, "CloseButton");
                     Assert.Null(ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemLockedView>());
                     Assert.True(shop.gameObject.activeInHierarchy);

@@ -220,6 +220,8 @@ namespace Belsavel.Player
                 Button(orderSet, "_completeStageButton", orderSet.OnCompleteStageButtonPressed);
                 Button(orderSet, "_completeStageGemButton", orderSet.OnCompleteStageGemButtonPressed);
                 Button(orderSet, "_repeatableItemGemButton", orderSet.OnRepeatableItemGemButtonPressed);
+                // The planks' cost, hidden with their button once they are bought.
+                Under(orderSet, "_repeatableItemGemButton", "_repeatableItemGemCost");
                 Button(orderSet, "InfoButton", orderSet.OnInfoButtonPressd);
                 Button(orderSet, "CloseButton", orderSet.OnCloseButtonPressed);
                 return orderSet.gameObject;
@@ -298,6 +300,15 @@ namespace Belsavel.Player
             // The requirements' bars, tapped for their tooltips.
             Button(view, "PopulationProgressButton", view.OnPopulationProgressPressed);
             Button(view, "MasteryProgressButton", view.OnMasteryProgressPressed);
+            // Each text, bar and button under the panel that shows it, hidden with it: the cost with its button, a
+            // requirement with its row (hidden where the next level asks none), the upgrade's with the panel of the
+            // upgrade available or in progress (both hidden at the top level).
+            Under(view, "_buyUpgradeButton", "_coinRequirementText");
+            Under(view, "_upgradeUnavailableButton", "_coinRequirementUnavailableText");
+            Under(view, "_populationView", "_populationRequirementText", "_populationRequirementSlider", "PopulationProgressButton");
+            Under(view, "_masteryStarsView", "_masteryRequirementText", "_masteryRequirementSlider", "MasteryProgressButton");
+            Under(view, "_upgradeAvailableView", "_buyUpgradeButton", "_upgradeUnavailableButton", "_populationView", "_masteryStarsView");
+            Under(view, "_upgradeInProgressView", "_upgradeProgressText", "_upgradeProgressSlider", "_upgradeSpeedupText", "SpeedupButton");
             // The next level's items: a list that scrolls to its first.
             SetChildFields(view.UnlockedItemsView, "_collectionView");
             view.UnlockedItemsView.transform.Find("_collectionView").gameObject.AddComponent<ScrollSpatialHandler>();

@@ -301,6 +301,7 @@ namespace Belsavel.Tests
                 Press(orderSet, "_repeatableItemGemButton");
                 Press(orderSet, "_repeatableItemGemButton");
                 Assert.Equal(gems - 6, DisplayValueManager.GetActualValue<int>(DisplayValueManager.kFavorKey));
+                Assert.False(orderSet.transform.Find("_repeatableItemGemButton/_repeatableItemGemCost").gameObject.activeInHierarchy);
                 Press(orderSet, "_completeStageButton");
                 int wood = BoardStorageManager.Instance.GetNumberInStorage(kWood);
                 Press(Shown<RepairOrderSetStageCompleteView>(), "ContinueButton");
@@ -326,9 +327,9 @@ namespace Belsavel.Tests
                 Press(Shown<HUDView>(), "CityHallButton");
                 CityHallView cityHall = Shown<CityHallView>();
                 Assert.Equal("No mastered businesses yet", cityHall.transform.Find("_masteredBusinessesText").GetComponent<FontController>().text);
-                Press(cityHall, "PopulationProgressButton");
+                Press(cityHall, "_upgradeAvailableView/_populationView/PopulationProgressButton");
                 Assert.True(Shown<CityHallInfoTooltipView>().transform.Find("_populationView").gameObject.activeSelf);
-                Press(cityHall, "_upgradeUnavailableButton");
+                Press(cityHall, "_upgradeAvailableView/_upgradeUnavailableButton");
                 Press(Shown<CityHallUpgradeInfoView>(), "CloseButton");
                 Assert.Null(Shown<CityHallUpgradeInfoView>());
 
@@ -340,7 +341,7 @@ namespace Belsavel.Tests
                 }
                 Assert.Null(Shown<CityHallView>());
                 Press(Shown<HUDView>(), "CityHallButton");
-                Press(Shown<CityHallView>(), "_upgradeUnavailableButton");
+                Press(Shown<CityHallView>(), "_upgradeAvailableView/_upgradeUnavailableButton");
                 Assert.NotNull(Shown<CityHallUpgradeInfoView>());
             });
         }
@@ -353,12 +354,15 @@ namespace Belsavel.Tests
                 HUDView hud = Shown<HUDView>();
                 Press(hud, "CityHallButton");
                 CityHallView cityHall = Shown<CityHallView>();
-                Assert.NotNull(cityHall);
-                Press(cityHall, "_buyUpgradeButton");
+                // The next level's item: the statue it grants, one (no quantity shown).
+                var statue = cityHall.UnlockedItemsView.GetComponentsInChildren<CityHallUnlockedItemView>().Single();
+                Assert.Equal(("Festival Statue", false), (statue.transform.Find("_nameText").GetComponent<FontController>().text,
+                    statue.transform.Find("_quantityText").gameObject.activeInHierarchy));
+                Press(cityHall, "_upgradeAvailableView/_buyUpgradeButton");
                 Assert.Equal(1000, Sent<CityHallUpgradeStartChangeEventMessage>(player).coinCost);
 
                 Press(hud, "CityHallButton");
-                Press(Shown<CityHallView>(), "SpeedupButton");
+                Press(Shown<CityHallView>(), "_upgradeInProgressView/SpeedupButton");
                 Sent<CityHallUpgradeSpeedUpChangeEventMessage>(player);
 
                 // The finished upgrade's bubble tapped: the camera flies to the city hall, the level reached is shown.
@@ -366,6 +370,11 @@ namespace Belsavel.Tests
                 Sent<CityHallUpgradeCompleteChangeEventMessage>(player);
                 Press(Shown<CityHallLevelUpView>(), "CloseButton");
                 Assert.Equal(2, AppUserInfo.Instance.CityHallLevel);
+
+                // At the top level the dialog shows no requirement or upgrade text.
+                Press(hud, "CityHallButton");
+                Assert.DoesNotContain(Shown<CityHallView>().GetComponentsInChildren<FontController>(true), text => text.gameObject.activeInHierarchy
+                    && (text.name.Contains("Requirement") || text.name.StartsWith("_upgrade")));
             }, content =>
             {
                 // The next level asks for no population.

@@ -377,9 +377,9 @@ namespace Belsavel.Tests
             {
                 HUDView hud = Shown<HUDView>();
                 Press(hud, "CityHallButton");
-                Press(Shown<CityHallView>(), "_buyUpgradeButton");
+                Press(Shown<CityHallView>(), "_upgradeAvailableView/_buyUpgradeButton");
                 Press(hud, "CityHallButton");
-                Press(Shown<CityHallView>(), "SpeedupButton");
+                Press(Shown<CityHallView>(), "_upgradeInProgressView/SpeedupButton");
                 Touches.Tap(Cell.GetCellWithCellId(1).GetComponentInChildren<CTATapResponder>().gameObject);
                 Flush();
 

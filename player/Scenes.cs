@@ -57,6 +57,7 @@ namespace Belsavel.Player
         static partial void RegisterCore();
         static partial void RegisterShop();
         static partial void RegisterInfo();
+        static partial void RegisterCityhall();
 
         public const string kLoginScene = "LoginScene";
         public const string kGameScene = "GameScene";
@@ -308,6 +309,7 @@ namespace Belsavel.Player
             RegisterCore();
             RegisterShop();
             RegisterInfo();
+            RegisterCityhall();
 
             // The client's resource manifest, as the build writes it: each prefab above by its key, in the Resources
             // folder.

@@ -67,12 +67,13 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// Asks before a business is bought with an all-purpose permit.
+        /// Asks before a business is bought with an all-purpose permit; closed, it buys nothing.
         /// </summary>
         static GameObject PermitSpendConfirmDialog()
         {
             var view = View<PermitSpendConfirmView>("PermitSpendConfirmDialog", typeof(Dialog));
             Button(view, "ConfirmButton", view.OnConfirmButtonPressed);
+            Button(view, "CloseButton", view.GetComponent<Dialog>().Hide);
             return view.gameObject;
         }
 

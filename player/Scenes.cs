@@ -383,7 +383,9 @@ namespace Belsavel.Player
             SetChildFields(view, "_newItemBadge", "_newItemLabel", "_permitButton",
                 "_storageButton", "_permitImage", "_permitLabel", "_shopButton", "_categoryCollectionView", "_adapter",
                 "_layoutGroup", "_floatingTextContainer");
-            // Its storage and permit buttons, and the button that enters the road edit mode.
+            // Its shop button (it opens and closes the panel), its storage and permit buttons, and the button that enters
+            // the road edit mode.
+            Button(view, "_shopButton", view.OnShopButtonPressed);
             Button(view, "_storageButton", view.OnStorageButtonPressed);
             Button(view, "_permitButton", view.OnPermitButtonPressed);
             Button(view, "RoadEditModeButton", view.OnRoadEditModeButtonPressed);

@@ -25,6 +25,7 @@ namespace Belsavel.Tests
         const int kFlowerShop = 20002;
         const int kOakTree = 108;
         const int kCottage = 102;
+        const int kBakery = 103;
         const int kBrick = 20005;
         // Land no cell holds, where an item taken by the city hall (the first-time tutorial centres the camera on it) is
         // dragged to be placed.
@@ -138,12 +139,27 @@ namespace Belsavel.Tests
                 AppCell flowerShop = Taken;
                 Touches.Drag(flowerShop, kFreeLand);
                 Press(Shown<ItemMoveView>(), "_buyButton");
+                // Declined, the dialog goes and buys nothing; asked again, it is confirmed.
+                Assert.Empty(Exceptions(() => Press(Shown<PermitSpendConfirmView>(), "CloseButton")));
+                Assert.Null(Shown<PermitSpendConfirmView>());
+                Assert.False(flowerShop.IsPlacedInWorld());
+                Assert.Equal(2, BoardStorageManager.Instance.GetNumberInStorage(kAllPurposePermit));
+                Press(Shown<ItemMoveView>(), "_buyButton");
                 string confirm = Shown<PermitSpendConfirmView>().transform.Find("_bodyLabel").GetComponent<FontController>().text;
                 Press(Shown<PermitSpendConfirmView>(), "ConfirmButton");
 
                 Assert.True(flowerShop.IsPlacedInWorld());
-                Assert.False(BoardStorageManager.Instance.HasItem(kAllPurposePermit));
+                Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kAllPurposePermit));
                 Assert.Equal(kFlowerShop, Received<AddCellChangeEventMessage>(player).itemId);
+
+                // The bakery, whose own permit is the all-purpose one, costs that permit and no coins.
+                string coins = HUD.transform.Find("_coinLabel").GetComponent<FontController>().text;
+                TapInShop(1, "Bakery");
+                Touches.Drag(Taken, new Vector3(10f, 0f, 13f));
+                Press(Shown<ItemMoveView>(), "_buyButton");
+                Assert.Equal(kBakery, Received<AddCellChangeEventMessage>(player, 2).itemId);
+                Assert.False(BoardStorageManager.Instance.HasItem(kAllPurposePermit));
+                Assert.Equal(coins, HUD.transform.Find("_coinLabel").GetComponent<FontController>().text);
 
                 // With no permit left a second one is not even taken from the shop: the dialog tells which permit it needs.
                 TapInShop(1, "Flower Shop");
@@ -153,6 +169,11 @@ namespace Belsavel.Tests
                     "The Flower Shop needs one Flower Shop Permit. Fill orders to earn one." },
                     new[] { confirm, needed.transform.Find("_bodyLabel").GetComponent<FontController>().text });
                 CloseShop();
+            }, content =>
+            {
+                BoardMessage board = content.Get<BoardMessage>("Board");
+                board.userItems.data[kAllPurposePermit].count = 2;
+                content.Set("Board", board);
             });
         }
 

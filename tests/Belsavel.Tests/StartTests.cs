@@ -32,9 +32,12 @@ namespace Belsavel.Tests
                     Assert.True(hudLoaded);
                     HUDView hud = ViewManagerRegistry.MainViewManager.GetComponentInChildren<HUDView>();
                     Assert.True(hud.gameObject.activeInHierarchy);
-                    // Job 1: a category of the HUD's shop button panel pressed opens the shop on its items; the first
-                    // item tapped is a new cell, by the city hall the first-time tutorial centred the camera on, whose
+                    // Job 1: the HUD's shop button opens its panel, whose category pressed opens the shop on its items; the
+                    // first item tapped is a new cell, by the city hall the first-time tutorial centred the camera on, whose
                     // bar buys it once it is dragged onto free land, queueing AddCell.
+                    HUDShopButtonView shopButton = hud.ShopButtonContainer.GetComponentInChildren<HUDShopButtonView>();
+                    Assert.Empty(PlayerStart.Exceptions(() => PlayerStart.Press(shopButton, "_shopButton")));
+                    Assert.True(shopButton.IsExpanded);
                     HUDShopButtonCategoryView[] categories = hud.ShopButtonContainer.GetComponentsInChildren<HUDShopButtonCategoryView>();
                     Views.Click(categories[0].GetComponent<Button>());
                     EngineLoop.RunFrames(10, 0.1f);

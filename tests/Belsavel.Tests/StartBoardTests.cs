@@ -193,9 +193,13 @@ namespace Belsavel.Tests
             });
         }
 
+        // The arrow over the held item and the spinners over the storage's pictures load.
         [Fact]
         public void Job04_ALiftedCottageIsStoredOnceConfirmedAndAgainOncePlacedFromStorage()
         {
+            var failedLoads = new System.Collections.Generic.List<string>();
+            PrefabLoaderFailureEventHandler onLoadFailed = (loader, failure) => failedLoads.Add(failure.prefabName);
+            PrefabLoader.LoadFailed += onLoadFailed;
             PlayerStart.Run(player =>
             {
                 Hold(Cell.GetCellWithCellId(22));
@@ -220,6 +224,8 @@ namespace Belsavel.Tests
                 Assert.Equal(1, BoardStorageManager.Instance.GetNumberInStorage(kCottage));
                 CloseShop();
             });
+            PrefabLoader.LoadFailed -= onLoadFailed;
+            Assert.Empty(failedLoads.Intersect(new[] { "ItemHoldEditModeView", "LoadingSpinner" }));
         }
 
         [Fact]

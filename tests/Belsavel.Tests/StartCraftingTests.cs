@@ -407,6 +407,28 @@ namespace Belsavel.Tests
             });
         }
 
+        // Job 27 with fewer gems than the unlock's 5: the locked track tapped shows the city hall level it needs, and
+        // closes with its selection.
+        [Fact]
+        public void Job27_TheLockedTrackTappedWithoutItsGemsShowsTheLevelItNeeds()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Track(kLockedTrack).gameObject);
+                RawGoodsLockedSliderView locked = Shown<RawGoodsLockedSliderView>();
+
+                Assert.Equal(Track(kLockedTrack).Model.CellModel.GlobalCraftQueueUnlockCityHallLevel(kLockedTrack).ToString(),
+                    locked.transform.Find("_levelText").GetComponent<FontController>().text);
+                Assert.Empty(Exceptions(Deselect));
+                Assert.Null(Shown<RawGoodsLockedSliderView>());
+            }, content =>
+            {
+                var user = content.Get<AppUserInfoMessage>("UserInfo");
+                user._baseUserInfoMessage.favorAmount = 4;
+                content.Set("UserInfo", user);
+            });
+        }
+
         /// <summary>
         /// The goods' cells of the storage the HUD's storage button opens.
         /// </summary>

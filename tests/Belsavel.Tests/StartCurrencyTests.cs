@@ -235,16 +235,32 @@ namespace Belsavel.Tests
             });
         }
 
-        // Job 64: the gem tab's bundle pack cell opens the pack; unpaid, its purchase shows the store's refusal;
-        // paid, the purchase reaches the server and the pack closes.
+        /// <summary>
+        /// The seconds of a time shown as hours, minutes and seconds.
+        /// </summary>
+        static long Seconds(string shown)
+        {
+            return shown.Split(':').Aggregate(0L, (seconds, part) => seconds * 60 + long.Parse(part));
+        }
+
+        // Job 64: the gem tab's bundle pack cell, counting down the time left by the second, opens the pack; both show its
+        // title, the pack the days left; unpaid, its purchase shows the store's refusal; paid, the purchase reaches the
+        // server and the pack closes.
         [Fact]
         public void TheBundlePackIsBoughtFromTheStoreOncePaid()
         {
             PlayerStart.Run(player =>
             {
                 PressHUD("GemButton");
-                Press(Shown<CurrencyShopView>().GetComponentInChildren<CurrencyShopBundlePackView>(), "BundlePackButton");
+                CurrencyShopBundlePackView cell = Shown<CurrencyShopView>().GetComponentInChildren<CurrencyShopBundlePackView>();
+                long left = Seconds(Text(cell, "_bundlePackTimer"));
+                System.Threading.Thread.Sleep(1100);
+                EngineLoop.RunFrame(0.1f);
+                Assert.InRange(Seconds(Text(cell, "_bundlePackTimer")), 1, left - 1);
+                Press(cell, "BundlePackButton");
                 BundlePackView pack = Shown<BundlePackView>();
+                Assert.Equal(new[] { "Starter pack", "Starter pack" }, new[] { Text(cell, "_bundlePackTitle"), Text(pack, "_titleLabel") });
+                Assert.Matches("^[1-9][0-9]* days$", Text(pack, "_timer"));
                 Press(pack, "PurchaseButton");
                 Press(Shown<MessageView>(), "_positiveButton");
 

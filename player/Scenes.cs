@@ -58,6 +58,7 @@ namespace Belsavel.Player
         static partial void RegisterShop();
         static partial void RegisterInfo();
         static partial void RegisterCityhall();
+        static partial void RegisterMisc();
 
         public const string kLoginScene = "LoginScene";
         public const string kGameScene = "GameScene";
@@ -310,6 +311,7 @@ namespace Belsavel.Player
             RegisterShop();
             RegisterInfo();
             RegisterCityhall();
+            RegisterMisc();
 
             // The client's resource manifest, as the build writes it: each prefab above by its key, in the Resources
             // folder.

@@ -56,6 +56,7 @@ namespace Belsavel.Player
         static partial void AddCurrency();
         static partial void RegisterCore();
         static partial void RegisterShop();
+        static partial void RegisterMastery();
 
         public const string kLoginScene = "LoginScene";
         public const string kGameScene = "GameScene";
@@ -306,6 +307,7 @@ namespace Belsavel.Player
             RegisterCurrency();
             RegisterCore();
             RegisterShop();
+            RegisterMastery();
 
             // The client's resource manifest, as the build writes it: each prefab above by its key, in the Resources
             // folder.

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using Belsavel.CellBoard;
 using Belsavel.Core;
 using Belsavel.Core.API;
@@ -38,6 +39,15 @@ namespace Belsavel.Tests
             return player.Server.ReceivedChangeEvents.OfType<T>().Last();
         }
 
+        /// <summary>
+        /// The text of a view's field where it is shown, else null.
+        /// </summary>
+        static string Text(Component view, string field)
+        {
+            var text = (FontController)view.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+            return text.gameObject.activeInHierarchy ? text.text : null;
+        }
+
         const ulong kCityHallCell = 1;
         const ulong kBakeryCell = 23;
         const ulong kRuinCell = 22001;
@@ -60,7 +70,7 @@ namespace Belsavel.Tests
         }
 
         [Fact]
-        public void TheBakerysOrderIsDeliveredFromItsOrderBoard()
+        public void TheBakeryIsMasteredByTheOrdersDeliveredFromItsOrderBoard()
         {
             PlayerStart.Run(player =>
             {
@@ -78,6 +88,36 @@ namespace Belsavel.Tests
                     Press(Shown<OrderBoardView>(), "_deliverButton");
                     var next = (OrderManagerCompleteOrderChangeEventMessage)Sent<LootChangeEventMessage>(player).wrappedChangeEventMessage.GetContainedMessage();
                     Assert.Equal("order-22002", next.orderHash);
+
+                    // The server's refill answers the low buffer: its orders of the wood and planks the user holds, one by
+                    // one, master the bakery (five orders), which becomes the mastered bakery.
+                    for (int i = 0; i < 10 && Shown<MasteredBusinessRewardView>() == null; i++)
+                    {
+                        EngineLoop.RunFrames(10, 0.1f);
+                    }
+                    Press(Shown<MasteredBusinessRewardView>(), "CloseButton");
+                    for (int order = 0; order < 3; order++)
+                    {
+                        Tap(Cell(kBakeryCell));
+                        Press(Shown<OrderBoardView>(), "_deliverButton");
+                        Sent<OrderManagerCompleteOrderChangeEventMessage>(player, 2 + order);
+                    }
+                    Assert.Equal(new[] { "order-22001", "order-22004", "order-22005", "order-22006" },
+                        player.Server.ReceivedChangeEvents.OfType<OrderManagerCompleteOrderChangeEventMessage>().Select(completed => completed.orderHash));
+
+                    // The city hall's revenue collection and dialog count it; tapped, it shows its name and daily revenue
+                    // (four tiles at 25 coins).
+                    Tap(Cell(kCityHallCell).GetComponentInChildren<CTATapResponder>().gameObject);
+                    Assert.Equal("Mastered businesses: 1", Text(Shown<RevenueCollectionView>(), "_messageLabel"));
+                    Press(Shown<HUDView>(), "CityHallButton");
+                    CityHallView cityHall = Shown<CityHallView>();
+                    Assert.Equal("Mastered businesses: 1", Text(cityHall, "_masteredBusinessesText"));
+                    Press(cityHall, "CloseButton");
+                    Tap(Cell(kBakeryCell));
+                    MasteredBusinessView mastered = Shown<MasteredBusinessView>();
+                    Assert.Equal(("Bakery", "100"), (Text(mastered, "_businessName"), Text(mastered, "_dailyRevenueAmount")));
+                    Press(mastered, "CloseButton");
+                    Assert.Null(Shown<MasteredBusinessView>());
                 }));
             }, content =>
             {

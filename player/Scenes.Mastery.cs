@@ -1,0 +1,27 @@
+using UnityEngine;
+using Belsavel.Game;
+using Belsavel.UI;
+
+namespace Belsavel.Player
+{
+    /// <summary>
+    /// A mastered business's part: its dialog (no art).
+    /// </summary>
+    public static partial class Scenes
+    {
+        static partial void RegisterMastery()
+        {
+            Prefab("MasteredBusinessDialog", MasteredBusinessDialog);
+        }
+
+        /// <summary>
+        /// A mastered business tapped: its name, daily revenue and header over it, and the close button that hides it.
+        /// </summary>
+        static GameObject MasteredBusinessDialog()
+        {
+            var view = View<MasteredBusinessView>("MasteredBusinessDialog", typeof(ReusableView));
+            Button(view, "CloseButton", view.GetComponent<ReusableView>().Hide);
+            return view.gameObject;
+        }
+    }
+}

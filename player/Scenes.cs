@@ -59,6 +59,7 @@ namespace Belsavel.Player
         static partial void RegisterInfo();
         static partial void RegisterCityhall();
         static partial void RegisterMisc();
+        static partial void RegisterMastery();
 
         public const string kLoginScene = "LoginScene";
         public const string kGameScene = "GameScene";
@@ -312,6 +313,7 @@ namespace Belsavel.Player
             RegisterInfo();
             RegisterCityhall();
             RegisterMisc();
+            RegisterMastery();
 
             // The client's resource manifest, as the build writes it: each prefab above by its key, in the Resources
             // folder.

@@ -15,13 +15,11 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A mastered business tapped: its name, daily revenue and header over it, and the close button that hides it.
+        /// A mastered business tapped: its name, daily revenue and header over it, until the business is let go.
         /// </summary>
         static GameObject MasteredBusinessDialog()
         {
-            var view = View<MasteredBusinessView>("MasteredBusinessDialog", typeof(ReusableView));
-            Button(view, "CloseButton", view.GetComponent<ReusableView>().Hide);
-            return view.gameObject;
+            return View<MasteredBusinessView>("MasteredBusinessDialog", typeof(ReusableView)).gameObject;
         }
     }
 }

@@ -116,7 +116,8 @@ namespace Belsavel.Tests
                     Tap(Cell(kBakeryCell));
                     MasteredBusinessView mastered = Shown<MasteredBusinessView>();
                     Assert.Equal(("Bakery", "100"), (Text(mastered, "_businessName"), Text(mastered, "_dailyRevenueAmount")));
-                    Press(mastered, "CloseButton");
+                    // A tap beside it lets the bakery go and hides it.
+                    Tap(Cell(kCityHallCell));
                     Assert.Null(Shown<MasteredBusinessView>());
                 }));
             }, content =>

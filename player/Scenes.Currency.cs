@@ -187,7 +187,7 @@ namespace Belsavel.Player
         static GameObject CurrencyShopCell(string name)
         {
             var view = View<CurrencyShopItemView>(name);
-            view.transform.Find("_bonusAmountText").SetParent(view.transform.Find("_bonusView"), false);
+            Under(view, "_bonusView", "_bonusAmountText");
             Button(view, "BuyButton", view.OnBuyButtonPressed);
             return view.gameObject;
         }

@@ -82,6 +82,14 @@ namespace Belsavel.Tests
         }
 
         /// <summary>
+        /// The text of a view's label, its child of that name.
+        /// </summary>
+        public static string Text(Component view, string label)
+        {
+            return view.transform.Find(label).GetComponent<FontController>().text;
+        }
+
+        /// <summary>
         /// The exceptions the game logged while the step ran (with the frames it runs), and the messages of the type
         /// given.
         /// </summary>

@@ -50,11 +50,6 @@ namespace Belsavel.Tests
             Press(Shown<HUDView>(), button);
         }
 
-        static string Text(Component view, string label)
-        {
-            return view.transform.Find(label).GetComponent<FontController>().text;
-        }
-
         /// <summary>
         /// The names of the dialogs shown (the daily bonus's among them, under the others, until it is collected).
         /// </summary>

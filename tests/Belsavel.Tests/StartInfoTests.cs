@@ -26,11 +26,6 @@ namespace Belsavel.Tests
             return ViewManagerRegistry.MainViewManager.GetComponentsInChildren<T>().SingleOrDefault();
         }
 
-        static string Text(Component view, string label)
-        {
-            return view.transform.Find(label).GetComponent<FontController>().text;
-        }
-
         // Job 89: a shop cell's info button shows the item's tooltip (the sawmill's name and flavour), pressed again hides
         // it; the item taken, its bar's info button shows its info and its rotate button turns it before it is bought;
         // the event dialog's grand prize info shows the prize's tooltip; a part's cell tapped in the storage shows its

@@ -50,11 +50,6 @@ namespace Belsavel.Tests
             return ViewManagerRegistry.MainViewManager.GetComponentsInChildren<T>().FirstOrDefault();
         }
 
-        static string Text(Component view, string label)
-        {
-            return view.transform.Find(label).GetComponent<FontController>().text;
-        }
-
         /// <summary>
         /// The notices the content sends at the login (the daily bonus, a gift ...) come before the views queued behind
         /// them (the completed quest's dialog, the hint): a test of those starts without them.

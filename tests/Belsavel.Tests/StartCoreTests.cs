@@ -128,10 +128,12 @@ namespace Belsavel.Tests
                 for (int round = 0; round < 4; round++)
                 {
                     Button addExperience = DebugButton("AddExperience");
+                    // After a re-login, the flush's request has already failed (its timeout passed) when its coroutine
+                    // first checks it: the port is held by a listener that never answers, so no refusal comes first.
+                    var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, new Uri(AppConfig.Instance.ApiConnectUrl).Port);
                     if (round > 0)
                     {
-                        // After a re-login, the flush's request has already failed (its timeout passed) when its
-                        // coroutine first checks it.
+                        silent.Start();
                         UnityEngine.Object.FindObjectOfType<StormAPI>().connectionTimeout = -1;
                     }
                     string[] exceptions = PlayerStart.Exceptions(() =>
@@ -141,6 +143,7 @@ namespace Belsavel.Tests
                         GameServer.RunFramesUntil(() => SceneManager.GetActiveScene().name == ConnectionErrorHandler.connectionErrorScene);
                         EngineLoop.RunFrames(2, 0.1f);
                     });
+                    silent.Stop();
                     ConnectionErrorView error = UnityEngine.Object.FindObjectOfType<ConnectionErrorView>();
                     Assert.StartsWith(round > 0 ? "0: No response\n" : "0: Cannot connect to destination host\n", error.GetComponentInChildren<Text>().text);
 

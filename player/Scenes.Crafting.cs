@@ -234,8 +234,10 @@ namespace Belsavel.Player
             SetField(view, "_craftQueueSlots", new System.Collections.Generic.List<GameObject>(Cells(queue, kQueueSlots)));
             SetField(view, "_craftEvenItemViews", new System.Collections.Generic.List<GameObject>(Cells(view.transform.Find("_craftListEven").gameObject, kEvenCrafts)));
             SetField(view, "_craftOddItemViews", new System.Collections.Generic.List<GameObject>(Cells(view.transform.Find("_craftListOdd").gameObject, kOddCrafts)));
-            Button(view, "NextButton", view.OnNextButtonTapped);
-            Button(view, "PreviousButton", view.OnPreviousButtonTapped);
+            // The arrows' buttons in their view, which shows only while there is another factory to go to.
+            Transform arrows = view.transform.Find("_navigationArrowView");
+            Button(arrows, "NextButton", view.OnNextButtonTapped);
+            Button(arrows, "PreviousButton", view.OnPreviousButtonTapped);
             return view.gameObject;
         }
 
@@ -250,6 +252,7 @@ namespace Belsavel.Player
                 "_lockedView", "_highlightedView", "_inTimedOrderView", "_inRepairOrderSetView", "_inOrderView", "_inQuestView",
                 "_inWorldEventView", "_badgeContainer", "_inWorldEventImage", "_dragView", "_canvasGroup", "_craftTweenController",
                 "_scalingTweenController", "_translationTweenController", "_tweenRectTranslationPoints", "_tweenScale");
+            Under(view, "_inWorldEventView", "_inWorldEventImage");
             view.transform.Find("_craftImage").gameObject.AddComponent<CanvasGroup>();
             return view.gameObject;
         }
@@ -263,6 +266,8 @@ namespace Belsavel.Player
             var view = ViewRoot<CraftingQueueSlotView>("CraftQueueCell", typeof(Animator));
             SetChildFields(view, "_backgrImage", "_craftImage", "_activeCraftImage", "_activeView", "_purchaseView", "_queuedView",
                 "_emptyView", "_progressTimer", "_speedupCostText", "_purchaseCostText", "_progressSlider");
+            Under(view, "_activeView", "_progressTimer", "_speedupCostText", "_progressSlider");
+            Under(view, "_purchaseView", "_purchaseCostText");
             Button(view.transform.Find("_activeView"), "SpeedUpButton", view.OnSpeedUpTapped);
             Button(view.transform.Find("_purchaseView"), "PurchaseButton", view.OnPurchaseTapped);
             return view.gameObject;
@@ -298,11 +303,13 @@ namespace Belsavel.Player
         {
             var view = ViewRoot<CraftingTooltipView>("CraftTooltip", typeof(Tooltip));
             SetChildFields(view, "_activeView", "_lockedView", "_itemName", "_timeText", "_lockedText", "_storageCountText");
+            Under(view, "_activeView", "_timeText", "_storageCountText");
+            Under(view, "_lockedView", "_lockedText");
             var images = new System.Collections.Generic.List<Image>();
             var amounts = new System.Collections.Generic.List<FontController>();
             var readyTexts = new System.Collections.Generic.List<FontController>();
             var readyViews = new System.Collections.Generic.List<GameObject>();
-            var parts = new System.Collections.Generic.List<GameObject>(Cells(view.gameObject, 3));
+            var parts = new System.Collections.Generic.List<GameObject>(Cells(view.transform.Find("_activeView").gameObject, 3));
             foreach (GameObject part in parts)
             {
                 images.Add(Child(part, "Image").AddComponent<Image>());
@@ -426,9 +433,14 @@ namespace Belsavel.Player
         static GameObject RawGoodsStorageDialog()
         {
             var view = View<RawGoodsStorageView>("RawGoodsStorageDialog", typeof(Dialog), typeof(Animator));
+            // The next level's requirements in its view, which shows only while there is one; each button's text on it.
+            Under(view, "_upgradeView", "_levelRequirementText", "_coinRequirementText", "_levelRequirementToggle", "_coinRequirementToggle",
+                "_cityHallUpgradeButtonContainer", "_cityHallLevelRequirementCheckContainer");
+            Under(view, "_upgradeButton", "_upgradeButtonText");
+            Under(view, "_lockedButton", "_lockedButtonText");
             Button(view, "_upgradeButton", view.OnUpgradeStorageTapped);
             Button(view, "_lockedButton", view.OnUpgradeLockedTapped);
-            Button(view.transform.Find("_cityHallUpgradeButtonContainer"), "CityHallUpgradeButton", view.UpgradeCityHallTapped);
+            Button(view.transform.Find("_upgradeView/_cityHallUpgradeButtonContainer"), "CityHallUpgradeButton", view.UpgradeCityHallTapped);
             Button(view, "CloseButton", view.OnCloseTapped);
             return view.gameObject;
         }
@@ -444,13 +456,19 @@ namespace Belsavel.Player
                 "_populationRequirementView", "_cityHallRequirementView", "_meetsRequiredCityHallLevelView", "_meetsRequiredPopulationView",
                 "_partContainer", "_cityHallUpgradeButtonContainer", "_requiredCityHallLevelText", "_requiredPopulationText", "_buyAllCostText",
                 "_headerText", "_buyAllButton");
-            // Each in its section, which the view shows only while it applies.
-            Transform buyAll = view.transform.Find("_buyAllView");
-            view.transform.Find("_buyAllButton").SetParent(buyAll, false);
-            Button(buyAll, "_buyAllButton", view.OnBuyAllTapped).gameObject.AddComponent<TweenController>();
-            Button(view.transform.Find("_expandNowView"), "ExpandButton", view.OnExpandTapped);
-            Button(view.transform.Find("_partsInfoView"), "InfoButton", view.OnInfoTapped);
-            Button(view.transform.Find("_cityHallUpgradeButtonContainer"), "CityHallUpgradeButton", view.OnCityHallUpgradeTapped);
+            // Each in its section, which the view shows only while it applies: the requirements' rows while locked, the
+            // parts, buy all and expand once unlocked.
+            Under(view, "_buyAllView", "_buyAllCostText", "_buyAllButton");
+            Under(view, "_populationRequirementView", "_requiredPopulationText", "_meetsRequiredPopulationView");
+            Under(view, "_cityHallRequirementView", "_requiredCityHallLevelText", "_meetsRequiredCityHallLevelView", "_cityHallUpgradeButtonContainer");
+            Under(view, "_lockedView", "_populationRequirementView", "_cityHallRequirementView");
+            Under(view, "_unlockedView", "_buyAllView", "_expandNowView", "_partsInfoView", "_partContainer");
+            Transform unlocked = view.transform.Find("_unlockedView");
+            Button(unlocked.Find("_buyAllView"), "_buyAllButton", view.OnBuyAllTapped).gameObject.AddComponent<TweenController>();
+            Button(unlocked.Find("_expandNowView"), "ExpandButton", view.OnExpandTapped);
+            Button(unlocked.Find("_partsInfoView"), "InfoButton", view.OnInfoTapped);
+            Button(view.transform.Find("_lockedView/_cityHallRequirementView/_cityHallUpgradeButtonContainer"), "CityHallUpgradeButton",
+                view.OnCityHallUpgradeTapped);
             return view.gameObject;
         }
 
@@ -494,6 +512,8 @@ namespace Belsavel.Player
             var view = root.AddComponent<StorageView>();
             SetChildFields(view, "_storageTitleText", "_buyAllText", "_upgradeAmountText", "_upgradeAmountIncreaseText", "_collectionView",
                 "_buyAllButton", "_upgradeButton", "_upgradeDescriptionContainer", "_partsInfoView", "_partsContainer", "_buttonsGroup");
+            Under(view, "_buyAllButton", "_buyAllText");
+            Under(view, "_upgradeDescriptionContainer", "_upgradeAmountText", "_upgradeAmountIncreaseText");
             SetField(view, "_animatorAdapter", adapter);
             Transform list = root.transform.Find("_collectionView");
             list.gameObject.AddComponent<CollectionView>();
@@ -528,6 +548,7 @@ namespace Belsavel.Player
             var view = ViewRoot<StorageCollectionItemView>("StorageItemCell");
             SetChildFields(view, "_itemImage", "_amountLabel", "_removeButton", "_questBadge", "_orderBadge", "_timedOrderBadge",
                 "_worldEventBadge", "_badgeContainer", "_worldEventBadgeImage");
+            Under(view, "_worldEventBadge", "_worldEventBadgeImage");
             Button(view, "_removeButton", view.OnRemoveItemTapped);
             view.gameObject.AddComponent<Button>().onClick.AddPersistentListener(view.OnItemTapped);
             return view.gameObject;
@@ -555,6 +576,8 @@ namespace Belsavel.Player
             SetChildFields(view, "_itemImage", "_quantityLabel", "_lockedLabel", "_completedImage",
                 "_getMoreView", "_craftView", "_lockedContainer", "_normalContainer", "_timeLabel", "_hasIngredientBackground",
                 "_needsIngredientBackground", "_timeContainer");
+            Under(view, "_lockedContainer", "_lockedLabel");
+            Under(view, "_normalContainer", "_quantityLabel");
             if (buttons)
             {
                 Button(view, "_getMoreView", view.GetMoreTapped);

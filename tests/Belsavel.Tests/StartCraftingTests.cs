@@ -134,6 +134,9 @@ namespace Belsavel.Tests
                     Drag(crafts.GetComponentInChildren<CraftingItemView>().GetComponentInChildren<DragUIObject>(), crafts.transform.Find("_craftQueueView"));
                 }
                 Assert.Equal("The queue is full", Shown<FloatingTextView>().GetComponentInChildren<FontController>().text);
+                Assert.False(crafts.transform.Find("_navigationArrowView/NextButton").gameObject.activeInHierarchy);
+                Assert.False(crafts.GetComponentInChildren<CraftingItemView>().transform.Find("_inWorldEventView/_inWorldEventImage").gameObject.activeInHierarchy);
+                Assert.False(Shown<CraftingTooltipView>().transform.Find("_lockedView/_lockedText").gameObject.activeInHierarchy);
 
                 EnqueueGlobalCraftChangeEventMessage[] enqueued = Received<EnqueueGlobalCraftChangeEventMessage>(player);
                 Assert.Equal(new[] { kSawmillQueue, kPlank, 0 }, new[] { enqueued[0].craftQueueId, enqueued[0].craftId, enqueued[0].slotIndex });
@@ -180,7 +183,9 @@ namespace Belsavel.Tests
                 Tap(Sawmill);
                 CraftingView crafts = Shown<CraftingView>();
                 Drag(crafts.GetComponentInChildren<CraftingItemView>().GetComponentInChildren<DragUIObject>(), crafts.transform.Find("_craftQueueView"));
-                Press(Shown<NeedPartsView>().GetComponentInChildren<PartsNeededItemView>(), "_getMoreView");
+                PartsNeededItemView wood = Shown<NeedPartsView>().GetComponentInChildren<PartsNeededItemView>();
+                Assert.False(wood.transform.Find("_lockedContainer/_lockedLabel").gameObject.activeInHierarchy);
+                Press(wood, "_getMoreView");
 
                 Assert.Null(Shown<NeedPartsView>());
                 Assert.Null(Shown<CraftingView>());
@@ -220,6 +225,7 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 Tap(Sawmill);
+                Assert.False(QueueSlots[2].transform.Find("_activeView/_speedupCostText").gameObject.activeInHierarchy);
                 Press(QueueSlots[2], "_purchaseView/PurchaseButton");
 
                 UnlockGlobalCraftSlotChangeEventMessage unlocked = Received<UnlockGlobalCraftSlotChangeEventMessage>(player).Single();
@@ -447,6 +453,8 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 Assert.DoesNotContain(StoredGoods(), cell => cell.transform.Find("_removeButton").gameObject.activeInHierarchy);
+                Assert.DoesNotContain(Shown<StorageView>().GetComponentsInChildren<StorageCollectionItemView>(),
+                    cell => cell.transform.Find("_worldEventBadge/_worldEventBadgeImage").gameObject.activeInHierarchy);
                 Press(Shown<StorageView>(), "CloseButton");
                 Tap(Sawmill);
                 CraftingView crafts = Shown<CraftingView>();
@@ -474,6 +482,7 @@ namespace Belsavel.Tests
             {
                 PressHUD("CraftingStorageButton");
                 Press(Shown<StorageView>(), "_buyAllButton");
+                Assert.False(Shown<StorageView>().transform.Find("_buyAllButton/_buyAllText").gameObject.activeInHierarchy);
 
                 BuyAllItemsChangeEventMessage bought = Received<BuyAllItemsChangeEventMessage>(player).Single();
                 Assert.Equal(new[] { kNails }, bought.itemIds);
@@ -512,6 +521,7 @@ namespace Belsavel.Tests
             {
                 Tap(Object.FindObjectsOfType<AppCell>().Single(cell => cell.CellId == kWarehouseCell).gameObject);
                 Press(Shown<RawGoodsStorageView>(), "_upgradeButton");
+                Assert.False(Shown<RawGoodsStorageView>().transform.Find("_upgradeView/_levelRequirementText").gameObject.activeInHierarchy);
 
                 UpgradeCellChangeEventMessage upgraded = Received<UpgradeCellChangeEventMessage>(player).Single();
                 Assert.Equal((kWarehouseCell, kBigWarehouse), (upgraded.cellChangeEventMessage.cellId, upgraded.newItemId));
@@ -536,7 +546,7 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 Tap(ExpansionSign);
-                Press(Shown<AppExpansionView>(), "_expandNowView/ExpandButton");
+                Press(Shown<AppExpansionView>(), "_unlockedView/_expandNowView/ExpandButton");
 
                 AddExpansionChangeEventMessage added = Received<AddExpansionChangeEventMessage>(player).Single();
                 Assert.Equal(kExpansion, added.expansionId);
@@ -555,9 +565,10 @@ namespace Belsavel.Tests
             {
                 Tap(Sign(kNorthExpansion));
                 AppExpansionView slider = Shown<AppExpansionView>();
-                Press(slider, "_buyAllView/_buyAllButton");
-                Press(slider, "_buyAllView/_buyAllButton");
-                Press(slider, "_expandNowView/ExpandButton");
+                Press(slider, "_unlockedView/_buyAllView/_buyAllButton");
+                Press(slider, "_unlockedView/_buyAllView/_buyAllButton");
+                Assert.False(slider.transform.Find("_unlockedView/_buyAllView/_buyAllCostText").gameObject.activeInHierarchy);
+                Press(slider, "_unlockedView/_expandNowView/ExpandButton");
 
                 Assert.Equal(kNorthExpansion, Received<AddExpansionChangeEventMessage>(player).Single().expansionId);
                 BuyAllItemsChangeEventMessage bought = Received<BuyAllItemsChangeEventMessage>(player).Single();
@@ -569,7 +580,7 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 Tap(Sign(kNorthExpansion));
-                Press(Shown<AppExpansionView>(), "_buyAllView/_buyAllButton");
+                Press(Shown<AppExpansionView>(), "_unlockedView/_buyAllView/_buyAllButton");
 
                 Assert.Equal(new[] { kNails }, Received<BuyAllItemsChangeEventMessage>(player).Single().itemIds);
                 Deselect();
@@ -588,7 +599,7 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 Tap(ExpansionSign);
-                Press(Shown<AppExpansionView>(), "_expandNowView/ExpandButton");
+                Press(Shown<AppExpansionView>(), "_unlockedView/_expandNowView/ExpandButton");
                 Received<AddExpansionChangeEventMessage>(player);
                 Tap(ExpansionSign);
                 Press(Shown<AppExpansionProgressView>(), "_speedUpButton");
@@ -602,8 +613,8 @@ namespace Belsavel.Tests
                 Tap(Sign(kNorthExpansion));
                 Deselect();
                 Tap(Sign(kNorthExpansion));
-                Press(Shown<AppExpansionView>(), "_buyAllView/_buyAllButton");
-                Press(Shown<AppExpansionView>(), "_expandNowView/ExpandButton");
+                Press(Shown<AppExpansionView>(), "_unlockedView/_buyAllView/_buyAllButton");
+                Press(Shown<AppExpansionView>(), "_unlockedView/_expandNowView/ExpandButton");
                 Tap(Sign(kNorthExpansion));
                 Press(Shown<AppExpansionProgressView>(), "_speedUpButton");
                 Assert.Equal(kNorthExpansion, Received<ClickToFinishExpansionChangeEventMessage>(player, 2)[1].expansionId);

@@ -225,7 +225,7 @@ namespace Belsavel.Player
 
         /// <summary>
         /// The currency shop: its coin and gem tabs, each with the slots its packs' cells go in, the error shown when
-        /// the store lists nothing, the tab buttons and the close button.
+        /// the store lists nothing (with its reload button), the tab buttons and the close button.
         /// </summary>
         static GameObject CurrencyShopDialog()
         {
@@ -235,6 +235,7 @@ namespace Belsavel.Player
             Button(view, "CoinTabButton", view.ShowCoinShop);
             Button(view, "GemTabButton", view.ShowGemShop);
             Button(view, "ReloadButton", view.ReloadGemShop);
+            Under(view, "_errorView", "ReloadButton");
             Button(view, "CloseButton", view.OnClosePressed);
             return view.gameObject;
         }
@@ -319,11 +320,12 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// Facebook's login: the reward for connecting (no art), the login and close buttons.
+        /// Facebook's login: the reward for connecting (its text in its view, no art), the login and close buttons.
         /// </summary>
         static GameObject FBLoginDialog()
         {
             var view = View<FBLoginView>("FBLoginDialog", typeof(Dialog));
+            Under(view, "_rewardView", "_rewardText");
             Button(view, "LoginButton", view.OnLoginPressed);
             Button(view, "CloseButton", view.OnClosePressed);
             return view.gameObject;
@@ -428,13 +430,15 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A mandatory notice: its texts (no art), its button, which does the notice's action, and the exit button.
+        /// A mandatory notice: its texts (no art), its button (with its text and image), which does the notice's
+        /// action, and the exit button.
         /// </summary>
         static GameObject MandatoryNoticeDialog()
         {
             var view = View<DisplayNotice.UI.MandatoryNoticeView>("MandatoryNoticeDialog", typeof(Dialog));
             var dialog = view.GetComponent<Dialog>();
             Button(view, "mainButton", view.ButtonPressed);
+            Under(view, "mainButton", "buttonText", "buttonImage");
             Button(view, "exitButton", dialog.Hide);
             return view.gameObject;
         }
@@ -505,11 +509,13 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A friend in the invitation of friends: the toggle that selects them, their name and level (no art).
+        /// A friend in the invitation of friends: the toggle that selects them, their name and level (in its
+        /// container, no art).
         /// </summary>
         static GameObject NeighborAddFacebookFriendCell()
         {
             var view = View<NeighborAddFacebookFriendItemView>("NeighborAddFacebookFriendCell");
+            Under(view, "_friendLevelContainer", "_friendLevel");
             view.transform.Find("_selection").GetComponent<Toggle>().onValueChanged.AddPersistentListener(view.OnToggled);
             return view.gameObject;
         }

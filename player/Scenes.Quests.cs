@@ -56,24 +56,28 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A quest of the log's list: its toggle, image, badges and countdown (no art).
+        /// A quest of the log's list: its toggle, image, badges and countdown (in the limited time badge, no art).
         /// </summary>
         static GameObject QuestItemCell()
         {
             var view = View<QuestListItemView>("QuestItemCell");
+            Under(view, "_limitedTimeContainer", "_limitedTimer");
             view.GetComponentInChildren<Toggle>(true).onValueChanged.AddPersistentListener(view.OnToggleValueChanged);
             return view.gameObject;
         }
 
         /// <summary>
         /// A task of the quest shown: its text, progress and picture (no art), the go button that does its action and
-        /// the button that skips it.
+        /// the button that skips it, each with its label, in the panel of a task not yet complete.
         /// </summary>
         static GameObject QuestTaskCell()
         {
             var view = View<QuestTaskItemView>("QuestTaskCell");
             Button(view, "_actionButton", view.OnActionButtonPressed);
             Button(view, "_skipButton", view.OnSkipButtonPressed);
+            Under(view, "_actionButton", "_actionButtonLabel");
+            Under(view, "_skipButton", "_skipPriceLabel");
+            Under(view, "_taskActiveContainer", "_actionButton", "_skipButton");
             Picture(view.GetComponentInChildren<UI3DImage>(true));
             return view.gameObject;
         }

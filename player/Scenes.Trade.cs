@@ -179,19 +179,22 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// An offer of the trading post: its labels and badges (no art); the cell is the button that buys it.
+        /// An offer of the trading post: its labels and badges (the world event badge's image in it, no art); the
+        /// cell is the button that buys it.
         /// </summary>
         static GameObject BuyProductCell()
         {
             TradingBuyCellView cell = ViewRoot<TradingBuyCellView>("BuyProductCell", typeof(Button));
             SetAllChildFields(cell);
+            Under(cell, "_worldEventBadge", "_worldEventBadgeImage");
             cell.GetComponent<Button>().onClick.AddPersistentListener(cell.OnCellSelected);
             return cell.gameObject;
         }
 
         /// <summary>
         /// The picker of the goods to sell: the goods in storage as a collection view, the price and quantity
-        /// steppers, the advert toggles and the confirm button.
+        /// steppers, the advert toggles and the confirm button, all in the panel shown once goods are picked (the paid
+        /// advert's price and timer in its container).
         /// </summary>
         static GameObject SellItemSelectionDialog()
         {
@@ -211,6 +214,10 @@ namespace Belsavel.Player
             }
             price.transform.Find("_freePromotionToggle").GetComponent<Toggle>().onValueChanged.AddPersistentListener(price.OnPromotionToggleValueChanged);
             Button(price, "OnConfirmPressed", price.OnConfirmPressed);
+            Under(price, "_paidPromotionContainer", "_promotionPriceLabel", "_promotionTimer");
+            Under(price, "_selectedContainer", "_itemImage", "_itemName", "_priceLabel", "_priceStepper", "_quantityStepper",
+                "_freePromotionToggle", "_paidPromotionToggle", "_freePromotionContainer", "_paidPromotionContainer",
+                "_freePromotionButtonContainer", "_paidPromotionButtonContainer", "_promotionBadge", "OnConfirmPressed");
             Button(view, "OnClosePressed", view.OnClosePressed);
             return view.gameObject;
         }
@@ -259,7 +266,8 @@ namespace Belsavel.Player
 
         /// <summary>
         /// The world event's dialog: its header, the progress slider, the prize thresholds' container, the extra
-        /// event items and the grand prize with their buy buttons (no art).
+        /// event items and the grand prize with their buy buttons (no art); the extra items' texts and button, the
+        /// grand prize's price and button and its quantity in the containers shown for them.
         /// </summary>
         static GameObject EventDialog()
         {
@@ -271,12 +279,16 @@ namespace Belsavel.Player
             Button(view, "OnBuyGrandPrizePressed", view.OnBuyGrandPrizePressed);
             Button(view, "OnInfoButtonPressed", view.OnInfoButtonPressed);
             Button(view, "OnGrandPrizeInfoPressed", view.OnGrandPrizeInfoPressed);
+            Under(view, "_extraResourceBuyContainer", "_extraResourceImage", "_extraResourceCurrentLabel",
+                "_extraResourceDescriptionLabel", "_extraResourceFavorCostLabel", "OnBuyResourcePressed");
+            Under(view, "_grandPrizeBuyButtonContainer", "_grandPrizeBuyPriceLabel", "OnBuyGrandPrizePressed");
+            Under(view, "_grandPrizeQuantityContainer", "_grandPrizeQuantityLabel");
             return view.gameObject;
         }
 
         /// <summary>
         /// A prize threshold of the world event's dialog: its prize, threshold and gem price (no art), the buy and
-        /// info buttons.
+        /// info buttons; the quantity, the price and the buy button in the containers shown for them.
         /// </summary>
         static GameObject EventProgressRewardCell()
         {
@@ -285,6 +297,9 @@ namespace Belsavel.Player
             Picture(cell.transform.Find("_rewardImage").GetComponent<UI3DImage>());
             Button(cell, "OnBuyButtonPressed", cell.OnBuyButtonPressed);
             Button(cell, "OnInfoButtonPressed", cell.OnInfoButtonPressed);
+            Under(cell, "_rewardQuantityContainer", "_rewardQuantityLabel");
+            Under(cell, "_notEarnedContainer", "_favorCostLabel");
+            Under(cell, "_buyButtonContainer", "OnBuyButtonPressed");
             return cell.gameObject;
         }
 

@@ -183,6 +183,8 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 PressHUD("CoinButton");
+                // The store's error is hidden, and its reload button with it.
+                Assert.False(Shown<CurrencyShopView>().transform.Find("_errorView/ReloadButton").gameObject.activeInHierarchy);
                 string[] shown = ShownDialogs();
                 for (int purchase = 1; purchase <= 6; purchase++)
                 {

@@ -110,13 +110,14 @@ namespace Belsavel.Tests
             {
                 QuestTaskItemView plank = OpenQuestLog().GetComponentsInChildren<QuestTaskItemView>()[1];
 
-                Press(plank, "_skipButton");
+                Press(plank, "_taskActiveContainer/_skipButton");
 
                 RunUntil(() => player.Server.ReceivedChangeEvents.OfType<SkipQuestTaskChangeEventMessage>().Any());
                 var skip = player.Server.ReceivedChangeEvents.OfType<SkipQuestTaskChangeEventMessage>().Single();
                 Assert.Equal((kQuestId, 1, 2), (skip.questId, skip.taskIndex, skip.skipCost));
                 Assert.Equal(1998, UserInfo.Instance.Cash);
                 Assert.True(plank.transform.Find("_taskCompleteContainer").gameObject.activeSelf);
+                Assert.False(plank.transform.Find("_taskActiveContainer/_skipButton").gameObject.activeInHierarchy);
                 int rewards = Shown<QuestView>().GetComponentsInChildren<RewardView>().Length;
                 Shown<QuestView>().OnCloseButtonTapped();
 
@@ -134,13 +135,13 @@ namespace Belsavel.Tests
         {
             PlayerStart.Run(player =>
             {
-                Press(OpenQuestLog().GetComponentsInChildren<QuestTaskItemView>()[0], "_actionButton");
+                Press(OpenQuestLog().GetComponentsInChildren<QuestTaskItemView>()[0], "_taskActiveContainer/_actionButton");
 
                 Assert.Null(Shown<QuestView>());
                 Assert.Equal(kCottageItemId, ShopViewController.Instance.HighlightItemId);
                 StartTests.CloseShop(Shown<ShopView>());
 
-                Press(OpenQuestLog().GetComponentsInChildren<QuestTaskItemView>()[2], "_actionButton");
+                Press(OpenQuestLog().GetComponentsInChildren<QuestTaskItemView>()[2], "_taskActiveContainer/_actionButton");
 
                 RunUntil(() => player.Server.ReceivedChangeEvents.OfType<QuestTaskChangeEventMessage>().Any());
                 var donation = player.Server.ReceivedChangeEvents.OfType<QuestTaskChangeEventMessage>().Single();
@@ -155,7 +156,7 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 // Through the cottage task's go button, the cottage is bought from the shop.
-                Press(OpenQuestLog().GetComponentsInChildren<QuestTaskItemView>()[0], "_actionButton");
+                Press(OpenQuestLog().GetComponentsInChildren<QuestTaskItemView>()[0], "_taskActiveContainer/_actionButton");
                 ShopItemView cottage = Shown<ShopView>().ItemCollectionView.GetComponentsInChildren<ShopItemView>().Single(item => Text(item, "_nameLabel") == "Cottage");
                 Views.Click(cottage.GetComponentInChildren<Toggle>());
                 EngineLoop.RunFrames(10, 0.1f);

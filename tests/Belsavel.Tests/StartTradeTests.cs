@@ -90,9 +90,9 @@ namespace Belsavel.Tests
                 Views.Click(picker.TradingItemSelectionCollectionView.GetComponentInChildren<StorageCollectionItemView>().GetComponent<Button>());
                 EngineLoop.RunFrames(10, 0.1f);
                 var price = picker.GetComponentInChildren<TradingItemPriceSelectionView>();
-                price.transform.Find("_quantityStepper/_plusButton").GetComponent<EventTrigger>().OnPointerClick(new PointerEventData(null));
-                int total = int.Parse(price.transform.Find("_priceLabel").GetComponent<FontController>().text);
-                Press(price, "OnConfirmPressed");
+                price.transform.Find("_selectedContainer/_quantityStepper/_plusButton").GetComponent<EventTrigger>().OnPointerClick(new PointerEventData(null));
+                int total = int.Parse(price.transform.Find("_selectedContainer/_priceLabel").GetComponent<FontController>().text);
+                Press(price, "_selectedContainer/OnConfirmPressed");
                 Flush();
 
                 var listing = Received<AddSaleItemChangeEventMessage>(player);
@@ -261,6 +261,8 @@ namespace Belsavel.Tests
             {
                 Touches.Tap(Cell.GetCellWithCellId(kEventBuildingCell).gameObject);
                 EngineLoop.RunFrames(10, 0.1f);
+                // Short of the last threshold, the grand prize can't be bought: its price is hidden with its button.
+                Assert.False(Shown<WorldEventView>().transform.Find("_grandPrizeBuyButtonContainer/_grandPrizeBuyPriceLabel").gameObject.activeInHierarchy);
                 Press(Shown<WorldEventView>(), "OnInfoButtonPressed");
                 Assert.NotEmpty(Shown<WorldEventInfoView>().transform.Find("_bodyLabel").GetComponent<FontController>().text);
                 Press(Shown<WorldEventInfoView>(), "OnClosePressed");
@@ -311,7 +313,7 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 OpenTheWorldEvent();
-                Press(Shown<WorldEventView>().GetComponentsInChildren<WorldEventItemView>()[0], "OnBuyButtonPressed");
+                Press(Shown<WorldEventView>().GetComponentsInChildren<WorldEventItemView>()[0], "_buyButtonContainer/OnBuyButtonPressed");
                 EngineLoop.RunFrames(300, 0.1f);
 
                 // Lanterns 3 of 5: the 2 missing cost their share of the first tier's 20 gems.

@@ -261,7 +261,7 @@ namespace Belsavel.Tests
             {
                 Touches.Tap(Cell.GetCellWithCellId(kEventBuildingCell).gameObject);
                 EngineLoop.RunFrames(10, 0.1f);
-                // Short of the last threshold, the grand prize can't be bought: its price is hidden with its button.
+                // Short of the last threshold, the grand prize cannot be bought: its price is hidden with its button.
                 Assert.False(Shown<WorldEventView>().transform.Find("_grandPrizeBuyButtonContainer/_grandPrizeBuyPriceLabel").gameObject.activeInHierarchy);
                 Press(Shown<WorldEventView>(), "OnInfoButtonPressed");
                 Assert.NotEmpty(Shown<WorldEventInfoView>().transform.Find("_bodyLabel").GetComponent<FontController>().text);

@@ -128,35 +128,66 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// The name, population and mastery of a building tapped on the board.
+        /// The name, population and mastery of a building tapped on the board: the figures and the flavour text under the
+        /// holder shown for a house, a civic building, a landmark or a decoration.
         /// </summary>
         static GameObject OnBoardItemTooltip()
         {
-            return View<OnBoardItemTooltipView>("OnBoardItemTooltip", typeof(ReusableView)).gameObject;
+            var view = View<OnBoardItemTooltipView>("OnBoardItemTooltip", typeof(ReusableView));
+            Under(view, "_populationHolder", "_populationCountLabel");
+            Under(view, "_masteryStarHolder", "_masteryStarCountLabel");
+            Under(view, "_populationMasteryStarHolder", "_populationHolder", "_masteryStarHolder", "_flavorLabel");
+            return view.gameObject;
         }
 
         /// <summary>
-        /// What an item of the shop or the edit bars is: its kind's figures.
+        /// What an item of the shop or the edit bars is: its kind's figures, each under the holder shown for its kind (a
+        /// business's or an industry's name under the industry's header in place of the plain name), and why it is locked.
         /// </summary>
         static GameObject ItemInfoTooltip()
         {
-            return View<ItemInfoTooltipView>("ItemInfoTooltip", typeof(Tooltip)).gameObject;
+            var view = View<ItemInfoTooltipView>("ItemInfoTooltip", typeof(Tooltip));
+            Under(view, "_nameHolder", "_nameLabel");
+            Under(view, "_houseHolder", "_housePopulationCountLabel");
+            Under(view, "_businessIndustryHolder", "_businessIndustryLabel", "_businessIndustryImage");
+            Under(view, "_businessMasteryHolder", "_businessMasteryCountLabel");
+            Under(view, "_businessOwnedHolder", "_businessOwnedCountLabel");
+            Under(view, "_businessHolder", "_businessDailyRevenueLabel", "_businessMasteryHolder", "_businessOwnedHolder");
+            Under(view, "_industryNameHolder", "_industryHeaderImage", "_industryNameLabel");
+            Under(view, "_industryOwnedHolder", "_industryOwnedCountLabel");
+            Under(view, "_industryHolder", "_industryOwnedHolder");
+            Under(view, "_civicPopulationHolder", "_civicPopulationCountLabel");
+            Under(view, "_civicMasteryHolder", "_civicMasteryCountLabel");
+            Under(view, "_civicHolder", "_civicPopulationHolder", "_civicMasteryHolder");
+            Under(view, "_houseContainerPopulationHolder", "_houseContainerPopulationCountLabel");
+            Under(view, "_houseContainerPopulationBonusHolder", "_houseContainerPopulationBonusLabel");
+            Under(view, "_houseContainerHolder", "_houseContainerPopulationHolder", "_houseContainerPopulationBonusHolder",
+                "_houseContainerSlotsLabel", "_houseContainerMaxSlotsLabel");
+            Under(view, "_businessContainerIncomeCountHolder", "_businessContainerIncomeCountLabel");
+            Under(view, "_businessContainerIncomeBonusHolder", "_businessContainerIncomeBonusLabel");
+            Under(view, "_businessContainerHolder", "_businessContainerIncomeCountHolder", "_businessContainerIncomeBonusHolder",
+                "_businessContainerSlotsLabel", "_businessContainerMaxSlotsLabel");
+            Under(view, "_lockedHolder", "_lockedReasonLabel", "_lockedReasonImage");
+            return view.gameObject;
         }
 
         /// <summary>
-        /// The progress of a building under construction, with its speed-up for gems.
+        /// The progress of a building under construction, with its speed-up for gems and its population (under the row
+        /// shown when it adds any).
         /// </summary>
         static GameObject BuildingProgressSlider()
         {
             var view = View<AppCellBuildingProgressView>("BuildingProgressSlider", typeof(ReusableView));
             Picture(view.GetComponentInChildren<UI3DImage>(true));
+            Under(view, "_populationView", "_populationText");
             Button(view, "_speedUpButton", view.OnSpeedUpTapped);
             Button(view, "_quickServeButton", view.OnQuickServeTapped);
             return view.gameObject;
         }
 
         /// <summary>
-        /// A container's slots (a list of cells), its slot unlock and the purchase of the parts it misses.
+        /// A container's slots (a list of cells), its slot unlock and the purchase of the parts it misses (each button under
+        /// the view shown for it, the missing parts' cost under theirs), and its arrows to the other containers.
         /// </summary>
         static GameObject ContainerDialog()
         {
@@ -171,19 +202,31 @@ namespace Belsavel.Player
             Button(view, "BuyAllButton", view.OnBuyAllTapped);
             Button(view, "PreviousButton", view.OnPreviousTapped);
             Button(view, "NextButton", view.OnNextTapped);
+            Under(view, "_upgradeView", "UnlockSlotButton");
+            Under(view, "_buyMissingPartsView", "_buyMissingPartsCostText", "BuyAllButton");
+            Under(view, "_arrowsView", "PreviousButton", "NextButton");
             return view.gameObject;
         }
 
         /// <summary>
-        /// The name, capacity, population and mastery of a container tapped on the board.
+        /// The name, capacity, population and mastery of a container tapped on the board, under its normal or its full
+        /// view, each figure under its badge.
         /// </summary>
         static GameObject ContainerInfoView()
         {
-            return View<ContainerTooltipView>("ContainerInfoView", typeof(ReusableView)).gameObject;
+            var view = View<ContainerTooltipView>("ContainerInfoView", typeof(ReusableView));
+            Under(view, "_populationView", "_populationLabel");
+            Under(view, "_masteryStarsView", "_masteryStarsLabel");
+            Under(view, "_normalView", "_nameLabel", "_capacityLabel");
+            Under(view, "_fullPopulationView", "_fullPopulationLabel");
+            Under(view, "_fullMasteryStarsView", "_fullMasteryStarsLabel");
+            Under(view, "_fullView", "_fullNameLabel", "_fullCapacityLabel");
+            return view.gameObject;
         }
 
         /// <summary>
-        /// A slot of the container dialog: the item in it (tapped, taken out) or the button that adds items.
+        /// A slot of the container dialog: the item in it (tapped, taken out; its picture, population and mastery under
+        /// the filled view) or the buttons that add items (under the empty view).
         /// </summary>
         static GameObject ContainerCell()
         {
@@ -192,16 +235,22 @@ namespace Belsavel.Player
             Button(view, "_filledView", view.FilledViewTapped);
             Button(view, "_addHouseView", view.AddItemsTapped);
             Button(view, "_addBusinessView", view.AddItemsTapped);
+            Under(view, "_populationView", "_populationText");
+            Under(view, "_masteryStarsView", "_masteryStarsText");
+            Under(view, "_filledView", "_populationView", "_masteryStarsView", "_itemImage");
+            Under(view, "_emptyView", "_addHouseView", "_addBusinessView");
             return view.gameObject;
         }
 
         /// <summary>
-        /// A point of interest on land not yet expanded: what it gives.
+        /// A point of interest on land not yet expanded: what it gives (each reward under its row, shown when it gives any).
         /// </summary>
         static GameObject POILockedDialog()
         {
             var view = View<POILockedView>("POILockedDialog", typeof(ReusableDialog));
             Picture(view.GetComponentInChildren<UI3DImage>(true));
+            Under(view, "_populationRewardContainer", "_populationRewardText");
+            Under(view, "_masteryRewardContainer", "_masteryRewardText");
             return view.gameObject;
         }
 
@@ -209,6 +258,8 @@ namespace Belsavel.Player
         {
             var view = View<DiscoverableLocationLockedView>("DiscoverableLocationLockedDialog", typeof(ReusableDialog));
             Picture(view.GetComponentInChildren<UI3DImage>(true));
+            Under(view, "_populationRewardContainer", "_populationRewardText");
+            Under(view, "_masteryRewardContainer", "_masteryRewardText");
             return view.gameObject;
         }
 

@@ -121,7 +121,7 @@ namespace Belsavel.Player
 
         /// <summary>
         /// The testing-actions dialog: the amount stepper, a button for each action, the notification speed-up's
-        /// label (no art); it plays its sound when shown.
+        /// label on its button (no art); it plays its sound when shown.
         /// </summary>
         static GameObject TestingActionsDialog()
         {
@@ -132,6 +132,8 @@ namespace Belsavel.Player
             SetChildFields(stepper, "_minusButton", "_plusButton");
             stepper.OnValueChanged = new ValueStepper.OnValueChangedEvent();
             Button(view, "_speedupNotificationButton", view.OnSpeedupNotifications);
+            // The speed-up's label on its button, which only a testing user is shown.
+            Under(view, "_speedupNotificationButton", "_speedupNotificationLabel");
             SoundButton(view, "CloseButton", view.OnClosePressed);
             SoundButton(view, "UnlockExpansions", view.OnUnlockExpansionsPressed);
             SoundButton(view, "GrantPermits", view.OnGrantPermitsPressed);

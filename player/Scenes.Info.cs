@@ -14,9 +14,33 @@ namespace Belsavel.Player
     {
         static partial void RegisterInfo()
         {
-            Prefab("ShopItemTooltip", () => View<ShopItemTooltipView>("ShopItemTooltip", typeof(Tooltip)).gameObject);
+            Prefab("ShopItemTooltip", ShopItemTooltip);
             Prefab("PartInfoTooltip", () => View<PartItemTooltipView>("PartInfoTooltip", typeof(Tooltip)).gameObject);
             Prefab("PartsInfoDialog", PartsInfoDialog);
+        }
+
+        /// <summary>
+        /// What a shop item or an event prize is: each label under the holder shown for its item's kind (a business's or
+        /// an industry's name under the industry's header in place of the plain name).
+        /// </summary>
+        static GameObject ShopItemTooltip()
+        {
+            var view = View<ShopItemTooltipView>("ShopItemTooltip", typeof(Tooltip));
+            Under(view, "_nameHolder", "_nameLabel");
+            Under(view, "_businessOwnedHolder", "_businessOwnedCountLabel");
+            Under(view, "_businessHolder", "_businessDailyRevenueLabel", "_businessOwnedHolder", "_masteryStarsLabel", "_dailyRevenueLabel");
+            Under(view, "_industryNameHolder", "_industryHeaderImage", "_industryNameLabel");
+            Under(view, "_industryOwnedHolder", "_industryOwnedCountLabel");
+            Under(view, "_industryHolder", "_industryOwnedHolder");
+            Under(view, "_civicMasteryHolder", "_civicMasteryCountLabel");
+            Under(view, "_civicHolder", "_civicMasteryHolder");
+            Under(view, "_houseContainerPopulationBonusHolder", "_houseContainerPopulationBonusLabel");
+            Under(view, "_houseContainerHolder", "_houseContainerPopulationBonusHolder", "_houseContainerSlotsLabel", "_houseContainerMaxSlotsLabel");
+            Under(view, "_businessContainerIncomeBonusHolder", "_businessContainerIncomeBonusLabel");
+            Under(view, "_businessContainerHolder", "_businessContainerIncomeBonusHolder", "_businessContainerSlotsLabel", "_businessContainerMaxSlotsLabel");
+            Under(view, "_mysteryCrateContainer", "_mysteryCrateCountLabel");
+            Under(view, "_worldEventContainer", "_worldEventLabel", "_worldEventItemImage");
+            return view.gameObject;
         }
 
         /// <summary>

@@ -367,6 +367,10 @@ namespace Belsavel.Player
                 "_repairOrderSetFlyingObjectTarget", "_hudViewMananger");
             // Registered under this name as it wakes.
             root.transform.Find("_hudViewMananger").name = "HUDViewManager";
+            // The counts under the badge or button shown with them.
+            Under(root.transform, "_socialConnectButtonWithReward", "_socialConnectButtonRewardText");
+            Under(root.transform, "_messageCenterNotification", "_messageCenterNotificationText");
+            Under(root.transform, "_questNewBadge", "_questNewLabel");
             foreach (HUDProgressBarAnimation bar in root.GetComponentsInChildren<HUDProgressBarAnimation>(true))
             {
                 SetField(bar, "_adapter", bar.gameObject.AddComponent<AnimatorStateMachineAdapter>());
@@ -391,6 +395,9 @@ namespace Belsavel.Player
             SetChildFields(view, "_newItemBadge", "_newItemLabel", "_permitButton",
                 "_storageButton", "_permitImage", "_permitLabel", "_shopButton", "_categoryCollectionView", "_adapter",
                 "_layoutGroup", "_floatingTextContainer");
+            // The new items' count under its badge, the permits' picture and count under their button.
+            Under(view, "_newItemBadge", "_newItemLabel");
+            Under(view, "_permitButton", "_permitImage", "_permitLabel");
             // Its shop button (it opens and closes the panel), its storage and permit buttons, and the button that enters
             // the road edit mode.
             Button(view, "_shopButton", view.OnShopButtonPressed);
@@ -415,6 +422,7 @@ namespace Belsavel.Player
             var cell = new GameObject("HUDShopButtonCategoryCell", typeof(RectTransform));
             var view = cell.AddComponent<HUDShopButtonCategoryView>();
             SetChildFields(view, "_categoryImage", "_badgeContainer", "_badgeLabel");
+            Under(view, "_badgeContainer", "_badgeLabel");
             cell.AddComponent<Button>().onClick.AddPersistentListener(view.OnItemPressed);
             return cell;
         }
@@ -431,6 +439,9 @@ namespace Belsavel.Player
             SetChildFields(shop, "_subCategoryCollectionView", "_itemCollectionView", "_permitContainer", "_permitCountLabel",
                 "_permitSubcategoryNameLabel", "_noPermitsLabel", "_permitImage", "_permitDooberTarget", "_infoContainer",
                 "_infoLabel", "_infoImage", "_editModeContainer", "_editModeText", "_adapter", "_closeMarketOverlay");
+            // The permits' and the info's texts and pictures under the container shown for the category.
+            Under(shop, "_permitContainer", "_permitCountLabel", "_permitSubcategoryNameLabel", "_permitImage");
+            Under(shop, "_infoContainer", "_infoLabel", "_infoImage");
             // The tabs' collection view is on the tabs' own object, where they look for it.
             shop.SubCategoryCollectionView.gameObject.AddComponent<ElementSelector>();
             shop.SubCategoryCollectionView.gameObject.AddComponent<CollectionView>();
@@ -467,6 +478,21 @@ namespace Belsavel.Player
             Picture(cell.GetComponentInChildren<UI3DImage>(true));
             cell.GetComponentInChildren<Toggle>(true).onValueChanged.AddPersistentListener(view.OnItemSelected);
             Button(view, "_infoButton", view.OnInfoButtonPressed);
+            // Each state's and badge's labels and pictures under the container shown for it (the item's own name and picture
+            // stay beside them: the locked and featured states hide the name and show their own).
+            Under(view, "_priceContainer", "_priceImage");
+            Under(view, "_featuredContainer", "_nameFeaturedLabel");
+            Under(view, "_storageContainer", "_storageCountLabel");
+            Under(view, "_worldEventContainer", "_worldEventImage");
+            Under(view, "_saleContainer", "_oldPriceLabel", "_oldPriceImage", "_newPriceLabel");
+            Under(view, "_lockedContainer", "_lockReasonImage", "_lockReasonLabel", "_lockNameLabel");
+            Under(view, "_populationContainer", "_populationLabel");
+            Under(view, "_housingCapacityContainer", "_housingCapacityLabel");
+            Under(view, "_housingContainerPopulationContainer", "_housingContainerPopulationLabel");
+            Under(view, "_businessContainerAdditionalRevenueContainer", "_businessContainerAdditionalRevenueLabel");
+            Under(view, "_businessCapacityContainer", "_businessCapacityLabel", "_businessContainerAdditionalRevenueContainer");
+            Under(view, "_masteryContainer", "_masteryLabel");
+            Under(view, "_mysteryCrateContainer", "_mysteryCrateLabel");
             return cell;
         }
 

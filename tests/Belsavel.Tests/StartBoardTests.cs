@@ -307,7 +307,7 @@ namespace Belsavel.Tests
             {
                 Cell apartments = Cell.GetCellWithCellId(28);
                 Tap(apartments.GetComponent<Collider>().bounds.center);
-                Press(Shown<ContainerItemView>(), "_addHouseView");
+                Press(Shown<ContainerItemView>(), "_emptyView/_addHouseView");
                 Cell cottage = Cell.GetCellWithCellId(22);
                 ContainerAddCellToSlotChangeEventMessage added = null;
                 string[] exceptions = Exceptions(() =>
@@ -336,6 +336,8 @@ namespace Belsavel.Tests
                 Assert.Null(Shown<ContainerView>());
                 Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
                 Assert.Equal(4, Shown<ContainerView>().GetComponentsInChildren<ContainerItemView>().Length);
+                // The filled slot offers its item, not the buttons that add items.
+                Assert.Equal(new[] { "_filledView" }, Shown<ContainerItemView>().GetComponentsInChildren<Button>().Select(button => button.name));
                 Press(Shown<ContainerItemView>(), "_filledView");
                 Touches.Drag(Taken, kFreeLand);
                 Press(Shown<ItemEditView>(), "_confirmButton");
@@ -355,7 +357,9 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
-                Press(Shown<ContainerView>(), "UnlockSlotButton");
+                // With its parts held, the dialog offers the slot's unlock, not the parts' purchase.
+                Assert.DoesNotContain("BuyAllButton", Shown<ContainerView>().GetComponentsInChildren<Button>().Select(button => button.name));
+                Press(Shown<ContainerView>(), "_upgradeView/UnlockSlotButton");
 
                 Assert.Equal(28ul, Received<ContainerUnlockSlotChangeEventMessage>(player).cellChangeEventMessage.cellId);
                 Assert.False(BoardStorageManager.Instance.HasItem(kBrick));
@@ -370,7 +374,7 @@ namespace Belsavel.Tests
                 // The parts are bought as the container's model buys them, for coins.
                 int coins = Coins;
                 Tap(Cell.GetCellWithCellId(28).GetComponent<Collider>().bounds.center);
-                Press(Shown<ContainerView>(), "BuyAllButton");
+                Press(Shown<ContainerView>(), "_buyMissingPartsView/BuyAllButton");
 
                 Assert.Equal(new[] { kBrick }, Received<BuyAllItemsChangeEventMessage>(player).itemIds);
                 Assert.Equal(28ul, Received<ContainerUnlockSlotChangeEventMessage>(player).cellChangeEventMessage.cellId);
@@ -391,8 +395,10 @@ namespace Belsavel.Tests
                 var land = Object.FindObjectsOfType<AppExpansionBehaviour>().Single(expansion => expansion.ExpansionMessage.BaseExpansion.expansionId == 1);
                 Tap(land.GetComponent<Collider>().bounds.center);
                 POILockedView poi = Shown<POILockedView>();
-                Assert.Equal(new[] { "Old Mill", "+10" }, new[] { "_headerText", "_populationRewardText" }
+                Assert.Equal(new[] { "Old Mill", "+10" }, new[] { "_headerText", "_populationRewardContainer/_populationRewardText" }
                     .Select(label => poi.transform.Find(label).GetComponent<FontController>().text));
+                // It gives no mastery: no "+0" shows.
+                Assert.DoesNotContain("+0", poi.GetComponentsInChildren<FontController>().Select(label => label.text));
             });
         }
 

@@ -26,8 +26,9 @@ namespace Belsavel.Tests
             return ViewManagerRegistry.MainViewManager.GetComponentsInChildren<T>().SingleOrDefault();
         }
 
-        // Job 89: a shop cell's info button shows the item's tooltip (the sawmill's name and flavour), pressed again hides
-        // it; the item taken, its bar's info button shows its info and its rotate button turns it before it is bought;
+        // Job 89: a shop cell's info button shows the item's tooltip (the sawmill's name, once, and flavour), pressed again
+        // hides it; the item taken, its bar's info button shows its info (the name once) and its rotate button turns it
+        // before it is bought;
         // the event dialog's grand prize info shows the prize's tooltip; a part's cell tapped in the storage shows its
         // name and where it is earned, tapped again hides it; the storage's parts info opens its dialog, which closes.
         // No exception is logged.
@@ -42,13 +43,15 @@ namespace Belsavel.Tests
                 ShopItemView sawmill = shop.ItemCollectionView.GetComponentsInChildren<ShopItemView>().Single(cell => Text(cell, "_nameLabel") == "Sawmill");
                 Press(sawmill, "_infoButton");
                 ShopItemTooltipView tooltip = Shown<ShopItemTooltipView>();
-                Assert.Equal(("Sawmill", "Turns the forest's logs into planks."), (Text(tooltip, "_industryNameLabel"), Text(tooltip, "_flavorLabel")));
+                Assert.Equal(("Sawmill", "Turns the forest's logs into planks."), (Text(tooltip, "_industryNameHolder/_industryNameLabel"), Text(tooltip, "_flavorLabel")));
+                Assert.Single(tooltip.GetComponentsInChildren<FontController>(), label => label.text == "Sawmill");
                 Press(sawmill, "_infoButton");
                 Assert.Null(Shown<ShopItemTooltipView>());
 
                 AppCell taken = StartTests.Take(shop, "Sawmill");
                 Press(Shown<ItemMoveView>(), "_infoButton");
                 Assert.Equal("Turns the forest's logs into planks.", Text(Shown<ItemInfoTooltipView>(), "_flavorLabel"));
+                Assert.Single(Shown<ItemInfoTooltipView>().GetComponentsInChildren<FontController>(), label => label.text == "Sawmill");
                 Press(Shown<ItemMoveView>(), "_rotateButton");
                 Assert.Equal(90, taken.GridRotation);
                 StartTests.CloseShop(shop);
@@ -57,7 +60,7 @@ namespace Belsavel.Tests
                 EngineLoop.RunFrames(10, 0.1f);
                 Press(Shown<WorldEventView>(), "OnGrandPrizeInfoPressed");
                 tooltip = Shown<ShopItemTooltipView>();
-                Assert.Equal(("Festival Statue", "Raised for the festival's best lantern makers."), (Text(tooltip, "_nameLabel"), Text(tooltip, "_flavorLabel")));
+                Assert.Equal(("Festival Statue", "Raised for the festival's best lantern makers."), (Text(tooltip, "_nameHolder/_nameLabel"), Text(tooltip, "_flavorLabel")));
                 Press(Shown<WorldEventView>(), "OnGrandPrizeInfoPressed");
                 Assert.Null(Shown<ShopItemTooltipView>());
                 Press(Shown<WorldEventView>(), "OnClosePressed");

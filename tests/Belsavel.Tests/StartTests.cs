@@ -60,13 +60,16 @@ namespace Belsavel.Tests
                         .OfType<AddCellChangeEventMessage>().Skip(1).Select(add => add.itemId + " " + add.targetX + " " + add.targetZ));
                     // Closed as the player closes it, the shop lets go of the game's static events, with no exception logged.
                     Assert.Empty(PlayerStart.Exceptions(() => CloseShop(shop, "_closeMarketOverlay")));
-                    // Opened again, the apartments at their cap (the content's one) tapped show why they are locked, and
-                    // their flavour text; the dialog closed gives the shop back, which closes again.
+                    // Opened again, the apartments at their cap (the content's one), whose cell shows its locked name in
+                    // place of its own, tapped show why they are locked, and their flavour text; the dialog closed gives
+                    // the shop back, which closes again.
                     Views.Click(categories[3].GetComponent<Button>());
                     EngineLoop.RunFrames(10, 0.1f);
                     shop = ViewManagerRegistry.MainViewManager.GetComponentInChildren<ShopView>();
-                    Views.Click(shop.ItemCollectionView.GetComponentsInChildren<ShopItemView>()
-                        .Single(item => item.transform.Find("_nameLabel").GetComponent<FontController>().text == "Apartments").GetComponentInChildren<Toggle>());
+                    ShopItemView apartments = shop.ItemCollectionView.GetComponentsInChildren<ShopItemView>()
+                        .Single(item => item.transform.Find("_nameLabel").GetComponent<FontController>().text == "Apartments");
+                    Assert.Single(apartments.GetComponentsInChildren<FontController>(), label => label.text == "Apartments");
+                    Views.Click(apartments.GetComponentInChildren<Toggle>());
                     EngineLoop.RunFrames(10, 0.1f);
                     ItemLockedView locked = ViewManagerRegistry.MainViewManager.GetComponentInChildren<ItemLockedView>();
                     Assert.Equal("ShopItemLockedDialog", locked.name);

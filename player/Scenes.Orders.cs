@@ -143,6 +143,10 @@ namespace Belsavel.Player
                 var mastery = View<MasteredBusinessRewardView>("MasteredBusinessRewardDialog", typeof(Dialog), typeof(AnimatorStateMachineAdapter));
                 Button(mastery, "CollectButton", mastery.OnPermitCollectButtonTapped);
                 Button(mastery, "CloseButton", mastery.OnCloseButtonTapped);
+                // The count of the boxes left under its badge, the badge and the large box under the boxes' container
+                // (hidden as the permit shows).
+                Under(mastery, "mysteryBoxQuantityContainer", "mysteryBoxQuantityLabel");
+                Under(mastery, "mysteryBoxContainer", "mysteryBoxQuantityContainer", "largeBoxContainer");
                 return mastery.gameObject;
             });
             Prefab("OrderBoardDeleteConfirmDialog", () =>
@@ -178,6 +182,7 @@ namespace Belsavel.Player
             {
                 var balloon = View<TimedOrderSetRewardItemView>("BoardwalkRewardBalloon");
                 Button(balloon, "BalloonButton", balloon.OnBalloonPressed);
+                Under(balloon, "_rewardContainer", "_rewardImage", "_rewardAmountLabel");
                 return balloon.gameObject;
             });
             Prefab("BoardwalkRefreshConfirmDialog", () =>
@@ -220,8 +225,12 @@ namespace Belsavel.Player
                 Button(orderSet, "_completeStageButton", orderSet.OnCompleteStageButtonPressed);
                 Button(orderSet, "_completeStageGemButton", orderSet.OnCompleteStageGemButtonPressed);
                 Button(orderSet, "_repeatableItemGemButton", orderSet.OnRepeatableItemGemButtonPressed);
-                // The planks' cost, hidden with their button once they are bought.
+                // The planks' cost, hidden with their button once they are bought, the button and its label with the
+                // purchase's container, the planks held with their count's, the stage's gem cost with its button.
                 Under(orderSet, "_repeatableItemGemButton", "_repeatableItemGemCost");
+                Under(orderSet, "_repeatableItemContainer", "_repeatableItemGemButton", "_repeatableItemLabel");
+                Under(orderSet, "_repeatableItemCountContainer", "_repeatableItemCount");
+                Under(orderSet, "_completeStageGemButton", "_completeStageGemCost");
                 Button(orderSet, "InfoButton", orderSet.OnInfoButtonPressd);
                 Button(orderSet, "CloseButton", orderSet.OnCloseButtonPressed);
                 return orderSet.gameObject;
@@ -235,6 +244,14 @@ namespace Belsavel.Player
                     Button(order, "GemButton", order.OnGemButtonPressed);
                     Button(order, "MakeButton", order.OnMakeButtonPressed);
                     Button(order, "CollectButton", order.OnCollectButtonPressed);
+                    // Each button under the state's container that shows it (the gem cost with its button), the locked
+                    // item's picture under the locked one.
+                    Under(order, "GemButton", "_gemCostLabel");
+                    Under(order, "_makeButtonContainer", "MakeButton");
+                    Under(order, "_collectButtonContainer", "CollectButton");
+                    Under(order, "_inProgressContainer", "GemButton", "_makeButtonContainer", "_collectButtonContainer");
+                    Under(order, "_readyToDeliverContainer", "DeliverButton");
+                    Under(order, "_lockedContainer", "_lockedItemImage");
                     return order.gameObject;
                 });
             }
@@ -243,6 +260,7 @@ namespace Belsavel.Player
                 var stage = View<RepairOrderSetStageView>("RepairOrderSetStageCell");
                 Button(stage, "TooltipButton", stage.OnTooltipButtonPressed);
                 stage.GetComponentInChildren<Toggle>(true).onValueChanged.AddPersistentListener(stage.OnToggleValueChanged);
+                Under(stage, "_repeatableItemContainer", "_repeatableItemSlider");
                 return stage.gameObject;
             });
             Prefab("RepairOrderSetSlider", () =>
@@ -255,6 +273,7 @@ namespace Belsavel.Player
             {
                 var info = View<RepairOrderSetInfoView>("RepairOrderSetInfoDialog", typeof(ReusableDialog));
                 Picture(info.GetComponentInChildren<UI3DImage>(true));
+                Under(info, "_lockedContainer", "_unlockLabel");
                 return info.gameObject;
             });
             Prefab("RepairOrderSetStageCompleteDialog", () =>
@@ -272,6 +291,12 @@ namespace Belsavel.Player
                 Button(repair, "RepairButton", repair.OnRepairTapped);
                 Button(repair, "BuyAllButton", repair.OnBuyAllTapped);
                 Button(repair, "CloseButton", repair.GetComponent<Dialog>().Hide);
+                // Each reward's text under its container (hidden where the repair gives none), each button under its
+                // container, the buy-all cost with its button.
+                Under(repair, "_populationRewardContainer", "_populationRewardText");
+                Under(repair, "_masteryRewardContainer", "_masteryRewardText");
+                Under(repair, "_repairNowButtonContainer", "RepairButton");
+                Under(repair, "_buyAllButtonContainer", "BuyAllButton", "_buyAllCostText");
                 return repair.gameObject;
             });
             // The bubbles over the businesses, the city hall and the repairs, by the names the content gives their
@@ -309,6 +334,8 @@ namespace Belsavel.Player
             Under(view, "_masteryStarsView", "_masteryRequirementText", "_masteryRequirementSlider", "MasteryProgressButton");
             Under(view, "_upgradeAvailableView", "_buyUpgradeButton", "_upgradeUnavailableButton", "_populationView", "_masteryStarsView");
             Under(view, "_upgradeInProgressView", "_upgradeProgressText", "_upgradeProgressSlider", "_upgradeSpeedupText", "SpeedupButton");
+            // The next collection's revenue, its countdown and the ready text with the timer's panel.
+            Under(view, "_timerView", "_nextCollectionRevenueText", "_timerToCollection", "_collectionReadyText");
             // The next level's items: a list that scrolls to its first.
             SetChildFields(view.UnlockedItemsView, "_collectionView");
             view.UnlockedItemsView.transform.Find("_collectionView").gameObject.AddComponent<ScrollSpatialHandler>();
@@ -334,6 +361,13 @@ namespace Belsavel.Player
             Button(view, "CloseButton", view.OnClosePressed);
             Button(view, "InfoButton", view.OnInfoPressed);
             Button(view, "PrizesButton", view.OnSeePrizesPressed);
+            // Each cost under its button, the reward's quantity under the container of the set or of the cooldown
+            // that shows it, the timer's text under its container.
+            Under(view, "_buyAllButton", "_buyAllCostLabel");
+            Under(view, "_speedUpCooldown", "_cooldownCostLabel");
+            Under(view, "_rewardContainer", "_rewardQuantityLabel");
+            Under(view, "_cooldownContainer", "_cooldownRewardQuantityLabel");
+            Under(view, "_timerContainer", "_timerLabel");
             return view.gameObject;
         }
 
@@ -353,6 +387,8 @@ namespace Belsavel.Player
             SetField(view, "_balloonColors", new[] { Color.red, Color.yellow, Color.blue });
             Button(view, "CloseButton", view.OnClosePressed);
             Button(view, "GoToLandmarksButton", view.OnGoToLandmarksPressed);
+            // The tickets earned and the way to the landmarks, shown once the balloons are collected.
+            Under(view, "_postCollectContainer", "_ticketsEarnedLabel", "GoToLandmarksButton");
             return view.gameObject;
         }
 
@@ -379,6 +415,14 @@ namespace Belsavel.Player
             Button(view, "_speedUpButton", view.OnSpeedUpOrderButtonPressed);
             Button(view, "_nextButton", view.OnNextButtonPressed);
             Button(view, "_prevButton", view.OnPrevButtonPressed);
+            // Each cost under its button, the order's buttons under the normal state's container and the countdown
+            // with its speed-up under the refreshing one's, the crates' count and the event's badge under theirs.
+            Under(view, "_missingIngredientsButton", "_missingIngredientCostLabel");
+            Under(view, "_speedUpButton", "_speedUpCostLabel");
+            Under(view, "_normalContainer", "_deliverButton", "_missingIngredientsButton", "_buttonContainer", "_refreshButton");
+            Under(view, "_refreshingContainer", "_refreshTimeLabel", "_speedUpButton");
+            Under(view, "_mysteryCrateContainer", "_mysteryCrateCountLabel");
+            Under(view, "_worldEventContainer", "_worldEventResourceImage", "_worldEventLabel");
             return view.gameObject;
         }
 
@@ -391,6 +435,10 @@ namespace Belsavel.Player
             Button(view, "_tooltipButton", view.OnButtonPressed);
             Button(view, "GetMoreButton", view.OnGetMorePressed);
             Button(view, "_collectButton", view.OnCollectPressed);
+            // Each count and the collect button under the state's container that shows them, hidden with it.
+            Under(view, "_completeContainer", "_completeQuantity");
+            Under(view, "_inProgressContainer", "_inProgressQuantity");
+            Under(view, "_collectContainer", "_collectButton");
             return view.gameObject;
         }
 

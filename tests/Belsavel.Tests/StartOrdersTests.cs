@@ -77,15 +77,17 @@ namespace Belsavel.Tests
                 Assert.Empty(Exceptions(() =>
                 {
                     Tap(Cell(kBakeryCell));
-                    Press(Shown<OrderBoardView>(), "_deliverButton");
+                    Press(Shown<OrderBoardView>(), "_normalContainer/_deliverButton");
                     var completion = Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
                     Assert.Equal(("order-22001", false, false), (completion.orderHash, completion.shouldDiscard, completion.shouldBuyMissingItems));
                     // The two flour taken.
                     Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
 
-                    // The board reopened by one tap delivers the next order (the plank), which earns the first mastery star.
+                    // The board reopened by one tap delivers the next order (the plank), which earns the first mastery star;
+                    // each good's cell shows one quantity, the new order's.
                     Tap(Cell(kBakeryCell));
-                    Press(Shown<OrderBoardView>(), "_deliverButton");
+                    Assert.All(Shown<OrderBoardView>().GetComponentsInChildren<OrderBoardRequiredItemView>(), good => Assert.Single(good.GetComponentsInChildren<FontController>()));
+                    Press(Shown<OrderBoardView>(), "_normalContainer/_deliverButton");
                     var next = (OrderManagerCompleteOrderChangeEventMessage)Sent<LootChangeEventMessage>(player).wrappedChangeEventMessage.GetContainedMessage();
                     Assert.Equal("order-22002", next.orderHash);
 
@@ -99,7 +101,7 @@ namespace Belsavel.Tests
                     for (int order = 0; order < 3; order++)
                     {
                         Tap(Cell(kBakeryCell));
-                        Press(Shown<OrderBoardView>(), "_deliverButton");
+                        Press(Shown<OrderBoardView>(), "_normalContainer/_deliverButton");
                         Sent<OrderManagerCompleteOrderChangeEventMessage>(player, 2 + order);
                     }
                     Assert.Equal(new[] { "order-22001", "order-22004", "order-22005", "order-22006" },
@@ -135,7 +137,7 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 Tap(Cell(kBakeryCell));
-                Press(Shown<OrderBoardView>(), "_deliverButton");
+                Press(Shown<OrderBoardView>(), "_normalContainer/_deliverButton");
                 Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
                 Assert.Contains(player.Server.ReceivedRequests, request => request is OrderManagerRefillBufferedOrdersMessage);
                 var buffer = AppOrderManager.Instance.GetSystem<OrderManagerBufferedOrdersSystem<AppOrder, AppBufferedOrders>>();
@@ -154,7 +156,7 @@ namespace Belsavel.Tests
             {
                 int permits = BoardStorageManager.Instance.GetNumberInStorage(kPermit);
                 Tap(Cell(kBakeryCell));
-                Press(Shown<OrderBoardView>(), "_deliverButton");
+                Press(Shown<OrderBoardView>(), "_normalContainer/_deliverButton");
                 // The order goes to the server with the mastery's loot.
                 var loot = Sent<LootChangeEventMessage>(player);
                 Assert.IsType<OrderManagerCompleteOrderChangeEventMessage>(loot.wrappedChangeEventMessage.GetContainedMessage());
@@ -165,6 +167,8 @@ namespace Belsavel.Tests
                 {
                     EngineLoop.RunFrames(10, 0.1f);
                 }
+                // The permit shown, no count of boxes left is.
+                Assert.Null(Text(Shown<MasteredBusinessRewardView>(), "mysteryBoxQuantityLabel"));
                 Press(Shown<MasteredBusinessRewardView>(), "CloseButton");
                 Assert.Null(Shown<MasteredBusinessRewardView>());
             }, content =>
@@ -182,7 +186,7 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 Tap(Cell(kBakeryCell));
-                Press(Shown<OrderBoardView>(), "_missingIngredientsButton");
+                Press(Shown<OrderBoardView>(), "_normalContainer/_missingIngredientsButton");
                 var completion = Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
                 Assert.Equal(("order-22001", true), (completion.orderHash, completion.shouldBuyMissingItems));
                 Assert.Equal(3, completion.missingItemsClientFavorCost);
@@ -201,13 +205,15 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 Tap(Cell(kBakeryCell));
-                Press(Shown<OrderBoardView>(), "_refreshButton");
+                Press(Shown<OrderBoardView>(), "_normalContainer/_refreshButton");
                 Press(Shown<OrderBoardDeleteConfirmView>(), "DeleteButton");
                 var discard = Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
                 Assert.Equal(("order-22001", true), (discard.orderHash, discard.shouldDiscard));
 
-                // The next order waits out the discard's cooldown, which the board's speed-up skips.
-                Press(Shown<OrderBoardView>(), "_speedUpButton");
+                // The next order waits out the discard's cooldown: the board shows none of the order's buttons, and its
+                // speed-up skips it.
+                Assert.DoesNotContain(Shown<OrderBoardView>().GetComponentsInChildren<Button>(), button => new[] { "_deliverButton", "_missingIngredientsButton", "_refreshButton" }.Contains(button.name));
+                Press(Shown<OrderBoardView>(), "_refreshingContainer/_speedUpButton");
                 Assert.True(Sent<OrderManagerFertilizeCooldownOnOrderChangeEventMessage>(player).clientFavorCost > 0);
             });
         }
@@ -232,7 +238,10 @@ namespace Belsavel.Tests
             {
                 // The wood bought, the repair starts.
                 Tap(Cell(kRuinCell));
-                Press(Shown<LocationConstructionView>(), "BuyAllButton");
+                LocationConstructionView repair = Shown<LocationConstructionView>();
+                // The repair gives no population (its reward hidden); the wood short, buy all shows its cost.
+                Assert.Equal((null, "1"), (Text(repair, "_populationRewardText"), Text(repair, "_buyAllCostText")));
+                Press(repair, "_buyAllButtonContainer/BuyAllButton");
                 Sent<BuyAllItemsChangeEventMessage>(player);
                 var upgrade = Sent<UpgradeCellChangeEventMessage>(player);
                 Assert.Equal((kRuinCell, 22002), (upgrade.cellChangeEventMessage.cellId, upgrade.newItemId));
@@ -284,7 +293,7 @@ namespace Belsavel.Tests
                     {
                         Press(balloon, "BalloonButton");
                     }
-                    Assert.Equal("50", rewards.transform.Find("_ticketsEarnedLabel").GetComponent<FontController>().text);
+                    Assert.Equal("50", Text(rewards, "_ticketsEarnedLabel"));
                     Press(rewards, "CloseButton");
                     Assert.Null(Shown<TimedOrderSetRewardView>());
                 }
@@ -297,7 +306,10 @@ namespace Belsavel.Tests
             PlayerStart.Run(player =>
             {
                 Tap(Cell(kBoardwalkCell));
-                Press(Shown<TimedOrderSetView>(), "_speedUpCooldown");
+                // The set's reward is shown by the cooldown's container only.
+                TimedOrderSetView boardwalk = Shown<TimedOrderSetView>();
+                Assert.Equal((null, "x3"), (Text(boardwalk, "_rewardQuantityLabel"), Text(boardwalk, "_cooldownRewardQuantityLabel")));
+                Press(boardwalk, "_speedUpCooldown");
                 Assert.True(Sent<TimedOrderSpeedUpCooldownWithFavorChangeEventMessage>(player).favorAmount > 0);
             }, content =>
             {
@@ -332,17 +344,17 @@ namespace Belsavel.Tests
             {
                 Tap(Cell(kBridgeCell));
                 RepairOrderSetView orderSet = Shown<RepairOrderSetView>();
-                Press(orderSet.OrderContainer.GetComponentInChildren<RepairOrderSetOrderView>(), "DeliverButton");
+                Press(orderSet.OrderContainer.GetComponentInChildren<RepairOrderSetOrderView>(), "_readyToDeliverContainer/DeliverButton");
                 var delivery = Sent<RepairOrderSetDeliverOrderChangeEventMessage>(player);
                 Assert.Equal((kBridgeCell, kWood, 3), (delivery.cellChangeEventMessage.cellId, delivery.orderMessage.requiredItemId, delivery.orderMessage.requiredCount));
 
                 // The stage's two planks bought with gems (3 each, off the HUD's gems), the stage completed by the
                 // button of its dialog.
                 int gems = DisplayValueManager.GetActualValue<int>(DisplayValueManager.kFavorKey);
-                Press(orderSet, "_repeatableItemGemButton");
-                Press(orderSet, "_repeatableItemGemButton");
+                Press(orderSet, "_repeatableItemContainer/_repeatableItemGemButton");
+                Press(orderSet, "_repeatableItemContainer/_repeatableItemGemButton");
                 Assert.Equal(gems - 6, DisplayValueManager.GetActualValue<int>(DisplayValueManager.kFavorKey));
-                Assert.False(orderSet.transform.Find("_repeatableItemGemButton/_repeatableItemGemCost").gameObject.activeInHierarchy);
+                Assert.False(orderSet.transform.Find("_repeatableItemContainer/_repeatableItemGemButton/_repeatableItemGemCost").gameObject.activeInHierarchy);
                 Press(orderSet, "_completeStageButton");
                 int wood = BoardStorageManager.Instance.GetNumberInStorage(kWood);
                 Press(Shown<RepairOrderSetStageCompleteView>(), "ContinueButton");

@@ -435,9 +435,10 @@ namespace Belsavel.Player
             Button(view, "_tooltipButton", view.OnButtonPressed);
             Button(view, "GetMoreButton", view.OnGetMorePressed);
             Button(view, "_collectButton", view.OnCollectPressed);
-            // Each count and the collect button under the state's container that shows them, hidden with it.
+            // Each count and the get more and collect buttons under the state's container that shows them, hidden with it.
             Under(view, "_completeContainer", "_completeQuantity");
             Under(view, "_inProgressContainer", "_inProgressQuantity");
+            Under(view, "_getMoreContainer", "GetMoreButton");
             Under(view, "_collectContainer", "_collectButton");
             return view.gameObject;
         }

@@ -227,13 +227,20 @@ namespace Belsavel.Tests
                 Touches.Tap(Belsavel.CellBoard.Cell.GetCellWithCellId(kBakeryCell).gameObject);
                 EngineLoop.RunFrames(10, 0.1f);
 
-                Press(Shown<OrderBoardView>().GetComponentInChildren<OrderBoardRequiredItemView>(), "GetMoreButton");
+                Press(Shown<OrderBoardView>().GetComponentInChildren<OrderBoardRequiredItemView>(), "_getMoreContainer/GetMoreButton");
 
                 Assert.NotNull(Shown<CraftingView>());
                 Assert.Contains(UnityEngine.Object.FindObjectsOfType<DepartmentEntityBehaviour>(), department => department.HighlightedItemId == kFlourItemId);
                 // The selection let go closes the crafting, whose controller else stays on the craft queue's static events.
                 SelectionManager.Instance.Deselect();
-            }, NoNotices);
+            }, content =>
+            {
+                NoNotices(content);
+                // One flour, fewer than the order asks: its good is not complete, so its "get more" shows.
+                var board = content.Get<Belsavel.CellBoard.BoardMessage>("Board");
+                board.userItems.data[kFlourItemId] = new Belsavel.CellBoard.UserItemMessage(kFlourItemId, 1);
+                content.Set("Board", board);
+            });
         }
     }
 }

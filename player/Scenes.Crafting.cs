@@ -29,7 +29,7 @@ namespace Belsavel.Player
 
         // The content's tracks of the train station, each a queue of raw goods, by the names the station loads them by;
         // each stands beside the one before.
-        static readonly string[] kTracks = { "entity_2", "TrainTrack2", "TrainTrack3" };
+        static readonly string[] kTracks = { "entity_2", "TrainTrack2", "TrainTrack3", "TrainTrack4" };
 
         static partial void RegisterCrafting()
         {
@@ -319,14 +319,15 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// A track of the train station, the given number of tiles along it: the box it is tapped and selected on, over
-        /// the station's, and where its art and its pickups go.
+        /// A track of the train station, the given number of tiles along the row of tracks, which is centred on the
+        /// station (so none stands on the ruin east of it): the box it is tapped and selected on, over the station's, and
+        /// where its art and its pickups go.
         /// </summary>
         static GameObject Track(string name, int place)
         {
             var track = new GameObject(name);
             track.SetActive(false);
-            track.transform.localPosition = new Vector3(place + 0.5f, 0f, 1f);
+            track.transform.localPosition = new Vector3(place + 0.5f - kTracks.Length / 2f, 0f, 1f);
             track.layer = LayerMask.NameToLayer("TrainStation");
             track.AddComponent<BoxCollider>().center = new Vector3(0f, 0.5f, 0f);
             track.AddComponent<SelectableObject>();

@@ -36,6 +36,7 @@ namespace Belsavel.Tests
         const int kNails = 21001;
         const int kBigBarn = 21002;
         const ulong kBarnCell = 27;
+        const int kCityHall = 100;
         const int kSawmill = 104;
         const int kBigSawmill = 21003;
         const ulong kSawmillCell = 24;
@@ -46,6 +47,7 @@ namespace Belsavel.Tests
         const int kSecondTrack = 21011;
         const int kWoodTrain = 310;
         const int kLockedTrack = 21012;
+        const int kLevelLockedTrack = 21013;
         const ulong kWarehouseCell = 26;
         const int kBigWarehouse = 32001;
         const int kExpansion = 1;
@@ -391,7 +393,8 @@ namespace Belsavel.Tests
         }
 
         // Job 27: the bubble over the station's locked third track tapped opens it for its gems; the track's next bubble,
-        // waiting for a train, tapped opens its trains, with no exception.
+        // waiting for a train, tapped opens its trains, with no exception. Once the city hall's upgrade (job 37) reaches
+        // level 2, the fourth track's bubble shows and unlocks it (the station unlocks its tracks in order, the third first).
         [Fact]
         public void Job27_TheLockedTracksBubbleTappedUnlocksIt()
         {
@@ -404,28 +407,40 @@ namespace Belsavel.Tests
                 Assert.Empty(Exceptions(() => Tap(Track(kLockedTrack).transform.Find("CTARawGoodsEmpty(Clone)").gameObject)));
                 Assert.NotNull(Shown<RawGoodsView>());
                 Deselect();
+
+                PressHUD("CityHallButton");
+                Press(Shown<CityHallView>(), "_upgradeAvailableView/_buyUpgradeButton");
+                Received<CityHallUpgradeStartChangeEventMessage>(player);
+                PressHUD("CityHallButton");
+                Press(Shown<CityHallView>(), "_upgradeInProgressView/SpeedupButton");
+                Received<CityHallUpgradeSpeedUpChangeEventMessage>(player);
+                Tap(Object.FindObjectsOfType<AppCell>().Single(cell => cell.ItemId == kCityHall).GetComponentInChildren<CTATapResponder>().gameObject);
+                Received<CityHallUpgradeCompleteChangeEventMessage>(player);
+                Press(Shown<CityHallLevelUpView>(), "CloseButton");
+                Touches.Tap(Track(kLevelLockedTrack).transform.Find("CTARawGoodsUnlock(Clone)").gameObject);
+                Assert.Equal(kLevelLockedTrack, Received<UnlockGlobalCraftSlotChangeEventMessage>(player, 2)[1].craftQueueId);
+            }, content =>
+            {
+                // The city hall's next level asks for no population.
+                var levels = content.Get<CityHallLevelDictionaryMessage>("CityHallLevelList");
+                ((CityHallLevelMessage)levels.data[2]).requiredPopulation = 0;
+                content.Set("CityHallLevelList", levels);
             });
         }
 
-        // Job 27 with fewer gems than the unlock's 5: the locked track tapped shows the city hall level it needs, and
+        // Job 27: the fourth track, which needs city hall level 2 (the user's is 1), tapped shows the level it needs, and
         // closes with its selection.
         [Fact]
-        public void Job27_TheLockedTrackTappedWithoutItsGemsShowsTheLevelItNeeds()
+        public void Job27_TheLevelLockedTrackTappedShowsTheLevelItNeeds()
         {
             PlayerStart.Run(player =>
             {
-                Tap(Track(kLockedTrack).gameObject);
+                Tap(Track(kLevelLockedTrack).gameObject);
                 RawGoodsLockedSliderView locked = Shown<RawGoodsLockedSliderView>();
 
-                Assert.Equal(Track(kLockedTrack).Model.CellModel.GlobalCraftQueueUnlockCityHallLevel(kLockedTrack).ToString(),
-                    locked.transform.Find("_levelText").GetComponent<FontController>().text);
+                Assert.Equal(("Track 4", "2"), (Text(locked, "_nameText"), Text(locked, "_levelText")));
                 Assert.Empty(Exceptions(Deselect));
                 Assert.Null(Shown<RawGoodsLockedSliderView>());
-            }, content =>
-            {
-                var user = content.Get<AppUserInfoMessage>("UserInfo");
-                user._baseUserInfoMessage.favorAmount = 4;
-                content.Set("UserInfo", user);
             });
         }
 

@@ -83,13 +83,13 @@ namespace Belsavel.Tests
                     // The two flour taken.
                     Assert.Equal(0, BoardStorageManager.Instance.GetNumberInStorage(kFlour));
 
-                    // The board reopened by one tap delivers the next order (the plank), which earns the first mastery star.
+                    // The board reopened by one tap delivers the next order (the wheat), which earns the first mastery star.
                     Tap(Cell(kBakeryCell));
                     Press(Shown<OrderBoardView>(), "_deliverButton");
                     var next = (OrderManagerCompleteOrderChangeEventMessage)Sent<LootChangeEventMessage>(player).wrappedChangeEventMessage.GetContainedMessage();
                     Assert.Equal("order-22002", next.orderHash);
 
-                    // The server's refill answers the low buffer: its orders of the wood and planks the user holds, one by
+                    // The server's refill answers the low buffer: its orders of the wood and wheat the user holds, one by
                     // one, master the bakery (five orders), which becomes the mastered bakery.
                     for (int i = 0; i < 10 && Shown<MasteredBusinessRewardView>() == null; i++)
                     {
@@ -395,10 +395,10 @@ namespace Belsavel.Tests
                 HUDView hud = Shown<HUDView>();
                 Press(hud, "CityHallButton");
                 CityHallView cityHall = Shown<CityHallView>();
-                // The next level's item: the statue it grants, one (no quantity shown).
-                var statue = cityHall.UnlockedItemsView.GetComponentsInChildren<CityHallUnlockedItemView>().Single();
-                Assert.Equal(("Festival Statue", false), (statue.transform.Find("_nameText").GetComponent<FontController>().text,
-                    statue.transform.Find("_quantityText").gameObject.activeInHierarchy));
+                // The next level's items: the statue it grants, one (no quantity shown), and the station's track it unlocks.
+                var items = cityHall.UnlockedItemsView.GetComponentsInChildren<CityHallUnlockedItemView>();
+                Assert.Equal(new[] { ("Festival Statue", false), ("Train Track", false) },
+                    items.Select(item => (Text(item, "_nameText"), item.transform.Find("_quantityText").gameObject.activeInHierarchy)));
                 Press(cityHall, "_upgradeAvailableView/_buyUpgradeButton");
                 Assert.Equal(1000, Sent<CityHallUpgradeStartChangeEventMessage>(player).coinCost);
 

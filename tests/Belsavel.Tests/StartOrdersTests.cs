@@ -241,6 +241,8 @@ namespace Belsavel.Tests
                 LocationConstructionView repair = Shown<LocationConstructionView>();
                 // The repair gives no population (its reward hidden); the wood short, buy all shows its cost.
                 Assert.Equal((null, "1"), (Text(repair, "_populationRewardText"), Text(repair, "_buyAllCostText")));
+                // The coins' part shows its amount, not a level.
+                Assert.Contains(repair.GetComponentsInChildren<PartsNeededItemView>(), part => (Text(part, "_quantityLabel"), Text(part, "_lockedLabel")) == ("300", null));
                 Press(repair, "_buyAllButtonContainer/BuyAllButton");
                 Sent<BuyAllItemsChangeEventMessage>(player);
                 var upgrade = Sent<UpgradeCellChangeEventMessage>(player);

@@ -23,7 +23,7 @@ namespace Belsavel
 
       /// <summary>
       /// NONE to RESET_SICK_AILMENT are the values the wire carries; the others are the names the
-      /// game's files use and are never serialized.
+      /// game's files use and are never serialized, but for LOOT_CASH: the coins' loot item is carried as CASH.
       /// </summary>
       [global::ProtoBuf.ProtoContract(Name=@"ItemRewardType")]
       public enum ItemRewardType
@@ -58,7 +58,7 @@ namespace Belsavel
         Gem = 27,
         MasteryXP = 28,
         Population = 29,
-        LOOT_CASH = 30,
+        LOOT_CASH = CASH,
         LOOT_EXP = 31,
         LOOT_FAVOR = 32,
         ITEM_REWARD_TYPE_CASH = 33,

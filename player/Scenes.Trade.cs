@@ -179,14 +179,16 @@ namespace Belsavel.Player
         }
 
         /// <summary>
-        /// An offer of the trading post: its labels and badges (the world event badge's image in it, no art); the
-        /// cell is the button that buys it.
+        /// An offer of the trading post: its labels and badges (the world event badge's image in it, no art), the
+        /// badges in their container, hidden until an offer on sale shows its item's; the cell is the button buying it.
         /// </summary>
         static GameObject BuyProductCell()
         {
             TradingBuyCellView cell = ViewRoot<TradingBuyCellView>("BuyProductCell", typeof(Button));
             SetAllChildFields(cell);
             Under(cell, "_worldEventBadge", "_worldEventBadgeImage");
+            Under(cell, "_badgeContainer", "_orderBadge", "_timedOrderBadge", "_questBadge", "_worldEventBadge");
+            cell.transform.Find("_badgeContainer").gameObject.SetActive(false);
             cell.GetComponent<Button>().onClick.AddPersistentListener(cell.OnCellSelected);
             return cell.gameObject;
         }

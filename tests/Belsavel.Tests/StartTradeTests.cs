@@ -153,6 +153,7 @@ namespace Belsavel.Tests
         }
 
         // Job 45: the trading post's tab asks the server for the post; an offer of the post it sends pressed buys it.
+        // No cell of the post, empty or bought, shows a badge: none of its items counts for one.
         [Fact]
         public void AnOfferOfTheTradingPostTheServerSentIsBought()
         {
@@ -163,6 +164,8 @@ namespace Belsavel.Tests
                 Assert.Contains(player.Server.ReceivedRequests, request => request is GetTradingPostMessage);
                 Press(trading.BuyCollectionView.GetComponentsInChildren<TradingBuyCellView>()[0], null);
                 Flush();
+                Assert.DoesNotContain(trading.BuyCollectionView.GetComponentsInChildren<TradingBuyCellView>(),
+                    cell => cell.transform.Find("_badgeContainer").gameObject.activeInHierarchy);
                 Press(trading, "OnClosePressed");
 
                 var purchase = Received<BuySaleItemChangeEventMessage>(player);

@@ -266,6 +266,8 @@ namespace Belsavel.Tests
                 for (int set = 1; set <= 2; set++)
                 {
                     Tap(Cell(kBoardwalkCell));
+                    // The set's end counts down as a positive h:mm:ss, before a set is sent and after.
+                    Assert.Matches(@"^(?!0+:00:00$)\d+:\d\d:\d\d$", PlayerStart.Text(Shown<TimedOrderSetView>(), "_countdownLabel"));
                     if (set == 1)
                     {
                         // The recap of the info button hides the HUD until it is closed.

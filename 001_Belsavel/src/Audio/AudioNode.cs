@@ -42,7 +42,7 @@ namespace Belsavel.Audio
         private float _masterVolume = 1;
         /// <summary>
         /// Zero means no kill time is set; Progress only forces completion once this is positive
-        /// and Time has passed it.
+        /// and the game time has passed it.
         /// </summary>
         private float _killTime = 0;
 
@@ -117,10 +117,10 @@ namespace Belsavel.Audio
                 {
                     // Fix the startTime in case it is either greater than the clip length or below 0
                     _source.time = (options.startTime >= _cachedClip.length || options.startTime < 0) ? 0 : options.startTime;
-                    // Measured from the source's current time, so the kill time covers the delay,
-                    // the clip length and one more second. For example, start 0, delay 0.5 and a
-                    // 2s clip give 3.5.
-                    _killTime = Time + options.delay + _source.clip.length + 1;
+                    // Measured from the current game time, so the kill time covers the delay,
+                    // the clip length and one more second. For example, game time 10, delay 0.5
+                    // and a 2s clip give 13.5.
+                    _killTime = UnityEngine.Time.time + options.delay + _source.clip.length + 1;
                     // Do _source.enabled = true after setting the time to prevent audio popping
                     _source.enabled = true;
                     _source.PlayDelayed(options.delay);
@@ -216,7 +216,7 @@ namespace Belsavel.Audio
                 Profiler.BeginSample( "Clip Compare" );
                 // Forces completion once the kill time has passed, even if the sample position
                 // never reaches the end.
-                bool shouldReturnOne = (_killTime > 0 && Time > _killTime);
+                bool shouldReturnOne = (_killTime > 0 && UnityEngine.Time.time > _killTime);
                 Profiler.EndSample();
 
                 if ( shouldReturnOne )

@@ -20,6 +20,8 @@ namespace Belsavel.CameraTools
     
     private OnAnimationComplete _callback;
 
+    private bool _rotationTargetSet;
+
     public AnimationCurve TranslationCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
     
     public AnimationCurve RotationCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
@@ -100,6 +102,13 @@ namespace Belsavel.CameraTools
       _cachedTranslations.StartLocalPosition = startingPos;
       _cachedTranslations.TargetLocalPosition = targetPos;
 
+      if (!_rotationTargetSet)
+      {
+        _cachedRotation.StartRotation = transform.localRotation.eulerAngles;
+        _cachedRotation.TargetRotation = transform.localRotation.eulerAngles;
+      }
+      _rotationTargetSet = false;
+
       // Overwrites any pending callback, so a new play before the old one ends drops the earlier
       // callback.
       _callback = callback;
@@ -113,9 +122,10 @@ namespace Belsavel.CameraTools
     {
       if (_callback != null)
       {
-        _callback();
-        // Cleared after the call so a second tween callback cannot invoke it again.
+        OnAnimationComplete callback = _callback;
+        // Cleared before the call so a second tween callback cannot invoke it again.
         _callback = null;
+        callback();
       }
     }
 
@@ -132,6 +142,7 @@ namespace Belsavel.CameraTools
       _cachedRotation.RotationCurve = RotationCurve;
       _cachedRotation.StartRotation = startRot;
       _cachedRotation.TargetRotation = targetRot;
+      _rotationTargetSet = true;
 
       PlayAnimationToPosition(startPos, targetPos, callback);
 

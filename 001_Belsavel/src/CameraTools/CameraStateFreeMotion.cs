@@ -132,7 +132,7 @@ namespace Belsavel.CameraTools
       // after the zoom.
       Vector3 projectedPos = transform.position + transform.forward * (nextCameraHeight - curCameraHeight);
       transform.position = projectedPos;
-      transform.localEulerAngles.Set(CameraAngle(nextCameraHeight), euler.y, euler.z);
+      transform.localEulerAngles = new Vector3(CameraAngle(nextCameraHeight), euler.y, euler.z);
       Vector3 newHitRaycastCoord = boundaryChecker.GroundPositionFromScreenPoint(pinchCenter);
       
       if (!boundaryChecker.IsOutOfBounds(transform.position, out _cameraTargetPosition))

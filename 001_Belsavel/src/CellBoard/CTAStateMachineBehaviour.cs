@@ -18,9 +18,13 @@ public class CTAStateMachineBehaviour : StateMachineBehaviour {
 			ctaStateName = this.GetType().Name;
 		}
 		
-		// Each state entry adds a child named "CTA".
-		var ctaFrame   = animator.transform.AddChild("CTA");
-		_cta           = ctaFrame.gameObject.GetOrAddComponent<CTABehaviour>();
+		// The first state entry adds a child named "CTA"; later entries reuse it.
+		if (_cta == null) {
+			var ctaFrame   = animator.transform.AddChild("CTA");
+			_cta           = ctaFrame.gameObject.GetOrAddComponent<CTABehaviour>();
+		} else {
+			_cta.transform.localPosition = Vector3.zero;
+		}
 		_cta.ShowCTAForState(ctaStateName);
 		
 		// Snaps to the first TransformHolder under the animator before the offset is applied.

@@ -42,6 +42,7 @@ public abstract class NPC : MonoBehaviour, ISpawnable
     // fields
     protected Animator _animator;
     protected NavigationHandler _navigationHandler;
+    private bool _isDestroyed;
 
     // methods
     protected void Awake()
@@ -101,6 +102,12 @@ public abstract class NPC : MonoBehaviour, ISpawnable
     /// </summary>
     public void DestroyNPC()
     {
+        if ( _isDestroyed )
+        {
+            return;
+        }
+        _isDestroyed = true;
+
         DespawnNPC();
 
         GameObjectDestroyedEvent( this );
@@ -116,8 +123,8 @@ public abstract class NPC : MonoBehaviour, ISpawnable
     }
 
     /// <summary>
-    /// Unity calls this when the object is destroyed, so DestroyNPC can run twice (once explicitly,
-    /// once here); everything it does must tolerate a repeat call.
+    /// Unity calls this when the object is destroyed, so DestroyNPC can be called twice (once explicitly,
+    /// once here); the repeat call returns without doing anything.
     /// </summary>
     void OnDestroy()
     {
@@ -320,8 +327,8 @@ public abstract class NPC : MonoBehaviour, ISpawnable
         }
 
         /// <summary>
-        /// Releases both waypoints without nulling the fields, so the CurrentWaypoint property
-        /// keeps its old value after a reset.
+        /// Releases both waypoints and nulls the fields, so the CurrentWaypoint property
+        /// is null after a reset.
         /// </summary>
         public void Clear()
         {
@@ -334,6 +341,9 @@ public abstract class NPC : MonoBehaviour, ISpawnable
             {
                 _currentWaypoint.OnNPCLeftMe( _npc );
             }
+
+            _currentWaypoint = null;
+            _nextWaypoint = null;
         }
     }
 
@@ -354,6 +364,7 @@ public abstract class NPC : MonoBehaviour, ISpawnable
         /// navigation request.
         /// </summary>
         protected NPCNavigationCallbacks _navigationCallbacks = new NPCNavigationCallbacks();
+        private int _pathRequestId;
 
         public NPCWaypoint CurrentWaypoint
         {
@@ -425,10 +436,12 @@ public abstract class NPC : MonoBehaviour, ISpawnable
                 return;
             }
 
-            // Result arrives later through HandlePathCalculated or HandlePathNotFound; a newer
-            // request overwriting _targetWaypoint in the meantime sends this result to the newer
-            // target.
-            _pathfindingAgent.RequestPathToPosition( waypoint.transform.position, HandlePathCalculated, HandlePathNotFound );
+            // Result arrives later through HandlePathCalculated or HandlePathNotFound; a result
+            // from a request superseded by a newer one is dropped.
+            int requestId = ++_pathRequestId;
+            _pathfindingAgent.RequestPathToPosition( waypoint.transform.position,
+                delegate( Vector3[] path ) { if ( requestId == _pathRequestId ) { HandlePathCalculated( path ); } },
+                delegate() { if ( requestId == _pathRequestId ) { HandlePathNotFound(); } } );
         }
 
         private void HandlePathCalculated( Vector3[] path )
@@ -470,6 +483,7 @@ public abstract class NPC : MonoBehaviour, ISpawnable
 
         public void NavigateToWaypointWithoutPathFinding( NPCWaypoint waypoint, NPCNavigationCallbacks callbacks )
         {
+            _pathRequestId++;
             _navigationCallbacks = callbacks;
             _targetWaypoint = waypoint;
 

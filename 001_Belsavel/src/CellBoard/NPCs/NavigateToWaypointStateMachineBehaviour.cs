@@ -79,7 +79,7 @@ namespace Belsavel.CellBoard.NPCs
             // callback, so the path-found and no-path triggers never fire on this branch.
             if (useOffgridNavigation) {
                 // If this is nomad navigation, we no longer care about pathfinding, so just navigate to the destination regardless
-                NPCWaypoint destination = waypoints.Random();
+                NPCWaypoint destination = (destinationMode == DestinationMode.Closest && waypoints.Length > 0) ? waypoints[0] : waypoints.Random();
                 callbacks.SetArrivedToDestinationCallback(HandleArrivedToDestination);
                 this.NPC.NavigateToWaypointWithoutPathFinding(destination, callbacks);
             } else {

@@ -16,6 +16,7 @@ namespace Belsavel.CellBoard.NPCs
 
         protected int _currentIndex;
         private float _currentLerpTime;
+        private bool _started;
 
         /// <summary>
         /// A lerp time of exactly zero becomes one second, to avoid dividing by zero in
@@ -95,6 +96,7 @@ namespace Belsavel.CellBoard.NPCs
 
         void Start()
         {
+            _started = true;
             CheckWillArriveToDestination();
         }
 
@@ -157,16 +159,16 @@ namespace Belsavel.CellBoard.NPCs
         }
 
         /// <summary>
-        /// The callback runs before Reset. A callback that starts a new path will have that path
-        /// cleared straight away.
+        /// The callback runs after Reset, so a callback that starts a new path keeps that path.
         /// </summary>
         private void OnDestinationReached()
         {
-            if (_callback != null)
-            {
-                _callback();
-            }
+            Action callback = _callback;
             Reset();
+            if (callback != null)
+            {
+                callback();
+            }
         }
 
         public void Reset()
@@ -185,6 +187,10 @@ namespace Belsavel.CellBoard.NPCs
             Reset();
             _path = path;
             _callback = onNavigationCompleteCallback;
+            if (_started)
+            {
+                CheckWillArriveToDestination();
+            }
         }
 
         public bool IsMoving()
@@ -216,7 +222,7 @@ namespace Belsavel.CellBoard.NPCs
 
         /// <summary>
         /// This fires on arriving at the second-to-last node, meaning one segment is left. For a
-        /// two-node path it fires only if Start runs after the path is set.
+        /// two-node path it fires when the path is set, or at Start if the path was set earlier.
         /// </summary>
         private void CheckWillArriveToDestination()
         {

@@ -35,6 +35,9 @@ namespace Belsavel.CellBoard
 		[SerializeField]
 		private bool _drawUnderOtherUI = false;
 
+		// True only while this bar is hidden by the global disable and was visible before it.
+		private bool _hiddenByProgressBarsDisable = false;
+
 		private void Awake()
 		{
 			ProgressBarView.OnProgressBarsDisabled += HandleOnProgressBarsDisabled;
@@ -49,12 +52,15 @@ namespace Belsavel.CellBoard
 		
 		private void HandleOnProgressBarsEnabled()
 		{
-			SetActive(true);
+			if(_hiddenByProgressBarsDisable)
+				SetActive(true);
 		}
 		
 		private void HandleOnProgressBarsDisabled()
 		{
+			bool wasActive = this.gameObject.activeSelf;
 			SetActive(false);
+			_hiddenByProgressBarsDisable = wasActive;
 		}
 
 		/// <inheritdoc />
@@ -83,6 +89,8 @@ namespace Belsavel.CellBoard
 
 		public void SetActive(bool active)
 		{
+			// A bar hidden as it is shown while bars are disabled comes back with them.
+			_hiddenByProgressBarsDisable = !active && this.gameObject.activeSelf && ProgressBarDisabled();
 			this.gameObject.SetActive(active);
 
 			if(!gameObject.HasComponent<CanvasGroup>())

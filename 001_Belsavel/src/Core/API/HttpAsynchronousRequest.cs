@@ -185,6 +185,11 @@ namespace Belsavel.Core.API
                 _requestState.HandleIOException(ioException, false);
                 state.Cleanup();
             }
+            catch (Exception exception)
+            {
+                _requestState.HandleIOException(new IOException(exception.Message, exception), false);
+                state.Cleanup();
+            }
         }
         
         private void StartAsyncRead(HttpReadState state)

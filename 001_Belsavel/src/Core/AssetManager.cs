@@ -636,10 +636,11 @@ namespace Belsavel.Core
             
             var assetLoaderDownloadRequests = new List<IAsyncRequest>();
             if (!_assetLoaders.ContainsKey(loaderName)) {
+                var wasPending = _pendingAssetBundleRequests.ContainsKey(loaderName);
                 var downloadRequest = DownloadAssetBundle(loaderName);
                 if (cacheAfterDownloading) {
                     StartCoroutine(LoadDownloadingAsset(loaderName, downloadRequest));
-                } else {
+                } else if (!wasPending) {
                     StartCoroutine(UnloadDownloadingAsset(loaderName, downloadRequest));
                 }
                 assetLoaderDownloadRequests.Add(new AssetLoaderDownloadRequest(downloadRequest));
@@ -648,11 +649,12 @@ namespace Belsavel.Core
             if (includeDependencies) {
                 foreach (var dependencyName in _manifest.AssetBundleDependencies(loaderName)) {
                     if (!_assetLoaders.ContainsKey(dependencyName)) {
+                        var dependencyWasPending = _pendingAssetBundleRequests.ContainsKey(dependencyName);
                         var downloadRequest = DownloadAssetBundle(dependencyName);
                         assetLoaderDownloadRequests.Add(downloadRequest);
                         if (cacheAfterDownloading) {
                             StartCoroutine(LoadDownloadingAsset(dependencyName, downloadRequest));
-                        } else {
+                        } else if (!dependencyWasPending) {
                             StartCoroutine(UnloadDownloadingAsset(dependencyName, downloadRequest));
                         }
                     }
@@ -754,11 +756,9 @@ namespace Belsavel.Core
         }
 
         IEnumerator UnloadDownloadingAsset(string loaderName, DownloadRequest<AssetBundle> downloadRequest) {
-            if (_pendingAssetBundleRequests.ContainsKey(loaderName)) {
-                // LoadDownloadingAsset calls the LoadAsset within CacheLoader, so both coroutines are calling Startcoroutine
-                // in quick succession. Since we want to cancel LoadDownloadingAsset but start UnloadDownloadingAsset, and all the
-                // coroutines are scheduled on the next frame, we intentionally allow UnloadDownloadingAsset to be scheduled by
-                // quitting early.
+            if (_pendingAssetBundleRequests.ContainsKey(loaderName) && _pendingAssetBundleRequests[loaderName] != downloadRequest) {
+                // A different request for this bundle is already pending and is handled by its own coroutine,
+                // so we intentionally quit early.
                 yield break;
             }
 

@@ -40,8 +40,8 @@ namespace Belsavel.Core
 			{
 				string assetKey = tempServerKeyList[tempServerAssetIndex];
 
-				// If the client manifest has this asset key, server still wants the client version, so ignore the server
-				if(clientManifest.ContainsKey(assetKey))
+				// If the client manifest has this asset key with a matching md5, server still wants the client version, so ignore the server
+				if(clientManifest.ContainsKey(assetKey) && clientManifest[assetKey].md5 != null && serverManifest[assetKey].md5 != null && clientManifest[assetKey].md5.SequenceEqual(serverManifest[assetKey].md5))
 				{
 					continue;
 				}

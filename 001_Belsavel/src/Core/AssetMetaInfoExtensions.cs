@@ -11,7 +11,11 @@ namespace Belsavel.Core
 			#if !UNITY_EDITOR
 			if(bundleLocation.StartsWith(kStreamingAssetPathPrefix))
 			{
+				#if UNITY_IOS
+				return BundleLocationIOS(bundleLocation);
+				#else
 				return BundleLocationAndroid(bundleLocation);
+				#endif
 			}
 			#endif
 			return bundleLocation;

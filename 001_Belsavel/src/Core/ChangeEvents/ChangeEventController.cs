@@ -363,9 +363,9 @@ namespace Belsavel.Core.ChangeEvents
 		{
 			PendingChangeEvents = new ChangeEventQueue(changeEventVersion);
 
-		    // A live queue that already continues from this version is kept, so its events survive
+		    // A live queue that already starts at this version is kept, so its events survive
 		    // the reset.
-		    if (ChangeEvents.NextChangeEventVersion != changeEventVersion)
+		    if (ChangeEvents.BaseChangeEventVersion != changeEventVersion)
 		    {
 			    ChangeEvents = new ChangeEventQueue(changeEventVersion);
 		    }

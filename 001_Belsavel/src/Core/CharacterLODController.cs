@@ -56,7 +56,7 @@ public class CharacterLODController : MonoBehaviour {
 		// go through all distances
 		for(i = 0; i < distancesSquared.Length; i++)
 		{
-			curr = distancesSquared[i];
+			curr = distancesSquared[distancesSquared.Length - i - 1];
 			if(sqrDistance > curr && sqrDistance < prev)
 			{
 				// meshes are reversed

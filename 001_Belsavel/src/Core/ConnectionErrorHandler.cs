@@ -98,6 +98,7 @@ namespace Belsavel.Core
         protected void HandleFailedToAdvanceToGame(string reason, int code)
         {
             OnConnectionError.Invoke();
+            autoReconnect = false;
             lastErrorMessage = new ErrorMessage(reason, code);
             LoadConnectionErrorScene();
         }

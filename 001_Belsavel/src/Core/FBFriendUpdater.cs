@@ -80,8 +80,8 @@ namespace Belsavel.Core
 		
 		/// <summary>
 		/// Builds an object keyed by friend id, e.g. two friends give {"1":{"displayName":
-		/// "A"},"2":{"displayName": "B"}}. An empty list gives {}. Names are inserted without JSON
-		/// escaping.
+		/// "A"},"2":{"displayName": "B"}}. An empty list gives {}. Names are inserted with JSON
+		/// string escaping.
 		/// </summary>
 		string SerializeFbFriendsIntoJSON( List<FBUserProfile> fbFriends )
 		{
@@ -89,7 +89,7 @@ namespace Belsavel.Core
 			int index = 0;
 			foreach( FBUserProfile fbFriend in fbFriends )
 			{
-				result = result + "\"" + fbFriend.Fbuid + "\":{\"displayName\": \"" + fbFriend.Username + "\"}";
+				result = result + "\"" + fbFriend.Fbuid + "\":{\"displayName\": \"" + EscapeJsonString( fbFriend.Username ) + "\"}";
 				index++;
 				// A comma goes after every entry but the last, so the count must match the list
 				// being iterated.
@@ -100,6 +100,19 @@ namespace Belsavel.Core
 			}
 			result = result + "}";
 			return result;
+		}
+
+		string EscapeJsonString( string value )
+		{
+			if ( value == null ) return "";
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			foreach ( char c in value )
+			{
+				if ( c == '"' || c == '\\' ) sb.Append( '\\' ).Append( c );
+				else if ( c < ' ' ) sb.Append( "\\u" ).Append( ((int)c).ToString( "x4" ) );
+				else sb.Append( c );
+			}
+			return sb.ToString();
 		}
 		
 		void SendFBFriendListToServer( string json )

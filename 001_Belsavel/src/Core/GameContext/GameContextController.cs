@@ -342,7 +342,9 @@ namespace Belsavel.Core.GameContext
 			}
 			// Only observers whose property appears in this update are called, so an observer
 			// hears nothing for unrelated changes.
-			foreach (IPropertyObserver<GameContextMessage> observer in _observers)
+			IPropertyObserver<GameContextMessage>[] currObservers = new IPropertyObserver<GameContextMessage>[_observers.Count];
+			_observers.CopyTo(currObservers);
+			foreach (IPropertyObserver<GameContextMessage> observer in currObservers)
 			{
 				string propertyName = observer.GetObservedProperty();
 				if (_gameContext.DeserializedProperties.ContainsKey(propertyName))

@@ -15,7 +15,7 @@ namespace Belsavel.Core
         public static T GetRequiredComponent<T>(this GameObject gameObject)
         {
             var component = gameObject.GetComponent<T>();
-            if (component == null)
+            if (component == null || component.Equals(null))
             {
                 throw new MissingComponentException("Trying to get missing component of type " + typeof(T).FullName);
             }
@@ -289,7 +289,7 @@ namespace Belsavel.Core
             return componentList.ToArray();            
         }
 
-        // Destroy all gameobjects in the scene, except the main camera and a fixed set of plugin objects with their children
+        // Destroy all gameobjects in the scene, except the main camera and a fixed set of plugin objects with their children and the objects above them
         public static void DestroyAllObjectsInScene()
         {
             var ignoreObjectSet = new HashSet<GameObject>();
@@ -317,6 +317,15 @@ namespace Belsavel.Core
                 }
             }
 
+
+            // Keep the parents of kept objects, since destroying a parent destroys its children too.
+            foreach (var keptObject in new List<GameObject>(ignoreObjectSet))
+            {
+                for (var parent = keptObject.transform.parent; parent != null; parent = parent.parent)
+                {
+                    ignoreObjectSet.Add(parent.gameObject);
+                }
+            }
 
             // FindObjectsOfType returns only active objects, so inactive ones are left in place.
             var destroyGameObjects = GameObject.FindObjectsOfType<GameObject>();

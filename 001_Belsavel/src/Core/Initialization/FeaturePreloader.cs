@@ -75,7 +75,7 @@ namespace Belsavel.Core.Initialization
             // completion does not wait on an event they may never raise.
             if (progressNotifier.IsProgressComplete()) {
                HandleProgressUpdatedEvent(progressNotifier);
-               HandleProgressCompleteEvent(progressNotifier);
+               CrashReporterController.Instance.LeaveBreadcrumb(string.Format("Feature preloaded: {0}", progressNotifier.GetType().FullName));
                continue;
             }
 

@@ -147,11 +147,11 @@ namespace Belsavel.Core
       { // shortcut, handles infinities
         return true;
       }
-      else if (a == 0 || b == 0 || diff < float.MinValue)
+      else if (a == 0 || b == 0 || diff < 1.17549435E-38f)
       {
         // a or b is zero or both are extremely close to it
         // relative error is less meaningful here
-        return diff < (epsilon * float.MinValue);
+        return diff < (epsilon * 1.17549435E-38f);
       }
       else
       {

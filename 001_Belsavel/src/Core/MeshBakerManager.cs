@@ -286,8 +286,8 @@ namespace Belsavel.Core
         }
 
         /// <summary>
-        /// Clears the baked mesh and re-queues every contained renderer for adding, so they are
-        /// rebaked once LinkAssets completes again.
+        /// Clears the baked mesh and re-queues every contained renderer not pending deletion for
+        /// adding, so they are rebaked once LinkAssets completes again.
         /// </summary>
         private void HandleOnBoardWillDestroy()
         {
@@ -298,6 +298,7 @@ namespace Belsavel.Core
             {
                 boundsScript.objects.Clear();
             }
+            _allContainedRenderers.ExceptWith(_pendingRenderersToDelete);
             _pendingRenderersToDelete.Clear();
 
             foreach(SkinnedMeshRenderer renderer in _allContainedRenderers)

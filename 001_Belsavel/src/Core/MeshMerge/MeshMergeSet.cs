@@ -25,6 +25,7 @@ namespace Belsavel.Core.MeshMerge
         private bool _isSkinned;
         private bool _ignoreWorldBounds;
         private SkinnedMeshRenderer _skinnedMeshRenderer;
+        private bool _ownsCombinedMesh;
         
         public MeshMergeSet(Material material, int layer, string sortingLayerName, string groupKey, bool isSkinned, bool ignoreWorldBounds)
         {
@@ -266,6 +267,7 @@ namespace Belsavel.Core.MeshMerge
                 }
             }
             
+            var oldMesh = _ownsCombinedMesh ? CombinedMesh : null;
             if (!_isSkinned)
             {
                 var meshFilter = MergedHolder.gameObject.GetComponent<MeshFilter>();
@@ -280,6 +282,11 @@ namespace Belsavel.Core.MeshMerge
                 CombinedMesh = skinnedMeshRenderer.sharedMesh;
             }
             CombinedMesh.CombineMeshes(combineInstances);
+            if (oldMesh != null)
+            {
+                Object.Destroy(oldMesh);
+            }
+            _ownsCombinedMesh = true;
             if (_isSkinned)
             {
                 var skinnedMeshRenderer = MergedHolder.gameObject.GetComponent<SkinnedMeshRenderer>();
@@ -372,6 +379,7 @@ namespace Belsavel.Core.MeshMerge
                 DeletedVertexCount = 0;
                 TotalTriangleCount -= DeletedTriangleCount;
                 DeletedTriangleCount = 0;
+                var oldMesh = _ownsCombinedMesh ? CombinedMesh : null;
 
                 if (!_isSkinned)
                 {
@@ -387,6 +395,11 @@ namespace Belsavel.Core.MeshMerge
                 }
 
                 CombinedMesh.CombineMeshes(combineInstances);
+                if (oldMesh != null)
+                {
+                    Object.Destroy(oldMesh);
+                }
+                _ownsCombinedMesh = true;
                 if (_isSkinned)
                 {
                     var skinnedMeshRenderer = MergedHolder.gameObject.GetComponent<SkinnedMeshRenderer>();

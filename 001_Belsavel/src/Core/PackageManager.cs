@@ -294,7 +294,9 @@ namespace Belsavel.Core
 				string path = package.Bundles [jj];
 				
 				// Finished bundles and null requests are left out, so the batch may be empty.
-				if (sharedAssetManager.IsLoaderFinishedDownloading (path)) {
+				if (Reporter.IncludeDependencies
+					? sharedAssetManager.IsLoaderFinishedDownloadingIncludingDependencies (path)
+					: sharedAssetManager.IsLoaderFinishedDownloading (path)) {
 					continue;
 				}
 				

@@ -112,7 +112,8 @@ namespace Belsavel.Core
                     _keysToRemove.Add(referenceMapIter.Current.Key);
                     // Reading Reference here also renews the timestamp, which has no effect
                     // because the entry is removed.
-                    var obj = referenceMapIter.Current.Value.Reference.gameObject;
+                    var reference = referenceMapIter.Current.Value.Reference;
+                    var obj = reference != null ? reference.gameObject : null;
                     if (obj != null)
                     {
                         MonoBehaviour.Destroy(obj);
@@ -149,8 +150,9 @@ namespace Belsavel.Core
             ReferenceSet refSet = null;
             // The instance is keyed by prefab name, so all sprites from one prefab share it.
             _referenceMap.TryGetValue(prefabName, out refSet);
-            if (refSet == null)
+            if (refSet == null || refSet.Reference == null)
             {
+                _referenceMap.Remove(prefabName);
                 refSet = LoadReferencePrefab(prefabName);
             }
 

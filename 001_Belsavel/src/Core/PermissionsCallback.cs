@@ -20,7 +20,7 @@ public class PermissionsCallback : AndroidJavaProxy
         
         // A zero raw pointer means Java passed a null array, and the result is dropped without any
         // notification.
-        if (rawRequestedArray.ToInt32() == 0 || rawStatusesArray.ToInt32() == 0)
+        if (rawRequestedArray == IntPtr.Zero || rawStatusesArray == IntPtr.Zero)
         {
             return;
         }

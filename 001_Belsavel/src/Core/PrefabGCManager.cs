@@ -188,6 +188,7 @@ namespace Belsavel.Core
 
 				if (assetLoaderName == null)
 				{
+					_list.Clear();
 					return true;
 				}
 

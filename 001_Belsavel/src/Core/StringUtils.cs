@@ -50,7 +50,7 @@ namespace Belsavel.Core
 
             // The capture group keeps matched hex digits in the split output at odd indexes, with
             // the surrounding text at even ones.
-            string[] codePoints = Regex.Split(str, @"[Uu]\+(10|[0-9A-Fa-f]?[0-9A-Fa-f]{4})");
+            string[] codePoints = Regex.Split(str, @"[Uu]\+(10[0-9A-Fa-f]{4}|[0-9A-Fa-f]?[0-9A-Fa-f]{4})");
 
             for (int i = 1; i < codePoints.Length; i += 2)
             {

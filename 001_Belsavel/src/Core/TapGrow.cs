@@ -34,19 +34,17 @@ public class TapGrow : MonoBehaviour, Belsavel.InputHandling.ISelectionSubscribe
         startScale = transform.localScale;
         _cell = gameObject.GetComponent<Cell>();
         
-        // Both curves are rebuilt from growAmount at Start, so curves set in the Inspector are
-        // overwritten.
+        // Both curves are rebuilt at Start, so curves set in the Inspector are overwritten.
         this.growScaleCurveKs[0] = new Keyframe(0, 0);
         this.growScaleCurveKs[0].outTangent = -kTangentAngle;
-        // The curve peaks at growAmount and its output is multiplied by growAmount again, so the
-        // final height is growAmount squared. For example, 0.55 becomes about 0.30 before the last
-        // frame snaps it to 0.55.
-        this.growScaleCurveKs[1] = new Keyframe(1, growAmount);
+        // The curve peaks at 1 and its output is multiplied by growAmount, so the final height
+        // is growAmount.
+        this.growScaleCurveKs[1] = new Keyframe(1, 1);
         this.growScaleCurveKs[1].inTangent = -kTangentAngle;
                 
         this.growScaleCurve = new AnimationCurve( growScaleCurveKs );
         
-        this.shrinkScaleCurveKs[0] = new Keyframe(0, growAmount);
+        this.shrinkScaleCurveKs[0] = new Keyframe(0, 1);
         this.shrinkScaleCurveKs[0].outTangent = kTangentAngle;
         this.shrinkScaleCurveKs[1] = new Keyframe(1, 0);
         this.shrinkScaleCurveKs[1].inTangent = kTangentAngle;

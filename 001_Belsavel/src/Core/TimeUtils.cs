@@ -82,7 +82,7 @@ namespace Belsavel.Core
             // can be counted, and dividing by a zero period would throw.
             if (lastCheckpoint.checkpointTime == 0 || timePeriod == 0 || now <= lastCheckpoint.checkpointTime)
             {
-                newCheckpoint.value = Mathf.Min(lastCheckpoint.value, maxValue);
+                newCheckpoint.value = (maxValue == 0 ? lastCheckpoint.value : Mathf.Min(lastCheckpoint.value, maxValue));
                 newCheckpoint.checkpointTime = now;
                 return newCheckpoint;
             }

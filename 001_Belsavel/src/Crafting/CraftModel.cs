@@ -216,8 +216,7 @@ namespace Belsavel.Crafting
 				return false;
 			}
 
-			ICraftMessage craftMessage = GameContextModel<CraftDictionaryMessage, CraftList>.Instance[_cellMessage.BaseCell.craftId];
-			if (!_cellMessage.BaseCell.IsFertilized() && craftMessage.BaseCraft.fertilizeCost > 0 && CraftTimeRemaining > 0)
+			if (_cellMessage.BaseCell.IsFertilized() || CraftTimeRemaining <= 0)
 			{
 				return false;
 			}

@@ -14,9 +14,10 @@ namespace Belsavel.CurrencyShop
     {
         ProtobufCache<CachedTransactionListMessage>     _cache;
         CachedTransactionListMessage                    _transactionListMessage;
+        bool                                            _loaded;
         
         /// <summary>
-        /// Starts empty. The file is loaded only by ReadCachedTransactions.
+        /// Starts empty. The file is loaded by ReadCachedTransactions or by the first add.
         /// </summary>
         public ProtobufCachedTransactionList()
         {
@@ -44,6 +45,10 @@ namespace Belsavel.CurrencyShop
         
         public void AddCachedTransaction(ICachedTransaction cachedTransaction)
         {
+            if (!_loaded)
+            {
+                ReadCachedTransactions();
+            }
             CachedTransactionMessage message = CachedTransactionFactory.MakeCachedTransactionMessage(cachedTransaction);
             // Duplicate ids are not checked. The list is written to disk at once.
             _transactionListMessage.transactions.Add(message);
@@ -65,6 +70,7 @@ namespace Belsavel.CurrencyShop
         public IEnumerable<ICachedTransaction> ReadCachedTransactions()
         {
             var transactions = new List<ICachedTransaction>();
+            _loaded = true;
             CachedTransactionListMessage transactionListMessage = _cache.ReadFromCache();
             // A missing or unreadable file returns nothing and leaves the in-memory list as it is.
             if (transactionListMessage == null)

@@ -130,9 +130,9 @@ namespace Belsavel.Energy
 
 		public void StartInfiniteEnergy(int timeForInfiniteEnergy)
 		{
-			// isInfiniteEnergyActive is not refreshed here, so an expired timer not yet noticed
-			// gets extended instead of restarted.
-			if (isInfiniteEnergyActive)
+			// The flag is refreshed first, so an expired timer not yet noticed is restarted
+			// rather than extended, and a stored running timer is extended.
+			if (IsInfiniteEnergyActive())
 			{
 				//there is already a timer running, add more time to it.
 				AddInfiniteEnergyTime(timeForInfiniteEnergy);
@@ -229,7 +229,7 @@ namespace Belsavel.Energy
 
 			// Regeneration never fills above max; energy above max is kept only by the check
 			// below.
-			newCheckpoint.value = Mathf.Min(newCheckpoint.value, max);
+			newCheckpoint.value = max == 0 ? newCheckpoint.value : Mathf.Min(newCheckpoint.value, max);
 			Data.UserInfo.energyLastCheckpoint = newCheckpoint.checkpointTime;
 
 			// When already at or above max the stored energy is left alone, so bonus energy over

@@ -103,9 +103,11 @@ namespace Belsavel.Game
 
             RaycastHit hit = new RaycastHit();
             Ray pointToScreen = Camera.main.ScreenPointToRay( new Vector3(data.TouchPosition.x, data.TouchPosition.y, 0) );
-            // The return value is ignored. On a miss, hit.point stays at the default zero vector
-            // and maps to that board point, and the placement check is what guards it.
-            Physics.Raycast(pointToScreen, out hit, (float)1000, gameLayerMask);
+            // When the ray misses the ground layer, no road is placed.
+            if (!Physics.Raycast(pointToScreen, out hit, (float)1000, gameLayerMask))
+            {
+                return;
+            }
          
             IntVector2 boardPoint = BoardManager.Instance.GetBoardPoint(hit.point);
          

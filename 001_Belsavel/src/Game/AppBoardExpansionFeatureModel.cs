@@ -20,7 +20,7 @@ namespace Belsavel.Game
     public class AppBoardExpansionFeatureModel : BoardExpansionFeatureModel, IAppExpansionFeatureDatasource
     {
         /// <summary>
-        /// The number of areas that are not in the NOT_STARTED state; it goes up in
+        /// The number of areas that are started but not complete; it goes up in
         /// StartUserExpansion and down in FinishUserExpansion.
         /// </summary>
         private int _startedExpansionCount;
@@ -33,7 +33,7 @@ namespace Belsavel.Game
             foreach (var kvp in UserExpansions.data)
             {
                 var userExpansion = kvp.Value;
-                if (userExpansion.ExpansionState != UserExpansionMessage.UserExpansionState.NOT_STARTED)
+                if (userExpansion.ExpansionState != UserExpansionMessage.UserExpansionState.NOT_STARTED && !userExpansion.IsComplete())
                 {
                     _startedExpansionCount++;
                 }

@@ -717,13 +717,13 @@ namespace Belsavel.Game
         
         if (names != null)
         {
-          // This sets Unity's global random seed, so every later UnityEngine.Random call in the
-          // game continues from this seed. The ulong cell id is truncated to int before the user
-          // id is added, and the addition can wrap on overflow.
-          UnityEngine.Random.seed = (int)cellId + UserInfo.Instance.Id;
-          // With the int overload, the upper bound is exclusive, so the index is within
-          // 0..Length-1. An empty names array makes Range return 0, and indexing it then throws.
-          int index = UnityEngine.Random.Range(0, names.data.Length);
+          // A local generator is seeded here, so Unity's global random state is left untouched.
+          // The ulong cell id is truncated to int before the user id is added, and the addition
+          // can wrap on overflow.
+          System.Random random = new System.Random((int)cellId + UserInfo.Instance.Id);
+          // The upper bound is exclusive, so the index is within 0..Length-1. An empty names
+          // array makes Next return 0, and indexing it then throws.
+          int index = random.Next(0, names.data.Length);
           // Names in the data are string keys, not display text. They are localized through
           // AppStrings.
           return AppStrings.Instance.StringForKey(names.data[index]);

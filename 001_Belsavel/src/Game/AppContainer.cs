@@ -40,8 +40,8 @@ namespace Belsavel.Game
         {
             this._message = message;
 
-            // Lookup treats this list as ascending by key; the order comes straight from the
-            // message's map enumeration.
+            // Lookup treats this list as ascending by key; it is sorted by key after being filled
+            // from the message's map enumeration.
             this._partsToUnlockSortedList = new List<KeyValuePair<int, ContainerPartsList>>();
 
             if (this._message != null && this._message.data != null)
@@ -50,6 +50,8 @@ namespace Belsavel.Game
                 {
                     this._partsToUnlockSortedList.Add(new KeyValuePair<int, ContainerPartsList>(pair.Key, new ContainerPartsList(pair.Value)));                  
                 }
+
+                this._partsToUnlockSortedList.Sort((a, b) => a.Key.CompareTo(b.Key));
             }
         }
 

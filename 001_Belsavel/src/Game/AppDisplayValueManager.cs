@@ -243,9 +243,13 @@ namespace Belsavel.Game
 		public static int GetTotalPermitCountDisplayValue()
 		{
 			int sum = 0;
+			HashSet<int> countedSubCategories = new HashSet<int>();
 			List<Permit> allPermits = PermitManager.Instance.GetAllPermits();
 			for (int i = 0; i < allPermits.Count; i++) {
 				Permit permit = allPermits[i];
+				if (!countedSubCategories.Add(permit.SubCategory)) {
+					continue;
+				}
 				sum += DisplayValueManager.GetDisplayValue<int>(GetKeyForPermit(permit));
 			}
 			return sum;

@@ -25,6 +25,10 @@ namespace Belsavel.Game
 				prefabLoader.InstantiateObject (expansionMessage.expansionPreviewPrefabName, (loadedGO) => {
 					// A failed load leaves no block, so a later call can try again.
 					if (loadedGO != null) {
+						if (this == null) {
+							Destroy (loadedGO);
+							return;
+						}
 						_expansionBlock = loadedGO;
 						_expansionBlock.transform.localPosition = PivotLocalPosition();
 					}

@@ -756,9 +756,8 @@ namespace Belsavel.Game
 		}
 		
 		/// <summary>
-		/// Revenue is added once per item id, whatever its count, while the item count does use the
-		/// count. For example, an entry with a count of 2 adds ContainerRevenueAmount once but adds
-		/// 2 to OtherBoardsItemCount.
+		/// Revenue and the item count both use the count. For example, an entry with a count of 2
+		/// adds ContainerRevenueAmount twice and adds 2 to OtherBoardsItemCount.
 		/// </summary>
 		private void RefreshBusinessContainerSummaryForOtherBoards(System.Collections.Generic.List<StringToIntDictionaryMessage> summaryMessages)
 		{
@@ -780,7 +779,7 @@ namespace Belsavel.Game
 						if (appItem.IsValid()) {
 							var count = dictionary.data [itemId];
 							AddToOtherBoardsItemCount(itemIdInt, count);
-							businessContainerRevenueAmount += appItem.ContainerRevenueAmount;
+							businessContainerRevenueAmount += appItem.ContainerRevenueAmount * count;
 						}
 					}
 				}

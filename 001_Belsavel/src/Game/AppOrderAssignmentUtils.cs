@@ -301,10 +301,10 @@ namespace Belsavel.Game {
                 }
 
                 // If the lookup chain failed, industryItemId stays 0. When the loaded item is not
-                // valid, the method returns false at once and skips the remaining requirements.
+                // valid, this requirement is skipped and the remaining requirements are checked.
                 IAppItem industryItem = ItemFactory.LoadById<IAppItem>(industryItemId);
                 if (!industryItem.IsValid()) {
-                    return false;
+                    continue;
                 }
 
                 if (industryItem.RequiredCityHallLevel > cityHallLevel) {

@@ -248,7 +248,7 @@ namespace Belsavel.Game
 
 			String nextOrderHash = null;
 
-			if (shouldAssignNextOrder)
+			if (shouldAssignNextOrder && (orderActionDelegate != null))
 			{
 				// The replacement is chosen before the order is completed. Its cooldown depends on
 				// whether the slot was discarded or submitted.
@@ -940,12 +940,14 @@ namespace Belsavel.Game
 				}
 			}
 			
+			bool hasIncomingBufferedOrders = (incomingBufferedOrders.Count > 0);
+
 			// The incoming list is cleared so that the same orders are not added again on the next
 			// callback.
 			GameContextModel<UserBufferedOrdersMessage, UserRefillBufferedOrders>.Instance.BufferedOrders.Clear();
 			
 			// Slots left empty for lack of orders are filled only when new orders arrived.
-			if (incomingBufferedOrders.Count > 0)
+			if (hasIncomingBufferedOrders)
 			{
 				TryAssignUnassignedOrderActionDelegates();
 			}

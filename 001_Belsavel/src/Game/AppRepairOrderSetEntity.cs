@@ -514,9 +514,8 @@ namespace Belsavel.Game
 				}
 
 				var converter = CurrencyPackageConverterFactory.GetCurrencyPackageConverter ();
-				// Unlike the item branch, this ignores FulfilledCount and can pass a negative
-				// amount when more is owned than required.
-				return converter.FavorCostForCurrency (RequiredCount - OwnedCount, CurrencyType);
+				// Like the item branch, this charges only for the missing amount.
+				return converter.FavorCostForCurrency (MissingCount, CurrencyType);
 			}
 		}
 
@@ -794,9 +793,9 @@ namespace Belsavel.Game
 				return StageId == OrderSetEntity.FirstStage.StageId;
 			}
 
-			// Assumes consecutive stage ids; with no stage at StageId - 1 PreviousStage is null
-			// and this throws.
-			return PreviousStage.StageId == OrderSetEntity.ActiveStageId;
+			// Assumes consecutive stage ids; with no stage at StageId - 1 the stage cannot start.
+			var previousStage = PreviousStage;
+			return previousStage != null && previousStage.StageId == OrderSetEntity.ActiveStageId;
 		}
 
 		public bool StartStage ()

@@ -225,9 +225,8 @@ namespace Belsavel.Game
                     }
                 }
 
-                // If nothing better was found for this slot, the pass ends early and returns the
-                // current index.
-                if (!swapped)
+                // The pass ends at the first slot no locked item could fill and returns its index.
+                if (!swapped && maxItem.IsUnlocked)
                 {
                     return startIndex;
                 }
@@ -238,8 +237,8 @@ namespace Belsavel.Game
 
         /// <summary>
         /// Selection-style pass over unlocked items: each slot takes the unlocked item with the
-        /// greatest stored count. It returns the first index it could not improve, which is where
-        /// the locked pass begins.
+        /// greatest stored count. It returns the first index left without an unlocked item, which
+        /// is where the locked pass begins.
         /// </summary>
         private int SortAllOwnedAt(int startIndex)
         {
@@ -281,9 +280,9 @@ namespace Belsavel.Game
                     }
                 }
 
-                // An early stop leaves the rest in list order; the returned index marks where the
-                // locked items start.
-                if (!swapped)
+                // The pass stops at the first slot no unlocked item could fill; the returned index
+                // marks where the locked items start.
+                if (!swapped && !maxItem.IsUnlocked)
                 {
                     return startIndex;
                 }

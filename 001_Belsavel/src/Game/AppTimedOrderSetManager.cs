@@ -666,8 +666,10 @@ namespace Belsavel.Game
 			// Store and consume
 			StoreItemsToFullfillOrder(order);
 			bool consumed = ConsumeItemsForOrder(order);
-			if(!consumed)
+			if(!consumed) {
+				LegacyCurrencyManagerFactory.GetCurrencyManager().AddCurrency(favorCost, CurrencyType.FAVOR);
 				return false;
+			}
 
 			TimedOrderCompleteOrderWithFavorChangeEventMessage ce = new TimedOrderCompleteOrderWithFavorChangeEventMessage(favorCost, GetIndexForOrder(order));
 			ChangeEventController.Instance.AddChangeEvent(ce);

@@ -107,7 +107,9 @@ namespace Belsavel.Game
             {
                 this.RefreshOrderState();
                 S8SystemManager<AppOrderManager>.Instance.RegisterOrderActionDelegate(this);
+                BoardStorageManager.OnStorageChanged -= HandleOnStorageChanged;
                 BoardStorageManager.OnStorageChanged += HandleOnStorageChanged;
+                AppWorldEventManagerFactory.GetAppWorldEventManager().OnRewardReceived -= HandleWorldEventRewardReceived;
                 AppWorldEventManagerFactory.GetAppWorldEventManager().OnRewardReceived += HandleWorldEventRewardReceived;
                 this.CheckRequirementsMet();
                 // When unmastered, selection centres the camera on a screen point set by the

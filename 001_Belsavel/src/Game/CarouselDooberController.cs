@@ -78,7 +78,10 @@ namespace Belsavel.Game
                 // one entered the last visible slot.
                 _doobers.Remove(doober);
 
-                _view.AdvanceCarousel();
+                if(_view != null)
+                {
+                    _view.AdvanceCarousel();
+                }
                 RefreshVisibility();
             }
         }

@@ -479,9 +479,9 @@ namespace Belsavel.Game
 
         public void CheckUpgradeReady()
         {
-            // With no further level both requirements are 0, so this branch is always taken; the
-            // upgrade-in-progress and state checks below decide whether anything happens.
-            if (GameContextModel<ItemSummariesMessage, AppItemSummaries>.Instance.Population.TotalValue >= PopulationRequirement && GameContextModel<ItemSummariesMessage, AppItemSummaries>.Instance.MasteryStars.TotalValue >= MasteryRequirement)
+            // With no further level this branch is skipped; otherwise the upgrade-in-progress and
+            // state checks below decide whether anything happens.
+            if (UpgradeAvailable && GameContextModel<ItemSummariesMessage, AppItemSummaries>.Instance.Population.TotalValue >= PopulationRequirement && GameContextModel<ItemSummariesMessage, AppItemSummaries>.Instance.MasteryStars.TotalValue >= MasteryRequirement)
             {
                 if (!_animator.GetBool(COLLECT_READY_STATE_NAME) &&
                     !_animator.GetBool(UPGRADE_COMPLETE_STATE_NAME) &&

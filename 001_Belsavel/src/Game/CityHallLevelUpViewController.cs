@@ -304,7 +304,7 @@ namespace Belsavel.Game
 
                 // Train stations, base goods and storage all resolve to a board cell. Storage
                 // looks up its own category, and the other two use the train station cell. The
-                // lookup takes the first match, and nothing here checks that a match exists.
+                // lookup takes the first match, and with no match there is nothing to highlight.
                 if (appItem.IsTrainStation || appItem.IsBaseGoods || appItem.IsStorage)
                 {
                     ICellMessage cell = null;
@@ -316,6 +316,11 @@ namespace Belsavel.Game
                     else
                     {
                         cell = GameContextModel<BoardMessage, SharedBoard>.Instance.GetCellsWithItemCategory((int)AppItem.ItemCategory.BaseGoodsProducer, 0).GetFirst();
+                    }
+
+                    if (cell == null)
+                    {
+                        return;
                     }
 
                     var cellTransform = Cell.GetCellWithCellId(cell.BaseCell.cellId);

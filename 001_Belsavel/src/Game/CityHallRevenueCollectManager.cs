@@ -45,6 +45,11 @@ namespace Belsavel.Game
 		{
 			List<Transform> transformsOnScreen = GetRevenueDroppingTransformsOnScreen();
 			List<int> dropAmounts = GetDropAmounts(totalRevenue, transformsOnScreen.Count);
+			if (dropAmounts.Count == 0 && totalRevenue > 0)
+			{
+				CashReward reward = new CashReward(totalRevenue);
+				reward.Apply();
+			}
 			
 			for (int i = 0; i < dropAmounts.Count; i++)
 			{
@@ -75,7 +80,7 @@ namespace Belsavel.Game
 			}
 			
 			List<int> dropAmounts = new List<int>();
-			// Zero spots gives an empty list, so no coins are applied by CollectRevenue.
+			// Zero spots gives an empty list, so CollectRevenue applies the whole revenue without a coin effect.
 			if (positionCount <= 0)
 			{
 				return dropAmounts;

@@ -112,13 +112,13 @@ namespace Belsavel.Game
 
             // Invalid items leave the dialog open and raise no event.
             OnConfirmSell();
-            CloseDialog();
+            _view.GetComponent<Dialog>().Hide();
         }
 
         public void CloseDialog()
         {
-            // Every close raises OnCancelSell, including the close after a confirmed sale, so
-            // listeners receive both events after confirming.
+            // Closing through this method raises OnCancelSell; a confirmed sale hides the dialog
+            // without it.
             OnCancelSell();
             _view.GetComponent<Dialog>().Hide();
         }

@@ -68,13 +68,13 @@ namespace Belsavel.Game
                 // the value is above zero.
                 _fullPopulationView.SetActive(config.isHouseContainer);
                 _fullMasteryStarsView.SetActive(config.isBusinessContainer);
-                // A label that gets no text here keeps whatever text it had from an earlier
-                // configure.
-                if (config.population > 0)
+                // Each shown badge's label gets its text here; a hidden one keeps whatever text
+                // it had from an earlier configure.
+                if (config.isHouseContainer)
                 {
                     _fullPopulationLabel.text = config.population.ToString("n0");
                 }
-                else if (config.masteryStars > 0)
+                if (config.isBusinessContainer)
                 {
                     _fullMasteryStarsLabel.text = config.masteryStars.ToString("n0");
                 }

@@ -144,6 +144,8 @@ namespace Belsavel.Game
                 }
 
                 _raycastResultFilter.ClearLayerWhiteList();
+                _raycastResultFilter = null;
+                _previousFilterMode = null;
             }
         }
         #endregion

@@ -98,7 +98,8 @@ namespace Belsavel.Game
             {
                 Singleton<Belsavel.Audio.AudioController>.Instance.PlaySFXForAction("craftDooberCollect");
 
-                _view.PlayCollectionParticle();
+                if (_view != null)
+                    _view.PlayCollectionParticle();
                 CollectionAnimation();
 
                 _wasCollected = true;
@@ -118,7 +119,8 @@ namespace Belsavel.Game
         public void Cleanup()
         {
             // Cancels the pending prefab load so a view arriving after cleanup is not configured.
-            _loadRequest.Cancel();
+            if (_loadRequest != null)
+                _loadRequest.Cancel();
 
             if (_view != null)
             {
@@ -145,9 +147,10 @@ namespace Belsavel.Game
         {
             AppCraftMessage craft = Belsavel.Core.GameContextModel<Crafting.CraftDictionaryMessage, AppCraftList>.Instance.LoadById(_craftId);
 
-            if (craft == null)
+            if (craft == null || _view == null)
             {
-                // With no craft data there is nothing to fly, so collection finishes at once.
+                // With no craft data, or no view loaded yet, there is nothing to fly, so
+                // collection finishes at once.
                 CollectStarted(null);
                 return;
             }

@@ -301,9 +301,9 @@ namespace Belsavel.Game
         public void AnimateFailedToCraft(PointerEventData eventData)
         {
             Vector2 localPoint;
-            // Converts the screen point into the drag view's local space using the camera that
+            // Converts the screen point into the drag view's parent space using the camera that
             // handled the press.
-            RectTransformUtility.ScreenPointToLocalPointInRectangle(_dragView.GetComponent<RectTransform>(), eventData.position, eventData.pressEventCamera, out localPoint);
+            RectTransformUtility.ScreenPointToLocalPointInRectangle(_dragView.transform.parent as RectTransform, eventData.position, eventData.pressEventCamera, out localPoint);
             _tweenRectTranslationPoints.StartLocalPosition = localPoint;
             _tweenRectTranslationPoints.TargetLocalPosition = _startingLocalPosition;
             _translationTweenController.PlayOneShot();

@@ -149,9 +149,8 @@ namespace Belsavel.Game
         {
             get
             {
-                // Converts the local position through the slot's own transform, matching what
-                // callers of Position expect.
-                return gameObject.transform.TransformPoint(gameObject.transform.localPosition);
+                // Returns the slot's world position, matching what callers of Position expect.
+                return gameObject.transform.position;
             }
         }
 

@@ -64,6 +64,10 @@ namespace Belsavel.Game
         /// the Even controller list, so the two must always be switched together.
         /// </summary>
         private bool _evenCraftCount = true;
+        /// <summary>
+        /// Index of the first active item view from the last RefreshItemViews.
+        /// </summary>
+        private int _craftingIndicesStart = 0;
 
         #endregion
         #region Public China members
@@ -131,6 +135,7 @@ namespace Belsavel.Game
             ClearLists();
             _presentViewRequest.Remove();
             SetInteractionEnabled(true);
+            _craftingView = null;
             if (_reusableView != null)
             {
                 _reusableView.UnsubscribeToViewEvents(this);
@@ -359,6 +364,7 @@ namespace Belsavel.Game
             int itemViewIndex = 0;
             int craftingInidicesStart = (itemViewObjects.Count - countToDisplay) / 2;
             int craftingIndicesEnd = craftingInidicesStart + countToDisplay;
+            _craftingIndicesStart = craftingInidicesStart;
             for (; itemViewIndex < itemViewObjects.Count; itemViewIndex++)
             {
                 bool objectIsActive = ((itemViewIndex >= craftingInidicesStart) &&
@@ -539,16 +545,15 @@ namespace Belsavel.Game
                 itemViews = _craftingItemViewControllersOdd;  
             }
 
-            // Item views are indexed by position in the craft list. The craft list and the view
-            // list are assumed to share their start, so the loop is bounded by the shorter of the
-            // two.
-            for (int i = 0; i < Mathf.Min(craftIds.Count, itemViews.Count); ++i)
+            // Item views are indexed by position in the craft list plus the start offset of the
+            // centred row, so the loop is bounded by whichever list runs out first.
+            for (int i = Mathf.Max(0, -_craftingIndicesStart); i < Mathf.Min(craftIds.Count, itemViews.Count - _craftingIndicesStart); ++i)
             {
                 AppCraftMessage craft =
                     CraftDictionaryMessage.Instance.LoadById(craftIds[i]);
                 if (craft != null)
                 {
-                    var itemView = itemViews[i];
+                    var itemView = itemViews[i + _craftingIndicesStart];
                     itemView.SetHighlighted(craft.ProductItemId == productId);
                 }
             }

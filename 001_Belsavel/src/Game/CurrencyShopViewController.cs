@@ -518,6 +518,10 @@ namespace Belsavel.Game
 				
                 FlyingObjectViewController.Present(new FlyingObjectViewController(flyingObjectConfig));
             }
+            else
+            {
+                SetInteractionEnabled(true);
+            }
 
             // Start positions are read above, before the refresh clears the pool and rebuilds the
             // list.

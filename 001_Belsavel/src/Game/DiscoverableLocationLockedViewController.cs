@@ -72,8 +72,8 @@ namespace Belsavel.Game
         }
 		
         /// <summary>
-        /// A missing next-level item gives a population of 0, which hides its row; the other
-        /// getters have no such check.
+        /// A missing next-level item gives rewards of 0, which hide their rows, an empty location
+        /// name and no image.
         /// </summary>
         public int PopulationReward
         {
@@ -91,7 +91,7 @@ namespace Belsavel.Game
         {
             get
             {
-                return _locationItem.BonusMasteryStars;
+                return _locationItem == null ? 0 : _locationItem.BonusMasteryStars;
             }
         }
 
@@ -99,6 +99,10 @@ namespace Belsavel.Game
         {
             get
             {
+                if (_locationItem == null)
+                {
+                    return string.Empty;
+                }
                 return _locationItem.Item.Name;
             }
         }
@@ -107,7 +111,7 @@ namespace Belsavel.Game
         {
             get
             {
-                return _locationItem.UIImagePrefabName;
+                return _locationItem == null ? null : _locationItem.UIImagePrefabName;
             }
         }
 
@@ -115,7 +119,7 @@ namespace Belsavel.Game
         {
             get
             {
-                return _locationItem.CellBoardItem.Thumbnail;
+                return _locationItem == null ? null : _locationItem.CellBoardItem.Thumbnail;
             }
         }
     }

@@ -45,7 +45,7 @@ namespace Belsavel.Game.DisplayNotice
 					_imageName = currencyCost.GetSingularCurrencyAmount().GetCurrencyThumbnail();
 				}
 			}
-			else if(this._notice.itemRewards.Length > 0)
+			else if(this._notice.itemRewards != null && this._notice.itemRewards.Length > 0)
 			{
 				IAppItem item = ItemFactory.LoadById<IAppItem>(this._notice.itemRewards[0].itemId);
 				if (item != null)
@@ -243,7 +243,7 @@ namespace Belsavel.Game.DisplayNotice
 					IAppItem item = ItemFactory.LoadById<IAppItem>(rewardDescriptor.ItemId);
 					
 					//Make sure its board item, otherwise don't go to edit mode, even if the button say Go To Edit Mode
-					showFlyingObject = item.IsBoardItem;
+					showFlyingObject = item != null && item.IsBoardItem;
 				}
 				
 				IReward reward = RewardFactoryManager.GetFactory().MakeRewardsWithDescriptor(rewardDescriptor).GetFirst();

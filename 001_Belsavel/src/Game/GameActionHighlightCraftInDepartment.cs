@@ -1,6 +1,7 @@
 using UnityEngine;
 using Belsavel.Core;
 using Belsavel.Actions;
+using Belsavel.GlobalCraftQueue;
 using Belsavel.InputHandling;
 
 namespace Belsavel.Game
@@ -15,7 +16,16 @@ namespace Belsavel.Game
 
         public GameActionHighlightCraftInDepartment(int productItemId)
         {
-            _departmentObject = new GameObject();
+            // The department is the one whose craft queue makes the product; with none, nothing
+            // is selected.
+            IGlobalCraftQueueMessage queue = GlobalCraftQueueManagerFactory.GetGlobalCraftQueueManager().GlobalCraftQueueIdForProductItemId(productItemId).GetFirst();
+            foreach (DepartmentEntityBehaviour department in UnityEngine.Object.FindObjectsOfType<DepartmentEntityBehaviour>())
+            {
+                if (queue != null && department.CraftQueueId == queue.BaseGlobalCraftQueue.id)
+                {
+                    _departmentObject = department.gameObject;
+                }
+            }
             _productItemId = productItemId;
         }
 

@@ -123,9 +123,9 @@ namespace Belsavel.Game {
         }
         
         public List<TState> GetStateList<TState>() where TState : StateBase {
-            // The stack stores List<StateBase>. The `as` cast to List<TState> yields null, since
-            // the two are different list types.
-            return _stateStacks[typeof(TState)].ItemList as List<TState>;
+            // The stack stores List<StateBase>, so each item is cast into a new List<TState>,
+            // since the two are different list types.
+            return _stateStacks[typeof(TState)].ItemList.ConvertAll(state => (TState) state);
         }
 
         public StateBase GetCurrentState(Type stackType) {

@@ -22,7 +22,9 @@ namespace Belsavel.Game
 
         public void SetGrid(BoardGrid grid)
         {
+            _grid.OnWillDestroyGrid -= HandleOnWillDestroyGrid;
             _grid = grid;
+            _grid.OnWillDestroyGrid += HandleOnWillDestroyGrid;
         }
 
         private void Awake()

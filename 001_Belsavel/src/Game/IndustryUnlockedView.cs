@@ -22,6 +22,7 @@ namespace Belsavel.Game
         
         [SerializeField]
         private float _dismissDelay = 5f;
+        private Coroutine _dismissCoroutine;
         
         void Awake()
         {
@@ -45,7 +46,7 @@ namespace Belsavel.Game
         /// </summary>
         public void OnViewShowBegin(GameObject view)
         {
-            StartCoroutine(DismissAfterDelay(_dismissDelay));
+            _dismissCoroutine = StartCoroutine(DismissAfterDelay(_dismissDelay));
         }
 
         IEnumerator DismissAfterDelay(float delay)
@@ -58,6 +59,11 @@ namespace Belsavel.Game
         public void OnViewDismiss(GameObject view)
         {
             _factoryImage.Cleanup();
+            if (_dismissCoroutine != null)
+            {
+                StopCoroutine(_dismissCoroutine);
+                _dismissCoroutine = null;
+            }
             // Cleared because a reused view must be configured again before the next show.
             _controller = null;
         }

@@ -629,7 +629,7 @@ namespace Belsavel.Game.Items
 		/// </summary>
 		public int LimitForLevel(int userLevel) {
 			var baseItem = ItemUpgradeManager.Instance.BaseItem(ItemId);
-			var appBaseItem = ItemFactory.LoadById<IAppItem>(ItemId);
+			var appBaseItem = ItemFactory.LoadById<IAppItem>(baseItem.ItemId);
 
 			int limit = baseItem.MaxAllowed;
 			

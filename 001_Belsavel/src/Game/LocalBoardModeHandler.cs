@@ -28,6 +28,7 @@ namespace Belsavel.Game
 
         const string kLiftArrowPrefab = "ItemHoldEditModeView";
         GameObject _arrowUIObject;
+        int _arrowRequestId;
 
         void OnObjectTapHoldStarted(TappableObject tappableObject)
         {
@@ -68,8 +69,14 @@ namespace Belsavel.Game
         public void ShowLiftArrow(Action callback)
         {
             // The arrow loads asynchronously, so _arrowUIObject may still be null when
-            // RemoveLiftArrow runs, and a late load can leave an arrow that is never removed.
+            // RemoveLiftArrow runs; an arrow that arrives after its removal is destroyed.
+            int requestId = ++_arrowRequestId;
             PrefabLoader.InstantiateOnObject(gameObject, kLiftArrowPrefab, (GameObject newObj) => {
+                if (requestId != _arrowRequestId)
+                {
+                    UnityEngine.Object.Destroy(newObj);
+                    return;
+                }
                 _arrowUIObject = newObj;
             });
             StartCoroutine(CheckForSuccessfulLift(callback));
@@ -94,6 +101,7 @@ namespace Belsavel.Game
 
         void RemoveLiftArrow()
         {
+            _arrowRequestId++;
             if (_arrowUIObject != null)
             {
                 UnityEngine.Object.Destroy(_arrowUIObject);

@@ -56,7 +56,10 @@ namespace Belsavel.Game
 		{
 			// Cancels a pending request as well, so a dismiss before load completes does not show
 			// the view later.
-			_presentViewRequest.Cancel();
+			if(_presentViewRequest != null)
+			{
+				_presentViewRequest.Cancel();
+			}
 			if(_masteryBusinessView != null)
 			{
 				_masteryBusinessView.GetComponent<ReusableView>().Hide();

@@ -79,9 +79,9 @@ namespace Belsavel.Game
             var translation = translationTweenStart as ITargetable<Vector3>;
             if (translation != null)
             {
-                // The loot drop start is a world position, converted into the image's local space
+                // The loot drop start is a world position, converted into the space of the image's parent
                 // so the tween begins at the box.
-                var localPos = image.gameObject.transform.InverseTransformPoint(_data.LootDropStartPos);
+                var localPos = image.gameObject.transform.parent.InverseTransformPoint(_data.LootDropStartPos);
                 translation.Source = localPos;
             }
 

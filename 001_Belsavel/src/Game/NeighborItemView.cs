@@ -32,15 +32,16 @@ namespace Belsavel.Game
 
         private NeighborViewController _controller;
         private NeighborItemViewConfig _config;
+        private bool _started;
 
         public int Index { get; set; }
 
         /// <summary>
-        /// The config is applied only in Start, so a Configure made after the first frame does not
-        /// update the row.
+        /// The config is applied in Start, and again by each Configure made after Start has run.
         /// </summary>
         void Start()
         {
+            _started = true;
             if (_config != null)
             {
                 this.StopAllCoroutines();
@@ -57,6 +58,10 @@ namespace Belsavel.Game
         {
             _controller = config.controller;
             _config = config;
+            if (_started)
+            {
+                Start();
+            }
         }
 
         public void CleanUp()

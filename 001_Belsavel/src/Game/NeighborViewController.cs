@@ -29,7 +29,7 @@ namespace Belsavel.Game
 
 		public static void Present(NeighborViewController controller, ViewPresentation type)
 		{
-			Singleton<ViewPresentationManager>.Instance.Push(() => controller.ShowView(), type);
+			Singleton<ViewPresentationManager>.Instance.Push(controller.ShowView, type);
 		}
 
 		private void ShowView()
@@ -139,7 +139,7 @@ namespace Belsavel.Game
 
 			// This removes the same show request that Present pushed, so the presentation manager
 			// stops tracking it.
-			Singleton<ViewPresentationManager>.Instance.Remove(() => ShowView());
+			Singleton<ViewPresentationManager>.Instance.Remove(ShowView);
 			view.GetComponent<ReusableView>().UnsubscribeToViewEvents(this);
 		}
 		

@@ -37,6 +37,7 @@ namespace Belsavel.Game
                 _reusableView = reusableView;
                 _onBoardItemTooltip = reusableView.GetComponent<OnBoardItemTooltipView>();
                 _followTransformUIObject = _onBoardItemTooltip.gameObject.GetOrAddComponent<FollowTransformUIObject>();
+                _followTransformUIObject.enabled = true;
                 // Refresh runs before Show so the view is configured and positioned on its first
                 // visible frame.
                 Refresh();

@@ -476,9 +476,9 @@ namespace Belsavel.Game
     
         public void OnAnimationComplete(bool didDeliverPartialOrder)
         {
-            // This adds the stars reward straight into the order's own reward list, so the
+            // This adds the stars reward to a copy of the order's reward list, so the
             // floating text shows stars together with the order's other rewards.
-            List<IReward> rewards = ActiveOrder.Rewards;
+            List<IReward> rewards = new List<IReward>(ActiveOrder.Rewards);
             if (_businessBehaviour.BusinessModel.StarsEarnedForOrder > 0)
             {
                 rewards.Add(new AppStarsReward(_businessBehaviour.BusinessModel.StarsEarnedForOrder));
@@ -621,8 +621,6 @@ namespace Belsavel.Game
             {
                 Singleton<CraftingNavigationManager>.Instance.SuspendDialog(cell.gameObject);
             }
-    
-            Singleton<CraftingNavigationManager>.Instance.SuspendDialog(cell.gameObject);
     
             IAppItem itemToNavigate = ItemFactory.LoadById<IAppItem>(itemId);
             // Crafted goods go to the matching craft entity, and base goods go to the best idle

@@ -68,11 +68,10 @@ namespace Belsavel.Game
 			{
 				_needsIngredientBackground.SetActive(!config.hasIngredientsToCraft);
 			}
-			// The time container is only ever hidden here, never shown again. A reused row keeps
-			// it hidden even after it gets a time.
-			if (string.IsNullOrEmpty(config.timeNeededString) && _timeContainer != null)
+			// The time container is shown only while the row has a time.
+			if (_timeContainer != null)
 			{
-				_timeContainer.SetActive(false);
+				_timeContainer.SetActive(!string.IsNullOrEmpty(config.timeNeededString));
 			}
 			if (_timeLabel != null)
 			{

@@ -13,6 +13,7 @@ namespace Belsavel.Game
         GameObject                  _parent;
         RectTransform               _target;
         bool                        _pulsing;
+        bool                        _dismissed;
 
         /// <summary>
         /// Pulsing may be set before the prefab loads; the stored value is applied when the view
@@ -43,6 +44,10 @@ namespace Belsavel.Game
         private void ShowView()
         {
             PrefabLoader.InstantiateOnObject(_parent, kPrefabName, delegate(GameObject go) {
+                if (_dismissed) {
+                    PrefabLoader.DestroyObject(go, kPrefabName);
+                    return;
+                }
                 _view = go.GetComponent<PointingArrowView>();
                 _view.Configure(new PointingArrowConfig {target = _target, pulsing = Pulsing});
                 _view.Show();
@@ -60,6 +65,7 @@ namespace Belsavel.Game
                 _view = null;
             }
 
+            _dismissed = true;
             _parent = null;
             _target = null;
         }

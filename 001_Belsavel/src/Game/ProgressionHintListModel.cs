@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace Belsavel.Game
 {
-    [SerializeField]
+    [System.Serializable]
     public class ProgressionHintListModel : GameContextModel<ProgressionHintListMessage> 
     {
         public bool ProgressionHintExists(int hintId)

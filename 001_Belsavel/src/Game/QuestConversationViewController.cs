@@ -65,7 +65,7 @@ public class QuestConversationViewController : IViewEventSubscriber, IViewShowBe
 	private void RefreshView()
 	{	
 		// With no messages there is nothing to show, so the dialog closes straight away.
-		if(_illustrationViewMessages == null)
+		if(_illustrationViewMessages == null || _illustrationViewMessages.Length == 0)
         {
 			Dismiss();
 			return;
@@ -132,6 +132,7 @@ public class QuestConversationViewController : IViewEventSubscriber, IViewShowBe
 		else
 		{
 			RefreshView();
+			if (_illustrationViewMessages == null || _currentStepIndex >= _illustrationViewMessages.Length) return;
 
 			var illustrationViewMessage = _illustrationViewMessages[_currentStepIndex];
 			// Reads the same index that RefreshView used, so the highlighted side follows the

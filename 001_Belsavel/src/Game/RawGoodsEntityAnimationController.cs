@@ -56,7 +56,7 @@ namespace Belsavel.Game {
                 }
             } else if (Model.IsReady) {
                 Animator.SetBool("Ready", true);
-            } else if (Model.IsQueued && TrainStationController.AnimationState == TrainStationAnimationController.TrainAnimationState.IN_STATION) {
+            } else if (Model.IsQueued && TrainStationController != null && TrainStationController.AnimationState == TrainStationAnimationController.TrainAnimationState.IN_STATION) {
                 Animator.SetBool("Active", true);
             } else {
                 Animator.SetBool("Idle", true);

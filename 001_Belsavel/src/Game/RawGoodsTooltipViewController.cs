@@ -24,7 +24,7 @@ namespace Belsavel.Game
         public RawGoodsTooltipViewController(RectTransform inParent, int craftId, Direction? direction = null, bool persistent = false)
         {
             _parentTransform = inParent;
-            // Loaded once here. CityHallLevelLock tolerates a null result, but ItemName does not.
+            // Loaded once here. CityHallLevelLock and ItemName both tolerate a null result.
             _craftItem = GameContextModel<CraftDictionaryMessage, AppCraftList>.Instance.LoadById(craftId);
             _direction = direction;
             _persistent = persistent;
@@ -96,6 +96,8 @@ namespace Belsavel.Game
 
         public string ItemName {
             get {
+                if (null == _craftItem)
+                    return string.Empty;
                 return _craftItem.BaseCraft.name;
             }
         }

@@ -21,10 +21,10 @@ namespace Belsavel.Game {
 		private ShopViewController _shopViewController;
 		private GameActionHighlightTransform _highlightAction;
 		/// <summary>
-		/// Index into the current item list of the item that gets the arrow; stays 0 when no item
+		/// Index into the current item list of the item that gets the arrow; -1 when no item
 		/// matches.
 		/// </summary>
-		private int _highlightItemIndex = 0;
+		private int _highlightItemIndex = -1;
 		
 		/// <summary>
 		/// Every cell reports this same fixed size as both preferred and minimum size, so cells
@@ -55,6 +55,7 @@ namespace Belsavel.Game {
 		}
 		
 		private void InitializeData() {
+            _highlightItemIndex = -1;
             if (_shopItemList != null) {
                 for (int i = 0; i < _shopItemList.Count; i++) {
                     IAppItem appItem = _shopItemList[i];

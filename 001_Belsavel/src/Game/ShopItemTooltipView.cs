@@ -248,9 +248,9 @@ namespace Belsavel.Game
             var hasMastery = _controller.MasteryBonus > 0;
             _civicMasteryHolder.gameObject.SetActive(hasMastery);
             if (hasMastery) {
-                // Whether the row shows depends on MasteryBonus, but its value is
-                // TotalMaxMasteryStar, unlike the civic view.
-                _civicMasteryCountLabel.text = "+" + _controller.TotalMaxMasteryStar.ToString("n0");
+                // Whether the row shows and its value both come from MasteryBonus, as in the
+                // civic view.
+                _civicMasteryCountLabel.text = "+" + _controller.MasteryBonus.ToString("n0");
             }
         }
 

@@ -106,6 +106,7 @@ namespace Belsavel.Game
 		{	
 			if(_leftButton != null) _leftButton.onClick.AddListener(OnLeftButtonPressed);
 			if(_rightButton != null) _rightButton.onClick.AddListener(OnRightButtonPressed);
+			Refresh();
 		}
 
 		void OnDestroy()
@@ -186,7 +187,7 @@ namespace Belsavel.Game
 			while (true)
 			{
 				yield return new WaitForSeconds(_playbackDelay);
-				Next();
+				SelectedIndex++;
 			}
 		}
 

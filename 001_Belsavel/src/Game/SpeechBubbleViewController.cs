@@ -14,6 +14,7 @@ namespace Belsavel.Game
         private string _msg;
         private Transform _transform;
         private ISpeechBubbleViewDelegate _speechBubbleDelegate;
+        private bool _hideRequested;
 
         public SpeechBubbleViewController(string prefabName, Transform transform, string msg, ISpeechBubbleViewDelegate speechBubbleDelegate)
         {
@@ -35,6 +36,7 @@ namespace Belsavel.Game
             {
                 return;
             }
+            _hideRequested = false;
 
             // The view may come back asynchronously; a null result leaves _view unset, so HideView
             // does nothing.
@@ -46,13 +48,21 @@ namespace Belsavel.Game
                     _view.Configure(this);
                     // Moved to the bottom of the view order so other UI draws over it.
                     ViewManagerRegistry.MainViewManager.MoveToBottom(reusableView.gameObject);
-                    reusableView.Show();
+                    if (_hideRequested)
+                    {
+                        reusableView.Hide();
+                    }
+                    else
+                    {
+                        reusableView.Show();
+                    }
                 }
             });
         }
 
         public void HideView()
         {
+            _hideRequested = true;
             if (_view != null)
             {
                 var reusableView = _view.GetComponent<ReusableView>();

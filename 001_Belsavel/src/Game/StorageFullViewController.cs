@@ -107,7 +107,7 @@ namespace Belsavel.Game
                     return string.Empty;
                 }
                 var item = ItemFactory.LoadById<IAppItem>(_storageCellBehaviour.Cell.ItemId);
-                return item.CellBoardItem.Thumbnail;
+                return item == null ? string.Empty : item.CellBoardItem.Thumbnail;
             }
         }
 

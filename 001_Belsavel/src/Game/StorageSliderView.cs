@@ -66,11 +66,12 @@ namespace Belsavel.Game
         }
 
         /// <summary>
-        /// The image is cleaned up and the controller released. A timer that is still pending would
-        /// then dereference a null controller.
+        /// The pending dismiss timer is stopped, then the image is cleaned up and the controller
+        /// released.
         /// </summary>
         public void OnViewDismiss(GameObject view)
         {
+            StopAllCoroutines();
             if (_itemImage != null)
             {
                 _itemImage.Cleanup();

@@ -8,7 +8,7 @@ namespace Belsavel.Game.Trade
     /// </summary>
     public class SaleItemList
     {
-        List<SaleItemMessage> _data;
+        List<SaleItemMessage> _data = new List<SaleItemMessage>();
         List<SaleItem> _saleItems = new List<SaleItem>();
 
         public SaleItemList()

@@ -197,6 +197,11 @@ namespace Belsavel.Game.Trade
                 return false;
             }
 
+            if ( saleItem.IsSold || saleItem.IsDiscarded )
+            {
+                return false;
+            }
+
             // Check if user can afford this item
             bool userCanAfford = LegacyCurrencyManagerFactory.GetCurrencyManager().CheckIfUserCanAfford( saleItem.Price, CurrencyType.Coin );
             if ( !userCanAfford )

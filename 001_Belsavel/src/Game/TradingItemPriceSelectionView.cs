@@ -139,12 +139,12 @@ namespace Belsavel.Game
         }
         
         /// <summary>
-        /// Only touches on the free toggle change state. This ignores value-change events raised by
+        /// Only touches on the free or paid toggle change state. This ignores value-change events raised by
         /// SetIsOn in the setter, which would otherwise loop.
         /// </summary>
         public void OnPromotionToggleValueChanged(bool value)
         {
-            if(_freePromotionToggle.WasTouched())
+            if(_freePromotionToggle.WasTouched() || _paidPromotionToggle.WasTouched())
             {
                 PromotionToggleIsOn = value;
             }

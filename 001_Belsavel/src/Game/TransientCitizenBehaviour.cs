@@ -57,6 +57,7 @@ namespace Belsavel.Game
             base.SetUp(prefabName, npcArtType, citizenType, citizenTextGenerator, callback);
             _autoCTADismissTimer = 0.0f;
             _interactiveRewardGenerated = false;
+            _rewards.Clear();
             SetAnimationState(CITIZEN_SHOWING_CTA_STATE_NAME);
         }
 

@@ -133,9 +133,12 @@ namespace Belsavel.Game
             // this session.
             if (tutorialId == AppConstants.Instance.SpendPermitTutorialId)
             {
-                // This also stops the social-trading trigger, which shares the city hall level-up
-                // listener.
-                EventManager.DetachListener<CityHallLevelUpEvent>(this);
+                // The city hall level-up listener is shared with the social-trading trigger, so it
+                // is kept until that trigger level has been reached.
+                if (AppUserInfo.Instance.CityHallLevel >= AppConstants.Instance.SocialTradingTutorialTriggerCityHallLevel)
+                {
+                    EventManager.DetachListener<CityHallLevelUpEvent>(this);
+                }
             }
             else if (tutorialId == AppConstants.Instance.ExpansionTutorialId)
             {

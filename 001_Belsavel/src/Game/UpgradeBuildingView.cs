@@ -56,6 +56,7 @@ namespace Belsavel.Game
         public void Configure(UpgradeBuildingViewConfig config) {
             _controller = config.controller;
             _buildingNameText.text = config.buildingName;
+            _infoText.text = config.infoText;
             // "n0" groups digits with no decimals, e.g. 1200 becomes "1,200" in en-US.
             _cityHallLevelNeededText.text = config.cityHallLevelNeeded.ToString("n0");
             _coinsNeededText.text = LegacyCurrencyManagerFactory.GetCurrencyManager().FormatCurrencyString(config.coinsNeeded);

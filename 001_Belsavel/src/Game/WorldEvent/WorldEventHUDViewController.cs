@@ -127,7 +127,7 @@ public class WorldEventHUDViewController : IWorldEventHUDViewDelegate, IWorldEve
 
 	/// <summary>
 	/// Null when the manager has no current threshold index. Callers such as RewardPrefab then
-	/// dereference null.
+	/// return null too.
 	/// </summary>
 	WorldEventItemReward NextReward {
 		get {
@@ -158,11 +158,17 @@ public class WorldEventHUDViewController : IWorldEventHUDViewDelegate, IWorldEve
 	}
 	
 	public string RewardPrefab {
-		get { return NextRewardItem.UIImagePrefabName; }
+		get {
+			var item = NextRewardItem;
+			return item != null ? item.UIImagePrefabName : null;
+		}
 	}
 	
 	public string RewardImageName {
-		get { return NextRewardItem.CellBoardItem.Thumbnail; }
+		get {
+			var item = NextRewardItem;
+			return item != null ? item.CellBoardItem.Thumbnail : null;
+		}
 	}
 	
 	public string BackgroundImageName {

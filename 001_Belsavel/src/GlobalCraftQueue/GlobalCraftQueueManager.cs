@@ -421,7 +421,7 @@ namespace Belsavel.GlobalCraftQueue
 			// Only check if finished if the craft hasn't been fertilized
 			if(!craftState.IsInFinishedState())
 			{
-				var timeRemaining = TimeRemainingUntilSlotFinishes(craftQueueId, kFirstSlot, now);
+				var timeRemaining = TimeRemainingUntilSlotFinishes(craftQueueId, slotIndex, now);
 				if(timeRemaining > 0)
 				{
 					return false;

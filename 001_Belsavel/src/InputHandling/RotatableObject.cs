@@ -81,7 +81,7 @@ namespace Belsavel.InputHandling
 		}
 		
 		/// <summary>
-		/// Finishes at once, but leaves a pivot's partial rotation as it is.
+		/// Finishes at once, resetting a pivot's partial rotation.
 		/// </summary>
 		protected void SnapToTarget()
 		{
@@ -89,6 +89,8 @@ namespace Belsavel.InputHandling
 			{
 				_rotating = false;
 				transform.rotation = Quaternion.Euler(0, _targetAngle, 0);
+				if(_rotationPivot != null)
+					_rotationPivot.localRotation = Quaternion.identity;
 				NotifyListener();
 			}
 		}

@@ -9,23 +9,27 @@ namespace Belsavel.InputHandling
 	public class SelectionForwardingObject : MonoBehaviour, ISelectionSubscriber
 	{
 		/// <summary>
-		/// Created in Awake. The null checks below cover calls that arrive before Awake.
+		/// Created in Awake, or on the first add if that comes earlier. The null checks below cover calls that arrive before Awake.
 		/// </summary>
 		private List<ISelectionSubscriber> _forwardingTargets;
 		
 		private void Awake()
 		{
-			_forwardingTargets = new List<ISelectionSubscriber>();
+			if(_forwardingTargets == null)
+				_forwardingTargets = new List<ISelectionSubscriber>();
 		}
 		
 		public void AddForwardingTarget(ISelectionSubscriber target)
 		{
+			if(_forwardingTargets == null)
+				_forwardingTargets = new List<ISelectionSubscriber>();
 			_forwardingTargets.Add(target);
 		}
 		
 		public void RemoveForwardingTarget(ISelectionSubscriber target)
 		{
-			_forwardingTargets.Remove(target);
+			if(_forwardingTargets != null)
+				_forwardingTargets.Remove(target);
 		}
 		
 		public void OnManagedSelection() 

@@ -27,14 +27,14 @@ namespace Belsavel.InputHandling {
 		}
 		
 		/// <summary>
-		/// A refused press also clears the owner, so the next press can be accepted once the delay
-		/// elapses.
+		/// A refused press while no other finger is down clears the owner, whose release was lost,
+		/// so the next press can be accepted once the delay elapses.
 		/// </summary>
 		public bool OnTouchDown(GameObject touchedObject){
 			bool allowed = IsTouchDownAllowed(touchedObject);
 			if (allowed){
 				_lastTouchedObject = touchedObject;
-			} else {
+			} else if (Input.touchCount < 2) {
 				_lastTouchedObject = null;
 			}
 			return allowed;

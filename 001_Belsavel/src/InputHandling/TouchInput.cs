@@ -211,6 +211,7 @@ namespace Belsavel.InputHandling {
 					_initialTouchValid = true;
 				} else {
 					this._initialTouchValid = false;
+					this._touchEventData.SetValues(_simulatedLastTouchPosition, TouchPosition, _simulatedTouchDelta, shouldRaycast);
 				}
 				UnvalidatedTouchBegin(this._touchEventData);
 			} else if (IsTouching) { //Is touching

@@ -121,7 +121,7 @@ public class ItemUpgradeModel
             return false;
         }
         
-        int targetItemId = UpgradedItem.StorageCapacity;
+        int targetItemId = UpgradedItem.ItemId;
         var buyAllItemsChangeEvent = PartsForUpgrade.CreateBuyAllItemsChangeEventMessage(BuyAllItemsChangeEventSource.UPGRADE, targetItemId);
         
         // The change event is built and queued before the grant so it records what was missing.

@@ -52,9 +52,8 @@ namespace Belsavel.Items
             {
                 _grantedThresholdMap[scheduleKey] = new Dictionary<int, bool>();
             }
-            // A threshold is marked granted as soon as any single item is added, even if other
-            // items at it are still short.
-            _grantedThresholdMap[scheduleKey][thresholdId] = true;
+            // Adding an item drops any cached result for the threshold so it is worked out again.
+            _grantedThresholdMap[scheduleKey].Remove(thresholdId);
 
             UserScheduledItemGrantsPerScheduleMessage userScheduledItemGrantsPerScheduleMessage = null;
             if (!Data.data.TryGetValue(scheduleKey, out userScheduledItemGrantsPerScheduleMessage))

@@ -43,9 +43,9 @@ namespace Belsavel.JalneLio
             // null array throws here.
             values.Add(string.Join(",", new List<int>(trackData.fpsBuckets).ConvertAll(i => i.ToString()).ToArray()));
             values.Add(string.Join(",", new List<int>(trackData.fpsBucketCounts).ConvertAll(i => i.ToString()).ToArray()));
-            // Floats use the current culture's ToString, so the decimal separator follows the
-            // device locale.
-            values.Add(string.Join(",", new List<float>(trackData.fpsBucketTimes).ConvertAll(i => i.ToString()).ToArray()));
+            // Floats use the invariant culture's ToString, so the decimal separator is always
+            // a period.
+            values.Add(string.Join(",", new List<float>(trackData.fpsBucketTimes).ConvertAll(i => i.ToString(System.Globalization.CultureInfo.InvariantCulture)).ToArray()));
             return values;
         }
     }

@@ -254,6 +254,7 @@ namespace Belsavel.JalneLio
 			case JalneLioEnv.JalneLioEnvQA:
 				this._hostName = NETWORK_APPENDER_URL_QA;
 				break;
+			case JalneLioEnv.JalneLioEnvRelease:
 			case JalneLioEnv.JalneLioEnvProd:
 				this._hostName = NETWORK_APPENDER_URL_PROD;
 				break;

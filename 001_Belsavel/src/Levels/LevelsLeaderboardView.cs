@@ -60,7 +60,7 @@ namespace Belsavel.Levels
 			{
 				_controller.Initialize();
 				SetupFBViews();
-				_collectionView.ReloadData();
+				if(_collectionView != null) _collectionView.ReloadData();
 			}
 		}
 		

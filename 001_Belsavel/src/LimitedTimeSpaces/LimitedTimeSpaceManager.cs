@@ -67,6 +67,7 @@ namespace Belsavel.LimitedTimeSpaces
         {
             // Stops any earlier expiry loop so a context update never leaves two loops running.
             StopAllCoroutines();
+            _cachedCurrentLimitedTimeSpace = null;
             LimitedTimeSpace currentLimitedTimeSpace = GetCurrentLimitedTimeSpace();
             if(currentLimitedTimeSpace != null)
             {

@@ -65,15 +65,20 @@ namespace Belsavel.Loot
             // QuestID
             if (_message.activeQuestIds != null && _message.activeQuestIds.Length > 0)
             {
+                bool questActive = false;
                 foreach (int questId in _message.activeQuestIds)
                 {
                     if (QuestManager.Instance.IsActiveQuest(questId))
                     {
-                        return true;
+                        questActive = true;
+                        break;
                     }
                 }
 
-                return false;
+                if (!questActive)
+                {
+                    return false;
+                }
             }
 
             // WorldEventID

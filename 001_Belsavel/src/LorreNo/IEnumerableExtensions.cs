@@ -20,7 +20,7 @@ namespace Belsavel.LorreNo
             var min = enumerator.Current;
             while (enumerator.MoveNext())
             {
-                int comparisonResult = comparison(min, enumerator.Current);
+                int comparisonResult = comparison(enumerator.Current, min);
                 if (comparisonResult == -1)
                 {
                     min = enumerator.Current;
@@ -42,7 +42,7 @@ namespace Belsavel.LorreNo
             var max = enumerator.Current;
             while (enumerator.MoveNext())
             {
-                int comparisonResult = comparison(max, enumerator.Current);
+                int comparisonResult = comparison(enumerator.Current, max);
                 if (comparisonResult == 1)
                 {
                     max = enumerator.Current;

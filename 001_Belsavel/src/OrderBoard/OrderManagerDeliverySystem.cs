@@ -32,7 +32,7 @@ namespace Belsavel.OrderBoard
 
         protected bool CanFertilizeMaturityOnOrder(IOrder order, long time)
         {
-            if (order.CheckIfComponentsExist(typeof (OrderDeliveryComponent), typeof (OrderMaturityComponent)))
+            if (!order.CheckIfComponentsExist(typeof (OrderDeliveryComponent), typeof (OrderMaturityComponent)))
                 return false;
 
             var delivery = order.GetComponent<OrderDeliveryComponent>();
@@ -76,7 +76,7 @@ namespace Belsavel.OrderBoard
 
         protected bool CanCompleteOrderCheck(IOrder order, long time)
         {
-            if (order.CheckIfComponentsExist(typeof (OrderDeliveryComponent), typeof (OrderMaturityComponent)))
+            if (!order.CheckIfComponentsExist(typeof (OrderDeliveryComponent), typeof (OrderMaturityComponent)))
                 return false;
 
             var delivery = order.GetComponent<OrderDeliveryComponent>();

@@ -96,8 +96,12 @@ namespace Belsavel.PerformanceTracking
                 {
                     continue;
                 }
-                // Accessing .mesh hands this filter its own mesh instance.
-                data.visibleVertices += meshFilters[i].mesh.vertexCount;
+                // Reading .sharedMesh leaves the filter using the mesh asset it already shares.
+                Mesh sharedMesh = meshFilters[i].sharedMesh;
+                if (sharedMesh != null)
+                {
+                    data.visibleVertices += sharedMesh.vertexCount;
+                }
             }
             return data;
         }

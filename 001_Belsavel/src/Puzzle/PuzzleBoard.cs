@@ -199,8 +199,8 @@ namespace Belsavel.Puzzle
 			for(int x = 0; x < Width; x++) {
 				for(int y = topVisibleRow; y < FirstNonInteractableRow; y++) {
 					// A slot is kept when its offset from (row, column) is equal on both axes in
-					// either sign; here row is compared with x and column with y.
-					if(column - y == row - x || column - y == x - row) {
+					// either sign; here column is compared with x and row with y.
+					if(column - x == row - y || column - x == y - row) {
 						slot = SlotAtPosition<ITileSlot>(x, y);
 						
 						if(slot == null)

@@ -88,7 +88,7 @@ namespace Belsavel.Puzzle
 		
 		/// <summary>
 		/// Finds the end of the first run of consecutive ids, e.g. ids 1, 2, 3, 7 give 3. A gapless
-		/// list or a single id returns 1.
+		/// list or a single id returns its last id; no ids returns 1.
 		/// </summary>
 		public int HighestRegularLevelId() {
 			List<int> ids = AllLevelIds();
@@ -101,7 +101,7 @@ namespace Belsavel.Puzzle
 				previousIndex++;
 			}
 			
-			return 1;
+			return ids.Count > 0 ? ids[ids.Count - 1] : 1;
 		}
 		
 		public void LevelHierarchy(out ListDict pageRegionIds, out ListDict regionLevelIds) {

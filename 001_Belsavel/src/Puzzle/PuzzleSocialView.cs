@@ -27,8 +27,8 @@ namespace Belsavel.Puzzle
         private PuzzleSocialController _controller;
 
         /// <summary>
-        /// Configure runs on each show, and each call adds both handlers again, so repeated shows
-        /// add duplicate subscriptions.
+        /// Configure runs on each show, and each call removes both handlers before adding them again,
+        /// so repeated shows keep a single subscription.
         /// </summary>
         public void Configure(PuzzleSocialController controller)
         {
@@ -36,6 +36,8 @@ namespace Belsavel.Puzzle
             _collectionView.ElementCallbackSubscriber = _controller;
             _collectionView.DataProvider = _controller;
 
+            GameContextController.OnGameContextUpdated -= HandleGameContextUpdated;
+            FBGiftingModel.SocialChanged -= OnSocialChanged;
             GameContextController.OnGameContextUpdated += HandleGameContextUpdated;
             FBGiftingModel.SocialChanged += OnSocialChanged;
 

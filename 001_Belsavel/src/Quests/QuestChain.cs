@@ -110,9 +110,9 @@ namespace Belsavel.Quests
 				if ( unclejr.IsMyParent( insertedQuest.Id ) )
 				{
 					_questChainList.Remove( unclejr );
-					// The child goes into the new quest's own slot, which moves the parent one
-					// place back. Example: [C, P] after inserting P gives [P, C].
-					_questChainList.Insert( parentIndex, unclejr );
+					// The child goes into the slot right after the new quest.
+					// Example: [C] after inserting P gives [P, C].
+					_questChainList.Insert( _questChainList.IndexOf( insertedQuest ) + 1, unclejr );
 					kidInWrongSpot = unclejr;
 					break;
 				}

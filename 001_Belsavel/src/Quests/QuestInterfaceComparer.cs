@@ -12,10 +12,9 @@ namespace Belsavel.Quests
 		
 		public static int QuestInterfaceCompare( IQuest iqa, IQuest iqb)
 		{
-			// Comparing a quest with itself returns 1, not 0. This breaks reflexivity, so
-			// List.Sort relies on not comparing an element with itself.
+			// Comparing a quest with itself returns 0.
 			if ( iqa == iqb )
-				return 1;
+				return 0;
 			
 			var qa = iqa.GetData();
 			var qb = iqb.GetData();
@@ -36,9 +35,10 @@ namespace Belsavel.Quests
 				// Otherwise sort by quest id as a default
 				if ( iqa.Id < iqb.Id )
 					return -1;
-				// Between two time-dependent quests there is no zero result. Equal ids, including
-				// the same quest, give 1.
-				return 1;
+				if ( iqa.Id > iqb.Id )
+					return 1;
+				// Equal ids give 0.
+				return 0;
 			}
 			
 			// Check for a non-zero sort order

@@ -292,6 +292,7 @@ namespace Belsavel.Quests
 				if(!String.IsNullOrEmpty(criterion.exactTarget))
 				{
 					MinRatingMatcher freeformTargetMatcher = new MinRatingMatcher();
+					freeformTargetMatcher.SetValueToCompare("QuestCriterionMessage.exact", int.Parse(criterion.exactTarget));
 					_criteria.Add(freeformTargetMatcher);
 				}
 			}

@@ -93,9 +93,8 @@ namespace Belsavel.Quests
 		
 		public static bool operator ==(QuestTaskType lhs, QuestTaskType rhs)
 		{
-			// A null left operand throws, because Equals is called on it. Compare with a known
-			// non-null instance on the left.
-			return lhs.Equals(rhs);
+			// Null operands are handled before Equals is called on the left operand.
+			return object.Equals(lhs, rhs);
 		}
 		
 		public static bool operator !=(QuestTaskType lhs, QuestTaskType rhs)

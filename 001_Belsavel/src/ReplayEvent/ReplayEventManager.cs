@@ -316,11 +316,12 @@ public class ReplayEventManager {
 		progress.CurrentNumberOfReplayEventTokens += progressGained;
 		// _eventDelegate must be set here. It receives the new total and the amount gained; for
 		// example, 40 + 15 gives 55 and 15.
+		int firstNewRewardIndex = ReceivedRewards.Count;
 		ReceivedRewards.AddRangeIfNotNull(_eventDelegate.RewardsForProgress(replayEvent, progress.CurrentNumberOfReplayEventTokens, progressGained));
 
-		// Applies every entry in ReceivedRewards, including any kept from earlier calls, since the
-		// list is not cleared here.
-		for (int i = 0; i < ReceivedRewards.Count; i++)
+		// Applies only the entries added by this call. Entries kept from earlier calls stay in the
+		// list, since it is not cleared here.
+		for (int i = firstNewRewardIndex; i < ReceivedRewards.Count; i++)
 		{
 			ReceivedRewards[i].Apply();
 		}

@@ -74,7 +74,10 @@ public class RevenueCollectionView : MonoBehaviour, IConfigurable<RevenueCollect
 		yield return new WaitForSeconds(delay);
 		// The controller is cleared in OnViewDismiss. If the view is dismissed some other way
 		// before the delay runs out, _controller is null at this point.
-		_controller.Dismiss();
+		if(_controller != null)
+		{
+			_controller.Dismiss();
+		}
 	}
 	#endregion
 	#region IViewDismissSubscriber implementation

@@ -96,7 +96,7 @@ namespace Belsavel.RewardedVideoAds
 
         public static void LogRewardedVideoAds(int funnelStep, string action, string channelName, string viewName, bool watchAgain)
         {
-            JalneLioRewardedVideoAdsTracker.LogRewardedVideoAds(channelName, funnelStep, action, null, 0, 0, 0, watchAgain);
+            JalneLioRewardedVideoAdsTracker.LogRewardedVideoAds(channelName, funnelStep, action, viewName, null, 0, 0, 0, watchAgain);
         }
 
         public static void LogRewardedVideoAds(int funnelStep, string action, string incentiveType, int incentiveItemId, int incentiveAmount, int incentiveLootId)
@@ -105,6 +105,11 @@ namespace Belsavel.RewardedVideoAds
         }
 
         public static void LogRewardedVideoAds(string channelName, int funnelStep, string action, string incentiveType, int incentiveItemId, int incentiveAmount, int incentiveLootId, bool watchAgain)
+        {
+            JalneLioRewardedVideoAdsTracker.LogRewardedVideoAds(channelName, funnelStep, action, null, incentiveType, incentiveItemId, incentiveAmount, incentiveLootId, watchAgain);
+        }
+
+        private static void LogRewardedVideoAds(string channelName, int funnelStep, string action, string viewName, string incentiveType, int incentiveItemId, int incentiveAmount, int incentiveLootId, bool watchAgain)
         {
             // If the logger returns no track data for this category, nothing is sent.
             JalneLioRewardedVideoAdsTrackData trackData = S8Logger.Instance.GetTrackDataWithCategory<JalneLioRewardedVideoAdsTrackData>(kCatRewardedVideoAds);
@@ -115,6 +120,7 @@ namespace Belsavel.RewardedVideoAds
 
             trackData.ChannelName = channelName;
             trackData.FunnelStep = funnelStep;
+            trackData.ViewName = viewName;
             trackData.Action = action;
             trackData.IncentiveType = incentiveType;
             trackData.IncentiveItemId = incentiveItemId;

@@ -105,6 +105,10 @@ namespace Belsavel.RewardedVideoAds
 
 			IRewardedVideoAdsUserViews userViews = RewardedVideoAdsUserViewsFactory.GetRewardedVideoAdsUserViews();
 			UserRewardedVideoAdsRewardSequenceDataMessage userSequenceViews = userViews.UserViewsForSequence(sequence.sequenceId);
+			if (userSequenceViews == null)
+			{
+				userSequenceViews = new UserRewardedVideoAdsRewardSequenceDataMessage();
+			}
             // Records the granted entry, so NextEntryForSequence moves past it next time.
             userSequenceViews.lastSequenceIndex = sequenceEntry.sequenceIndex;
 			// Granting the first entry starts the cooldown window. Now is truncated to int

@@ -120,7 +120,7 @@ namespace Belsavel.Social
             // if authentication fails via PlayGamesPlatform.Instance.Authenticate and silent signin had not been attempted yet
             // silently attempt a signin
             // loop until success or automatic authentication fails
-            if (success == false && _attemptSilentLogin == true && timedOut == false)
+            if (success == false && _attemptSilentLogin == true && timedOut == false && CanAuthenticateAutomatically() == true)
             {
                 _attemptSilentLogin = false;
 

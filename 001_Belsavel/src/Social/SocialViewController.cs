@@ -175,6 +175,7 @@ namespace Belsavel.Social
                 _socialView.GetComponent<Dialog>().Hide();
             } else {
                 RemoveListeners();
+                ProcessingViewController.Dismiss();
             }
             
             _presentViewRequest.Remove();

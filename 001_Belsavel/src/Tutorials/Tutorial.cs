@@ -22,6 +22,7 @@ namespace Belsavel.Tutorials
         private bool _inTutorialWideActionSetup;
         private bool _stoppedDuringPlay;
         private bool _hasEnded;
+        private bool _skipNextStepExit;
 
         public event Action<ITutorial, ITutorialStep> TutorialAdvancedToStep = delegate { };
         public event Action<ITutorial> TutorialStarted = delegate { };
@@ -160,6 +161,7 @@ namespace Belsavel.Tutorials
 
             // Set one below the target because GoToNextStep increments before entering the step.
             _currentStepIndex = highestStepIndex - 1;
+            _skipNextStepExit = true;
             Play();
             return true;
         }
@@ -176,7 +178,11 @@ namespace Belsavel.Tutorials
             }
             else
             {
-                CurrentStep.OnStepExit();
+                if (!_skipNextStepExit)
+                {
+                    CurrentStep.OnStepExit();
+                }
+                _skipNextStepExit = false;
                 HandleTutorialEnded();
                 TutorialSkipped(this);
             }
@@ -188,7 +194,11 @@ namespace Belsavel.Tutorials
         /// </summary>
         public void GoToNextStep()
         {
-            CurrentStep.OnStepExit();
+            if (!_skipNextStepExit)
+            {
+                CurrentStep.OnStepExit();
+            }
+            _skipNextStepExit = false;
 
             _currentStepIndex++;
 

@@ -79,6 +79,7 @@ namespace Belsavel.UI
 			ViewShowHideHelper helper = GetComponent<ViewShowHideHelper> ();
 			if (helper != null) {
 				UnsubscribeToViewEvents (helper);
+				UnsubscribeToAndroidBackButtonManager ();
 			}
 			else {
 				UnsubscribeToAndroidBackButtonManager ();

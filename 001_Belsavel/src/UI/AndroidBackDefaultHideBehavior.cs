@@ -43,6 +43,7 @@ namespace Belsavel.UI
 		void OnDestroy ()
 		{
 			UnsubscribeToViewEvents ();
+			((IViewDismissSubscriber)this).OnViewDismiss (gameObject);
 		}
 
 		void OnBackButtonPressed ()

@@ -45,9 +45,9 @@ public class AnimatedNumberFontController : MonoBehaviour
 	{
 		_animating = true;
 		do {
-			// The per-frame step is floored. With deltaTime 0.016, speed 10 and step 5, delta is
-			// 0, so the number does not move on that frame.
-			int delta = (int) Math.Floor(Time.deltaTime * _animationSpeed * _step);
+			// The per-frame step is floored, but never below 1. With deltaTime 0.016, speed 10 and
+			// step 5, delta is 1, so the number still moves on that frame.
+			int delta = Mathf.Max(1, (int) Math.Floor(Time.deltaTime * _animationSpeed * _step));
 
 			if (_targetValue > _currentValue) {
 				// The value is clamped so it never steps past the target.

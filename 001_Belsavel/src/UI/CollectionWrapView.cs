@@ -133,7 +133,7 @@ namespace Belsavel.UI
 			}
 			
 			// reuse existing pool
-			for(int i = 0; i < Content.childCount; i++)
+			for(int i = 0; i < Mathf.Min(Content.childCount, elementsAllocatedCount); i++)
 			{
 				// Modulo repeats data items when the pool is bigger than the data count.
 				int index = (startingElementIndex + i) % DataProvider.GetElementsCount();

@@ -131,11 +131,15 @@ namespace Belsavel.UI
             }
 
 
-            // SelectedIndex is never reset on deselect, so it can point at an element that is no
-            // longer selected.
+            // SelectedIndex is reset when the selected element is deselected through a selection
+            // request; cleanup of recycled elements keeps it.
             if(element.Selected)
             {
                 SelectedIndex = element.Index;
+            }
+            else if(!ignoreFlags && SelectedIndex == element.Index)
+            {
+                SelectedIndex = -1;
             }
         }
         #endregion

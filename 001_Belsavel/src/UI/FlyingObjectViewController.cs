@@ -67,7 +67,10 @@ namespace Belsavel.UI
         
         public void Dismiss()
         {
-            _loadRequest.Cancel();
+            if (_loadRequest != null)
+            {
+                _loadRequest.Cancel();
+            }
             
             if (_view != null)
             {
@@ -78,7 +81,7 @@ namespace Belsavel.UI
 
         public void OnPlayBegan()
         {
-            if (_config.viewLoadedCallback != null)
+            if (_config.viewLoadedCallback != null && _view != null)
             {
                 _config.viewLoadedCallback.Invoke(_view.gameObject);
             }

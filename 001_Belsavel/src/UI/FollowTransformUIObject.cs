@@ -231,7 +231,7 @@ namespace Belsavel.UI
 			
 			// Screen distance of one camera-right unit at the target shrinks as the camera zooms
 			// out, which drives the scale below.
-			Vector2 posUIScreenSpaceForward = RectTransformUtility.WorldToScreenPoint(Camera.main, TargetTransform.position + Camera.main.transform.right);
+			Vector2 posUIScreenSpaceForward = RectTransformUtility.WorldToScreenPoint(Camera.main, posWorldSpace + Camera.main.transform.right);
 			
 			Vector3 posUI;
 			

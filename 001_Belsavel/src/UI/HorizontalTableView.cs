@@ -107,7 +107,7 @@ namespace Belsavel.UI
 
 		protected override float CalculateContentWidthToIndex(int index)
 		{
-			float totalWidth = 0;
+			float totalWidth = this._cleanCumulativeIndex >= 0 ? this._cumulativeCellWidths[this._cleanCumulativeIndex] : 0;
 			// Cumulative widths are filled in lazily, only up to the index asked for. Filling
 			// always goes forward from the last clean entry.
 			while (this._cleanCumulativeIndex < index) {

@@ -240,6 +240,12 @@ namespace Belsavel.UI
 		{
 			// In case the message view is being loaded, we want to cancel its creation as soon as possible
 			_presentViewRequest.Cancel();
+			// A dialog cancelled while loading never gets its SnapshotRemovalBehavior, so the
+			// snapshot taken in ShowView is removed here.
+			if (Loading && _shouldSnapshot) {
+				SnapshotRemovalBehavior.ProcessSnapshotRemovals(ViewManagerRegistry.MainViewManager);
+			}
+			Loading = false;
 
 			if (_messageView != null) {
 				_messageView.GetComponent<Dialog>().Hide();

@@ -40,9 +40,9 @@ namespace Belsavel.UI
         {
             for (int i = 0; i < _toggles.Length; i++)
             {
-                // Only the selected toggle stays enabled; an index outside the array leaves every
-                // toggle disabled.
-                _toggles[i].enabled = i == _selectedIndex;
+                // Only the selected toggle is on; an index outside the array leaves every
+                // toggle off.
+                _toggles[i].isOn = i == _selectedIndex;
             }
         }
     }

@@ -42,8 +42,8 @@ namespace Belsavel.UI
                 // Offsets the angle so the side named by _forward, not the right side, is what
                 // points at the target.
                 case Belsavel.Core.Direction.Up: angle -= 90; break;
-                case Belsavel.Core.Direction.Left: angle += 90; break;
-                case Belsavel.Core.Direction.Down: angle += 180; break;
+                case Belsavel.Core.Direction.Left: angle += 180; break;
+                case Belsavel.Core.Direction.Down: angle += 90; break;
                 case Belsavel.Core.Direction.Right: break;
                 default: break;
             }

@@ -27,7 +27,7 @@ namespace Belsavel.UI
 				RectTransform scrollView = _scrollRect.transform as RectTransform;
 				
 				// Scrollable range is content size minus viewport size; a zero range gives
-				// infinite or NaN positions before the clamp.
+				// the start position (left, top) instead of NaN.
 				float scrollWidth = container.rect.width - scrollView.rect.width;
 				float scrollHeight = container.rect.height - scrollView.rect.height;
 				horizontalPadding = Mathf.Clamp(horizontalPadding, 0.0f, 1.0f);
@@ -40,15 +40,15 @@ namespace Belsavel.UI
 					if(elementTransform != null && container != null && scrollView != null)
 					{
 						float horizonalAverage = elementTransform.offsetMin.x - horizontalPadding * elementTransform.offsetMin.x;
-						horizontalNormalizedPosition = (float)(horizonalAverage / scrollWidth);
+						horizontalNormalizedPosition = scrollWidth != 0.0f ? (float)(horizonalAverage / scrollWidth) : 0.0f;
 						// offsetMax.y is negative going down the content, so an element at the top
 						// maps to 1 and one at the bottom of the range to 0.
-						verticalNormalizedPosition = 1.0f - -elementTransform.offsetMax.y / scrollHeight;
+						verticalNormalizedPosition = scrollHeight != 0.0f ? 1.0f - -elementTransform.offsetMax.y / scrollHeight : 1.0f;
 						if(index > 0 && verticalPadding > 0.0f)
 						{
 							// get one element above the current element
 							RectTransform prevElementTransform = container.GetChild(index - 1) as RectTransform;
-							float verticalPosition = 1.0f - -prevElementTransform.offsetMax.y / scrollHeight;
+							float verticalPosition = scrollHeight != 0.0f ? 1.0f - -prevElementTransform.offsetMax.y / scrollHeight : 1.0f;
 							// Blends toward the previous element's position; with padding 0.5 it
 							// lands halfway between the two.
 							float verticalAverage = (verticalPosition - verticalNormalizedPosition) * verticalPadding; 

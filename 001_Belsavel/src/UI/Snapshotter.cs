@@ -91,6 +91,9 @@ namespace Belsavel.UI {
 
 		private void OnDestroy() {
 			RemoveListeners();
+			if ( _canvasImage != null && _canvasImage.texture != null ) {
+				Destroy( _canvasImage.texture );
+			}
 		}
 
 		private void AddListeners() {

@@ -76,6 +76,7 @@ namespace Belsavel.UI.Spotlight
         }
 
         public void OnViewDismiss( GameObject view ) {
+            IsViewShown = false;
             // The request and subscription are released on dismissal so a later Present starts
             // fresh.
             if ( _viewPresentationRequest != null ) {

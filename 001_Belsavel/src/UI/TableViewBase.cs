@@ -92,6 +92,9 @@ namespace Belsavel.UI
 
 			if (IsEmpty) {
 				ClearAllCells();
+				if (_scrollRect != null) {
+					_scrollRect.content.sizeDelta = new Vector2(_scrollRect.horizontal ? 0 : TableContentWidth, _scrollRect.vertical ? 0 : TableContentHeight);
+				}
 				_requiresReload = false;
 				_requiresRefresh = false;
 				return;

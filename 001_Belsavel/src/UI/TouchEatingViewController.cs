@@ -33,6 +33,7 @@ namespace Belsavel.UI
         /// once.
         /// </summary>
         private ViewPresentation? _viewPresentationType;
+        private bool _dismissRequested;
 		
 		/// <summary>
 		/// Initializes a new instance of the <see cref="TouchEatingViewController"/> class.
@@ -66,6 +67,7 @@ namespace Belsavel.UI
         /// <param name="controller">The controller whose view is presented.</param>
         public static void Present(TouchEatingViewController controller)
         {
+            controller._dismissRequested = false;
             if(controller._viewPresentationType != null)
             {
                 // ShowView is passed as the key, and OnViewDismiss removes it with that same key.
@@ -112,6 +114,13 @@ namespace Belsavel.UI
                         ViewManagerRegistry.MainViewManager.MoveToBottom(_touchEatingView.gameObject);
                         break;
                 }
+
+                // Dismiss was called before the view arrived, so hide it now.
+                if (_dismissRequested)
+                {
+                    _dismissRequested = false;
+                    Dismiss();
+                }
             });
         }
 
@@ -125,6 +134,10 @@ namespace Belsavel.UI
                 _touchEatingView.Hide();
                 // Cleared right away so IsViewShown is false and a second Dismiss does nothing.
                 _touchEatingView = null;
+            }
+            else
+            {
+                _dismissRequested = true;
             }
         }
         

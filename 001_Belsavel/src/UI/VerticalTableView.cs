@@ -100,7 +100,7 @@ namespace Belsavel.UI
 
 		protected override float CalculateContentHeightToIndex(int index)
 		{
-			float totalHeight = 0;
+			float totalHeight = this._cleanCumulativeIndex >= 0 ? this._cumulativeCellHeights[this._cleanCumulativeIndex] : 0;
 			// This fills in the stale cumulative entries up to the index. With heights 40 and 60,
 			// the entries are 40 and 100.
 			while (this._cleanCumulativeIndex < index) {

@@ -173,7 +173,9 @@ namespace Belsavel.UI
 		
 		void OnHideComplete()
 		{
-			ParentViewManager.DetachView( gameObject );
+			if( ParentViewManager != null ) {
+				ParentViewManager.DetachView( gameObject );
+			}
 			ViewHideEnd();
 		}
 

@@ -533,11 +533,11 @@ namespace UnityEngine.UI
 				{
 					if (delta.x <= 0)
 					{
-						hasMoved = MoveChildLeftToRight(child);
+						hasMoved |= MoveChildLeftToRight(child);
 					}
 					else
 					{
-						hasMoved = MoveChildRightToLeft(child);
+						hasMoved |= MoveChildRightToLeft(child);
 					}
 				}
 				// Vertical overlap
@@ -545,11 +545,11 @@ namespace UnityEngine.UI
 				{
 					if (delta.y > 0)
 					{
-						hasMoved = MoveChildTopToBottom(child);
+						hasMoved |= MoveChildTopToBottom(child);
 					}
 					else
 					{
-						hasMoved = MoveChildBottomToTop(child);
+						hasMoved |= MoveChildBottomToTop(child);
 					}
 				}
 			}

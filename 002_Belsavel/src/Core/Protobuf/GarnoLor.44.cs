@@ -335,6 +335,8 @@ namespace Belsavel.Core.Protobuf
                     // reader: Belsavel.Core.ChangeEvents.ChangeEventMessage
                     Belsavel.Core.ChangeEvents.ChangeEventMessage sub_val_ChangeEventMessage_ = Read(val_ChangeEventMessage_, source);
                     ProtoBuf.ProtoReader.EndSubItem(token_ChangeEventMessage_, source);
+                    Belsavel.Core.ChangeEvents.ChangeEventMessage val_ChangeEventMessage = sub_val_ChangeEventMessage_;
+                    if(val_ChangeEventMessage != null) obj.ChangeEventMessage = val_ChangeEventMessage;
                     continue;
                 case 2:
                     // int bonusAmount = 2 OPTIONAL

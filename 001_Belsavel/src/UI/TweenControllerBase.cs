@@ -184,15 +184,16 @@ namespace Belsavel.UI
                     this.UpdateChildren();
                 }
 
-                // The event fires first, then the callback. Both callbacks are then cleared, so
-                // each fires only once.
+                // The event fires first, then the callback. Both callbacks are cleared before the
+                // callback runs, so each fires only once and a callback can start a new play.
                 if(isComplete)
                 {
                     OnCompleteEvent.Invoke();
-                    if (OnComplete != null)
-                        OnComplete();
+                    Action onComplete = OnComplete;
                     OnComplete = null;
                     OnReset = null;
+                    if (onComplete != null)
+                        onComplete();
                 }
             }
 

@@ -342,6 +342,22 @@ namespace Belsavel.Tests
             }, OakTreeTutorial);
         }
 
+        // Job 24: a speed-up that costs credits is taken too.
+        [Fact]
+        public void Job24_TheFirstTimeTutorialSpeedsUpACraftThatCostsCredits()
+        {
+            PlayerStart.Run(player =>
+            {
+                Assert.Equal(kOakTreeCell, Received<FertilizeCraftChangeEventMessage>(player).Single().cellChangeEventMessage.cellId);
+            }, content =>
+            {
+                OakTreeTutorial(content);
+                var crafts = content.Get<CraftDictionaryMessage>("Crafts");
+                ((AppCraftMessage)crafts.data[kLogs])._baseCraft.fertilizeCost = 1;
+                content.Set("Crafts", crafts);
+            });
+        }
+
         // Job 25: the station's first track tapped opens its trains; a train of wood dragged onto the track is ordered and
         // the dialog goes on to the idle track, the last free one, where a second train is ordered as the dialog closes.
         // A train comes into the station for them.

@@ -53,6 +53,10 @@ namespace Belsavel.Tests
                 // call to undo it: the process's other tests start from none.
                 typeof(FailureTracker).GetField("_prefabLoaderFailIsUntracked", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
                 typeof(FailureTracker).GetField("_numPrefabLoaderErrors", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
+                // The order manager sends a blocking request at most once in 5 s of the wall clock, counted across starts: the
+                // next test's start may send its own at once.
+                typeof(AppOrderManager).GetNestedType("OrderManagerApiRequestObserver", BindingFlags.NonPublic)
+                    .GetField("_lastRequest", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0L);
             }
             finally
             {

@@ -150,6 +150,24 @@ namespace Belsavel.Tests
         }
 
         [Fact]
+        public void AnOrderSlotLeftEmptyGetsAnOrderFromTheServersRefill()
+        {
+            PlayerStart.Run(player =>
+            {
+                Tap(Cell(kBakeryCell));
+                Press(Shown<OrderBoardView>(), "_normalContainer/_deliverButton");
+                Sent<OrderManagerCompleteOrderChangeEventMessage>(player);
+                // With no buffered orders the slot is left empty until the server's refill fills it.
+                var bakery = Cell(kBakeryCell).GetComponent<BusinessCellBehaviour>();
+                for (int i = 0; i < 100 && bakery.ActiveOrderHash == null; i++)
+                {
+                    EngineLoop.RunFrames(5, 0.1f);
+                }
+                Assert.NotNull(bakery.ActiveOrderHash);
+            }, content => content.Set("BufferedOrders", new UserBufferedOrdersMessage()));
+        }
+
+        [Fact]
         public void TheBakerysFirstMasteryStarGivesItsPermit()
         {
             PlayerStart.Run(player =>

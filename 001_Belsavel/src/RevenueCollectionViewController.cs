@@ -21,11 +21,11 @@ public class RevenueCollectionViewController : IViewEventSubscriber, IViewDismis
 	}
 
 	/// <summary>
-	/// The pushed lambda is removed again in OnViewDismiss.
+	/// The pushed show request is removed again in OnViewDismiss.
 	/// </summary>
 	public static void Present(RevenueCollectionViewController controller, ViewPresentation type)
 	{
-		Singleton<ViewPresentationManager>.Instance.Push(() => controller.ShowView(), type);
+		Singleton<ViewPresentationManager>.Instance.Push(controller.ShowView, type);
 	}
 	
 	private void ShowView()
@@ -59,7 +59,7 @@ public class RevenueCollectionViewController : IViewEventSubscriber, IViewDismis
 	{
 		// This removes the pending show request and unsubscribes, so a reused view does not call
 		// back into this controller.
-		Singleton<ViewPresentationManager>.Instance.Remove(() => ShowView());
+		Singleton<ViewPresentationManager>.Instance.Remove(ShowView);
 		view.GetComponent<ReusableView>().UnsubscribeToViewEvents(this);
 	}
 

@@ -216,12 +216,12 @@ namespace Belsavel.Game
 
     /// <summary>
     /// Slides the package back from where the pointer was released, converted into the drag view's
-    /// local space, to its resting spot.
+    /// parent space, to its resting spot.
     /// </summary>
     public void AnimateFailedToBeginDelivery(PointerEventData eventData)
     {
       Vector2 localPos = Vector2.zero;
-      RectTransformUtility.ScreenPointToLocalPointInRectangle(_dragView.GetComponent<RectTransform>(), eventData.position, eventData.pressEventCamera, out localPos);
+      RectTransformUtility.ScreenPointToLocalPointInRectangle(_dragView.transform.parent as RectTransform, eventData.position, eventData.pressEventCamera, out localPos);
       _tweenRectTranslationPoints.StartLocalPosition = localPos;
       _tweenRectTranslationPoints.TargetLocalPosition = _startingLocalPosition;
       _translationTweenController.PlayOneShot(null, null);

@@ -524,6 +524,18 @@ namespace Belsavel.Tests
             });
         }
 
+        // Job 29: the barn's buy all names the big barn it buys the nails for.
+        [Fact]
+        public void Job29_TheStoragesBuyAllNamesTheBarnItUpgradesTo()
+        {
+            PlayerStart.Run(player =>
+            {
+                PressHUD("CraftingStorageButton");
+                Press(Shown<StorageView>(), "_buyAllButton");
+                Assert.Equal(kBigBarn, Received<BuyAllItemsChangeEventMessage>(player).Single().targetItemId);
+            });
+        }
+
         // Job 29: the barn, full, has no room for the plank finished in the sawmill: its pickup tapped shows the slider
         // that says so.
         [Fact]

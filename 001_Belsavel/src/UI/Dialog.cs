@@ -30,7 +30,10 @@ namespace Belsavel.UI
         /// </summary>
         void IViewHideBeginSubscriber.OnViewHideBegin(GameObject view)
         {
-            DialogUnderlay.UpdateUnderlay(ParentViewManager, true);
+            if (ParentViewManager != null)
+            {
+                DialogUnderlay.UpdateUnderlay(ParentViewManager, true);
+            }
         }
 
         private void Awake()
@@ -96,7 +99,10 @@ namespace Belsavel.UI
         {
             ShowHideHelper.ViewDismiss();
 
-            ParentViewManager.UnmanageView(view);
+            if (ParentViewManager != null)
+            {
+                ParentViewManager.UnmanageView(view);
+            }
             Destroy(view);
         }
 

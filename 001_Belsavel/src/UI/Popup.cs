@@ -66,7 +66,10 @@ namespace Belsavel.UI
         {
             ShowHideHelper.ViewDismiss();
 
-            ParentViewManager.UnmanageView(view);
+            if (ParentViewManager != null)
+            {
+                ParentViewManager.UnmanageView(view);
+            }
             Destroy(view);
         }
 

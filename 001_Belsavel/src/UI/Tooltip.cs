@@ -282,7 +282,10 @@ namespace Belsavel.UI
         {
             _viewShowHideHelper.ViewDismiss();
 
-            ParentViewManager.UnmanageView(view);
+            if (ParentViewManager != null)
+            {
+                ParentViewManager.UnmanageView(view);
+            }
             Destroy(view);
         }
 

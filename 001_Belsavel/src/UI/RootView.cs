@@ -99,7 +99,10 @@ namespace Belsavel.UI
 
             if(destroyAfterHiding)
             {
-                ParentViewManager.UnmanageView(view);
+                if(ParentViewManager != null)
+                {
+                    ParentViewManager.UnmanageView(view);
+                }
             
                 Destroy(view);
             }

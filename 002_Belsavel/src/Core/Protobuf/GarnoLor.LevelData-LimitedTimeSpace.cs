@@ -7,7 +7,7 @@ namespace Belsavel.Core.Protobuf
     public sealed partial class GarnoLor : TypeModel
     {
         /// <summary>
-        /// Reads what the Write for LevelDataMessage in GarnoLor.31 produces, field by field.
+        /// Reads what the Write for LevelDataMessage in GarnoLor.ItemLoot-LevelData produces, field by field.
         /// childIds and parentIds are accepted packed or unpacked and appended to the lists obj
         /// already holds; a list is assigned only when the field was null.
         /// </summary>

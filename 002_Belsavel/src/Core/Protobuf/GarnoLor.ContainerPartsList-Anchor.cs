@@ -129,7 +129,7 @@ namespace Belsavel.Core.Protobuf {
     /// stands for the enum's default, and anything else must be a boxed WallOrientation. The
     /// result is boxed.
     /// </summary>
-    private static object _503(object value, global::ProtoBuf.ProtoReader source) {
+    private static object ReadBoxedWallOrientation(object value, global::ProtoBuf.ProtoReader source) {
       return Read(value == null ? default(global::Belsavel.CellBoard.WallOrientation) : (global::Belsavel.CellBoard.WallOrientation)value, source);
     }
 
@@ -202,9 +202,9 @@ namespace Belsavel.Core.Protobuf {
     }
 
     /// <summary>
-    /// Deserialize's entry for key 504, as _503 for BuildEnvironment.
+    /// Deserialize's entry for key 504, as ReadBoxedWallOrientation for BuildEnvironment.
     /// </summary>
-    private static object _504(object value, global::ProtoBuf.ProtoReader source) {
+    private static object ReadBoxedBuildEnvironment(object value, global::ProtoBuf.ProtoReader source) {
       return Read(value == null ? default(global::Belsavel.Core.Initialization.BuildEnvironment) : (global::Belsavel.Core.Initialization.BuildEnvironment)value, source);
     }
 
@@ -252,9 +252,9 @@ namespace Belsavel.Core.Protobuf {
     }
 
     /// <summary>
-    /// Deserialize's entry for key 505, as _503 for ErrorType.
+    /// Deserialize's entry for key 505, as ReadBoxedWallOrientation for ErrorType.
     /// </summary>
-    private static object _505(object value, global::ProtoBuf.ProtoReader source) {
+    private static object ReadBoxedErrorType(object value, global::ProtoBuf.ProtoReader source) {
       return Read(value == null ? default(global::Belsavel.Core.API.ErrorMessage.ErrorType) : (global::Belsavel.Core.API.ErrorMessage.ErrorType)value, source);
     }
 
@@ -432,9 +432,9 @@ namespace Belsavel.Core.Protobuf {
     }
 
     /// <summary>
-    /// Deserialize's entry for key 506, as _503 for ItemRewardType.
+    /// Deserialize's entry for key 506, as ReadBoxedWallOrientation for ItemRewardType.
     /// </summary>
-    private static object _506(object value, global::ProtoBuf.ProtoReader source) {
+    private static object ReadBoxedItemRewardType(object value, global::ProtoBuf.ProtoReader source) {
       return Read(value == null ? default(global::Belsavel.Items.RewardItemMessage.ItemRewardType) : (global::Belsavel.Items.RewardItemMessage.ItemRewardType)value, source);
     }
 
@@ -487,9 +487,9 @@ namespace Belsavel.Core.Protobuf {
     }
 
     /// <summary>
-    /// Deserialize's entry for key 507, as _503 for AssetQuality.
+    /// Deserialize's entry for key 507, as ReadBoxedWallOrientation for AssetQuality.
     /// </summary>
-    private static object _507(object value, global::ProtoBuf.ProtoReader source) {
+    private static object ReadBoxedAssetQuality(object value, global::ProtoBuf.ProtoReader source) {
       return Read(value == null ? default(global::Belsavel.Core.AssetQuality) : (global::Belsavel.Core.AssetQuality)value, source);
     }
 
@@ -543,9 +543,9 @@ namespace Belsavel.Core.Protobuf {
     }
 
     /// <summary>
-    /// Deserialize's entry for key 508, as _503 for Direction.
+    /// Deserialize's entry for key 508, as ReadBoxedWallOrientation for Direction.
     /// </summary>
-    private static object _508(object value, global::ProtoBuf.ProtoReader source) {
+    private static object ReadBoxedDirection(object value, global::ProtoBuf.ProtoReader source) {
       return Read(value == null ? default(global::Belsavel.Core.Direction) : (global::Belsavel.Core.Direction)value, source);
     }
 
@@ -629,9 +629,9 @@ namespace Belsavel.Core.Protobuf {
     }
 
     /// <summary>
-    /// Deserialize's entry for key 509, as _503 for Anchor.
+    /// Deserialize's entry for key 509, as ReadBoxedWallOrientation for Anchor.
     /// </summary>
-    private static object _509(object value, global::ProtoBuf.ProtoReader source) {
+    private static object ReadBoxedAnchor(object value, global::ProtoBuf.ProtoReader source) {
       return Read(value == null ? default(global::Belsavel.Core.Anchor) : (global::Belsavel.Core.Anchor)value, source);
     }
 

@@ -543,15 +543,15 @@ namespace Belsavel.Core.Protobuf
 			// check for these keys therefore happens inside those helpers, not in this switch. A
 			// non-null value of an unexpected type is not rejected here for these keys, as it is
 			// for the cast cases above.
-			case 503: return _503(value, source);
-			case 504: return _504(value, source);
-			case 505: return _505(value, source);
-			case 506: return _506(value, source);
-			case 507: return _507(value, source);
-			case 508: return _508(value, source);
+			case 503: return ReadBoxedWallOrientation(value, source);
+			case 504: return ReadBoxedBuildEnvironment(value, source);
+			case 505: return ReadBoxedErrorType(value, source);
+			case 506: return ReadBoxedItemRewardType(value, source);
+			case 507: return ReadBoxedAssetQuality(value, source);
+			case 508: return ReadBoxedDirection(value, source);
 			// 509 is the highest key handled. Any key added to the model after it needs its own
 			// case here, or it falls through to the null return below.
-			case 509: return _509(value, source);
+			case 509: return ReadBoxedAnchor(value, source);
 			}
 			// Negative keys and keys above 509 match no case and land here, and the source is left
 			// unread. Callers cannot tell this null apart from a reader that itself returned null,

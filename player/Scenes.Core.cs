@@ -15,7 +15,7 @@ using Belsavel.UI;
 namespace Belsavel.Player
 {
     /// <summary>
-    /// The start's own parts (issue 26): the sync error handler of the boot scene, the connection error scene and its
+    /// The start's own parts: the sync error handler of the boot scene, the connection error scene and its
     /// dialog, the environment picker's scene, the stats overlay, the limited-time space's background, and the debug
     /// tools' views: the settings dialog's debug part, the testing-actions dialog and the processing dialog.
     /// </summary>

@@ -1,4 +1,4 @@
-// The server stand-in's answers to the start's own requests (issue 26). A change event naming a quest the content
+// The server stand-in's answers to the start's own requests. A change event naming a quest the content
 // does not hold (the debug tools' sync with the server sends one) cannot be applied: the answer is a sync error, a data
 // error with the user's data as the server keeps it (the content at the version the user's events reached), which
 // clears the client's. A reset of the user drops the change events kept for the user. A request the game's model

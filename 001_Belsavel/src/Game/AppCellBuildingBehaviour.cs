@@ -319,7 +319,6 @@ namespace Belsavel.Game
         void ShowFinishBuildingUIAnimations()
         {
             // hack to not start animation for VFX feeding RoadEditMode
-            // This issue is tracked with CR-13233.
             if (GameModeManager.Instance.CurrentGameModeType == typeof(RoadEditMode))
             {
                 return;

@@ -144,9 +144,9 @@ public sealed partial class GarnoLor : TypeModel
 		((ProtobufDictionary<int,int>)obj).BeforeProtbufSerialize();
 		// Only the exact type is accepted. A subclass throws instead of being written with this
 		// layout, because the field numbers here cover only this type's members.
-		if (((object)obj).GetType()!=typeof(global::Belsavel.Game.AppOrderBoardFeaturedCraftItemIds))
+		if (obj.GetType()!=typeof(global::Belsavel.Game.AppOrderBoardFeaturedCraftItemIds))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.AppOrderBoardFeaturedCraftItemIds),((object)obj).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.AppOrderBoardFeaturedCraftItemIds),obj.GetType());
 		}
 		int[] array=((ProtobufDictionary<int,int>)obj).keys;
 		// A null array writes nothing. On reading, this looks the same as an empty map.
@@ -289,9 +289,9 @@ public sealed partial class GarnoLor : TypeModel
 	private static void Write(global::Belsavel.Game.AppOrdersSeenCountsMessage obj,ProtoWriter writer)
 	{
 		((ProtobufDictionary<int,int>)obj).BeforeProtbufSerialize();
-		if (((object)obj).GetType()!=typeof(global::Belsavel.Game.AppOrdersSeenCountsMessage))
+		if (obj.GetType()!=typeof(global::Belsavel.Game.AppOrdersSeenCountsMessage))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.AppOrdersSeenCountsMessage),((object)obj).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.AppOrdersSeenCountsMessage),obj.GetType());
 		}
 		int[] array=((ProtobufDictionary<int,int>)obj).keys;
 		if (array!=null)
@@ -432,9 +432,9 @@ public sealed partial class GarnoLor : TypeModel
 	private static void Write(global::Belsavel.Game.WorldEvent.AppWorldEventBadgingMapMessage obj,ProtoWriter writer)
 	{
 		((ProtobufDictionary<string,global::Belsavel.Game.WorldEvent.AppWorldEventBadgingInfoArrayMessage>)obj).BeforeProtbufSerialize();
-		if (((object)obj).GetType()!=typeof(global::Belsavel.Game.WorldEvent.AppWorldEventBadgingMapMessage))
+		if (obj.GetType()!=typeof(global::Belsavel.Game.WorldEvent.AppWorldEventBadgingMapMessage))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.WorldEvent.AppWorldEventBadgingMapMessage),((object)obj).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.WorldEvent.AppWorldEventBadgingMapMessage),obj.GetType());
 		}
 		string[] array=((ProtobufDictionary<string,global::Belsavel.Game.WorldEvent.AppWorldEventBadgingInfoArrayMessage>)obj).keys;
 		if (array!=null)
@@ -566,9 +566,9 @@ public sealed partial class GarnoLor : TypeModel
 	private static void Write(global::Belsavel.Game.ContainerPartsScheduleMessage obj,ProtoWriter writer)
 	{
 		((ProtobufDictionary<int,global::Belsavel.Game.ContainerPartsListMessage>)obj).BeforeProtbufSerialize();
-		if (((object)obj).GetType()!=typeof(global::Belsavel.Game.ContainerPartsScheduleMessage))
+		if (obj.GetType()!=typeof(global::Belsavel.Game.ContainerPartsScheduleMessage))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ContainerPartsScheduleMessage),((object)obj).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ContainerPartsScheduleMessage),obj.GetType());
 		}
 		int[] array=((ProtobufDictionary<int,global::Belsavel.Game.ContainerPartsListMessage>)obj).keys;
 		if (array!=null)
@@ -704,9 +704,9 @@ public sealed partial class GarnoLor : TypeModel
 	private static void Write(global::Belsavel.Game.OrderDifficultyStarsScheduleMessage obj,ProtoWriter writer)
 	{
 		((ProtobufDictionary<int,global::Belsavel.Game.MasteryStarsRangeMessage>)obj).BeforeProtbufSerialize();
-		if (((object)obj).GetType()!=typeof(global::Belsavel.Game.OrderDifficultyStarsScheduleMessage))
+		if (obj.GetType()!=typeof(global::Belsavel.Game.OrderDifficultyStarsScheduleMessage))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.OrderDifficultyStarsScheduleMessage),((object)obj).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.OrderDifficultyStarsScheduleMessage),obj.GetType());
 		}
 		int[] array=((ProtobufDictionary<int,global::Belsavel.Game.MasteryStarsRangeMessage>)obj).keys;
 		if (array!=null)
@@ -842,9 +842,9 @@ public sealed partial class GarnoLor : TypeModel
 	/// </summary>
 	private static void Write(global::Belsavel.Game.SpawnScheduleMessage obj,ProtoWriter writer)
 	{
-		if (((object)obj).GetType()!=typeof(global::Belsavel.Game.SpawnScheduleMessage))
+		if (obj.GetType()!=typeof(global::Belsavel.Game.SpawnScheduleMessage))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.SpawnScheduleMessage),((object)obj).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.SpawnScheduleMessage),obj.GetType());
 		}
 		global::Belsavel.Game.SpawnLimitMessage[] array=((ProtobufList<global::Belsavel.Game.SpawnLimitMessage>)obj).values;
 		if (array!=null)

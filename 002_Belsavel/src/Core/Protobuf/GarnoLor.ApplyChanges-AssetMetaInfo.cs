@@ -14,7 +14,7 @@ private static void Write(Belsavel.Social.AppRequestHistoryMessage message, Prot
 {
 // Only the exact type is accepted; a derived instance throws instead of being written with this
 // type's fields and silently losing its own.
-if ((object)((object)message).GetType() != (object)typeof(Belsavel.Social.AppRequestHistoryMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Social.AppRequestHistoryMessage), ((object)message).GetType());
+if ((object)message.GetType() != (object)typeof(Belsavel.Social.AppRequestHistoryMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Social.AppRequestHistoryMessage), message.GetType());
 {
 // Value fields are written unconditionally, so a zero count or timestamp is still sent; on read a
 // missing field leaves the constructor default.
@@ -30,7 +30,7 @@ ProtoWriter.WriteInt64((long)latestTimestamp, writer);
 
 private static void Write(Belsavel.Social.AppRequestInfoGroupMessage message, ProtoWriter writer)
 {
-if ((object)((object)message).GetType() != (object)typeof(Belsavel.Social.AppRequestInfoGroupMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Social.AppRequestInfoGroupMessage), ((object)message).GetType());
+if ((object)message.GetType() != (object)typeof(Belsavel.Social.AppRequestInfoGroupMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Social.AppRequestInfoGroupMessage), message.GetType());
 // One token is reused by both nested fields; each StartSubItem must be closed by its EndSubItem
 // before the next field starts, or the length prefix is wrong.
 SubItemToken token;
@@ -65,7 +65,7 @@ ProtoWriter.EndSubItem(token, writer);
 /// </summary>
 private static void Write(Belsavel.Social.AppRequestInfoMessage message, ProtoWriter writer)
 {
-if ((object)((object)message).GetType() != (object)typeof(Belsavel.Social.AppRequestInfoMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Social.AppRequestInfoMessage), ((object)message).GetType());
+if ((object)message.GetType() != (object)typeof(Belsavel.Social.AppRequestInfoMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Social.AppRequestInfoMessage), message.GetType());
 SubItemToken token;
 {
 Belsavel.Social.AppRequestLimitMessage limits = message.limits;
@@ -95,7 +95,7 @@ ProtoWriter.EndSubItem(token, writer);
 /// </summary>
 private static void Write(Belsavel.Social.AppRequestLimitMessage message, ProtoWriter writer)
 {
-if ((object)((object)message).GetType() != (object)typeof(Belsavel.Social.AppRequestLimitMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Social.AppRequestLimitMessage), ((object)message).GetType());
+if ((object)message.GetType() != (object)typeof(Belsavel.Social.AppRequestLimitMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Social.AppRequestLimitMessage), message.GetType());
 {
 int maxLimit = message.maxLimit;
 ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
@@ -116,7 +116,7 @@ ProtoWriter.WriteInt32((int)timeFrame, writer);
 /// </summary>
 private static void Write(Belsavel.Social.AppRequestUserInfoMessage message, ProtoWriter writer)
 {
-if ((object)((object)message).GetType() != (object)typeof(Belsavel.Social.AppRequestUserInfoMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Social.AppRequestUserInfoMessage), ((object)message).GetType());
+if ((object)message.GetType() != (object)typeof(Belsavel.Social.AppRequestUserInfoMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Social.AppRequestUserInfoMessage), message.GetType());
 SubItemToken token;
 {
 Belsavel.Social.AppRequestInfoGroupMessage giftSendInfo = message.giftSendInfo;
@@ -162,7 +162,7 @@ ProtoWriter.EndSubItem(token, writer);
 
 private static void Write(Belsavel.Core.AppVersionsMessage message, ProtoWriter writer)
 {
-if ((object)((object)message).GetType() != (object)typeof(Belsavel.Core.AppVersionsMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Core.AppVersionsMessage), ((object)message).GetType());
+if ((object)message.GetType() != (object)typeof(Belsavel.Core.AppVersionsMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Core.AppVersionsMessage), message.GetType());
 SubItemToken token;
 {
 StringToBoolDictionaryMessage featureSupport = message.featureSupport;
@@ -178,7 +178,7 @@ ProtoWriter.EndSubItem(token, writer);
 
 private static void Write(Belsavel.Core.AssetLODDeviceTierCacheMessage message, ProtoWriter writer)
 {
-if ((object)((object)message).GetType() != (object)typeof(Belsavel.Core.AssetLODDeviceTierCacheMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Core.AssetLODDeviceTierCacheMessage), ((object)message).GetType());
+if ((object)message.GetType() != (object)typeof(Belsavel.Core.AssetLODDeviceTierCacheMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Core.AssetLODDeviceTierCacheMessage), message.GetType());
 {
 string deviceTierIdentifier = message.deviceTierIdentifier;
 // A null string is left out entirely, whereas an empty string is still written with a zero length.
@@ -198,7 +198,7 @@ ProtoWriter.WriteBoolean((bool)useLodAssets, writer);
 
 private static void Write(Belsavel.Core.AssetMetaInfoMessage message, ProtoWriter writer)
 {
-if ((object)((object)message).GetType() != (object)typeof(Belsavel.Core.AssetMetaInfoMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Core.AssetMetaInfoMessage), ((object)message).GetType());
+if ((object)message.GetType() != (object)typeof(Belsavel.Core.AssetMetaInfoMessage)) ThrowUnexpectedSubtype(typeof(Belsavel.Core.AssetMetaInfoMessage), message.GetType());
 {
 string assetName = message.assetName;
 if(assetName != null)

@@ -537,7 +537,7 @@ using System.Collections.Generic;
                                     list.Add(citizen);
                                 } while (reader.TryReadFieldHeader(fieldNumber));
                                 array = new global::Belsavel.CellBoard.CitizenMessage[list.Count];
-                                list.CopyTo(array, (int) 0);
+                                list.CopyTo(array, 0);
                                 global::Belsavel.CellBoard.CitizenMessage[] value = array;
                                 if (value != null) {
                                     message.citizens = value;

@@ -110,9 +110,9 @@ namespace Belsavel.Core.Protobuf
 		{
 			// Only the exact type is accepted. A derived instance would lose its extra members
 			// silently, so it throws instead.
-			if (((object)instance).GetType() != typeof(global::Belsavel.Game.Trade.ChangeEvents.DiscardSaleItemChangeEventMessage))
+			if (instance.GetType() != typeof(global::Belsavel.Game.Trade.ChangeEvents.DiscardSaleItemChangeEventMessage))
 			{
-				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.Trade.ChangeEvents.DiscardSaleItemChangeEventMessage), ((object)instance).GetType());
+				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.Trade.ChangeEvents.DiscardSaleItemChangeEventMessage), instance.GetType());
 			}
 			global::Belsavel.Core.ChangeEvents.ChangeEventMessage changeEventMessage = instance.ChangeEventMessage;
 			// A null nested message is left out entirely. On read, the target then keeps whatever
@@ -196,9 +196,9 @@ namespace Belsavel.Core.Protobuf
 		/// </summary>
 		private static void Write(global::Belsavel.Game.Trade.GetSideShopMessage instance, ProtoBuf.ProtoWriter dest)
 		{
-			if (((object)instance).GetType() != typeof(global::Belsavel.Game.Trade.GetSideShopMessage))
+			if (instance.GetType() != typeof(global::Belsavel.Game.Trade.GetSideShopMessage))
 			{
-				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.Trade.GetSideShopMessage), ((object)instance).GetType());
+				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.Trade.GetSideShopMessage), instance.GetType());
 			}
 			global::Belsavel.Core.API.RequestMessage requestMessage = instance.RequestMessage;
 			if (requestMessage != null)
@@ -295,9 +295,9 @@ namespace Belsavel.Core.Protobuf
 		/// </summary>
 		private static void Write(global::Belsavel.Game.Trade.GetTradingPostMessage instance, ProtoBuf.ProtoWriter dest)
 		{
-			if (((object)instance).GetType() != typeof(global::Belsavel.Game.Trade.GetTradingPostMessage))
+			if (instance.GetType() != typeof(global::Belsavel.Game.Trade.GetTradingPostMessage))
 			{
-				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.Trade.GetTradingPostMessage), ((object)instance).GetType());
+				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.Trade.GetTradingPostMessage), instance.GetType());
 			}
 			global::Belsavel.Core.API.RequestMessage requestMessage = instance.RequestMessage;
 			if (requestMessage != null)
@@ -387,9 +387,9 @@ namespace Belsavel.Core.Protobuf
 		/// </summary>
 		private static void Write(global::Belsavel.Game.MasteryStarsRangeMessage instance, ProtoBuf.ProtoWriter dest)
 		{
-			if (((object)instance).GetType() != typeof(global::Belsavel.Game.MasteryStarsRangeMessage))
+			if (instance.GetType() != typeof(global::Belsavel.Game.MasteryStarsRangeMessage))
 			{
-				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.MasteryStarsRangeMessage), ((object)instance).GetType());
+				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.MasteryStarsRangeMessage), instance.GetType());
 			}
 			int masteryStarsMinInclusive = instance.masteryStarsMinInclusive;
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
@@ -458,9 +458,9 @@ namespace Belsavel.Core.Protobuf
 		/// </summary>
 		private static void Write(global::Belsavel.Game.OrderDifficultySpreadScheduleMessage instance, ProtoBuf.ProtoWriter dest)
 		{
-			if (((object)instance).GetType() != typeof(global::Belsavel.Game.OrderDifficultySpreadScheduleMessage))
+			if (instance.GetType() != typeof(global::Belsavel.Game.OrderDifficultySpreadScheduleMessage))
 			{
-				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.OrderDifficultySpreadScheduleMessage), ((object)instance).GetType());
+				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.OrderDifficultySpreadScheduleMessage), instance.GetType());
 			}
 			IntToFloatDictionaryMessage schedule = instance._schedule;
 			if (schedule != null)
@@ -526,9 +526,9 @@ namespace Belsavel.Core.Protobuf
 		/// </summary>
 		private static void Write(global::Belsavel.Game.ChangeEvents.OrderManagerAssignCellWithOrderChangeEventMessage instance, ProtoBuf.ProtoWriter dest)
 		{
-			if (((object)instance).GetType() != typeof(global::Belsavel.Game.ChangeEvents.OrderManagerAssignCellWithOrderChangeEventMessage))
+			if (instance.GetType() != typeof(global::Belsavel.Game.ChangeEvents.OrderManagerAssignCellWithOrderChangeEventMessage))
 			{
-				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.OrderManagerAssignCellWithOrderChangeEventMessage), ((object)instance).GetType());
+				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.OrderManagerAssignCellWithOrderChangeEventMessage), instance.GetType());
 			}
 			global::Belsavel.Core.ChangeEvents.ChangeEventMessage changeEventMessage = instance.ChangeEventMessage;
 			if (changeEventMessage != null)
@@ -669,9 +669,9 @@ namespace Belsavel.Core.Protobuf
 		/// </summary>
 		private static void Write(global::Belsavel.Game.ChangeEvents.OrderManagerClearFactoryLockedOrderAssignmentsChangeEventMessage instance, ProtoBuf.ProtoWriter dest)
 		{
-			if (((object)instance).GetType() != typeof(global::Belsavel.Game.ChangeEvents.OrderManagerClearFactoryLockedOrderAssignmentsChangeEventMessage))
+			if (instance.GetType() != typeof(global::Belsavel.Game.ChangeEvents.OrderManagerClearFactoryLockedOrderAssignmentsChangeEventMessage))
 			{
-				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.OrderManagerClearFactoryLockedOrderAssignmentsChangeEventMessage), ((object)instance).GetType());
+				ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.OrderManagerClearFactoryLockedOrderAssignmentsChangeEventMessage), instance.GetType());
 			}
 			global::Belsavel.Core.ChangeEvents.ChangeEventMessage changeEventMessage = instance.ChangeEventMessage;
 			if (changeEventMessage != null)

@@ -9,8 +9,8 @@ namespace Belsavel.Core.Protobuf {
 	public sealed partial class GarnoLor : global::ProtoBuf.Meta.TypeModel {
 		private static void Write(global::Belsavel.CellBoard.ExpansionDictionaryMessage message, global::ProtoBuf.ProtoWriter writer) {
 			(message).BeforeProtbufSerialize();
-			if (!((object)(message)).GetType().Equals(typeof(global::Belsavel.CellBoard.ExpansionDictionaryMessage))) {
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.CellBoard.ExpansionDictionaryMessage), ((object)(message)).GetType());
+			if (!message.GetType().Equals(typeof(global::Belsavel.CellBoard.ExpansionDictionaryMessage))) {
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.CellBoard.ExpansionDictionaryMessage), message.GetType());
 			}
 			int[] keys = (message).keys;
 			if ((keys != null)) {
@@ -95,8 +95,8 @@ namespace Belsavel.Core.Protobuf {
 		}
 		private static void Write(global::Belsavel.Core.GameContext.FacebookFriendPlayingGameDictionaryMessage message, global::ProtoBuf.ProtoWriter writer) {
 			(message).BeforeProtbufSerialize();
-			if (!((object)(message)).GetType().Equals(typeof(global::Belsavel.Core.GameContext.FacebookFriendPlayingGameDictionaryMessage))) {
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.GameContext.FacebookFriendPlayingGameDictionaryMessage), ((object)(message)).GetType());
+			if (!message.GetType().Equals(typeof(global::Belsavel.Core.GameContext.FacebookFriendPlayingGameDictionaryMessage))) {
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.GameContext.FacebookFriendPlayingGameDictionaryMessage), message.GetType());
 			}
 			string[] keys = (message).keys;
 			if ((keys != null)) {
@@ -182,8 +182,8 @@ namespace Belsavel.Core.Protobuf {
 		}
 		private static void Write(global::Belsavel.GlobalCraftQueue.GlobalCraftQueueDictionaryMessage message, global::ProtoBuf.ProtoWriter writer) {
 			(message).BeforeProtbufSerialize();
-			if (!((object)(message)).GetType().Equals(typeof(global::Belsavel.GlobalCraftQueue.GlobalCraftQueueDictionaryMessage))) {
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.GlobalCraftQueue.GlobalCraftQueueDictionaryMessage), ((object)(message)).GetType());
+			if (!message.GetType().Equals(typeof(global::Belsavel.GlobalCraftQueue.GlobalCraftQueueDictionaryMessage))) {
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.GlobalCraftQueue.GlobalCraftQueueDictionaryMessage), message.GetType());
 			}
 			int[] keys = (message).keys;
 			if ((keys != null)) {
@@ -268,8 +268,8 @@ namespace Belsavel.Core.Protobuf {
 		}
 		private static void Write(global::Belsavel.Core.Protobuf.IntToFloatDictionaryMessage message, global::ProtoBuf.ProtoWriter writer) {
 			(message).BeforeProtbufSerialize();
-			if (!((object)(message)).GetType().Equals(typeof(global::Belsavel.Core.Protobuf.IntToFloatDictionaryMessage))) {
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.Protobuf.IntToFloatDictionaryMessage), ((object)(message)).GetType());
+			if (!message.GetType().Equals(typeof(global::Belsavel.Core.Protobuf.IntToFloatDictionaryMessage))) {
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.Protobuf.IntToFloatDictionaryMessage), message.GetType());
 			}
 			int[] keys = (message).keys;
 			if ((keys != null)) {
@@ -360,8 +360,8 @@ namespace Belsavel.Core.Protobuf {
 		}
 		private static void Write(global::Belsavel.Core.Protobuf.IntToIntArrayDictionaryMessage message, global::ProtoBuf.ProtoWriter writer) {
 			(message).BeforeProtbufSerialize();
-			if (!((object)(message)).GetType().Equals(typeof(global::Belsavel.Core.Protobuf.IntToIntArrayDictionaryMessage))) {
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.Protobuf.IntToIntArrayDictionaryMessage), ((object)(message)).GetType());
+			if (!message.GetType().Equals(typeof(global::Belsavel.Core.Protobuf.IntToIntArrayDictionaryMessage))) {
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.Protobuf.IntToIntArrayDictionaryMessage), message.GetType());
 			}
 			int[] keys = (message).keys;
 			if ((keys != null)) {
@@ -453,8 +453,8 @@ namespace Belsavel.Core.Protobuf {
 		}
 		private static void Write(global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage message, global::ProtoBuf.ProtoWriter writer) {
 			(message).BeforeProtbufSerialize();
-			if (!((object)(message)).GetType().Equals(typeof(global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage))) {
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage), ((object)(message)).GetType());
+			if (!message.GetType().Equals(typeof(global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage))) {
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.Protobuf.IntToIntDictionaryMessage), message.GetType());
 			}
 			int[] keys = (message).keys;
 			if ((keys != null)) {
@@ -545,8 +545,8 @@ namespace Belsavel.Core.Protobuf {
 		}
 		private static void Write(global::Belsavel.Core.Protobuf.IntToStringArrayDictionaryMessage message, global::ProtoBuf.ProtoWriter writer) {
 			(message).BeforeProtbufSerialize();
-			if (!((object)(message)).GetType().Equals(typeof(global::Belsavel.Core.Protobuf.IntToStringArrayDictionaryMessage))) {
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.Protobuf.IntToStringArrayDictionaryMessage), ((object)(message)).GetType());
+			if (!message.GetType().Equals(typeof(global::Belsavel.Core.Protobuf.IntToStringArrayDictionaryMessage))) {
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.Protobuf.IntToStringArrayDictionaryMessage), message.GetType());
 			}
 			int[] keys = (message).keys;
 			if ((keys != null)) {

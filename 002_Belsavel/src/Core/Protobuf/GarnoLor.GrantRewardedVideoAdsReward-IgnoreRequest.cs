@@ -170,8 +170,8 @@ namespace Belsavel.Core.Protobuf
     {
       // Only the exact type is accepted. A subclass instance throws instead of being written with
       // its extra data silently lost.
-      if (((object) ((object) obj).GetType()) != typeof (Belsavel.Items.ChangeEvents.GrantScheduledItemChangeEventMessage))
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Belsavel.Items.ChangeEvents.GrantScheduledItemChangeEventMessage), ((object) obj).GetType());
+      if (((object) obj.GetType()) != typeof (Belsavel.Items.ChangeEvents.GrantScheduledItemChangeEventMessage))
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Belsavel.Items.ChangeEvents.GrantScheduledItemChangeEventMessage), obj.GetType());
       Belsavel.Core.ChangeEvents.ChangeEventMessage changeEventMessage = obj.ChangeEventMessage;
       // The nested change event is written only when it is present. A null member adds no bytes,
       // and on reading the member keeps its default.
@@ -295,8 +295,8 @@ namespace Belsavel.Core.Protobuf
     /// </summary>
     private static void Write(Belsavel.CellBoard.GroundBlockMessage obj, global::ProtoBuf.ProtoWriter writer)
     {
-      if (((object) ((object) obj).GetType()) != typeof (Belsavel.CellBoard.GroundBlockMessage))
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Belsavel.CellBoard.GroundBlockMessage), ((object) obj).GetType());
+      if (((object) obj.GetType()) != typeof (Belsavel.CellBoard.GroundBlockMessage))
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Belsavel.CellBoard.GroundBlockMessage), obj.GetType());
       // These five integers are written even when they are zero, so a reader always sees fields 1
       // to 5.
       int expansionId = obj.expansionId;
@@ -463,8 +463,8 @@ namespace Belsavel.Core.Protobuf
     /// </summary>
     private static void Write(Belsavel.CellBoard.GroundMessage obj, global::ProtoBuf.ProtoWriter writer)
     {
-      if (((object) ((object) obj).GetType()) != typeof (Belsavel.CellBoard.GroundMessage))
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Belsavel.CellBoard.GroundMessage), ((object) obj).GetType());
+      if (((object) obj.GetType()) != typeof (Belsavel.CellBoard.GroundMessage))
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Belsavel.CellBoard.GroundMessage), obj.GetType());
       List<Belsavel.CellBoard.GroundBlockMessage> groundBlocks = obj.groundBlocks;
       // A null or empty block list writes no bytes. On reading, groundBlocks then keeps whatever
       // the target held.
@@ -557,8 +557,8 @@ namespace Belsavel.Core.Protobuf
     /// </summary>
     private static void Write(Belsavel.Core.ChangeEvents.HarvestCraftChangeEventMessage obj, global::ProtoBuf.ProtoWriter writer)
     {
-      if (((object) ((object) obj).GetType()) != typeof (Belsavel.Core.ChangeEvents.HarvestCraftChangeEventMessage))
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Belsavel.Core.ChangeEvents.HarvestCraftChangeEventMessage), ((object) obj).GetType());
+      if (((object) obj.GetType()) != typeof (Belsavel.Core.ChangeEvents.HarvestCraftChangeEventMessage))
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Belsavel.Core.ChangeEvents.HarvestCraftChangeEventMessage), obj.GetType());
       Belsavel.Core.ChangeEvents.CellChangeEventMessage changeEventMessage = obj.cellChangeEventMessage;
       if (((object) changeEventMessage) != null)
       {
@@ -632,8 +632,8 @@ namespace Belsavel.Core.Protobuf
     /// </summary>
     private static void Write(Belsavel.Social.ChangeEvents.IgnoreRequestChangeEventMessage obj, global::ProtoBuf.ProtoWriter writer)
     {
-      if (((object) ((object) obj).GetType()) != typeof (Belsavel.Social.ChangeEvents.IgnoreRequestChangeEventMessage))
-        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Belsavel.Social.ChangeEvents.IgnoreRequestChangeEventMessage), ((object) obj).GetType());
+      if (((object) obj.GetType()) != typeof (Belsavel.Social.ChangeEvents.IgnoreRequestChangeEventMessage))
+        ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (Belsavel.Social.ChangeEvents.IgnoreRequestChangeEventMessage), obj.GetType());
       Belsavel.Core.ChangeEvents.ChangeEventMessage changeEventMessage = obj.ChangeEventMessage;
       if (((object) changeEventMessage) != null)
       {

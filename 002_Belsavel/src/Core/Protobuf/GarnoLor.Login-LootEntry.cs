@@ -404,7 +404,7 @@ namespace Belsavel.Core.Protobuf
             // The exact-type check rejects subclasses, because this writer emits only the fields
             // declared on LoginResponseMessage and any fields a derived type adds would be
             // silently lost.
-            if (((object) instance).GetType() != typeof(global::Belsavel.Core.API.LoginResponseMessage))
+            if (instance.GetType() != typeof(global::Belsavel.Core.API.LoginResponseMessage))
             {
                 ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.API.LoginResponseMessage), instance.GetType());
             }
@@ -459,7 +459,7 @@ namespace Belsavel.Core.Protobuf
         {
             // Only the exact type is accepted, for the same reason as the other writers: fields of
             // a derived type would not be written.
-            if (((object) instance).GetType() != typeof(global::Belsavel.Core.ChangeEvents.LoginSuccessChangeEventMessage))
+            if (instance.GetType() != typeof(global::Belsavel.Core.ChangeEvents.LoginSuccessChangeEventMessage))
             {
                 ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.ChangeEvents.LoginSuccessChangeEventMessage), instance.GetType());
             }
@@ -510,7 +510,7 @@ namespace Belsavel.Core.Protobuf
         /// </summary>
         private static void Write(global::Belsavel.Core.ChangeEvents.LootChangeEventMessage instance, global::ProtoBuf.ProtoWriter dest)
         {
-            if (((object) instance).GetType() != typeof(global::Belsavel.Core.ChangeEvents.LootChangeEventMessage))
+            if (instance.GetType() != typeof(global::Belsavel.Core.ChangeEvents.LootChangeEventMessage))
             {
                 ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.ChangeEvents.LootChangeEventMessage), instance.GetType());
             }
@@ -604,7 +604,7 @@ namespace Belsavel.Core.Protobuf
         }
         private static void Write(global::Belsavel.Loot.LootDropItemRewardMessage instance, global::ProtoBuf.ProtoWriter dest)
         {
-            if (((object) instance).GetType() != typeof(global::Belsavel.Loot.LootDropItemRewardMessage))
+            if (instance.GetType() != typeof(global::Belsavel.Loot.LootDropItemRewardMessage))
             {
                 ThrowUnexpectedSubtype(typeof(global::Belsavel.Loot.LootDropItemRewardMessage), instance.GetType());
             }
@@ -655,7 +655,7 @@ namespace Belsavel.Core.Protobuf
         }
         private static void Write(global::Belsavel.Loot.LootDropKeyRewardMessage instance, global::ProtoBuf.ProtoWriter dest)
         {
-            if (((object) instance).GetType() != typeof(global::Belsavel.Loot.LootDropKeyRewardMessage))
+            if (instance.GetType() != typeof(global::Belsavel.Loot.LootDropKeyRewardMessage))
             {
                 ThrowUnexpectedSubtype(typeof(global::Belsavel.Loot.LootDropKeyRewardMessage), instance.GetType());
             }
@@ -703,7 +703,7 @@ namespace Belsavel.Core.Protobuf
         /// </summary>
         private static void Write(global::Belsavel.Loot.LootEntryMessage instance, global::ProtoBuf.ProtoWriter dest)
         {
-            if (((object) instance).GetType() != typeof(global::Belsavel.Loot.LootEntryMessage))
+            if (instance.GetType() != typeof(global::Belsavel.Loot.LootEntryMessage))
             {
                 ThrowUnexpectedSubtype(typeof(global::Belsavel.Loot.LootEntryMessage), instance.GetType());
             }

@@ -136,8 +136,8 @@ namespace Belsavel.Core.Protobuf {
         private static void Write(global::Belsavel.Test.ObjectLoggerResultsMessage instance, ProtoWriter writer){
             // Only the exact type is accepted. A subclass instance throws rather than being
             // written as its base, because this model declares no subtypes for it.
-            if (((object) instance).GetType() != typeof(global::Belsavel.Test.ObjectLoggerResultsMessage)){
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Test.ObjectLoggerResultsMessage), ((object) instance).GetType());
+            if (instance.GetType() != typeof(global::Belsavel.Test.ObjectLoggerResultsMessage)){
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Test.ObjectLoggerResultsMessage), instance.GetType());
             }
             int numGameObjects = instance.numGameObjects;
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
@@ -247,8 +247,8 @@ namespace Belsavel.Core.Protobuf {
         /// dropped, so a reader gets back a shorter array with no gaps.
         /// </summary>
         private static void Write(global::Belsavel.PerformanceTracking.ChangeEvents.PerformanceTrackingChangeEventMessage instance, ProtoWriter writer){
-            if (((object) instance).GetType() != typeof(global::Belsavel.PerformanceTracking.ChangeEvents.PerformanceTrackingChangeEventMessage)){
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.PerformanceTracking.ChangeEvents.PerformanceTrackingChangeEventMessage), ((object) instance).GetType());
+            if (instance.GetType() != typeof(global::Belsavel.PerformanceTracking.ChangeEvents.PerformanceTrackingChangeEventMessage)){
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.PerformanceTracking.ChangeEvents.PerformanceTrackingChangeEventMessage), instance.GetType());
             }
             SubItemToken token;
             // Field 1 carries the shared ChangeEventMessage base data as a nested message, not
@@ -413,8 +413,8 @@ namespace Belsavel.Core.Protobuf {
         /// fields 2 to 4. Coordinates are always written, even when zero.
         /// </summary>
         private static void Write(global::Belsavel.Core.ChangeEvents.PlaceGroundTileChangeEventMessage instance, ProtoWriter writer){
-            if (((object) instance).GetType() != typeof(global::Belsavel.Core.ChangeEvents.PlaceGroundTileChangeEventMessage)){
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.ChangeEvents.PlaceGroundTileChangeEventMessage), ((object) instance).GetType());
+            if (instance.GetType() != typeof(global::Belsavel.Core.ChangeEvents.PlaceGroundTileChangeEventMessage)){
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Core.ChangeEvents.PlaceGroundTileChangeEventMessage), instance.GetType());
             }
             global::Belsavel.Core.ChangeEvents.ChangeEventMessage changeEventMessage = instance.ChangeEventMessage;
             if ((object) changeEventMessage != null){
@@ -504,8 +504,8 @@ namespace Belsavel.Core.Protobuf {
         /// Same layout as the ground-tile writer, plus orientation as field 5.
         /// </summary>
         private static void Write(global::Belsavel.Game.ChangeEvents.PlaceWallTileChangeEventMessage instance, ProtoWriter writer){
-            if (((object) instance).GetType() != typeof(global::Belsavel.Game.ChangeEvents.PlaceWallTileChangeEventMessage)){
-                TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.PlaceWallTileChangeEventMessage), ((object) instance).GetType());
+            if (instance.GetType() != typeof(global::Belsavel.Game.ChangeEvents.PlaceWallTileChangeEventMessage)){
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.PlaceWallTileChangeEventMessage), instance.GetType());
             }
             global::Belsavel.Core.ChangeEvents.ChangeEventMessage changeEventMessage = instance.ChangeEventMessage;
             if ((object) changeEventMessage != null){

@@ -174,7 +174,7 @@ namespace Belsavel.Core.Protobuf
 
 		private static void Write(Belsavel.DisplayNotice.RateThisGameDeclinedChangeEventMessage obj, ProtoWriter writer)
 		{
-			if ((((object) (obj)).GetType() != (typeof(Belsavel.DisplayNotice.RateThisGameDeclinedChangeEventMessage)))) TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.DisplayNotice.RateThisGameDeclinedChangeEventMessage), ((object) (obj)).GetType());
+			if ((obj.GetType() != (typeof(Belsavel.DisplayNotice.RateThisGameDeclinedChangeEventMessage)))) TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.DisplayNotice.RateThisGameDeclinedChangeEventMessage), obj.GetType());
 			var tmpValue = obj.ChangeEventMessage;
 			if (tmpValue != null)
 			{
@@ -206,7 +206,7 @@ namespace Belsavel.Core.Protobuf
 
 		private static void Write(Belsavel.DisplayNotice.RateThisGameNoticeMessage obj, ProtoWriter writer)
 		{
-			if ((((object) (obj)).GetType() != (typeof(Belsavel.DisplayNotice.RateThisGameNoticeMessage)))) TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.DisplayNotice.RateThisGameNoticeMessage), ((object) (obj)).GetType());
+			if ((obj.GetType() != (typeof(Belsavel.DisplayNotice.RateThisGameNoticeMessage)))) TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.DisplayNotice.RateThisGameNoticeMessage), obj.GetType());
 			var tmpValue = obj.displayNotice;
 			if (tmpValue != null)
 			{
@@ -329,7 +329,7 @@ namespace Belsavel.Core.Protobuf
 
 		private static void Write(Belsavel.Core.ChangeEvents.ReachGateChangeEventMessage obj, ProtoWriter writer)
 		{
-			if ((((object) (obj)).GetType() != (typeof(Belsavel.Core.ChangeEvents.ReachGateChangeEventMessage)))) TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.ChangeEvents.ReachGateChangeEventMessage), ((object) (obj)).GetType());
+			if ((obj.GetType() != (typeof(Belsavel.Core.ChangeEvents.ReachGateChangeEventMessage)))) TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.ChangeEvents.ReachGateChangeEventMessage), obj.GetType());
 			var tmpValue = obj.ChangeEventMessage;
 			if (tmpValue != null)
 			{
@@ -371,7 +371,7 @@ namespace Belsavel.Core.Protobuf
 
 		private static void Write(Belsavel.Core.GameContext.ReceivedRequestMessage obj, ProtoWriter writer)
 		{
-			if ((((object) (obj)).GetType() != (typeof(Belsavel.Core.GameContext.ReceivedRequestMessage)))) TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.GameContext.ReceivedRequestMessage), ((object) (obj)).GetType());
+			if ((obj.GetType() != (typeof(Belsavel.Core.GameContext.ReceivedRequestMessage)))) TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.GameContext.ReceivedRequestMessage), obj.GetType());
 			var tmpValue = obj.requestId;
 			if (tmpValue != null)
 			{

@@ -97,9 +97,9 @@ namespace Belsavel.Core.Protobuf
         {
             // Only the exact type is accepted. A derived instance throws instead of being written
             // as its base type, because its extra data would be lost.
-            if ((object)((object)instance).GetType() != (object)typeof(RepairOrderSetBuyRepeatableItemChangeEventMessage))
+            if ((object)instance.GetType() != (object)typeof(RepairOrderSetBuyRepeatableItemChangeEventMessage))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairOrderSetBuyRepeatableItemChangeEventMessage), ((object)instance).GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairOrderSetBuyRepeatableItemChangeEventMessage), instance.GetType());
             }
             CellChangeEventMessage tmp = instance.cellChangeEventMessage;
             global::ProtoBuf.SubItemToken token;
@@ -234,9 +234,9 @@ namespace Belsavel.Core.Protobuf
         {
             // The exact-type check stops a subclass, such as a variant with a favor cost, from
             // being written through this overload without its extra fields.
-            if ((object)((object)instance).GetType() != (object)typeof(RepairOrderSetCompleteStageChangeEventMessage))
+            if ((object)instance.GetType() != (object)typeof(RepairOrderSetCompleteStageChangeEventMessage))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairOrderSetCompleteStageChangeEventMessage), ((object)instance).GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairOrderSetCompleteStageChangeEventMessage), instance.GetType());
             }
             CellChangeEventMessage tmp = instance.cellChangeEventMessage;
             global::ProtoBuf.SubItemToken token;
@@ -321,9 +321,9 @@ namespace Belsavel.Core.Protobuf
         /// </summary>
         private static void Write(RepairOrderSetCompleteStageWithFavorChangeEventMessage instance, global::ProtoBuf.ProtoWriter dest)
         {
-            if ((object)((object)instance).GetType() != (object)typeof(RepairOrderSetCompleteStageWithFavorChangeEventMessage))
+            if ((object)instance.GetType() != (object)typeof(RepairOrderSetCompleteStageWithFavorChangeEventMessage))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairOrderSetCompleteStageWithFavorChangeEventMessage), ((object)instance).GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairOrderSetCompleteStageWithFavorChangeEventMessage), instance.GetType());
             }
             CellChangeEventMessage tmp = instance.cellChangeEventMessage;
             global::ProtoBuf.SubItemToken token;
@@ -424,9 +424,9 @@ namespace Belsavel.Core.Protobuf
         private static void Write(RepairOrderSetDeliverOrderChangeEventMessage instance, global::ProtoBuf.ProtoWriter dest)
         {
             // A subtype, such as the favor variant, throws here instead of losing its favorCost.
-            if ((object)((object)instance).GetType() != (object)typeof(RepairOrderSetDeliverOrderChangeEventMessage))
+            if ((object)instance.GetType() != (object)typeof(RepairOrderSetDeliverOrderChangeEventMessage))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairOrderSetDeliverOrderChangeEventMessage), ((object)instance).GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairOrderSetDeliverOrderChangeEventMessage), instance.GetType());
             }
             CellChangeEventMessage tmp = instance.cellChangeEventMessage;
             global::ProtoBuf.SubItemToken token;
@@ -511,9 +511,9 @@ namespace Belsavel.Core.Protobuf
         /// </summary>
         private static void Write(RepairOrderSetDeliverOrderWithFavorChangeEventMessage instance, global::ProtoBuf.ProtoWriter dest)
         {
-            if ((object)((object)instance).GetType() != (object)typeof(RepairOrderSetDeliverOrderWithFavorChangeEventMessage))
+            if ((object)instance.GetType() != (object)typeof(RepairOrderSetDeliverOrderWithFavorChangeEventMessage))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairOrderSetDeliverOrderWithFavorChangeEventMessage), ((object)instance).GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairOrderSetDeliverOrderWithFavorChangeEventMessage), instance.GetType());
             }
             CellChangeEventMessage tmp = instance.cellChangeEventMessage;
             global::ProtoBuf.SubItemToken token;
@@ -612,9 +612,9 @@ namespace Belsavel.Core.Protobuf
         {
             // Only the exact type is written, so data held by a derived type cannot be dropped
             // silently.
-            if ((object)((object)instance).GetType() != (object)typeof(RepairOrderSetStartStageChangeEventMessage))
+            if ((object)instance.GetType() != (object)typeof(RepairOrderSetStartStageChangeEventMessage))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairOrderSetStartStageChangeEventMessage), ((object)instance).GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(RepairOrderSetStartStageChangeEventMessage), instance.GetType());
             }
             CellChangeEventMessage tmp = instance.cellChangeEventMessage;
             global::ProtoBuf.SubItemToken token;

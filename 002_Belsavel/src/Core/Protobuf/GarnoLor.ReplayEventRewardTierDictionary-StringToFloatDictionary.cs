@@ -15,8 +15,8 @@ namespace Belsavel.Core.Protobuf {
 			((ProtobufDictionary<string,Belsavel.Puzzle.PuzzleItemRewardListMessage>)obj).BeforeProtbufSerialize();
 			// Only the exact type is accepted. A subclass instance throws here instead of being
 			// written as this message and losing its extra state.
-			if(((object)obj).GetType() != typeof(global::Belsavel.ReplayEvent.ReplayEventRewardTierDictionaryMessage)) {
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.ReplayEvent.ReplayEventRewardTierDictionaryMessage), ((object)obj).GetType());
+			if(obj.GetType() != typeof(global::Belsavel.ReplayEvent.ReplayEventRewardTierDictionaryMessage)) {
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.ReplayEvent.ReplayEventRewardTierDictionaryMessage), obj.GetType());
 			}
 			// A null keys array writes nothing, so an empty table costs zero bytes. Null keys are
 			// dropped without a header.
@@ -24,14 +24,14 @@ namespace Belsavel.Core.Protobuf {
 				if (list_item_0 == null) continue;
 				// Each key gets its own header rather than one packed block. The reader's do/while
 				// loop consumes that run of repeated headers.
-				ProtoWriter.WriteFieldHeader((int)1, WireType.String, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
 				ProtoWriter.WriteString(list_item_0, dest);
 			}
 			// All values come after all keys, so a reader sees the full field 1 run before field
 			// 2. Null entries are dropped without a header.
 			foreach(Belsavel.Puzzle.PuzzleItemRewardListMessage list_item_0 in ((ProtobufDictionary<string,Belsavel.Puzzle.PuzzleItemRewardListMessage>)obj).values ?? new Belsavel.Puzzle.PuzzleItemRewardListMessage[]{}) {
 				if (list_item_0 == null) continue;
-				ProtoWriter.WriteFieldHeader((int)2, WireType.String, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
 				// The sub-item token frames the nested message with a length prefix. StartSubItem
 				// and EndSubItem must stay paired around the nested Write, or the outer stream is
 				// corrupted.
@@ -136,17 +136,17 @@ namespace Belsavel.Core.Protobuf {
 		/// </summary>
 		static void Write(Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceDictionaryMessage obj, ProtoWriter dest) {
 			((ProtobufDictionary<int,Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceMessage>)obj).BeforeProtbufSerialize();
-			if(((object)obj).GetType() != typeof(global::Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceDictionaryMessage)) {
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceDictionaryMessage), ((object)obj).GetType());
+			if(obj.GetType() != typeof(global::Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceDictionaryMessage)) {
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceDictionaryMessage), obj.GetType());
 			}
 			// int keys cannot be null, so every key is written. A null keys array writes nothing.
 			foreach(int list_item_0 in ((ProtobufDictionary<int,Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceMessage>)obj).keys ?? new int[]{}) {
-				ProtoWriter.WriteFieldHeader((int)1, WireType.Variant, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(list_item_0, dest);
 			}
 			foreach(Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceMessage list_item_0 in ((ProtobufDictionary<int,Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceMessage>)obj).values ?? new Belsavel.RewardedVideoAds.RewardedVideoAdsRewardPlacementToSequenceMessage[]{}) {
 				if (list_item_0 == null) continue;
-				ProtoWriter.WriteFieldHeader((int)2, WireType.String, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
 				SubItemToken token = ProtoWriter.StartSubItem(list_item_0, dest);
 				Write(list_item_0, dest);
 				ProtoWriter.EndSubItem(token, dest);
@@ -239,16 +239,16 @@ namespace Belsavel.Core.Protobuf {
 		/// </summary>
 		static void Write(Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceIdToSequenceDictionaryMessage obj, ProtoWriter dest) {
 			((ProtobufDictionary<int,Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceMessage>)obj).BeforeProtbufSerialize();
-			if(((object)obj).GetType() != typeof(global::Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceIdToSequenceDictionaryMessage)) {
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceIdToSequenceDictionaryMessage), ((object)obj).GetType());
+			if(obj.GetType() != typeof(global::Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceIdToSequenceDictionaryMessage)) {
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceIdToSequenceDictionaryMessage), obj.GetType());
 			}
 			foreach(int list_item_0 in ((ProtobufDictionary<int,Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceMessage>)obj).keys ?? new int[]{}) {
-				ProtoWriter.WriteFieldHeader((int)1, WireType.Variant, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(list_item_0, dest);
 			}
 			foreach(Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceMessage list_item_0 in ((ProtobufDictionary<int,Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceMessage>)obj).values ?? new Belsavel.RewardedVideoAds.RewardedVideoAdsRewardSequenceMessage[]{}) {
 				if (list_item_0 == null) continue;
-				ProtoWriter.WriteFieldHeader((int)2, WireType.String, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
 				SubItemToken token = ProtoWriter.StartSubItem(list_item_0, dest);
 				Write(list_item_0, dest);
 				ProtoWriter.EndSubItem(token, dest);
@@ -335,17 +335,17 @@ namespace Belsavel.Core.Protobuf {
 		/// </summary>
 		static void Write(Belsavel.UserStat.SharedUserStatDictionaryMessage obj, ProtoWriter dest) {
 			((ProtobufDictionary<string,Belsavel.UserStat.UserStatSubkeyDictionaryMessage>)obj).BeforeProtbufSerialize();
-			if(((object)obj).GetType() != typeof(global::Belsavel.UserStat.SharedUserStatDictionaryMessage)) {
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.UserStat.SharedUserStatDictionaryMessage), ((object)obj).GetType());
+			if(obj.GetType() != typeof(global::Belsavel.UserStat.SharedUserStatDictionaryMessage)) {
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.UserStat.SharedUserStatDictionaryMessage), obj.GetType());
 			}
 			foreach(string list_item_0 in ((ProtobufDictionary<string,Belsavel.UserStat.UserStatSubkeyDictionaryMessage>)obj).keys ?? new string[]{}) {
 				if (list_item_0 == null) continue;
-				ProtoWriter.WriteFieldHeader((int)1, WireType.String, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
 				ProtoWriter.WriteString(list_item_0, dest);
 			}
 			foreach(Belsavel.UserStat.UserStatSubkeyDictionaryMessage list_item_0 in ((ProtobufDictionary<string,Belsavel.UserStat.UserStatSubkeyDictionaryMessage>)obj).values ?? new Belsavel.UserStat.UserStatSubkeyDictionaryMessage[]{}) {
 				if (list_item_0 == null) continue;
-				ProtoWriter.WriteFieldHeader((int)2, WireType.String, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
 				SubItemToken token = ProtoWriter.StartSubItem(list_item_0, dest);
 				Write(list_item_0, dest);
 				ProtoWriter.EndSubItem(token, dest);
@@ -427,17 +427,17 @@ namespace Belsavel.Core.Protobuf {
 		/// </summary>
 		static void Write(StringToBoolDictionaryMessage obj, ProtoWriter dest) {
 			((ProtobufDictionary<string,bool>)obj).BeforeProtbufSerialize();
-			if(((object)obj).GetType() != typeof(global::StringToBoolDictionaryMessage)) {
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::StringToBoolDictionaryMessage), ((object)obj).GetType());
+			if(obj.GetType() != typeof(global::StringToBoolDictionaryMessage)) {
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::StringToBoolDictionaryMessage), obj.GetType());
 			}
 			foreach(string list_item_0 in ((ProtobufDictionary<string,bool>)obj).keys ?? new string[]{}) {
 				if (list_item_0 == null) continue;
-				ProtoWriter.WriteFieldHeader((int)1, WireType.String, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
 				ProtoWriter.WriteString(list_item_0, dest);
 			}
 			// bool values cannot be null, so the count written always equals the array length.
 			foreach(bool list_item_0 in ((ProtobufDictionary<string,bool>)obj).values ?? new bool[]{}) {
-				ProtoWriter.WriteFieldHeader((int)2, WireType.Variant, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteBoolean(list_item_0, dest);
 			}
 		}
@@ -514,18 +514,18 @@ namespace Belsavel.Core.Protobuf {
 		/// </summary>
 		static void Write(StringToFloatDictionaryMessage obj, ProtoWriter dest) {
 			((ProtobufDictionary<string,float>)obj).BeforeProtbufSerialize();
-			if(((object)obj).GetType() != typeof(global::StringToFloatDictionaryMessage)) {
-				TypeModel.ThrowUnexpectedSubtype(typeof(global::StringToFloatDictionaryMessage), ((object)obj).GetType());
+			if(obj.GetType() != typeof(global::StringToFloatDictionaryMessage)) {
+				TypeModel.ThrowUnexpectedSubtype(typeof(global::StringToFloatDictionaryMessage), obj.GetType());
 			}
 			foreach(string list_item_0 in ((ProtobufDictionary<string,float>)obj).keys ?? new string[]{}) {
 				if (list_item_0 == null) continue;
-				ProtoWriter.WriteFieldHeader((int)1, WireType.String, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
 				ProtoWriter.WriteString(list_item_0, dest);
 			}
 			foreach(float list_item_0 in ((ProtobufDictionary<string,float>)obj).values ?? new float[]{}) {
 				// The wire type must stay Fixed32. Writing a Variant header here would not match
 				// the reader's ReadSingle.
-				ProtoWriter.WriteFieldHeader((int)2, WireType.Fixed32, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, dest);
 				ProtoWriter.WriteSingle(list_item_0, dest);
 			}
 		}

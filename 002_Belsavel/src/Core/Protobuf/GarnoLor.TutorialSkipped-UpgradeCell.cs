@@ -736,13 +736,13 @@ namespace Belsavel.Core.Protobuf
         switch (orientation)
         {
           case global::Belsavel.CellBoard.WallOrientation.NorthWall:
-            ProtoWriter.WriteInt32((int)0, writer);
+            ProtoWriter.WriteInt32(0, writer);
             break;
           case global::Belsavel.CellBoard.WallOrientation.EastWall:
-            ProtoWriter.WriteInt32((int)1, writer);
+            ProtoWriter.WriteInt32(1, writer);
             break;
           case global::Belsavel.CellBoard.WallOrientation.SouthWall:
-            ProtoWriter.WriteInt32((int)2, writer);
+            ProtoWriter.WriteInt32(2, writer);
             break;
           default:
             ProtoWriter.ThrowEnumException(writer, orientation);

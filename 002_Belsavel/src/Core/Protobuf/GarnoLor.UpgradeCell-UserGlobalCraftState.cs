@@ -27,7 +27,7 @@ namespace Belsavel.Core.Protobuf {
       return value;
     }
     private static void Write(Belsavel.Core.ChangeEvents.UsedSpaceTrackingChangeEventMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.Core.ChangeEvents.UsedSpaceTrackingChangeEventMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.ChangeEvents.UsedSpaceTrackingChangeEventMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.Core.ChangeEvents.UsedSpaceTrackingChangeEventMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.ChangeEvents.UsedSpaceTrackingChangeEventMessage), obj.GetType()); }
       Belsavel.Core.ChangeEvents.ChangeEventMessage changeEvent;      {
         changeEvent = ((Belsavel.Core.ChangeEvents.UsedSpaceTrackingChangeEventMessage)obj).ChangeEventMessage;
         if ((object)changeEvent != null) {
@@ -68,7 +68,7 @@ namespace Belsavel.Core.Protobuf {
       return value;
     }
     private static void Write(Belsavel.OrderBoard.UserBufferedOrdersMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.OrderBoard.UserBufferedOrdersMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.OrderBoard.UserBufferedOrdersMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.OrderBoard.UserBufferedOrdersMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.OrderBoard.UserBufferedOrdersMessage), obj.GetType()); }
       System.Collections.Generic.List<System.Object> bufferedOrders;      {
         bufferedOrders = ((Belsavel.OrderBoard.UserBufferedOrdersMessage)obj)._bufferedOrders;
         if ((object)bufferedOrders != null) {
@@ -105,7 +105,7 @@ namespace Belsavel.Core.Protobuf {
       return value;
     }
     private static void Write(Belsavel.BundlePacks.UserBundlePackMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.BundlePacks.UserBundlePackMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.BundlePacks.UserBundlePackMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.BundlePacks.UserBundlePackMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.BundlePacks.UserBundlePackMessage), obj.GetType()); }
       int bundleId = (int)((Belsavel.BundlePacks.UserBundlePackMessage)obj).bundleId;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(bundleId, dest);
@@ -148,7 +148,7 @@ namespace Belsavel.Core.Protobuf {
       return value;
     }
     private static void Write(Belsavel.DecorationNodes.UserDefinedNodeMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.DecorationNodes.UserDefinedNodeMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.DecorationNodes.UserDefinedNodeMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.DecorationNodes.UserDefinedNodeMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.DecorationNodes.UserDefinedNodeMessage), obj.GetType()); }
       int nodeId = (int)((Belsavel.DecorationNodes.UserDefinedNodeMessage)obj).nodeId;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(nodeId, dest);
@@ -171,7 +171,7 @@ namespace Belsavel.Core.Protobuf {
       return value;
     }
     private static void Write(Belsavel.CellBoard.UserExpansionMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.CellBoard.UserExpansionMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.CellBoard.UserExpansionMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.CellBoard.UserExpansionMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.CellBoard.UserExpansionMessage), obj.GetType()); }
       int expansionId = (int)((Belsavel.CellBoard.UserExpansionMessage)obj).expansionId;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(expansionId, dest);
@@ -214,7 +214,7 @@ namespace Belsavel.Core.Protobuf {
       return value;
     }
     private static void Write(Belsavel.Currency.UserGameCurrencyCapMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.Currency.UserGameCurrencyCapMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Currency.UserGameCurrencyCapMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.Currency.UserGameCurrencyCapMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Currency.UserGameCurrencyCapMessage), obj.GetType()); }
       int currencyId = (int)((Belsavel.Currency.UserGameCurrencyCapMessage)obj).currencyId;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(currencyId, dest);
@@ -248,7 +248,7 @@ namespace Belsavel.Core.Protobuf {
       return value;
     }
     private static void Write(Belsavel.GlobalCraftQueue.UserGlobalCraftQueueMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.GlobalCraftQueue.UserGlobalCraftQueueMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.GlobalCraftQueue.UserGlobalCraftQueueMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.GlobalCraftQueue.UserGlobalCraftQueueMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.GlobalCraftQueue.UserGlobalCraftQueueMessage), obj.GetType()); }
       int craftQueueId = (int)((Belsavel.GlobalCraftQueue.UserGlobalCraftQueueMessage)obj).craftQueueId;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(craftQueueId, dest);
@@ -311,7 +311,7 @@ namespace Belsavel.Core.Protobuf {
       return value;
     }
     private static void Write(Belsavel.GlobalCraftQueue.UserGlobalCraftStateMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.GlobalCraftQueue.UserGlobalCraftStateMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.GlobalCraftQueue.UserGlobalCraftStateMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.GlobalCraftQueue.UserGlobalCraftStateMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.GlobalCraftQueue.UserGlobalCraftStateMessage), obj.GetType()); }
       int craftId = (int)((Belsavel.GlobalCraftQueue.UserGlobalCraftStateMessage)obj).craftId;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(craftId, dest);

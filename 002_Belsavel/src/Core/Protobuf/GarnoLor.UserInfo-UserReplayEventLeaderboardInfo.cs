@@ -6,7 +6,7 @@ namespace Belsavel.Core.Protobuf {
     /// item id as its own field 10 in list order.
     /// </summary>
     private static void Write(Belsavel.Core.GameContext.UserInfoMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.Core.GameContext.UserInfoMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.GameContext.UserInfoMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.Core.GameContext.UserInfoMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.GameContext.UserInfoMessage), obj.GetType()); }
       int id = (int)((Belsavel.Core.GameContext.UserInfoMessage)obj).id;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(id, dest);
@@ -221,7 +221,7 @@ namespace Belsavel.Core.Protobuf {
     /// Writes UserItemMessage: itemId and count, both always written.
     /// </summary>
     private static void Write(Belsavel.CellBoard.UserItemMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.CellBoard.UserItemMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.CellBoard.UserItemMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.CellBoard.UserItemMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.CellBoard.UserItemMessage), obj.GetType()); }
       int itemId = (int)((Belsavel.CellBoard.UserItemMessage)obj).itemId;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(itemId, dest);
@@ -259,7 +259,7 @@ namespace Belsavel.Core.Protobuf {
     /// to 0 still goes out.
     /// </summary>
     private static void Write(Belsavel.Loot.UserLootTrackingMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.Loot.UserLootTrackingMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Loot.UserLootTrackingMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.Loot.UserLootTrackingMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Loot.UserLootTrackingMessage), obj.GetType()); }
       int dropId = (int)((Belsavel.Loot.UserLootTrackingMessage)obj).dropId;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(dropId, dest);
@@ -296,7 +296,7 @@ namespace Belsavel.Core.Protobuf {
     /// Writes UserProgressMessage: level as an int, experience as a 64-bit varint.
     /// </summary>
     private static void Write(Belsavel.Core.GameContext.UserProgressMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.Core.GameContext.UserProgressMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.GameContext.UserProgressMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.Core.GameContext.UserProgressMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.GameContext.UserProgressMessage), obj.GetType()); }
       int level = (int)((Belsavel.Core.GameContext.UserProgressMessage)obj).level;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(level, dest);
@@ -333,7 +333,7 @@ namespace Belsavel.Core.Protobuf {
     /// Writes UserReplayEventLeaderboardInfoMessage: league always goes out, even when 0.
     /// </summary>
     private static void Write(Belsavel.ReplayEvent.UserReplayEventLeaderboardInfoMessage obj, global::ProtoBuf.ProtoWriter dest) {
-      if ((object)((object)obj).GetType() != (object)typeof(Belsavel.ReplayEvent.UserReplayEventLeaderboardInfoMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.ReplayEvent.UserReplayEventLeaderboardInfoMessage), ((object)obj).GetType()); }
+      if ((object)obj.GetType() != (object)typeof(Belsavel.ReplayEvent.UserReplayEventLeaderboardInfoMessage)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.ReplayEvent.UserReplayEventLeaderboardInfoMessage), obj.GetType()); }
       int league = (int)((Belsavel.ReplayEvent.UserReplayEventLeaderboardInfoMessage)obj).league;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(league, dest);

@@ -193,10 +193,10 @@ namespace Belsavel.Core.Protobuf
             // four cases throws.
             switch(tmp104)
             {
-                case global::Belsavel.Core.AssetQuality.Low: global::ProtoBuf.ProtoWriter.WriteInt32((int) 1, dest); break;
-                case global::Belsavel.Core.AssetQuality.Medium: global::ProtoBuf.ProtoWriter.WriteInt32((int) 2, dest); break;
-                case global::Belsavel.Core.AssetQuality.High: global::ProtoBuf.ProtoWriter.WriteInt32((int) 3, dest); break;
-                case global::Belsavel.Core.AssetQuality.Ultra: global::ProtoBuf.ProtoWriter.WriteInt32((int) 4, dest); break;
+                case global::Belsavel.Core.AssetQuality.Low: global::ProtoBuf.ProtoWriter.WriteInt32(1, dest); break;
+                case global::Belsavel.Core.AssetQuality.Medium: global::ProtoBuf.ProtoWriter.WriteInt32(2, dest); break;
+                case global::Belsavel.Core.AssetQuality.High: global::ProtoBuf.ProtoWriter.WriteInt32(3, dest); break;
+                case global::Belsavel.Core.AssetQuality.Ultra: global::ProtoBuf.ProtoWriter.WriteInt32(4, dest); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, tmp104); break;
             }
             int tmp107 = instance.targetFrameRate;

@@ -7,45 +7,45 @@ namespace Belsavel.Core.Protobuf {
 	public sealed partial class GarnoLor : global::ProtoBuf.Meta.TypeModel
 	{
 		/// <summary>
-		/// Reads an icon message into `a`, creating it if it is null. Repeated items are
+		/// Reads an icon message into `obj`, creating it if it is null. Repeated items are
 		/// accumulated with the append rule described below.
 		/// </summary>
-		private static Belsavel.Ads.PromotionAdIconMessage Read(Belsavel.Ads.PromotionAdIconMessage a, global::ProtoBuf.ProtoReader b)
+		private static Belsavel.Ads.PromotionAdIconMessage Read(Belsavel.Ads.PromotionAdIconMessage obj, global::ProtoBuf.ProtoReader source)
 		{
 			int i;
-			while((i = b.ReadFieldHeader()) > 0)
+			while((i = source.ReadFieldHeader()) > 0)
 			{
 				switch(i)
 				{
 					case 1:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdIconMessage _object = new Belsavel.Ads.PromotionAdIconMessage();
 							// The new instance is registered with the reader before any of its
 							// fields are read. Every path that creates the target does this before
 							// touching fields.
-							global::ProtoBuf.ProtoReader.NoteObject(_object, b);
-							a = _object;
+							global::ProtoBuf.ProtoReader.NoteObject(_object, source);
+							obj = _object;
 						}
 						// Field 1 is a repeated sub-message. Items read now are appended after
 						// whatever `ads` already holds, so deserializing into an existing instance
 						// merges the data rather than replacing it.
-						Belsavel.Ads.PromotionAdIconItemMessage[] objs = a.ads;
+						Belsavel.Ads.PromotionAdIconItemMessage[] objs = obj.ads;
 						Belsavel.Ads.PromotionAdIconItemMessage[] rv;
 						System.Collections.Generic.List<Belsavel.Ads.PromotionAdIconItemMessage> list = new System.Collections.Generic.List<Belsavel.Ads.PromotionAdIconItemMessage>();
-						int fieldNumber = b.FieldNumber;
+						int fieldNumber = source.FieldNumber;
 						do
 						{
 							System.Collections.Generic.List<Belsavel.Ads.PromotionAdIconItemMessage> localObjs = list;
-							global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(b);
+							global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
 							// Passing null makes the nested Read create a fresh element. That Read
 							// always returns an instance, so the list never receives a null
 							// element.
-							Belsavel.Ads.PromotionAdIconItemMessage elem = Read((Belsavel.Ads.PromotionAdIconItemMessage)null, b);
-							global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, b);
+							Belsavel.Ads.PromotionAdIconItemMessage elem = Read((Belsavel.Ads.PromotionAdIconItemMessage)null, source);
+							global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 							localObjs.Add(elem);
 						}
-						while(b.TryReadFieldHeader(fieldNumber));
+						while(source.TryReadFieldHeader(fieldNumber));
 						Belsavel.Ads.PromotionAdIconItemMessage[] oldArray = objs;
 						int oldSize;
 						if(objs == null)
@@ -75,365 +75,365 @@ namespace Belsavel.Core.Protobuf {
 						// `ads` is always replaced.
 						if(objs != null)
 						{
-							a.ads = objs;
+							obj.ads = objs;
 							continue;
 						}
 						continue;
 					// Unknown field numbers are skipped, so data written with extra fields still
 					// loads.
 					default:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdIconMessage _object2 = new Belsavel.Ads.PromotionAdIconMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object2, b);
-							a = _object2;
+							global::ProtoBuf.ProtoReader.NoteObject(_object2, source);
+							obj = _object2;
 						}
-						b.SkipField();
+						source.SkipField();
 						continue;
 				}
 			}
 			// A message with no fields at all, or a zero-length sub-item, still yields a default
 			// instance. Callers never get null back.
-			if(a == null)
+			if(obj == null)
 			{
 				Belsavel.Ads.PromotionAdIconMessage _object3 = new Belsavel.Ads.PromotionAdIconMessage();
-				global::ProtoBuf.ProtoReader.NoteObject(_object3, b);
-				a = _object3;
+				global::ProtoBuf.ProtoReader.NoteObject(_object3, source);
+				obj = _object3;
 			}
-			return a;
+			return obj;
 		}
 
-		private static void Write(Belsavel.Ads.PromotionAdMenuItemMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(Belsavel.Ads.PromotionAdMenuItemMessage obj, global::ProtoBuf.ProtoWriter dest)
 		{
 			// Only the exact type is accepted. A subclass instance throws here, because this model
 			// has no subtype fields to record which subclass was written.
-			if(a.GetType() != typeof(Belsavel.Ads.PromotionAdMenuItemMessage))
+			if(obj.GetType() != typeof(Belsavel.Ads.PromotionAdMenuItemMessage))
 			{
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Ads.PromotionAdMenuItemMessage), a.GetType());
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Ads.PromotionAdMenuItemMessage), obj.GetType());
 			}
 			// Null strings are omitted from the output and come back as the field's default on
 			// read. An empty string is written as a zero-length value and reads back as empty.
-			string typeStr = a.type;
+			string typeStr = obj.type;
 			if(typeStr != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.ProtoWriter.WriteString(typeStr, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.ProtoWriter.WriteString(typeStr, dest);
 			}
-			string appleId = a.appleAppId;
+			string appleId = obj.appleAppId;
 			if(appleId != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.ProtoWriter.WriteString(appleId, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.ProtoWriter.WriteString(appleId, dest);
 			}
-			string androidId = a.androidAppId;
+			string androidId = obj.androidAppId;
 			if(androidId != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.ProtoWriter.WriteString(androidId, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.ProtoWriter.WriteString(androidId, dest);
 			}
-			string iconImage = a.iconImageUrl;
+			string iconImage = obj.iconImageUrl;
 			if(iconImage != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.ProtoWriter.WriteString(iconImage, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.ProtoWriter.WriteString(iconImage, dest);
 			}
-			string title = a.title;
+			string title = obj.title;
 			if(title != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.ProtoWriter.WriteString(title, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.ProtoWriter.WriteString(title, dest);
 			}
-			string description = a.description;
+			string description = obj.description;
 			if(description != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.ProtoWriter.WriteString(description, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.ProtoWriter.WriteString(description, dest);
 			}
-			string installTitle = a.installButtonText;
+			string installTitle = obj.installButtonText;
 			if(installTitle != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.ProtoWriter.WriteString(installTitle, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.ProtoWriter.WriteString(installTitle, dest);
 			}
 			// Value fields are written unconditionally, even when they are zero or false. Every
 			// message therefore carries fields 8, 12 and 14.
-			int bubble = a.notificationBubble;
+			int bubble = obj.notificationBubble;
 			// The int is written as a varint. A negative value takes the full 10 bytes on the
 			// wire.
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt32(bubble, b);
-			string add = a.appHandler;
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
+			global::ProtoBuf.ProtoWriter.WriteInt32(bubble, dest);
+			string add = obj.appHandler;
 			if(add != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.ProtoWriter.WriteString(add, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.ProtoWriter.WriteString(add, dest);
 			}
-			string installUrl = a.installUrl;
+			string installUrl = obj.installUrl;
 			if(installUrl != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.ProtoWriter.WriteString(installUrl, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.ProtoWriter.WriteString(installUrl, dest);
 			}
-			string seeMoreUrl = a.engagementUrl;
+			string seeMoreUrl = obj.engagementUrl;
 			if(seeMoreUrl != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.ProtoWriter.WriteString(seeMoreUrl, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.ProtoWriter.WriteString(seeMoreUrl, dest);
 			}
-			bool bgTouch = a.isBackgroundTappable;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, b);
+			bool bgTouch = obj.isBackgroundTappable;
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
 			// A bool is a varint of 0 or 1 on the wire.
-			global::ProtoBuf.ProtoWriter.WriteBoolean(bgTouch, b);
-			string playButton = a.playButtonText;
+			global::ProtoBuf.ProtoWriter.WriteBoolean(bgTouch, dest);
+			string playButton = obj.playButtonText;
 			if(playButton != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.ProtoWriter.WriteString(playButton, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.ProtoWriter.WriteString(playButton, dest);
 			}
-			bool bgInstalledByUser = a.appInstalledByUser;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteBoolean(bgInstalledByUser, b);
+			bool bgInstalledByUser = obj.appInstalledByUser;
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, dest);
+			global::ProtoBuf.ProtoWriter.WriteBoolean(bgInstalledByUser, dest);
 		}
 
 		/// <summary>
 		/// Reads a menu item field by field. Every field is optional and keeps its prior value when
 		/// absent.
 		/// </summary>
-		private static Belsavel.Ads.PromotionAdMenuItemMessage Read(Belsavel.Ads.PromotionAdMenuItemMessage a, global::ProtoBuf.ProtoReader b)
+		private static Belsavel.Ads.PromotionAdMenuItemMessage Read(Belsavel.Ads.PromotionAdMenuItemMessage obj, global::ProtoBuf.ProtoReader source)
 		{
 			int i;
 			// ReadFieldHeader returns 0 at the end of the current sub-item or stream, which ends
 			// the loop.
-			while((i = b.ReadFieldHeader()) > 0)
+			while((i = source.ReadFieldHeader()) > 0)
 			{
 				string str;
 				switch(i)
 				{
 					case 1:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object, b);
-							a = _object;
+							global::ProtoBuf.ProtoReader.NoteObject(_object, source);
+							obj = _object;
 						}
 						// A string field read always yields a value, so the null check keeps the
 						// field's existing value only in theory.
-						str = b.ReadString();
+						str = source.ReadString();
 						if(str != null)
 						{
-							a.type = str;
+							obj.type = str;
 							continue;
 						}
 						continue;
 					case 2:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object2 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object2, b);
-							a = _object2;
+							global::ProtoBuf.ProtoReader.NoteObject(_object2, source);
+							obj = _object2;
 						}
-						str = b.ReadString();
+						str = source.ReadString();
 						if(str != null)
 						{
-							a.appleAppId = str;
+							obj.appleAppId = str;
 							continue;
 						}
 						continue;
 					case 3:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object3 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object3, b);
-							a = _object3;
+							global::ProtoBuf.ProtoReader.NoteObject(_object3, source);
+							obj = _object3;
 						}
-						str = b.ReadString();
+						str = source.ReadString();
 						if(str != null)
 						{
-							a.androidAppId = str;
+							obj.androidAppId = str;
 							continue;
 						}
 						continue;
 					case 4:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object4 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object4, b);
-							a = _object4;
+							global::ProtoBuf.ProtoReader.NoteObject(_object4, source);
+							obj = _object4;
 						}
-						str = b.ReadString();
+						str = source.ReadString();
 						if(str != null)
 						{
-							a.iconImageUrl = str;
+							obj.iconImageUrl = str;
 							continue;
 						}
 						continue;
 					case 5:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object5 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object5, b);
-							a = _object5;
+							global::ProtoBuf.ProtoReader.NoteObject(_object5, source);
+							obj = _object5;
 						}
-						str = b.ReadString();
+						str = source.ReadString();
 						if(str != null)
 						{
-							a.title = str;
+							obj.title = str;
 							continue;
 						}
 						continue;
 					case 6:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object6 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object6, b);
-							a = _object6;
+							global::ProtoBuf.ProtoReader.NoteObject(_object6, source);
+							obj = _object6;
 						}
-						str = b.ReadString();
+						str = source.ReadString();
 						if(str != null)
 						{
-							a.description = str;
+							obj.description = str;
 							continue;
 						}
 						continue;
 					case 7:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object7 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object7, b);
-							a = _object7;
+							global::ProtoBuf.ProtoReader.NoteObject(_object7, source);
+							obj = _object7;
 						}
-						str = b.ReadString();
+						str = source.ReadString();
 						if(str != null)
 						{
-							a.installButtonText = str;
+							obj.installButtonText = str;
 							continue;
 						}
 						continue;
 					case 8:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object8 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object8, b);
-							a = _object8;
+							global::ProtoBuf.ProtoReader.NoteObject(_object8, source);
+							obj = _object8;
 						}
 						{
 							// Value fields simply overwrite. If a field number repeats, the last
 							// occurrence wins.
-							int num = b.ReadInt32();
-							a.notificationBubble = num;
+							int num = source.ReadInt32();
+							obj.notificationBubble = num;
 							continue;
 						}
 					case 9:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object9 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object9, b);
-							a = _object9;
+							global::ProtoBuf.ProtoReader.NoteObject(_object9, source);
+							obj = _object9;
 						}
-						str = b.ReadString();
+						str = source.ReadString();
 						if(str != null)
 						{
-							a.appHandler = str;
+							obj.appHandler = str;
 							continue;
 						}
 						continue;
 					case 10:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object10 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object10, b);
-							a = _object10;
+							global::ProtoBuf.ProtoReader.NoteObject(_object10, source);
+							obj = _object10;
 						}
-						str = b.ReadString();
+						str = source.ReadString();
 						if(str != null)
 						{
-							a.installUrl = str;
+							obj.installUrl = str;
 							continue;
 						}
 						continue;
 					case 11:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object11 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object11, b);
-							a = _object11;
+							global::ProtoBuf.ProtoReader.NoteObject(_object11, source);
+							obj = _object11;
 						}
-						str = b.ReadString();
+						str = source.ReadString();
 						if(str != null)
 						{
-							a.engagementUrl = str;
+							obj.engagementUrl = str;
 							continue;
 						}
 						continue;
 					case 12:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object12 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object12, b);
-							a = _object12;
+							global::ProtoBuf.ProtoReader.NoteObject(_object12, source);
+							obj = _object12;
 						}
 						{
-							bool bgTap = b.ReadBoolean();
-							a.isBackgroundTappable = bgTap;
+							bool bgTap = source.ReadBoolean();
+							obj.isBackgroundTappable = bgTap;
 							continue;
 						}
 					case 13:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object13 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object13, b);
-							a = _object13;
+							global::ProtoBuf.ProtoReader.NoteObject(_object13, source);
+							obj = _object13;
 						}
-						str = b.ReadString();
+						str = source.ReadString();
 						if(str != null)
 						{
-							a.playButtonText = str;
+							obj.playButtonText = str;
 							continue;
 						}
 						continue;
 					case 14:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object14 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object14, b);
-							a = _object14;
+							global::ProtoBuf.ProtoReader.NoteObject(_object14, source);
+							obj = _object14;
 						}
 						{
-							bool bgInstall = b.ReadBoolean();
-							a.appInstalledByUser = bgInstall;
+							bool bgInstall = source.ReadBoolean();
+							obj.appInstalledByUser = bgInstall;
 							continue;
 						}
 					default:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuItemMessage _object15 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object15, b);
-							a = _object15;
+							global::ProtoBuf.ProtoReader.NoteObject(_object15, source);
+							obj = _object15;
 						}
-						b.SkipField();
+						source.SkipField();
 						continue;
 				}
 			}
-			if(a == null)
+			if(obj == null)
 			{
 				Belsavel.Ads.PromotionAdMenuItemMessage _object16 = new Belsavel.Ads.PromotionAdMenuItemMessage();
-				global::ProtoBuf.ProtoReader.NoteObject(_object16, b);
-				a = _object16;
+				global::ProtoBuf.ProtoReader.NoteObject(_object16, source);
+				obj = _object16;
 			}
-			return a;
+			return obj;
 		}
 
 		/// <summary>
 		/// Writes a menu as repeated items (field 1), the two timing values (fields 2 and 3), and
 		/// the repeated frame names (field 4).
 		/// </summary>
-		private static void Write(Belsavel.Ads.PromotionAdMenuMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(Belsavel.Ads.PromotionAdMenuMessage obj, global::ProtoBuf.ProtoWriter dest)
 		{
-			if(a.GetType() != typeof(Belsavel.Ads.PromotionAdMenuMessage))
+			if(obj.GetType() != typeof(Belsavel.Ads.PromotionAdMenuMessage))
 			{
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Ads.PromotionAdMenuMessage), a.GetType());
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Ads.PromotionAdMenuMessage), obj.GetType());
 			}
-			Belsavel.Ads.PromotionAdMenuItemMessage[] menuList = a.ads;
+			Belsavel.Ads.PromotionAdMenuItemMessage[] menuList = obj.ads;
 			if(menuList != null)
 			{
 				// Null entries in the array are skipped. After a round trip the array is shorter
@@ -443,25 +443,25 @@ namespace Belsavel.Core.Protobuf {
 					Belsavel.Ads.PromotionAdMenuItemMessage menu = menuList[j];
 					if(menu != null)
 					{
-						global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
+						global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
 						// StartSubItem and EndSubItem wrap the nested message in a length prefix.
 						// They must be paired, or the output is corrupt.
-						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(menu, b);
-						Write(menu, b);
-						global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(menu, dest);
+						Write(menu, dest);
+						global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 					}
 				}
 			}
 			// `animationRepeatDelay` and `nextFrameInterval` are always written, even at zero, so
 			// readers see them explicitly.
-			int animRepeat = a.animationRepeatDelay;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt32(animRepeat, b);
-			float nextFrame = a.nextFrameInterval;
+			int animRepeat = obj.animationRepeatDelay;
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+			global::ProtoBuf.ProtoWriter.WriteInt32(animRepeat, dest);
+			float nextFrame = obj.nextFrameInterval;
 			// The float is written as Fixed32, which is always 4 bytes regardless of value.
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Fixed32, b);
-			global::ProtoBuf.ProtoWriter.WriteSingle(nextFrame, b);
-			string[] animationFrames = a.animationFrames;
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Fixed32, dest);
+			global::ProtoBuf.ProtoWriter.WriteSingle(nextFrame, dest);
+			string[] animationFrames = obj.animationFrames;
 			// Null frame strings are dropped for the same reason as null menu items, so frame
 			// order among the non-null entries is kept but indexes may change.
 			if(animationFrames != null)
@@ -471,41 +471,41 @@ namespace Belsavel.Core.Protobuf {
 					string str = animationFrames[j];
 					if(str != null)
 					{
-						global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, b);
-						global::ProtoBuf.ProtoWriter.WriteString(str, b);
+						global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
+						global::ProtoBuf.ProtoWriter.WriteString(str, dest);
 					}
 				}
 			}
 		}
 
-		private static Belsavel.Ads.PromotionAdMenuMessage Read(Belsavel.Ads.PromotionAdMenuMessage a, global::ProtoBuf.ProtoReader b)
+		private static Belsavel.Ads.PromotionAdMenuMessage Read(Belsavel.Ads.PromotionAdMenuMessage obj, global::ProtoBuf.ProtoReader source)
 		{
 			int i;
-			while((i = b.ReadFieldHeader()) > 0)
+			while((i = source.ReadFieldHeader()) > 0)
 			{
 				switch(i)
 				{
 					case 1:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuMessage _object = new Belsavel.Ads.PromotionAdMenuMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object, b);
-							a = _object;
+							global::ProtoBuf.ProtoReader.NoteObject(_object, source);
+							obj = _object;
 						}
 						// Same merge rule as for the icon message. New menu items are appended
 						// after the existing `ads` array.
-						Belsavel.Ads.PromotionAdMenuItemMessage[] objs = a.ads;
+						Belsavel.Ads.PromotionAdMenuItemMessage[] objs = obj.ads;
 						System.Collections.Generic.List<Belsavel.Ads.PromotionAdMenuItemMessage> list = new System.Collections.Generic.List<Belsavel.Ads.PromotionAdMenuItemMessage>();
-						int fieldNumber = b.FieldNumber;
+						int fieldNumber = source.FieldNumber;
 						do
 						{
 							System.Collections.Generic.List<Belsavel.Ads.PromotionAdMenuItemMessage> localObjs = list;
-							global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(b);
-							Belsavel.Ads.PromotionAdMenuItemMessage elem = Read((Belsavel.Ads.PromotionAdMenuItemMessage)null, b);
-							global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, b);
+							global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
+							Belsavel.Ads.PromotionAdMenuItemMessage elem = Read((Belsavel.Ads.PromotionAdMenuItemMessage)null, source);
+							global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 							localObjs.Add(elem);
 						}
-						while(b.TryReadFieldHeader(fieldNumber));
+						while(source.TryReadFieldHeader(fieldNumber));
 						Belsavel.Ads.PromotionAdMenuItemMessage[] oldArray = objs;
 						int oldSize;
 						if(objs == null)
@@ -529,55 +529,55 @@ namespace Belsavel.Core.Protobuf {
 						objs = rv;
 						if(objs != null)
 						{
-							a.ads = objs;
+							obj.ads = objs;
 							continue;
 						}
 						continue;
 					case 2:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuMessage _object2 = new Belsavel.Ads.PromotionAdMenuMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object2, b);
-							a = _object2;
+							global::ProtoBuf.ProtoReader.NoteObject(_object2, source);
+							obj = _object2;
 						}
 						{
-							int num = b.ReadInt32();
-							a.animationRepeatDelay = num;
+							int num = source.ReadInt32();
+							obj.animationRepeatDelay = num;
 							continue;
 						}
 					case 3:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuMessage _object3 = new Belsavel.Ads.PromotionAdMenuMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object3, b);
-							a = _object3;
+							global::ProtoBuf.ProtoReader.NoteObject(_object3, source);
+							obj = _object3;
 						}
 						{
-							float num2 = b.ReadSingle();
-							a.nextFrameInterval = num2;
+							float num2 = source.ReadSingle();
+							obj.nextFrameInterval = num2;
 							continue;
 						}
 					case 4:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuMessage _object4 = new Belsavel.Ads.PromotionAdMenuMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object4, b);
-							a = _object4;
+							global::ProtoBuf.ProtoReader.NoteObject(_object4, source);
+							obj = _object4;
 						}
 						{
 							// Repeated strings use the same append rule. Each occurrence is read
 							// as its own length-prefixed string, not as a packed block.
-							string[] objs2 = a.animationFrames;
+							string[] objs2 = obj.animationFrames;
 							string[] rv2;
 							System.Collections.Generic.List<string> list2 = new System.Collections.Generic.List<string>();
-							int fieldNumber2 = b.FieldNumber;
+							int fieldNumber2 = source.FieldNumber;
 							do
 							{
 								// ReadString may add an empty string but not skip an entry, so the
 								// element count matches the number of field-4 headers read.
-								list2.Add(b.ReadString());
+								list2.Add(source.ReadString());
 							}
-							while(b.TryReadFieldHeader(fieldNumber2));
+							while(source.TryReadFieldHeader(fieldNumber2));
 							string[] oldArray2 = objs2;
 							int oldSize2;
 							if(objs2 == null)
@@ -598,62 +598,62 @@ namespace Belsavel.Core.Protobuf {
 							objs2 = rv2;
 							if(objs2 != null)
 							{
-								a.animationFrames = objs2;
+								obj.animationFrames = objs2;
 								continue;
 							}
 							continue;
 						}
 					default:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdMenuMessage _object5 = new Belsavel.Ads.PromotionAdMenuMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object5, b);
-							a = _object5;
+							global::ProtoBuf.ProtoReader.NoteObject(_object5, source);
+							obj = _object5;
 						}
-						b.SkipField();
+						source.SkipField();
 						continue;
 				}
 			}
-			if(a == null)
+			if(obj == null)
 			{
 				Belsavel.Ads.PromotionAdMenuMessage _object6 = new Belsavel.Ads.PromotionAdMenuMessage();
-				global::ProtoBuf.ProtoReader.NoteObject(_object6, b);
-				a = _object6;
+				global::ProtoBuf.ProtoReader.NoteObject(_object6, source);
+				obj = _object6;
 			}
-			return a;
+			return obj;
 		}
 
-		private static void Write(Belsavel.Ads.PromotionAdsMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(Belsavel.Ads.PromotionAdsMessage obj, global::ProtoBuf.ProtoWriter dest)
 		{
-			if(a.GetType() != typeof(Belsavel.Ads.PromotionAdsMessage))
+			if(obj.GetType() != typeof(Belsavel.Ads.PromotionAdsMessage))
 			{
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Ads.PromotionAdsMessage), a.GetType());
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Ads.PromotionAdsMessage), obj.GetType());
 			}
 			// Each nested message is optional. A null member emits nothing and stays null when
 			// read into a fresh object.
-			Belsavel.Ads.PromotionAdMenuMessage menu = a.menu;
+			Belsavel.Ads.PromotionAdMenuMessage menu = obj.menu;
 			if(menu != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(menu, b);
-				Write(menu, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(menu, dest);
+				Write(menu, dest);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 			}
-			Belsavel.Ads.PromotionAdDialogMessage dialog = a.dialog;
+			Belsavel.Ads.PromotionAdDialogMessage dialog = obj.dialog;
 			if(dialog != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(dialog, b);
-				Write(dialog, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(dialog, dest);
+				Write(dialog, dest);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 			}
-			Belsavel.Ads.PromotionAdIconMessage news = a.newsIcon;
+			Belsavel.Ads.PromotionAdIconMessage news = obj.newsIcon;
 			if(news != null)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(news, b);
-				Write(news, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(news, dest);
+				Write(news, dest);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 			}
 		}
 
@@ -661,136 +661,136 @@ namespace Belsavel.Core.Protobuf {
 		/// Reads the top-level ads message. Each nested part is read into any instance already
 		/// present.
 		/// </summary>
-		private static Belsavel.Ads.PromotionAdsMessage Read(Belsavel.Ads.PromotionAdsMessage a, global::ProtoBuf.ProtoReader b)
+		private static Belsavel.Ads.PromotionAdsMessage Read(Belsavel.Ads.PromotionAdsMessage obj, global::ProtoBuf.ProtoReader source)
 		{
 			int i;
-			while((i = b.ReadFieldHeader()) > 0)
+			while((i = source.ReadFieldHeader()) > 0)
 			{
 				global::ProtoBuf.SubItemToken subItemToken;
 				switch(i)
 				{
 					case 1:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdsMessage _object = new Belsavel.Ads.PromotionAdsMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object, b);
-							a = _object;
+							global::ProtoBuf.ProtoReader.NoteObject(_object, source);
+							obj = _object;
 						}
 						// The existing `menu` is passed in, so a second occurrence of field 1
 						// merges into the same object instead of replacing it.
-						Belsavel.Ads.PromotionAdMenuMessage menuMessage = a.menu;
+						Belsavel.Ads.PromotionAdMenuMessage menuMessage = obj.menu;
 						// StartSubItem limits the nested Read to the sub-message's length.
 						// EndSubItem then checks that the whole sub-message was consumed.
-						subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						Belsavel.Ads.PromotionAdMenuMessage menuVar = Read(menuMessage, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, b);
+						subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
+						Belsavel.Ads.PromotionAdMenuMessage menuVar = Read(menuMessage, source);
+						global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 						if(menuVar != null)
 						{
-							a.menu = menuVar;
+							obj.menu = menuVar;
 							continue;
 						}
 						continue;
 					case 2:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdsMessage _object2 = new Belsavel.Ads.PromotionAdsMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object2, b);
-							a = _object2;
+							global::ProtoBuf.ProtoReader.NoteObject(_object2, source);
+							obj = _object2;
 						}
 						{
 							// As with `menu`, an existing `dialog` is read into rather than
 							// discarded.
-							Belsavel.Ads.PromotionAdDialogMessage dialogMessage = a.dialog;
-							subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(b);
-							Belsavel.Ads.PromotionAdDialogMessage dialog = Read(dialogMessage, b);
-							global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, b);
+							Belsavel.Ads.PromotionAdDialogMessage dialogMessage = obj.dialog;
+							subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
+							Belsavel.Ads.PromotionAdDialogMessage dialog = Read(dialogMessage, source);
+							global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 							if(dialog != null)
 							{
-								a.dialog = dialog;
+								obj.dialog = dialog;
 								continue;
 							}
 							continue;
 						}
 					case 3:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdsMessage _object3 = new Belsavel.Ads.PromotionAdsMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object3, b);
-							a = _object3;
+							global::ProtoBuf.ProtoReader.NoteObject(_object3, source);
+							obj = _object3;
 						}
 						// An existing `newsIcon` is merged into. A new one is created only when it
 						// was null.
-						Belsavel.Ads.PromotionAdIconMessage newsMessage = a.newsIcon;
-						subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						Belsavel.Ads.PromotionAdIconMessage news = Read(newsMessage, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, b);
+						Belsavel.Ads.PromotionAdIconMessage newsMessage = obj.newsIcon;
+						subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
+						Belsavel.Ads.PromotionAdIconMessage news = Read(newsMessage, source);
+						global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 						if(news != null)
 						{
-							a.newsIcon = news;
+							obj.newsIcon = news;
 							continue;
 						}
 						continue;
 					default:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Ads.PromotionAdsMessage _object4 = new Belsavel.Ads.PromotionAdsMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object4, b);
-							a = _object4;
+							global::ProtoBuf.ProtoReader.NoteObject(_object4, source);
+							obj = _object4;
 						}
-						b.SkipField();
+						source.SkipField();
 						continue;
 				}
 			}
-			if(a == null)
+			if(obj == null)
 			{
 				Belsavel.Ads.PromotionAdsMessage _object5 = new Belsavel.Ads.PromotionAdsMessage();
-				global::ProtoBuf.ProtoReader.NoteObject(_object5, b);
-				a = _object5;
+				global::ProtoBuf.ProtoReader.NoteObject(_object5, source);
+				obj = _object5;
 			}
-			return a;
+			return obj;
 		}
 
 		/// <summary>
 		/// Writes each FBX entry as a repeated field 1. A null list emits nothing.
 		/// </summary>
-		private static void Write(Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData obj, global::ProtoBuf.ProtoWriter dest)
 		{
-			if(a.GetType() != typeof(Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData))
+			if(obj.GetType() != typeof(Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData))
 			{
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData), a.GetType());
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData), obj.GetType());
 			}
-			System.Collections.Generic.List<Belsavel.Core.Editor.FBXData> fbx = a.fbxDatas;
+			System.Collections.Generic.List<Belsavel.Core.Editor.FBXData> fbx = obj.fbxDatas;
 			if(fbx != null)
 			{
 				// Elements are written without a null check. A null entry in `fbxDatas` reaches
-				// Write with a null `a`, and the GetType call there throws.
+				// Write with a null `obj`, and the GetType call there throws.
 				foreach(Belsavel.Core.Editor.FBXData item in fbx)
 				{
 					// Each element is its own field-1 occurrence, length-prefixed, which matches
 					// the repeated read loop in the Read method.
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, b);
-					Write(item, b);
-					global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+					Write(item, dest);
+					global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 				}
 			}
 		}
 
-		private static Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData Read(Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData a, global::ProtoBuf.ProtoReader b)
+		private static Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData Read(Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData obj, global::ProtoBuf.ProtoReader source)
 		{
 			int i;
-			while((i = b.ReadFieldHeader()) > 0)
+			while((i = source.ReadFieldHeader()) > 0)
 			{
 				switch(i)
 				{
 					case 1:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData _object = new Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData();
-							global::ProtoBuf.ProtoReader.NoteObject(_object, b);
-							a = _object;
+							global::ProtoBuf.ProtoReader.NoteObject(_object, source);
+							obj = _object;
 						}
-						System.Collections.Generic.List<Belsavel.Core.Editor.FBXData> fbx = a.fbxDatas;
+						System.Collections.Generic.List<Belsavel.Core.Editor.FBXData> fbx = obj.fbxDatas;
 						System.Collections.Generic.List<Belsavel.Core.Editor.FBXData> result = fbx;
 						// A list is created lazily, only when field 1 is present. If the field is
 						// absent, `fbxDatas` stays as the constructor left it.
@@ -798,153 +798,153 @@ namespace Belsavel.Core.Protobuf {
 						{
 							fbx = new System.Collections.Generic.List<Belsavel.Core.Editor.FBXData>();
 						}
-						int fieldNumber = b.FieldNumber;
+						int fieldNumber = source.FieldNumber;
 						do
 						{
 							System.Collections.Generic.List<Belsavel.Core.Editor.FBXData> localFbx = fbx;
-							global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(b);
-							Belsavel.Core.Editor.FBXData elem = Read((Belsavel.Core.Editor.FBXData)null, b);
-							global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, b);
+							global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
+							Belsavel.Core.Editor.FBXData elem = Read((Belsavel.Core.Editor.FBXData)null, source);
+							global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 							localFbx.Add(elem);
 						}
-						while(b.TryReadFieldHeader(fieldNumber));
+						while(source.TryReadFieldHeader(fieldNumber));
 						// If the list already existed, the items were added to it in place and no
 						// reassignment is needed. `result` becomes null only in that case. A newly
 						// created list is stored on `fbxDatas`.
 						result = (result == fbx ? null : fbx);
 						if(result != null)
 						{
-							a.fbxDatas = result;
+							obj.fbxDatas = result;
 							continue;
 						}
 						continue;
 					default:
-						if(a == null)
+						if(obj == null)
 						{
 							Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData _object2 = new Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData();
-							global::ProtoBuf.ProtoReader.NoteObject(_object2, b);
-							a = _object2;
+							global::ProtoBuf.ProtoReader.NoteObject(_object2, source);
+							obj = _object2;
 						}
-						b.SkipField();
+						source.SkipField();
 						continue;
 				}
 			}
-			if(a == null)
+			if(obj == null)
 			{
 				Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData _object3 = new Belsavel.Core.Editor.ProtoProcessedSkinnedFBXData();
-				global::ProtoBuf.ProtoReader.NoteObject(_object3, b);
-				a = _object3;
+				global::ProtoBuf.ProtoReader.NoteObject(_object3, source);
+				obj = _object3;
 			}
-			return a;
+			return obj;
 		}
 
 		/// <summary>
 		/// Writes a hint-toggle event as field 1, the nested base change event, and field 2, the
 		/// enabled flag.
 		/// </summary>
-		private static void Write(PuzzleHintsChangeEventMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(PuzzleHintsChangeEventMessage obj, global::ProtoBuf.ProtoWriter dest)
 		{
-			if(a.GetType() != typeof(Belsavel.Core.ChangeEvents.PuzzleHintsChangeEventMessage))
+			if(obj.GetType() != typeof(Belsavel.Core.ChangeEvents.PuzzleHintsChangeEventMessage))
 			{
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.ChangeEvents.PuzzleHintsChangeEventMessage), a.GetType());
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Core.ChangeEvents.PuzzleHintsChangeEventMessage), obj.GetType());
 			}
-			Belsavel.Core.ChangeEvents.ChangeEventMessage vChangeEventMessage = a.ChangeEventMessage;
+			Belsavel.Core.ChangeEvents.ChangeEventMessage vChangeEventMessage = obj.ChangeEventMessage;
 			if(vChangeEventMessage != null)
 			{
 				// The base change event is nested as field 1, as a length-prefixed sub-message,
 				// not flattened into this message.
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(vChangeEventMessage, b);
-				Write(vChangeEventMessage, b);
-				global::ProtoBuf.ProtoWriter.EndSubItem(token, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(vChangeEventMessage, dest);
+				Write(vChangeEventMessage, dest);
+				global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 			}
 			// `hintsEnabled` is always written. A false value is sent explicitly as 0.
-			bool hintsEnabled = a.hintsEnabled;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteBoolean(hintsEnabled, b);
+			bool hintsEnabled = obj.hintsEnabled;
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+			global::ProtoBuf.ProtoWriter.WriteBoolean(hintsEnabled, dest);
 		}
 
 		/// <summary>
-		/// Reads a hint-toggle event, merging into `a` when it is supplied and creating a new
+		/// Reads a hint-toggle event, merging into `obj` when it is supplied and creating a new
 		/// instance otherwise.
 		/// </summary>
-		private static PuzzleHintsChangeEventMessage Read(PuzzleHintsChangeEventMessage a, global::ProtoBuf.ProtoReader b)
+		private static PuzzleHintsChangeEventMessage Read(PuzzleHintsChangeEventMessage obj, global::ProtoBuf.ProtoReader source)
 		{
 			int i;
-			while((i = b.ReadFieldHeader()) > 0)
+			while((i = source.ReadFieldHeader()) > 0)
 			{
 				switch(i)
 				{
 					case 1:
-						if(a == null)
+						if(obj == null)
 						{
 							PuzzleHintsChangeEventMessage _object = new PuzzleHintsChangeEventMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object, b);
-							a = _object;
+							global::ProtoBuf.ProtoReader.NoteObject(_object, source);
+							obj = _object;
 						}
 						// The existing change event, if any, is the merge target. The nested Read
 						// returns a non-null instance, so the assignment below always happens.
-						Belsavel.Core.ChangeEvents.ChangeEventMessage eventMessage = a.ChangeEventMessage;
-						global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(b);
-						Belsavel.Core.ChangeEvents.ChangeEventMessage eventVar = Read(eventMessage, b);
-						global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, b);
+						Belsavel.Core.ChangeEvents.ChangeEventMessage eventMessage = obj.ChangeEventMessage;
+						global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoReader.StartSubItem(source);
+						Belsavel.Core.ChangeEvents.ChangeEventMessage eventVar = Read(eventMessage, source);
+						global::ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 						if(eventVar != null)
 						{
-							a.ChangeEventMessage = eventVar;
+							obj.ChangeEventMessage = eventVar;
 							continue;
 						}
 						continue;
 					case 2:
-						if(a == null)
+						if(obj == null)
 						{
 							PuzzleHintsChangeEventMessage _object2 = new PuzzleHintsChangeEventMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object2, b);
-							a = _object2;
+							global::ProtoBuf.ProtoReader.NoteObject(_object2, source);
+							obj = _object2;
 						}
 						{
 							// Reading field 2 overwrites any earlier value. When the field is
 							// absent, `hintsEnabled` keeps its constructed default.
-							bool hints = b.ReadBoolean();
-							a.hintsEnabled = hints;
+							bool hints = source.ReadBoolean();
+							obj.hintsEnabled = hints;
 							continue;
 						}
 					default:
-						if(a == null)
+						if(obj == null)
 						{
 							PuzzleHintsChangeEventMessage _object3 = new PuzzleHintsChangeEventMessage();
-							global::ProtoBuf.ProtoReader.NoteObject(_object3, b);
-							a = _object3;
+							global::ProtoBuf.ProtoReader.NoteObject(_object3, source);
+							obj = _object3;
 						}
-						b.SkipField();
+						source.SkipField();
 						continue;
 				}
 			}
-			if(a == null)
+			if(obj == null)
 			{
 				PuzzleHintsChangeEventMessage _object4 = new PuzzleHintsChangeEventMessage();
-				global::ProtoBuf.ProtoReader.NoteObject(_object4, b);
-				a = _object4;
+				global::ProtoBuf.ProtoReader.NoteObject(_object4, source);
+				obj = _object4;
 			}
-			return a;
+			return obj;
 		}
 
 		/// <summary>
 		/// Writes a reward as two varint fields with no optional parts.
 		/// </summary>
-		private static void Write(PuzzleItemRewardMessage a, global::ProtoBuf.ProtoWriter b)
+		private static void Write(PuzzleItemRewardMessage obj, global::ProtoBuf.ProtoWriter dest)
 		{
-			if(a.GetType() != typeof(Belsavel.Puzzle.PuzzleItemRewardMessage))
+			if(obj.GetType() != typeof(Belsavel.Puzzle.PuzzleItemRewardMessage))
 			{
-				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Puzzle.PuzzleItemRewardMessage), a.GetType());
+				global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Belsavel.Puzzle.PuzzleItemRewardMessage), obj.GetType());
 			}
 			// Item id and quantity are both always written, including zero and negative values. A
 			// negative value costs 10 bytes as a varint.
-			int id = a.itemId;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt32(id, b);
-			int count = a.itemQuantity;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
-			global::ProtoBuf.ProtoWriter.WriteInt32(count, b);
+			int id = obj.itemId;
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+			global::ProtoBuf.ProtoWriter.WriteInt32(id, dest);
+			int count = obj.itemQuantity;
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+			global::ProtoBuf.ProtoWriter.WriteInt32(count, dest);
 		}
 	}
 

@@ -13,10 +13,10 @@ namespace Belsavel.Core.Protobuf
 	{
 		/// <summary>
 		/// Reads a SocialLoginMessage field by field until the current message or sub-item ends,
-		/// merging into x if one is given. It never returns null: with no fields at all, a fresh
+		/// merging into obj if one is given. It never returns null: with no fields at all, a fresh
 		/// empty message comes back.
 		/// </summary>
-		private static SocialLoginMessage Read(SocialLoginMessage x, ProtoReader source)
+		private static SocialLoginMessage Read(SocialLoginMessage obj, ProtoReader source)
 		{
 			int fieldNumber;
 			// ReadFieldHeader returns 0 at the end of the stream or at the end of the enclosing
@@ -33,14 +33,14 @@ namespace Belsavel.Core.Protobuf
 				{
 					// The message is created lazily, and only once a field header has been seen.
 					// That is why every case repeats this null check.
-					if (x == null)
+					if (obj == null)
 					{
 						SocialLoginMessage socialLoginMessage = new SocialLoginMessage();
 						// The new instance is registered with the reader before any nested field
 						// is read, so reference tracking sees the parent before its children. Keep
 						// this call ahead of StartSubItem.
 						ProtoReader.NoteObject(socialLoginMessage, source);
-						x = socialLoginMessage;
+						obj = socialLoginMessage;
 					}
 					// A length-delimited sub-message. Start and End must stay paired: EndSubItem
 					// returns the reader to the parent's limit and checks that the child consumed
@@ -48,138 +48,138 @@ namespace Belsavel.Core.Protobuf
 					SubItemToken token = ProtoReader.StartSubItem(source);
 					// Passing the existing RequestMessage lets a repeated field 1 merge into it
 					// rather than replace it.
-					RequestMessage requestMessage = GarnoLor.Read(x.RequestMessage, source);
+					RequestMessage requestMessage = GarnoLor.Read(obj.RequestMessage, source);
 					ProtoReader.EndSubItem(token, source);
 					RequestMessage requestMessage2 = requestMessage;
 					// A null result leaves the current value in place.
 					if (requestMessage2 != null)
 					{
-						x.RequestMessage = requestMessage2;
+						obj.RequestMessage = requestMessage2;
 					}
 					continue;
 				}
 				case 2:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialLoginMessage socialLoginMessage2 = new SocialLoginMessage();
 						ProtoReader.NoteObject(socialLoginMessage2, source);
-						x = socialLoginMessage2;
+						obj = socialLoginMessage2;
 					}
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					LoginMessage loginMessage = GarnoLor.Read(x.loginMessage, source);
+					LoginMessage loginMessage = GarnoLor.Read(obj.loginMessage, source);
 					ProtoReader.EndSubItem(token, source);
 					LoginMessage loginMessage2 = loginMessage;
 					if (loginMessage2 != null)
 					{
-						x.loginMessage = loginMessage2;
+						obj.loginMessage = loginMessage2;
 					}
 					continue;
 				}
 				case 3:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialLoginMessage socialLoginMessage3 = new SocialLoginMessage();
 						ProtoReader.NoteObject(socialLoginMessage3, source);
-						x = socialLoginMessage3;
+						obj = socialLoginMessage3;
 					}
 					// A null string does not overwrite callResult, so an earlier value survives.
 					string text = source.ReadString();
 					if (text != null)
 					{
-						x.callResult = text;
+						obj.callResult = text;
 						continue;
 					}
 					continue;
 				}
 				case 4:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialLoginMessage socialLoginMessage4 = new SocialLoginMessage();
 						ProtoReader.NoteObject(socialLoginMessage4, source);
-						x = socialLoginMessage4;
+						obj = socialLoginMessage4;
 					}
 					// Read as a varint Int64. These ids use the full long range, so narrowing the
 					// type would truncate large values.
 					num = source.ReadInt64();
-					x.deviceId = num;
+					obj.deviceId = num;
 					continue;
 				}
 				case 5:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialLoginMessage socialLoginMessage5 = new SocialLoginMessage();
 						ProtoReader.NoteObject(socialLoginMessage5, source);
-						x = socialLoginMessage5;
+						obj = socialLoginMessage5;
 					}
 					num = source.ReadInt64();
-					x.socialAccountId = num;
+					obj.socialAccountId = num;
 					continue;
 				}
 				case 6:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialLoginMessage socialLoginMessage6 = new SocialLoginMessage();
 						ProtoReader.NoteObject(socialLoginMessage6, source);
-						x = socialLoginMessage6;
+						obj = socialLoginMessage6;
 					}
 					num = source.ReadInt64();
-					x.socialUserId = num;
+					obj.socialUserId = num;
 					continue;
 				}
 				case 7:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialLoginMessage socialLoginMessage7 = new SocialLoginMessage();
 						ProtoReader.NoteObject(socialLoginMessage7, source);
-						x = socialLoginMessage7;
+						obj = socialLoginMessage7;
 					}
 					// Any nonzero varint reads as true.
 					bool flag = source.ReadBoolean();
-					x.isNewSocialAccount = flag;
+					obj.isNewSocialAccount = flag;
 					continue;
 				}
 				}
 				// Unknown field numbers still create the message, so a stream holding only unknown
 				// fields yields an empty instance rather than null.
-				if (x == null)
+				if (obj == null)
 				{
 					SocialLoginMessage socialLoginMessage8 = new SocialLoginMessage();
 					ProtoReader.NoteObject(socialLoginMessage8, source);
-					x = socialLoginMessage8;
+					obj = socialLoginMessage8;
 				}
 				// Skipping is required to move past the unknown payload, whatever its wire type.
 				// Without it, the next ReadFieldHeader would parse payload bytes as a header.
 				source.SkipField();
 			}
-			// Reached with x still null only when the message had no fields at all.
-			if (x == null)
+			// Reached with obj still null only when the message had no fields at all.
+			if (obj == null)
 			{
 				SocialLoginMessage socialLoginMessage9 = new SocialLoginMessage();
 				ProtoReader.NoteObject(socialLoginMessage9, source);
-				x = socialLoginMessage9;
+				obj = socialLoginMessage9;
 			}
-			return x;
+			return obj;
 		}
 
 		/// <summary>
 		/// Writes only field 1. A null facebook is omitted entirely, so after a round trip the
 		/// reader leaves that field as the constructor set it.
 		/// </summary>
-		private static void Write(SocialNetworkSignInParametersMessage x, ProtoWriter dest)
+		private static void Write(SocialNetworkSignInParametersMessage obj, ProtoWriter dest)
 		{
 			// Only the exact type is accepted. A subclass would have its extra members silently
 			// dropped, so this throws instead.
-			if (x.GetType() != typeof(SocialNetworkSignInParametersMessage))
+			if (obj.GetType() != typeof(SocialNetworkSignInParametersMessage))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(SocialNetworkSignInParametersMessage), x.GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(SocialNetworkSignInParametersMessage), obj.GetType());
 			}
-			FacebookSignInParametersMessage facebook = x.facebook;
+			FacebookSignInParametersMessage facebook = obj.facebook;
 			if (facebook != null)
 			{
 				// Field 1, length-delimited: the tag byte is (1 << 3) | 2 = 0x0A.
@@ -195,7 +195,7 @@ namespace Belsavel.Core.Protobuf
 		/// <summary>
 		/// Reads the sign-in parameters. Only field 1 is known, and anything else is skipped.
 		/// </summary>
-		private static SocialNetworkSignInParametersMessage Read(SocialNetworkSignInParametersMessage x, ProtoReader source)
+		private static SocialNetworkSignInParametersMessage Read(SocialNetworkSignInParametersMessage obj, ProtoReader source)
 		{
 			int fieldNumber;
 			while ((fieldNumber = source.ReadFieldHeader()) > 0)
@@ -204,39 +204,39 @@ namespace Belsavel.Core.Protobuf
 				{
 				case 1:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialNetworkSignInParametersMessage socialNetworkSignInParametersMessage = new SocialNetworkSignInParametersMessage();
 						ProtoReader.NoteObject(socialNetworkSignInParametersMessage, source);
-						x = socialNetworkSignInParametersMessage;
+						obj = socialNetworkSignInParametersMessage;
 					}
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					FacebookSignInParametersMessage facebookSignInParametersMessage = GarnoLor.Read(x.facebook, source);
+					FacebookSignInParametersMessage facebookSignInParametersMessage = GarnoLor.Read(obj.facebook, source);
 					ProtoReader.EndSubItem(token, source);
 					FacebookSignInParametersMessage facebookSignInParametersMessage2 = facebookSignInParametersMessage;
 					if (facebookSignInParametersMessage2 != null)
 					{
-						x.facebook = facebookSignInParametersMessage2;
+						obj.facebook = facebookSignInParametersMessage2;
 						continue;
 					}
 					continue;
 				}
 				}
-				if (x == null)
+				if (obj == null)
 				{
 					SocialNetworkSignInParametersMessage socialNetworkSignInParametersMessage2 = new SocialNetworkSignInParametersMessage();
 					ProtoReader.NoteObject(socialNetworkSignInParametersMessage2, source);
-					x = socialNetworkSignInParametersMessage2;
+					obj = socialNetworkSignInParametersMessage2;
 				}
 				source.SkipField();
 			}
-			if (x == null)
+			if (obj == null)
 			{
 				SocialNetworkSignInParametersMessage socialNetworkSignInParametersMessage3 = new SocialNetworkSignInParametersMessage();
 				ProtoReader.NoteObject(socialNetworkSignInParametersMessage3, source);
-				x = socialNetworkSignInParametersMessage3;
+				obj = socialNetworkSignInParametersMessage3;
 			}
-			return x;
+			return obj;
 		}
 
 		/// <summary>
@@ -244,13 +244,13 @@ namespace Belsavel.Core.Protobuf
 		/// only when non-null, and the field numbers must match the cases in
 		/// Read(SocialSignInMessage).
 		/// </summary>
-		private static void Write(SocialSignInMessage x, ProtoWriter dest)
+		private static void Write(SocialSignInMessage obj, ProtoWriter dest)
 		{
-			if (x.GetType() != typeof(SocialSignInMessage))
+			if (obj.GetType() != typeof(SocialSignInMessage))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(SocialSignInMessage), x.GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(SocialSignInMessage), obj.GetType());
 			}
-			RequestMessage requestMessage = x.RequestMessage;
+			RequestMessage requestMessage = obj.RequestMessage;
 			// One token variable serves both sub-items. That works only because each Start is
 			// closed by its End before the next Start.
 			SubItemToken token;
@@ -261,7 +261,7 @@ namespace Belsavel.Core.Protobuf
 				GarnoLor.Write(requestMessage, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
-			LoginMessage loginMessage = x.loginMessage;
+			LoginMessage loginMessage = obj.loginMessage;
 			if (loginMessage != null)
 			{
 				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
@@ -276,7 +276,7 @@ namespace Belsavel.Core.Protobuf
 		/// loginMessage. Fields may arrive in any order or repeat, and a repeat merges into the
 		/// existing child.
 		/// </summary>
-		private static SocialSignInMessage Read(SocialSignInMessage x, ProtoReader source)
+		private static SocialSignInMessage Read(SocialSignInMessage obj, ProtoReader source)
 		{
 			int fieldNumber;
 			while ((fieldNumber = source.ReadFieldHeader()) > 0)
@@ -285,68 +285,68 @@ namespace Belsavel.Core.Protobuf
 				{
 				case 1:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialSignInMessage socialSignInMessage = new SocialSignInMessage();
 						ProtoReader.NoteObject(socialSignInMessage, source);
-						x = socialSignInMessage;
+						obj = socialSignInMessage;
 					}
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					RequestMessage requestMessage = GarnoLor.Read(x.RequestMessage, source);
+					RequestMessage requestMessage = GarnoLor.Read(obj.RequestMessage, source);
 					ProtoReader.EndSubItem(token, source);
 					RequestMessage requestMessage2 = requestMessage;
 					if (requestMessage2 != null)
 					{
-						x.RequestMessage = requestMessage2;
+						obj.RequestMessage = requestMessage2;
 					}
 					continue;
 				}
 				case 2:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialSignInMessage socialSignInMessage2 = new SocialSignInMessage();
 						ProtoReader.NoteObject(socialSignInMessage2, source);
-						x = socialSignInMessage2;
+						obj = socialSignInMessage2;
 					}
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					LoginMessage loginMessage = GarnoLor.Read(x.loginMessage, source);
+					LoginMessage loginMessage = GarnoLor.Read(obj.loginMessage, source);
 					ProtoReader.EndSubItem(token, source);
 					LoginMessage loginMessage2 = loginMessage;
 					if (loginMessage2 != null)
 					{
-						x.loginMessage = loginMessage2;
+						obj.loginMessage = loginMessage2;
 					}
 					continue;
 				}
 				}
-				if (x == null)
+				if (obj == null)
 				{
 					SocialSignInMessage socialSignInMessage3 = new SocialSignInMessage();
 					ProtoReader.NoteObject(socialSignInMessage3, source);
-					x = socialSignInMessage3;
+					obj = socialSignInMessage3;
 				}
 				source.SkipField();
 			}
-			if (x == null)
+			if (obj == null)
 			{
 				SocialSignInMessage socialSignInMessage4 = new SocialSignInMessage();
 				ProtoReader.NoteObject(socialSignInMessage4, source);
-				x = socialSignInMessage4;
+				obj = socialSignInMessage4;
 			}
-			return x;
+			return obj;
 		}
 
 		/// <summary>
 		/// Writes only the dictionary field, and only when it is present.
 		/// </summary>
-		private static void Write(SocialSignInResponseMessage x, ProtoWriter dest)
+		private static void Write(SocialSignInResponseMessage obj, ProtoWriter dest)
 		{
-			if (x.GetType() != typeof(SocialSignInResponseMessage))
+			if (obj.GetType() != typeof(SocialSignInResponseMessage))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(SocialSignInResponseMessage), x.GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(SocialSignInResponseMessage), obj.GetType());
 			}
-			StringToStringDictionaryMessage socialIdsWithSocialAccount = x.socialIdsWithSocialAccount;
+			StringToStringDictionaryMessage socialIdsWithSocialAccount = obj.socialIdsWithSocialAccount;
 			if (socialIdsWithSocialAccount != null)
 			{
 				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
@@ -360,7 +360,7 @@ namespace Belsavel.Core.Protobuf
 		/// Reads field 1 into the existing dictionary, so repeated occurrences merge rather than
 		/// replace.
 		/// </summary>
-		private static SocialSignInResponseMessage Read(SocialSignInResponseMessage x, ProtoReader source)
+		private static SocialSignInResponseMessage Read(SocialSignInResponseMessage obj, ProtoReader source)
 		{
 			int fieldNumber;
 			while ((fieldNumber = source.ReadFieldHeader()) > 0)
@@ -369,52 +369,52 @@ namespace Belsavel.Core.Protobuf
 				{
 				case 1:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialSignInResponseMessage socialSignInResponseMessage = new SocialSignInResponseMessage();
 						ProtoReader.NoteObject(socialSignInResponseMessage, source);
-						x = socialSignInResponseMessage;
+						obj = socialSignInResponseMessage;
 					}
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					StringToStringDictionaryMessage stringToStringDictionaryMessage = GarnoLor.Read(x.socialIdsWithSocialAccount, source);
+					StringToStringDictionaryMessage stringToStringDictionaryMessage = GarnoLor.Read(obj.socialIdsWithSocialAccount, source);
 					ProtoReader.EndSubItem(token, source);
 					StringToStringDictionaryMessage stringToStringDictionaryMessage2 = stringToStringDictionaryMessage;
 					if (stringToStringDictionaryMessage2 != null)
 					{
-						x.socialIdsWithSocialAccount = stringToStringDictionaryMessage2;
+						obj.socialIdsWithSocialAccount = stringToStringDictionaryMessage2;
 						continue;
 					}
 					continue;
 				}
 				}
-				if (x == null)
+				if (obj == null)
 				{
 					SocialSignInResponseMessage socialSignInResponseMessage2 = new SocialSignInResponseMessage();
 					ProtoReader.NoteObject(socialSignInResponseMessage2, source);
-					x = socialSignInResponseMessage2;
+					obj = socialSignInResponseMessage2;
 				}
 				source.SkipField();
 			}
-			if (x == null)
+			if (obj == null)
 			{
 				SocialSignInResponseMessage socialSignInResponseMessage3 = new SocialSignInResponseMessage();
 				ProtoReader.NoteObject(socialSignInResponseMessage3, source);
-				x = socialSignInResponseMessage3;
+				obj = socialSignInResponseMessage3;
 			}
-			return x;
+			return obj;
 		}
 
 		/// <summary>
 		/// The same layout as the sign-in request, but field 2 carries socialIds instead of a login
 		/// message.
 		/// </summary>
-		private static void Write(SocialSignOutMessage x, ProtoWriter dest)
+		private static void Write(SocialSignOutMessage obj, ProtoWriter dest)
 		{
-			if (x.GetType() != typeof(SocialSignOutMessage))
+			if (obj.GetType() != typeof(SocialSignOutMessage))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(SocialSignOutMessage), x.GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(SocialSignOutMessage), obj.GetType());
 			}
-			RequestMessage requestMessage = x.RequestMessage;
+			RequestMessage requestMessage = obj.RequestMessage;
 			SubItemToken token;
 			if (requestMessage != null)
 			{
@@ -423,7 +423,7 @@ namespace Belsavel.Core.Protobuf
 				GarnoLor.Write(requestMessage, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
-			StringToStringDictionaryMessage socialIds = x.socialIds;
+			StringToStringDictionaryMessage socialIds = obj.socialIds;
 			if (socialIds != null)
 			{
 				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
@@ -436,7 +436,7 @@ namespace Belsavel.Core.Protobuf
 		/// <summary>
 		/// Field numbers here must stay in step with Write(SocialSignOutMessage).
 		/// </summary>
-		private static SocialSignOutMessage Read(SocialSignOutMessage x, ProtoReader source)
+		private static SocialSignOutMessage Read(SocialSignOutMessage obj, ProtoReader source)
 		{
 			int fieldNumber;
 			while ((fieldNumber = source.ReadFieldHeader()) > 0)
@@ -445,70 +445,70 @@ namespace Belsavel.Core.Protobuf
 				{
 				case 1:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialSignOutMessage socialSignOutMessage = new SocialSignOutMessage();
 						ProtoReader.NoteObject(socialSignOutMessage, source);
-						x = socialSignOutMessage;
+						obj = socialSignOutMessage;
 					}
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					RequestMessage requestMessage = GarnoLor.Read(x.RequestMessage, source);
+					RequestMessage requestMessage = GarnoLor.Read(obj.RequestMessage, source);
 					ProtoReader.EndSubItem(token, source);
 					RequestMessage requestMessage2 = requestMessage;
 					if (requestMessage2 != null)
 					{
-						x.RequestMessage = requestMessage2;
+						obj.RequestMessage = requestMessage2;
 					}
 					continue;
 				}
 				case 2:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialSignOutMessage socialSignOutMessage2 = new SocialSignOutMessage();
 						ProtoReader.NoteObject(socialSignOutMessage2, source);
-						x = socialSignOutMessage2;
+						obj = socialSignOutMessage2;
 					}
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					StringToStringDictionaryMessage stringToStringDictionaryMessage = GarnoLor.Read(x.socialIds, source);
+					StringToStringDictionaryMessage stringToStringDictionaryMessage = GarnoLor.Read(obj.socialIds, source);
 					ProtoReader.EndSubItem(token, source);
 					StringToStringDictionaryMessage stringToStringDictionaryMessage2 = stringToStringDictionaryMessage;
 					if (stringToStringDictionaryMessage2 != null)
 					{
-						x.socialIds = stringToStringDictionaryMessage2;
+						obj.socialIds = stringToStringDictionaryMessage2;
 						continue;
 					}
 					continue;
 				}
 				}
-				if (x == null)
+				if (obj == null)
 				{
 					SocialSignOutMessage socialSignOutMessage3 = new SocialSignOutMessage();
 					ProtoReader.NoteObject(socialSignOutMessage3, source);
-					x = socialSignOutMessage3;
+					obj = socialSignOutMessage3;
 				}
 				source.SkipField();
 			}
-			if (x == null)
+			if (obj == null)
 			{
 				SocialSignOutMessage socialSignOutMessage4 = new SocialSignOutMessage();
 				ProtoReader.NoteObject(socialSignOutMessage4, source);
-				x = socialSignOutMessage4;
+				obj = socialSignOutMessage4;
 			}
-			return x;
+			return obj;
 		}
 
 		/// <summary>
 		/// userReloaded is written every time, even when false, so readers always receive field 1.
 		/// false encodes as 0x08 0x00 and true as 0x08 0x01.
 		/// </summary>
-		private static void Write(SocialSignOutResponseMessage x, ProtoWriter dest)
+		private static void Write(SocialSignOutResponseMessage obj, ProtoWriter dest)
 		{
-			if (x.GetType() != typeof(SocialSignOutResponseMessage))
+			if (obj.GetType() != typeof(SocialSignOutResponseMessage))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(SocialSignOutResponseMessage), x.GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(SocialSignOutResponseMessage), obj.GetType());
 			}
-			bool userReloaded = x.userReloaded;
+			bool userReloaded = obj.userReloaded;
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(userReloaded, dest);
 		}
@@ -516,7 +516,7 @@ namespace Belsavel.Core.Protobuf
 		/// <summary>
 		/// A missing field 1 leaves userReloaded at the constructor's value, not an explicit false.
 		/// </summary>
-		private static SocialSignOutResponseMessage Read(SocialSignOutResponseMessage x, ProtoReader source)
+		private static SocialSignOutResponseMessage Read(SocialSignOutResponseMessage obj, ProtoReader source)
 		{
 			int fieldNumber;
 			while ((fieldNumber = source.ReadFieldHeader()) > 0)
@@ -525,45 +525,45 @@ namespace Belsavel.Core.Protobuf
 				{
 				case 1:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialSignOutResponseMessage socialSignOutResponseMessage = new SocialSignOutResponseMessage();
 						ProtoReader.NoteObject(socialSignOutResponseMessage, source);
-						x = socialSignOutResponseMessage;
+						obj = socialSignOutResponseMessage;
 					}
 					bool flag = source.ReadBoolean();
-					x.userReloaded = flag;
+					obj.userReloaded = flag;
 					continue;
 				}
 				}
-				if (x == null)
+				if (obj == null)
 				{
 					SocialSignOutResponseMessage socialSignOutResponseMessage2 = new SocialSignOutResponseMessage();
 					ProtoReader.NoteObject(socialSignOutResponseMessage2, source);
-					x = socialSignOutResponseMessage2;
+					obj = socialSignOutResponseMessage2;
 				}
 				source.SkipField();
 			}
-			if (x == null)
+			if (obj == null)
 			{
 				SocialSignOutResponseMessage socialSignOutResponseMessage3 = new SocialSignOutResponseMessage();
 				ProtoReader.NoteObject(socialSignOutResponseMessage3, source);
-				x = socialSignOutResponseMessage3;
+				obj = socialSignOutResponseMessage3;
 			}
-			return x;
+			return obj;
 		}
 
 		/// <summary>
 		/// The same two-field layout as the sign-out request: RequestMessage as field 1 and
 		/// socialIds as field 2.
 		/// </summary>
-		private static void Write(SocialUserProfileRequestMessage x, ProtoWriter dest)
+		private static void Write(SocialUserProfileRequestMessage obj, ProtoWriter dest)
 		{
-			if (x.GetType() != typeof(SocialUserProfileRequestMessage))
+			if (obj.GetType() != typeof(SocialUserProfileRequestMessage))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(SocialUserProfileRequestMessage), x.GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(SocialUserProfileRequestMessage), obj.GetType());
 			}
-			RequestMessage requestMessage = x.RequestMessage;
+			RequestMessage requestMessage = obj.RequestMessage;
 			SubItemToken token;
 			if (requestMessage != null)
 			{
@@ -572,7 +572,7 @@ namespace Belsavel.Core.Protobuf
 				GarnoLor.Write(requestMessage, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
-			StringToStringDictionaryMessage socialIds = x.socialIds;
+			StringToStringDictionaryMessage socialIds = obj.socialIds;
 			if (socialIds != null)
 			{
 				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
@@ -585,7 +585,7 @@ namespace Belsavel.Core.Protobuf
 		/// <summary>
 		/// Mirrors Write(SocialUserProfileRequestMessage). Any other field number is skipped.
 		/// </summary>
-		private static SocialUserProfileRequestMessage Read(SocialUserProfileRequestMessage x, ProtoReader source)
+		private static SocialUserProfileRequestMessage Read(SocialUserProfileRequestMessage obj, ProtoReader source)
 		{
 			int fieldNumber;
 			while ((fieldNumber = source.ReadFieldHeader()) > 0)
@@ -594,74 +594,74 @@ namespace Belsavel.Core.Protobuf
 				{
 				case 1:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialUserProfileRequestMessage socialUserProfileRequestMessage = new SocialUserProfileRequestMessage();
 						ProtoReader.NoteObject(socialUserProfileRequestMessage, source);
-						x = socialUserProfileRequestMessage;
+						obj = socialUserProfileRequestMessage;
 					}
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					RequestMessage requestMessage = GarnoLor.Read(x.RequestMessage, source);
+					RequestMessage requestMessage = GarnoLor.Read(obj.RequestMessage, source);
 					ProtoReader.EndSubItem(token, source);
 					RequestMessage requestMessage2 = requestMessage;
 					if (requestMessage2 != null)
 					{
-						x.RequestMessage = requestMessage2;
+						obj.RequestMessage = requestMessage2;
 					}
 					continue;
 				}
 				case 2:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialUserProfileRequestMessage socialUserProfileRequestMessage2 = new SocialUserProfileRequestMessage();
 						ProtoReader.NoteObject(socialUserProfileRequestMessage2, source);
-						x = socialUserProfileRequestMessage2;
+						obj = socialUserProfileRequestMessage2;
 					}
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					StringToStringDictionaryMessage stringToStringDictionaryMessage = GarnoLor.Read(x.socialIds, source);
+					StringToStringDictionaryMessage stringToStringDictionaryMessage = GarnoLor.Read(obj.socialIds, source);
 					ProtoReader.EndSubItem(token, source);
 					StringToStringDictionaryMessage stringToStringDictionaryMessage2 = stringToStringDictionaryMessage;
 					if (stringToStringDictionaryMessage2 != null)
 					{
-						x.socialIds = stringToStringDictionaryMessage2;
+						obj.socialIds = stringToStringDictionaryMessage2;
 						continue;
 					}
 					continue;
 				}
 				}
-				if (x == null)
+				if (obj == null)
 				{
 					SocialUserProfileRequestMessage socialUserProfileRequestMessage3 = new SocialUserProfileRequestMessage();
 					ProtoReader.NoteObject(socialUserProfileRequestMessage3, source);
-					x = socialUserProfileRequestMessage3;
+					obj = socialUserProfileRequestMessage3;
 				}
 				source.SkipField();
 			}
-			if (x == null)
+			if (obj == null)
 			{
 				SocialUserProfileRequestMessage socialUserProfileRequestMessage4 = new SocialUserProfileRequestMessage();
 				ProtoReader.NoteObject(socialUserProfileRequestMessage4, source);
-				x = socialUserProfileRequestMessage4;
+				obj = socialUserProfileRequestMessage4;
 			}
-			return x;
+			return obj;
 		}
 
 		/// <summary>
 		/// autoSelect is always emitted as field 1. The profile follows as field 2 only when
 		/// non-null.
 		/// </summary>
-		private static void Write(SocialUserProfileResponseMessage x, ProtoWriter dest)
+		private static void Write(SocialUserProfileResponseMessage obj, ProtoWriter dest)
 		{
-			if (x.GetType() != typeof(SocialUserProfileResponseMessage))
+			if (obj.GetType() != typeof(SocialUserProfileResponseMessage))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(SocialUserProfileResponseMessage), x.GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(SocialUserProfileResponseMessage), obj.GetType());
 			}
-			bool autoSelect = x.autoSelect;
+			bool autoSelect = obj.autoSelect;
 			// The Variant tag for field 1 is (1 << 3) | 0 = 0x08.
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(autoSelect, dest);
-			SelfDescribingProtobufMessage socialUserProfile = x.socialUserProfile;
+			SelfDescribingProtobufMessage socialUserProfile = obj.socialUserProfile;
 			if (socialUserProfile != null)
 			{
 				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
@@ -674,7 +674,7 @@ namespace Belsavel.Core.Protobuf
 		/// <summary>
 		/// Fields may arrive in either order, and each is handled independently.
 		/// </summary>
-		private static SocialUserProfileResponseMessage Read(SocialUserProfileResponseMessage x, ProtoReader source)
+		private static SocialUserProfileResponseMessage Read(SocialUserProfileResponseMessage obj, ProtoReader source)
 		{
 			int fieldNumber;
 			while ((fieldNumber = source.ReadFieldHeader()) > 0)
@@ -683,64 +683,64 @@ namespace Belsavel.Core.Protobuf
 				{
 				case 1:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialUserProfileResponseMessage socialUserProfileResponseMessage = new SocialUserProfileResponseMessage();
 						ProtoReader.NoteObject(socialUserProfileResponseMessage, source);
-						x = socialUserProfileResponseMessage;
+						obj = socialUserProfileResponseMessage;
 					}
 					bool flag = source.ReadBoolean();
-					x.autoSelect = flag;
+					obj.autoSelect = flag;
 					continue;
 				}
 				case 2:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SocialUserProfileResponseMessage socialUserProfileResponseMessage2 = new SocialUserProfileResponseMessage();
 						ProtoReader.NoteObject(socialUserProfileResponseMessage2, source);
-						x = socialUserProfileResponseMessage2;
+						obj = socialUserProfileResponseMessage2;
 					}
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					SelfDescribingProtobufMessage selfDescribingProtobufMessage = GarnoLor.Read(x.socialUserProfile, source);
+					SelfDescribingProtobufMessage selfDescribingProtobufMessage = GarnoLor.Read(obj.socialUserProfile, source);
 					ProtoReader.EndSubItem(token, source);
 					SelfDescribingProtobufMessage selfDescribingProtobufMessage2 = selfDescribingProtobufMessage;
 					if (selfDescribingProtobufMessage2 != null)
 					{
-						x.socialUserProfile = selfDescribingProtobufMessage2;
+						obj.socialUserProfile = selfDescribingProtobufMessage2;
 						continue;
 					}
 					continue;
 				}
 				}
-				if (x == null)
+				if (obj == null)
 				{
 					SocialUserProfileResponseMessage socialUserProfileResponseMessage3 = new SocialUserProfileResponseMessage();
 					ProtoReader.NoteObject(socialUserProfileResponseMessage3, source);
-					x = socialUserProfileResponseMessage3;
+					obj = socialUserProfileResponseMessage3;
 				}
 				source.SkipField();
 			}
-			if (x == null)
+			if (obj == null)
 			{
 				SocialUserProfileResponseMessage socialUserProfileResponseMessage4 = new SocialUserProfileResponseMessage();
 				ProtoReader.NoteObject(socialUserProfileResponseMessage4, source);
-				x = socialUserProfileResponseMessage4;
+				obj = socialUserProfileResponseMessage4;
 			}
-			return x;
+			return obj;
 		}
 
 		/// <summary>
 		/// Wraps a change-event header (field 1) and the sound settings (field 2). Both are
 		/// optional on the wire.
 		/// </summary>
-		private static void Write(SoundSettingsChangeEventMessage x, ProtoWriter dest)
+		private static void Write(SoundSettingsChangeEventMessage obj, ProtoWriter dest)
 		{
-			if (x.GetType() != typeof(SoundSettingsChangeEventMessage))
+			if (obj.GetType() != typeof(SoundSettingsChangeEventMessage))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(SoundSettingsChangeEventMessage), x.GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(SoundSettingsChangeEventMessage), obj.GetType());
 			}
-			ChangeEventMessage changeEventMessage = x.ChangeEventMessage;
+			ChangeEventMessage changeEventMessage = obj.ChangeEventMessage;
 			SubItemToken token;
 			if (changeEventMessage != null)
 			{
@@ -749,7 +749,7 @@ namespace Belsavel.Core.Protobuf
 				GarnoLor.Write(changeEventMessage, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
-			SoundSettingsMessage settingsMessage = x.settingsMessage;
+			SoundSettingsMessage settingsMessage = obj.settingsMessage;
 			if (settingsMessage != null)
 			{
 				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
@@ -763,7 +763,7 @@ namespace Belsavel.Core.Protobuf
 		/// Settings read here go through Read(SoundSettingsMessage) and merge into any existing
 		/// settingsMessage.
 		/// </summary>
-		private static SoundSettingsChangeEventMessage Read(SoundSettingsChangeEventMessage x, ProtoReader source)
+		private static SoundSettingsChangeEventMessage Read(SoundSettingsChangeEventMessage obj, ProtoReader source)
 		{
 			int fieldNumber;
 			while ((fieldNumber = source.ReadFieldHeader()) > 0)
@@ -772,73 +772,73 @@ namespace Belsavel.Core.Protobuf
 				{
 				case 1:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SoundSettingsChangeEventMessage soundSettingsChangeEventMessage = new SoundSettingsChangeEventMessage();
 						ProtoReader.NoteObject(soundSettingsChangeEventMessage, source);
-						x = soundSettingsChangeEventMessage;
+						obj = soundSettingsChangeEventMessage;
 					}
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					ChangeEventMessage changeEventMessage = GarnoLor.Read(x.ChangeEventMessage, source);
+					ChangeEventMessage changeEventMessage = GarnoLor.Read(obj.ChangeEventMessage, source);
 					ProtoReader.EndSubItem(token, source);
 					ChangeEventMessage changeEventMessage2 = changeEventMessage;
 					if (changeEventMessage2 != null)
 					{
-						x.ChangeEventMessage = changeEventMessage2;
+						obj.ChangeEventMessage = changeEventMessage2;
 					}
 					continue;
 				}
 				case 2:
 				{
-					if (x == null)
+					if (obj == null)
 					{
 						SoundSettingsChangeEventMessage soundSettingsChangeEventMessage2 = new SoundSettingsChangeEventMessage();
 						ProtoReader.NoteObject(soundSettingsChangeEventMessage2, source);
-						x = soundSettingsChangeEventMessage2;
+						obj = soundSettingsChangeEventMessage2;
 					}
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					SoundSettingsMessage soundSettingsMessage = GarnoLor.Read(x.settingsMessage, source);
+					SoundSettingsMessage soundSettingsMessage = GarnoLor.Read(obj.settingsMessage, source);
 					ProtoReader.EndSubItem(token, source);
 					SoundSettingsMessage soundSettingsMessage2 = soundSettingsMessage;
 					if (soundSettingsMessage2 != null)
 					{
-						x.settingsMessage = soundSettingsMessage2;
+						obj.settingsMessage = soundSettingsMessage2;
 						continue;
 					}
 					continue;
 				}
 				}
-				if (x == null)
+				if (obj == null)
 				{
 					SoundSettingsChangeEventMessage soundSettingsChangeEventMessage3 = new SoundSettingsChangeEventMessage();
 					ProtoReader.NoteObject(soundSettingsChangeEventMessage3, source);
-					x = soundSettingsChangeEventMessage3;
+					obj = soundSettingsChangeEventMessage3;
 				}
 				source.SkipField();
 			}
-			if (x == null)
+			if (obj == null)
 			{
 				SoundSettingsChangeEventMessage soundSettingsChangeEventMessage4 = new SoundSettingsChangeEventMessage();
 				ProtoReader.NoteObject(soundSettingsChangeEventMessage4, source);
-				x = soundSettingsChangeEventMessage4;
+				obj = soundSettingsChangeEventMessage4;
 			}
-			return x;
+			return obj;
 		}
 
 		/// <summary>
 		/// Both flags are written unconditionally, field 1 then field 2, as Variant. Both false
 		/// encodes as 08 00 10 00, four bytes.
 		/// </summary>
-		private static void Write(SoundSettingsMessage x, ProtoWriter dest)
+		private static void Write(SoundSettingsMessage obj, ProtoWriter dest)
 		{
-			if (x.GetType() != typeof(SoundSettingsMessage))
+			if (obj.GetType() != typeof(SoundSettingsMessage))
 			{
-				TypeModel.ThrowUnexpectedSubtype(typeof(SoundSettingsMessage), x.GetType());
+				TypeModel.ThrowUnexpectedSubtype(typeof(SoundSettingsMessage), obj.GetType());
 			}
-			bool isMusicSoundEnabled = x.isMusicSoundEnabled;
+			bool isMusicSoundEnabled = obj.isMusicSoundEnabled;
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(isMusicSoundEnabled, dest);
-			bool isEffectsSoundEnabled = x.isEffectsSoundEnabled;
+			bool isEffectsSoundEnabled = obj.isEffectsSoundEnabled;
 			// The tag for field 2 Variant is (2 << 3) | 0 = 0x10.
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(isEffectsSoundEnabled, dest);

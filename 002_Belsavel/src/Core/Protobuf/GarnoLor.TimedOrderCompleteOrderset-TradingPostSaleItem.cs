@@ -8,521 +8,521 @@ namespace Belsavel.Core.Protobuf
     public sealed partial class GarnoLor : TypeModel
     {
         
-        private static void Write(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage obj, ProtoBuf.ProtoWriter dest)
         {
-            if ((object.ReferenceEquals(a.GetType(), typeof(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage)) == false))
+            if ((object.ReferenceEquals(obj.GetType(), typeof(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage)) == false))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage), a.GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage), obj.GetType());
             }
-            Belsavel.Core.ChangeEvents.ChangeEventMessage local = a.ChangeEventMessage;
+            Belsavel.Core.ChangeEvents.ChangeEventMessage local = obj.ChangeEventMessage;
             SubItemToken token;
             if ((local != null))
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-                token = ProtoWriter.StartSubItem(local, b);
-                Write(local, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+                token = ProtoWriter.StartSubItem(local, dest);
+                Write(local, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
-            IntToIntDictionaryMessage local0 = a.lootDropIds;
+            IntToIntDictionaryMessage local0 = obj.lootDropIds;
             if ((local0 != null))
             {
-                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
-                token = ProtoWriter.StartSubItem(local0, b);
-                Write(local0, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+                token = ProtoWriter.StartSubItem(local0, dest);
+                Write(local0, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
-            string local1 = a.hash;
+            string local1 = obj.hash;
             if ((local1 != null))
             {
-                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, b);
-                ProtoWriter.WriteString(local1, b);
+                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoWriter.WriteString(local1, dest);
             }
         }
         
-        private static global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage a, ProtoBuf.ProtoReader b)
+        private static global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage obj, ProtoBuf.ProtoReader source)
         {
-            for (int num = b.ReadFieldHeader(); (num > 0); num = b.ReadFieldHeader())
+            for (int num = source.ReadFieldHeader(); (num > 0); num = source.ReadFieldHeader())
             {
                 switch (num)
                 {
                     case 1:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage instance = new global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage();
-                            ProtoReader.NoteObject(instance, b);
-                            a = instance;
+                            ProtoReader.NoteObject(instance, source);
+                            obj = instance;
                         }
-                        Belsavel.Core.ChangeEvents.ChangeEventMessage local = a.ChangeEventMessage;
-                        SubItemToken token = ProtoReader.StartSubItem(b);
-                        Belsavel.Core.ChangeEvents.ChangeEventMessage local0 = Read(local, b);
-                        ProtoReader.EndSubItem(token, b);
+                        Belsavel.Core.ChangeEvents.ChangeEventMessage local = obj.ChangeEventMessage;
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Core.ChangeEvents.ChangeEventMessage local0 = Read(local, source);
+                        ProtoReader.EndSubItem(token, source);
                         global::Belsavel.Core.ChangeEvents.ChangeEventMessage local2 = local0;
                         if ((local2 != null))
                         {
-                            a.ChangeEventMessage = local2;
+                            obj.ChangeEventMessage = local2;
                         }
                         continue;
                     case 2:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage instance0 = new global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage();
-                            ProtoReader.NoteObject(instance0, b);
-                            a = instance0;
+                            ProtoReader.NoteObject(instance0, source);
+                            obj = instance0;
                         }
-                        IntToIntDictionaryMessage local3 = a.lootDropIds;
-                        token = ProtoReader.StartSubItem(b);
-                        IntToIntDictionaryMessage local4 = Read(local3, b);
-                        ProtoReader.EndSubItem(token, b);
+                        IntToIntDictionaryMessage local3 = obj.lootDropIds;
+                        token = ProtoReader.StartSubItem(source);
+                        IntToIntDictionaryMessage local4 = Read(local3, source);
+                        ProtoReader.EndSubItem(token, source);
                         IntToIntDictionaryMessage local5 = local4;
                         if ((local5 != null))
                         {
-                            a.lootDropIds = local5;
+                            obj.lootDropIds = local5;
                         }
                         continue;
                     case 3:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage instance1 = new global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage();
-                            ProtoReader.NoteObject(instance1, b);
-                            a = instance1;
+                            ProtoReader.NoteObject(instance1, source);
+                            obj = instance1;
                         }
-                        string local6 = b.ReadString();
+                        string local6 = source.ReadString();
                         if ((local6 != null))
                         {
-                            a.hash = local6;
+                            obj.hash = local6;
                         }
                         continue;
                 }
-                if ((a == null))
+                if ((obj == null))
                 {
                     global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage instance2 = new global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage();
-                    ProtoReader.NoteObject(instance2, b);
-                    a = instance2;
+                    ProtoReader.NoteObject(instance2, source);
+                    obj = instance2;
                 }
-                b.SkipField();
+                source.SkipField();
             }
-            if ((a == null))
+            if ((obj == null))
             {
                 global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage instance3 = new global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetChangeEventMessage();
-                ProtoReader.NoteObject(instance3, b);
-                a = instance3;
+                ProtoReader.NoteObject(instance3, source);
+                obj = instance3;
             }
-            return a;
+            return obj;
         }
         
-        private static void Write(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage obj, ProtoBuf.ProtoWriter dest)
         {
-            if ((object.ReferenceEquals(a.GetType(), typeof(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage)) == false))
+            if ((object.ReferenceEquals(obj.GetType(), typeof(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage)) == false))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage), a.GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage), obj.GetType());
             }
-            Belsavel.Core.ChangeEvents.ChangeEventMessage local = a.ChangeEventMessage;
+            Belsavel.Core.ChangeEvents.ChangeEventMessage local = obj.ChangeEventMessage;
             if ((local != null))
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-                SubItemToken token = ProtoWriter.StartSubItem(local, b);
-                Write(local, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(local, dest);
+                Write(local, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
-            int local0 = a.favorAmount;
-            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
-            ProtoWriter.WriteInt32(local0, b);
+            int local0 = obj.favorAmount;
+            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+            ProtoWriter.WriteInt32(local0, dest);
         }
         
-        private static global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage a, ProtoBuf.ProtoReader b)
+        private static global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage obj, ProtoBuf.ProtoReader source)
         {
-            for (int num = b.ReadFieldHeader(); (num > 0); num = b.ReadFieldHeader())
+            for (int num = source.ReadFieldHeader(); (num > 0); num = source.ReadFieldHeader())
             {
                 switch (num)
                 {
                     case 1:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage));
-                            a = null;
+                            obj = null;
                         }
-                        Belsavel.Core.ChangeEvents.ChangeEventMessage local = a.ChangeEventMessage;
-                        SubItemToken token = ProtoReader.StartSubItem(b);
-                        Belsavel.Core.ChangeEvents.ChangeEventMessage local0 = Read(local, b);
-                        ProtoReader.EndSubItem(token, b);
+                        Belsavel.Core.ChangeEvents.ChangeEventMessage local = obj.ChangeEventMessage;
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Core.ChangeEvents.ChangeEventMessage local0 = Read(local, source);
+                        ProtoReader.EndSubItem(token, source);
                         global::Belsavel.Core.ChangeEvents.ChangeEventMessage local2 = local0;
                         if ((local2 != null))
                         {
-                            a.ChangeEventMessage = local2;
+                            obj.ChangeEventMessage = local2;
                         }
                         continue;
                     case 2:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage));
-                            a = null;
+                            obj = null;
                         }
-                        int local3 = b.ReadInt32();
-                        a.favorAmount = local3;
+                        int local3 = source.ReadInt32();
+                        obj.favorAmount = local3;
                         continue;
                 }
-                if ((a == null))
+                if ((obj == null))
                 {
                     ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage));
-                    a = null;
+                    obj = null;
                 }
-                b.SkipField();
+                source.SkipField();
             }
-            if ((a == null))
+            if ((obj == null))
             {
                 ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.ChangeEvents.TimedOrderCompleteOrdersetWithFavorChangeEventMessage));
-                a = null;
+                obj = null;
             }
-            return a;
+            return obj;
         }
         
-        private static void Write(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage obj, ProtoBuf.ProtoWriter dest)
         {
-            if ((object.ReferenceEquals(a.GetType(), typeof(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage)) == false))
+            if ((object.ReferenceEquals(obj.GetType(), typeof(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage)) == false))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage), a.GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage), obj.GetType());
             }
-            Belsavel.Core.ChangeEvents.ChangeEventMessage local = a.ChangeEventMessage;
+            Belsavel.Core.ChangeEvents.ChangeEventMessage local = obj.ChangeEventMessage;
             if ((local != null))
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-                SubItemToken token = ProtoWriter.StartSubItem(local, b);
-                Write(local, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(local, dest);
+                Write(local, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
-            int local0 = a.favorAmount;
-            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
-            ProtoWriter.WriteInt32(local0, b);
-            int local1 = a.index;
-            ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
-            ProtoWriter.WriteInt32(local1, b);
+            int local0 = obj.favorAmount;
+            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+            ProtoWriter.WriteInt32(local0, dest);
+            int local1 = obj.index;
+            ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+            ProtoWriter.WriteInt32(local1, dest);
         }
         
-        private static global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage a, ProtoBuf.ProtoReader b)
+        private static global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage obj, ProtoBuf.ProtoReader source)
         {
-            for (int num = b.ReadFieldHeader(); (num > 0); num = b.ReadFieldHeader())
+            for (int num = source.ReadFieldHeader(); (num > 0); num = source.ReadFieldHeader())
             {
                 switch (num)
                 {
                     case 1:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage));
-                            a = null;
+                            obj = null;
                         }
-                        Belsavel.Core.ChangeEvents.ChangeEventMessage local = a.ChangeEventMessage;
-                        SubItemToken token = ProtoReader.StartSubItem(b);
-                        Belsavel.Core.ChangeEvents.ChangeEventMessage local0 = Read(local, b);
-                        ProtoReader.EndSubItem(token, b);
+                        Belsavel.Core.ChangeEvents.ChangeEventMessage local = obj.ChangeEventMessage;
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Core.ChangeEvents.ChangeEventMessage local0 = Read(local, source);
+                        ProtoReader.EndSubItem(token, source);
                         global::Belsavel.Core.ChangeEvents.ChangeEventMessage local2 = local0;
                         if ((local2 != null))
                         {
-                            a.ChangeEventMessage = local2;
+                            obj.ChangeEventMessage = local2;
                         }
                         continue;
                     case 2:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage));
-                            a = null;
+                            obj = null;
                         }
-                        int local3 = b.ReadInt32();
-                        a.favorAmount = local3;
+                        int local3 = source.ReadInt32();
+                        obj.favorAmount = local3;
                         continue;
                     case 3:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage));
-                            a = null;
+                            obj = null;
                         }
-                        int local4 = b.ReadInt32();
-                        a.index = local4;
+                        int local4 = source.ReadInt32();
+                        obj.index = local4;
                         continue;
                 }
-                if ((a == null))
+                if ((obj == null))
                 {
                     ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage));
-                    a = null;
+                    obj = null;
                 }
-                b.SkipField();
+                source.SkipField();
             }
-            if ((a == null))
+            if ((obj == null))
             {
                 ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.ChangeEvents.TimedOrderCompleteOrderWithFavorChangeEventMessage));
-                a = null;
+                obj = null;
             }
-            return a;
+            return obj;
         }
         
-        private static void Write(global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage obj, ProtoBuf.ProtoWriter dest)
         {
-            if ((object.ReferenceEquals(a.GetType(), typeof(global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage)) == false))
+            if ((object.ReferenceEquals(obj.GetType(), typeof(global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage)) == false))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage), a.GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage), obj.GetType());
             }
-            Belsavel.Core.ChangeEvents.ChangeEventMessage local = a.ChangeEventMessage;
+            Belsavel.Core.ChangeEvents.ChangeEventMessage local = obj.ChangeEventMessage;
             if ((local != null))
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-                SubItemToken token = ProtoWriter.StartSubItem(local, b);
-                Write(local, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(local, dest);
+                Write(local, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
         }
         
-        private static global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage a, ProtoBuf.ProtoReader b)
+        private static global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage obj, ProtoBuf.ProtoReader source)
         {
-            for (int num = b.ReadFieldHeader(); (num > 0); num = b.ReadFieldHeader())
+            for (int num = source.ReadFieldHeader(); (num > 0); num = source.ReadFieldHeader())
             {
                 switch (num)
                 {
                     case 1:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage instance = new global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage();
-                            ProtoReader.NoteObject(instance, b);
-                            a = instance;
+                            ProtoReader.NoteObject(instance, source);
+                            obj = instance;
                         }
-                        Belsavel.Core.ChangeEvents.ChangeEventMessage local = a.ChangeEventMessage;
-                        SubItemToken token = ProtoReader.StartSubItem(b);
-                        Belsavel.Core.ChangeEvents.ChangeEventMessage local0 = Read(local, b);
-                        ProtoReader.EndSubItem(token, b);
+                        Belsavel.Core.ChangeEvents.ChangeEventMessage local = obj.ChangeEventMessage;
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Core.ChangeEvents.ChangeEventMessage local0 = Read(local, source);
+                        ProtoReader.EndSubItem(token, source);
                         global::Belsavel.Core.ChangeEvents.ChangeEventMessage local2 = local0;
                         if ((local2 != null))
                         {
-                            a.ChangeEventMessage = local2;
+                            obj.ChangeEventMessage = local2;
                         }
                         continue;
                 }
-                if ((a == null))
+                if ((obj == null))
                 {
                     global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage instance0 = new global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage();
-                    ProtoReader.NoteObject(instance0, b);
-                    a = instance0;
+                    ProtoReader.NoteObject(instance0, source);
+                    obj = instance0;
                 }
-                b.SkipField();
+                source.SkipField();
             }
-            if ((a == null))
+            if ((obj == null))
             {
                 global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage instance1 = new global::Belsavel.Game.ChangeEvents.TimedOrderExpireOrderSetChangeEventMessage();
-                ProtoReader.NoteObject(instance1, b);
-                a = instance1;
+                ProtoReader.NoteObject(instance1, source);
+                obj = instance1;
             }
-            return a;
+            return obj;
         }
         
-        private static void Write(global::Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage obj, ProtoBuf.ProtoWriter dest)
         {
-            if ((object.ReferenceEquals(a.GetType(), typeof(global::Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage)) == false))
+            if ((object.ReferenceEquals(obj.GetType(), typeof(global::Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage)) == false))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage), a.GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage), obj.GetType());
             }
-            Belsavel.Core.API.RequestMessage local = a.RequestMessage;
+            Belsavel.Core.API.RequestMessage local = obj.RequestMessage;
             if ((local != null))
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-                SubItemToken token = ProtoWriter.StartSubItem(local, b);
-                Write(local, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(local, dest);
+                Write(local, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
-            bool local0 = a.forceRefresh;
-            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
-            ProtoWriter.WriteBoolean(local0, b);
-            long local1 = a.refreshStartTime;
-            ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
-            ProtoWriter.WriteInt64(local1, b);
+            bool local0 = obj.forceRefresh;
+            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+            ProtoWriter.WriteBoolean(local0, dest);
+            long local1 = obj.refreshStartTime;
+            ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
+            ProtoWriter.WriteInt64(local1, dest);
         }
         
-        private static global::Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage Read(global::Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage a, ProtoBuf.ProtoReader b)
+        private static global::Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage Read(global::Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage obj, ProtoBuf.ProtoReader source)
         {
-            for (int num = b.ReadFieldHeader(); (num > 0); num = b.ReadFieldHeader())
+            for (int num = source.ReadFieldHeader(); (num > 0); num = source.ReadFieldHeader())
             {
                 switch (num)
                 {
                     case 1:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage));
-                            a = null;
+                            obj = null;
                         }
-                        Belsavel.Core.API.RequestMessage local = a.RequestMessage;
-                        SubItemToken token = ProtoReader.StartSubItem(b);
-                        Belsavel.Core.API.RequestMessage local0 = Read(local, b);
-                        ProtoReader.EndSubItem(token, b);
+                        Belsavel.Core.API.RequestMessage local = obj.RequestMessage;
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Core.API.RequestMessage local0 = Read(local, source);
+                        ProtoReader.EndSubItem(token, source);
                         global::Belsavel.Core.API.RequestMessage local2 = local0;
                         if ((local2 != null))
                         {
-                            a.RequestMessage = local2;
+                            obj.RequestMessage = local2;
                         }
                         continue;
                     case 2:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage));
-                            a = null;
+                            obj = null;
                         }
-                        bool local3 = b.ReadBoolean();
-                        a.forceRefresh = local3;
+                        bool local3 = source.ReadBoolean();
+                        obj.forceRefresh = local3;
                         continue;
                     case 3:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage));
-                            a = null;
+                            obj = null;
                         }
-                        long local4 = b.ReadInt64();
-                        a.refreshStartTime = local4;
+                        long local4 = source.ReadInt64();
+                        obj.refreshStartTime = local4;
                         continue;
                 }
-                if ((a == null))
+                if ((obj == null))
                 {
                     ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage));
-                    a = null;
+                    obj = null;
                 }
-                b.SkipField();
+                source.SkipField();
             }
-            if ((a == null))
+            if ((obj == null))
             {
                 ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(Belsavel.Game.TimedOrderset.TimedOrderRequestOrderMessage));
-                a = null;
+                obj = null;
             }
-            return a;
+            return obj;
         }
         
-        private static void Write(global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage obj, ProtoBuf.ProtoWriter dest)
         {
-            if ((object.ReferenceEquals(a.GetType(), typeof(global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage)) == false))
+            if ((object.ReferenceEquals(obj.GetType(), typeof(global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage)) == false))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage), a.GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage), obj.GetType());
             }
-            Belsavel.Core.ChangeEvents.ChangeEventMessage local = a.ChangeEventMessage;
+            Belsavel.Core.ChangeEvents.ChangeEventMessage local = obj.ChangeEventMessage;
             if ((local != null))
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-                SubItemToken token = ProtoWriter.StartSubItem(local, b);
-                Write(local, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(local, dest);
+                Write(local, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
-            int local0 = a.favorAmount;
-            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
-            ProtoWriter.WriteInt32(local0, b);
+            int local0 = obj.favorAmount;
+            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+            ProtoWriter.WriteInt32(local0, dest);
         }
         
-        private static global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage a, ProtoBuf.ProtoReader b)
+        private static global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage obj, ProtoBuf.ProtoReader source)
         {
-            for (int num = b.ReadFieldHeader(); (num > 0); num = b.ReadFieldHeader())
+            for (int num = source.ReadFieldHeader(); (num > 0); num = source.ReadFieldHeader())
             {
                 switch (num)
                 {
                     case 1:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage instance = new global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage();
-                            ProtoReader.NoteObject(instance, b);
-                            a = instance;
+                            ProtoReader.NoteObject(instance, source);
+                            obj = instance;
                         }
-                        Belsavel.Core.ChangeEvents.ChangeEventMessage local = a.ChangeEventMessage;
-                        SubItemToken token = ProtoReader.StartSubItem(b);
-                        Belsavel.Core.ChangeEvents.ChangeEventMessage local0 = Read(local, b);
-                        ProtoReader.EndSubItem(token, b);
+                        Belsavel.Core.ChangeEvents.ChangeEventMessage local = obj.ChangeEventMessage;
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Core.ChangeEvents.ChangeEventMessage local0 = Read(local, source);
+                        ProtoReader.EndSubItem(token, source);
                         global::Belsavel.Core.ChangeEvents.ChangeEventMessage local2 = local0;
                         if ((local2 != null))
                         {
-                            a.ChangeEventMessage = local2;
+                            obj.ChangeEventMessage = local2;
                         }
                         continue;
                     case 2:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage instance0 = new global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage();
-                            ProtoReader.NoteObject(instance0, b);
-                            a = instance0;
+                            ProtoReader.NoteObject(instance0, source);
+                            obj = instance0;
                         }
-                        int local3 = b.ReadInt32();
-                        a.favorAmount = local3;
+                        int local3 = source.ReadInt32();
+                        obj.favorAmount = local3;
                         continue;
                 }
-                if ((a == null))
+                if ((obj == null))
                 {
                     global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage instance1 = new global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage();
-                    ProtoReader.NoteObject(instance1, b);
-                    a = instance1;
+                    ProtoReader.NoteObject(instance1, source);
+                    obj = instance1;
                 }
-                b.SkipField();
+                source.SkipField();
             }
-            if ((a == null))
+            if ((obj == null))
             {
                 global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage instance2 = new global::Belsavel.Game.ChangeEvents.TimedOrderSpeedUpCooldownWithFavorChangeEventMessage();
-                ProtoReader.NoteObject(instance2, b);
-                a = instance2;
+                ProtoReader.NoteObject(instance2, source);
+                obj = instance2;
             }
-            return a;
+            return obj;
         }
         
-        private static void Write(global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage obj, ProtoBuf.ProtoWriter dest)
         {
-            if ((object.ReferenceEquals(a.GetType(), typeof(global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage)) == false))
+            if ((object.ReferenceEquals(obj.GetType(), typeof(global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage)) == false))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage), a.GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage), obj.GetType());
             }
-            Belsavel.Core.ChangeEvents.ChangeEventMessage local = a.ChangeEventMessage;
+            Belsavel.Core.ChangeEvents.ChangeEventMessage local = obj.ChangeEventMessage;
             if ((local != null))
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-                SubItemToken token = ProtoWriter.StartSubItem(local, b);
-                Write(local, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(local, dest);
+                Write(local, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
         }
         
-        private static global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage a, ProtoBuf.ProtoReader b)
+        private static global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage Read(global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage obj, ProtoBuf.ProtoReader source)
         {
-            for (int num = b.ReadFieldHeader(); (num > 0); num = b.ReadFieldHeader())
+            for (int num = source.ReadFieldHeader(); (num > 0); num = source.ReadFieldHeader())
             {
                 switch (num)
                 {
                     case 1:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage instance = new global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage();
-                            ProtoReader.NoteObject(instance, b);
-                            a = instance;
+                            ProtoReader.NoteObject(instance, source);
+                            obj = instance;
                         }
-                        Belsavel.Core.ChangeEvents.ChangeEventMessage local = a.ChangeEventMessage;
-                        SubItemToken token = ProtoReader.StartSubItem(b);
-                        Belsavel.Core.ChangeEvents.ChangeEventMessage local0 = Read(local, b);
-                        ProtoReader.EndSubItem(token, b);
+                        Belsavel.Core.ChangeEvents.ChangeEventMessage local = obj.ChangeEventMessage;
+                        SubItemToken token = ProtoReader.StartSubItem(source);
+                        Belsavel.Core.ChangeEvents.ChangeEventMessage local0 = Read(local, source);
+                        ProtoReader.EndSubItem(token, source);
                         global::Belsavel.Core.ChangeEvents.ChangeEventMessage local2 = local0;
                         if ((local2 != null))
                         {
-                            a.ChangeEventMessage = local2;
+                            obj.ChangeEventMessage = local2;
                         }
                         continue;
                 }
-                if ((a == null))
+                if ((obj == null))
                 {
                     global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage instance0 = new global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage();
-                    ProtoReader.NoteObject(instance0, b);
-                    a = instance0;
+                    ProtoReader.NoteObject(instance0, source);
+                    obj = instance0;
                 }
-                b.SkipField();
+                source.SkipField();
             }
-            if ((a == null))
+            if ((obj == null))
             {
                 global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage instance1 = new global::Belsavel.Game.ChangeEvents.TimedOrderStartOrderSetChangeEventMessage();
-                ProtoReader.NoteObject(instance1, b);
-                a = instance1;
+                ProtoReader.NoteObject(instance1, source);
+                obj = instance1;
             }
-            return a;
+            return obj;
         }
         
-        private static void Write(global::Belsavel.Game.Trade.TradingPostMessage a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Belsavel.Game.Trade.TradingPostMessage obj, ProtoBuf.ProtoWriter dest)
         {
-            if ((object.ReferenceEquals(a.GetType(), typeof(global::Belsavel.Game.Trade.TradingPostMessage)) == false))
+            if ((object.ReferenceEquals(obj.GetType(), typeof(global::Belsavel.Game.Trade.TradingPostMessage)) == false))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.Trade.TradingPostMessage), a.GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.Trade.TradingPostMessage), obj.GetType());
             }
-            System.Collections.Generic.List<Belsavel.Game.Trade.TradingPostSaleItemMessage> local = a.saleItems;
+            System.Collections.Generic.List<Belsavel.Game.Trade.TradingPostSaleItemMessage> local = obj.saleItems;
             if ((local != null))
             {
                 System.Collections.Generic.List<Belsavel.Game.Trade.TradingPostSaleItemMessage> local0 = local;
@@ -530,136 +530,136 @@ namespace Belsavel.Core.Protobuf
                 for (int i = 0; (i < num); i = (i + 1))
                 {
                     Belsavel.Game.Trade.TradingPostSaleItemMessage local1 = local0[i];
-                    ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-                    SubItemToken token1 = ProtoWriter.StartSubItem(local1, b);
-                    Write(local1, b);
-                    ProtoWriter.EndSubItem(token1, b);
+                    ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+                    SubItemToken token1 = ProtoWriter.StartSubItem(local1, dest);
+                    Write(local1, dest);
+                    ProtoWriter.EndSubItem(token1, dest);
                 }
             }
-            long local2 = a.creationTime;
-            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
-            ProtoWriter.WriteInt64(local2, b);
-            string local3 = a.digest;
+            long local2 = obj.creationTime;
+            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
+            ProtoWriter.WriteInt64(local2, dest);
+            string local3 = obj.digest;
             if ((local3 != null))
             {
-                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, b);
-                ProtoWriter.WriteString(local3, b);
+                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoWriter.WriteString(local3, dest);
             }
         }
         
-        private static global::Belsavel.Game.Trade.TradingPostMessage Read(global::Belsavel.Game.Trade.TradingPostMessage a, ProtoBuf.ProtoReader b)
+        private static global::Belsavel.Game.Trade.TradingPostMessage Read(global::Belsavel.Game.Trade.TradingPostMessage obj, ProtoBuf.ProtoReader source)
         {
-            for (int num = b.ReadFieldHeader(); (num > 0); num = b.ReadFieldHeader())
+            for (int num = source.ReadFieldHeader(); (num > 0); num = source.ReadFieldHeader())
             {
                 switch (num)
                 {
                     case 1:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             global::Belsavel.Game.Trade.TradingPostMessage instance = new global::Belsavel.Game.Trade.TradingPostMessage();
-                            ProtoReader.NoteObject(instance, b);
-                            a = instance;
+                            ProtoReader.NoteObject(instance, source);
+                            obj = instance;
                         }
-                        System.Collections.Generic.List<Belsavel.Game.Trade.TradingPostSaleItemMessage> local = a.saleItems;
+                        System.Collections.Generic.List<Belsavel.Game.Trade.TradingPostSaleItemMessage> local = obj.saleItems;
                         System.Collections.Generic.List<Belsavel.Game.Trade.TradingPostSaleItemMessage> local0 = local;
                         if ((local == null))
                         {
                             local = new System.Collections.Generic.List<Belsavel.Game.Trade.TradingPostSaleItemMessage>();
                         }
-                        int local1 = b.FieldNumber;
+                        int local1 = source.FieldNumber;
                         do
                         {
                             System.Collections.Generic.List<Belsavel.Game.Trade.TradingPostSaleItemMessage> next = local;
-                            SubItemToken token = ProtoReader.StartSubItem(b);
-                            Belsavel.Game.Trade.TradingPostSaleItemMessage nextMessage = Read(default(Belsavel.Game.Trade.TradingPostSaleItemMessage), b);
-                            ProtoReader.EndSubItem(token, b);
+                            SubItemToken token = ProtoReader.StartSubItem(source);
+                            Belsavel.Game.Trade.TradingPostSaleItemMessage nextMessage = Read(default(Belsavel.Game.Trade.TradingPostSaleItemMessage), source);
+                            ProtoReader.EndSubItem(token, source);
                             next.Add(nextMessage);
                         }
-                        while (b.TryReadFieldHeader(local1));
+                        while (source.TryReadFieldHeader(local1));
                         global::System.Collections.Generic.List<Belsavel.Game.Trade.TradingPostSaleItemMessage> local3 = ((local0 != local)
                                     ? local
                                     : null);
                         if ((local3 != null))
                         {
-                            a.saleItems = local3;
+                            obj.saleItems = local3;
                         }
                         continue;
                     case 2:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             global::Belsavel.Game.Trade.TradingPostMessage instance0 = new global::Belsavel.Game.Trade.TradingPostMessage();
-                            ProtoReader.NoteObject(instance0, b);
-                            a = instance0;
+                            ProtoReader.NoteObject(instance0, source);
+                            obj = instance0;
                         }
-                        long local4 = b.ReadInt64();
-                        a.creationTime = local4;
+                        long local4 = source.ReadInt64();
+                        obj.creationTime = local4;
                         continue;
                     case 3:
-                        if ((a == null))
+                        if ((obj == null))
                         {
                             global::Belsavel.Game.Trade.TradingPostMessage instance1 = new global::Belsavel.Game.Trade.TradingPostMessage();
-                            ProtoReader.NoteObject(instance1, b);
-                            a = instance1;
+                            ProtoReader.NoteObject(instance1, source);
+                            obj = instance1;
                         }
-                        string local5 = b.ReadString();
+                        string local5 = source.ReadString();
                         if ((local5 != null))
                         {
-                            a.digest = local5;
+                            obj.digest = local5;
                         }
                         continue;
                 }
-                if ((a == null))
+                if ((obj == null))
                 {
                     global::Belsavel.Game.Trade.TradingPostMessage instance2 = new global::Belsavel.Game.Trade.TradingPostMessage();
-                    ProtoReader.NoteObject(instance2, b);
-                    a = instance2;
+                    ProtoReader.NoteObject(instance2, source);
+                    obj = instance2;
                 }
-                b.SkipField();
+                source.SkipField();
             }
-            if ((a == null))
+            if ((obj == null))
             {
                 global::Belsavel.Game.Trade.TradingPostMessage instance3 = new global::Belsavel.Game.Trade.TradingPostMessage();
-                ProtoReader.NoteObject(instance3, b);
-                a = instance3;
+                ProtoReader.NoteObject(instance3, source);
+                obj = instance3;
             }
-            return a;
+            return obj;
         }
         
-        private static void Write(global::Belsavel.Game.Trade.TradingPostSaleItemMessage a, ProtoBuf.ProtoWriter b)
+        private static void Write(global::Belsavel.Game.Trade.TradingPostSaleItemMessage obj, ProtoBuf.ProtoWriter dest)
         {
-            if ((object.ReferenceEquals(a.GetType(), typeof(global::Belsavel.Game.Trade.TradingPostSaleItemMessage)) == false))
+            if ((object.ReferenceEquals(obj.GetType(), typeof(global::Belsavel.Game.Trade.TradingPostSaleItemMessage)) == false))
             {
-                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.Trade.TradingPostSaleItemMessage), a.GetType());
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Belsavel.Game.Trade.TradingPostSaleItemMessage), obj.GetType());
             }
-            Belsavel.Game.Trade.SaleItemMessage local = a.saleItem;
+            Belsavel.Game.Trade.SaleItemMessage local = obj.saleItem;
             if ((local != null))
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, b);
-                SubItemToken token = ProtoWriter.StartSubItem(local, b);
-                Write(local, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
+                SubItemToken token = ProtoWriter.StartSubItem(local, dest);
+                Write(local, dest);
+                ProtoWriter.EndSubItem(token, dest);
             }
-            string local0 = a.sellerFbuid;
+            string local0 = obj.sellerFbuid;
             if ((local0 != null))
             {
-                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, b);
-                ProtoWriter.WriteString(local0, b);
+                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+                ProtoWriter.WriteString(local0, dest);
             }
-            string local1 = a.sellerName;
+            string local1 = obj.sellerName;
             if ((local1 != null))
             {
-                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, b);
-                ProtoWriter.WriteString(local1, b);
+                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                ProtoWriter.WriteString(local1, dest);
             }
-            string local2 = a.sellerAvatar;
+            string local2 = obj.sellerAvatar;
             if ((local2 != null))
             {
-                ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, b);
-                ProtoWriter.WriteString(local2, b);
+                ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
+                ProtoWriter.WriteString(local2, dest);
             }
-            int local3 = a.tradingPostSlotIndex;
-            ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
-            ProtoWriter.WriteInt32(local3, b);
+            int local3 = obj.tradingPostSlotIndex;
+            ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
+            ProtoWriter.WriteInt32(local3, dest);
         }
     }
 }

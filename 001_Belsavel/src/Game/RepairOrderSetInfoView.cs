@@ -52,8 +52,7 @@ namespace Belsavel.Game
 			}
 
 			var strings = GameContextModel<Core.GameContext.AppStringsMessage, AppStrings>.Instance;
-			// The plural name is passed to StringForKey, not to string.Format, so any format slots
-			// in the text stay unfilled.
+			// StringForKey puts the plural name into the text's format slot.
 			var dooberText = string.Format (strings.StringForKey ("REPAIR_ORDER_SET_TUTORIAL:TEXT_1", _delegate.DooberNamePlural));
 			_dooberCollectionLabel.text = dooberText;
 

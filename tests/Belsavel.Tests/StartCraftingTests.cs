@@ -342,6 +342,22 @@ namespace Belsavel.Tests
             }, OakTreeTutorial);
         }
 
+        // Job 24: a speed-up that costs credits is taken too.
+        [Fact]
+        public void Job24_TheFirstTimeTutorialSpeedsUpACraftThatCostsCredits()
+        {
+            PlayerStart.Run(player =>
+            {
+                Assert.Equal(kOakTreeCell, Received<FertilizeCraftChangeEventMessage>(player).Single().cellChangeEventMessage.cellId);
+            }, content =>
+            {
+                OakTreeTutorial(content);
+                var crafts = content.Get<CraftDictionaryMessage>("Crafts");
+                ((AppCraftMessage)crafts.data[kLogs])._baseCraft.fertilizeCost = 1;
+                content.Set("Crafts", crafts);
+            });
+        }
+
         // Job 25: the station's first track tapped opens its trains; a train of wood dragged onto the track is ordered and
         // the dialog goes on to the idle track, the last free one, where a second train is ordered as the dialog closes.
         // A train comes into the station for them.
@@ -505,6 +521,18 @@ namespace Belsavel.Tests
                 UpgradeCellChangeEventMessage upgraded = Received<UpgradeCellChangeEventMessage>(player).Single();
                 Assert.Equal(kBarnCell, upgraded.cellChangeEventMessage.cellId);
                 Assert.Equal(kBigBarn, upgraded.newItemId);
+            });
+        }
+
+        // Job 29: the barn's buy all names the big barn it buys the nails for.
+        [Fact]
+        public void Job29_TheStoragesBuyAllNamesTheBarnItUpgradesTo()
+        {
+            PlayerStart.Run(player =>
+            {
+                PressHUD("CraftingStorageButton");
+                Press(Shown<StorageView>(), "_buyAllButton");
+                Assert.Equal(kBigBarn, Received<BuyAllItemsChangeEventMessage>(player).Single().targetItemId);
             });
         }
 

@@ -1,41 +1,12 @@
 namespace Belsavel.Core
 {
-	public static class IPrefabLoadRequestExtensions
-	{
-		/// <summary>
-		/// Exact type check, so subclasses do not count. A null loadRequest throws.
-		/// </summary>
-		public static bool IsNull(this IPrefabLoadRequest loadRequest)
-		{
-			return loadRequest.GetType() == typeof(NullPrefabLoadRequest);
-		}
-	}
+    /// <summary>
+    /// A handle to a prefab load that can be cancelled while IsLoading returns true.
+    /// </summary>
+    public interface IPrefabLoadRequest
+    {
+        void Cancel ();
 
-	/// <summary>
-	/// A shared request that never loads; Cancel does nothing.
-	/// </summary>
-	public class NullPrefabLoadRequest : IPrefabLoadRequest
-	{
-		private static NullPrefabLoadRequest _instance;
-		public static NullPrefabLoadRequest Instance
-		{
-			get
-			{
-				if (_instance == null)
-				{
-					_instance = new NullPrefabLoadRequest();
-				}
-				return _instance;
-			}
-		}
-		
-		public void Cancel()
-		{
-		}
-		
-		public bool IsLoading()
-		{
-			return false;
-		}
-	}
+        bool IsLoading();
+    }
 }

@@ -302,6 +302,27 @@ namespace Belsavel.Tests
             });
         }
 
+        // Job 76 for a user whose data holds no notification settings: the notifications toggle turned on reaches the
+        // server.
+        [Fact]
+        public void TheSettingsTurnNotificationsOnForAUserWithNoNotificationSettings()
+        {
+            PlayerStart.Run(player =>
+            {
+                PressHUD("SettingsButton");
+                SettingsView settings = Shown<SettingsView>();
+                Views.Click(settings.transform.Find("_notificationsToggle").GetComponent<Toggle>());
+                Press(settings, "CloseButton");
+
+                Assert.True(Received<NotificationSettingsChangeEventMessage>(player).settingsMessage.isAllLocalNotificationEnabled);
+            }, content =>
+            {
+                var user = content.Get<AppUserInfoMessage>("UserInfo");
+                user.UserInfo.settings.notificationSettings = null;
+                content.Set("UserInfo", user);
+            });
+        }
+
         // Job 77: at login the device's token reaches the server; the push notifications' prompt accepted asks the
         // device for it again, and it goes to the server again. (Nothing in the game presents the prompt: the test
         // does.)

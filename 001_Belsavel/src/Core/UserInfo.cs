@@ -132,11 +132,12 @@ public class UserInfo : GameContextModel<GameContext.IUserInfoMessage, UserInfo>
     {
         get { 
             // Notification settings can be absent from the server data, so reading treats that
-            // case as disabled. The setter has no such check and needs the object to exist.
+            // case as disabled, and the setter makes them.
             if ( this.Data.UserInfo.settings.notificationSettings == null ) { return false; }
             return this.Data.UserInfo.settings.notificationSettings.isAllLocalNotificationEnabled;
         }
         set {
+            if ( this.Data.UserInfo.settings.notificationSettings == null ) { this.Data.UserInfo.settings.notificationSettings = new GameContext.NotificationSettingsMessage(); }
             this.Data.UserInfo.settings.notificationSettings.isAllLocalNotificationEnabled = value;
             
             ChangeEvents.NotificationSettingsChangeEventMessage soundMsg = new ChangeEvents.NotificationSettingsChangeEventMessage( this.Data.UserInfo.settings.notificationSettings );

@@ -292,23 +292,23 @@ namespace Belsavel.Core
 
         public static string FormatLongTimeString(int remainingSeconds)
         {
-            // Hours come from TimeSpan.Hours, so full days are dropped: 90000 seconds shows as one
-            // hour.
+            // Hours come from TimeSpan.TotalHours, so full days count as hours: 90000 seconds shows
+            // as 25 hours.
             TimeSpan ts = new TimeSpan(0, 0, remainingSeconds);
 
             StringBuilder stringBuilder = new StringBuilder();
 
             bool added = false;
 
-            if (ts.Hours == 1)
+            if ((int)ts.TotalHours == 1)
             {
                 added = true;
-                stringBuilder.AppendFormat(GameContextModel<AppStringsMessage, AppStrings>.Instance.StringForKey("TIME:HOUR", ts.Hours));
+                stringBuilder.AppendFormat(GameContextModel<AppStringsMessage, AppStrings>.Instance.StringForKey("TIME:HOUR", (int)ts.TotalHours));
             }
-            else if (ts.Hours > 1)
+            else if ((int)ts.TotalHours > 1)
             {
                 added = true;
-                stringBuilder.AppendFormat(GameContextModel<AppStringsMessage, AppStrings>.Instance.StringForKey("TIME:HOURS", ts.Hours));
+                stringBuilder.AppendFormat(GameContextModel<AppStringsMessage, AppStrings>.Instance.StringForKey("TIME:HOURS", (int)ts.TotalHours));
             }
 
             if (ts.Minutes == 1)

@@ -134,7 +134,10 @@ namespace Belsavel.Core.GameContext
 					// Captured before Deserialize, because the merge overwrites ChangeEventVersion
 					// with the server value.
 					localChangeEventVersion = _gameContext.ChangeEventVersion;
-					_gameContext.Deserialize(gameContext);
+					lock (_offlineCacheWriter._cacheWritingLock)
+					{
+						_gameContext.Deserialize(gameContext);
+					}
 				}
 			}
 
@@ -195,7 +198,10 @@ namespace Belsavel.Core.GameContext
 			WriteNewGameData(deserializedModelMessages, shouldUseServerUserData);
 
 			//incremental change to the game context
-			_gameContext.TryPatch(ProtobufMessage.Deserialize<GameContextMessage>(patchGameContext));
+			lock (_offlineCacheWriter._cacheWritingLock)
+			{
+				_gameContext.TryPatch(ProtobufMessage.Deserialize<GameContextMessage>(patchGameContext));
+			}
 
 			//patch messages
 			if (patchedModelKeys != null && patchedModelValues != null)
@@ -533,7 +539,7 @@ namespace Belsavel.Core.GameContext
 
 			private string _persistentDataPath;
 			private GameContextController _gameContextController;
-			private object _cacheWritingLock = new object();
+			internal object _cacheWritingLock = new object();
 
 			public OfflineCacheWriter(GameContextController gameContextController)
 			{
@@ -546,8 +552,8 @@ namespace Belsavel.Core.GameContext
 
 			public void SaveUserToOfflineCacheAsynchronized()
 			{
-				// Each save runs on a new thread; the lock serializes writes, but the context is
-				// read without synchronizing with the main thread.
+				// Each save runs on a new thread; the lock serializes writes, and the main thread
+				// holds it while a server reply merges into the context.
 				new Thread(() => {
 					SaveToOfflineCacheSyncronized(true);
 				}).Start();

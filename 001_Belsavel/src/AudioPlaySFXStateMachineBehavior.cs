@@ -18,8 +18,6 @@ public class AudioPlaySFXStateMachineBehavior : StateMachineBehaviour {
     
     override public void OnStateExit( Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        // Clearing the field on the asset means the sound plays only on the first entry.
-        clipName = null;
     }
 
 }

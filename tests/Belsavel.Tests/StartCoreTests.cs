@@ -213,6 +213,25 @@ namespace Belsavel.Tests
             });
         }
 
+        // Job 83: an animator state's sound plays on each entry of the state, not only on the first. (No animator of
+        // the player holds such a state: the behaviour is called as the animator calls it.)
+        [Fact]
+        public void AStatesSoundPlaysOnEachEntry()
+        {
+            PlayerStart.Run(player =>
+            {
+                var sound = ScriptableObject.CreateInstance<AudioPlaySFXStateMachineBehavior>();
+                sound.clipName = "state_sound";
+                for (int entry = 0; entry < 2; entry++)
+                {
+                    sound.OnStateEnter(null, new AnimatorStateInfo(), 0);
+                    sound.OnStateExit(null, new AnimatorStateInfo(), 0);
+                }
+
+                Assert.Equal(2, AudioController.Instance.GetComponentsInChildren<AudioNode>().Count(node => node.FileName == "state_sound"));
+            });
+        }
+
         // Job 84: the start's telemetry: the prefabs that failed to load (no art is built) reach the server as a
         // TrackerChangeEvent; S8Logger, without its native library, holds the track id it would send with each log:
         // the Android device, the user and the user's level.

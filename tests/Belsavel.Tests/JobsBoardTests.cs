@@ -286,6 +286,19 @@ namespace Belsavel.Tests
         }
 
         [Fact]
+        public void Job07_ARoadTakenOffTheGameBoardIsNoLongerCounted()
+        {
+            LoadCity(GameBoard.Cell(1, kRoad, 0, 5));
+            AppBoard board = GameContextModel<BoardMessage, AppBoard>.Instance;
+            int roads = board.NumOfRoadTiles;
+
+            board.RemoveCell(1);
+
+            Assert.Null(board.GetCellById(1));
+            Assert.Equal(roads - 1, board.NumOfRoadTiles);
+        }
+
+        [Fact]
         public void Rules_NeitherAnOverlapNorAnEmptyPurseIsBought()
         {
             LoadCity(GameBoard.Board(10, 10));

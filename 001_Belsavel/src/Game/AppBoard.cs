@@ -59,9 +59,9 @@ public class AppBoard : Board<AppCellMessage, AppBoard>
 
     override public void RemoveCell(ulong cellId)
     {
+        AppCellMessage cell = GetCellById(cellId);
         base.RemoveCell(cellId);
 
-        AppCellMessage cell = GetCellById(cellId);
         IAppItem item = ItemFactory.LoadById<IAppItem>(cell.BaseCell.itemId);
         if(item.IsRoad)
         {

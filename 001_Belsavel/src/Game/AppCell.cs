@@ -703,7 +703,7 @@ public class AppCell : Cell, IUserDefinedNodesDataSource
     public bool IsMaterialStorage {
         get {
             IAppItem item = ItemFactory.LoadById<IAppItem>(this.ItemId);
-            return item.IsBaseGoodsStorage;
+            return item.IsMaterialStorage;
         }
     }
 

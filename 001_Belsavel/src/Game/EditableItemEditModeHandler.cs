@@ -210,11 +210,11 @@ namespace Belsavel.Game {
 
     public void OnManagedDeselection ()
     {
+      Select(false);
+      
       if (_item.MeshMergeController != null) {
         _item.MeshMergeController.ReenableMerge();
       }
-      
-      Select(false);
     }
 
     public bool IsActive()

@@ -220,8 +220,10 @@ namespace Belsavel.Tests
             return UnityEngine.Object.FindObjectsOfType<AppExpansionSignBehaviour>().Single();
         }
 
-        [Fact]
-        public void Job12_AUserPickedDecorationIsKeptAndShown()
+        /// <summary>
+        /// The city with a house (cell 7) and two trees (nodes 51 and 52) to decorate it, 51 the tree of the type "tree".
+        /// </summary>
+        static AppCell LoadCityWithAHouseAndTrees()
         {
             var trees = new DecorationNodeTypeMessage();
             trees._decorationNodeTypeEntries.Add(new DecorationNodeTypeEntryMessage { nodeId = 51, weight = 1 });
@@ -235,7 +237,13 @@ namespace Belsavel.Tests
                 nodes.data[nodeId] = node;
             }
             LoadCity(GameBoard.Board(10, 10, GameBoard.Cell(7, kHouse, 2, 2)), ("DecorationNodes", nodes), ("DecorationNodeTypes", types));
-            var house = (AppCell)Cell.GetCellWithCellId(7);
+            return (AppCell)Cell.GetCellWithCellId(7);
+        }
+
+        [Fact]
+        public void Job12_AUserPickedDecorationIsKeptAndShown()
+        {
+            AppCell house = LoadCityWithAHouseAndTrees();
             // The house's art holds a place for a tree the player may pick.
             var art = new GameObject("house art");
             new GameObject("decoration_node__type__tree__userdefined__0").transform.SetParent(art.transform, false);
@@ -252,6 +260,27 @@ namespace Belsavel.Tests
             Assert.Single(decorations.NodesByNodeType["tree"]);
             var picked = Assert.IsType<DecorationNodesSetUserDefinedNodeChangeEventMessage>(SentChangeEvents().Single());
             Assert.Equal(new[] { 7L, 0L, 52L }, new[] { (long)picked.cellId, picked.nodeIndex, picked.nodeId });
+        }
+
+        [Fact]
+        public void Job12_APickedDecorationIsShownWhereTheContentRemovesFilledPlaces()
+        {
+            AppCell house = LoadCityWithAHouseAndTrees();
+            GameContextModel<ISharedConstants, SharedConstants>.Instance.Data.SharedConstants.destroyDecorationNodeSpecifierAfterNodeLoaded = true;
+            // The house's art holds a place for a tree the player may pick and one for the tree 51.
+            var art = new GameObject("house art");
+            new GameObject("decoration_node__type__tree__userdefined__0").transform.SetParent(art.transform, false);
+            new GameObject("decoration_node__exact__51").transform.SetParent(art.transform, false);
+            var decorations = new DecorationNodesLoader(new DecorationNodesLoader.DecorationNodesLoaderConfig(art, house.CellId, AppDecorationNodeDataSource.Instance, house),
+                                                        AppDecorationNodeDataSource.Instance.PrefabLoader);
+            decorations.GenerateNodes();
+            EngineLoop.RunFrames(2, 0.1f);
+
+            decorations.SetUserDefinedNodeAtIndex(0, 52);
+            EngineLoop.RunFrames(2, 0.1f);
+
+            Assert.Single(decorations.NodesByNodeType["tree"]);
+            Assert.Single(decorations.NodesByNodeType["EXACT"]);
         }
 
         [Fact]

@@ -19,6 +19,7 @@ namespace Belsavel.DecorationNodes
         private DecorationNodesLoaderConfig _config;
         private PrefabLoader _prefabLoader;
         private uint _asyncNodeLoadCount;
+        private bool _hasUserDefinedNodes;
 
         private Action _allNodesLoadedCallback;
         private HashSet<Billboard> _billboards;
@@ -74,6 +75,7 @@ namespace Belsavel.DecorationNodes
             }
 
             List<DecorationNodeSpecifier> decorationNodeSpecifierList = DecorationNodesParser.ParseNodes(Config.targetGO);
+            _hasUserDefinedNodes = decorationNodeSpecifierList != null && decorationNodeSpecifierList.Exists(specifier => specifier.specifierType == DecorationNodeSpecifier.NodeSpecifierType.UserDefined);
             if (decorationNodeSpecifierList != null)
             {
                 // Every specifier is counted first, then the count is reduced for each one the
@@ -264,12 +266,16 @@ namespace Belsavel.DecorationNodes
         }
 
         /// <summary>
-        /// A placeholder is removed only when the shared setting allows it, it has a parent to take
-        /// its place, and it has no Renderer of its own.
+        /// A placeholder is removed only when the shared setting allows it, the target holds no
+        /// user-defined node (a change to one regenerates every node from the placeholders), it has
+        /// a parent to take its place, and it has no Renderer of its own.
         /// </summary>
         private bool CanDestroySpecifierAfterLoad(DecorationNodeSpecifier nodeSpecifier)
         {
             if (!GameContextModel<AppConstants.ISharedConstants, AppConstants.SharedConstants>.Instance.DestroyDecorationNodeSpecifierAfterNodeLoaded)
+                return false;
+
+            if (_hasUserDefinedNodes)
                 return false;
 
             if (nodeSpecifier.parentTransform.parent == null)

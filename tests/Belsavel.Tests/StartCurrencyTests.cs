@@ -479,6 +479,21 @@ namespace Belsavel.Tests
             }, OnlyTheNotice<Game.DisplayNotice.AppDynamicSingleGiftNoticeMessage>);
         }
 
+        // A basic notice's timer counts down the time left until the notice's end. No notice of the content is one.
+        [Fact]
+        public void TheBasicNoticesTimerShowsTheTimeLeftUntilItsEnd()
+        {
+            var view = new GameObject("BasicNoticeDialog").AddComponent<Game.DisplayNotice.AppDynamicBasicNoticeView>();
+            var timer = new GameObject("_timer", typeof(FontController)).AddComponent<CountdownLabel>();
+            typeof(Game.DisplayNotice.AppDynamicBasicNoticeView).GetField("_timer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(view, timer);
+
+            view.Configure(new Game.DisplayNotice.AppDynamicBasicNoticeViewConfig { message = new Game.DisplayNotice.AppDynamicBasicNoticeMessage { endTime = (int)TimeUtils.Now + 3600 } });
+
+            Assert.Contains(timer.GetComponent<FontController>().text, new[] { "01:00:00", "00:59:59" });
+            Object.Destroy(view.gameObject);
+            Object.Destroy(timer.gameObject);
+        }
+
         // Job 68: the announcement shown at login with the content's text closes by its button; the mandatory
         // notice then shown opens the game's page by its button and stays.
         [Fact]

@@ -12,14 +12,14 @@ namespace Belsavel.Game.DisplayNotice {
 		private CountdownLabel _timer;
 		
 		/// <summary>
-		/// The timer is optional; when present it counts down to the message's end time, cast to
-		/// long.
+		/// The timer is optional; when present it counts down the seconds left until the message's
+		/// end time.
 		/// </summary>
 		public void Configure(AppDynamicBasicNoticeViewConfig config) {
 			AppDynamicBasicNoticeMessage message = config.message;
 
 			if (_timer != null) {
-				_timer.SetupCountdown((long)message.endTime);
+				_timer.SetupCountdown(message.endTime - TimeUtils.Now);
 			}
 		}
 	}

@@ -173,6 +173,8 @@ namespace Belsavel.Tests
                 Assert.Equal("Welcome to Town", Text(Shown<QuestCompleteView>(), "_questTitleLabel"));
                 Press(Shown<QuestCompleteView>(), "CollectButton");
                 Assert.Null(Shown<QuestCompleteView>());
+                // Collected, the quest's rewards fly to the HUD.
+                Assert.NotNull(Shown<FlyingUIObjectView>());
             }, content =>
             {
                 NoNotices(content);

@@ -59,6 +59,7 @@ namespace Belsavel.Game {
 					callback();
 				}
 			};
+			FlyingObjectViewController.Present(new FlyingObjectViewController(config));
 		}
 	}
 }

@@ -196,6 +196,24 @@ namespace Belsavel.Tests
             }, OneWood);
         }
 
+        // Job 60's dialogs set aside for a "get more": one whose object is gone before they resume is let go with the
+        // resume, so none is left waiting.
+        [Fact]
+        public void Job60_ASetAsideDialogWhoseObjectIsGoneIsLetGo()
+        {
+            PlayerStart.Run(player =>
+            {
+                var gone = new GameObject("Gone");
+                CraftingNavigationManager.Instance.SuspendDialog(gone);
+                Object.Destroy(gone);
+                EngineLoop.RunFrame(0.1f);
+
+                CraftingNavigationManager.Instance.ResumeDialog();
+
+                Assert.False(CraftingNavigationManager.Instance.IsPending());
+            });
+        }
+
         /// <summary>
         /// The slots of the shown crafting dialog's queue, in their order.
         /// </summary>

@@ -50,13 +50,13 @@ namespace Belsavel.Game
 
             // get the dialog
             GameObject selectableObject = _actionStack[_actionStack.Count - 1];
-            // A destroyed object compares equal to null here. It then stays on the stack, which
-            // leaves IsPending true.
+            _actionStack.RemoveAt(_actionStack.Count - 1);
+            // A destroyed object compares equal to null here. It is taken off the stack all the
+            // same, so the next resume reaches the one below it.
             if (selectableObject == null)
             {
                 return;
             }
-            _actionStack.RemoveAt(_actionStack.Count - 1);
 
             // While _isSelecting is true, IsActive returns false, so this manager's own select or
             // deselect does not reach OnManagedDeselection and clear the stack.

@@ -398,5 +398,21 @@ namespace Belsavel.Tests
             Assert.False(TutorialManager.Instance.IsUserInTutorial());
             Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
         }
+
+        // A tutorial's bouncing arrow, whose art points up for Top, points right when shown with
+        // Right and left when shown with Left.
+        [Fact]
+        public void ABouncingArrowPointsTheSideItIsShownWith()
+        {
+            EngineLoop.Reset();
+            var arrow = new GameObject("BouncingArrow", typeof(RectTransform)).AddComponent<BouncingArrowView>();
+            arrow.Configure(new HighlightArrowConfig { OffsetDirection = Direction.Right });
+            arrow.OnViewShowBegin(arrow.gameObject);
+            Assert.True(Vector3.Distance(Vector3.right, arrow.transform.rotation * Vector3.up) < 0.01f);
+
+            arrow.Configure(new HighlightArrowConfig { OffsetDirection = Direction.Left });
+            arrow.OnViewShowBegin(arrow.gameObject);
+            Assert.True(Vector3.Distance(Vector3.left, arrow.transform.rotation * Vector3.up) < 0.01f);
+        }
     }
 }

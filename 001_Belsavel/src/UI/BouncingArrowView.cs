@@ -45,17 +45,17 @@ namespace Belsavel.UI
 					break;
 
 				case Direction.Bottom:
-					// The art points up for Top; the other directions turn it 180, 90 or 270
-					// degrees around the z axis.
+					// The art points up for Top; the other directions turn it 180, 270 or 90
+					// degrees around the z axis (a positive turn is counter-clockwise).
 					transform.Rotate(new Vector3(0f, 0f, 180f));
 					break;
 
 				case Direction.Right:
-					transform.Rotate(new Vector3(0f, 0f, 90f));
+					transform.Rotate(new Vector3(0f, 0f, 270f));
 					break;
 
 				case Direction.Left:
-					transform.Rotate(new Vector3(0f, 0f, 270f));
+					transform.Rotate(new Vector3(0f, 0f, 90f));
 					break;
 			}
 		}

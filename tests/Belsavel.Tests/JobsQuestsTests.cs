@@ -414,5 +414,23 @@ namespace Belsavel.Tests
             arrow.OnViewShowBegin(arrow.gameObject);
             Assert.True(Vector3.Distance(Vector3.left, arrow.transform.rotation * Vector3.up) < 0.01f);
         }
+
+        // A quest's view waiting out its delay in the background and taken off the queue (as a new
+        // push for the same quest takes the one before) is not shown when the delay ends.
+        [Fact]
+        public void AViewTakenOffTheQueueDuringItsDelayIsNotShown()
+        {
+            EngineLoop.Reset();
+            ViewPresentationManager.Instance.Initialize();
+            int shown = 0;
+            var intro = new QuestPresentViewAction(() => shown++, null, 1f);
+            ViewPresentationManager.Instance.Push(intro, ViewPresentation.Background);
+            EngineLoop.RunFrames(4, 0.1f);
+            Assert.Same(intro, ViewPresentationManager.Instance.Remove(intro));
+            EngineLoop.RunFrames(30, 0.1f);
+
+            Assert.Equal(0, shown);
+            Assert.False(ViewPresentationManager.Instance.IsPresenting());
+        }
     }
 }

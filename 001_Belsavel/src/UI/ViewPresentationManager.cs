@@ -131,8 +131,8 @@ namespace Belsavel.UI
 		}
 
 		/// <summary>
-		/// Removal does not stop a running background delay, which still moves its captured action
-		/// onto the stack when it ends.
+		/// Removing the head of the queue stops its running background delay, so the removed action
+		/// is not moved onto the stack when the delay would have ended.
 		/// </summary>
 		public IPresentationAction Remove (IPresentationAction action)
 		{
@@ -151,6 +151,9 @@ namespace Belsavel.UI
 				if (index != -1) {
 					ret = _queue [index];
 					_queue.RemoveAt (index);
+					if (index == 0) {
+						StopBackgroundCoroutine ();
+					}
 				}
 			}
 

@@ -432,5 +432,29 @@ namespace Belsavel.Tests
             Assert.Equal(0, shown);
             Assert.False(ViewPresentationManager.Instance.IsPresenting());
         }
+
+        // A reward flying as several objects tells its caller of each object as that one begins to
+        // fly, not of the last one loaded every time.
+        [Fact]
+        public void EachFlyingObjectIsReportedAsItBeginsToFly()
+        {
+            EngineLoop.Reset();
+            Views.MainCanvas();
+            for (int i = 0; i < 3; i++)
+            {
+                var flying = new GameObject("HUDFlyingObject", typeof(RectTransform));
+                flying.SetActive(false);
+                flying.AddComponent<ReusableView>();
+                flying.AddComponent<FlyingUIObjectView>();
+                ObjectPoolFactory.GetObjectPool().AddObject(flying, "HUDFlyingObject", 3);
+            }
+            var began = new System.Collections.Generic.List<GameObject>();
+            var config = new Rewards.FlyingObject.FlyingObjectConfig { prefabName = "HUDFlyingObject", count = 3, delay = 0.5f, viewLoadedCallback = began.Add };
+            FlyingObjectViewController.Present(new FlyingObjectViewController(config));
+            EngineLoop.RunFrames(20, 0.1f);
+
+            Assert.Equal(3, began.Count);
+            Assert.Equal(3, began.Distinct().Count());
+        }
     }
 }

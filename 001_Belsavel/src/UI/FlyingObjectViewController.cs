@@ -79,11 +79,11 @@ namespace Belsavel.UI
             }
         }
 
-        public void OnPlayBegan()
+        public void OnPlayBegan(UnityEngine.GameObject view)
         {
             if (_config.viewLoadedCallback != null && _view != null)
             {
-                _config.viewLoadedCallback.Invoke(_view.gameObject);
+                _config.viewLoadedCallback.Invoke(view);
             }
         }
 

@@ -225,7 +225,7 @@ namespace Belsavel.UI
 
             if (_delegate != null)
             {
-                _delegate.OnPlayBegan();
+                _delegate.OnPlayBegan(gameObject);
             }
         }
         

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Belsavel.UI
 {
     public interface IFlyingObjectViewDelegate {
-        void OnPlayBegan();
+        void OnPlayBegan(GameObject view);
 		/// <summary>
 		/// Index tells which flown item finished.
 		/// </summary>

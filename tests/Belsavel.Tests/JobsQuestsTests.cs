@@ -398,5 +398,63 @@ namespace Belsavel.Tests
             Assert.False(TutorialManager.Instance.IsUserInTutorial());
             Assert.True(GameData.ChangeEvents.ChangeEvents.IsEmpty);
         }
+
+        // A tutorial's bouncing arrow, whose art points up for Top, points right when shown with
+        // Right and left when shown with Left.
+        [Fact]
+        public void ABouncingArrowPointsTheSideItIsShownWith()
+        {
+            EngineLoop.Reset();
+            var arrow = new GameObject("BouncingArrow", typeof(RectTransform)).AddComponent<BouncingArrowView>();
+            arrow.Configure(new HighlightArrowConfig { OffsetDirection = Direction.Right });
+            arrow.OnViewShowBegin(arrow.gameObject);
+            Assert.True(Vector3.Distance(Vector3.right, arrow.transform.rotation * Vector3.up) < 0.01f);
+
+            arrow.Configure(new HighlightArrowConfig { OffsetDirection = Direction.Left });
+            arrow.OnViewShowBegin(arrow.gameObject);
+            Assert.True(Vector3.Distance(Vector3.left, arrow.transform.rotation * Vector3.up) < 0.01f);
+        }
+
+        // A quest's view waiting out its delay in the background and taken off the queue (as a new
+        // push for the same quest takes the one before) is not shown when the delay ends.
+        [Fact]
+        public void AViewTakenOffTheQueueDuringItsDelayIsNotShown()
+        {
+            EngineLoop.Reset();
+            ViewPresentationManager.Instance.Initialize();
+            int shown = 0;
+            var intro = new QuestPresentViewAction(() => shown++, null, 1f);
+            ViewPresentationManager.Instance.Push(intro, ViewPresentation.Background);
+            EngineLoop.RunFrames(4, 0.1f);
+            Assert.Same(intro, ViewPresentationManager.Instance.Remove(intro));
+            EngineLoop.RunFrames(30, 0.1f);
+
+            Assert.Equal(0, shown);
+            Assert.False(ViewPresentationManager.Instance.IsPresenting());
+        }
+
+        // A reward flying as several objects tells its caller of each object as that one begins to
+        // fly, not of the last one loaded every time.
+        [Fact]
+        public void EachFlyingObjectIsReportedAsItBeginsToFly()
+        {
+            EngineLoop.Reset();
+            Views.MainCanvas();
+            for (int i = 0; i < 3; i++)
+            {
+                var flying = new GameObject("HUDFlyingObject", typeof(RectTransform));
+                flying.SetActive(false);
+                flying.AddComponent<ReusableView>();
+                flying.AddComponent<FlyingUIObjectView>();
+                ObjectPoolFactory.GetObjectPool().AddObject(flying, "HUDFlyingObject", 3);
+            }
+            var began = new System.Collections.Generic.List<GameObject>();
+            var config = new Rewards.FlyingObject.FlyingObjectConfig { prefabName = "HUDFlyingObject", count = 3, delay = 0.5f, viewLoadedCallback = began.Add };
+            FlyingObjectViewController.Present(new FlyingObjectViewController(config));
+            EngineLoop.RunFrames(20, 0.1f);
+
+            Assert.Equal(3, began.Count);
+            Assert.Equal(3, began.Distinct().Count());
+        }
     }
 }

@@ -302,6 +302,27 @@ namespace Belsavel.Tests
             });
         }
 
+        // Job 76 for a user whose data holds no notification settings: the notifications toggle turned on reaches the
+        // server.
+        [Fact]
+        public void TheSettingsTurnNotificationsOnForAUserWithNoNotificationSettings()
+        {
+            PlayerStart.Run(player =>
+            {
+                PressHUD("SettingsButton");
+                SettingsView settings = Shown<SettingsView>();
+                Views.Click(settings.transform.Find("_notificationsToggle").GetComponent<Toggle>());
+                Press(settings, "CloseButton");
+
+                Assert.True(Received<NotificationSettingsChangeEventMessage>(player).settingsMessage.isAllLocalNotificationEnabled);
+            }, content =>
+            {
+                var user = content.Get<AppUserInfoMessage>("UserInfo");
+                user.UserInfo.settings.notificationSettings = null;
+                content.Set("UserInfo", user);
+            });
+        }
+
         // Job 77: at login the device's token reaches the server; the push notifications' prompt accepted asks the
         // device for it again, and it goes to the server again. (Nothing in the game presents the prompt: the test
         // does.)
@@ -456,6 +477,21 @@ namespace Belsavel.Tests
                 Assert.Null(Shown<Game.DisplayNotice.AppDynamicSingleGiftNoticeView>());
                 Assert.Equal(250, DisplayValueManager.GetDisplayValue<int>(AppDisplayValueManager.kBoardwalkTicketsKey));
             }, OnlyTheNotice<Game.DisplayNotice.AppDynamicSingleGiftNoticeMessage>);
+        }
+
+        // A basic notice's timer counts down the time left until the notice's end. No notice of the content is one.
+        [Fact]
+        public void TheBasicNoticesTimerShowsTheTimeLeftUntilItsEnd()
+        {
+            var view = new GameObject("BasicNoticeDialog").AddComponent<Game.DisplayNotice.AppDynamicBasicNoticeView>();
+            var timer = new GameObject("_timer", typeof(FontController)).AddComponent<CountdownLabel>();
+            typeof(Game.DisplayNotice.AppDynamicBasicNoticeView).GetField("_timer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(view, timer);
+
+            view.Configure(new Game.DisplayNotice.AppDynamicBasicNoticeViewConfig { message = new Game.DisplayNotice.AppDynamicBasicNoticeMessage { endTime = (int)TimeUtils.Now + 3600 } });
+
+            Assert.Contains(timer.GetComponent<FontController>().text, new[] { "01:00:00", "00:59:59" });
+            Object.Destroy(view.gameObject);
+            Object.Destroy(timer.gameObject);
         }
 
         // Job 68: the announcement shown at login with the content's text closes by its button; the mandatory
